@@ -1,0 +1,222 @@
+using System;
+using Simply.Domain.Utility;
+using Sage.Simply.DataTypes.Common;
+using Sage.DALRONO.RALNONO.Framework.Common;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
+using Sage.DALRONO.RALNONO.Framework.DataTypes;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic.EntityUtility;
+using Sage.Simply.DataTypes;
+using Sage.Simply.Common;
+using Sage.Simply.DataAccess;
+using Sage.Simply.DataAccess.Collections;
+
+namespace Sage.Simply.Domain.Entities.Collections
+{
+    /// <summary>
+    /// Collection of <see cref="CompT4Prl"/> objects.
+    /// We have decided to manually write these list classes, because there are
+    /// key fields that are often used to look up data, and these classes permit
+    /// that without manually constructing key info objects.
+    /// </summary>
+    [BindableEntityList(typeof(CompT4Prl))]
+    public class CompT4PrlList: SimplyEntityList
+    {
+        #region Constructor
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+        public CompT4PrlList() : base(new EntityDHOList(new CompT4PrlDHODataSource()))
+        {
+        }
+        /// <summary>
+        /// Constructor taking in an EntityDHOList.
+        /// </summary>
+        /// <param name="dhos">EntityDHOList of CompT4PrlDHO objects</param>
+        public CompT4PrlList(EntityDHOList dhos) : base(dhos)
+        {
+        }
+        /// <summary>
+        /// Constructor that takes in boolean to determine whether this business object list
+        /// is of the type that awaits callback from the data transfer objects
+        /// </summary>
+        /// <param name="wantsPages">Indicates whether you want the data to be delivered
+        /// in pages</param>
+        /// <param name="async">Indicates whether you want the data to be delivered
+        /// as a callback from the asynchronous operation.</param>
+        public CompT4PrlList(bool wantsPages, bool async)
+            : this(new CompT4PrlDHODataSource(async), wantsPages)
+        {
+        }
+        /// <summary>
+        /// Constructor that takes in a data source and a boolean to determine whether
+        /// this business object list is of the type that awaits callback from the data
+        /// transfer objects
+        /// </summary>
+        /// <param name="dataSource">Specifies the <see cref="CollectionDataSource"/>
+        /// object that will service data requests and return an <see cref="EntityDHOList"/>
+        /// object that contains <see cref="CompT4PrlDHO"/> objects</param>
+        /// <param name="wantsPages">Indicates whether you want the data to be delivered
+        /// in pages</param>
+        public CompT4PrlList(CompT4PrlDHODataSource dataSource, bool wantsPages)
+            : base(new EntityDHOList(dataSource), wantsPages)
+        {
+        }
+        #endregion
+
+        #region Implementation of EntityListDLO
+        /// <summary>
+        /// Converts a data object from an <see cref="EntityDHOList"/> to a business object.
+        /// This method constructs a new <see cref=" CompT4Prl" />
+        /// business object from a <see cref="CompT4PrlDHO" /> data object.
+        /// </summary>
+        /// <param name="dho">Data object from an <see cref="EntityDHOList"/>
+        /// object list</param>
+        /// <returns>A <see cref=" CompT4Prl" />
+        /// business object.</returns>
+        protected override Entity TransformDHO(EntityDHO dho)
+        {
+            // The cast assumes the data source yields only CompT4PrlDHO rows; any other EntityDHO
+            // type throws InvalidCastException here instead of producing a wrong entity.
+            CompT4PrlDHO typedDho = (CompT4PrlDHO)dho;
+            // Each call builds a new CompT4Prl owned by this list, so wrapping the same row twice
+            // gives two distinct objects; the "Data" argument is passed as it stands.
+            return new CompT4Prl(this, "Data", typedDho);
+        }
+        #endregion
+
+        #region Additional interfaces for better typing
+        /// <summary>
+        /// Adds a specified object to <see cref="CompT4Prl"/>
+        /// collection.
+        /// </summary>
+        /// <param name="compT4Prl">The object to add to the collection.</param>
+        /// <returns>
+        ///     The position into which the new element was inserted,
+        ///     or -1 to indicate that the item was not inserted into the collection,
+        /// </returns>
+        public int Add(CompT4Prl compT4Prl)
+        {
+            // The position or -1 comes straight from ListInterface, and this overload adds no
+            // checks, so null or duplicate handling is whatever ListInterface does.
+            return ListInterface.Add(compT4Prl);
+        }
+
+        /// <summary>
+        /// Removes the first occurrence of an object from the
+        /// collection.
+        /// </summary>
+        /// <param name="compT4Prl">The CompT4Prl object to remove from 
+        /// the collection.</param>
+        public void Remove(CompT4Prl compT4Prl)
+        {
+            // Only the typed parameter distinguishes this from the untyped remove; removing an
+            // absent item behaves as ListInterface decides.
+            ListInterface.Remove(compT4Prl);
+        }
+
+        /// <summary>
+        /// Inserts an item to the collection at the specified index.
+        /// </summary>
+        /// <param name="index">The zero-based index at which value
+        /// should be inserted.</param>
+        /// <param name="compT4Prl">The <see cref="CompT4Prl"/> object to insert into
+        /// the collection.</param>
+        public void Insert(int index, CompT4Prl compT4Prl)
+        {
+            // No range check is made here, so an index outside the list is reported by
+            // ListInterface.
+            ListInterface.Insert(index, compT4Prl);
+        }
+
+        /// <summary>
+        /// Determines the index of a specific item in the collection.
+        /// </summary>
+        /// <param name="compT4Prl">The <see cref="CompT4Prl"/> to locate in
+        /// the collection.</param>
+        /// <returns>The index of value if found in the collection; otherwise, -1.</returns>
+        public int IndexOf(CompT4Prl compT4Prl)
+        {
+            // This goes to the base implementation, not ListInterface, so matching follows the
+            // base list's equality rule; the typed parameter only restricts what callers can pass.
+            return base.IndexOf(compT4Prl);
+        }
+
+        /// <summary>
+        /// Determines whether a <see cref="CompT4Prl"/> object
+        /// is in the collection.
+        /// </summary>
+        /// <param name="compT4Prl">The <see cref="CompT4Prl"/> object to
+        /// locate in the collection.</param>
+        /// <returns>
+        /// true if the object is found in the collection;
+        /// otherwise, false.
+        /// </returns>
+        public bool Contains(CompT4Prl compT4Prl)
+        {
+            // Delegates to the base list as IndexOf does, so the two methods agree on what counts
+            // as a match.
+            return base.Contains(compT4Prl);
+        }
+
+        /// <summary>
+        /// Copies the elements of the collection to a new array, starting
+        /// at a particular array index.
+        /// </summary>
+        /// <param name="array">The one-dimensional array that 
+        /// is the destination of the elements copied from the collection.
+        /// The array must have zero-based indexing.</param>
+        /// <param name="startIndex">The zero-based index in the 
+        /// target array at which copying begins.</param>
+        public void CopyTo(CompT4Prl[] array, int startIndex)
+        {
+            // The destination must be a CompT4Prl array with room from startIndex onward; capacity
+            // and a null array are handled by ListInterface, since nothing is checked here.
+            ListInterface.CopyTo(array, startIndex);
+        }
+
+        /// <summary>
+        /// Returns the <see cref="CompT4Prl"/> object
+        /// with the specified key.
+        /// </summary>
+        /// <param name="key">The key for the sought item</param>
+        /// <returns>The <see cref="CompT4Prl" /> object with the specified key.</returns>
+        public CompT4Prl GetByKey(Sage.Simply.DataAccess.KeyInfoWrapper.CompPy4Key key)
+        {
+            // Unlike the int-keyed lists, the key here is a CompPy4Key, so callers must build that
+            // key themselves; it is wrapped in KeyInfo of that type, and an int key will not
+            // compile against this overload. A null result survives the cast as null, but a
+            // non-CompT4Prl result throws InvalidCastException.
+            return (CompT4Prl)KeyedDataListInterface[new KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.CompPy4Key>(key)];
+        }
+
+        /// <summary>
+        /// Returns the <see cref="CompT4Prl"/> object
+        /// at a specific position in the collection.
+        /// </summary>
+        /// <param name="index">The position of the object to be returned.</param>
+        /// <value>The <see cref="CompT4Prl" /> object at the specified position
+        /// in the collection.</value>
+        public CompT4Prl this[int index]
+        {
+            // The cast throws InvalidCastException if a non-CompT4Prl item was placed in the list
+            // through an untyped path.
+            get { return (CompT4Prl)ListInterface[index]; }
+            // The setter only accepts CompT4Prl by type; index range and null are left to
+            // ListInterface.
+            set { ListInterface[index] = value; }
+        }
+        #endregion
+        /// <summary>
+        /// Gets the DLO
+        /// </summary>
+        protected override EntityDLO DLO
+        {
+            // Every CompT4PrlList returns the same shared CompT4PrlDLO instance, so any state it
+            // holds is common to all lists of this type.
+            get { return CompT4PrlDLO.Instance;}
+        }
+    }
+}

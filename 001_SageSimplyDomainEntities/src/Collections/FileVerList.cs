@@ -1,0 +1,160 @@
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Framework = Sage.DALRONO.RALNONO.Framework;
+
+namespace Sage.Simply.Domain.Entities.Collections
+{
+	/// <summary>
+	/// Strongly typed collection of <see cref="FileVer" /> objects.
+	/// </summary>
+	[BindableEntityList(typeof(FileVer))]
+	public class FileVerList : SimplyEntityList
+	{
+		/// <summary>
+		/// Instantiates a basic list that is persistent.
+		/// </summary>
+		public FileVerList() : base(new Framework.DataAccess.Collections.EntityDHOList(new DataAccess.Collections.FileVerDHODataSource()))
+		{}
+
+		/// <summary>
+		/// Instantiates a list over the given data holder objects.
+		/// </summary>
+		/// <param name="dhos">The data holder objects to wrap</param>
+		public FileVerList(Framework.DataAccess.Collections.EntityDHOList dhos) : base(dhos)
+		{}
+
+		/// <summary>
+		/// Instantiates a list of FileVer persistent objects that get their data paged at a time
+		/// </summary>
+		/// <param name="wantsPages">Whether or not paging should be used</param>
+		/// <param name="async">Whether or not the paging should get the next page asynchronously (i.e. in a background thread and prefetch the page)</param>
+		public FileVerList( bool wantsPages, bool async ) : this( new Sage.Simply.DataAccess.Collections.FileVerDHODataSource( async ), wantsPages )
+		{}
+
+		/// <summary>
+		/// Instantiates a list of FileVer persistent objects that get their data paged at a time
+		/// </summary>
+		/// <param name="dataSource">A custom data source to use to get the data</param>
+		/// <param name="wantsPages">Whether or not paging should be used</param>
+		public FileVerList( Sage.Simply.DataAccess.Collections.FileVerDHODataSource dataSource, bool wantsPages ) : base(new Framework.DataAccess.Collections.EntityDHOList(dataSource), wantsPages)
+		{}
+
+		/// <summary>
+		/// Implements the abstract method defined in Bll.EntityList
+		/// This will create the correct business object.
+		/// </summary>
+		protected override Framework.BusinessLogic.Entity TransformDHO(Framework.DataAccess.EntityDHO dho)
+		{
+			// The cast throws InvalidCastException if the data source yields any other DHO type,
+			// so the data source and this list must stay paired.
+			DataAccess.FileVerDHO fileVerDHO = (DataAccess.FileVerDHO) dho;
+			// The list passes itself as owner together with the name "Data", so the entity is
+			// created bound to this list rather than standing alone.
+			return new FileVer(this, "Data", fileVerDHO );
+		}
+        
+		#region BasicList methods
+		/// <summary>
+		/// Adds a FileVer object to the list
+		/// </summary>
+		/// <param name="fileVer">The FileVer instance to add</param>
+		/// <returns>The index value</returns>
+		public int Add(FileVer fileVer)
+		{
+		  // Add, Remove, Insert, CopyTo and the indexer go through ListInterface, while IndexOf
+		  // and Contains call the base class; changes to either path affect only the members that
+		  // use it.
+		  return ListInterface.Add(fileVer);
+		}
+
+
+		/// <summary>
+		/// Removes a FileVer object from the list
+		/// </summary>
+		/// <param name="fileVer">The fileVer instance to remove</param>
+		public void Remove(FileVer fileVer)
+		{
+		  ListInterface.Remove(fileVer);
+		}
+
+		/// <summary>
+		/// Inserts a fileVer instance into the list at the given index
+		/// </summary>
+		/// <param name="index">Index to insert fileVer to</param>
+		/// <param name="fileVer">The fileVer instance to insert</param>
+		public void Insert(int index, FileVer fileVer)
+		{
+		  ListInterface.Insert(index, fileVer);
+		}
+
+
+		/// <summary>
+		/// Gets the index of a fileVer instance.
+		/// </summary>
+		/// <param name="fileVer">The fileVer instance to get the index of</param>
+		/// <returns>The index, -1 if not found</returns>
+		public int IndexOf(FileVer fileVer)
+		{
+		  // This goes to the base class lookup, not ListInterface; the documented result is -1
+		  // when the item is absent.
+		  return base.IndexOf(fileVer);
+		}
+
+		/// <summary>
+		/// Determines if the list contains a given fileVer instance
+		/// </summary>
+		/// <param name="fileVer">The fileVer instance to check for</param>
+		/// <returns>True if the list contains the supplied objects, false otherwise</returns>
+		public bool Contains(FileVer fileVer)
+		{
+		  return base.Contains(fileVer);
+		}
+
+		/// <summary>
+		/// Copies the contents of this list to system array
+		/// </summary>
+		/// <param name="array">The system array to copy to</param>
+		/// <param name="startIndex">the index to start copying to</param>
+		public void CopyTo(FileVer[] array, int startIndex )
+		{
+		  ListInterface.CopyTo(array, startIndex);
+		}
+
+		/// <summary>
+		/// Returns the FileVer object with the given ID
+		/// </summary>
+		/// <param name="key">FileVer ID</param>
+		public FileVer GetByKey(int key)
+		{
+			// The lookup uses the keyed interface wrapped in KeyInfo<int>, so the key must be the
+			// entity ID and not a position in the list.
+			return (FileVer)(KeyedDataListInterface[new Framework.DataAccess.KeyInfo<int>(key)]);
+		}
+
+		/// <summary>
+		/// Indexer for the <see cref="FileVer"/> list
+		/// </summary>
+		public FileVer this[ int index ]
+		{
+			// The cast assumes every stored item is a FileVer, which holds while items only enter
+			// through TransformDHO and the typed members here.
+			get { return (FileVer) ListInterface[index]; }
+			set { ListInterface[index] = value; }
+		}
+
+		#endregion
+
+		#region EntityList Members
+
+		/// <summary>
+		/// The Data Layer Object
+		/// </summary>
+		protected override Framework.DataAccess.EntityDLO DLO
+		{
+		  // The framework uses this shared singleton for persistence, so every FileVerList works
+		  // with the same data layer object.
+		  get { return DataAccess.FileVerDLO.Instance; }
+		}
+    
+		#endregion
+	}
+}

@@ -1,0 +1,3 @@
+namespace Sage.Simply.Domain.Entities
+{
+}

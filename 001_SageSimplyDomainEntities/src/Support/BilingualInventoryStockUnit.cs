@@ -1,0 +1,27 @@
+using Sage.Simply.Domain.Entities;
+
+namespace Sage.Simply.Domain.Entities.Support
+{
+	/// <summary>
+	/// Summary description for BilingualInventoryStockUnit.
+	/// </summary>
+	public class BilingualInventoryStockUnit : BilingualInventoryField
+	{
+		public BilingualInventoryStockUnit(Invent invent) : base(invent)
+		{}
+
+		/// <summary>
+		/// Maps to StockUnit and StockUntF on the wrapped inventory item.
+		/// </summary>
+		public override string EnglishName
+		{
+			get { return (string)this.Invent.StockUnit;}
+			set { this.Invent.StockUnit = (string) value;}
+		}
+		public override string FrenchName
+		{
+			get { return (string)this.Invent.StockUntF;}
+			set { this.Invent.StockUntF = (string)value;}
+		}
+	}
+}

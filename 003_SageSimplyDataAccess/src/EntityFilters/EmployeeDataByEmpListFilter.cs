@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using System.Collections;
+
+using Sage.Simply.Common;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
+
+namespace Sage.Simply.DataAccess.EntityFilters
+{
+    public class EmployeeDataByEmpListFilter : ByIDListFilter
+    {
+        public EmployeeDataByEmpListFilter(IList ids)
+            : base(ids)
+        {
+        }
+
+        protected override string GetIDFieldName()
+        {
+            return "lEmpId";
+        }
+    }
+}

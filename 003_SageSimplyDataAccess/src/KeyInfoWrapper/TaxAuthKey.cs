@@ -1,0 +1,129 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
+
+namespace Sage.Simply.DataAccess.KeyInfoWrapper
+{
+    /// <summary>
+    ///   Key for the Data Access API with Tax Authority information.
+    /// </summary>
+    public class TaxAuthKey : ICustomKey
+    {
+        /// <summary>
+        /// Readonly, so the key cannot change once built.
+        /// </summary>
+        readonly int m_id;
+        readonly int m_firstRev;
+
+        /// <summary>
+        /// Constructor to initialize the object with
+        /// </summary>
+        public TaxAuthKey()
+        {
+        }
+
+        /// <summary>
+        /// Constructor to initialize the object with 
+        /// </summary>
+        /// <param name="id">Id of Tax Authority to initialize the object with</param>
+        /// <param name="firstRev">First reference to initialize the object with.</param>
+        public TaxAuthKey(int id, int firstRev)
+        {
+            m_id = id;
+            m_firstRev = firstRev;
+
+        }
+        /// <summary>
+        /// Returns the value of tax authority reference of the key.
+        /// </summary>
+        public int Id
+        {
+            [DebuggerStepThrough]
+            get
+            {
+                return m_id;
+            }
+        }
+        /// <summary>
+        /// Returns the value of first reference of the key.
+        /// </summary>
+        public int FirstRev
+        {
+            [DebuggerStepThrough]
+            get
+            {
+                return m_firstRev;
+            }
+        }
+
+        /// <summary>
+        /// An order-blind sum of two int values: Id 2 with FirstRev 7 hashes to 9, the same as Id 7
+        /// with FirstRev 2.
+        /// </summary>
+        public override Int32 GetHashCode()
+        {
+            return m_id.GetHashCode() + m_firstRev.GetHashCode();
+        }
+        public override bool Equals(object obj)
+        {
+            //Check for null and compare run-time types.
+            if ((obj == null) || this.GetType() != obj.GetType())
+            {
+                return false;
+            }
+            // Only reached once obj is a non-null TaxAuthKey of the same run-time type.
+            if (Object.ReferenceEquals(this, obj))
+            {
+                return true;
+            }
+            TaxAuthKey key = (TaxAuthKey)obj;
+            // Id and FirstRev must both match.
+            if ((!m_id.Equals(key.m_id)) || (!m_firstRev.Equals(key.m_firstRev)))
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public override string ToString()
+        {
+            // Text for logs and debugging.
+            return String.Format("Id: <{0}> FirstRev: <{1}> ", m_id.ToString(), m_firstRev.ToString());
+        }
+
+        public static bool operator ==(TaxAuthKey key1, TaxAuthKey key2)
+        {
+            // The cast to object avoids recursing into this operator.
+            if ((object)key1 == null)
+            {
+                return false;
+            }
+            return key1.Equals(key2);
+        }
+
+        public static bool operator !=(TaxAuthKey key1, TaxAuthKey key2)
+        {
+            return !(key1 == key2);
+        }
+        #region ICustomKey Members
+
+        /// <summary>
+        /// Must equal the number of parameters returned below.
+        /// </summary>
+        public int NumberOfColumnsInKey
+        {
+            get { return 2; }
+        }
+
+        public System.Data.IDbDataParameter[] CreateDbParametersForKey()
+        {
+            // Bound by position: Id first, then FirstRev, both as Int32.
+            IDbDataParameter[] idbDataArray = new IDbDataParameter[] { (DbManager.Instance.CreateParameter(string.Empty, Id, DbType.Int32))
+                                                                , (DbManager.Instance.CreateParameter(string.Empty, FirstRev, DbType.Int32)) };
+            return idbDataArray;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,5 @@
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
+
+namespace Sage.Simply.DataAccess.PropertyEnums
+{
+}

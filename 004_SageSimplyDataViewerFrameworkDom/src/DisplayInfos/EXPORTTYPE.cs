@@ -1,0 +1,18 @@
+namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
+{
+	///<summary>
+	/// Exports type possibilites
+	///</summary>
+	public enum EXPORTTYPE
+	{
+		/// <summary>
+		/// Numbering starts at zero, so inserting a member renumbers every one after it.
+		/// </summary>
+		Excel=0,
+		ExcelBinary,
+		CSV,
+		Text,
+		Html,
+		PDF
+	};
+}

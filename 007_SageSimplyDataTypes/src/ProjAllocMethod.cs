@@ -1,0 +1,17 @@
+namespace Sage.Simply.DataTypes
+{
+	/// <summary>
+	//Role: Provide enum representing methods of distributing journal entry amounts across projects
+	//      in Generaljournal entries.
+	/// </summary>
+	public enum ProjAllocMethod
+	{
+		/// <summary>
+		/// Explicit values 0 to 3; keep them fixed because the chosen method is stored as a number.
+		/// </summary>
+		DISTAMT	=	0,		//Distribute by amount
+		DISTPER	=	1,		//Distribute by percentage
+		DISTHRS	=	2,		//Distribute by hours
+		DISTTS	=	3		//Distribute by time and service
+	}
+}

@@ -1,0 +1,60 @@
+namespace Sage.Simply.DataTypes.PropertyEnums
+{
+    /// <summary>
+    /// Field positions of an inventory item record. The audit stamp fields sit at 45 to 48, and
+    /// SerialNum comes after them at 49. A new field must therefore be numbered 50 or higher.
+    /// </summary>
+    public enum InventProperty
+    {
+        ID = 0,
+        PartCode = 1,
+        Name = 2,
+        AcNAsset = 3,
+        AcNExp = 4,
+        AcNRev = 5,
+        AcNVar = 6,
+        Service = 7,
+        SellAsStk = 8,
+        BuyAsStk = 9,
+        SellToStk = 10,
+        BuyToStk = 11,
+        SellUnit = 12,
+        BuyUnit = 13,
+        StockUnit = 14,
+        SellRel = 15,
+        BuyRel = 16,
+        Inactive = 17,
+        DutyPer = 18,
+        UsedRel = 19,
+        BuildQty = 20,
+        BldCost = 21,
+        AcNBOM = 22,
+        InternalServ = 23,
+        ServActivity = 24,
+        RelTime = 25,
+        RelAmt = 26,
+        RelSel = 27,
+        Status = 28,
+        OkToChrg = 29,
+        InvType = 30,
+        FlatFee = 31,
+        DptAssId = 32,
+        DptExpId = 33,
+        DptRevId = 34,
+        DptVarId = 35,
+        DptBOMId = 36,
+        PayRate = 37,
+        CompId = 38,
+        ModVer = 39,
+        InvCatId = 40,
+        NameF = 41,
+        SellUnitF = 42,
+        BuyUnitF = 43,
+        StockUntF = 44,
+        AuditStamp_Date = 45,
+        AuditStamp_Time = 46,
+        AuditStamp_UserId = 47,
+        AuditStamp_OrgId = 48,
+        SerialNum = 49
+    }
+}

@@ -1,0 +1,56 @@
+namespace Sage.Simply.DataTypes.PropertyEnums
+{
+    /// <summary>
+    /// Field positions of a purchase order header. There are five bill-to address lines, at 4 to 8,
+    /// and six ship-to lines, at 9 to 14. The audit stamp comes last, at 42 to 45.
+    /// </summary>
+    public enum PurchaseOrderProperty
+    {
+        ID = 0,
+        LedgerId = 1,
+        OrderNumber = 2,
+        Name = 3,
+        Address1 = 4,
+        Address2 = 5,
+        Address3 = 6,
+        Address4 = 7,
+        Address5 = 8,
+        ShipToAddress1 = 9,
+        ShipToAddress2 = 10,
+        ShipToAddress3 = 11,
+        ShipToAddress4 = 12,
+        ShipToAddress5 = 13,
+        ShipToAddress6 = 14,
+        ShipDate = 15,
+        OrderDate = 16,
+        Printed = 17,
+        Emailed = 18,
+        User = 19,
+        DiscountPercent = 20,
+        DiscountDay = 21,
+        NetDay = 22,
+        Total = 23,
+        JournalID = 24,
+        Shipper = 25,
+        IsQuote = 26,
+        IsImport = 27,
+        DutyStore = 28,
+        CurrencyId = 29,
+        ExchangeRate = 30,
+        IsPrepaid = 31,
+        PaidJor = 32,
+        PaymentType = 33,
+        CardName = 34,
+        AccountNum = 35,
+        DepartmentID = 36,
+        Cleared = 37,
+        ChequeID = 38,
+        InvLocationID = 39,
+        IsRmBPLst = 40,
+        LanguagePref = 41,
+        AuditStamp_Date = 42,
+        AuditStamp_Time = 43,
+        AuditStamp_UserId = 44,
+        AuditStamp_OrgId = 45
+    }
+}

@@ -1,0 +1,17 @@
+namespace Sage.Simply.DataTypes.PropertyEnums
+{
+
+  
+  /// <summary>
+  /// Tax rows for one sales order line, keyed by record, line number and tax authority.
+  /// </summary>
+  public enum SOLineTProperty
+  {
+    RecordId,
+    LineNum,
+    taxAuth,
+    Exempt,
+    TaxAmtDef,
+    TaxAmount
+  }
+}

@@ -1,0 +1,12 @@
+namespace Sage.Simply.DataTypes
+{
+	public enum TAX_USE
+	{
+		/// <summary>
+		/// Values are separate bits (1, 2, 4), so they can be combined with bitwise OR.
+		/// </summary>
+		TAX_USEDIN_ALL = 0x0001,
+		TAX_USEDIN_AP  = 0x0002,
+		TAX_USEDIN_AR  = 0x0004
+	}
+}

@@ -1,0 +1,38 @@
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.InteropToLegacy;
+using Simply.Domain.Utility;
+using System;
+
+namespace Simply.Domain.Journals.JournalSupport
+{
+    public class JournalSupportUtil
+    {
+        /// <summary>
+        /// Returns true when the item's inventory ledger is open with unsaved changes, after
+        /// showing a stop alert built from the "Alert" string msgId with the part code as argument
+        /// {0}.
+        /// </summary>
+        public static bool IsInvOpenAndDirtyOnInvLed(string partcode, string msgId)
+        {
+            string text = "";
+            bool flag = false;
+            // The check goes to the books manager when company data loads from the database, and
+            // to the legacy call otherwise.
+            if (CompanySetting.LoadFromDatabase)
+            {
+                flag = BooksManager.Instance.IsInventoryLedgerOpenAndDirty(partcode);
+            }
+            else
+            {
+                flag = SAMisc.IsInvOpenAndDirtyOnInvLed(IntPtr.Zero, partcode);
+            }
+            if (flag)
+            {
+                text = SimplyLanguage.Instance.GetString("Alert", msgId);
+                text = string.Format(text, partcode);
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.SYSITEMINVENTORYLEDGERISOPEN, text));
+            }
+            return flag;
+        }
+    }
+}

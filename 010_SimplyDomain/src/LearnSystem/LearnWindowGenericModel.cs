@@ -1,0 +1,15 @@
+using Simply.Domain.Utility;
+
+namespace Simply.Domain.LearnSystem
+{
+    /// <summary>
+    /// Adds nothing to GenericModel.
+    /// </summary>
+    public class LearnWindowGenericModel : GenericModel
+    {
+        public LearnWindowGenericModel()
+        {
+
+        }
+    }
+}

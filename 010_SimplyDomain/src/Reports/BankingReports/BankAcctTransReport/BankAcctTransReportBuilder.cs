@@ -1,0 +1,42 @@
+using System.Data.OleDb;
+
+using Sage.DALRONO.RALNONO.Framework.Common;  // for LogTableShell
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Simply.Domain.Utility;
+
+using Sage.Simply.Common;
+using Sage.Simply.Data;
+using Sage.Simply.Data.Custom;
+using Sage.Simply.Data.Custom.IO;
+
+using Sage.Simply.Domain;
+using Sage.Simply.Domain.DataTypes;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Settings;
+using Sage.Simply.Domain.Ledgers;
+using Sage.Simply.Domain.Tasks;
+using Sage.Simply.Domain.Temp;
+
+using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
+
+using Simply.Framework.Domain.Reports;
+
+namespace Simply.Domain.Reports.BankingReports.BankAcctTransReport
+{
+    /// <summary>
+    /// The report builder used for the bank account transactions report.
+    /// The general ledger report builder does the data processing work.
+    /// </summary>
+    public class BankAcctTransReportBuilder : GeneralLedgerReportBuilderPro
+    {
+        #region constructors
+        public BankAcctTransReportBuilder()
+        {
+
+        }
+        #endregion
+
+    }   // end class BankAcctTransReportBuilder
+}

@@ -1,0 +1,131 @@
+using Sage.Simply.DataViewerFramework.Data;
+using Sage.Simply.DataViewerFramework.Domain.DataViewers;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Reports;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Simply.Domain.Data;
+using Simply.Domain.Reports;
+using Simply.Framework.Domain.Reports;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
+
+using System.Collections;
+using System.Collections.Generic;
+namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
+{
+  public class DirectDepositLogReportBuilder : ReportBuilder
+  {
+    private DirectDepositLogOptionsModel Options
+    {
+      get => this.OptionsModel as DirectDepositLogOptionsModel;
+    }
+
+    /// <summary>
+    /// Progress is reported in thousandths. For example, with 200 rows, row 50 reports 250. An
+    /// empty list never enters the loop, so the division by Count never runs with zero.
+    /// </summary>
+    protected override RawData CreateRawData()
+    {
+      IBasicList reportData = this.GetReportData();
+      List<object> data = new List<object>();
+      int num = 0;
+      foreach (ILogRptData ilogRptData in (IEnumerable) reportData)
+      {
+        this.UpdateProgress(num++ * 1000 / ((ICollection) reportData).Count);
+        data.Add((object) ilogRptData);
+      }
+      // The default sort uses id -1, ascending.
+      return new ListData(data)
+      {
+        Sort = this.CreateNonColumnSort((short) -1, false)
+      };
+    }
+
+    protected override List<DataSort> CreateNonColumnSort(short sortID, bool descending)
+    {
+      List<DataSort> nonColumnSort = new List<DataSort>(2);
+      DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.DESC : DataSort.SORT_DIRECTION.ASC;
+      if (sortID == (short) -1)
+      {
+        // By default rows are sorted by source and then by journal number. SourceComparable is
+        // used so that sources do not sort as plain text.
+        nonColumnSort.Add(new DataSort((ISortable) new PropertySort("SourceComparable"), direction));
+        nonColumnSort.Add(new DataSort((ISortable) new PropertySort("JournalNum"), direction));
+      }
+      return nonColumnSort;
+    }
+
+    protected virtual IBasicList GetReportData()
+    {
+      DirectDepositLogRptDataList depositLogRptDataList = new DirectDepositLogRptDataList();
+      depositLogRptDataList.Load(this.Options.DateRange.StartDate, this.Options.DateRange.EndDate, this.Options.ReportSortFilter.GetSortCriteria(), this.Options.ReportSortFilter.GetFilterCriteria());
+      return (IBasicList) depositLogRptDataList;
+    }
+
+    /// <summary>
+    /// Columns 1 to 4 are the same in both reports. All other ids are passed to the overridable
+    /// helper, where a subclass can renumber them.
+    /// </summary>
+    protected override TableColumn CreateColumnForID(SimplyReportColumn col)
+    {
+      TableColumn forID;
+      switch (col.ID)
+      {
+        case 1:
+          forID = this.ConvertToTextColumn(col, "PmtTypeString");
+          break;
+        case 2:
+          forID = this.ConvertToTextColumn(col, "Name");
+          break;
+        case 3:
+          forID = this.ConvertToMoneyColumn(col, "MoneyAmount", (string) null);
+          (forID as MoneyColumn).ShowOnlyForeign = false;
+          (forID as MoneyColumn).ShowSymbol = true;
+          break;
+        case 4:
+          forID = this.ConvertToDateColumn(col, "Date");
+          break;
+        default:
+          forID = this.CreateColumnForIDHelper(col);
+          break;
+      }
+      return forID;
+    }
+
+    /// <summary>
+    /// The ids here belong to the direct deposit layout, where 5 is Deposited. Any id not handled
+    /// returns null.
+    /// </summary>
+    protected virtual TableColumn CreateColumnForIDHelper(SimplyReportColumn col)
+    {
+      TableColumn columnForIdHelper = (TableColumn) null;
+      switch (col.ID)
+      {
+        case 0:
+          columnForIdHelper = this.ConvertToTextColumn(col, "Source");
+          ((PropertyColumn) (columnForIdHelper as TextColumn)).DataValue = (ColumnReflectionValue) new ColumnPropertyValue("Source", "SourceComparable");
+          break;
+        case 5:
+          columnForIdHelper = this.ConvertToDateColumn(col, "Deposited");
+          break;
+        case 6:
+          columnForIdHelper = this.ConvertToTextColumn(col, "User");
+          break;
+        case 7:
+          columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", (string) null);
+          (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = (short) 0;
+          break;
+        case 8:
+          columnForIdHelper = this.ConvertToTextColumn(col, "EnteredString");
+          break;
+        case 9:
+          columnForIdHelper = this.ConvertToTextColumn(col, "JournalNumString");
+          ((PropertyColumn) (columnForIdHelper as TextColumn)).DataValue = (ColumnReflectionValue) new ColumnPropertyValue("JournalNumString", "JournalNum");
+          break;
+        case 10:
+          columnForIdHelper = this.ConvertToDateColumn(col, "JournalDate");
+          break;
+      }
+      return columnForIdHelper;
+    }
+  }
+}

@@ -1,0 +1,24 @@
+namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
+{
+    using Simply.Domain.Entities;
+    using Simply.Domain.Entities.Support;
+    using Simply.Domain.Map.PremiumStyles;
+    using Simply.Domain.Reports.Support;
+
+    /// <summary>
+    /// Option Model for Income Statement
+    /// </summary>
+    public class GMIncomeStatementReportOptionsModelPremium : GMIncomeStatementReportOptionsModel
+    {
+        /// <summary>
+        /// Only the premium variant allows footer customization.
+        /// </summary>
+        public override bool HasFooterCustomization
+        {
+            get
+            {
+                return true;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
+{
+    /// <summary>
+    /// Actual is 0, so a default value means actual figures.
+    /// </summary>
+    public enum ISPeriodTypeEnum
+    {
+        Actual = 0,
+        BudgetTY,
+        BudgetLY,
+    }
+}

@@ -1,0 +1,63 @@
+using System.Text;
+using Sage.Simply.DataTypes;
+using Sage.Simply.DataAccess.Custom.Report.Framework;
+using Sage.Simply.DataAccess.Report.Framework;
+using Sage.Simply.DataAccessCommon;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.FileSpec;
+using Sage.Simply.Domain.Entities.Reports;
+using Sage.Simply.Domain.Entities.Reports.Framework;
+using Sage.Simply.Domain.Entities.Security;
+using Simply.Domain.Reports;
+using Simply.Domain.Reports.InventoryReports.Support;
+using Simply.Domain.Reports.GroupedListReports;
+using Simply.Domain.Reports.ListReports;
+using Simply.Domain.Utility;
+using Simply.Framework.Domain.Reports;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Simply.Framework.Domain.Reports.FileOutput;
+using Simply.Domain.Entities.Items;
+
+namespace Simply.Domain.Reports.ListReports
+{
+    /// <summary>
+    /// Grouped inventory list report. It uses its own export file key, its own title key and the
+    /// GRPINVLIST report type ID.
+    /// </summary>
+    public class InventoryGroupedListReportInfo : InventoryAllListReportInfo
+    {
+        public InventoryGroupedListReportInfo(ReportOptionsModel option)
+            : base(option, "Expfiles", "GRPINVLIST_FILE", "Bookrep", "GRPINVLIST", (int)ReportTypeID.FileSpecReportTypes.ID_GRPINVLIST)
+        {
+        }
+
+        /// <summary>
+        /// The options dialog title and the report title both come from the same language key.
+        /// </summary>
+        public override string ReportOptionsTitle
+        {
+            get { return SimplyLanguage.Instance.GetString("Bookrep", "GRPINVLIST");}
+        }
+        public override string  ReportTitle
+        {
+                get { return SimplyLanguage.Instance.GetString("Bookrep", "GRPINVLIST");}
+        }
+    }
+
+    /// <summary>
+    /// Plain inventory list report. Only the options title is overridden here, so the report title
+    /// comes from the base class.
+    /// </summary>
+    public class InventoryListReportInfo : InventoryAllListReportInfo
+    {
+        public InventoryListReportInfo(ReportOptionsModel option)
+            : base(option, "Expfiles", "INVLIST_FILE", "Bookrep", "INVLIST", (int)ReportTypeID.FileSpecReportTypes.ID_INVLIST)
+        {
+        }
+
+        public override string ReportOptionsTitle
+        {
+            get { return SimplyLanguage.Instance.GetString("Bookrep", "INVLIST"); }
+        }
+    }
+}

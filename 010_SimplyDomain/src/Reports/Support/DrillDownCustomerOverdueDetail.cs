@@ -1,0 +1,24 @@
+#region Using Directives
+using System;
+using Simply.Framework.Domain.Reports;
+using Sage.Simply.Common;
+using Sage.Simply.InteropToLegacy;
+using Simply.Domain.Utility;
+using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
+#endregion
+
+namespace Simply.Domain.Reports.Support
+{
+    /// <summary>
+    /// drill down to customer overdue detail
+    /// </summary>
+    [Serializable]
+    public class DrillDownCustomerOverdueDetail : DrillDownVCOverdueDetail
+    {   
+        protected override VCAgedOverdueReportDiff CreateVCDiff()
+        {
+            // Gives the customer variant of the overdue options used by the drill-down.
+            return new VCOverdueReportDiffCust();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Sage.Simply.Common;
+using Sage.Simply.DataViewerFramework.Domain.DataViewers.Mappers;
+using Simply.Domain.LedgersUtil;
+using Simply.Domain.Data;
+using Simply.Domain.Data.Bridge;
+using Simply.Framework.Domain.Reports;
+
+namespace Simply.Domain.Reports.Support
+{
+    [Serializable]
+    public class DrillDownToEmployee : DrillDownToLedger
+    {
+        public DrillDownToEmployee(int id)
+            : base(SIMPLY_BOOK_ID.EMPLOYEE, id)
+        {
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.Simply.Common;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Data.Reports;
+using Simply.Domain.Reports.Pro;
+using Simply.Domain.Reports.ReportTotals;
+using Simply.Framework.Domain.Reports;
+using Simply.Framework.Domain.Reports.Support;
+using Simply.Domain.Reports.Support.PendOrdersByVC;
+
+namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
+{
+    /// <summary>
+    /// Detail version, which adds back-ordered item lines through PendOrdersByVCDetReportBuilder
+    /// and PendOrdersByVCDetColumns.
+    /// </summary>
+    public class PendOrdersByVCReportInfoDetail : PendOrdersByVCReportInfo
+    {
+        public PendOrdersByVCReportInfoDetail()
+        {
+        }
+
+        public PendOrdersByVCReportInfoDetail(PendOrdersByVCReportOptions option,
+                                                                        string exportNameFile,
+                                                                        string exportNameID,
+                                                                        string reportTitleFile,
+                                                                        string reportTitleID,
+                                                                        int reportID)
+            : base (option,
+                    exportNameFile,
+                    exportNameID,
+                    reportTitleFile,
+                    reportTitleID,
+                    reportID)
+        {
+        }
+
+        public override SIMPLY_BOOK_ID BookID
+        {
+            get
+            {
+                // Only report ID 342, the vendor detail, maps to the purchase book; the customer
+                // detail 343 and any other ID map to sales.
+                return this.CreateReportID() == 342 ?
+                           SIMPLY_BOOK_ID.PURCHASE :
+                           SIMPLY_BOOK_ID.SALES;
+            }
+        }
+
+        public override IBasicList CreateReportColumnsColl()
+        {
+            IBasicList columnsColl = new BasicList<ReportColumns>();
+            columnsColl.Add(new PendOrdersByVCDetColumns(VCDiff));
+
+            return columnsColl;
+        }
+
+        /// <summary>
+        /// No sort-filter override here, so the detail report uses the base class's sort filter.
+        /// </summary>
+        public override ReportBuilder CreateReportBuilder()
+        {
+            return new PendOrdersByVCDetReportBuilder();
+        }
+
+        public override void ShowHideColumns()
+        {
+            ReportColumns columns = ReportColumnsColl[0] as ReportColumns;
+
+            // Unlike the summary, the location column follows the ShowLocationsInfo option.
+            columns.HideColumn( PendOrdersByVCSumColumns.Location, 
+                                                 !((PendOrdersByVCReportOptions)this.OptionsModel).ShowLocationsInfo );
+
+            columns.HideColumn( PendOrdersByVCSumColumns.CurrCode,
+                                                 !((PendOrdersByVCReportOptions)this.OptionsModel).ShowForeign );
+        }
+    }
+}

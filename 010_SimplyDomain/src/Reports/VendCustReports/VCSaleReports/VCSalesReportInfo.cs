@@ -1,0 +1,50 @@
+using Simply.Domain.Utility;
+using Sage.Simply.DataAccess.Reports;
+using Sage.Simply.Common;
+using Simply.Domain.Reports.InventoryReports;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Reports.InventoryReports.Sales;
+using Simply.Framework.Domain.Reports;
+
+
+namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
+{
+    /// <summary>
+    /// The book ID comes from the options' VCDiff, so vendor and customer variants share this info
+    /// class.
+    /// </summary>
+    public abstract class VCSaleReportInfo : ReportInfo
+    {
+        VCSaleReportOptions m_model;
+        public VCSaleReportInfo(VCSaleReportOptions option)
+            : base(option)
+        {
+            m_model = option;
+        }
+
+        public override SIMPLY_BOOK_ID BookID
+        {
+            get { return VCDiff.GetModuleID; }
+        }
+
+        public VCSaleReportDiff VCDiff
+        {
+            get { return m_model.VCDiff; }
+        }
+    }
+
+    public abstract class VCSaleReportInfoSummary : VCSaleReportInfo
+    {
+        public VCSaleReportInfoSummary(VCSaleReportOptions option)
+            : base(option)
+        { }
+    }
+
+    public abstract class VCSaleReportInfoDetail : VCSaleReportInfo
+    {
+        public VCSaleReportInfoDetail(VCSaleReportOptions option)
+            : base(option)
+        { }
+    }
+}

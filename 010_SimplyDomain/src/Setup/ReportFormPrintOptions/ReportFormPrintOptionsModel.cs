@@ -1,0 +1,14 @@
+using Simply.Framework.Domain.Setup;
+using Simply.Framework.Domain.Utils;
+
+namespace Simply.Domain.Setup.ReportFormPrintOptions
+{
+    /// <summary>
+    /// Options model for report and form printing that uses the GenericModel behaviour unchanged.
+    /// </summary>
+    public class ReportFormPrintOptionsModel : GenericModel
+    {
+       
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace Simply.Domain.Start
+{
+	/// <summary>
+	/// Uses the PreUserLogOn behaviour unchanged.
+	/// </summary>
+	public class EntUserLogOn : PreUserLogOn
+	{
+	}
+}

@@ -1,0 +1,14 @@
+namespace Simply.Domain.Support {
+    public class DropdownTextGridColumnInfo:TextGridColumnInfo {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public DropdownTextGridColumnInfo()
+            : base() {
+
+            // Overrides the text column type set by the base constructor.
+            GridColumnType = Utility.ColumnType.DropdownTextColumn;
+            this.DataAlign = GridColumnAlign.Left;
+        }
+    }
+}

@@ -1,0 +1,273 @@
+using Sage.Simply.Common;
+using Sage.Simply.Domain.Entities;
+using System;
+
+namespace Simply.Domain.Support
+{
+    /// <summary>
+    /// Unit type codes used here: 1 is stock, 2 is buying and 3 is selling. Any other code falls
+    /// back to the selling helper.
+    /// </summary>
+    public class InventUnitsSupport
+    {
+        public static UnitConversionHelperBase CreateToUnitHelper(IInventUnitData inventRec, short unitType)
+        {
+            UnitConversionHelperBase result = null;
+            switch (unitType)
+            {
+                case 3:
+                    result = new ToSellUnitHelper(inventRec);
+                    break;
+                case 2:
+                    result = new ToBuyUnitHelper(inventRec);
+                    break;
+                case 1:
+                    result = new ToStockUnitHelper(inventRec);
+                    break;
+                default:
+                    result = new ToSellUnitHelper(inventRec);
+                    break;
+            }
+            return result;
+        }
+
+        public static bool IsValidUnit(IInventUnitData inventRec, string unit)
+        {
+            // A unit is valid when it matches the selling, buying or stock unit name in the
+            // current language.
+            return InvUnitType(inventRec, unit) != -1;
+        }
+
+        public static short InvUnitType(IInventUnitData inventRec, string unit, int language)
+        {
+            if (((Invent)inventRec).GetSellUnitByLang(language).Equals(unit))
+            {
+                return 3;
+            }
+            if (((Invent)inventRec).GetBuyUnitByLang(language).Equals(unit))
+            {
+                return 2;
+            }
+            // This third test repeats the selling-unit check, so it can never return 1.
+            if (((Invent)inventRec).GetSellUnitByLang(language).Equals(unit))
+            {
+                return 1;
+            }
+            return -1;
+        }
+
+        public static short InvUnitType(IInventUnitData inventRec, string unit)
+        {
+            if (inventRec.SellUnitInCurrentLang.Equals(unit))
+            {
+                return 3;
+            }
+            if (inventRec.BuyUnitInCurrentLang.Equals(unit))
+            {
+                return 2;
+            }
+            if (inventRec.StockUnitInCurrentLang.Equals(unit))
+            {
+                return 1;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// The company setting chooses the formula, and the result is truncated to 2 decimals. For
+        /// example, with price 100 and cost 80, the margin is 20 and the markup is 25.
+        /// </summary>
+        public static double CalcMarginOrMarkup(double price, double cost)
+        {
+            double num = 0.0;
+            if (CompOther.Instance.UseMarkup)
+            {
+                num = CalcMarkup(price, cost);
+            }
+            else
+            {
+                num = CalcMargin(price, cost);
+            }
+            return MiscDll.DiscardDecs(num, 2);
+        }
+
+        public static double CalcMarginOrMarkup(Money price, Money cost)
+        {
+            // Amounts in different currencies are not compared, and the result is 0.
+            if (price.Currency != cost.Currency)
+            {
+                return 0.0;
+            }
+            return CalcMarginOrMarkup(price.Amount, cost.Amount);
+        }
+
+        protected static double CalcMargin(double price, double cost)
+        {
+            // A zero price would divide by zero, so the margin is 0 in that case.
+            if (price != 0.0)
+            {
+                return MiscDll.DiscardDecs(100.0 * ((price - cost) / price), Currencies.Instance.GetHomeCurrencyDec());
+            }
+            return 0.0;
+        }
+
+        protected static double CalcMarkup(double price, double cost)
+        {
+            if (price != 0.0 && cost != 0.0)
+            {
+                return MiscDll.DiscardDecs(100.0 * ((price - cost) / cost), Currencies.Instance.GetHomeCurrencyDec());
+            }
+            return 0.0;
+        }
+
+        /// <summary>
+        /// Checks that the absolute quantity, and its equivalent in the other units, stays within
+        /// 0.0001 to 999999999. A zero quantity or an unsaved item always passes.
+        /// </summary>
+        public static bool InvQtyAllowed(Invent inv, short unitType, double qty)
+        {
+            double num = 1.0;
+            double minQtyAllowed = 0.0001;
+            double maxQtyAllowed = 999999999.0;
+            double num2 = 1.0;
+            bool result = true;
+            if (qty == 0.0 || inv.ID <= 0)
+            {
+                return true;
+            }
+            if (qty < 0.0)
+            {
+                qty *= -1.0;
+            }
+            result = qty >= minQtyAllowed && qty <= maxQtyAllowed;
+            if (result)
+            {
+                switch (unitType)
+                {
+                    case 1:
+                        num = CreateToUnitHelper(inv, 2).StockRelation(toStock: false);
+                        break;
+                    case 2:
+                    case 3:
+                        num = CreateToUnitHelper(inv, unitType).StockRelation(toStock: true);
+                        break;
+                }
+                // The first check is on the quantity converted through one unit relation.
+                num2 = num * qty;
+                result = num2 >= minQtyAllowed && num2 <= maxQtyAllowed;
+                if (result)
+                {
+                    // The second check chains on to the remaining unit: sell goes to stock and
+                    // then to buy, stock goes to sell, and buy goes to stock and then to sell.
+                    switch (unitType)
+                    {
+                        case 3:
+                            num = CreateToUnitHelper(inv, 2).StockRelation(toStock: false);
+                            num2 = num * num2;
+                            break;
+                        case 1:
+                            num = CreateToUnitHelper(inv, 3).StockRelation(toStock: false);
+                            num2 = num * qty;
+                            break;
+                        case 2:
+                            num = CreateToUnitHelper(inv, 3).StockRelation(toStock: false);
+                            num2 = num * num2;
+                            break;
+                    }
+                    result = num2 >= minQtyAllowed && num2 <= maxQtyAllowed;
+                }
+            }
+            return result;
+        }
+
+        public static double GetBuyingUnitPrice(int inventID, Invent item, short unitType, double price)
+        {
+            if (inventID <= 0)
+            {
+                return price;
+            }
+            // These are inverse relations used to express a price per buying unit.
+            double toStock = 1.0 / CreateToUnitHelper(item, 2).StockRelation();
+            double num = 1.0 / CreateToUnitHelper(item, 3).StockRelation(toStock: true);
+            double num2 = 0.0;
+            switch (unitType)
+            {
+                default:
+                    num2 = price;
+                    break;
+                case 3:
+                    num2 = toStock * num * price;
+                    break;
+                case 1:
+                    num2 = toStock * price;
+                    break;
+            }
+            // A buying-unit price passes through unchanged. All results are truncated to 4
+            // decimals.
+            return MiscDll.DiscardDecs(num2, 4);
+        }
+
+        public static bool IsQtyFractional(double quantity)
+        {
+            return quantity - Math.Floor(quantity) > 0.0;
+        }
+
+        /// <summary>
+        /// Narrows the limits of 0.0001 to 999999999 so that the quantity stays within those limits
+        /// in both of the other units as well.
+        /// </summary>
+        public static void GetInvRangeAllowed(Invent invent, short unitType, out double minQty, out double maxQty)
+        {
+            double num = 0.0;
+            double num2 = 0.0;
+            switch (unitType)
+            {
+                default:
+                    num = CreateToUnitHelper(invent, 3).StockRelation();
+                    num2 = CreateToUnitHelper(invent, 2).StockRelation();
+                    break;
+                case 3:
+                    num = CreateToUnitHelper(invent, unitType).StockRelation(toStock: true);
+                    num2 = num * CreateToUnitHelper(invent, 2).StockRelation();
+                    break;
+                case 2:
+                    num = CreateToUnitHelper(invent, unitType).StockRelation(toStock: true);
+                    num2 = num * CreateToUnitHelper(invent, 3).StockRelation();
+                    break;
+            }
+            // The minimum uses 4-decimal steps. For example, with a ratio of 0.5 the smallest
+            // input is ceil(2)/10000 = 0.0002.
+            double num3 = Math.Ceiling(1.0 / num) / 10000.0;
+            double num4 = Math.Ceiling(1.0 / num2) / 10000.0;
+            double a = Math.Floor(9999999990000.0 / num) / 10000.0;
+            double a2 = Math.Floor(9999999990000.0 / num2) / 10000.0;
+            minQty = Math.Max(0.0001, Math.Max(num3, num4));
+            maxQty = Math.Min(999999999.0, Math.Min(a, a2));
+        }
+
+        /// <summary>
+        /// The quantity shown is the stock that would remain, inStock minus quantity, given in
+        /// stock units before conversion.
+        /// </summary>
+        public static string ConstructNoNegAmtMsg(string msgBase, Invent currInv, short unitOfMeasure, double inStock, double quantity, string location)
+        {
+            return ConstructNoNegAmtMsg(msgBase, currInv, unitOfMeasure, inStock - quantity, location);
+        }
+
+        public static string ConstructNoNegAmtMsg(string msgBase, Invent currInv, short unitOfMeasure, double quantity, string location)
+        {
+            string text = "";
+            string arg = "";
+            arg = currInv.GetInventDescriptionUsedInMsg();
+            UnitConversionHelperBase unitConversionHelperBase = CreateToUnitHelper(currInv, unitOfMeasure);
+            text = unitConversionHelperBase.GetUnitName();
+            // The message format takes the location as {0} only when a location is given;
+            // otherwise the description, unit and quantity shift down to {0} through {2}.
+            if (!(location == "") && location != null)
+            {
+                return string.Format(msgBase, location, arg, text, unitConversionHelperBase.ConvertFromStockQuantity(currInv.ID, quantity));
+            }
+            return string.Format(msgBase, arg, text, unitConversionHelperBase.ConvertFromStockQuantity(currInv.ID, quantity));
+        }
+    }
+}

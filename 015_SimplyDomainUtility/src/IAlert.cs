@@ -1,0 +1,467 @@
+using System.Windows.Forms;
+using System.Collections;
+using System.Collections.Generic;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Sage.Simply.Common;
+namespace Simply.Domain.Utility
+{
+    /// <summary>
+    /// The contract for showing, silencing and caching alert dialogs, and for replaying cached
+    /// messages when a transaction ends.
+    /// </summary>
+    public interface IAlert
+    {
+        /// <summary>
+        /// Toggles whether the alert instance will show any dialog boxes to the user
+        /// </summary>
+        bool Silent { get; set; }
+
+        /// <summary>
+        /// Sets and gets the cache message option. When true the messages will be cached, otherwise
+        /// messages are displayed normally.
+        /// </summary>
+        bool CacheMessage { get; set; }
+
+        /// <summary>
+        /// Gets the cached messages that were cached.
+        /// </summary>
+        System.Collections.ArrayList MesssageCache { get; }
+
+        /// <summary>
+        /// Gets the list of cached messages that were cached that need to be called with update/show no
+        /// </summary>
+        List<TransactionMethod> NotShowCache { get; }
+
+        /// <summary>
+        /// Sounds an alert box of type STOP.
+        /// </summary>
+        /// <param name="message">A message object</param>
+        void StopAlert(SimplyMessage message);
+
+        /// <summary>
+        /// Shows an alert box of type INFORMATION.
+        /// </summary>
+        void InfoAlert(SimplyMessage message);
+
+        /// <summary>
+        /// Sounds an alert box of type INFORMATION.
+        /// </summary>
+        /// <param name="message">A message object</param>
+        /// <returns>True/false. If the user has elected not to show the message again return true</returns>
+        bool StopAlertNotShow(SimplyMessage message);
+
+        /// <summary>
+        /// Sounds an alert box of type STOP.
+        /// </summary>
+        /// <param name="message">A message object</param>
+        void AdviceAlert(SimplyMessage message);
+
+        /// <summary>
+        /// Sounds an alert box of type WARNING
+        /// </summary>
+        /// <param name="message">A message object</param>
+        /// <returns>An enumeration of OK or Cancel</returns>
+        AlertResult WarnAlert(SimplyMessage message);
+
+        /// <summary>
+        /// Sounds an alert box of type QUESTION
+        /// </summary>
+        /// <param name="message">A message object</param>
+        /// <returns>An enumeration of No or Yes</returns>
+        AlertResult AskAlert(SimplyMessage message);
+        /// <summary>
+        /// Shows a question alert with advice, returning the button the user chose.
+        /// </summary>
+        AlertResult AskAlertAdvice(SimplyMessage message);
+        /// <summary>
+        /// Yes/No/Cancel alert; the caller must handle all three results.
+        /// </summary>
+        AlertResult YNCAlert(SimplyMessage message);
+        /// <summary>
+        /// Takes no message and asks whether to save, returning the user's choice.
+        /// </summary>
+        AlertResult AskSaveAlert();
+
+        /// <summary>
+        /// Returns an int rather than an AlertResult, so its meaning depends on the buttons of the
+        /// custom message.
+        /// </summary>
+        int CustomAlert(SimplyCustomMessage message);
+
+        AlertResult YesAllNoAlert(SimplyMessage message);
+        AlertResult IgnoreRetryAlert(SimplyMessage message);
+        AlertResult RetryCancelAlert(SimplyMessage message);
+        AlertResult ContinueAlert(SimplyMessage message);
+
+        AlertResult BackupAlert(SimplyMessage message);
+
+        AlertResult SetReadyAlert(SimplyMessage message);
+
+        AlertResult TestPrintAlert(SimplyMessage message);
+
+        /// <summary>
+        /// Shows a stop alert together with a second message used as a hyperlink.
+        /// </summary>
+        void StopAlertWithLink(SimplyMessage message, SimplyMessage hyperLink, bool isBusinessService);
+
+        /// <summary>
+        /// These handlers let an alert implementation tie message caching and playback to the
+        /// transaction lifecycle.
+        /// </summary>
+        void TransactionStartedHandler();
+        void TransactionCommittedHandler();
+        void TransactionRolledbackHandler();
+
+        /// <summary>
+        /// Replays the messages held while CacheMessage was on; playNotification controls whether a
+        /// notification is sounded.
+        /// </summary>
+        void PlaybackMessages(bool playNotification);
+    }
+
+    /// <summary>
+    /// The numeric values are explicit, so stored or passed integers keep their meaning if members
+    /// are reordered.
+    /// </summary>
+    public enum AlertType : int
+    {
+        StopAlert = 0,
+        CustomAlert = 1,
+        StopNotShowAlert = 2
+    }
+
+    /// <summary>
+    /// The values are explicit and start at NOTHING = 0, so a default AlertResult means no button
+    /// was chosen.
+    /// </summary>
+    public enum AlertResult
+    {
+        NOTHING = 0,
+        OK = 1,
+        CANCEL = 2,
+        ABORT = 3,
+        RETRY = 4,
+        IGNORE = 5,
+        YES = 6,
+        YESALL = 7,
+        NO = 8,
+        CLOSE = 9,
+        HELP = 10,
+        BACKUP = 11,
+        PRINT = 12,
+        EMAIL = 13,
+        PRINTTEST = 14,
+        PRINTALL = 15,
+        CONTINUE = 16,
+        PROCEED = 17
+    }
+
+    /// <summary>
+    /// This enumeration defines the alert messages for the system.
+    /// </summary>
+    /// <remarks>
+    /// <para>The standard form for the naming is Ennn where Ennn represent the constant at nnn</para>
+    /// <para>As of 3-30-2006 the message should also be prefixed with the ALRT cause it always worked</para>
+    /// <para>that way independently and now it has become a dependency.</para>
+    /// </remarks>
+    public enum SimplyMessageId
+    {
+        /// <summary>
+        /// -1 is reserved for "no id", which lets En keep the value n from E1 onward.
+        /// </summary>
+        Undefined = -1,
+        Information = 0,
+        // If's to try and preserve the numbering of ids and offsetting off 1 for use of the -1=Undefined as warranted
+        #region SimacctMessageIdEnumerations
+
+        E1 = 1,
+        /// <summary>
+        /// Each member's number must stay equal to its name suffix, because messages are matched by
+        /// that Ennn form.
+        /// </summary>
+        E2 = 2,
+        E3 = 3,
+        E4 = 4,
+        E5 = 5,
+        E6 = 6,
+        E7 = 7,
+        E8 = 8,
+        E9 = 9,
+        E10 = 10,
+        E11 = 11,
+        E12 = 12,
+        E13 = 13,
+        E14 = 14,
+        E15 = 15,
+        E16 = 16,
+        E17 = 17,
+        E18 = 18,
+        E19 = 19,
+        E20 = 20,
+        E21 = 21,
+        E22 = 22,
+        E23 = 23,
+        E24 = 24,
+        E25 = 25,
+        E26 = 26,
+        E27 = 27,
+        E28 = 28,
+        E29 = 29,
+        E30 = 30,
+        E31 = 31,
+        E32 = 32,
+        E33 = 33,
+        E34 = 34,
+        E35 = 35,
+        E36 = 36,
+        E37 = 37,
+        E38 = 38,
+        E39 = 39,
+        E40 = 40,
+        E41 = 41,
+        E42 = 42,
+        E43 = 43,
+        E44 = 44,
+        E45 = 45,
+        E46 = 46,
+        E47 = 47,
+        E48 = 48,
+        E49 = 49,
+        E50 = 50,
+        E51 = 51,
+        E52 = 52,
+        E53 = 53,
+        E54 = 54,
+        E55 = 55,
+        E56 = 56,
+        E57 = 57,
+        E58 = 58,
+        E59 = 59,
+        E60 = 60,
+        E61 = 61,
+        E62 = 62,
+        E63 = 63,
+        E64 = 64,
+        E65 = 65,
+        E66 = 66,
+        E67 = 67,
+        E68 = 68,
+        E69 = 69,
+        E70 = 70,
+        E71 = 71,
+        E72 = 72,
+        E73 = 73,
+        E74 = 74,
+        E75 = 75,
+        E76 = 76,
+        E77 = 77,
+        E78 = 78,
+        E79 = 79,
+        E80 = 80,
+        E81 = 81,
+        E82 = 82,
+        E83 = 83,
+        E84 = 84,
+        E85 = 85,
+        E86 = 86,
+        E87 = 87,
+        E88 = 88,
+        E89 = 89,
+        E90 = 90,
+        E91 = 91,
+        E92 = 92,
+        E93 = 93,
+        E94 = 94,
+        E95 = 95,
+        E96 = 96,
+        E97 = 97,
+        E98 = 98,
+        E99 = 99,
+        E100 = 100,
+        E101 = 101,
+        E102 = 102,
+        E103 = 103,
+        E104 = 104,
+        E105 = 105,
+        E106 = 106,
+        E107 = 107,
+        E108 = 108,
+        E109 = 109,
+        E110 = 110,
+        E111 = 111,
+        E112 = 112,
+        E113 = 113,
+        E114 = 114,
+        E115 = 115,
+        E116 = 116,
+        E117 = 117,
+        E118 = 118,
+        E119 = 119,
+        E120 = 120,
+        E121 = 121,
+        E122 = 122,
+        E123 = 123,
+        E124 = 124,
+        E125 = 125,
+        E126 = 126,
+        E127 = 127,
+        E128 = 128,
+        E129 = 129,
+        E130 = 130,
+        E131 = 131,
+        E132 = 132,
+        E133 = 133,
+        E134 = 134,
+        E135 = 135,
+        E136 = 136,
+        E137 = 137,
+        E138 = 138,
+        E139 = 139,
+        E140 = 140,
+        E141 = 141,
+        E142 = 142,
+        E143 = 143,
+        E144 = 144,
+        E145 = 145,
+        E146 = 146,
+        E147 = 147,
+        E148 = 148,
+        E149 = 149,
+        E150 = 150,
+        E151 = 151,
+        E152 = 152,
+        E153 = 153,
+        E154 = 154,
+        E155 = 155,
+        E156 = 156,
+        E157 = 157,
+        E158 = 158,
+        E159 = 159,
+        E160 = 160,
+        E161 = 161,
+        E162 = 162,
+        E163 = 163,
+        E164 = 164,
+        E165 = 165,
+        E166 = 166,
+        E167 = 167,
+        E168 = 168,
+        E169 = 169,
+        E170 = 170,
+        E171 = 171,
+        E172 = 172,
+        E173 = 173,
+        E174 = 174,
+        E175 = 175,
+        E176 = 176,
+        E177 = 177,
+        E178 = 178,
+        E179 = 179,
+        E180 = 180,
+        E181 = 181,
+        E182 = 182,
+        E183 = 183,
+        E184 = 184,
+        E185 = 185,
+        E186 = 186,
+        E187 = 187,
+        E188 = 188,
+        E189 = 189,
+        E190 = 190,
+        E191 = 191,
+        E192 = 192,
+        E193 = 193,
+        E194 = 194,
+        E195 = 195,
+        E196 = 196,
+        E197 = 197,
+        E198 = 198,
+        E199 = 199,
+        E200 = 200,
+        E201 = 201,
+        E202 = 202,
+        E203 = 203,
+        E204 = 204,
+        E205 = 205,
+        E206 = 206,
+        E207 = 207,
+        E208 = 208,
+        E209 = 209,
+        E210 = 210,
+        E211 = 211,
+        E212 = 212,
+        E213 = 213,
+        E214 = 214,
+        E215 = 215,
+        E216 = 216,
+        E217 = 217,
+        E218 = 218,
+        E219 = 219,
+        E220 = 220,
+        E221 = 221,
+        E222 = 222,
+        E223 = 223,
+        E224 = 224,
+        E225 = 225,
+        E226 = 226,
+        E227 = 227,
+        E228 = 228,
+        E229 = 229,
+        E230 = 230,
+        E231 = 231,
+        E232 = 232,
+        E233 = 233,
+        E234 = 234,
+        E235 = 235,
+        E236 = 236,
+        E237 = 237,
+        E238 = 238,
+        E239 = 239,
+        E240 = 240,
+        E241 = 241,
+        E242 = 242,
+        E243 = 243,
+        E244 = 244,
+        E245 = 245,
+        E246 = 246,
+        E247 = 247,
+        E248 = 248,
+        E249 = 249,
+        E250 = 250,
+        E251 = 251,
+        E252 = 252,
+        E253 = 253,
+        E254 = 254,
+        E255 = 255,
+        E256 = 256,
+        E257 = 257,
+        E258 = 258,
+        E259 = 259,
+        E260 = 260,
+        E261 = 261,
+        E262 = 262,
+        E263 = 263,
+        E264 = 264,
+        E265 = 265,
+        E266 = 266,
+        E267 = 267,
+        E268 = 268,
+        E269 = 269,
+        E270 = 270,
+        E271 = 271,
+        E272 = 272,
+        E273 = 273,
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Handlers for grid events, where the sender is the raising grid.
+    /// </summary>
+    public delegate void GridEventHandler(object sender, GridEventArgs e);
+
+    /// <summary>
+    /// Handler for grid validation, where the details come in GridValidEventArgs.
+    /// </summary>
+    public delegate void GridValidEventHandler(object sender, GridValidEventArgs e);
+}

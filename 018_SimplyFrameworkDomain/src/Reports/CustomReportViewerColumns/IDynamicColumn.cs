@@ -1,0 +1,15 @@
+using Sage.Simply.DataViewerFramework.Domain.DataViewers;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+
+namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
+{
+	/// <summary>
+	/// Column created from another column, identified by the parent's ID.
+	/// </summary>
+	public interface IDynamicColumn
+	{
+		int ParentColumnId { get; }
+	}
+
+}

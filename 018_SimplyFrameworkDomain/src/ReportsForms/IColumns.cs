@@ -1,0 +1,40 @@
+using System;
+using Simply.Framework.Domain;
+using Simply.Domain.General;
+using Simply.Domain.General.ListItemSources;
+using Simply.Domain.Utility;
+
+using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Sage.DALRONO.RALNONO.Framework.Common;
+using Sage.DALRONO.RALNONO.Framework.Common.Paradigms;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+
+using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Domain.DataViewers;
+
+using Sage.Simply.Common;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Collections;
+
+using Simply.Domain;
+using Simply.Domain.UI;
+using Simply.Services.Domain;
+
+namespace Simply.Framework.Domain.ReportsForms
+{
+    /// <summary>
+    /// AllColumns holds every column, ColumnsToDisplay only the shown subset, filled by
+    /// PrepareColumnsToDisplay; call it before the display-based lookups.
+    /// </summary>
+    public interface IColumns : ICloneable
+    {
+        int ColumnsID { get; }
+        int Count { get; }
+        IBasicList AllColumns { get; }
+        IBasicList ColumnsToDisplay { get; }
+        IColumn GetColumnByID(int ID);
+        IColumn GetColumnToDisplayByID(int ID);
+        void PrepareColumnsToDisplay();
+    }
+}

@@ -1,0 +1,25 @@
+namespace Sage.Simply.Common
+{
+    #region VYDTYPE enum
+
+    /// <summary>
+    /// Types of transaction records.
+    /// </summary>
+    public enum VYDTYPE : int
+    {
+        /// <summary>
+        /// Each type has an explicit number from 0 to 7. Changing one alters the meaning of any
+        /// value saved with it.
+        /// </summary>
+        VYD_INVOICE = 0,
+        VYD_PAYMENT = 1,
+        VYD_DISCOUNT = 2,
+        VYD_MISCBILL = 3,
+        VYD_DEPOSIT = 4,
+        VYD_CHALLAN = 5,
+        VYD_REMIT = 6,
+        VYD_CLICREV = 7
+    }
+
+    #endregion
+}
