@@ -21,5 +21,12 @@ namespace  Simply.ConnectionManagerService
 		Error_MySQL_Close = 12,				// mysql server shutdown either because of our end or normal close
 		Error_ConnectionMgr_Ver = 13,			// client trying to connect to server that does not have the same version
 		Error_FileReadOnly = 14,				// cannot write to locals file
+		DBServiceError = 15,					// client side: the connection manager service refused the call
+		NetworkError = 16,						// client side: the remoting channel failed
+		InvalidPath = 17,						// client side: the database path cannot be resolved
+		NoError = No_Error,
+		_none = No_Error,
+		cmOK = No_Error,
+		VersionMismatch = Error_ConnectionMgr_Ver,
 	}
 } 

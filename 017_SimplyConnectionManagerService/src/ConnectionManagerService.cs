@@ -13,6 +13,38 @@ namespace Simply.ConnectionManagerService
     {
         private const int CONNECTION_MANAGER_VERSION = 240;
 
+        private static bool s_startupLogEnabled;
+
+        /// <summary>
+        /// Turns the start-up log (ConnectionManagerStartup.log beside the service) on or off.
+        /// </summary>
+        public static void EnableStartupLog(bool enable)
+        {
+            s_startupLogEnabled = enable;
+        }
+
+        /// <summary>
+        /// Appends a line to the start-up log while it is enabled.
+        /// </summary>
+        public static void WriteStartupLog(string text)
+        {
+            if (!s_startupLogEnabled)
+            {
+                return;
+            }
+            try
+            {
+                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConnectionManagerStartup.log"),
+                                   DateTime.Now.ToString("s") + " " + text + Environment.NewLine);
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
+        }
+
         /// <summary>
         /// Constructor
         /// </summary>
@@ -52,7 +84,7 @@ namespace Simply.ConnectionManagerService
         {
             Comparer cc = new Comparer(new CultureInfo("en", false));
             if (identity["domain"] == null ||
-                (cc.Compare(identity["domain"], "DatabaseRemoteConnectionSimplyAccountingBySage") != 0))
+                (cc.Compare(identity["domain"], "DatabaseRemoteConnectionSimplyAccountingByExampleCo") != 0))
             {
                 return false;
             }
@@ -64,7 +96,7 @@ namespace Simply.ConnectionManagerService
             }
 
             if (identity["password"] == null ||
-                (cc.Compare(identity["password"], "PLACEHOLDER_CLIENT_PASSWORD") != 0))
+                (cc.Compare(identity["password"], "<password>") != 0))
             {
                 return false;
             }
