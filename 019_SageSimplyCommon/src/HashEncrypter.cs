@@ -92,13 +92,13 @@ namespace Sage.Simply.Common
     /// </summary>
     public class PasswordUtil
     {
-        public static void Encrypt(ref string password, out string encrypted)
+        public static void Encrypt(ref string password, ref string encrypted)
         {
             StringEncrypter encrypter = new SymmetricEncrypter();
             encrypted = encrypter.EncryptString(password);
         }
 
-        public static void Decrypt(ref string encrypted, out string password)
+        public static void Decrypt(ref string encrypted, ref string password)
         {
             StringEncrypter encrypter = new SymmetricEncrypter();
             password = encrypter.DecryptString(encrypted);

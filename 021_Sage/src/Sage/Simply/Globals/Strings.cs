@@ -1,0 +1,10 @@
+namespace Sage.Simply.Globals
+{
+    /// <summary>
+    /// String constants shared by the parts.
+    /// </summary>
+    public class Strings
+    {
+        public const string EMPTY = "";
+    }
+}
