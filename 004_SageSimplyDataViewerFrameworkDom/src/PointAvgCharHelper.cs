@@ -14,7 +14,7 @@ namespace Sage.Simply.DataViewerFramework.Domain
             IntPtr hPrev = Win32GdiInterop.SelectObject(hDC, font.ToHfont());
             Win32GdiInterop.TEXTMETRIC textMetric = new Win32GdiInterop.TEXTMETRIC();
             // If the metrics call fails, the width is returned unchanged.
-            if (Win32GdiInterop.GetTextMetrics(hDC, out textMetric))
+            if (Win32GdiInterop.GetTextMetrics(hDC, ref textMetric))
             {
                 using(Graphics g = Graphics.FromHdc(hDC))
                 {
@@ -37,7 +37,7 @@ namespace Sage.Simply.DataViewerFramework.Domain
             IntPtr hDC = Win32GdiInterop.CreateDC("DISPLAY", null, null, IntPtr.Zero);
             IntPtr hPrev = Win32GdiInterop.SelectObject(hDC, font.ToHfont());
             Win32GdiInterop.TEXTMETRIC textMetric = new Win32GdiInterop.TEXTMETRIC();
-            if (Win32GdiInterop.GetTextMetrics(hDC, out textMetric))
+            if (Win32GdiInterop.GetTextMetrics(hDC, ref textMetric))
             {
                 using(Graphics g = Graphics.FromHdc(hDC))
                 {

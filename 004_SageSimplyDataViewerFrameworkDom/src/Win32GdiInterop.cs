@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text;
 
 namespace Sage.Simply.DataViewerFramework.Domain
 {
@@ -51,11 +54,11 @@ namespace Sage.Simply.DataViewerFramework.Domain
             PHYSICALOFFSETY = 113,
         }
 
-        [DllImport("gdi32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr CreateDC(string strDriver, string strDevice, string strOutput, IntPtr pData);
+        [DllImport("gdi32.dll", CharSet = CharSet.Auto, EntryPoint = "CreateDC")]
+        private static extern IntPtr NativeCreateDC(string strDriver, string strDevice, string strOutput, IntPtr pData);
 
-        [DllImport("gdi32.dll")]
-        public static extern Boolean DeleteDC(IntPtr hDC);
+        [DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+        private static extern Boolean NativeDeleteDC(IntPtr hDC);
 
         [DllImport("gdi32")]
         public static extern int GetMapMode(IntPtr hDC);
@@ -63,21 +66,21 @@ namespace Sage.Simply.DataViewerFramework.Domain
         [DllImport("gdi32")]
         public static extern int SetMapMode(IntPtr hDC, int nMapMode);
 
-        [DllImport("gdi32.dll")]
-        public static extern int SelectObject(
+        [DllImport("gdi32.dll", EntryPoint = "SelectObject")]
+        private static extern IntPtr NativeSelectObject(
           [System.Runtime.InteropServices.In] IntPtr hDC,		// handle to DC
           [System.Runtime.InteropServices.In] IntPtr font     // font handle
         );
 
-        [DllImport("gdi32.dll")]
-        public static extern bool DeleteObject([System.Runtime.InteropServices.In] IntPtr objectHandle);
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool NativeDeleteObject([System.Runtime.InteropServices.In] IntPtr objectHandle);
 
         /// <summary>
         /// Unicode is fixed here so the four char fields in TEXTMETRIC marshal as two-byte
         /// characters.
         /// </summary>
-        [DllImport("gdi32.dll", CharSet = CharSet.Unicode)]
-        public static extern bool GetTextMetrics(IntPtr hdc, ref TEXTMETRIC lptm);
+        [DllImport("gdi32.dll", CharSet = CharSet.Unicode, EntryPoint = "GetTextMetrics")]
+        private static extern bool NativeGetTextMetrics(IntPtr hdc, ref TEXTMETRIC lptm);
 
         [DllImport("gdi32.dll", CharSet = CharSet.Auto)]
         public static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
@@ -93,5 +96,114 @@ namespace Sage.Simply.DataViewerFramework.Domain
 
         [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr GlobalUnlock(IntPtr hMem);
+
+        #region Linux branch
+        // gdi32 has no Linux library: there a device context is a 96 DPI screen surface of
+        // System.Drawing (its GetHdc handle, which Graphics.FromHdc accepts), the selected font is
+        // kept per DC, and the text metrics are read from that font.
+
+        private static bool IsUnix
+        {
+            get { return Environment.OSVersion.Platform == PlatformID.Unix; }
+        }
+
+        private static readonly Dictionary<IntPtr, Graphics> s_screenDCs = new Dictionary<IntPtr, Graphics>();
+        private static readonly Dictionary<IntPtr, IntPtr> s_selected = new Dictionary<IntPtr, IntPtr>();
+
+        [DllImport("gdiplus")]
+        private static extern int GdipGetFamily(IntPtr font, out IntPtr family);
+        [DllImport("gdiplus", CharSet = CharSet.Unicode)]
+        private static extern int GdipGetFamilyName(IntPtr family, StringBuilder name, int language);
+        [DllImport("gdiplus")]
+        private static extern int GdipGetFontStyle(IntPtr font, out int style);
+        [DllImport("gdiplus")]
+        private static extern int GdipGetFontSize(IntPtr font, out float size);
+        [DllImport("gdiplus")]
+        private static extern int GdipGetFontUnit(IntPtr font, out int unit);
+
+        public static IntPtr CreateDC(string strDriver, string strDevice, string strOutput, IntPtr pData)
+        {
+            if (!IsUnix)
+                return NativeCreateDC(strDriver, strDevice, strOutput, pData);
+            // Only the screen has a device context here; a printer name gets none.
+            if (strDriver != "DISPLAY")
+                return IntPtr.Zero;
+            Graphics graphics = Graphics.FromImage(new Bitmap(1, 1));
+            IntPtr hDC = graphics.GetHdc();
+            lock (s_screenDCs) s_screenDCs[hDC] = graphics;
+            return hDC;
+        }
+
+        public static Boolean DeleteDC(IntPtr hDC)
+        {
+            if (!IsUnix)
+                return NativeDeleteDC(hDC);
+            Graphics graphics;
+            lock (s_screenDCs)
+            {
+                if (!s_screenDCs.TryGetValue(hDC, out graphics))
+                    return false;
+                s_screenDCs.Remove(hDC);
+                s_selected.Remove(hDC);
+            }
+            graphics.ReleaseHdc(hDC);
+            graphics.Dispose();
+            return true;
+        }
+
+        public static IntPtr SelectObject(IntPtr hDC, IntPtr font)
+        {
+            if (!IsUnix)
+                return NativeSelectObject(hDC, font);
+            lock (s_screenDCs)
+            {
+                IntPtr previous;
+                s_selected.TryGetValue(hDC, out previous);
+                s_selected[hDC] = font;
+                return previous;
+            }
+        }
+
+        public static bool DeleteObject(IntPtr objectHandle)
+        {
+            // A font handle here is the font's own, freed with the font.
+            return IsUnix || NativeDeleteObject(objectHandle);
+        }
+
+        public static bool GetTextMetrics(IntPtr hdc, ref TEXTMETRIC lptm)
+        {
+            if (!IsUnix)
+                return NativeGetTextMetrics(hdc, ref lptm);
+            IntPtr hFont, family;
+            int style, unit;
+            float size;
+            lock (s_screenDCs)
+            {
+                if (!s_screenDCs.ContainsKey(hdc) || !s_selected.TryGetValue(hdc, out hFont) || hFont == IntPtr.Zero)
+                    return false;
+            }
+            StringBuilder name = new StringBuilder(64);
+            if (GdipGetFamily(hFont, out family) != 0 || GdipGetFamilyName(family, name, 0) != 0 ||
+                GdipGetFontStyle(hFont, out style) != 0 || GdipGetFontSize(hFont, out size) != 0 || GdipGetFontUnit(hFont, out unit) != 0)
+                return false;
+            using (Font font = new Font(name.ToString(), size, (FontStyle)style, (GraphicsUnit)unit))
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                // Metrics in pixels at 96 DPI, as a screen DC gives them.
+                double emPixels = font.SizeInPoints * graphics.DpiY / 72.0;
+                FontFamily fontFamily = font.FontFamily;
+                double perDesignUnit = emPixels / fontFamily.GetEmHeight(font.Style);
+                lptm.tmAscent = (int)Math.Round(fontFamily.GetCellAscent(font.Style) * perDesignUnit);
+                lptm.tmDescent = (int)Math.Round(fontFamily.GetCellDescent(font.Style) * perDesignUnit);
+                lptm.tmHeight = lptm.tmAscent + lptm.tmDescent;
+                lptm.tmExternalLeading = Math.Max(0, (int)Math.Round(fontFamily.GetLineSpacing(font.Style) * perDesignUnit) - lptm.tmHeight);
+                lptm.tmWeight = font.Bold ? 700 : 400;
+                const string letters = "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ";
+                lptm.tmAveCharWidth = (int)Math.Round(graphics.MeasureString(letters, font, PointF.Empty, StringFormat.GenericTypographic).Width / letters.Length);
+            }
+            return true;
+        }
+        #endregion
     }
 }

@@ -32,7 +32,8 @@ namespace Amyuni.PDFCreator
 
     public enum IacFileSaveOption
     {
-        acSaveAsDocument
+        acSaveAsDocument,
+        acFileSaveView
     }
 
     public enum IacObjectType
@@ -40,7 +41,9 @@ namespace Amyuni.PDFCreator
         acObjectTypeLine,
         acObjectTypeFrame,
         acObjectTypeText,
-        acObjectTypePicture
+        acObjectTypePicture,
+        iacObjectTypeLine = acObjectTypeLine,
+        iacObjectTypeText = acObjectTypeText
     }
 
     public class IacAttribute

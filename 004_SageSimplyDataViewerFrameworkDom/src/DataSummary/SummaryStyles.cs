@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Sage.Simply.DataViewerFramework.Data;
 
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;

@@ -1,8 +1,6 @@
 using System;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
-using Sage.Simply.DataViewer.Domain.Style;
-using Sage.Simply.DataViewer.UI.Domain;
 
 
 namespace Sage.Simply.DataViewerFramework.Domain.DataViewers

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using ds = Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
-using Sage.Simply.DataViewerFramework.Domain.Export;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
 namespace Sage.Simply.DataViewerFramework.Domain.DataViewers

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing.Printing;
 using System.Drawing;
+using GetDeviceCapsType = Sage.Simply.DataViewerFramework.Domain.Win32GdiInterop.DeviceCapIndex;
 
 namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 {

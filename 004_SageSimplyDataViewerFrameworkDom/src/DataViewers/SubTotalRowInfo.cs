@@ -214,7 +214,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
         }
 
 
-        protected override Domain.DataViewers.CellComponent CreateCellForColumn(Data.RawData data, Domain.DataViewers.TableColumn col, int x, int y, Domain.DisplayInfos.DisplayInfo displayInfo)
+        protected override Domain.CellComponent CreateCellForColumn(Data.RawData data, Domain.DataViewers.TableColumn col, int x, int y, Domain.DisplayInfos.DisplayInfo displayInfo)
         {
             return null;
         }

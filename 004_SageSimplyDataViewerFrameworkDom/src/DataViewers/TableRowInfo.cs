@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewer.Domain.Style;
-using Sage.Simply.DataViewer.UI.Domain;
-using Sage.Simply.DataViewerFramework.Domain.DisplayInfos.Exporters;
 
 
 namespace Sage.Simply.DataViewerFramework.Domain.DataViewers

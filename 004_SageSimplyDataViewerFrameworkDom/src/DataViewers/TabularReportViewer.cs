@@ -878,11 +878,11 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 					{
 						if (column.SortState == SortState.Ascending)
 						{
-							sort.Add(new DataSort(column, DataSort.SORT_DIRECTION.SORT_ASCENDING));
+							sort.Add(new DataSort(column, DataSort.SORT_DIRECTION.ASCENDING));
 						}
 						else if (column.SortState == SortState.Descending)
 						{
-							sort.Add(new DataSort(column, DataSort.SORT_DIRECTION.SORT_DESCENDING));
+							sort.Add(new DataSort(column, DataSort.SORT_DIRECTION.DESCENDING));
 						}
 					}
 				}

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
-using Sage.Simply.DataViewerFramework.Domain.Exporters;
-using Sage.Simply.DataViewer.UI.Domain;
 
 namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 {

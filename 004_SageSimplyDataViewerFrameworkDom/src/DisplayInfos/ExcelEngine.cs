@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using System.Windows.Forms;
-using Sage.Simply.DataViewer.Rendering;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewer.Domain.Style;
 
 namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
 {
