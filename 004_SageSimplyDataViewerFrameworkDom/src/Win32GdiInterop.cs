@@ -99,8 +99,8 @@ namespace Sage.Simply.DataViewerFramework.Domain
 
         #region Linux branch
         // gdi32 has no Linux library: there a device context is a 96 DPI screen surface of
-        // System.Drawing (its GetHdc handle, which Graphics.FromHdc accepts), the selected font is
-        // kept per DC, and the text metrics are read from that font.
+        // System.Drawing (its GetHdc handle, which Graphics.FromHdc accepts), the font selected into
+        // any DC handle is kept, and the text metrics are read from that font.
 
         private static bool IsUnix
         {
@@ -159,7 +159,10 @@ namespace Sage.Simply.DataViewerFramework.Domain
             {
                 IntPtr previous;
                 s_selected.TryGetValue(hDC, out previous);
-                s_selected[hDC] = font;
+                if (font == IntPtr.Zero)
+                    s_selected.Remove(hDC);
+                else
+                    s_selected[hDC] = font;
                 return previous;
             }
         }
@@ -179,7 +182,7 @@ namespace Sage.Simply.DataViewerFramework.Domain
             float size;
             lock (s_screenDCs)
             {
-                if (!s_screenDCs.ContainsKey(hdc) || !s_selected.TryGetValue(hdc, out hFont) || hFont == IntPtr.Zero)
+                if (!s_selected.TryGetValue(hdc, out hFont))
                     return false;
             }
             StringBuilder name = new StringBuilder(64);
