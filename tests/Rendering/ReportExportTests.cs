@@ -169,6 +169,23 @@ namespace Accounting.Tests.Rendering
         }
 
         [Fact]
+        public void CollapsedGroupShowsOnlyItsTotalUntilExpanded()
+        {
+            TabularReportViewer viewer = CreateSalesViewer();
+            viewer.HasCollapseGroupsCustomization = true;
+            viewer.CreateStructure();
+            CollapseGroupNode east = viewer.CollapseGroupNodes[0];
+            Assert.Equal("East", east.Name);
+
+            east.Collapse();
+            List<string> lines = ExportCsv(viewer);
+            Assert.Equal(new[] { "\"Total\",\"\",\"1,150.75\"", "\"West\"" }, lines.Skip(3).Take(2));
+
+            east.Expand();
+            Assert.Equal(new[] { "\"East\"", "\"\",\"Acme\",\"1,100.50\"" }, ExportCsv(viewer).Skip(3).Take(2));
+        }
+
+        [Fact]
         public void TextExportAlignsColumnsAndLeavesOutHiddenOnes()
         {
             TabularReportViewer viewer = CreateSalesViewer();

@@ -40,6 +40,8 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 
 		private List<RowInfo> m_generatedRowInfos = new List<RowInfo>();
 		private List<CollapseRowInfo> m_collapseRowInfos = new List<CollapseRowInfo>();
+		private List<CollapseGroupNode> m_collapseGroupNodes = new List<CollapseGroupNode>();
+		private CollapseGroupNode m_currentGroupNode;
 		private List<AdditionalRowInfo> m_pageHeaders = new List<AdditionalRowInfo>();
 		private List<AdditionalRowInfo> m_pageFooters = new List<AdditionalRowInfo>();
 		private List<AdditionalRowInfo> m_reportFooters = new List<AdditionalRowInfo>();
@@ -108,6 +110,31 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		public List<CollapseRowInfo> CollapseRowInfos
 		{
 			get { return m_collapseRowInfos; }
+		}
+
+		/// <summary>
+		/// Whether the groups get collapse nodes; by default when the report offers collapsing.
+		/// </summary>
+		public virtual bool CollapseGroupsEnabled
+		{
+			get { return m_hasCollapseGroupsCustomization; }
+		}
+
+		/// <summary>
+		/// The top level collapsible groups.
+		/// </summary>
+		public List<CollapseGroupNode> CollapseGroupNodes
+		{
+			get { return m_collapseGroupNodes; }
+		}
+
+		/// <summary>
+		/// The group that rows added now belong to; null outside any collapsible group.
+		/// </summary>
+		protected CollapseGroupNode CurrentGroupNode
+		{
+			get { return m_currentGroupNode; }
+			set { m_currentGroupNode = value; }
 		}
 
 		#endregion
@@ -185,11 +212,14 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		protected virtual void GenerateRowInfos()
 		{
 			m_generatedRowInfos.Clear();
+			m_collapseGroupNodes.Clear();
+			m_currentGroupNode = null;
 
 			int groupCount = HasGroups ? Descriptor.Groupings.Count : 0;
 			int[] groupStartIdx = new int[groupCount];
 			int[] groupStartRowID = new int[groupCount];
 			int[] groupSubItems = new int[groupCount];
+			CollapseGroupNode[] groupNodes = new CollapseGroupNode[groupCount];
 			int reportStartRowID = RowsBeforeData();
 			int reportSubItems = 0;
 
@@ -197,6 +227,12 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 			object prevData = null;
 			for (int i = 0; i < count; i++)
 			{
+				// Stopped: the rows so far are closed as if the data ended there.
+				if (!CheckStatus(i * 1000 / count))
+				{
+					count = i;
+					break;
+				}
 				object data = RawData.GetData(i);
 
 				int changedGroup = 0;
@@ -212,7 +248,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 						}
 					}
 					for (int g = groupCount - 1; g >= changedGroup; g--)
-						CloseGroup(g, i, groupStartIdx, groupStartRowID, groupSubItems);
+						CloseGroup(g, i, groupStartIdx, groupStartRowID, groupSubItems, groupNodes);
 				}
 
 				for (int g = changedGroup; g < groupCount; g++)
@@ -223,6 +259,8 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 						groupSubItems[g - 1]++;
 					groupStartIdx[g] = i;
 					groupSubItems[g] = 0;
+					if (CollapseGroupsEnabled)
+						groupNodes[g] = OpenGroupNode(g, i);
 					AddGroupHeaderRowInfo(i, g);
 					groupStartRowID[g] = m_generatedRowInfos.Count + RowsBeforeData();
 				}
@@ -247,20 +285,58 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 			if (count > 0)
 			{
 				for (int g = groupCount - 1; g >= 0; g--)
-					CloseGroup(g, count, groupStartIdx, groupStartRowID, groupSubItems);
+					CloseGroup(g, count, groupStartIdx, groupStartRowID, groupSubItems, groupNodes);
 
 				AddSummaryRowInfo(-1, 0, count, reportStartRowID, reportSubItems);
 			}
 		}
 
-		private void CloseGroup(int groupIdx, int endIdx, int[] groupStartIdx, int[] groupStartRowID, int[] groupSubItems)
+		private void CloseGroup(int groupIdx, int endIdx, int[] groupStartIdx, int[] groupStartRowID, int[] groupSubItems, CollapseGroupNode[] groupNodes)
 		{
+			int before = m_generatedRowInfos.Count;
 			AddSummaryRowInfo(groupIdx, groupStartIdx[groupIdx], endIdx - groupStartIdx[groupIdx], groupStartRowID[groupIdx], groupSubItems[groupIdx]);
+			CollapseGroupNode node = groupNodes[groupIdx];
+			if (node != null)
+			{
+				// A collapsed group shows its last summary row, or its heading when it has none.
+				node.CollapsedRow = m_generatedRowInfos.Count > before ? m_generatedRowInfos[m_generatedRowInfos.Count - 1] : node.HeaderRow;
+				m_currentGroupNode = groupIdx > 0 ? groupNodes[groupIdx - 1] : null;
+				groupNodes[groupIdx] = null;
+			}
 		}
 
+		// A node for the group starting at the data row, under the node of the group around it.
+		private CollapseGroupNode OpenGroupNode(int groupIdx, int rawDataIdx)
+		{
+			CollapseGroupNode node = new CollapseGroupNode(Convert.ToString(Descriptor.Groupings[groupIdx].GetGroupHeading(RawData.GetData(rawDataIdx))), groupIdx);
+			node.DataID = rawDataIdx;
+			if (m_currentGroupNode == null)
+				m_collapseGroupNodes.Add(node);
+			else
+				m_currentGroupNode.ChildNodes.Add(node);
+			m_currentGroupNode = node;
+			return node;
+		}
+
+		/// <summary>
+		/// Adds a row; inside a collapsible group the row joins that group.
+		/// </summary>
 		protected void AddGeneratedRowInfo(RowInfo rowInfo)
 		{
 			m_generatedRowInfos.Add(rowInfo);
+			if (m_currentGroupNode != null)
+			{
+				rowInfo.ParentNode = m_currentGroupNode;
+				m_currentGroupNode.RowInfos.Add(rowInfo);
+			}
+		}
+
+		/// <summary>
+		/// Reports the progress of the row generation (0 to 1000); false stops it.
+		/// </summary>
+		protected virtual bool CheckStatus(int i)
+		{
+			return true;
 		}
 
 		/// <summary>
