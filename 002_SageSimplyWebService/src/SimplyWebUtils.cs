@@ -21,7 +21,14 @@ namespace Sage.Simply.WebService
         private const string PREFERENCEFOLDER = "preferences";
 
 
-        private const string BASEURL = "http://webservices.example/SimplyAccounting/SimpleLearningCenter/Learn.asmx";
+        private const string DEFAULTBASEURL = "http://webservices.example/SimplyAccounting/SimpleLearningCenter/Learn.asmx";
+
+        // The service address is a setting (environment variable LEARN_WEBSERVICE_URL); the
+        // built-in address is the default.
+        private static string BASEURL
+        {
+            get { return Environment.GetEnvironmentVariable("LEARN_WEBSERVICE_URL") ?? DEFAULTBASEURL; }
+        }
 
         private Country m_country = Country.Canada;
         private LanguageType m_language;
@@ -209,7 +216,7 @@ namespace Sage.Simply.WebService
                 return GetApplicationDataPath();
             }
 
-            sharedWebPath = CacheManager.CacheFolder + Path.DirectorySeparatorChar + SHAREDWEBPATH;
+            sharedWebPath = CacheManager.CacheFolder + Path.DirectorySeparatorChar + SHAREDWEBPATH.Replace('\\', Path.DirectorySeparatorChar);
             return sharedWebPath + GetCountryPath(Country) + GetSubFolderPath() + GetSimplySkuPath(SimplySku) + GetLanguagePath(Language);
         }
 
@@ -221,7 +228,7 @@ namespace Sage.Simply.WebService
         protected string GetUserDataPath(string userName)
         {
             string userWebPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + 
-                Path.DirectorySeparatorChar + SHAREDWEBPATH;
+                Path.DirectorySeparatorChar + SHAREDWEBPATH.Replace('\\', Path.DirectorySeparatorChar);
             return userWebPath + GetCountryPath(Country) + GetSubFolderPath() + GetSimplySkuPath(SimplySKUs.Unspecified);
 
         }

@@ -299,12 +299,10 @@ namespace Sage.Simply.WebService
  
         private void InitializeCacheFolder()
         {
-            StringBuilder builder = new StringBuilder(255);
-
-            // Asks the shell for a special folder by CSIDL value. The returned HRESULT is not
-            // checked, so on failure CacheFolder can be empty.
-            SHGetFolderPath(new IntPtr(0), 0x802E, new IntPtr(0), 0, builder);
-            m_cacheFolder = builder.ToString();
+            // The all-users documents folder (CSIDL_COMMON_DOCUMENTS); where the runtime has none
+            // (Mono on Linux), its all-users application data folder.
+            m_cacheFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+            if (m_cacheFolder == string.Empty) m_cacheFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
         }
 
         [DllImport("shell32", EntryPoint = "SHGetFolderPath")]
