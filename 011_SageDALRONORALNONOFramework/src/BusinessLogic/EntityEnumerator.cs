@@ -27,7 +27,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
             // constructor runs once per enumerator; m_entity stays null until EntityInstance
             // creates one lazily.
             ENTITY_TYPE dummyEntity = new ENTITY_TYPE();
-            m_dloInstance = dummyEntity.DLO;
+            m_dloInstance = dummyEntity.EntityDLO;
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
             // The supplied entity becomes the instance every read loads into, so reads overwrite
             // that caller's object in place.
             m_entity = entity;
-            m_dloInstance = entity.DLO;
+            m_dloInstance = entity.EntityDLO;
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
         {
             m_entity = entity;
             m_filter = filter;
-            m_dloInstance = entity.DLO;
+            m_dloInstance = entity.EntityDLO;
         }
 
         #endregion

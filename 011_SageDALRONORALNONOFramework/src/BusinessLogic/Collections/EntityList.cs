@@ -703,7 +703,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 					{
 						if (entity.IsAdded)
 						{
-							entity.SaveInternal(context);
+							entity.SaveForList(context);
 						}
 						else if (entity.IsModified)
 						{
@@ -722,7 +722,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 						{
 							// A merge conflict is retried with no limit; SaveInternal must resolve
 							// the merge or this loop never ends.
-							entity.SaveInternal(context);
+							entity.SaveForList(context);
 						}
 						catch (MergeRequiredException)
 						{
@@ -792,7 +792,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 				if (entity.IsAdded)
 				{
 					DLO.ResolveParentRelationships(Parent.DHO, entity.DHO);
-					entity.SaveInternal(context);
+					entity.SaveForList(context);
 				}
 				else if (entity.IsModified)
 				{
@@ -805,7 +805,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 				// Updates are saved without merge retries; a MergeRequiredException here reaches
 				// the caller.
 				DLO.ResolveParentRelationships(Parent.DHO, entity.DHO);
-				entity.SaveInternal(context);
+				entity.SaveForList(context);
 			}
 		}
 
