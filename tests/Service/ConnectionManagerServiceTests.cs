@@ -51,11 +51,17 @@ namespace Accounting.Tests.Service
             Assert.True(File.Exists(ConnectionManagerServiceFixture.IpcSocket));
             Assert.Equal(ConnectionManagerError.NoError, ConnectionManagerServiceFixture.Call(null, c => c.CheckServerVersion(240)));
 
-            Assert.True(m_fixture.Stop());
-            Assert.False(ConnectionManagerServiceFixture.IsPortOpen(ConnectionManagerServiceFixture.ServicePort));
-            Assert.Equal(ConnectionManagerError.DBServiceError, ConnectionManagerServiceFixture.Call(null, c => c.Ping()));
-
-            m_fixture.Start();
+            try
+            {
+                Assert.True(m_fixture.Stop());
+                Assert.False(ConnectionManagerServiceFixture.IsPortOpen(ConnectionManagerServiceFixture.ServicePort));
+                Assert.False(File.Exists(ConnectionManagerServiceFixture.IpcSocket));
+                Assert.Equal(ConnectionManagerError.DBServiceError, ConnectionManagerServiceFixture.Call(null, c => c.Ping()));
+            }
+            finally
+            {
+                m_fixture.Start();
+            }
             Assert.Equal(ConnectionManagerError.NoError, ConnectionManagerServiceFixture.Call(null, c => c.Ping()));
         }
 

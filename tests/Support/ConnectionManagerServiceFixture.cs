@@ -38,6 +38,10 @@ namespace Accounting.Tests.Support
 
         public void Start()
         {
+            if (IsRunning)
+            {
+                return;
+            }
             if (IsPortOpen(ServicePort))
             {
                 throw new InvalidOperationException("port " + ServicePort + " is taken: another connection manager is running");
@@ -54,11 +58,11 @@ namespace Accounting.Tests.Support
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             m_service = Process.Start(info);
 
-            for (int i = 0; i < 100 && Call(null, c => c.Ping()) != ConnectionManagerError.NoError; i++)
+            for (int i = 0; Call(null, c => c.Ping()) != ConnectionManagerError.NoError; i++)
             {
-                if (m_service.HasExited)
+                if (m_service.HasExited || i == 100)
                 {
-                    throw new InvalidOperationException("the service ended: " + File.ReadAllText(ServiceLog));
+                    throw new InvalidOperationException("the service did not start: " + File.ReadAllText(ServiceLog));
                 }
                 Thread.Sleep(200);
             }
@@ -71,7 +75,7 @@ namespace Accounting.Tests.Support
             {
                 return true;
             }
-            CompanyFolder.Run("kill", "-TERM " + m_service.Id);
+            CompanyFolder.Run("/bin/sh", "-c \"kill -TERM " + m_service.Id + "\"");
             if (!m_service.WaitForExit(20000))
             {
                 m_service.Kill();
@@ -125,7 +129,7 @@ namespace Accounting.Tests.Support
             {
                 Dictionary<string, string> servers = null;
                 Call(null, c => c.GetDatabaseList(out servers));
-                foreach (string port in servers.Keys)
+                foreach (string port in (servers ?? new Dictionary<string, string>()).Keys)
                 {
                     Call(null, c => c.CloseDbServer(port, false));
                 }
