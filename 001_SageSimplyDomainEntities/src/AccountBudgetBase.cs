@@ -25,11 +25,11 @@ namespace Sage.Simply.Domain.Entities
             MergeRule = TableMergeRule.Default;
 		}
 		
-		public AccountBudgetBase(DALRONO.ACS.Framework.BusinessLogic.ITracksChanges parent, string parentPropertyName) : base(parent, parentPropertyName)		{
+		public AccountBudgetBase(DALRONO.RALNONO.Framework.BusinessLogic.ITracksChanges parent, string parentPropertyName) : base(parent, parentPropertyName)		{
             MergeRule = TableMergeRule.Default;
 		}
 
-		public AccountBudgetBase(DALRONO.ACS.Framework.BusinessLogic.ITracksChanges parent, string parentPropertyName, AccountBudgetBaseDHO dho) : base(parent, parentPropertyName)
+		public AccountBudgetBase(DALRONO.RALNONO.Framework.BusinessLogic.ITracksChanges parent, string parentPropertyName, AccountBudgetBaseDHO dho) : base(parent, parentPropertyName)
 		{
 			// The DHO is attached before the merge rule is set, so the record is already backed by
 			// data when construction ends.

@@ -376,7 +376,7 @@ namespace Sage.Simply.Domain.Entities
 
 		#region Override Factory Methods
 
-		protected override DALRONO.ACS.Framework.BusinessLogic.Entity NewBasedOnCurrent()
+		protected override DALRONO.RALNONO.Framework.BusinessLogic.Entity NewBasedOnCurrent()
 		{
 			CompMessage newEntity = new Sage.Simply.Domain.Entities.CompMessage();
 

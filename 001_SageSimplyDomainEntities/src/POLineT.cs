@@ -15,26 +15,26 @@ namespace Sage.Simply.Domain.Entities
 
 		public POLineT()
 		{
-			MergeRule = DALRONO.ACS.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
+			MergeRule = DALRONO.RALNONO.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
 		}
 
-		public POLineT(DALRONO.ACS.Framework.BusinessLogic.ITracksChanges parent,
+		public POLineT(DALRONO.RALNONO.Framework.BusinessLogic.ITracksChanges parent,
 			string parentPropertyName)
 			: base(parent, parentPropertyName)
 		{
-			MergeRule = DALRONO.ACS.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
+			MergeRule = DALRONO.RALNONO.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
 		}
 
 		/// <summary>
 		/// The DHO constructor is used only by the infrastructure to construct an entity type using a DataHelperObject.
 		/// </summary>
-		public POLineT(DALRONO.ACS.Framework.BusinessLogic.ITracksChanges parent, 
+		public POLineT(DALRONO.RALNONO.Framework.BusinessLogic.ITracksChanges parent, 
 			string parentPropertyName,
 			POLineTDHO dho)
 			: base(parent, parentPropertyName)
 		{
 			SetDHO(dho);
-			MergeRule = DALRONO.ACS.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
+			MergeRule = DALRONO.RALNONO.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
 		}
 
 		/// <summary>
@@ -48,7 +48,7 @@ namespace Sage.Simply.Domain.Entities
 			MyDHO.LineNum = lineNum;
 			MyDHO.taxAuth = taxAuth;
 
-			MergeRule = DALRONO.ACS.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
+			MergeRule = DALRONO.RALNONO.Framework.DataTypes.TableMergeRule.IntuitiveMerge;
 		}
 
 		#endregion
@@ -167,7 +167,7 @@ namespace Sage.Simply.Domain.Entities
 			// before any field is touched.
 			if (entity == null)
 			{
-				throw new DALRONO.ACS.Framework.DataTypes.MergePropertyException("POLineT", "none", this, null);
+				throw new DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("POLineT", "none", this, null);
 			}
 
 			// -----
@@ -192,7 +192,7 @@ namespace Sage.Simply.Domain.Entities
 				if (origExists && !Object.Equals(memCurrent, diskCurrent))
 				{
 					{
-						throw (new DALRONO.ACS.Framework.DataTypes.MergePropertyException("POLineT", 
+						throw (new DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("POLineT", 
 							"RecordId", 
 							RecordId, entity.RecordId));
 					}
@@ -221,7 +221,7 @@ namespace Sage.Simply.Domain.Entities
 				if (origExists && !Object.Equals(memCurrent, diskCurrent))
 				{
 					{
-						throw (new DALRONO.ACS.Framework.DataTypes.MergePropertyException("POLineT", 
+						throw (new DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("POLineT", 
 							"LineNum", 
 							LineNum, entity.LineNum));
 					}
@@ -252,7 +252,7 @@ namespace Sage.Simply.Domain.Entities
 				if (origExists && !Object.Equals(memCurrent, diskCurrent))
 				{
 					{
-						throw (new DALRONO.ACS.Framework.DataTypes.MergePropertyException("POLineT", 
+						throw (new DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("POLineT", 
 							"taxAuth", 
 							taxAuth, entity.taxAuth));
 					}
@@ -281,7 +281,7 @@ namespace Sage.Simply.Domain.Entities
 				if (origExists && !Object.Equals(memCurrent, diskCurrent))
 				{
 					{
-						throw (new DALRONO.ACS.Framework.DataTypes.MergePropertyException("POLineT", 
+						throw (new DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("POLineT", 
 							"Exempt", 
 							Exempt, entity.Exempt));
 					}
@@ -310,7 +310,7 @@ namespace Sage.Simply.Domain.Entities
 				if (origExists && !Object.Equals(memCurrent, diskCurrent))
 				{
 					{
-						throw (new DALRONO.ACS.Framework.DataTypes.MergePropertyException("POLineT", 
+						throw (new DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("POLineT", 
 							"TaxAmtDef", 
 							TaxAmtDef, entity.TaxAmtDef));
 					}
@@ -339,7 +339,7 @@ namespace Sage.Simply.Domain.Entities
 				if (origExists && !Object.Equals(memCurrent, diskCurrent))
 				{
 					{
-						throw (new DALRONO.ACS.Framework.DataTypes.MergePropertyException("POLineT", 
+						throw (new DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("POLineT", 
 							"TaxAmount", 
 							TaxAmount, entity.TaxAmount));
 					}
@@ -354,7 +354,7 @@ namespace Sage.Simply.Domain.Entities
 			PerformSpecialMerging(fromDisk, throwIfMergeRequired);
 		}
 
-		protected override DALRONO.ACS.Framework.BusinessLogic.Entity NewBasedOnCurrent()
+		protected override DALRONO.RALNONO.Framework.BusinessLogic.Entity NewBasedOnCurrent()
 		{
 			POLineT entity = new POLineT();
 			// The new instance reloads from the store by this entity's key, so unsaved in-memory
@@ -381,7 +381,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				retVal = POLineTDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
 			}
-			catch (DALRONO.ACS.Framework.DataTypes.DatabaseException ex)
+			catch (DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
 			{
 				// Inside a transaction the database error is rethrown so the caller can handle the
 				// rollback; outside one it is reported and zero is returned.
@@ -403,7 +403,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				retVal = POLineTDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
 			}
-			catch (DALRONO.ACS.Framework.DataTypes.DatabaseException ex)
+			catch (DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
 			{
 				if (SimplySystem.Instance.TransactionManager.InTransaction)
 				{
@@ -425,7 +425,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				retVal = POLineTDLO.Instance.DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
 			}
-			catch (DALRONO.ACS.Framework.DataTypes.DatabaseException ex)
+			catch (DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
 			{
 				if (SimplySystem.Instance.TransactionManager.InTransaction)
 				{
@@ -445,7 +445,7 @@ namespace Sage.Simply.Domain.Entities
 				// by a batch of keys.
 				POLineTDLO.Instance.DeleteKeys(new KeyInfoBase[1] {new KeyInfo<POLineTKey>( new POLineTKey(recordId, lineNum, taxAuth) )}, ConnectionManager.Instance.GlobalOperation);
 			}
-			catch (DALRONO.ACS.Framework.DataTypes.DatabaseException ex)
+			catch (DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
 			{
 				if (SimplySystem.Instance.TransactionManager.InTransaction)
 				{
@@ -488,10 +488,10 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// Returns false both when the key is absent and when a database error is handled
 				// outside a transaction.
-				retVal = DALRONO.ACS.Framework.BusinessLogic.Entity.DoesEntityExist(new KeyInfo<POLineTKey>( new POLineTKey(recordId, lineNum, taxAuth) ), POLineTDLO.Instance,
+				retVal = DALRONO.RALNONO.Framework.BusinessLogic.Entity.DoesEntityExist(new KeyInfo<POLineTKey>( new POLineTKey(recordId, lineNum, taxAuth) ), POLineTDLO.Instance,
 					ConnectionManager.Instance.GlobalOperation);
 			}
-			catch (DALRONO.ACS.Framework.DataTypes.DatabaseException ex)
+			catch (DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
 			{
 				if (SimplySystem.Instance.TransactionManager.InTransaction)
 				{
@@ -508,7 +508,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				POLineTDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
 			}
-			catch (DALRONO.ACS.Framework.DataTypes.DatabaseException ex)
+			catch (DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
 			{
 				if (SimplySystem.Instance.TransactionManager.InTransaction)
 				{
@@ -519,19 +519,19 @@ namespace Sage.Simply.Domain.Entities
 		}
 
 
-		public static event DALRONO.ACS.Framework.BusinessLogic.SavedEventHandler POLineTSaved
+		public static event DALRONO.RALNONO.Framework.BusinessLogic.SavedEventHandler POLineTSaved
 		{
 			// Handlers are registered per type with the base entity, so they fire for every
 			// POLineT saved, not for one instance.
-			add { DALRONO.ACS.Framework.BusinessLogic.Entity.AddStaticSavedEventHandler(value, typeof(POLineT)); }
-			remove { DALRONO.ACS.Framework.BusinessLogic.Entity.RemoveStaticSavedEventHandler(value, typeof(POLineT)); }
+			add { DALRONO.RALNONO.Framework.BusinessLogic.Entity.AddStaticSavedEventHandler(value, typeof(POLineT)); }
+			remove { DALRONO.RALNONO.Framework.BusinessLogic.Entity.RemoveStaticSavedEventHandler(value, typeof(POLineT)); }
 		}
 
-		public static event DALRONO.ACS.Framework.BusinessLogic.DeletedEventHandler POLineTDeleted 
+		public static event DALRONO.RALNONO.Framework.BusinessLogic.DeletedEventHandler POLineTDeleted 
 		{
 			// Delete handlers are held per type, the same way as save handlers.
-			add { DALRONO.ACS.Framework.BusinessLogic.Entity.AddStaticDeletedEventHandler(value, typeof(POLineT)); }
-			remove { DALRONO.ACS.Framework.BusinessLogic.Entity.RemoveStaticDeletedEventHandler(value, typeof(POLineT)); }
+			add { DALRONO.RALNONO.Framework.BusinessLogic.Entity.AddStaticDeletedEventHandler(value, typeof(POLineT)); }
+			remove { DALRONO.RALNONO.Framework.BusinessLogic.Entity.RemoveStaticDeletedEventHandler(value, typeof(POLineT)); }
 		}
 		
 		#endregion

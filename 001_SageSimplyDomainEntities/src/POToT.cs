@@ -63,11 +63,11 @@ namespace Sage.Simply.Domain.Entities
         /// Hides the base Key with the composite key type of record id and tax authority, so
         /// callers get a typed key without casting.
         /// </summary>
-        public new DALRONO.ACS.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey> Key
+        public new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey> Key
         {
             get 
             {
-                return (DALRONO.ACS.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>)MyDHO.Key;
+                return (DALRONO.RALNONO.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>)MyDHO.Key;
             }
         }
         #endregion
@@ -105,7 +105,7 @@ namespace Sage.Simply.Domain.Entities
             return new POToT();
         }
 
-        protected override DALRONO.ACS.Framework.DataAccess.EntityDHO CreateDHO()
+        protected override DALRONO.RALNONO.Framework.DataAccess.EntityDHO CreateDHO()
         {
             return new POToTDHO();
         }
@@ -129,7 +129,7 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>        
         public bool LoadWithChildren(  int recordId, int taxAuth )
         {
-            return LoadWithChildren(new DALRONO.ACS.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth)));
+            return LoadWithChildren(new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth)));
         }
         #endregion
 
@@ -383,8 +383,8 @@ namespace Sage.Simply.Domain.Entities
 			try
 			{
 				Sage.Simply.DataAccess.POToTDLO.Instance.DeleteKeys(  new 
-					DALRONO.ACS.Framework.DataAccess.KeyInfoBase[]  {  new 
-					DALRONO.ACS.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth))  }, ConnectionManager.Instance.GlobalOperation );
+					DALRONO.RALNONO.Framework.DataAccess.KeyInfoBase[]  {  new 
+					DALRONO.RALNONO.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth))  }, ConnectionManager.Instance.GlobalOperation );
 			}
 			catch(Sage.DALRONO.RALNONO.Framework.DataTypes.DatabaseException de)
 			{
@@ -407,7 +407,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <param name="taxAuth">TaxAuth</param>
 		public bool Load(  int recordId, int taxAuth )
 		{
-			bool exists = base.TryLoad(new DALRONO.ACS.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth)));
+			bool exists = base.TryLoad(new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth)));
 			if (exists)
 				PostPropertySet(string.Empty, null);
 			return exists;
@@ -419,7 +419,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public void LoadExists(  int recordId, int taxAuth )
 		{
-			base.Load(new DALRONO.ACS.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth)));
+			base.Load(new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth)));
 			PostPropertySet(string.Empty, null);
 		}
 		#endregion
@@ -436,9 +436,9 @@ namespace Sage.Simply.Domain.Entities
 			bool exists = false;
 			try
 			{
-				exists = DALRONO.ACS.Framework.BusinessLogic.Entity.DoesEntityExist(
+				exists = DALRONO.RALNONO.Framework.BusinessLogic.Entity.DoesEntityExist(
 				new 
-				DALRONO.ACS.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth))
+				DALRONO.RALNONO.Framework.DataAccess.KeyInfo<DataAccess.KeyInfoWrapper.POToTKey>(new DataAccess.KeyInfoWrapper.POToTKey(recordId, taxAuth))
 				,   Sage.Simply.DataAccess.POToTDLO.Instance, ConnectionManager.Instance.GlobalOperation );;
 			}
 			catch (Sage.DALRONO.RALNONO.Framework.DataTypes.DatabaseException de)
@@ -460,7 +460,7 @@ namespace Sage.Simply.Domain.Entities
 		/// Delete multiple rows.
 		/// </summary>
 		/// <param name="filter">The filter for deleting records.</param>
-		public static void Delete(DALRONO.ACS.Framework.Common.EntityFilter filter)
+		public static void Delete(DALRONO.RALNONO.Framework.Common.EntityFilter filter)
 		{
 			try
 			{
@@ -487,19 +487,19 @@ namespace Sage.Simply.Domain.Entities
 		/// <summary>
 		/// Register to receive Saved event notification for all POToT entities.
 		/// </summary>
-		public static event DALRONO.ACS.Framework.BusinessLogic.SavedEventHandler
+		public static event DALRONO.RALNONO.Framework.BusinessLogic.SavedEventHandler
 			POToTSaved
 		{
 			// Handlers are kept in a registry keyed by the POToT type, so they hear saves of every
 			// POToT and not of one instance. Remove them again to stop notifications.
 			add
 			{
-				DALRONO.ACS.Framework.BusinessLogic.Entity.AddStaticSavedEventHandler(
+				DALRONO.RALNONO.Framework.BusinessLogic.Entity.AddStaticSavedEventHandler(
 				value, typeof(POToT));
 			}
 			remove
 			{
-				DALRONO.ACS.Framework.BusinessLogic.Entity.RemoveStaticSavedEventHandler(
+				DALRONO.RALNONO.Framework.BusinessLogic.Entity.RemoveStaticSavedEventHandler(
 				value, typeof(POToT));
 			}
 		}
@@ -507,17 +507,17 @@ namespace Sage.Simply.Domain.Entities
 		/// <summary>
 		/// Register to receive Deleted event notification for all POToT entities.
 		/// </summary>
-		public static event DALRONO.ACS.Framework.BusinessLogic.DeletedEventHandler
+		public static event DALRONO.RALNONO.Framework.BusinessLogic.DeletedEventHandler
 			POToTDeleted
 		{
 			add
 			{
-				DALRONO.ACS.Framework.BusinessLogic.Entity.AddStaticDeletedEventHandler(
+				DALRONO.RALNONO.Framework.BusinessLogic.Entity.AddStaticDeletedEventHandler(
 				value, typeof(POToT));
 			}
 			remove
 			{
-				DALRONO.ACS.Framework.BusinessLogic.Entity.RemoveStaticDeletedEventHandler(
+				DALRONO.RALNONO.Framework.BusinessLogic.Entity.RemoveStaticDeletedEventHandler(
 				value, typeof(POToT));
 			}
 		}

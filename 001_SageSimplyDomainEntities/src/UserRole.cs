@@ -1114,7 +1114,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				returnValue = UserRoleDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
 			}
-			catch (DALRONO.ACS.Framework.DataTypes.DatabaseException ex)
+			catch (DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
 			{
 				// If we're in a transaction, then rethrow the exception so that the business layer handles it.
 				if (SimplySystem.Instance.TransactionManager.InTransaction)

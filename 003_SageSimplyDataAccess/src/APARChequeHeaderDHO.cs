@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess

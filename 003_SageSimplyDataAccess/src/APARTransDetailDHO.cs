@@ -3,8 +3,6 @@ namespace Sage.Simply.DataAccess
     using System;
     using Sage.DALRONO.RALNONO.Framework.Common;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
-    using Sage.DALRONO.RALNONO.Framework.DataAccess.SQL;
-    using Sage.DALRONO.RALNONO.Framework.DataAccess.SQL.DatabaseFactoryPlugins;
 
     /// <summary>
     /// This class represents a data holding object (DHO) for the APARTransDetailInfo business table.

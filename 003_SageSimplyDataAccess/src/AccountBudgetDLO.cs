@@ -4,8 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataTypes.Revision;
-using Sage.Simply.Common.Triggers;
 
 
 namespace Sage.Simply.DataAccess

@@ -284,17 +284,17 @@ namespace Sage.Simply.DataAccess
                     // These reads must follow the exact column order of group 0 in
                     // SelectFieldsForGroup; reordering either list shifts every value into the
                     // wrong field.
-                    dho.Active = this.GetBooleanByte(reader, currentColumn++, false);
+                    dho.Active = GetBooleanByte(reader, currentColumn++, false);
                     // Date and time are read as nullable values because the WHERE clause also
                     // accepts rows where these columns are NULL.
-                    dho.AuditStamp.Date = this.GetNullableDateTime(reader, currentColumn++);
-                    dho.AuditStamp.Time = this.GetNullableDateTime(reader, currentColumn++);
-                    dho.AuditStamp.UserId = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.AuditStamp.OrgId = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.DeptCode = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.DeptDesc = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.DeptDescF = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.ID = this.GetInt32(reader, currentColumn++, 0);
+                    dho.AuditStamp.Date = GetNullableDateTime(reader, currentColumn++);
+                    dho.AuditStamp.Time = GetNullableDateTime(reader, currentColumn++);
+                    dho.AuditStamp.UserId = GetString(reader, currentColumn++, String.Empty);
+                    dho.AuditStamp.OrgId = GetString(reader, currentColumn++, String.Empty);
+                    dho.DeptCode = GetString(reader, currentColumn++, String.Empty);
+                    dho.DeptDesc = GetString(reader, currentColumn++, String.Empty);
+                    dho.DeptDescF = GetString(reader, currentColumn++, String.Empty);
+                    dho.ID = GetInt32(reader, currentColumn++, 0);
                     // Marked unchanged after loading so that filling from the database does not
                     // count as an edit.
                     dho.IsUnchanged = true;

@@ -10,7 +10,7 @@ namespace Sage.Simply.DataAccess
     /// Holds one account history row, with the history set, internal and account ids, account
     /// number and name, and year description.
     /// </summary>
-    public class AcctHistDataDHO : DALRONO.ACS.Framework.DataAccess.TransientDHO
+    public class AcctHistDataDHO : DALRONO.RALNONO.Framework.DataAccess.TransientDHO
     {
         private short m_nHistSet;
         private int m_lActIntId;
@@ -100,7 +100,7 @@ namespace Sage.Simply.DataAccess
     /// <summary>
     /// Loads every row from the ALLRELACCOUNT statement, with no sort or filter criteria applied.
     /// </summary>
-    public class AcctHistDataDLO : DALRONO.ACS.Framework.DataAccess.TransientDLO
+    public class AcctHistDataDLO : DALRONO.RALNONO.Framework.DataAccess.TransientDLO
     {
         public AcctHistDataDLO()
             : base()
@@ -116,7 +116,7 @@ namespace Sage.Simply.DataAccess
         /// Columns are read by position, so the SELECT must return them in the order of the
         /// assignments below.
         /// </summary>
-        protected override void FillDHOFromReader(IDataRecord record, DALRONO.ACS.Framework.DataAccess.TransientDHO baseDHO)
+        protected override void FillDHOFromReader(IDataRecord record, DALRONO.RALNONO.Framework.DataAccess.TransientDHO baseDHO)
         {
             int index = 0;
 

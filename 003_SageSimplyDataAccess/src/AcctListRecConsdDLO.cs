@@ -6,8 +6,6 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 
-using InteropToLegacy = Simply.InteropToLegacy;
-using MwbApib = Simply.InteropToLegacy.MwbApib;
 
 namespace Sage.Simply.DataAccess
 {

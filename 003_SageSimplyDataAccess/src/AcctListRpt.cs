@@ -190,7 +190,7 @@ namespace Sage.Simply.DataAccess
     /// Loads the account list report rows and applies the caller's sort and filter criteria to the
     /// stored SQL.
     /// </summary>
-    public class AcctListRptDataDLO : DALRONO.ACS.Framework.DataAccess.TransientDLO
+    public class AcctListRptDataDLO : DALRONO.RALNONO.Framework.DataAccess.TransientDLO
     {
         #region Constructor
         public AcctListRptDataDLO()

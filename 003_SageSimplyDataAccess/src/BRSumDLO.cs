@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 
-using Sage.Simply.Data;
 using Sage.Simply.DataTypes.PropertyEnums;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

@@ -1,11 +1,8 @@
 namespace Sage.Simply.DataAccess
 {
-    using Sage.Common.Syndication;
-    using Sage.Connection;
     using Sage.DALRONO.RALNONO.Framework.Common;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
-    using Sage.DALRONO.RALNONO.Server;
     using Sage.Simply.Common;
     using Sage.Simply.DataTypes.PropertyEnums;
     using System;

@@ -1,6 +1,5 @@
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using SysUtils = Sage.DALRONO.RALNONO.Framework.Common.Utilities;
 
 namespace Sage.Simply.DataAccess
 {

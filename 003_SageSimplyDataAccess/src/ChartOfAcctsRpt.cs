@@ -118,7 +118,7 @@ namespace Sage.Simply.DataAccess
     /// Loads chart of accounts rows either from the current account statement or from a history
     /// statement for a given year.
     /// </summary>
-    public class ChartOfAcctsRptDataDLO : DALRONO.ACS.Framework.DataAccess.TransientDLO
+    public class ChartOfAcctsRptDataDLO : DALRONO.RALNONO.Framework.DataAccess.TransientDLO
     {
         #region Constructor
         public ChartOfAcctsRptDataDLO()

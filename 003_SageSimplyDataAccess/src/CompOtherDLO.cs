@@ -4,7 +4,6 @@ using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataTypes.PropertyEnums;

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Data; 
-using Sage.Simply.Data;
 using Sage.Simply.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataTypes.PropertyEnums;

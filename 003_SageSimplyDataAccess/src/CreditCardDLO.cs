@@ -6,6 +6,7 @@ using System.Text;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataTypes.PropertyEnums;
+using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 #endregion
 

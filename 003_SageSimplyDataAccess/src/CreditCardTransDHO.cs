@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 
-using Sage.DALRONO.RALNONO.Framework.Common.Context;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 

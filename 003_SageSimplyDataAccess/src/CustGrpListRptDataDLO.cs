@@ -5,8 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using MySql.Data.MySqlClient;
 using Sage.Simply.Common;
-using Sage.Simply.Common.BusinessRules;
-using Sage.Simply.Common.Data;
 using Sage.DALRONO.RALNONO.Framework.Common;
 
 namespace Sage.Simply.DataAccess

@@ -3,7 +3,6 @@ using System.Diagnostics;
 
 namespace Sage.Simply.DataAccess
 {
-    using Restrictions;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
     [Serializable()]
     public class CustShpDHO : SimplyDHO

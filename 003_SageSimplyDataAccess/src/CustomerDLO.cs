@@ -8,6 +8,7 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
+using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
 {

@@ -6,6 +6,7 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.DataTypes.PropertyEnums;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
+using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 namespace Sage.Simply.DataAccess
 {
     #region DLO Class

@@ -6,20 +6,8 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataAccess.NationalSettings;
-using Sage.Simply.DataAccess.RecordAccess;
-using Sage.Simply.DataAccess.RuleEngine;
-using Sage.Simply.DataAccess.BusinessLogic;
-using Sage.Simply.DataAccess.BusinessLogic.RuleEngine;
-using Sage.Simply.DataAccess.BusinessLogic.Security;
-using Sage.Simply.DataAccess.BusinessLogic.SqlAccess;
-using Sage.Simply.DataAccess.RecordAccess.SqlManager;
 
 
-using Sage.Simply.DataAccess.StringResource;
-using Sage.Simply.DataAccess.Validator;
-using Sage.Data.ExceptionManagement;
-using Sage.Simply.DataAccess.ErrorSql;
 
 
 namespace Sage.Simply.DataAccess

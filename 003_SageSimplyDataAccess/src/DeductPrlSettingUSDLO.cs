@@ -6,7 +6,6 @@ using System.Data.Common;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataTypes.PropertyEnums;
-using DataAccessResources = Sage.Simply.DataAccess.Resources;
 using System.Diagnostics.CodeAnalysis;
  
 namespace Sage.Simply.DataAccess

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.FieldTypes;
 using System.Collections;
 using Sage.Simply.DataAccess.Reports;
 

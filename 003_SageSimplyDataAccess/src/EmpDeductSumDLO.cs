@@ -10,10 +10,7 @@ using DataEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
 {
-	using FilterInfo = Sage.DALRONO.RALNONO.Framework.DataAccess.FilterInfo;
-	using FilterOptionsValue = Sage.DALRONO.RALNONO.Framework.DataAccess.FilterOptionsValue;
 	using KeyInfoBase = Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfoBase;
-	using OperationResult = Sage.DALRONO.RALNONO.Framework.DataAccess.OperationResult;
 	using PropertySortOrder = Sage.DALRONO.RALNONO.Framework.Common.PropertySortOrder;
 	using Revision = Sage.DALRONO.RALNONO.Framework.Common.Revision;
 

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Acs;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.DataTypes;
 

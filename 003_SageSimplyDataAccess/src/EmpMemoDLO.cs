@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Security;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
@@ -14,10 +13,6 @@ using Sage.Simply.Common;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataAccess.Def;
-using Sage.Simply.DataAccess.Query;
-using Sage.Simply.DataAccess.Joins;
-using Sage.Simply.DataConversion;
 
 namespace Sage.Simply.DataAccess
 {

@@ -8,7 +8,6 @@ namespace Sage.Simply.DataAccess
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	
 	using Sage.Simply.DataAccess;
-	using Sage.Simply.DataTypes.DAO;
 	using Sage.Simply.DataTypes.PropertyEnums;
 	
 	

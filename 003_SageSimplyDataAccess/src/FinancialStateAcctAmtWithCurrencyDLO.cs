@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.FieldTypes;
 
 namespace Sage.Simply.DataAccess
 {

@@ -1,6 +1,5 @@
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.FieldTypes;
 
 namespace Sage.Simply.DataAccess
 {

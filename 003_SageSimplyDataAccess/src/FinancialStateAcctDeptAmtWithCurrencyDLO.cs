@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Security;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Interop;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataTypes.Transactions;
 
 namespace Sage.Simply.DataAccess
 {

@@ -2,12 +2,8 @@ namespace Sage.Simply.DataAccess
 {
 	using System;
 	using Sage.DALRONO.RALNONO.Framework.Common;
-	using Sage.DALRONO.RALNONO.Framework.CustomException;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
-	using Sage.Simply.Common.Legacy;
-	using Sage.Simply.DataAccess.CustomBOs;
-	using Sage.Simply.DataTypes.CS.Data;
 	using Sage.Simply.DataTypes.PropertyEnums;
 
 	/// <summary>

@@ -3,17 +3,10 @@ namespace Sage.Simply.DataAccess
 	using System;
 	using System.Text;
 	using System.Data;
-	using Sage.DALRONO.RALNONO.Framework.CustomException;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	using Sage.DALRONO.RALNONO.Framework.Common;
-	using Sage.Simply.Common.Legacy;
-	using Sage.Simply.DataTypes.Common;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
-	using Sage.Simply.DataTypes.CS.Data;
 	using Sage.Simply.DataTypes.PropertyEnums;
-	using Sage.Simply.DataAccess.CustomBOs;
-	using Sage.DALRONO.RALNONO.ConnectionManager;
-	using Sage.DALRONO.RALNONO.Framework.Utilities;
 
 
 /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.AdvanceInMemoryExecution.Projections;
-using Sage.Simply.DataAccess.AdvanceInMemoryExecution.Selections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataTypes.PropertyEnums;
 using Sage.DALRONO.RALNONO.Framework.Common;

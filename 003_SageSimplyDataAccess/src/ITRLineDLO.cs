@@ -5,6 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.DataTypes;
+using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
 {

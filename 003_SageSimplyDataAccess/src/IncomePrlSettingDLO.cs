@@ -10,6 +10,7 @@ using Sage.Simply.DataTypes.PropertyEnums;
 
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
+using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
 {

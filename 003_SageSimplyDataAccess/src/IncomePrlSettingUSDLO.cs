@@ -4,10 +4,8 @@ using System.Text;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Diagnostics;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes.PropertyEnums;
-using ConnectorEnums = Simply.ConnectionManagerService.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
 {

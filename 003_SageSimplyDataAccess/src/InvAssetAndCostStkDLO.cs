@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using SysUtils = Sage.DALRONO.RALNONO.Framework.Common.Utilities;
 
 namespace Sage.Simply.DataAccess
 {

@@ -1,11 +1,8 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.Common.Filtering;
 using Sage.Simply.DataAccess.Collections;
-using Filtering = Sage.DALRONO.RALNONO.Framework.Filtering;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Diagnostics;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes.PropertyEnums;
 

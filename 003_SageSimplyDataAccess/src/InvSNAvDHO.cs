@@ -2,10 +2,8 @@ using System;
 
 using Sage.Simply.Common;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Interfaces;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.DictionaryEntries;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess

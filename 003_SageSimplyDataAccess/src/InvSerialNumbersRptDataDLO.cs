@@ -9,7 +9,6 @@ using System.Collections;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.Common.Filtering;
 using Sage.Simply.DataAccess.Reports;
 
 namespace Sage.Simply.DataAccess

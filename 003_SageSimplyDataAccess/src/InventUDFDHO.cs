@@ -1,11 +1,8 @@
 using System;
-using Sage.Common.Instrumentation;
-using Sage.Diagnostics.Sformation;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Utilities;
 
 namespace Sage.Simply.DataAccess
 {

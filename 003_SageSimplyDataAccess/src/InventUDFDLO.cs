@@ -1,13 +1,9 @@
 using System;
 using System.Data;
 using System.Text;
-using Sage.Common.Instrumentation;
-using Sage.Diagnostics.Sformation;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.Common.DataTypes;
-using Sage.Simply.DataTypes.DataTypeHelpers;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 

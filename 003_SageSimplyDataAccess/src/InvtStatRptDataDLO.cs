@@ -5,7 +5,6 @@ using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using SysUtils = Sage.DALRONO.RALNONO.Framework.Common.Utilities;
 
 namespace Sage.Simply.DataAccess
 {

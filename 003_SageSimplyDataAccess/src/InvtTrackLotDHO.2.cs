@@ -59,7 +59,7 @@ namespace Sage.Simply.DataAccess
 			set { m_qty = value; }
 		}
 
-		public override DALRONO.ACS.Framework.DataAccess.KeyInfoBase Key
+		public override DALRONO.RALNONO.Framework.DataAccess.KeyInfoBase Key
 		{
 			// A new key object is built on each read, so changing ITRecId, LineNum or LotId
 			// changes the key the entity is found by.

@@ -74,7 +74,7 @@ namespace Sage.Simply.DataAccess
 			[DebuggerStepThrough] set { m_notRpt = value; }
 		}
 
-		public override DALRONO.ACS.Framework.DataAccess.KeyInfoBase Key
+		public override DALRONO.RALNONO.Framework.DataAccess.KeyInfoBase Key
 		{
 			// The key is rebuilt from the four id properties each time it is read.
 			get { return new KeyInfo<KeyInfoWrapper.ITRSNumKey>( new KeyInfoWrapper.ITRSNumKey( ITRecId, LineNum, LotId, SerialNumId ) ); }

@@ -1,6 +1,5 @@
 namespace Sage.Simply.DataAccess {
     using Sage.DALRONO.RALNONO.Framework.Common;
-    using Sage.DALRONO.RALNONO.Framework.DataAccess.Logging;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
     using System;
     using System.Data;

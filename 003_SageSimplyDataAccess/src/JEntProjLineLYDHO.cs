@@ -35,7 +35,7 @@ namespace Sage.Simply.DataAccess
 		/// <summary>
 		/// Returns the primary key of a <see cref="JEntProjLineLYDHO"/> object.
 		/// </summary>
-		public override DALRONO.ACS.Framework.DataAccess.KeyInfoBase Key
+		public override DALRONO.RALNONO.Framework.DataAccess.KeyInfoBase Key
 		{
 			// The key is rebuilt from the current property values on every call, so changing any
 			// of the four parts changes the row's identity. The parts follow the order of

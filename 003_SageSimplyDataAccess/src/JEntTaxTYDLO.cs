@@ -3,10 +3,7 @@ using System.Text;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.Common.Interop;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.Diagnostics;
-using Sage.Simply.Diagnostics.EventLog;
 
 //CSOFF
 namespace Sage.Simply.DataAccess

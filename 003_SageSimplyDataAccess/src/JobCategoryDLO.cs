@@ -211,17 +211,17 @@ namespace Sage.Simply.DataAccess
             case 0 :
                // The read order must match the column list in SelectFieldsForGroup exactly.
                // Reordering either one silently assigns values to the wrong properties.
-               dho.Active = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.AuditStamp.Date = base.GetNullableDateTime(record, currentColumn++) ;
-               dho.AuditStamp.Time = base.GetNullableDateTime(record, currentColumn++) ;
-               dho.AuditStamp.UserId = base.GetString(record, currentColumn++, string.Empty) ;
-               dho.AuditStamp.OrgId = base.GetString(record, currentColumn++, string.Empty) ;
-               dho.Editable = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.ID = base.GetInt32(record, currentColumn++, 0) ;
-               dho.InTimeSlips = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.IsSales = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.Name = base.GetString(record, currentColumn++, string.Empty) ;
-               dho.NameF = base.GetString(record, currentColumn++, string.Empty) ;
+               dho.Active = GetBooleanByte(record, currentColumn++, false) ;
+               dho.AuditStamp.Date = GetNullableDateTime(record, currentColumn++) ;
+               dho.AuditStamp.Time = GetNullableDateTime(record, currentColumn++) ;
+               dho.AuditStamp.UserId = GetString(record, currentColumn++, string.Empty) ;
+               dho.AuditStamp.OrgId = GetString(record, currentColumn++, string.Empty) ;
+               dho.Editable = GetBooleanByte(record, currentColumn++, false) ;
+               dho.ID = GetInt32(record, currentColumn++, 0) ;
+               dho.InTimeSlips = GetBooleanByte(record, currentColumn++, false) ;
+               dho.IsSales = GetBooleanByte(record, currentColumn++, false) ;
+               dho.Name = GetString(record, currentColumn++, string.Empty) ;
+               dho.NameF = GetString(record, currentColumn++, string.Empty) ;
                // A freshly loaded row counts as unchanged, so the setters called above do not mark
                // it dirty.
                dho.IsUnchanged = true;

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using Sage.DALRONO.RALNONO.Framework.Common.Serialization;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;

@@ -6,25 +6,16 @@ namespace Sage.Simply.DataAccess
 
 	using Sage.Simply.Common;
 	using Sage.Simply.DataTypes;
-	using Sage.Simply.Common.DHO;
 
 	using Sage.Simply.DataAccess;
 
-	using Sage.Simply.DataTypes.Encoding;
-	using Sage.Simply.DataAccess.DataLayerObjects;
 
 	using Sage.DALRONO.RALNONO.Framework;
 	using Sage.DALRONO.RALNONO.Framework.Common;
-	using Sage.DALRONO.RALNONO.Framework.Common.Validation;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
-	using Sage.DALRONO.RALNONO.Framework.DataAccess.Filters;
-	using Sage.DALRONO.RALNONO.Framework.DataAccess.Parameters;
-	using Sage.DALRONO.RALNONO.Framework.DataLayerOperation;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 	using Sage.Simply.DataAccess.KeyInfoWrapper;
-	using Sage.DALRONO.RALNONO.Framework.Common.Errors;
-	using Sage.DALRONO.RALNONO.Framework.DataTypes.Encoding;
 	
 
 	/// <summary>

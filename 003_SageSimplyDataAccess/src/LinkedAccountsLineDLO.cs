@@ -13,7 +13,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
-using Log = Sage.DALRONO.RALNONO.Framework.Common.Diag;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using System;
-using Sage.Simply.DataAccess.CodeValue;
 
 namespace Sage.Simply.DataAccess
 {

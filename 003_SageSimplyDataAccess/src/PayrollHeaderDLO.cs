@@ -7,7 +7,6 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataTypes.OperationTypes;
 using Sage.Simply.Common;
 
 

@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 
 using Sage.Simply.Common;
 
-using Sage.Simply.DataAccess.IO;
 
 namespace Sage.Simply.DataAccess
 {

@@ -7,11 +7,7 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 using Sage.Simply.Common;
-using Sage.Simply.Common.Ini;
-using Sage.Simply.Common.SysCfg;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.BusinessObjects;
-using Sage.Simply.DataTypes.QuickReport;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess { 

@@ -8,7 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.ReportCriteria;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 

@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataTypes.ReportCriteria;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 
 namespace Sage.Simply.DataAccess {

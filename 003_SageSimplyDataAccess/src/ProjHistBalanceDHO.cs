@@ -11,7 +11,6 @@ using System.Diagnostics;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.ConnectionManagerService;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 

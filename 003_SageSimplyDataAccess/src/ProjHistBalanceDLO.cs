@@ -6,9 +6,8 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 using Sage.Simply.Common;
-using Sage.Simply.DataAccess.Visitors.AccessPaths;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.StaticTables;
+using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 
 namespace Sage.Simply.DataAccess

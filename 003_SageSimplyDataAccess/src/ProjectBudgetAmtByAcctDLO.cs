@@ -4,7 +4,6 @@ namespace Sage.Simply.DataAccess
 	using System.Data;
 	using System.Text;
 
-	using Sage.Diagnostics;
 	using Sage.DALRONO.RALNONO.Framework.Common;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;

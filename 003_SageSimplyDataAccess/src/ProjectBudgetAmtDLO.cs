@@ -8,8 +8,6 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataTypes.PropertyEnums;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 
-using Sage.Simply.DataTypes.Exceptions;
-using Sage.Simply.DataAccess.QueryTypes;
 
 
 namespace Sage.Simply.DataAccess

@@ -4,8 +4,6 @@ using System.Text;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.MySqlProvider;
-using Sage.Simply.ConnectionManagerService;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataTypes.PropertyEnums;

@@ -130,8 +130,8 @@ namespace Sage.Simply.DataAccess
 			{
 				IDbDataParameter[] parameters = new IDbDataParameter[2];
 				// Parameters are unnamed and positional: entry id first, line number second.
-				parameters[0] = DALRONO.ACS.Framework.DataAccess.DbManager.Instance.CreateParameter(string.Empty, this.RCGenId, DbType.Int32);
-				parameters[1] = DALRONO.ACS.Framework.DataAccess.DbManager.Instance.CreateParameter(string.Empty, this.LineNum, DbType.Int16);
+				parameters[0] = DALRONO.RALNONO.Framework.DataAccess.DbManager.Instance.CreateParameter(string.Empty, this.RCGenId, DbType.Int32);
+				parameters[1] = DALRONO.RALNONO.Framework.DataAccess.DbManager.Instance.CreateParameter(string.Empty, this.LineNum, DbType.Int16);
 				return parameters;
 			}
 

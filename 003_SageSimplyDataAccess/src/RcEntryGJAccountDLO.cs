@@ -5,14 +5,12 @@ using System.Data;
 using System.Text;
 using Sage.DALRONO.RALNONO.Framework;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Security;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataTypes.PropertyGroups;
 using Sage.Simply.Common;
 
 #endregion

@@ -4,12 +4,10 @@ using System.Data;
 
 using Sage.DALRONO.RALNONO.Framework;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.Collections;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess

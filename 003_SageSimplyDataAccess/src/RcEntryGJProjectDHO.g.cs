@@ -131,7 +131,7 @@ namespace Sage.Simply.DataAccess
 		{
 			get
 			{
-				return new DALRONO.ACS.Framework.DataAccess.KeyInfo<Simply.DataAccess.KeyInfoWrapper.RCGenLPKey>(new Simply.DataAccess.KeyInfoWrapper.RCGenLPKey(RCGenId, LineNumAc, LineNumPj));
+				return new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<Simply.DataAccess.KeyInfoWrapper.RCGenLPKey>(new Simply.DataAccess.KeyInfoWrapper.RCGenLPKey(RCGenId, LineNumAc, LineNumPj));
 			}
 		}
 

@@ -6,12 +6,10 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.Common.DataAccess;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataAccess.SqlServer.Resources;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.MySqlServer;
 
 namespace Sage.Simply.DataAccess
 {

@@ -5,7 +5,6 @@ namespace Sage.Simply.DataAccess
 	using Sage.Simply.Common.DataAccess;
 	using Sage.Simply.DataAccess.Collections;
 	using Sage.Simply.DataTypes.PropertyEnums;
-	using Sage.Simply.DataAccess.SqlServer.Resources;
 	
 	using Sage.DALRONO.RALNONO.Framework.Common;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;

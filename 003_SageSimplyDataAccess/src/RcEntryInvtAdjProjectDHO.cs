@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.Common.DataDicCache;
 
 namespace Sage.Simply.DataAccess
 {

@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.Common;
 using PE = Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.Common.DataDicCache;
 
 namespace Sage.Simply.DataAccess
 {

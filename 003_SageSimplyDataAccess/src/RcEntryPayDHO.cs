@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.Common.DataAccessLayer;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 
 namespace Sage.Simply.DataAccess

@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataTypes.PropertyEnums;
 using Sage.Simply.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Common.DataTypes;
 using System.Collections.Generic;
 
 namespace Sage.Simply.DataAccess

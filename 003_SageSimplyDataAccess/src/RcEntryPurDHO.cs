@@ -1,17 +1,10 @@
 using System;
-using Sage.DALRONO.RALNONO.Framework.Core;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-using Sage.DALRONO.RALNONO.Framework.ServiceClient;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Services;
-using Sage.Simply.Core;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using System.Transactions;
 using Sage.Simply.Common;
-using Sage.Simply.Common.Util;
-using Sage.DALRONO.RALNONO.Framework.Exceptions;
-using SysCtrlAccess;
 
 namespace Sage.Simply.DataAccess
 { 

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using Sage.Simply.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;

@@ -3,7 +3,6 @@ using System.Text;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Logging;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess

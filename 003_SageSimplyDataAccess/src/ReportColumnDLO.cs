@@ -9,7 +9,6 @@ using Sage.Simply.Common;
 
 using DHO = Sage.DALRONO.RALNONO.Framework.DataAccess.EntityDHO;
 using DLO = Sage.DALRONO.RALNONO.Framework.DataAccess.EntityDLO;
-using DHOInterfaceProviderClass = Sage.DALRONO.RALNONO.Framework.DataTypes.DHOInterfaceProviderClass;
 
 namespace Sage.Simply.DataAccess
 {

@@ -5,12 +5,8 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
-using Sage.Simply.Data;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.ParameterFactories.Query;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.Unity;
-using Sage.Simply.Unity.ExceptionHandling.ExceptionPolicyNames;
 using Simply.ConnectionManagerService;
 
 namespace Sage.Simply.DataAccess

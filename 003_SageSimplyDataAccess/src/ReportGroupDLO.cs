@@ -37,7 +37,7 @@ namespace Sage.Simply.DataAccess
             // The key is read from the first column of the record, so any select feeding this must
             // put lId first.
             int id = EntityDLO.GetInt32(reader, 0, 0);
-            return new DALRONO.ACS.Framework.DataAccess.KeyInfo<int>(id);
+            return new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>(id);
         }
 
         protected override void AssignNextPID(Sage.DALRONO.RALNONO.Framework.DataAccess.EntityDHO dho, int nextID)
@@ -72,7 +72,7 @@ namespace Sage.Simply.DataAccess
             return columnName;
         }
 
-        protected override IDbDataParameter AppendValueParameter(IDbCommand command, string parameterName, DALRONO.ACS.Framework.Common.PropertySortOrder sortOrder, DALRONO.ACS.Framework.DataAccess.EntityDHO dho)
+        protected override IDbDataParameter AppendValueParameter(IDbCommand command, string parameterName, DALRONO.RALNONO.Framework.Common.PropertySortOrder sortOrder, DALRONO.RALNONO.Framework.DataAccess.EntityDHO dho)
         {
             ReportGroupDHO typedDHO = (ReportGroupDHO)dho;
             IDbDataParameter parameter = command.CreateParameter();
@@ -109,7 +109,7 @@ namespace Sage.Simply.DataAccess
             string[] columns = null;
 
             // Only an integer key is accepted; any other key type is logged and rejected.
-            if (key is DALRONO.ACS.Framework.DataAccess.KeyInfo<int>)
+            if (key is DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>)
                 columns = new string[] { "lId" };
             else
             {
@@ -120,7 +120,7 @@ namespace Sage.Simply.DataAccess
             return columns;
         }
 
-        protected override void FillDHOFromReader(int groupNumber, System.Data.IDataRecord record, DALRONO.ACS.Framework.DataAccess.EntityDHO baseDHO, ref int currentColumn)
+        protected override void FillDHOFromReader(int groupNumber, System.Data.IDataRecord record, DALRONO.RALNONO.Framework.DataAccess.EntityDHO baseDHO, ref int currentColumn)
         {
             // The base fills its own columns first and advances currentColumn, so the reads below
             // start after them.
@@ -206,7 +206,7 @@ namespace Sage.Simply.DataAccess
 
         }
 
-        protected override void AddInsertCommandParametersForDHO(DALRONO.ACS.Framework.DataAccess.EntityDHO baseDHO, System.Data.IDbCommand command, DALRONO.ACS.Framework.DataAccess.DbOperationContext dbOperation, bool isReusingCmd)
+        protected override void AddInsertCommandParametersForDHO(DALRONO.RALNONO.Framework.DataAccess.EntityDHO baseDHO, System.Data.IDbCommand command, DALRONO.RALNONO.Framework.DataAccess.DbOperationContext dbOperation, bool isReusingCmd)
         {
             base.AddInsertCommandParametersForDHO(baseDHO, command, dbOperation, isReusingCmd);
 
@@ -217,7 +217,7 @@ namespace Sage.Simply.DataAccess
             EntityDLO.AddParameter(command, isReusingCmd, "?sName", DbType.String,                   dho.Name);
         }
 
-        protected override void AddUpdateCommandParametersForDHO(int groupNumber, DALRONO.ACS.Framework.DataAccess.EntityDHO baseDHO, System.Data.IDbCommand command, DALRONO.ACS.Framework.DataAccess.DbOperationContext dbOperation, bool isReusingCmd)
+        protected override void AddUpdateCommandParametersForDHO(int groupNumber, DALRONO.RALNONO.Framework.DataAccess.EntityDHO baseDHO, System.Data.IDbCommand command, DALRONO.RALNONO.Framework.DataAccess.DbOperationContext dbOperation, bool isReusingCmd)
         {
             base.AddUpdateCommandParametersForDHO(groupNumber, baseDHO, command, dbOperation, isReusingCmd);
 
@@ -240,7 +240,7 @@ namespace Sage.Simply.DataAccess
 
         }
 
-        protected override void AddUpdateWhereParametersForDHO(int groupNumber, DALRONO.ACS.Framework.DataAccess.EntityDHO baseDHO, System.Data.IDbCommand command, DALRONO.ACS.Framework.DataAccess.DbOperationContext dbOperation, bool isReusingCmd)
+        protected override void AddUpdateWhereParametersForDHO(int groupNumber, DALRONO.RALNONO.Framework.DataAccess.EntityDHO baseDHO, System.Data.IDbCommand command, DALRONO.RALNONO.Framework.DataAccess.DbOperationContext dbOperation, bool isReusingCmd)
         {
             base.AddUpdateWhereParametersForDHO(groupNumber, baseDHO, command, dbOperation, isReusingCmd);
 

@@ -3,7 +3,6 @@ using System.Diagnostics;
 
 using Simply.ConnectionManagerService;
 
-using Sage.Simply.BusinessLogic;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
@@ -100,7 +99,7 @@ namespace Sage.Simply.DataAccess
             }
         }
 
-        #endregion // Implements Sage.DALRONO.ACS.Framework.DataAccess.PersistentDomainObjectBase
+        #endregion // Implements Sage.DALRONO.RALNONO.Framework.DataAccess.PersistentDomainObjectBase
 
         #region Overriden System.Object methods
 

@@ -8,6 +8,7 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using DALRONODataTypes = Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
+using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
 {

@@ -6,7 +6,6 @@ namespace Sage.Simply.DataAccess
     using Sage.DALRONO.RALNONO.Framework.Common;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
-    using Sage.Simply.DataTypes.ConstantTypes;
     using Sage.Simply.DataAccess.KeyInfoWrapper;
     using Sage.Simply.DataTypes.PropertyEnums;
 

@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.Security;
 using Sage.Simply.DataTypes.PropertyEnums;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.Security;
 using Sage.Simply.DataTypes.PropertyEnums;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 

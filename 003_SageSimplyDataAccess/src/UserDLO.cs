@@ -8,6 +8,7 @@ namespace Sage.Simply.DataAccess
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	using Sage.Simply.Common;
 	using Sage.Simply.DataTypes;
+	using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 	/// <summary>Singleton used for persistence operations for <see
 	/// cref="User"/> objects.</summary>

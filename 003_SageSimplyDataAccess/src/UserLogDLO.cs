@@ -224,7 +224,7 @@ namespace Sage.Simply.DataAccess
             else
             {
                 // Only single-int keys are accepted, matching the one-column primary key lUserId.
-                UserLogDLO.Log.Error(LogCategory.Unspecified, "Bad key type given for UserLog");
+                Log.Error(LogCategory.Unspecified, "Bad key type given for UserLog");
                 throw new ArgumentException("Unknown key type", "key");
             }
 

@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataTypes;
 using System.Text;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataTypes.Credentials;
 using MySql.Data.Types;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 

@@ -222,7 +222,7 @@ namespace Sage.Simply.DataAccess
 
 					// A freshly loaded row matches the database, so it starts with no pending
 					// change to save.
-					dho.EntityState.IsUnchanged = true;
+					dho.IsUnchanged = true;
 					break;
 
 				default:

@@ -2,7 +2,6 @@ using System;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.CustomMedia;
 
 namespace Sage.Simply.DataAccess
 {

@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.DataAccess.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
 {

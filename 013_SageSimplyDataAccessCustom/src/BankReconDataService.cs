@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
 using Sage.Simply.DataAccess.Common;
-using ACS.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Custom
 {

@@ -1,6 +1,6 @@
 using System.Globalization;
 using Sage.Simply.DataAccess.Common;
-using ACS.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Custom
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ACS.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Custom
 {

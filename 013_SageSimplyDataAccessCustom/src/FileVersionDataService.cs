@@ -1,5 +1,5 @@
 using System;
-using ACS.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Custom
 {

@@ -1,4 +1,4 @@
-using ACS.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Custom
 {

@@ -66,7 +66,7 @@ namespace Sage.Simply.Domain.Entities.Collections
     /// </summary>
     /// <param name="dho">A ConsdCurrencyDHO</param>
     /// <returns>A Entity created from a ConsdCurrencyDHO</returns>
-    protected override DALRONO.ACS.Framework.BusinessLogic.Entity TransformDHO( DALRONO.ACS.Framework.DataAccess.EntityDHO dho )
+    protected override DALRONO.RALNONO.Framework.BusinessLogic.Entity TransformDHO( DALRONO.RALNONO.Framework.DataAccess.EntityDHO dho )
     {
       // The data source is a ConsdCurrencyDHODataSource, so every DHO passed here is expected to
       // be a ConsdCurrencyDHO.

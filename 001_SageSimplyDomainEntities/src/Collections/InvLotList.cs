@@ -199,7 +199,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         {
             // The lookup uses a KeyInfo<int> built from the primary key, so any other column value
             // will not match.
-            return (InvLot)this.KeyedDataListInterface[new DALRONO.ACS.Framework.DataAccess.KeyInfo<int>(key)];
+            return (InvLot)this.KeyedDataListInterface[new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>(key)];
         }
         #endregion
     }

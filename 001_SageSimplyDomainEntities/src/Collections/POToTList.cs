@@ -49,7 +49,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		/// Each raw data object is wrapped on demand in a POToT owned by this list under the
 		/// property name "Data", so edits are reported back to the list.
 		/// </summary>
-		protected override DALRONO.ACS.Framework.BusinessLogic.Entity TransformDHO(EntityDHO dho)
+		protected override DALRONO.RALNONO.Framework.BusinessLogic.Entity TransformDHO(EntityDHO dho)
 		{
 			POToTDHO	aDHO = (POToTDHO)dho;
 

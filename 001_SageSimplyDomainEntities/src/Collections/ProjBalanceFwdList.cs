@@ -84,7 +84,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// </summary>
         public ProjBalanceFwd GetByKey(Sage.Simply.DataAccess.KeyInfoWrapper.PjBFwdKey key)
         {
-            return (ProjBalanceFwd)this.KeyedDataListInterface[new DALRONO.ACS.Framework.DataAccess.KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.PjBFwdKey>(key)];
+            return (ProjBalanceFwd)this.KeyedDataListInterface[new DALRONO.RALNONO.Framework.DataAccess.KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.PjBFwdKey>(key)];
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace Sage.Simply.DataAccess.Collections
 		/// Gets the DLO.
 		/// </summary>
 		/// <value>The DLO.</value>
-		protected override DALRONO.ACS.Framework.DataAccess.EntityDLO DLO
+		protected override DALRONO.RALNONO.Framework.DataAccess.EntityDLO DLO
 		{
 			// All reads and writes for this source go through the shared ConsdCurrencyDLO
 			// instance.

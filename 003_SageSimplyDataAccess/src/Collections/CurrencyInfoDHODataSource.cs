@@ -1,5 +1,4 @@
 using System;
-using Sage.DALRONO.RALNONO.Framework.Exceptions;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataTypes.PropertyEnums;
 using Sage.Simply.DataAccess.KeyInfoWrapper;

@@ -2,8 +2,6 @@ using System;
 
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
-using Sage.Simply.DataAccess.BusinessLogic;
-using Sage.Simply.DataAccess.BusinessLogic.Security;
 
 namespace Sage.Simply.DataAccess.Collections
 {

@@ -26,7 +26,7 @@ namespace Sage.Simply.DataAccess.Collections
          get { return typeof(DepositDHO); }
       }
 
-      protected override DALRONO.ACS.Framework.DataAccess.EntityDLO DLO
+      protected override DALRONO.RALNONO.Framework.DataAccess.EntityDLO DLO
       {
          get { return DepositDLO.Instance; }
       }

@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Expressions;
 
 namespace Sage.Simply.DataAccess.Collections
 {

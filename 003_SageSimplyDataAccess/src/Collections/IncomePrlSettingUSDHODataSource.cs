@@ -1,8 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Configuration;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.ParameterSource;
 namespace Sage.Simply.DataAccess.Collections
 {
 	/// <summary>

@@ -1,12 +1,8 @@
 using System;
-using Sage.DALRONO.RALNONO.Framework.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.Common.Filtering;
 
 namespace Sage.Simply.DataAccess.Collections
 {
-    using Sage.DALRONO.RALNONO.Framework.Filtering;
-    using Filtering = Sage.DALRONO.RALNONO.Framework.Filtering;
 
     /// <summary>
     /// A real data source that enumerates InvBOMDHOs from the DB.

@@ -2,7 +2,6 @@ using System;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.Common.Interfaces;
 
 namespace Sage.Simply.DataAccess.Collections
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
-using Sage.DALRONO.RALNONO.Framework.Common.Serialization;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;

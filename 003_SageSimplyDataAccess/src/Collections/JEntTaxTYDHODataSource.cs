@@ -6,10 +6,6 @@ using System.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.Simply.Common.Interop;
-using Sage.Simply.Common.Resources;
-using Sage.Simply.Diagnostics;
-using Sage.Simply.Diagnostics.EventLog;
 using Sage.Simply.DataTypes;
 //CSOFF
 namespace Sage.Simply.DataAccess.Collections

@@ -2,10 +2,6 @@ using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.Simply.Common.Interop;
-using Sage.Simply.Common.Resources;
-using Sage.Simply.Diagnostics;
-using Sage.Simply.Diagnostics.EventLog;
 using Sage.Simply.DataTypes;
 
 //CSOFF

@@ -4,21 +4,13 @@ namespace Sage.Simply.DataAccess.Collections
 
 	using Sage.Simply.Common;
 	using Sage.Simply.DataTypes;
-	using Sage.Simply.Common.DHO;
 
 	using Sage.Simply.DataAccess;
 
-	using Sage.Simply.DataAccess.Filters;
-	using Sage.Simply.DataAccess.Sorters;
-	using Sage.Simply.DataAccess.DataLayerObjects;
 
 	using Sage.DALRONO.RALNONO.Framework;
 	using Sage.DALRONO.RALNONO.Framework.Common;
-	using Sage.DALRONO.RALNONO.Framework.Common.Validation;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
-	using Sage.DALRONO.RALNONO.Framework.DataAccess.Filters;
-	using Sage.DALRONO.RALNONO.Framework.DataAccess.Parameters;
-	using Sage.DALRONO.RALNONO.Framework.DataAccess.Sorters;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 	using Sage.Simply.DataAccess.KeyInfoWrapper;

@@ -29,7 +29,7 @@ namespace Sage.Simply.DataAccess.Collections
 			get { return typeof(POLineTDHO); }
 		}
 		
-		protected override DALRONO.ACS.Framework.DataAccess.EntityDLO DLO
+		protected override DALRONO.RALNONO.Framework.DataAccess.EntityDLO DLO
 		{
 			get { return POLineTDLO.Instance; }
 		}

@@ -5,11 +5,9 @@ using Sage.DALRONO.RALNONO.Framework;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
-using Sage.Simply.Common.Errors;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
-using Sage.Simply.DataTypes.ReportCriteria;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 

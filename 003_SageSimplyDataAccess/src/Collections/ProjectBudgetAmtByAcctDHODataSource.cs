@@ -1,5 +1,6 @@
 using System;
 using Sage.Simply.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Collections
 {

@@ -9,7 +9,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
-using Sage.Simply.DataAccess.DLO;
 
 namespace Sage.Simply.DataAccess.Collections
 {
@@ -123,7 +122,7 @@ namespace Sage.Simply.DataAccess.Collections
 			}
 		}
 
-		public override System.Collections.IEnumerable GetAllData(DALRONO.ACS.Framework.Common.EntitySortOrder filter)
+		public override System.Collections.IEnumerable GetAllData(DALRONO.RALNONO.Framework.Common.EntitySortOrder filter)
 		{
 			IEnumerable retValue = null;
 			// Returns an empty list for a new parent without opening a database operation.

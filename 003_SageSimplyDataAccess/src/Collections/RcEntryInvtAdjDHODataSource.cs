@@ -1,6 +1,5 @@
 using System;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.Adjustments;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 

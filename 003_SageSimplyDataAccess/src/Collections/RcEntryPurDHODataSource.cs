@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.Core;
 
 namespace Sage.Simply.DataAccess.Collections
 {

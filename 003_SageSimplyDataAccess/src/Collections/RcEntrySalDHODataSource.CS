@@ -1,8 +1,6 @@
 using System;
 using Sage.Simply.Common;
-using Sage.Simply.Common.Security;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Expressions;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 
 namespace Sage.Simply.DataAccess.Collections

@@ -1,6 +1,5 @@
 using System;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.LookupListAttributes;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 

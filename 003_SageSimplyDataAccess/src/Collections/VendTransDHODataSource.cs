@@ -1,6 +1,5 @@
 using System;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.DataAccess.Coding;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Collections

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.FieldTypes;
 
 namespace Sage.Simply.DataAccess.Reports
 {

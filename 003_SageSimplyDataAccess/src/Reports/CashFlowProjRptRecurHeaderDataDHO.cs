@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.FieldTypes;
 
 namespace Sage.Simply.DataAccess.Reports
 {

@@ -2,7 +2,6 @@ using System;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.Simply.DataTypes.Impl;
 
 #region StyleCop With Related Hints
 // StyleCop Suppress Hint: This is a C# style file.

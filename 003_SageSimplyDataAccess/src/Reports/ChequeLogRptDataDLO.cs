@@ -7,15 +7,11 @@ using System.Data;
 
 using System.Text;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Exceptions;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.Simply.Common.SBRUtilities;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.TableLock;
-using Sage.Simply.DataAccess.DataPermissioning;
 
 
 namespace Sage.Simply.DataAccess.Reports

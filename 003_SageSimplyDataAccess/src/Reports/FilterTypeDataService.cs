@@ -1,5 +1,4 @@
 using System;
-using Simply.Resources;
 using Sage.Simply.Common.Interfaces;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 

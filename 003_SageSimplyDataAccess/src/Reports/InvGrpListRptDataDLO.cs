@@ -11,7 +11,7 @@ namespace Sage.Simply.DataAccess.Reports
     /// Loads inventory rows for the inventory group list report and fills one InvGrpListRptDataDHO
     /// per row.
     /// </summary>
-    public class InvGrpListRptDataDLO : DALRONO.ACS.Framework.DataAccess.TransientDLO
+    public class InvGrpListRptDataDLO : DALRONO.RALNONO.Framework.DataAccess.TransientDLO
     {
         #region Constructor
         public InvGrpListRptDataDLO()

@@ -10,7 +10,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 using Sage.Simply.DataAccess.Support;
-using Sage.Simply.Common.Data;
 
 namespace Sage.Simply.DataAccess.Reports
 {

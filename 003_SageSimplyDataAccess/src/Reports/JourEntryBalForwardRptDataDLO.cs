@@ -12,9 +12,7 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Constants;
 using Sage.Simply.Common;
-using Sage.Interop;
 
 namespace Sage.Simply.DataAccess.Reports
 {

@@ -12,7 +12,7 @@ namespace Sage.Simply.DataAccess.Reports
     /// Holds one row of the minimum and maximum journal entry numbers, together with the lCompId
     /// column that comes back with them.
     /// </summary>
-    public class MaxMinJEntNumOfCompRptDataDHO : DALRONO.ACS.Framework.DataAccess.TransientDHO
+    public class MaxMinJEntNumOfCompRptDataDHO : DALRONO.RALNONO.Framework.DataAccess.TransientDHO
     {
         #region Data Declaration
 
@@ -78,7 +78,7 @@ namespace Sage.Simply.DataAccess.Reports
     /// Loads the minimum and maximum journal entry numbers from the journal entry table chosen by
     /// yearIndex.
     /// </summary>
-    public class MaxMinJEntNumOfCompRptDataDLO : DALRONO.ACS.Framework.DataAccess.TransientDLO
+    public class MaxMinJEntNumOfCompRptDataDLO : DALRONO.RALNONO.Framework.DataAccess.TransientDLO
     {
         public MaxMinJEntNumOfCompRptDataDLO()
             : base()
@@ -101,7 +101,7 @@ namespace Sage.Simply.DataAccess.Reports
         /// Columns are read in the order min, max, company id, so the SELECT list must keep that
         /// order.
         /// </summary>
-        protected override void FillDHOFromReader(IDataRecord record, DALRONO.ACS.Framework.DataAccess.TransientDHO baseDHO)
+        protected override void FillDHOFromReader(IDataRecord record, DALRONO.RALNONO.Framework.DataAccess.TransientDHO baseDHO)
         {
             int index = 0;
 

@@ -11,7 +11,7 @@ namespace Sage.Simply.DataAccess.Reports
     /// <summary>
     /// Holds the minimum and maximum journal entry numbers from one query row.
     /// </summary>
-    public class MaxMinJEntNumRptDataDHO : DALRONO.ACS.Framework.DataAccess.TransientDHO
+    public class MaxMinJEntNumRptDataDHO : DALRONO.RALNONO.Framework.DataAccess.TransientDHO
     {
         #region Data Declaration
 
@@ -68,7 +68,7 @@ namespace Sage.Simply.DataAccess.Reports
     /// Loads the minimum and maximum journal entry numbers from the journal entry table for a given
     /// year index.
     /// </summary>
-    public class MaxMinJEntNumRptDataDLO : DALRONO.ACS.Framework.DataAccess.TransientDLO
+    public class MaxMinJEntNumRptDataDLO : DALRONO.RALNONO.Framework.DataAccess.TransientDLO
     {
         public MaxMinJEntNumRptDataDLO()
             : base()
@@ -103,7 +103,7 @@ namespace Sage.Simply.DataAccess.Reports
         /// Minimum comes first and maximum second; swapping the columns in the SQL would swap the
         /// two fields.
         /// </summary>
-        protected override void FillDHOFromReader(IDataRecord record, DALRONO.ACS.Framework.DataAccess.TransientDHO baseDHO)
+        protected override void FillDHOFromReader(IDataRecord record, DALRONO.RALNONO.Framework.DataAccess.TransientDHO baseDHO)
         {
             int index = 0;
 

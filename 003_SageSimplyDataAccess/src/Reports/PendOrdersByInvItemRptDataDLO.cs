@@ -4,13 +4,8 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Types;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataTypes.Core;
-using Sage.Simply.DataTypes.Logistics.Sales;
-using Sage.Simply.DataTypes.Logistics.Procurement;
-using Sage.Simply.DataTypes.Logistics.Inventory;
 
 namespace Sage.Simply.DataAccess.Reports
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.Common.Data;
 
 namespace Sage.Simply.DataAccess.Reports
 {

@@ -6,7 +6,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using MySql.Data.MySqlClient;
 using Sage.Simply.Common;
-using Sage.Simply.Common.BusinessRules;
 
 namespace Sage.Simply.DataAccess.Reports
 {

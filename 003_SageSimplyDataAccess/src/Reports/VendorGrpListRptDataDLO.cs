@@ -4,10 +4,7 @@ using System.Data;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using DataService = Sage.DALRONO.RALNONO.Framework.DataAccess.DataService;
-using Simply.Resources;
 using Sage.Simply.Common;
-using Sage.Simply.DataTypes.TransactionSecurity;
 
 
 namespace Sage.Simply.DataAccess.Reports

@@ -378,7 +378,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			CheckSecurity(SecurityOperation.Load);
 			using (new AutoBlock(this))
 			{
-				EntityDHO dho = DLO.LoadByKey(keyInfo, dbOperation);
+				EntityDHO dho = DLO.Load(keyInfo, dbOperation);
 				if (dho == null)
 				{
 					throw new DatabaseException(string.Format("{0} with key {1} was not found", GetType().Name, keyInfo));

@@ -313,7 +313,7 @@ namespace Sage.DALRONO.RALNONO.Framework.DataAccess
 		/// <summary>
 		/// The record with the given key, or null when there is none.
 		/// </summary>
-		public EntityDHO LoadByKey(KeyInfoBase keyInfo, DbOperationContext dbOperation)
+		public EntityDHO Load(KeyInfoBase keyInfo, DbOperationContext dbOperation)
 		{
 			try
 			{
@@ -425,8 +425,26 @@ namespace Sage.DALRONO.RALNONO.Framework.DataAccess
 			}
 		}
 
+		/// <summary>Every record the filter selects, in its order (then by key).</summary>
+		public List<EntityDHO> LoadAll(EntitySortOrder filter, DbOperationContext dbOperation)
+		{
+			try
+			{
+				return LoadAllForSource(filter, null, dbOperation);
+			}
+			catch (Exception ex)
+			{
+				Exception translated = TranslateException(ex, "loading all records");
+				if (object.ReferenceEquals(ex, translated))
+					throw;
+				if (translated != null)
+					throw translated;
+				return new List<EntityDHO>();
+			}
+		}
+
 		/// <summary>The records of a data source: its filter and parent key select, its filter orders.</summary>
-		internal IEnumerable LoadAllForSource(EntitySortOrder filter, DHODataSource source, DbOperationContext dbOperation)
+		internal List<EntityDHO> LoadAllForSource(EntitySortOrder filter, DHODataSource source, DbOperationContext dbOperation)
 		{
 			using (IDbCommand command = dbOperation.CreateCommand())
 			{

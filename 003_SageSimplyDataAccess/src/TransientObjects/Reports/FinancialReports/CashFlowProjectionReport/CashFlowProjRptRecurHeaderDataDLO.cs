@@ -4,11 +4,7 @@ using System.Data;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess.Reports;
 using Sage.Simply.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Tier2;
-using Sage.Simply.DataTypes.Types;
 using Sage.Simply.DataAccess.TransientObjects.Reports;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.FieldTypes;
-using Sage.Simply.DataTypes.FieldTypes;
 using Sage.Simply.DataAccess.TransientObjects.Reports.FinancialReports.CashFlowProjectionReport;
 
 namespace Sage.Simply.DataAccess.TransientObjects.Reports.FinancialReports.CashFlowProjectionReport
