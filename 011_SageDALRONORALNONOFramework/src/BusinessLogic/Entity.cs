@@ -596,6 +596,12 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			// The revision moved forward by this save attempt goes back before it is replaced.
 			if (m_dho.Revision != null)
 				m_dho.Revision.RejectChanges();
+			// A stored record still at the revision read means the update could never match it;
+			// saving again would fail the same way for ever.
+			if (m_dho.Revision != null && m_dho.Revision.Equals(fromDisk.m_dho.Revision))
+			{
+				throw new ConcurrencyException();
+			}
 			Merge(fromDisk, false);
 			m_dho.Revision = fromDisk.m_dho.Revision == null ? null : (Revision)fromDisk.m_dho.Revision.Clone();
 			if (m_dho.IsUnchanged)
