@@ -512,8 +512,68 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 			}
 		}
         
-		protected abstract void SignupForEntitySavedEvent();
-		protected abstract void SignupForEntityDeletedEvent();
+		/// <summary>
+		/// Registers (once) for the saved event of every entity of the list's item type, the type
+		/// its BindableEntityList attribute names. The registration holds the list weakly, so a
+		/// list no longer used is not kept alive by it.
+		/// </summary>
+		protected virtual void SignupForEntitySavedEvent()
+		{
+			Type itemType = BoundItemType;
+			if (RegisteredForEntitySavedEvent || itemType == null)
+			{
+				return;
+			}
+			WeakReference weakList = new WeakReference(this);
+			SavedEventHandler handler = null;
+			handler = delegate(object sender, SavedEventArgs args)
+			{
+				EntityList list = weakList.Target as EntityList;
+				if (list == null)
+				{
+					Entity.RemoveStaticSavedEventHandler(handler, itemType);
+					return;
+				}
+				list.EntitySavedHandler(sender, args);
+			};
+			Entity.AddStaticSavedEventHandler(handler, itemType);
+			RegisteredForEntitySavedEvent = true;
+		}
+
+		/// <summary>
+		/// Registers (once) for the deleted event of every entity of the list's item type.
+		/// </summary>
+		protected virtual void SignupForEntityDeletedEvent()
+		{
+			Type itemType = BoundItemType;
+			if (RegisteredForEntityDeletedEvent || itemType == null)
+			{
+				return;
+			}
+			WeakReference weakList = new WeakReference(this);
+			DeletedEventHandler handler = null;
+			handler = delegate(object sender, DeletedEventArgs args)
+			{
+				EntityList list = weakList.Target as EntityList;
+				if (list == null)
+				{
+					Entity.RemoveStaticDeletedEventHandler(handler, itemType);
+					return;
+				}
+				list.EntityDeletedHandler(sender, args);
+			};
+			Entity.AddStaticDeletedEventHandler(handler, itemType);
+			RegisteredForEntityDeletedEvent = true;
+		}
+
+		private Type BoundItemType
+		{
+			get
+			{
+				object[] attributes = GetType().GetCustomAttributes(typeof(BindableEntityListAttribute), true);
+				return attributes.Length > 0 ? ((BindableEntityListAttribute)attributes[0]).ItemType : null;
+			}
+		}
         
 		#region Added/Updated
 		protected int IndexOf(Entity entity)
