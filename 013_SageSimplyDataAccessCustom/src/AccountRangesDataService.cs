@@ -15,7 +15,7 @@ namespace Sage.Simply.DataAccess.Custom
         {           
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_ACCOUNTNAMEUSEDTWICE");
 
-            bool result = SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            bool result = GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
             
             return result;            
         }
@@ -28,7 +28,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_ACCOUNTSINRANGE");
             sql = string.Format(CultureInfo.InvariantCulture, sql, start, end);
-            bool result = SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            bool result = GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
 
             return result;
         }
@@ -40,7 +40,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_ACCTTRIMMED");
             sql = string.Format(CultureInfo.InvariantCulture, sql, factor);
-            bool result = SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            bool result = GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
 
             return result;
         }

@@ -15,7 +15,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_INVENTBUILD");
             sql = string.Format(CultureInfo.InvariantCulture, sql, inventId);
-            if (SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation))
+            if (GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation))
             {
                 return true;
             }

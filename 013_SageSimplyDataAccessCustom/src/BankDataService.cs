@@ -22,7 +22,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CURRHASFRGNACCT");
             sql = string.Format(CultureInfo.InvariantCulture, sql, module, currencyId);
-            return SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            return GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
         }
         
         #endregion

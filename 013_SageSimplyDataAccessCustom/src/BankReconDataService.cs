@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
-using Sage.Simply.DataAccess.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Custom
@@ -22,7 +21,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", lastYear ? "SBL_SQLSELECT_BRTRIDBYJOURENTIDLY" : "SBL_SQLSELECT_BRTRIDBYJOURENTID");
             sql = string.Format(CultureInfo.InvariantCulture, sql, jourEntId);
-            DataSet ds = SimplyDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 return (int)ds.Tables[0].Rows[0][0];
@@ -41,7 +40,7 @@ namespace Sage.Simply.DataAccess.Custom
             credits = 0.0;
 
             sql = string.Format(CultureInfo.InvariantCulture, sql, brSummId, SimplyDLOUtilities.ConvertDateToSQLStr(startDate), SimplyDLOUtilities.ConvertDateToSQLStr(endDate));
-            DataSet ds = SimplyDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {

@@ -21,7 +21,7 @@ namespace Sage.Simply.DataAccess.Custom
             {
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_RCAMTHOME");
                 sql = string.Format(CultureInfo.InvariantCulture, sql, acctId, homeCurrId, headerId);
-                value = SimplyDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
+                value = GenericDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
                 double value1 = 0;
                 if (value != null)
                 {
@@ -29,7 +29,7 @@ namespace Sage.Simply.DataAccess.Custom
                 }
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_RCAMTFRGN");
                 sql = string.Format(CultureInfo.InvariantCulture, sql, acctId, homeCurrId, headerId);
-                value = SimplyDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
+                value = GenericDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
                 double value2 = 0;
                 if (value != null)
                 {
@@ -42,7 +42,7 @@ namespace Sage.Simply.DataAccess.Custom
             {
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_RCAMTALL");
                 sql = string.Format(CultureInfo.InvariantCulture, sql, acctId, headerId);
-                value = SimplyDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
+                value = GenericDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
                 if (value != null)
                 {
                     amount = (double)value;
@@ -58,7 +58,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_RCADJAMTALL");
             sql = string.Format(CultureInfo.InvariantCulture, sql, acctId, headerId);
-            object value = SimplyDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            object value = GenericDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
             double amount = 0;
             if (value != null)
             {

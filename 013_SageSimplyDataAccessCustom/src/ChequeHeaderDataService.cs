@@ -22,7 +22,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Returns true only when at least one row was updated.
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLUPDATE_INVPMT_ISADJ");
             sql = string.Format(CultureInfo.InvariantCulture, sql, TableName, chqId);
-            return SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation) > 0;
+            return GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation) > 0;
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLUPDATE_INVPMT_ISREV");
             sql = string.Format(CultureInfo.InvariantCulture, sql, TableName, chqId);
-            return SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation) > 0;
+            return GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation) > 0;
         }
     }
 

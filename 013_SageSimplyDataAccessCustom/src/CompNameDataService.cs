@@ -1,5 +1,4 @@
 using System.Globalization;
-using Sage.Simply.DataAccess.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Sage.Simply.DataAccess.Custom
@@ -66,7 +65,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             string sql = DALResourceManager.GetSQLString("sbl_sql", queryResId);
             sql = string.Format(CultureInfo.InvariantCulture, sql, GetFieldNameForIdx(fieldIdx));
-            return !SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            return !GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
         }
         #endregion
     }

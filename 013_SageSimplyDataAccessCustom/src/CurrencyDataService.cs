@@ -10,7 +10,7 @@ namespace Sage.Simply.DataAccess.Custom
         public static void RemoveExchRatesByCurrId(int currID)
         {
             // Removes every exchange-rate row for the currency.
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_CURRENCYEXCH", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_CURRENCYEXCH", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -22,22 +22,22 @@ namespace Sage.Simply.DataAccess.Custom
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLUPDATE_VENCURRID");
             string tableName = DALResourceManager.GetSQLString("dbtable", "SBL_TBL_VENDOR");
             sql = string.Format(CultureInfo.InvariantCulture, sql, tableName, currIDTo, currIDFrom);
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
             sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLUPDATE_CENCURRID");
             tableName = DALResourceManager.GetSQLString("dbtable", "SBL_TBL_CUSTOMER");
             sql = string.Format(CultureInfo.InvariantCulture, sql, tableName, currIDTo, currIDFrom);
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
             sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLUPDATE_GENCURRID");
             tableName = DALResourceManager.GetSQLString("dbtable", "SBL_TBL_ACCOUNT");
             sql = string.Format(CultureInfo.InvariantCulture, sql, tableName, currIDTo, currIDFrom);
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void DeleteAcctForeignBalanceByCurrID(int currID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_ACCOUNTFRGNBAL", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_ACCOUNTFRGNBAL", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void DeleteInvtPricesByCurrID(int currID)
@@ -46,17 +46,17 @@ namespace Sage.Simply.DataAccess.Custom
             // The resource text ends partway through, and this appends the condition directly; the
             // id uses the current culture here, not the invariant one.
             sql = sql + " lCurrncyId = " + currID;
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation); 
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation); 
         }
 
         public static void DeleteAllInvtFPriceByCurrID(int currID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_INVENFRGNPRC", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_INVENFRGNPRC", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void DeleteAllForeignBankAcctsByCurrID(int currID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_COMPFRGNBNK", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_COMPFRGNBNK", "lCurrncyId", currID, ConnectionManager.Instance.GlobalOperation);
         }
                 
         #endregion

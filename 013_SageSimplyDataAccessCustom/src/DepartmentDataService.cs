@@ -17,7 +17,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLDELETE_ACCTDEPTREL_DEPTID");
             sql = string.Format(CultureInfo.InvariantCulture, sql, deptID);
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLDELETE_ACTFBAL_DEPTID");
             sql = string.Format(CultureInfo.InvariantCulture, sql, deptID);
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLINSERT_ACCTDEPTREL_DEPTID");
             sql = string.Format(CultureInfo.InvariantCulture, sql, deptID);
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Sage.Simply.DataAccess.Custom
             string acctBdgtTbl = GetAcctBdgtTbl(whichYear);
             sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLINSERT_ALLACCTBGTDPT_DEPTID");
             sql = string.Format(CultureInfo.InvariantCulture, sql, acctBdgtTbl, deptID, lRevStart, lRevEnd, lExpStart, lExpEnd);
-            SimplyDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Sage.Simply.DataAccess.Custom
             // The query takes the account and department pair three times, at placeholders 0
             // through 5, always with the account first.
             sql = string.Format(CultureInfo.InvariantCulture, sql, acctNum, deptID, acctNum, deptID, acctNum, deptID);
-            return SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            return GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
         }
         public static bool AnyVendorUsingDept(int deptID)
         {
@@ -269,14 +269,14 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", sqlstr);
             sql = string.Format(CultureInfo.InvariantCulture, sql, deptID, acctNum);
-            return SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            return GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         private static bool DoesDeptQueryHaveResults(string sqlstr, int deptID)
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", sqlstr);
             sql = string.Format(CultureInfo.InvariantCulture, sql, deptID);
-            return SimplyDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            return GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
         }
         #endregion
     }

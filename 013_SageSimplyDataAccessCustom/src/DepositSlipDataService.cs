@@ -15,33 +15,33 @@ namespace Sage.Simply.DataAccess.Custom
         /// </summary>
         public static void RemoveDepositSlipByID(int ID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_DEPOSIT", "lId", ID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_DEPOSIT", "lId", ID, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RemoveDepositSlipWIPByID(int ID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_SDEPOSIT", "lId", ID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_SDEPOSIT", "lId", ID, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RemoveDepositSlipCashByID(int ID)
         {
             // Cash and cheque rows are keyed by lDepositId, not lId.
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_DSCASH", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_DSCASH", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RemoveDepositSlipCashWIPByID(int ID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_SDSCASH", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_SDSCASH", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RemoveDepositSlipChequeByID(int ID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_DSCHEQUE", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_DSCHEQUE", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RemoveDepositSlipChequeWIPByID(int ID)
         {
-            SimplyDLO.Instance.DeleteByID("SBL_TBL_SDSCHEQUE", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.DeleteByID("SBL_TBL_SDSCHEQUE", "lDepositId", ID, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Sage.Simply.DataAccess.Custom
         public static string GetMaxDSSource()
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_MAXDSSOURCE");
-            DataSet ds = SimplyDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 // Always true here, so the later single-row read is never reached.
@@ -73,7 +73,7 @@ namespace Sage.Simply.DataAccess.Custom
         public static string GetMinDSSource()
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_MINDSSOURCE");
-            DataSet ds = SimplyDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[0].Rows.Count > 0)

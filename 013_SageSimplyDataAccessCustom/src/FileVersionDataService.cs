@@ -16,7 +16,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Returns 0 when no connection is open or tFileVer has no row. nDBType must be a
             // smallint, or the unboxing cast throws.
             if(ConnectionManager.Instance.IsConnectionOpen) {
-				System.Data.DataSet ds = SimplyDLO.Instance.RunSelectQuery("Select nDBType From tFileVer", ConnectionManager.Instance.GlobalOperation);
+				System.Data.DataSet ds = GenericDLO.Instance.RunSelectQuery("Select nDBType From tFileVer", ConnectionManager.Instance.GlobalOperation);
 				if(ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) {
 					dbType = (short)ds.Tables[0].Rows[0]["nDBType"];
 				}
@@ -28,7 +28,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             int countryCode = 0;
             if(ConnectionManager.Instance.IsConnectionOpen) {
-				System.Data.DataSet ds = SimplyDLO.Instance.RunSelectQuery("Select nDataType From tFileVer", ConnectionManager.Instance.GlobalOperation);
+				System.Data.DataSet ds = GenericDLO.Instance.RunSelectQuery("Select nDataType From tFileVer", ConnectionManager.Instance.GlobalOperation);
 				if(ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) {
 					// Parsing as Int16 means values outside the short range throw.
 					countryCode = Int16.Parse(ds.Tables[0].Rows[0][0].ToString());
@@ -41,7 +41,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             int compVersion = 0;
             if(ConnectionManager.Instance.IsConnectionOpen) {
-				System.Data.DataSet ds = SimplyDLO.Instance.RunSelectQuery("Select nVers From tFileVer", ConnectionManager.Instance.GlobalOperation);
+				System.Data.DataSet ds = GenericDLO.Instance.RunSelectQuery("Select nVers From tFileVer", ConnectionManager.Instance.GlobalOperation);
 				if(ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) {
 					compVersion = Int16.Parse(ds.Tables[0].Rows[0][0].ToString());
 				}

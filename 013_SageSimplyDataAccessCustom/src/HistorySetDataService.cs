@@ -21,7 +21,7 @@ namespace Sage.Simply.DataAccess.Custom
             {
                 // The two-digit format means set 3 appends "03" to the base table name.
                 string histTable = sql + result.ToString("00");
-                if (SimplyDLO.Instance.TableExist(histTable, ConnectionManager.Instance.GlobalOperation))
+                if (GenericDLO.Instance.TableExist(histTable, ConnectionManager.Instance.GlobalOperation))
                 {
                     return result;
                 }

@@ -4,10 +4,7 @@ using System.Data.SqlClient;
 using System.Resources;
 using System.Globalization;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.DataAccess.Properties;
 using Sage.Simply.DataAccess.Support;
-using Sage.Simply.DataAccess.Common;
-using Sage.Simply.DataAccess.Exception;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
 

@@ -6,7 +6,6 @@ using System.Globalization;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Common;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.DataProvider;
 
 
 

@@ -2,7 +2,6 @@ using System.Data.Common;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.Common;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.DataProvider;
 
 namespace Sage.Simply.DataAccess.Custom
 {

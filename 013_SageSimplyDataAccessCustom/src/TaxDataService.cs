@@ -17,7 +17,7 @@ namespace Sage.Simply.DataAccess.Custom
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_TAXLATESTREV");
             // The result is cast straight to int, so the scalar query must return an integer
             // column; null means no revision row and yields 0.
-            object count = SimplyDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);//do not change this connection 
+            object count = GenericDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);//do not change this connection 
             if (count != null)
             {
                 result = (int) count;

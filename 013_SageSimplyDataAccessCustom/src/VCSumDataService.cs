@@ -62,7 +62,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             try
             {
-                ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(dropViewSql, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(dropViewSql, ConnectionManager.Instance.GlobalOperation);
             }
             catch (Exception)
             {
@@ -99,14 +99,14 @@ namespace Sage.Simply.DataAccess.Custom
             createViewSql = string.Format(CultureInfo.InvariantCulture, createViewSql,
                 VYDTYPE.FORTYPE_UNDIAGTAMT, dateAsAtString);
 
-            ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
 
             //Create view for total forex amount
             createViewSql = CreateViewSQL_TotalColumn;
             createViewSql = string.Format(CultureInfo.InvariantCulture, createViewSql,
                 VYDTYPE.FORTYPE_UNDIAGTAMT, dateAsAtString);
 
-            ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
 
             //create view for total group such as transactions before a certail period
             string verMinDate = DALResourceManager.GetSQLString("sbl_filter", "SBL_RPTFLTR_MINDATE");
@@ -137,7 +137,7 @@ namespace Sage.Simply.DataAccess.Custom
                     cols == 0 ? typeCheck1 : typeCheck2             //the type check for the invoices
                     );
 
-                ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
             }
             string leftJoinSql = CreateViewSQL_LeftJoin;
             string orignViewName = CreateViewSQL_TotalViewName;
@@ -164,7 +164,7 @@ namespace Sage.Simply.DataAccess.Custom
                 homeCurrID,
                 leftJoinSqlString);
 
-            ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
             return true;
         }
     }
@@ -229,14 +229,14 @@ namespace Sage.Simply.DataAccess.Custom
             createViewSql = string.Format(CultureInfo.InvariantCulture, createViewSql,
                 dateAsAtString, VYDTYPE.FORTYPE_UNDIAGTAMT, dateAsAtString);
 
-            ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
 
             //Create view for total forex amount
             createViewSql = CreateViewSQL_TotalColumn;
             createViewSql = string.Format(CultureInfo.InvariantCulture, createViewSql,
                 VYDTYPE.FORTYPE_UNDIAGTAMT, dateAsAtString);
 
-            ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
 
             string verMinDate = DALResourceManager.GetSQLString("sbl_filter", "SBL_RPTFLTR_MINDATE");
             // Each iteration builds one age view, so totalCols + 1 views in all. For AgePeriods
@@ -257,7 +257,7 @@ namespace Sage.Simply.DataAccess.Custom
                     cols == totalCols ? 0 : AgePeriods[cols]
                     );
 
-                ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
             }
 
             string leftJoinSql = CreateViewSQL_LeftJoin;
@@ -283,7 +283,7 @@ namespace Sage.Simply.DataAccess.Custom
                 homeCurrID,
                 leftJoinSqlString);
 
-            ((SimplyDLO)SimplyDLO.Instance).RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(createViewSql, ConnectionManager.Instance.GlobalOperation);
             return true;
         }
     }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.ResourcePool;
+using Simply.ResourcePool;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

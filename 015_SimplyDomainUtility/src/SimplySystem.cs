@@ -2,7 +2,7 @@ using System;
 
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
-using Sage.Simply.ResourcePool;
+using Simply.ResourcePool;
 using Sage.Simply.InteropToLegacy;
 
 using Sage.DALRONO.RALNONO.Framework.Common;

@@ -4,7 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.Common;
 using Sage.Simply.Common.Interfaces;
-using Sage.Simply.Data;
 using Sage.Simply.DataAccess;
 
 namespace Simply.Domain.Utility

@@ -1,5 +1,5 @@
 using Sage.Simply.Common;
-using Sage.Simply.ResourcePool;
+using Simply.ResourcePool;
 namespace Simply.Domain.Utility
 {
 	/// <summary>

@@ -3,7 +3,7 @@ using System.Resources;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.ResourcePool;
+using Simply.ResourcePool;
 
 namespace Simply.Domain.Utility
 {

@@ -1,6 +1,5 @@
 using Sage.Simply.Common;
 using Sage.Simply.Common.Interfaces;
-using Sage.Simply.Data;
 
 namespace Simply.Domain.Utility
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Sage.Simply.Common;
 using Sage.Simply.Common.Interfaces;
-using Sage.Simply.Data;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
 
