@@ -138,7 +138,7 @@ namespace Sage.Simply.DataAccess.Custom
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_TIMESLIP_STATUS");
             if (includeBillable)
             {
-                retVal += string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, TimeSlipStatus.SLIP_BILLABLE);
+                retVal += string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, (int)TimeSlipStatus.BILLABLE);
             }
 
             if (includeNonBillable)
@@ -148,7 +148,7 @@ namespace Sage.Simply.DataAccess.Custom
                     retVal = retVal + filter;
                 }
 
-                retVal = retVal + string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, TimeSlipStatus.SLIP_NONBILLABLE);
+                retVal = retVal + string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, (int)TimeSlipStatus.NONBILLABLE);
             }
 
             if (includeNoCharge)
@@ -158,7 +158,7 @@ namespace Sage.Simply.DataAccess.Custom
                     retVal = retVal + filter;
                 }
 
-                retVal = retVal + string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, TimeSlipStatus.SLIP_NOCHARGE);
+                retVal = retVal + string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, (int)TimeSlipStatus.NOCHARGE);
             }
 
             return retVal;

@@ -51,7 +51,7 @@ namespace Sage.Simply.DataAccess.Custom
             string partCodeBuf = (string)partcode.Clone();
             // The part code is escaped before it is put into the query text. The original
             // unescaped string is kept for comparing with the returned rows.
-            partCodeBuf = Sage.Simply.DataTypes.SimplyDLOUtilities.EscapeStringForMySQL(partCodeBuf);
+            partCodeBuf = Sage.Simply.DataAccess.SimplyDLOUtilities.EscapeStringForMySQL(partCodeBuf);
 
             string queryString = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_INVENTBYPARTCODE");
             queryString = String.Format(System.Globalization.CultureInfo.InvariantCulture, 
@@ -85,7 +85,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             bool retVal = false;
             string partCodeBuf = (string)partcode.Clone();
-            partCodeBuf = Sage.Simply.DataTypes.SimplyDLOUtilities.EscapeStringForMySQL(partCodeBuf);
+            partCodeBuf = Sage.Simply.DataAccess.SimplyDLOUtilities.EscapeStringForMySQL(partCodeBuf);
 
             string queryString = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_INVENTBYPARTCODE");
             queryString = String.Format(System.Globalization.CultureInfo.InvariantCulture,

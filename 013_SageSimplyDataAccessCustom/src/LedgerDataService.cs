@@ -71,19 +71,19 @@ namespace Sage.Simply.DataAccess.Custom
         {
             switch (module)
             {
-                case Sage.Simply.DataTypes.MODULES.VEND:
+                case Sage.Simply.DataTypes.MODULES.VEN:
                     return new VendorDataService();
 
-                case Sage.Simply.DataTypes.MODULES.CUST:
+                case Sage.Simply.DataTypes.MODULES.CEN:
                     return new CustomerDataService();
 
-                case Sage.Simply.DataTypes.MODULES.EMPLOYEE:
+                case Sage.Simply.DataTypes.MODULES.MEN:
                     return new EmployeeDataService();
 
                 case Sage.Simply.DataTypes.MODULES.INVENT:
                     return new InventDataService();
 
-                case Sage.Simply.DataTypes.MODULES.PROJECT:
+                case Sage.Simply.DataTypes.MODULES.JEN:
                     return new ProjectDataService();
 
                 default:

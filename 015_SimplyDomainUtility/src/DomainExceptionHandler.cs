@@ -254,7 +254,7 @@ namespace Simply.Domain.Utility
 		{
 			string entityName = string.Empty;
 			string key = string.Empty;
-			SimplyDALInfo.Instance.GetEntityNameKey(tableName, out entityName, out key);
+			SimplyDALInfo.GetEntityNameKey(tableName, ref entityName, ref key);
 			string parsedEntityName = string.Empty;
 			// Both parts of the mapping must be found; otherwise an empty name is inserted into
 			// the message.
@@ -269,7 +269,7 @@ namespace Simply.Domain.Utility
 		{
 			string fieldName = string.Empty;
 			string key = string.Empty;
-			SimplyDALInfo.Instance.GetNoDupeFieldName(tableName, out fieldName, out key);
+			SimplyDALInfo.GetNoDupeFieldName(tableName, ref fieldName, ref key);
 			string parsedFieldName = string.Empty;
 			if (fieldName != string.Empty && key != string.Empty)
 			{

@@ -976,7 +976,7 @@ namespace Simply.Domain.Utility
 		{
 			if (old_gender == WordToken.WORD_GENDER.WORD_GENDER_MASC)
 			{
-				if (tense == WordToken.WORD_TENSE.WORD_TENSE_NEUTRAL)
+				if (tense == WordToken.WORD_TENSE.WORD_TENSE_SINGULAR)
 				{
 					// A masculine adjective already ending in "e" is the same in the feminine, for
 					// example "rapide".
@@ -1089,7 +1089,7 @@ namespace Simply.Domain.Utility
 			}
 			else if (old_gender == WordToken.WORD_GENDER.WORD_GENDER_FEM)
 			{
-				if (tense == WordToken.WORD_TENSE.WORD_TENSE_NEUTRAL)
+				if (tense == WordToken.WORD_TENSE.WORD_TENSE_SINGULAR)
 				{
 					if ( WordEndsIn(s, "rte") || WordEndsIn(s, "ande") || WordEndsIn(s, "ante") || 
 								WordEndsIn(s, "ente") || WordEndsIn(s, "arde") || WordEndsIn(s, "ale") || 

@@ -509,7 +509,7 @@ namespace Sage.Simply.Domain.Entities
             }
 
             // Make sure the member of this object can be accessed
-            CheckSecurity(SecurityOperation.Read);
+            CheckSecurity(SecurityOperation.Load);
 
             // This will avoid container objects to dispatch events
             using (var autoBlock = new Entity.AutoBlock(this))
