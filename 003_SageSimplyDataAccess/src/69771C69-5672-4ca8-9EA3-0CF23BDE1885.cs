@@ -229,16 +229,16 @@ namespace Sage.Simply.DataAccess
 			    case VenMemoProperty.DateToDo:
 				    columnName = "dtDateToDo";
 				    break;
-                case VenMemoProperty.dtASDate:
+                case VenMemoProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case VenMemoProperty.tmASTime:
+                case VenMemoProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case VenMemoProperty.sASUserId:
+                case VenMemoProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case VenMemoProperty.sASOrgId:
+                case VenMemoProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
             }
@@ -269,22 +269,22 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = convertedObject.DateToDo;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case VenMemoProperty.dtASDate:
+                case VenMemoProperty.AuditStamp_Date:
                     parameter.Value = convertedObject.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case VenMemoProperty.tmASTime:
+                case VenMemoProperty.AuditStamp_Time:
                     parameter.Value = convertedObject.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case VenMemoProperty.sASUserId:
+                case VenMemoProperty.AuditStamp_UserId:
                     parameter.Value = convertedObject.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // UserId and OrgId must not be null, because their Length sets the parameter
                     // size.
                     parameter.Size = convertedObject.AuditStamp.UserId.Length;
                     break;
-                case VenMemoProperty.sASOrgId:
+                case VenMemoProperty.AuditStamp_OrgId:
                     parameter.Value = convertedObject.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = convertedObject.AuditStamp.OrgId.Length;

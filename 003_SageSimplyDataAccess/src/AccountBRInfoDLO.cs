@@ -91,16 +91,16 @@ namespace Sage.Simply.DataAccess
             case Simply.AccountBRInfoProperty.AdjName:
                 name = "sAdjName";
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampDate:
+            case Simply.AccountBRInfoProperty.AuditStamp_Date:
                 name = "dtASDate";
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampTime:
+            case Simply.AccountBRInfoProperty.AuditStamp_Time:
                 name = "tmASTime";
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampUserId:
+            case Simply.AccountBRInfoProperty.AuditStamp_UserId:
                 name = "sASUserId";
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampOrgId:
+            case Simply.AccountBRInfoProperty.AuditStamp_OrgId:
                 name = "sASOrgId";
                 break;
             case Simply.AccountBRInfoProperty.BRDscnd:
@@ -208,20 +208,20 @@ namespace Sage.Simply.DataAccess
                 // than binding a NULL value. The same holds for the other string cases below.
                 result_IDbDataParameter.Size = object_Cast.AdjName.Length;
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampDate:
+            case Simply.AccountBRInfoProperty.AuditStamp_Date:
                 result_IDbDataParameter.Value = object_Cast.AuditStamp.Date;
                 result_IDbDataParameter.DbType = DbType.DateTime;
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampTime:
+            case Simply.AccountBRInfoProperty.AuditStamp_Time:
                 result_IDbDataParameter.Value = object_Cast.AuditStamp.Time;
                 result_IDbDataParameter.DbType = DbType.DateTime;
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampUserId:
+            case Simply.AccountBRInfoProperty.AuditStamp_UserId:
                 result_IDbDataParameter.Value = object_Cast.AuditStamp.UserId;
                 result_IDbDataParameter.DbType = DbType.String;
                 result_IDbDataParameter.Size = object_Cast.AuditStamp.UserId.Length;
                 break;
-            case Simply.AccountBRInfoProperty.AuditStampOrgId:
+            case Simply.AccountBRInfoProperty.AuditStamp_OrgId:
                 result_IDbDataParameter.Value = object_Cast.AuditStamp.OrgId;
                 result_IDbDataParameter.DbType = DbType.String;
                 result_IDbDataParameter.Size = object_Cast.AuditStamp.OrgId.Length;

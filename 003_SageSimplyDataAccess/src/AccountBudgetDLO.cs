@@ -92,10 +92,10 @@ namespace Sage.Simply.DataAccess
             switch ((AccountBudgetProperty)value)
             {
                 case AccountBudgetProperty.AcctNum: columnName = "lAcctId"; break;
-                case AccountBudgetProperty.AuditStampDate: columnName = "dtASDate"; break;
-                case AccountBudgetProperty.AuditStampTime: columnName = "tmASTime"; break;
-                case AccountBudgetProperty.AuditStampUserId: columnName = "sASUserId"; break;
-                case AccountBudgetProperty.AuditStampOrgId: columnName = "sASOrgId"; break;
+                case AccountBudgetProperty.AuditStamp_Date: columnName = "dtASDate"; break;
+                case AccountBudgetProperty.AuditStamp_Time: columnName = "tmASTime"; break;
+                case AccountBudgetProperty.AuditStamp_UserId: columnName = "sASUserId"; break;
+                case AccountBudgetProperty.AuditStamp_OrgId: columnName = "sASOrgId"; break;
                 case AccountBudgetProperty.DeptId: columnName = "lDeptId"; break;
                 case AccountBudgetProperty.Period1: columnName = "dPeriod1"; break;
                 case AccountBudgetProperty.Period10: columnName = "dPeriod10"; break;
@@ -136,12 +136,12 @@ namespace Sage.Simply.DataAccess
             switch ((AccountBudgetProperty)sortOrder.Property)
             {
                 case AccountBudgetProperty.AcctNum: param.Value = accountBudgetDHO.AcctNum; param.DbType = DbType.Int32; break;
-                case AccountBudgetProperty.AuditStampDate: param.Value = accountBudgetDHO.AuditStamp.Date; param.DbType = DbType.DateTime; break;
-                case AccountBudgetProperty.AuditStampTime: param.Value = accountBudgetDHO.AuditStamp.Time; param.DbType = DbType.DateTime; break;
+                case AccountBudgetProperty.AuditStamp_Date: param.Value = accountBudgetDHO.AuditStamp.Date; param.DbType = DbType.DateTime; break;
+                case AccountBudgetProperty.AuditStamp_Time: param.Value = accountBudgetDHO.AuditStamp.Time; param.DbType = DbType.DateTime; break;
                 // Size is taken from the string length, so UserId must be non-null here. The same
                 // holds for OrgId on the next line.
-                case AccountBudgetProperty.AuditStampUserId: param.Value = accountBudgetDHO.AuditStamp.UserId; param.DbType = DbType.String; param.Size = accountBudgetDHO.AuditStamp.UserId.Length;break;
-                case AccountBudgetProperty.AuditStampOrgId: param.Value = accountBudgetDHO.AuditStamp.OrgId; param.DbType = DbType.String; param.Size = accountBudgetDHO.AuditStamp.OrgId.Length; break;
+                case AccountBudgetProperty.AuditStamp_UserId: param.Value = accountBudgetDHO.AuditStamp.UserId; param.DbType = DbType.String; param.Size = accountBudgetDHO.AuditStamp.UserId.Length;break;
+                case AccountBudgetProperty.AuditStamp_OrgId: param.Value = accountBudgetDHO.AuditStamp.OrgId; param.DbType = DbType.String; param.Size = accountBudgetDHO.AuditStamp.OrgId.Length; break;
                 case AccountBudgetProperty.DeptId: param.Value = accountBudgetDHO.DeptId; param.DbType = DbType.Int32; break;
                 case AccountBudgetProperty.Period1: param.Value = accountBudgetDHO.Period1; param.DbType = DbType.Double; break;
                 case AccountBudgetProperty.Period10: param.Value = accountBudgetDHO.Period10; param.DbType = DbType.Double; break;

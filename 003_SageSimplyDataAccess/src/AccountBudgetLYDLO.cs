@@ -87,10 +87,10 @@ namespace Sage.Simply.DataAccess
             switch (columns)
             {
                 case AccountBudgetLYProperty.AcctNum: colName = "lAcctId"; break;
-                case AccountBudgetLYProperty.AuditStampDate: colName = "dtASDate"; break;
-                case AccountBudgetLYProperty.AuditStampTime: colName = "tmASTime"; break;
-                case AccountBudgetLYProperty.AuditStampUserId: colName = "sASUserId"; break;
-                case AccountBudgetLYProperty.AuditStampOrgId: colName = "sASOrgId"; break;
+                case AccountBudgetLYProperty.AuditStamp_Date: colName = "dtASDate"; break;
+                case AccountBudgetLYProperty.AuditStamp_Time: colName = "tmASTime"; break;
+                case AccountBudgetLYProperty.AuditStamp_UserId: colName = "sASUserId"; break;
+                case AccountBudgetLYProperty.AuditStamp_OrgId: colName = "sASOrgId"; break;
                 case AccountBudgetLYProperty.DeptId: colName = "lDeptId"; break;
                 case AccountBudgetLYProperty.Period1: colName = "dPeriod1"; break;
                 case AccountBudgetLYProperty.Period10: colName = "dPeriod10"; break;
@@ -130,21 +130,21 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = dhoLocal.AcctNum;
                     parameter.DbType = DbType.Int32;
                     break;
-                case AccountBudgetLYProperty.AuditStampDate:
+                case AccountBudgetLYProperty.AuditStamp_Date:
                     parameter.Value = dhoLocal.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case AccountBudgetLYProperty.AuditStampTime:
+                case AccountBudgetLYProperty.AuditStamp_Time:
                     parameter.Value = dhoLocal.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case AccountBudgetLYProperty.AuditStampUserId:
+                case AccountBudgetLYProperty.AuditStamp_UserId:
                     parameter.Value = dhoLocal.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
 					// Size is set to the exact length of the current string value.
 					parameter.Size = dhoLocal.AuditStamp.UserId.Length;
                     break;
-                case AccountBudgetLYProperty.AuditStampOrgId:
+                case AccountBudgetLYProperty.AuditStamp_OrgId:
                     parameter.Value = dhoLocal.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
 					parameter.Size = dhoLocal.AuditStamp.OrgId.Length;

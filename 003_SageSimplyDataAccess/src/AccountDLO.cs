@@ -86,10 +86,10 @@ namespace Sage.Simply.DataAccess
 				case AccountProperty.AcctNum:		propertyName = "lId";  break;
 				case AccountProperty.BankAccountType:		propertyName = "nAcctType";  break;
 				case AccountProperty.Allocate:		propertyName = "bAllocate";  break;
-				case AccountProperty.AuditStampDate:		propertyName = "dtASDate";  break;
-				case AccountProperty.AuditStampTime:		propertyName = "tmASTime";  break;
-				case AccountProperty.AuditStampUserID:		propertyName = "sASUserId";  break;
-				case AccountProperty.AuditStampOrgID:		propertyName = "sASOrgId";  break;
+				case AccountProperty.AuditStamp_Date:		propertyName = "dtASDate";  break;
+				case AccountProperty.AuditStamp_Time:		propertyName = "tmASTime";  break;
+				case AccountProperty.AuditStamp_UserId:		propertyName = "sASUserId";  break;
+				case AccountProperty.AuditStamp_OrgId:		propertyName = "sASOrgId";  break;
 				case AccountProperty.BankAcctNumber:		propertyName = "sAcctNum";  break;
 				case AccountProperty.BankName:		propertyName = "sBankName";  break;
 				case AccountProperty.OnLineBankingURL:		propertyName = "sBnkingURL";  break;
@@ -188,26 +188,26 @@ namespace Sage.Simply.DataAccess
 					theParam.DbType = DbType.Byte;
 				}
 				break;
-				case AccountProperty.AuditStampDate:
+				case AccountProperty.AuditStamp_Date:
 				{
 					theParam.Value = theEntity.AuditStamp.Date;
 					theParam.DbType = DbType.DateTime;
 				}
 				break;
-				case AccountProperty.AuditStampTime:
+				case AccountProperty.AuditStamp_Time:
 				{
 					theParam.Value = theEntity.AuditStamp.Time;
 					theParam.DbType = DbType.DateTime;
 				}
 				break;
-				case AccountProperty.AuditStampUserID:
+				case AccountProperty.AuditStamp_UserId:
 				{
 					theParam.Value = theEntity.AuditStamp.UserId;
 					theParam.DbType = DbType.String;
 					theParam.Size = theEntity.AuditStamp.UserId.Length;
 				}
 				break;
-				case AccountProperty.AuditStampOrgID:
+				case AccountProperty.AuditStamp_OrgId:
 				{
 					theParam.Value = theEntity.AuditStamp.OrgId;
 					theParam.DbType = DbType.String;

@@ -118,22 +118,22 @@ namespace Sage.Simply.DataAccess
                     strValue = "bActive";
                     break;
                 }
-                case AccountDeptProperty.ASDate:
+                case AccountDeptProperty.AuditStamp_Date:
                 {
                     strValue = "dtASDate";
                     break;
                 }
-                case AccountDeptProperty.ASTime:
+                case AccountDeptProperty.AuditStamp_Time:
                 {
                     strValue = "tmASTime";
                     break;
                 }
-                case AccountDeptProperty.ASUserID:
+                case AccountDeptProperty.AuditStamp_UserId:
                 {
                     strValue = "sASUserId";
                     break;
                 }
-                case AccountDeptProperty.ASOrgID:
+                case AccountDeptProperty.AuditStamp_OrgId:
                 {
                     strValue = "sASOrgId";
                     break;
@@ -191,22 +191,22 @@ namespace Sage.Simply.DataAccess
                     // FillDHOFromReader reads back from bActive.
                     param.DbType = DbType.Byte;
                     break;
-                case AccountDeptProperty.ASDate:
+                case AccountDeptProperty.AuditStamp_Date:
                     param.Value = accountDeptDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case AccountDeptProperty.ASTime:
+                case AccountDeptProperty.AuditStamp_Time:
                     param.Value = accountDeptDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case AccountDeptProperty.ASUserID:
+                case AccountDeptProperty.AuditStamp_UserId:
                     param.Value = accountDeptDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // Size is taken from the current string length, so a null value here throws
                     // before the parameter is added.
                     param.Size = accountDeptDHO.AuditStamp.UserId.Length;
                     break;
-                case AccountDeptProperty.ASOrgID:
+                case AccountDeptProperty.AuditStamp_OrgId:
                     param.Value = accountDeptDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = accountDeptDHO.AuditStamp.OrgId.Length;

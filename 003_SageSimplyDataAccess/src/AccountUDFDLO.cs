@@ -127,16 +127,16 @@ namespace Sage.Simply.DataAccess
 				case AccountUDFProperty.Field5:		
 					columnName = "sUsrDfnd5";
 					break;		
-				case AccountUDFProperty.AuditDate:		
+				case AccountUDFProperty.AuditStamp_Date:		
 					columnName = "dtASDate";
 					break;		
-				case AccountUDFProperty.AuditTime:		
+				case AccountUDFProperty.AuditStamp_Time:		
 					columnName = "tmASTime";
 					break;		
-				case AccountUDFProperty.AuditUser:		
+				case AccountUDFProperty.AuditStamp_UserId:		
 					columnName = "sASUserId";
 					break;		
-				case AccountUDFProperty.AuditOrg:		
+				case AccountUDFProperty.AuditStamp_OrgId:		
 					columnName = "sASOrgId";
 					break;		
 			}
@@ -202,20 +202,20 @@ namespace Sage.Simply.DataAccess
          			p.DbType = DbType.String;
          			p.Size = accountUDFDHO.UsrDfnd5.Length;
 					break;
-				case AccountUDFProperty.AuditDate:
+				case AccountUDFProperty.AuditStamp_Date:
          			p.Value = accountUDFDHO.AuditStamp.Date;
          			p.DbType = DbType.DateTime;
 					break;
-				case AccountUDFProperty.AuditTime:
+				case AccountUDFProperty.AuditStamp_Time:
          			p.Value = accountUDFDHO.AuditStamp.Time;
          			p.DbType = DbType.DateTime;
 					break;
-				case AccountUDFProperty.AuditUser:
+				case AccountUDFProperty.AuditStamp_UserId:
          			p.Value = accountUDFDHO.AuditStamp.UserId;
          			p.DbType = DbType.String;
          			p.Size = accountUDFDHO.AuditStamp.UserId.Length;
 					break;
-				case AccountUDFProperty.AuditOrg:
+				case AccountUDFProperty.AuditStamp_OrgId:
          			p.Value = accountUDFDHO.AuditStamp.OrgId;
          			p.DbType = DbType.String;
          			p.Size = accountUDFDHO.AuditStamp.OrgId.Length;

@@ -89,7 +89,7 @@ namespace Sage.Simply.DataAccess
                 case AccountantCopyProperty.ItemCreated:
                     columnName = "ltmCreated";
                     break;
-                case AccountantCopyProperty.Id:
+                case AccountantCopyProperty.id:
                     columnName = "id";
                     break;
                 case AccountantCopyProperty.StJNum:
@@ -122,7 +122,7 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = copyDHO.ItemCreated;
                     parameter.DbType = DbType.Int32;
                     break;
-                case AccountantCopyProperty.Id:
+                case AccountantCopyProperty.id:
                     parameter.Value = copyDHO.id;
                     parameter.DbType = DbType.String;
                     // Size equals the current id length; an empty id gives size 0.

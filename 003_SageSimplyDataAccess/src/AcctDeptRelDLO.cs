@@ -176,16 +176,16 @@ namespace Sage.Simply.DataAccess
 				case AcctDeptRelProperty.UsedLY:
 					name = "bUsedLY";
 					break;
-				case AcctDeptRelProperty.AuditStampDate:
+				case AcctDeptRelProperty.AuditStamp_Date:
 					name = "dtASDate";
 					break;
-				case AcctDeptRelProperty.AuditStampTime:
+				case AcctDeptRelProperty.AuditStamp_Time:
 					name = "tmASTime";
 					break;
-				case AcctDeptRelProperty.AuditStampUserId:
+				case AcctDeptRelProperty.AuditStamp_UserId:
 					name = "sASUserId";
 					break;
-				case AcctDeptRelProperty.AuditStampOrgId:
+				case AcctDeptRelProperty.AuditStamp_OrgId:
 					name = "sASOrgId";
 					break;
 			}
@@ -266,22 +266,22 @@ namespace Sage.Simply.DataAccess
 					result.Value = realDHO.UsedLY;
 					result.DbType = DbType.Byte;
 					break;
-				case AcctDeptRelProperty.AuditStampDate:
+				case AcctDeptRelProperty.AuditStamp_Date:
 					result.Value = realDHO.AuditStamp.Date;
 					result.DbType = DbType.DateTime;
 					break;
-				case AcctDeptRelProperty.AuditStampTime:
+				case AcctDeptRelProperty.AuditStamp_Time:
 					result.Value = realDHO.AuditStamp.Time;
 					result.DbType = DbType.DateTime;
 					break;
-				case AcctDeptRelProperty.AuditStampUserId:
+				case AcctDeptRelProperty.AuditStamp_UserId:
 					result.Value = realDHO.AuditStamp.UserId;
 					result.DbType = DbType.String;
 					// The size is the length of the current string. A null UserId throws here
 					// before any parameter is added.
 					result.Size = realDHO.AuditStamp.UserId.Length;
 					break;
-				case AcctDeptRelProperty.AuditStampOrgId:
+				case AcctDeptRelProperty.AuditStamp_OrgId:
 					result.Value = realDHO.AuditStamp.OrgId;
 					result.DbType = DbType.String;
 					result.Size = realDHO.AuditStamp.OrgId.Length;

@@ -79,10 +79,10 @@ namespace Sage.Simply.DataAccess
                 case AcctFrgnBalanceProperty.FTCBSrc:                                   result = "dFTCBSrc";                    break;
                 case AcctFrgnBalanceProperty.FTSBSrcLY:                                 result = "dFTSBSrcLY";                  break;
                 case AcctFrgnBalanceProperty.FTCBSrcLY:                                 result = "dFTCBSrcLY";                  break;
-                case AcctFrgnBalanceProperty.AuditDate:                                 result = "dtASDate";                    break;
-                case AcctFrgnBalanceProperty.AuditTime:                                 result = "tmASTime";                    break;
-                case AcctFrgnBalanceProperty.AuditUserId:                               result = "sASUserId";                   break;
-                case AcctFrgnBalanceProperty.AuditOrgId:                                result = "sASOrgId";                    break;
+                case AcctFrgnBalanceProperty.AuditStamp_Date:                                 result = "dtASDate";                    break;
+                case AcctFrgnBalanceProperty.AuditStamp_Time:                                 result = "tmASTime";                    break;
+                case AcctFrgnBalanceProperty.AuditStamp_UserId:                               result = "sASUserId";                   break;
+                case AcctFrgnBalanceProperty.AuditStamp_OrgId:                                result = "sASOrgId";                    break;
             }
 
             return result;
@@ -152,17 +152,17 @@ namespace Sage.Simply.DataAccess
                     parameter.DbType = DbType.Double;
                     break;
 
-                case AcctFrgnBalanceProperty.AuditDate:
+                case AcctFrgnBalanceProperty.AuditStamp_Date:
                     parameter.Value = acctFBalanceDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
 
-                case AcctFrgnBalanceProperty.AuditTime:
+                case AcctFrgnBalanceProperty.AuditStamp_Time:
                     parameter.Value = acctFBalanceDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
 
-                case AcctFrgnBalanceProperty.AuditUserId:
+                case AcctFrgnBalanceProperty.AuditStamp_UserId:
                     parameter.Value = acctFBalanceDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // Size is taken from the current string length. A null UserId or OrgId throws
@@ -170,7 +170,7 @@ namespace Sage.Simply.DataAccess
                     parameter.Size = acctFBalanceDHO.AuditStamp.UserId.Length;
                     break;
 
-                case AcctFrgnBalanceProperty.AuditOrgId:
+                case AcctFrgnBalanceProperty.AuditStamp_OrgId:
                     parameter.Value = acctFBalanceDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = acctFBalanceDHO.AuditStamp.OrgId.Length;

@@ -209,16 +209,16 @@ namespace Sage.Simply.DataAccess
         case BRSumProperty.AcIntrnal:
           colName = "lAcIntrnal";
           break;
-        case BRSumProperty.AuditStampDate:
+        case BRSumProperty.AuditStamp_Date:
           colName = "dtASDate";
           break;
-        case BRSumProperty.AuditStampTime:
+        case BRSumProperty.AuditStamp_Time:
           colName = "tmASTime";
           break;
-        case BRSumProperty.AuditStampUserID:
+        case BRSumProperty.AuditStamp_UserId:
           colName = "sASUserId";
           break;
-        case BRSumProperty.AuditStampOrgID:
+        case BRSumProperty.AuditStamp_OrgId:
           colName = "sASOrgId";
           break;
       }
@@ -390,20 +390,20 @@ namespace Sage.Simply.DataAccess
           param.Value = tDHO.AcIntrnal;
           param.DbType = DbType.Int32;
           break;
-        case BRSumProperty.AuditStampDate:
+        case BRSumProperty.AuditStamp_Date:
           param.Value = tDHO.AuditStamp.Date;
           param.DbType = DbType.DateTime;
           break;
-        case BRSumProperty.AuditStampTime:
+        case BRSumProperty.AuditStamp_Time:
           param.Value = tDHO.AuditStamp.Time;
           param.DbType = DbType.DateTime;
           break;
-        case BRSumProperty.AuditStampUserID:
+        case BRSumProperty.AuditStamp_UserId:
           param.Value = tDHO.AuditStamp.UserId;
           param.DbType = DbType.String;
           param.Size = tDHO.AuditStamp.UserId.Length;
           break;
-        case BRSumProperty.AuditStampOrgID:
+        case BRSumProperty.AuditStamp_OrgId:
           param.Value = tDHO.AuditStamp.OrgId;
           param.DbType = DbType.String;
           param.Size = tDHO.AuditStamp.OrgId.Length;

@@ -97,10 +97,10 @@ namespace Sage.Simply.DataAccess
                 case BRSumJEProperty.NoBRCorr: strColumnName = "bNoBRCorr"; break;
                 case BRSumJEProperty.DSDet: strColumnName = "bDSDet"; break;
                 case BRSumJEProperty.AcIntrnal: strColumnName = "lAcIntrnal"; break;
-                case BRSumJEProperty.AuditStampDate: strColumnName = "dtASDate"; break;
-                case BRSumJEProperty.AuditStampTime: strColumnName = "tmASTime"; break;
-                case BRSumJEProperty.AuditStampUserId: strColumnName = "sASUserId"; break;
-                case BRSumJEProperty.AuditStampOrgId: strColumnName = "sASOrgId"; break;
+                case BRSumJEProperty.AuditStamp_Date: strColumnName = "dtASDate"; break;
+                case BRSumJEProperty.AuditStamp_Time: strColumnName = "tmASTime"; break;
+                case BRSumJEProperty.AuditStamp_UserId: strColumnName = "sASUserId"; break;
+                case BRSumJEProperty.AuditStamp_OrgId: strColumnName = "sASOrgId"; break;
             }
             return strColumnName;
         }
@@ -202,25 +202,25 @@ namespace Sage.Simply.DataAccess
                     param.DbType = DbType.Int32;
                     break;
 
-                case BRSumJEProperty.AuditStampDate:
+                case BRSumJEProperty.AuditStamp_Date:
                     // Audit stamp values are read from the current stamp, which after PreIncrement
                     // holds the new values.
                     param.Value = businessObject.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case BRSumJEProperty.AuditStampTime:
+                case BRSumJEProperty.AuditStamp_Time:
                     param.Value = businessObject.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case BRSumJEProperty.AuditStampUserId:
+                case BRSumJEProperty.AuditStamp_UserId:
                     param.Value = businessObject.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     param.Size = businessObject.AuditStamp.UserId.Length;
                     break;
 
-                case BRSumJEProperty.AuditStampOrgId:
+                case BRSumJEProperty.AuditStamp_OrgId:
                     param.Value = businessObject.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = businessObject.AuditStamp.OrgId.Length;

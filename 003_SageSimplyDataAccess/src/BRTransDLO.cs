@@ -193,22 +193,22 @@ namespace Sage.Simply.DataAccess
 					columnName = "dAmtHome";
 					break;
 				}
-				case BRTransProperty.AuditStampDate:
+				case BRTransProperty.AuditStamp_Date:
 				{
 					columnName = "dtASDate";
 					break;
 				}
-				case BRTransProperty.AuditStampTime:
+				case BRTransProperty.AuditStamp_Time:
 				{
 					columnName = "tmASTime";
 					break;
 				}
-				case BRTransProperty.AuditStampUserId:
+				case BRTransProperty.AuditStamp_UserId:
 				{
 					columnName = "sASUserId";
 					break;
 				}
-				case BRTransProperty.AuditStampOrgId:
+				case BRTransProperty.AuditStamp_OrgId:
 				{
 					columnName = "sASOrgId";
 					break;
@@ -352,26 +352,26 @@ namespace Sage.Simply.DataAccess
 					param.DbType = DbType.Double;
 					break;
 				}
-				case BRTransProperty.AuditStampDate:
+				case BRTransProperty.AuditStamp_Date:
 				{
 					param.Value = localDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
 				}
-				case BRTransProperty.AuditStampTime:
+				case BRTransProperty.AuditStamp_Time:
 				{
 					param.Value = localDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
 				}
-				case BRTransProperty.AuditStampUserId:
+				case BRTransProperty.AuditStamp_UserId:
 				{
 					param.Value = localDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					param.Size = localDHO.AuditStamp.UserId.Length;
 					break;
 				}
-				case BRTransProperty.AuditStampOrgId:
+				case BRTransProperty.AuditStamp_OrgId:
 				{
 					param.Value = localDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;

@@ -95,16 +95,16 @@ namespace Sage.Simply.DataAccess
 
             switch ((Sage.Simply.DataTypes.PropertyEnums.CompNameProperty)value)
             {
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsDate:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_Date:
                     column = "dtASDate";
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsTime:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_Time:
                     column = "tmASTime";
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsUserId:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_UserId:
                     column = "sASUserId";
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsOrgId:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_OrgId:
                     column = "sASOrgId";
                     break;
                 case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.CompId:
@@ -192,22 +192,22 @@ namespace Sage.Simply.DataAccess
             switch ((Sage.Simply.DataTypes.PropertyEnums.CompNameProperty)
                 sortOrder.Property)
             {
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsDate:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_Date:
                     param.Value = obj.AuditStamp.Date;
                     param.DbType = System.Data.DbType.DateTime;
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsTime:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_Time:
                     param.Value = obj.AuditStamp.Time;
                     param.DbType = System.Data.DbType.DateTime;
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsUserId:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_UserId:
                     // For string columns the size is set to the current value's length, so each
                     // parameter is sized exactly to its text.
                     param.Value = obj.AuditStamp.UserId;
                     param.DbType = System.Data.DbType.String;
                     param.Size = obj.AuditStamp.UserId.Length;
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AsOrgId:
+                case Sage.Simply.DataTypes.PropertyEnums.CompNameProperty.AuditStamp_OrgId:
                     param.Value = obj.AuditStamp.OrgId;
                     param.DbType = System.Data.DbType.String;
                     param.Size = obj.AuditStamp.OrgId.Length;

@@ -114,16 +114,16 @@ namespace Sage.Simply.DataAccess
                 case CompNteProperty.Memo:
                     columnName = "sMemo";
                     break;
-                case CompNteProperty.AuditStampDate:
+                case CompNteProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case CompNteProperty.AuditStampTime:
+                case CompNteProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case CompNteProperty.AuditStampUserId:
+                case CompNteProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case CompNteProperty.AuditStampOrgId:
+                case CompNteProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
             }
@@ -160,22 +160,22 @@ namespace Sage.Simply.DataAccess
                     // and a null memo throws here.
                     parameter.Size = theDHO.Memo.Length;
                     break;
-                case CompNteProperty.AuditStampDate:
+                case CompNteProperty.AuditStamp_Date:
                     parameter.Value = theDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case CompNteProperty.AuditStampTime:
+                case CompNteProperty.AuditStamp_Time:
                     parameter.Value = theDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case CompNteProperty.AuditStampUserId:
+                case CompNteProperty.AuditStamp_UserId:
                     parameter.Value = theDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // UserId and OrgId must not be null, because their lengths are read to set the
                     // size.
                     parameter.Size = theDHO.AuditStamp.UserId.Length;
                     break;
-                case CompNteProperty.AuditStampOrgId:
+                case CompNteProperty.AuditStamp_OrgId:
                     parameter.Value = theDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = theDHO.AuditStamp.OrgId.Length;

@@ -136,16 +136,16 @@ namespace Sage.Simply.DataAccess
 					columnName = "nACTSlipLU";
 					break;
 				// The four audit properties map to the columns listed in RevisionColumnNames.
-				case CompOtherProperty.ASDate:
+				case CompOtherProperty.AuditStamp_Date:
 					columnName = "dtASDate";
 					break;
-				case CompOtherProperty.AuditTime:
+				case CompOtherProperty.AuditStamp_Time:
 					columnName = "tmASTime";
 					break;
-				case CompOtherProperty.ASUserId:
+				case CompOtherProperty.AuditStamp_UserId:
 					columnName = "sASUserId";
 					break;
-				case CompOtherProperty.ASOrgId:
+				case CompOtherProperty.AuditStamp_OrgId:
 					columnName = "sASOrgId";
 					break;
 				case CompOtherProperty.BackupSeq:
@@ -459,15 +459,15 @@ namespace Sage.Simply.DataAccess
 					parameter.Value = internalDHO.ACTSlipLU;
 					parameter.DbType = DbType.Int16;
 					break;
-				case CompOtherProperty.ASDate:
+				case CompOtherProperty.AuditStamp_Date:
 					parameter.Value = internalDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case CompOtherProperty.AuditTime:
+				case CompOtherProperty.AuditStamp_Time:
 					parameter.Value = internalDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case CompOtherProperty.ASUserId:
+				case CompOtherProperty.AuditStamp_UserId:
 					parameter.Value = internalDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					// Size is taken from the current string, so this string must not be null here,
@@ -475,7 +475,7 @@ namespace Sage.Simply.DataAccess
 					// BillingBossGuid below.
 					parameter.Size = internalDHO.AuditStamp.UserId.Length;
 					break;
-				case CompOtherProperty.ASOrgId:
+				case CompOtherProperty.AuditStamp_OrgId:
 					parameter.Value = internalDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = internalDHO.AuditStamp.OrgId.Length;

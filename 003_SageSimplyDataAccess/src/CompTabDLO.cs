@@ -107,31 +107,31 @@ namespace Sage.Simply.DataAccess
             // An unmapped value falls through to default and returns null rather than throwing.
             switch (translateEnum)
             {
-                case CompTabProperty.compId:
+                case CompTabProperty.CompId:
                     columnName = "lCompId";
                     break;
-                case CompTabProperty.jourID:
+                case CompTabProperty.JourID:
                     columnName = "lJourID";
                     break;
-                case CompTabProperty.groupId:
+                case CompTabProperty.GroupId:
                     columnName = "lGroupId";
                     break;
-                case CompTabProperty.order:
+                case CompTabProperty.Order:
                     columnName = "lOrder";
                     break;
-                case CompTabProperty.selected:
+                case CompTabProperty.Selected:
                     columnName = "bSelected";
                     break;
-                case CompTabProperty.asDate:
+                case CompTabProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case CompTabProperty.asTime:
+                case CompTabProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case CompTabProperty.asUserID:
+                case CompTabProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case CompTabProperty.asOrgID:
+                case CompTabProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
                 default:
@@ -174,44 +174,44 @@ namespace Sage.Simply.DataAccess
             CompTabProperty property = (CompTabProperty)sortOrder.Property;
             switch( property )
             {
-                case CompTabProperty.compId:
+                case CompTabProperty.CompId:
                     parameter.Value = currentDHO.CompId;
                     parameter.DbType = DbType.Int32;
                     break;
-                case CompTabProperty.jourID:
+                case CompTabProperty.JourID:
                     parameter.Value = currentDHO.JourID;
                     parameter.DbType = DbType.Int32;
                     break;
-                case CompTabProperty.groupId:
+                case CompTabProperty.GroupId:
                     parameter.Value = currentDHO.GroupId;
                     parameter.DbType = DbType.Int32;
                     break;
-                case CompTabProperty.order:
+                case CompTabProperty.Order:
                     parameter.Value = currentDHO.Order;
                     parameter.DbType = DbType.Int32;
                     break;
-                case CompTabProperty.selected:
+                case CompTabProperty.Selected:
                     parameter.Value = currentDHO.Selected;
                     // Selected is sent as a Byte so that it matches the byte column read back by
                     // GetBooleanByte.
                     parameter.DbType = DbType.Byte;
                     break;
-                case CompTabProperty.asDate:
+                case CompTabProperty.AuditStamp_Date:
                     parameter.Value = currentDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case CompTabProperty.asTime:
+                case CompTabProperty.AuditStamp_Time:
                     parameter.Value = currentDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case CompTabProperty.asUserID:
+                case CompTabProperty.AuditStamp_UserId:
                     parameter.Value = currentDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // Size is taken from the current string length, so UserId must not be null at
                     // this point or reading Length throws.
                     parameter.Size = currentDHO.AuditStamp.UserId.Length;
                     break;
-                case CompTabProperty.asOrgID:
+                case CompTabProperty.AuditStamp_OrgId:
                     parameter.Value = currentDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = currentDHO.AuditStamp.OrgId.Length;

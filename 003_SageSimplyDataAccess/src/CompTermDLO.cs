@@ -107,16 +107,16 @@ namespace Sage.Simply.DataAccess {
             case CompTermProperty.ARSal:
                 propertyColumnName = "nARSal";
                 break;
-            case CompTermProperty.AuditStampDate:
+            case CompTermProperty.AuditStamp_Date:
                 propertyColumnName = "dtASDate";
                 break;
-            case CompTermProperty.AuditStampTime:
+            case CompTermProperty.AuditStamp_Time:
                 propertyColumnName = "tmASTime";
                 break;
-            case CompTermProperty.AuditStampUserId:
+            case CompTermProperty.AuditStamp_UserId:
                 propertyColumnName = "sASUserId";
                 break;
-            case CompTermProperty.AuditStampOrgId:
+            case CompTermProperty.AuditStamp_OrgId:
                 propertyColumnName = "sASOrgId";
                 break;
             case CompTermProperty.CompId:
@@ -190,22 +190,22 @@ namespace Sage.Simply.DataAccess {
                 parameter.Value = param_dho.ARSal;
                 parameter.DbType = DbType.Int16;
                 break;
-            case CompTermProperty.AuditStampDate:
+            case CompTermProperty.AuditStamp_Date:
                 parameter.Value = param_dho.AuditStamp.Date;
                 parameter.DbType = DbType.DateTime;
                 break;
-            case CompTermProperty.AuditStampTime:
+            case CompTermProperty.AuditStamp_Time:
                 parameter.Value = param_dho.AuditStamp.Time;
                 parameter.DbType = DbType.DateTime;
                 break;
-            case CompTermProperty.AuditStampUserId:
+            case CompTermProperty.AuditStamp_UserId:
                 parameter.Value = param_dho.AuditStamp.UserId;
                 parameter.DbType = DbType.String;
                 // Size is taken from the current string length, so a null UserId throws
                 // NullReferenceException here. An empty one gives a size of 0.
                 parameter.Size = param_dho.AuditStamp.UserId.Length;
                 break;
-            case CompTermProperty.AuditStampOrgId:
+            case CompTermProperty.AuditStamp_OrgId:
                 parameter.Value = param_dho.AuditStamp.OrgId;
                 parameter.DbType = DbType.String;
                 parameter.Size = param_dho.AuditStamp.OrgId.Length;

@@ -225,7 +225,7 @@ namespace Sage.Simply.DataAccess
 				case CompanyProperty.Fax: columnName = "sFax"; break;
 				case CompanyProperty.FiscalEnd: columnName = "dtFDate"; break;
 				case CompanyProperty.FiscalEndLY: columnName = "dtFDateLY"; break;
-				case CompanyProperty.FedID: columnName = "sFedId"; break;
+				case CompanyProperty.FedId: columnName = "sFedId"; break;
 				case CompanyProperty.DataPath: columnName = "szFileName"; break;
 				case CompanyProperty.CmpID: columnName = "lId"; break;
 				case CompanyProperty.IEType: columnName = "nIEType"; break;
@@ -253,7 +253,7 @@ namespace Sage.Simply.DataAccess
 				case CompanyProperty.Street2: columnName = "sStreet2"; break;
 				case CompanyProperty.UseClicR: columnName = "bUseClicR"; break;
 				case CompanyProperty.SetupFlag: columnName = "nSetupFlag"; break;
-				case CompanyProperty.MerchantID: columnName = "sMerchId"; break;
+				case CompanyProperty.MerchantId: columnName = "sMerchId"; break;
 				case CompanyProperty.MerchantKey: columnName = "sMerchKey"; break;
 			}
 			// This is null for any property not listed above. Callers must treat null as "no such
@@ -377,7 +377,7 @@ namespace Sage.Simply.DataAccess
                     dbParameter.Value = companyDHO.FiscalEndLY;
                     dbParameter.DbType = DbType.DateTime;
                     break;
-                case CompanyProperty.FedID:
+                case CompanyProperty.FedId:
                     dbParameter.Value = companyDHO.FedId;
                     dbParameter.DbType = DbType.String;
                     dbParameter.Size = companyDHO.FedId.Length;
@@ -492,7 +492,7 @@ namespace Sage.Simply.DataAccess
                     dbParameter.Value = companyDHO.SecondarySetupFlags;
                     dbParameter.DbType = DbType.Int16;
                     break;
-                case CompanyProperty.MerchantID:
+                case CompanyProperty.MerchantId:
                     dbParameter.Value = companyDHO.MerchantId;
                     dbParameter.DbType = DbType.String;
                     dbParameter.Size = companyDHO.MerchantId.Length;

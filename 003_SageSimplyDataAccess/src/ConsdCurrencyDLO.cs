@@ -150,13 +150,13 @@ namespace Sage.Simply.DataAccess
                 case ConsdCurrencyProperty.DenomDesc:
                     columnName = "sDenomDesc"; break;
 
-                case ConsdCurrencyProperty.AuditDate:
+                case ConsdCurrencyProperty.AuditStamp_Date:
                     columnName = "dtASDate"; break;
-                case ConsdCurrencyProperty.AuditTime:
+                case ConsdCurrencyProperty.AuditStamp_Time:
                     columnName = "tmASTime"; break;
-                case ConsdCurrencyProperty.AuditUserId:
+                case ConsdCurrencyProperty.AuditStamp_UserId:
                     columnName = "sASUserId"; break;
-                case ConsdCurrencyProperty.AuditOrgId:
+                case ConsdCurrencyProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId"; break;
             } // switch
             return columnName;
@@ -266,25 +266,25 @@ namespace Sage.Simply.DataAccess
                     break;
 
                 //Audit fields
-                case ConsdCurrencyProperty.AuditDate:
+                case ConsdCurrencyProperty.AuditStamp_Date:
                     // Date and time are held as separate audit values, and both are sent as
                     // DateTime.
                     parameter.Value = currDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
 
-                case ConsdCurrencyProperty.AuditTime:
+                case ConsdCurrencyProperty.AuditStamp_Time:
                     parameter.Value = currDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
 
-                case ConsdCurrencyProperty.AuditUserId:
+                case ConsdCurrencyProperty.AuditStamp_UserId:
                     parameter.Value = currDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     parameter.Size = currDHO.AuditStamp.UserId.Length;
                     break;
 
-                case ConsdCurrencyProperty.AuditOrgId:
+                case ConsdCurrencyProperty.AuditStamp_OrgId:
                     parameter.Value = currDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = currDHO.AuditStamp.OrgId.Length;

@@ -94,19 +94,19 @@ namespace Sage.Simply.DataAccess
 					propColumnName = "lActPayId";
 					break;
 
-                case CreditCardProperty.AuditStampDate:
+                case CreditCardProperty.AuditStamp_Date:
                     propColumnName = "dtASDate";
                     break;
 
-				case CreditCardProperty.AuditStampTime:
+				case CreditCardProperty.AuditStamp_Time:
 					propColumnName = "tmASTime";
 					break;
 
-				case CreditCardProperty.AuditStampUserId:
+				case CreditCardProperty.AuditStamp_UserId:
 					propColumnName = "sASUserId";
 					break;
 
-				case CreditCardProperty.AuditStampOrgId:
+				case CreditCardProperty.AuditStamp_OrgId:
 					propColumnName = "sASOrgId";
 					break;
 
@@ -126,7 +126,7 @@ namespace Sage.Simply.DataAccess
 					propColumnName = "fFeePer";
 					break;
 
-				case CreditCardProperty.Id:
+				case CreditCardProperty.ID:
 					propColumnName = "lId";
 					break;
 
@@ -179,24 +179,24 @@ namespace Sage.Simply.DataAccess
 					break;
 
 				//	auditstamp properties
-                case CreditCardProperty.AuditStampDate:
+                case CreditCardProperty.AuditStamp_Date:
 					parameter.Value = tmpDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
 
-				case CreditCardProperty.AuditStampTime:
+				case CreditCardProperty.AuditStamp_Time:
 					parameter.Value = tmpDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
 
-				case CreditCardProperty.AuditStampUserId:
+				case CreditCardProperty.AuditStamp_UserId:
 					parameter.Value = tmpDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					// Size is the current string length, so an empty user id gives a size of 0.
 					parameter.Size = tmpDHO.AuditStamp.UserId.Length;
 					break;
 
-				case CreditCardProperty.AuditStampOrgId:
+				case CreditCardProperty.AuditStamp_OrgId:
 					parameter.Value = tmpDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = tmpDHO.AuditStamp.OrgId.Length;
@@ -222,7 +222,7 @@ namespace Sage.Simply.DataAccess
 					parameter.DbType = DbType.Double;
 					break;
 
-                case CreditCardProperty.Id:
+                case CreditCardProperty.ID:
 					parameter.Value = tmpDHO.ID;
 					parameter.DbType = DbType.Int32;
 					break;

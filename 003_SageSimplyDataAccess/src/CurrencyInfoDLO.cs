@@ -114,16 +114,16 @@ namespace Sage.Simply.DataAccess
             // Any property without a case here yields null, so callers get no column name for it.
             switch (p)
             {
-                case CurrencyInfoProperty.ASDate:
+                case CurrencyInfoProperty.AuditStamp_Date:
                     colName = "dtASDate";
                     break;
-                case CurrencyInfoProperty.ASTime:
+                case CurrencyInfoProperty.AuditStamp_Time:
                     colName = "tmASTime";
                     break;
-                case CurrencyInfoProperty.AuditUserId:
+                case CurrencyInfoProperty.AuditStamp_UserId:
                     colName = "sASUserId";
                     break;
-                case CurrencyInfoProperty.AuditOrgId:
+                case CurrencyInfoProperty.AuditStamp_OrgId:
                     colName = "sASOrgId";
                     break;
                 case CurrencyInfoProperty.CentDesc:
@@ -150,7 +150,7 @@ namespace Sage.Simply.DataAccess
                 case CurrencyInfoProperty.IsHome:
                     colName = "bHome";
                     break;
-                case CurrencyInfoProperty.Id:
+                case CurrencyInfoProperty.ID:
                     colName = "lId";
                     break;
                 case CurrencyInfoProperty.Symbol:
@@ -191,20 +191,20 @@ namespace Sage.Simply.DataAccess
             // as empty strings.
             switch (p)
             {
-                case CurrencyInfoProperty.ASDate:
+                case CurrencyInfoProperty.AuditStamp_Date:
                     parameter.Value = t.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case CurrencyInfoProperty.ASTime:
+                case CurrencyInfoProperty.AuditStamp_Time:
                     parameter.Value = t.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case CurrencyInfoProperty.AuditUserId:
+                case CurrencyInfoProperty.AuditStamp_UserId:
                     parameter.Value = t.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     parameter.Size = t.AuditStamp.UserId.Length;
                     break;
-                case CurrencyInfoProperty.AuditOrgId:
+                case CurrencyInfoProperty.AuditStamp_OrgId:
                     parameter.Value = t.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = t.AuditStamp.OrgId.Length;
@@ -248,7 +248,7 @@ namespace Sage.Simply.DataAccess
                     // columns that GetBooleanByte reads back.
                     parameter.DbType = DbType.Byte;
                     break;
-                case CurrencyInfoProperty.Id:
+                case CurrencyInfoProperty.ID:
                     parameter.Value = t.ID;
                     parameter.DbType = DbType.Int32;
                     break;

@@ -122,10 +122,10 @@ namespace Sage.Simply.DataAccess
 				case CustShpProperty.ShipFax : columnName = "sShipFax"; break;
 				case CustShpProperty.ShipEmail : columnName = "sShipEmail"; break;
 				case CustShpProperty.DefAddr : columnName = "bDefAddr"; break;
-				case CustShpProperty.AuditDate : columnName = "dtASDate"; break;
-				case CustShpProperty.AuditTime : columnName = "tmASTime"; break;
-				case CustShpProperty.AuditUser : columnName = "sASUserId"; break;
-				case CustShpProperty.AuditOrg : columnName = "sASOrgId"; break;
+				case CustShpProperty.AuditStamp_Date : columnName = "dtASDate"; break;
+				case CustShpProperty.AuditStamp_Time : columnName = "tmASTime"; break;
+				case CustShpProperty.AuditStamp_UserId : columnName = "sASUserId"; break;
+				case CustShpProperty.AuditStamp_OrgId : columnName = "sASOrgId"; break;
 			}
  			
 			return columnName;
@@ -219,20 +219,20 @@ namespace Sage.Simply.DataAccess
 					param.Value = dataHoldingObject.DefAddr;
 					param.DbType = DbType.Byte;
                     break;
-                case CustShpProperty.AuditDate : 
+                case CustShpProperty.AuditStamp_Date : 
 					param.Value = dataHoldingObject.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
                     break;
-                case CustShpProperty.AuditTime : 
+                case CustShpProperty.AuditStamp_Time : 
 					param.Value = dataHoldingObject.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
                     break;
-                case CustShpProperty.AuditUser : 
+                case CustShpProperty.AuditStamp_UserId : 
 					param.Value = dataHoldingObject.AuditStamp.UserId;
 					param.DbType = DbType.String;
                     param.Size = dataHoldingObject.AuditStamp.UserId.Length;
                     break;
-                case CustShpProperty.AuditOrg : 
+                case CustShpProperty.AuditStamp_OrgId : 
 					param.Value = dataHoldingObject.AuditStamp.OrgId;
 					param.DbType = DbType.String;
                     param.Size = dataHoldingObject.AuditStamp.OrgId.Length;

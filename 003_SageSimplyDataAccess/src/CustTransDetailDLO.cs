@@ -166,16 +166,16 @@ namespace Sage.Simply.DataAccess
                 case CustTransDetailProperty.IsReversed:
                     columnName = "bReversed";
                     break;
-                case CustTransDetailProperty.AuditDate:
+                case CustTransDetailProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case CustTransDetailProperty.AuditTime:
+                case CustTransDetailProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case CustTransDetailProperty.AuditUserID:
+                case CustTransDetailProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case CustTransDetailProperty.AuditOrgID:
+                case CustTransDetailProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
             }
@@ -261,22 +261,22 @@ namespace Sage.Simply.DataAccess
                     param.Value = obj.IsReversed;
                     param.DbType = DbType.Byte;
                     break;
-                case CustTransDetailProperty.AuditDate:
+                case CustTransDetailProperty.AuditStamp_Date:
                     param.Value = obj.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case CustTransDetailProperty.AuditTime:
+                case CustTransDetailProperty.AuditStamp_Time:
                     param.Value = obj.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case CustTransDetailProperty.AuditUserID:
+                case CustTransDetailProperty.AuditStamp_UserId:
                     param.Value = obj.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // As with Source, the size comes from the current length, so a null audit user
                     // or org id throws here.
                     param.Size = obj.AuditStamp.UserId.Length;
                     break;
-                case CustTransDetailProperty.AuditOrgID:
+                case CustTransDetailProperty.AuditStamp_OrgId:
                     param.Value = obj.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = obj.AuditStamp.OrgId.Length;

@@ -224,16 +224,16 @@ namespace Sage.Simply.DataAccess
                 case PropertyEnums.CustomerProperty.SalManID:
                     retVal = "lSalManID";
                     break;
-                case PropertyEnums.CustomerProperty.ASDate:
+                case PropertyEnums.CustomerProperty.AuditStamp_Date:
                     retVal = "dtASDate";
                     break;
-                case PropertyEnums.CustomerProperty.ASTime:
+                case PropertyEnums.CustomerProperty.AuditStamp_Time:
                     retVal = "tmASTime";
                     break;
-                case PropertyEnums.CustomerProperty.ASUserID:
+                case PropertyEnums.CustomerProperty.AuditStamp_UserId:
                     retVal = "sASUserId";
                     break;
-                case PropertyEnums.CustomerProperty.ASOrgID:
+                case PropertyEnums.CustomerProperty.AuditStamp_OrgId:
                     retVal = "sASOrgId";
                     break;
                 case PropertyEnums.CustomerProperty.BillingBossDataId:
@@ -460,22 +460,22 @@ namespace Sage.Simply.DataAccess
                     retVal.Value = csr.SalManID;
                     retVal.DbType = DbType.Int32;
                     break;
-                case PropertyEnums.CustomerProperty.ASDate:
+                case PropertyEnums.CustomerProperty.AuditStamp_Date:
                     // The audit stamp properties are taken from AuditStamp rather than from fields
                     // on the customer itself.
                     retVal.Value = csr.AuditStamp.Date;
                     retVal.DbType = DbType.DateTime;
                     break;
-                case PropertyEnums.CustomerProperty.ASTime:
+                case PropertyEnums.CustomerProperty.AuditStamp_Time:
                     retVal.Value = csr.AuditStamp.Time;
                     retVal.DbType = DbType.DateTime;
                     break;
-                case PropertyEnums.CustomerProperty.ASUserID:
+                case PropertyEnums.CustomerProperty.AuditStamp_UserId:
                     retVal.Value = csr.AuditStamp.UserId;
                     retVal.DbType = DbType.String;
                     retVal.Size = csr.AuditStamp.UserId.Length;
                     break;
-                case PropertyEnums.CustomerProperty.ASOrgID:
+                case PropertyEnums.CustomerProperty.AuditStamp_OrgId:
                     retVal.Value = csr.AuditStamp.OrgId;
                     retVal.DbType = DbType.String;
                     retVal.Size = csr.AuditStamp.OrgId.Length;

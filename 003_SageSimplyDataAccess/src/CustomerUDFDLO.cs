@@ -169,16 +169,16 @@ namespace Sage.Simply.DataAccess
 			    case CustomerUDFProperty.PopInfo5Prop:
                     columnName = "bPopInfo5";
 					break;
-			    case CustomerUDFProperty.AuditStampDate:
+			    case CustomerUDFProperty.AuditStamp_Date:
                     columnName = "dtASDate";
 					break;
-			    case CustomerUDFProperty.AuditStampTime:
+			    case CustomerUDFProperty.AuditStamp_Time:
                     columnName = "tmASTime";
 					break;
-			    case CustomerUDFProperty.AuditStampUserId:
+			    case CustomerUDFProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
 					break;
-			    case CustomerUDFProperty.AuditStampOrgId:
+			    case CustomerUDFProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
 					break;
 				default:
@@ -269,22 +269,22 @@ namespace Sage.Simply.DataAccess
 						param.Value = bo.PopInfo5;
 						param.DbType = System.Data.DbType.Byte;
 						break;
-					case CustomerUDFProperty.AuditStampDate:
+					case CustomerUDFProperty.AuditStamp_Date:
 						param.Value = bo.AuditStamp.Date;
 						param.DbType = System.Data.DbType.DateTime;
 						break;
-					case CustomerUDFProperty.AuditStampTime:
+					case CustomerUDFProperty.AuditStamp_Time:
 						param.Value = bo.AuditStamp.Time;
 						param.DbType = System.Data.DbType.DateTime;
 						break;
-					case CustomerUDFProperty.AuditStampUserId:
+					case CustomerUDFProperty.AuditStamp_UserId:
 						param.Value = bo.AuditStamp.UserId;
 						param.DbType = System.Data.DbType.String;
 						// Both stamp strings must be non-null here, because their Length is read
 						// to set Size.
 						param.Size = bo.AuditStamp.UserId.Length;
 						break;
-					case CustomerUDFProperty.AuditStampOrgId:
+					case CustomerUDFProperty.AuditStamp_OrgId:
 						param.Value = bo.AuditStamp.OrgId;
 						param.DbType = System.Data.DbType.String;
 						param.Size = bo.AuditStamp.OrgId.Length;

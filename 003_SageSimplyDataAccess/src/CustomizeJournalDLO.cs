@@ -128,16 +128,16 @@ namespace Sage.Simply.DataAccess
 
             switch (castValue)
             {
-                case CustomizeJournalProperty.AuditDate:
+                case CustomizeJournalProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case CustomizeJournalProperty.AuditTime:
+                case CustomizeJournalProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case CustomizeJournalProperty.AuditUserId:
+                case CustomizeJournalProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case CustomizeJournalProperty.AuditOrgId:
+                case CustomizeJournalProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
                 case CustomizeJournalProperty.CompId:
@@ -284,22 +284,22 @@ namespace Sage.Simply.DataAccess
 
             switch (property)
             {
-                case CustomizeJournalProperty.AuditDate:
+                case CustomizeJournalProperty.AuditStamp_Date:
                     dbParam.Value = item.AuditStamp.Date;
                     dbParam.DbType = DbType.DateTime;
                     break;
-                case CustomizeJournalProperty.AuditTime:
+                case CustomizeJournalProperty.AuditStamp_Time:
                     dbParam.Value = item.AuditStamp.Time;
                     dbParam.DbType = DbType.DateTime;
                     break;
-                case CustomizeJournalProperty.AuditUserId:
+                case CustomizeJournalProperty.AuditStamp_UserId:
                     dbParam.Value = item.AuditStamp.UserId;
                     dbParam.DbType = DbType.String;
                     // The size is set to the length of the current value, so the parameter never
                     // truncates the string it carries.
                     dbParam.Size = item.AuditStamp.UserId.Length;
                     break;
-                case CustomizeJournalProperty.AuditOrgId:
+                case CustomizeJournalProperty.AuditStamp_OrgId:
                     dbParam.Value = item.AuditStamp.OrgId;
                     dbParam.DbType = DbType.String;
                     dbParam.Size = item.AuditStamp.OrgId.Length;

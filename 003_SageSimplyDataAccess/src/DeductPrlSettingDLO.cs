@@ -107,16 +107,16 @@ namespace Sage.Simply.DataAccess
                 case DeductPrlSettingProperty.AfterTax:
                     returnVal = "bAfterTax";
                     break;
-                case DeductPrlSettingProperty.auditStampDate:
+                case DeductPrlSettingProperty.AuditStamp_Date:
                     returnVal = "dtASDate";
                     break;
-                case DeductPrlSettingProperty.auditStampTime:
+                case DeductPrlSettingProperty.AuditStamp_Time:
                     returnVal = "tmASTime";
                     break;
-                case DeductPrlSettingProperty.auditStampUserId:
+                case DeductPrlSettingProperty.AuditStamp_UserId:
                     returnVal = "sASUserId";
                     break;
-                case DeductPrlSettingProperty.auditStampOrgId:
+                case DeductPrlSettingProperty.AuditStamp_OrgId:
                     returnVal = "sASOrgId";
                     break;
                 case DeductPrlSettingProperty.BalFwdAmount:
@@ -198,22 +198,22 @@ namespace Sage.Simply.DataAccess
                     param.Value = fullDHO.AfterTax;
                     param.DbType = DbType.Byte;
                     break;
-                case DeductPrlSettingProperty.auditStampDate:
+                case DeductPrlSettingProperty.AuditStamp_Date:
                     param.Value = fullDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case DeductPrlSettingProperty.auditStampTime:
+                case DeductPrlSettingProperty.AuditStamp_Time:
                     param.Value = fullDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case DeductPrlSettingProperty.auditStampUserId:
+                case DeductPrlSettingProperty.AuditStamp_UserId:
                     param.Value = fullDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // Size is taken from the current string length, so a null UserId would throw
                     // here.
                     param.Size = fullDHO.AuditStamp.UserId.Length;
                     break;
-                case DeductPrlSettingProperty.auditStampOrgId:
+                case DeductPrlSettingProperty.AuditStamp_OrgId:
                     param.Value = fullDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = fullDHO.AuditStamp.OrgId.Length;

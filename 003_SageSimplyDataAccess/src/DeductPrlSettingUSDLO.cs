@@ -97,16 +97,16 @@ namespace Sage.Simply.DataAccess
          DeductPrlSettingUSProperty property = (DeductPrlSettingUSProperty)value;
          switch (property)
          {
-            case DeductPrlSettingUSProperty.AuditStampDate:
+            case DeductPrlSettingUSProperty.AuditStamp_Date:
                retValue = "dtASDate";
                break;
-            case DeductPrlSettingUSProperty.AuditStampTime:
+            case DeductPrlSettingUSProperty.AuditStamp_Time:
                retValue = "tmASTime";
                break;
-            case DeductPrlSettingUSProperty.AuditStampUserId:
+            case DeductPrlSettingUSProperty.AuditStamp_UserId:
                retValue = "sASUserId";
                break;
-            case DeductPrlSettingUSProperty.AuditStampOrgId:
+            case DeductPrlSettingUSProperty.AuditStamp_OrgId:
                retValue = "sASOrgId";
                break;
             case DeductPrlSettingUSProperty.BalFwdAmount:
@@ -186,22 +186,22 @@ namespace Sage.Simply.DataAccess
          DeductPrlSettingUSProperty property = (DeductPrlSettingUSProperty)sortOrder.Property;
          switch (property)
          {
-            case DeductPrlSettingUSProperty.AuditStampDate:
+            case DeductPrlSettingUSProperty.AuditStamp_Date:
                retValue.Value = deductPrlSettingUSDHO.AuditStamp.Date;
                retValue.DbType = System.Data.DbType.DateTime;
                break;
-            case DeductPrlSettingUSProperty.AuditStampTime:
+            case DeductPrlSettingUSProperty.AuditStamp_Time:
                retValue.Value = deductPrlSettingUSDHO.AuditStamp.Time;
                retValue.DbType = System.Data.DbType.DateTime;
                break;
-            case DeductPrlSettingUSProperty.AuditStampUserId:
+            case DeductPrlSettingUSProperty.AuditStamp_UserId:
                retValue.Value = deductPrlSettingUSDHO.AuditStamp.UserId;
                retValue.DbType = System.Data.DbType.String;
                // The size is taken from the current string length, so a null UserId throws
                // NullReferenceException here before any database call.
                retValue.Size = deductPrlSettingUSDHO.AuditStamp.UserId.Length;
                break;
-            case DeductPrlSettingUSProperty.AuditStampOrgId:
+            case DeductPrlSettingUSProperty.AuditStamp_OrgId:
                retValue.Value = deductPrlSettingUSDHO.AuditStamp.OrgId;
                retValue.DbType = System.Data.DbType.String;
                retValue.Size = deductPrlSettingUSDHO.AuditStamp.OrgId.Length;

@@ -93,16 +93,16 @@ namespace Sage.Simply.DataAccess
                 case PropertyEnums.DepositProperty.Amount:
                     colName = "dAmount";
                     break;
-                case PropertyEnums.DepositProperty.ASDate:
+                case PropertyEnums.DepositProperty.AuditStamp_Date:
                     colName = "dtASDate";
                     break;
-                case PropertyEnums.DepositProperty.ASTime:
+                case PropertyEnums.DepositProperty.AuditStamp_Time:
                     colName = "tmASTime";
                     break;
-                case PropertyEnums.DepositProperty.ASUserId:
+                case PropertyEnums.DepositProperty.AuditStamp_UserId:
                     colName = "sASUserId";
                     break;
-                case PropertyEnums.DepositProperty.ASOrgId:
+                case PropertyEnums.DepositProperty.AuditStamp_OrgId:
                     colName = "sASOrgId";
                     break;
                 case PropertyEnums.DepositProperty.BrchName:
@@ -190,20 +190,20 @@ namespace Sage.Simply.DataAccess
                     param.Value = currDHO.Amount;
                     param.DbType = System.Data.DbType.Double;
                     break;
-                case PropertyEnums.DepositProperty.ASDate:
+                case PropertyEnums.DepositProperty.AuditStamp_Date:
                     param.Value = currDHO.AuditStamp.Date;
                     param.DbType = System.Data.DbType.DateTime;
                     break;
-                case PropertyEnums.DepositProperty.ASTime:
+                case PropertyEnums.DepositProperty.AuditStamp_Time:
                     param.Value = currDHO.AuditStamp.Time;
                     param.DbType = System.Data.DbType.DateTime;
                     break;
-                case PropertyEnums.DepositProperty.ASUserId:
+                case PropertyEnums.DepositProperty.AuditStamp_UserId:
                     param.Value = currDHO.AuditStamp.UserId;
                     param.DbType = System.Data.DbType.String;
                     param.Size = currDHO.AuditStamp.UserId.Length;
                     break;
-                case PropertyEnums.DepositProperty.ASOrgId:
+                case PropertyEnums.DepositProperty.AuditStamp_OrgId:
                     param.Value = currDHO.AuditStamp.OrgId;
                     param.DbType = System.Data.DbType.String;
                     param.Size = currDHO.AuditStamp.OrgId.Length;

@@ -180,16 +180,16 @@ namespace Sage.Simply.DataAccess
                 case PropertyEnums.DepositSlipWIPProperty.Amount:
                     columnName = "dAmount";
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampDate:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampTime:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampUserId:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampOrgId:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
                 case PropertyEnums.DepositSlipWIPProperty.BrchName:
@@ -287,22 +287,22 @@ namespace Sage.Simply.DataAccess
                     param.Value = DepositSlipWIPDHO.Amount;
                     param.DbType = DbType.Double;
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampDate:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_Date:
                     param.Value = DepositSlipWIPDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampTime:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_Time:
                     param.Value = DepositSlipWIPDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampUserId:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_UserId:
                     param.Value = DepositSlipWIPDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // As with the other strings, the audit user ID must be non-null when this
                     // parameter is built.
                     param.Size = DepositSlipWIPDHO.AuditStamp.UserId.Length;
                     break;
-                case PropertyEnums.DepositSlipWIPProperty.AuditStampOrgId:
+                case PropertyEnums.DepositSlipWIPProperty.AuditStamp_OrgId:
                     param.Value = DepositSlipWIPDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = DepositSlipWIPDHO.AuditStamp.OrgId.Length;

@@ -117,16 +117,16 @@ namespace Sage.Simply.DataAccess
 				case DataEnums.EmpDeductSumProperty.AmountYTD :
 					s = "dAmtYtd";
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditDate :
+				case DataEnums.EmpDeductSumProperty.AuditStamp_Date :
 					s = "dtASDate";
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditTime :
+				case DataEnums.EmpDeductSumProperty.AuditStamp_Time :
 					s = "tmASTime";
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditUserId :
+				case DataEnums.EmpDeductSumProperty.AuditStamp_UserId :
 					s = "sASUserId";
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditOrgId :
+				case DataEnums.EmpDeductSumProperty.AuditStamp_OrgId :
 					s = "sASOrgId";
 					break;
 
@@ -173,21 +173,21 @@ namespace Sage.Simply.DataAccess
 					param.Value = concreteDHO.AmountYTD;
 					param.DbType = DbType.Double;
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditDate:
+				case DataEnums.EmpDeductSumProperty.AuditStamp_Date:
 					param.Value = concreteDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditTime:
+				case DataEnums.EmpDeductSumProperty.AuditStamp_Time:
 					param.Value = concreteDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditUserId:
+				case DataEnums.EmpDeductSumProperty.AuditStamp_UserId:
 					param.Value = concreteDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					// Size is the current string length, so UserId must be non-null here.
 					param.Size = concreteDHO.AuditStamp.UserId.Length;
 					break;
-				case DataEnums.EmpDeductSumProperty.AuditOrgId:
+				case DataEnums.EmpDeductSumProperty.AuditStamp_OrgId:
 					param.Value = concreteDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;
 					param.Size = concreteDHO.AuditStamp.OrgId.Length;

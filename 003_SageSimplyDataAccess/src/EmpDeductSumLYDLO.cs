@@ -112,16 +112,16 @@ namespace Sage.Simply.DataAccess
 				case EmpDeductSumLYProperty.AmountYTD:
 					columnName = "dAmt";
 					break;
-				case EmpDeductSumLYProperty.ASDate:
+				case EmpDeductSumLYProperty.AuditStamp_Date:
 					columnName = "dtASDate";
 					break;
-				case EmpDeductSumLYProperty.ASTime:
+				case EmpDeductSumLYProperty.AuditStamp_Time:
 					columnName = "tmASTime";
 					break;
-				case EmpDeductSumLYProperty.ASUserId:
+				case EmpDeductSumLYProperty.AuditStamp_UserId:
 					columnName = "sASUserId";
 					break;
-				case EmpDeductSumLYProperty.ASOrgId:
+				case EmpDeductSumLYProperty.AuditStamp_OrgId:
 					columnName = "sASOrgId";
 					break;
 				default:
@@ -160,22 +160,22 @@ namespace Sage.Simply.DataAccess
 					sqlParam.Value = theDho.AmountYTD;
 					sqlParam.DbType = DbType.Double;
 					break;
-				case EmpDeductSumLYProperty.ASDate:
+				case EmpDeductSumLYProperty.AuditStamp_Date:
 					sqlParam.Value = theDho.AuditStamp.Date;
 					sqlParam.DbType = DbType.DateTime;
 					break;
-				case EmpDeductSumLYProperty.ASTime:
+				case EmpDeductSumLYProperty.AuditStamp_Time:
 					sqlParam.Value = theDho.AuditStamp.Time;
 					sqlParam.DbType = DbType.DateTime;
 					break;
-				case EmpDeductSumLYProperty.ASUserId:
+				case EmpDeductSumLYProperty.AuditStamp_UserId:
 					sqlParam.Value = theDho.AuditStamp.UserId;
 					sqlParam.DbType = DbType.String;
 					// Size is taken from the current string length, so a null UserId throws here
 					// and an empty one gives a size of 0.
 					sqlParam.Size = theDho.AuditStamp.UserId.Length;
 					break;
-				case EmpDeductSumLYProperty.ASOrgId:
+				case EmpDeductSumLYProperty.AuditStamp_OrgId:
 					sqlParam.Value = theDho.AuditStamp.OrgId;
 					sqlParam.DbType = DbType.String;
 					sqlParam.Size = theDho.AuditStamp.OrgId.Length;

@@ -180,22 +180,22 @@ namespace Sage.Simply.DataAccess
 					column = "dWcbRate";
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampDate:
+				case EmpIncomeSumProperty.AuditStamp_Date:
 				{
 					column = "dtASDate";
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampTime:
+				case EmpIncomeSumProperty.AuditStamp_Time:
 				{
 					column = "tmASTime";
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampUserId:
+				case EmpIncomeSumProperty.AuditStamp_UserId:
 				{
 					column = "sASUserId";
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampOrgId:
+				case EmpIncomeSumProperty.AuditStamp_OrgId:
 				{
 					column = "sASOrgId";
 					break;
@@ -289,7 +289,7 @@ namespace Sage.Simply.DataAccess
 					parameter.DbType = DbType.Double;
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampDate:
+				case EmpIncomeSumProperty.AuditStamp_Date:
 				{
 					// Both audit stamp parts are sent as DateTime; the WHERE clause compares the
 					// date by DAY and the time by SECOND, so any finer precision in either value
@@ -298,13 +298,13 @@ namespace Sage.Simply.DataAccess
 					parameter.DbType = DbType.DateTime;
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampTime:
+				case EmpIncomeSumProperty.AuditStamp_Time:
 				{
 					parameter.Value = tmpDho.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampUserId:
+				case EmpIncomeSumProperty.AuditStamp_UserId:
 				{
 					parameter.Value = tmpDho.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
@@ -313,7 +313,7 @@ namespace Sage.Simply.DataAccess
 					parameter.Size = tmpDho.AuditStamp.UserId.Length;
 					break;
 				}
-				case EmpIncomeSumProperty.AuditStampOrgId:
+				case EmpIncomeSumProperty.AuditStamp_OrgId:
 				{
 					parameter.Value = tmpDho.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;

@@ -122,16 +122,16 @@ namespace Sage.Simply.DataAccess
                 case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AmountYTD:
                     sqlName = "dAmt";
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_Date:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_Date:
                     sqlName = "dtASDate";
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_Time:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_Time:
                     sqlName = "tmASTime";
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_UserId:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_UserId:
                     sqlName = "sASUserId";
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_OrgId:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_OrgId:
                     sqlName = "sASOrgId";
                     break;
             }
@@ -169,22 +169,22 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = castDHO.AmountYTD;
                     parameter.DbType = DbType.Double;
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_Date:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_Date:
                     parameter.Value = castDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_Time:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_Time:
                     parameter.Value = castDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_UserId:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_UserId:
                     parameter.Value = castDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // Size is the current string length, so UserId and OrgId must not be null here
                     // or Length throws.
                     parameter.Size = castDHO.AuditStamp.UserId.Length;
                     break;
-                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.RevisionStamp_OrgId:
+                case Sage.Simply.DataTypes.PropertyEnums.EmpIncomeSumLYProperty.AuditStamp_OrgId:
                     parameter.Value = castDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = castDHO.AuditStamp.OrgId.Length;

@@ -146,16 +146,16 @@ namespace Sage.Simply.DataAccess
 				case EmpMemoProperty.DateTodo:
 					returnString = "dtDateTodo";
 					break;
-				case EmpMemoProperty.AuditStampDate:
+				case EmpMemoProperty.AuditStamp_Date:
 					returnString = "dtASDate";
 					break;
-				case EmpMemoProperty.AuditStampTime:
+				case EmpMemoProperty.AuditStamp_Time:
 					returnString = "tmASTime";
 					break;
-				case EmpMemoProperty.AuditStampUserId:
+				case EmpMemoProperty.AuditStamp_UserId:
 					returnString = "sASUserId";
 					break;
-				case EmpMemoProperty.AuditStampOrgId:
+				case EmpMemoProperty.AuditStamp_OrgId:
 					returnString = "sASOrgId";
 					break;
 
@@ -201,22 +201,22 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = workingEmpMemo.DateTodo;
                     parameter.DbType = DbType.DateTime;
 					break;
-				case EmpMemoProperty.AuditStampDate:
+				case EmpMemoProperty.AuditStamp_Date:
                     parameter.Value = workingEmpMemo.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
 					break;
-				case EmpMemoProperty.AuditStampTime:
+				case EmpMemoProperty.AuditStamp_Time:
                     parameter.Value = workingEmpMemo.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
 					break;
-				case EmpMemoProperty.AuditStampUserId:
+				case EmpMemoProperty.AuditStamp_UserId:
                     parameter.Value = workingEmpMemo.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // As with Memo, a null UserId or OrgId fails here; readers fill these with
                     // String.Empty rather than null.
                     parameter.Size = workingEmpMemo.AuditStamp.UserId.Length;
 					break;
-				case EmpMemoProperty.AuditStampOrgId:
+				case EmpMemoProperty.AuditStamp_OrgId:
                     parameter.Value = workingEmpMemo.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = workingEmpMemo.AuditStamp.OrgId.Length;

@@ -327,16 +327,16 @@ public class EmployeeDLO : SimplyDLO
 			retVal = "bVacOnVac";
 			break;
 		// The audit-stamp properties map to the same four columns listed in RevisionColumnNames.
-		case EmployeeProperty.ASDate:
+		case EmployeeProperty.AuditStamp_Date:
 			retVal = "dtASDate";
 			break;
-		case EmployeeProperty.ASTime:
+		case EmployeeProperty.AuditStamp_Time:
 			retVal = "tmASTime";
 			break;
-		case EmployeeProperty.ASUserId:
+		case EmployeeProperty.AuditStamp_UserId:
 			retVal = "sASUserId";
 			break;
-		case EmployeeProperty.ASOrgId:
+		case EmployeeProperty.AuditStamp_OrgId:
 			retVal = "sASOrgId";
 			break;
 		// The property name and column name differ here, so the mapping cannot be derived from the
@@ -650,21 +650,21 @@ public class EmployeeDLO : SimplyDLO
 			param.Value = EmployeeDHO.VacOnVac;
 			param.DbType = DbType.Byte;
 			break;
-		case EmployeeProperty.ASDate:
+		case EmployeeProperty.AuditStamp_Date:
 			// The audit-stamp values come from the current AuditStamp, not from PrevAuditStamp.
 			param.Value = EmployeeDHO.AuditStamp.Date;
 			param.DbType = DbType.DateTime;
 			break;
-		case EmployeeProperty.ASTime:
+		case EmployeeProperty.AuditStamp_Time:
 			param.Value = EmployeeDHO.AuditStamp.Time;
 			param.DbType = DbType.DateTime;
 			break;
-		case EmployeeProperty.ASUserId:
+		case EmployeeProperty.AuditStamp_UserId:
 			param.Value = EmployeeDHO.AuditStamp.UserId;
 			param.DbType = DbType.String;
 			param.Size = EmployeeDHO.AuditStamp.UserId.Length;
 			break;
-		case EmployeeProperty.ASOrgId:
+		case EmployeeProperty.AuditStamp_OrgId:
 			param.Value = EmployeeDHO.AuditStamp.OrgId;
 			param.DbType = DbType.String;
 			param.Size = EmployeeDHO.AuditStamp.OrgId.Length;

@@ -108,16 +108,16 @@ namespace Sage.Simply.DataAccess
                 case ExchangeRateProperty.ExchRate:
                     columnName = "dExchRate";
                     break;
-                case ExchangeRateProperty.AuditDate:
+                case ExchangeRateProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case ExchangeRateProperty.AuditTime:
+                case ExchangeRateProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case ExchangeRateProperty.AuditUserID:
+                case ExchangeRateProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case ExchangeRateProperty.AuditOrgId:
+                case ExchangeRateProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
             }
@@ -160,21 +160,21 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = transDHO.ExchRate;
                     parameter.DbType = DbType.Double;
                     break;
-                case ExchangeRateProperty.AuditDate:
+                case ExchangeRateProperty.AuditStamp_Date:
                     parameter.Value = transDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case ExchangeRateProperty.AuditTime:
+                case ExchangeRateProperty.AuditStamp_Time:
                     parameter.Value = transDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case ExchangeRateProperty.AuditUserID:
+                case ExchangeRateProperty.AuditStamp_UserId:
                     parameter.Value = transDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // The size is set to the length of the current value.
                     parameter.Size = transDHO.AuditStamp.UserId.Length;
                     break;
-                case ExchangeRateProperty.AuditOrgId:
+                case ExchangeRateProperty.AuditStamp_OrgId:
                     parameter.Value = transDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = transDHO.AuditStamp.OrgId.Length;

@@ -84,16 +84,16 @@ namespace Sage.Simply.DataAccess
         case d.ForeignBankProperty.AcctDptId:
           ret = "lAcctDptId";
           break;
-        case d.ForeignBankProperty.AsDate:
+        case d.ForeignBankProperty.AuditStamp_Date:
           ret = "dtASDate";
           break;
-        case d.ForeignBankProperty.AsTime:
+        case d.ForeignBankProperty.AuditStamp_Time:
           ret = "tmASTime";
           break;
-        case d.ForeignBankProperty.AsUserId:
+        case d.ForeignBankProperty.AuditStamp_UserId:
           ret = "sASUserId";
           break;
-        case d.ForeignBankProperty.AsOrgId:
+        case d.ForeignBankProperty.AuditStamp_OrgId:
           ret = "sASOrgId";
           break;
       }
@@ -128,21 +128,21 @@ namespace Sage.Simply.DataAccess
           parmToAppendTo.Value = foreignbankDHO.AcctDptId;
           parmToAppendTo.DbType = DbType.Int32;
           break;
-        case d.ForeignBankProperty.AsDate:
+        case d.ForeignBankProperty.AuditStamp_Date:
           parmToAppendTo.Value = foreignbankDHO.AuditStamp.Date;
           parmToAppendTo.DbType = System.Data.DbType.DateTime;
           break;
-        case d.ForeignBankProperty.AsTime:
+        case d.ForeignBankProperty.AuditStamp_Time:
           parmToAppendTo.Value = foreignbankDHO.AuditStamp.Time;
           parmToAppendTo.DbType = System.Data.DbType.DateTime;
           break;
-        case d.ForeignBankProperty.AsUserId:
+        case d.ForeignBankProperty.AuditStamp_UserId:
           parmToAppendTo.Value = foreignbankDHO.AuditStamp.UserId;
           parmToAppendTo.DbType = System.Data.DbType.String;
           // Size follows the current string length, so the stamp strings must be non-null here.
           parmToAppendTo.Size = foreignbankDHO.AuditStamp.UserId.Length;
           break;
-        case d.ForeignBankProperty.AsOrgId:
+        case d.ForeignBankProperty.AuditStamp_OrgId:
           parmToAppendTo.Value = foreignbankDHO.AuditStamp.OrgId;
           parmToAppendTo.DbType = System.Data.DbType.String;
           parmToAppendTo.Size = foreignbankDHO.AuditStamp.OrgId.Length;

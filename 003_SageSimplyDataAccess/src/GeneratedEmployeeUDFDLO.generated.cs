@@ -108,16 +108,16 @@ namespace Sage.Simply.DataAccess
                 case EmployeeUDFProperty.PopInfo5:
                     sField = "bPopInfo5";
                     break;
-                case EmployeeUDFProperty.AuditStampDate:
+                case EmployeeUDFProperty.AuditStamp_Date:
                     sField = "dtASDate";
                     break;
-                case EmployeeUDFProperty.AuditStampTime:
+                case EmployeeUDFProperty.AuditStamp_Time:
                     sField = "tmASTime";
                     break;
-                case EmployeeUDFProperty.AuditStampUserId:
+                case EmployeeUDFProperty.AuditStamp_UserId:
                     sField = "sASUserId";
                     break;
-                case EmployeeUDFProperty.AuditStampOrgId:
+                case EmployeeUDFProperty.AuditStamp_OrgId:
                     sField = "sASOrgId";
                     break;
            }
@@ -188,22 +188,22 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = MyDHO.PopInfo5;
                     parameter.DbType = DbType.Byte;
                     break;
-                case EmployeeUDFProperty.AuditStampDate:
+                case EmployeeUDFProperty.AuditStamp_Date:
                     // The stamp date and time are sent as separate DateTime values, one per
                     // column.
                     parameter.Value = MyDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case EmployeeUDFProperty.AuditStampTime:
+                case EmployeeUDFProperty.AuditStamp_Time:
                     parameter.Value = MyDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case EmployeeUDFProperty.AuditStampUserId:
+                case EmployeeUDFProperty.AuditStamp_UserId:
                     parameter.Value = MyDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     parameter.Size = MyDHO.AuditStamp.UserId.Length;
                     break;
-                case EmployeeUDFProperty.AuditStampOrgId:
+                case EmployeeUDFProperty.AuditStamp_OrgId:
                     parameter.Value = MyDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = MyDHO.AuditStamp.OrgId.Length;

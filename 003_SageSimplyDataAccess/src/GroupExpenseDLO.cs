@@ -64,16 +64,16 @@ public class GroupExpenseDLO : SimplyDLO
 		string propertyName = null;
 		switch ((GroupExpenseProperty) value)
 		{
-			case GroupExpenseProperty.AuditStampDate:
+			case GroupExpenseProperty.AuditStamp_Date:
 				propertyName = "dtASDate";
 				break;
-			case GroupExpenseProperty.AuditStampTime:
+			case GroupExpenseProperty.AuditStamp_Time:
 				propertyName = "tmASTime";
 				break;
-			case GroupExpenseProperty.AuditStampUserId:
+			case GroupExpenseProperty.AuditStamp_UserId:
 				propertyName = "sASUserId";
 				break;
-			case GroupExpenseProperty.AuditStampOrgId:
+			case GroupExpenseProperty.AuditStamp_OrgId:
 				propertyName = "sASOrgId";
 				break;
 			case GroupExpenseProperty.Desc:
@@ -95,23 +95,23 @@ public class GroupExpenseDLO : SimplyDLO
 		IDbDataParameter param = command.CreateParameter();
 		switch ((GroupExpenseProperty)sortOrder.Property)
 		{
-			case GroupExpenseProperty.AuditStampDate:
+			case GroupExpenseProperty.AuditStamp_Date:
 				// Date and time are stored in two separate columns, both sent as DateTime.
 				param.Value = groupexpenseDHO.AuditStamp.Date;
 				param.DbType = DbType.DateTime;
 				break;
-			case GroupExpenseProperty.AuditStampTime:
+			case GroupExpenseProperty.AuditStamp_Time:
 				param.Value = groupexpenseDHO.AuditStamp.Time;
 				param.DbType = DbType.DateTime;
 				break;
-			case GroupExpenseProperty.AuditStampUserId:
+			case GroupExpenseProperty.AuditStamp_UserId:
 				param.Value = groupexpenseDHO.AuditStamp.UserId;
 				param.DbType = DbType.String;
 				// Size is the current string length, so a null UserId, OrgId, Desc or DescF throws
 				// here.
 				param.Size = groupexpenseDHO.AuditStamp.UserId.Length;
 				break;
-			case GroupExpenseProperty.AuditStampOrgId:
+			case GroupExpenseProperty.AuditStamp_OrgId:
 				param.Value = groupexpenseDHO.AuditStamp.OrgId;
 				param.DbType = DbType.String;
 				param.Size = groupexpenseDHO.AuditStamp.OrgId.Length;

@@ -103,16 +103,16 @@ namespace Sage.Simply.DataAccess
 				case InvLotProperty.TrfLoc:
 					result = "bTrfLoc";
 					break;
-				case InvLotProperty.ASDate:
+				case InvLotProperty.AuditStamp_Date:
 					result = "dtASDate";
 					break;
-				case InvLotProperty.ASTime:
+				case InvLotProperty.AuditStamp_Time:
 					result = "tmASTime";
 					break;
-				case InvLotProperty.ASUserId:
+				case InvLotProperty.AuditStamp_UserId:
 					result = "sASUserId";
 					break;
-				case InvLotProperty.ASOrgId:
+				case InvLotProperty.AuditStamp_OrgId:
 					result = "sASOrgId";
 					break;
 			}
@@ -185,20 +185,20 @@ namespace Sage.Simply.DataAccess
 					parameter.Value = concreteDHO.TrfLoc;
 					parameter.DbType = DbType.Byte;
 					break;
-				case InvLotProperty.ASDate:
+				case InvLotProperty.AuditStamp_Date:
 					parameter.Value = concreteDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case InvLotProperty.ASTime:
+				case InvLotProperty.AuditStamp_Time:
 					parameter.Value = concreteDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case InvLotProperty.ASUserId:
+				case InvLotProperty.AuditStamp_UserId:
 					parameter.Value = concreteDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					parameter.Size = concreteDHO.AuditStamp.UserId.Length;
 					break;
-				case InvLotProperty.ASOrgId:
+				case InvLotProperty.AuditStamp_OrgId:
 					parameter.Value = concreteDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = concreteDHO.AuditStamp.OrgId.Length;

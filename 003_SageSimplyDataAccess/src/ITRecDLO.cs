@@ -80,16 +80,16 @@ namespace Sage.Simply.DataAccess
 			ITRecProperty theProp = (ITRecProperty)value;
 			switch (theProp)
 			{
-				case ITRecProperty.AuditStampDate:
+				case ITRecProperty.AuditStamp_Date:
 					colName = "dtASDate";
 					break;
-				case ITRecProperty.AuditStampTime:
+				case ITRecProperty.AuditStamp_Time:
 					colName = "tmASTime";
 					break;
 				case ITRecProperty.AuditStampId:
 					colName = "sASUserId";
 					break;
-				case ITRecProperty.AuditStampOrgId:
+				case ITRecProperty.AuditStamp_OrgId:
 					colName = "sASOrgId";
 					break;
 				case ITRecProperty.CashAccount:
@@ -269,11 +269,11 @@ namespace Sage.Simply.DataAccess
 			ITRecProperty valueProp = (ITRecProperty)sortOrder.Property;
 			switch (valueProp)
 			{
-				case ITRecProperty.AuditStampDate:
+				case ITRecProperty.AuditStamp_Date:
 					param.Value = thisDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
-				case ITRecProperty.AuditStampTime:
+				case ITRecProperty.AuditStamp_Time:
 					param.Value = thisDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
@@ -284,7 +284,7 @@ namespace Sage.Simply.DataAccess
 					// The same holds for every other string case in this switch.
 					param.Size = thisDHO.AuditStamp.UserId.Length;
 					break;
-				case ITRecProperty.AuditStampOrgId:
+				case ITRecProperty.AuditStamp_OrgId:
 					param.Value = thisDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;
 					param.Size = thisDHO.AuditStamp.OrgId.Length;

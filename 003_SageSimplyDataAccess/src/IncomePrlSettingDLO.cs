@@ -118,16 +118,16 @@ namespace Sage.Simply.DataAccess
             PropertyEnums.IncomePrlSettingProperty property = (IncomePrlSettingProperty)value;
             switch (property)
             {
-                case PropertyEnums.IncomePrlSettingProperty.ASDate:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case PropertyEnums.IncomePrlSettingProperty.ASTime:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case PropertyEnums.IncomePrlSettingProperty.ASUserId:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case PropertyEnums.IncomePrlSettingProperty.ASOrgId:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
                 case PropertyEnums.IncomePrlSettingProperty.CompId:
@@ -212,15 +212,15 @@ namespace Sage.Simply.DataAccess
             PropertyEnums.IncomePrlSettingProperty property = (PropertyEnums.IncomePrlSettingProperty)sortOrder.Property;
             switch (property)
             {
-                case PropertyEnums.IncomePrlSettingProperty.ASDate:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_Date:
                     dbParam.Value = incomePrlSetting.AuditStamp.Date;
                     dbParam.DbType = DbType.DateTime;
                     break;
-                case PropertyEnums.IncomePrlSettingProperty.ASTime:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_Time:
                     dbParam.Value = incomePrlSetting.AuditStamp.Time;
                     dbParam.DbType = DbType.DateTime;
                     break;
-                case PropertyEnums.IncomePrlSettingProperty.ASUserId:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_UserId:
                     dbParam.Value = incomePrlSetting.AuditStamp.UserId;
                     dbParam.DbType = DbType.String;
                     // The string size is taken from the current value, so a null UserId here
@@ -228,7 +228,7 @@ namespace Sage.Simply.DataAccess
                     // same holds for the other string cases.
                     dbParam.Size = incomePrlSetting.AuditStamp.UserId.Length;
                     break;
-                case PropertyEnums.IncomePrlSettingProperty.ASOrgId:
+                case PropertyEnums.IncomePrlSettingProperty.AuditStamp_OrgId:
                     dbParam.Value = incomePrlSetting.AuditStamp.OrgId;
                     dbParam.DbType = DbType.String;
                     dbParam.Size = incomePrlSetting.AuditStamp.OrgId.Length;

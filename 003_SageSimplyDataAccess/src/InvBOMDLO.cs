@@ -70,16 +70,16 @@ namespace Sage.Simply.DataAccess
         case (InvBOMProperty.Quantity): 
           propName = "dQuantity";
           break;
-        case (InvBOMProperty.AuditStampDate):
+        case (InvBOMProperty.AuditStamp_Date):
           propName = "dtASDate";
           break;
-        case (InvBOMProperty.AuditStampTime):
+        case (InvBOMProperty.AuditStamp_Time):
           propName = "tmASTime";
           break;
-        case (InvBOMProperty.AuditStampUserId):
+        case (InvBOMProperty.AuditStamp_UserId):
           propName = "sASUserId";
           break;
-        case (InvBOMProperty.AuditStampOrgId):
+        case (InvBOMProperty.AuditStamp_OrgId):
           propName = "sASOrgId";
           break;
       }
@@ -121,19 +121,19 @@ namespace Sage.Simply.DataAccess
             parameter.DbType = DbType.Double;
           }
           break;
-        case (InvBOMProperty.AuditStampDate):
+        case (InvBOMProperty.AuditStamp_Date):
           {
             parameter.Value = simpleDHO.AuditStamp.Date;
             parameter.DbType = DbType.DateTime;
           }
           break;
-        case (InvBOMProperty.AuditStampTime):
+        case (InvBOMProperty.AuditStamp_Time):
           {
             parameter.Value = simpleDHO.AuditStamp.Time;
             parameter.DbType = DbType.DateTime;
           }
           break;
-        case (InvBOMProperty.AuditStampUserId):
+        case (InvBOMProperty.AuditStamp_UserId):
           {
             parameter.Value = simpleDHO.AuditStamp.UserId;
             parameter.DbType = DbType.String;
@@ -141,7 +141,7 @@ namespace Sage.Simply.DataAccess
             parameter.Size = simpleDHO.AuditStamp.UserId.Length;
           }
           break;
-        case (InvBOMProperty.AuditStampOrgId):
+        case (InvBOMProperty.AuditStamp_OrgId):
           {
             parameter.Value = simpleDHO.AuditStamp.OrgId;
             parameter.DbType = DbType.String;

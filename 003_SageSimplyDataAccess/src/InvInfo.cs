@@ -281,16 +281,16 @@ namespace Sage.Simply.DataAccess
 				case InvInfoProperty.LongDescF:
 					result = (string)"sLongDescF";
 					break;
-				case InvInfoProperty.AuditStampDate:
+				case InvInfoProperty.AuditStamp_Date:
 					result = (string)"dtASDate";
 					break;
-				case InvInfoProperty.AuditStampTime:
+				case InvInfoProperty.AuditStamp_Time:
 					result = (string)"tmASTime";
 					break;
-				case InvInfoProperty.AuditStampUserId:
+				case InvInfoProperty.AuditStamp_UserId:
 					result = (string)"sASUserId";
 					break;
-				case InvInfoProperty.AuditStampOrgId:
+				case InvInfoProperty.AuditStamp_OrgId:
 					result = (string)"sASOrgId";
 					break;
 				// Unmapped enum values give null instead of throwing, so callers must check for a
@@ -346,26 +346,26 @@ namespace Sage.Simply.DataAccess
 					param.Size = myDHO.LongDescF.Length;
 					break;
 				}
-				case InvInfoProperty.AuditStampDate:
+				case InvInfoProperty.AuditStamp_Date:
 				{
 					param.Value = myDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
 				}
-				case InvInfoProperty.AuditStampTime:
+				case InvInfoProperty.AuditStamp_Time:
 				{
 					param.Value = myDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
 				}
-				case InvInfoProperty.AuditStampUserId:
+				case InvInfoProperty.AuditStamp_UserId:
 				{
 					param.Value = myDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					param.Size = myDHO.AuditStamp.UserId.Length;
 					break;
 				}
-				case InvInfoProperty.AuditStampOrgId:
+				case InvInfoProperty.AuditStamp_OrgId:
 				{
 					param.Value = myDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;

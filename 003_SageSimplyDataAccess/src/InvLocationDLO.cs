@@ -120,16 +120,16 @@ namespace Sage.Simply.DataAccess
                 case InvLocationProperty.Active:
                     retVal = "bActive";
                     break;
-                case InvLocationProperty.AuditStampDate:
+                case InvLocationProperty.AuditStamp_Date:
                     retVal = "dtASDate";
                     break;
-                case InvLocationProperty.AuditStampTime:
+                case InvLocationProperty.AuditStamp_Time:
                     retVal = "tmASTime";
                     break;
-                case InvLocationProperty.AuditStampUserId:
+                case InvLocationProperty.AuditStamp_UserId:
                     retVal = "sASUserId";
                     break;
-                case InvLocationProperty.AuditStampOrgId:
+                case InvLocationProperty.AuditStamp_OrgId:
                     retVal = "sASOrgId";
                     break;
                 case InvLocationProperty.GrpCode:
@@ -176,22 +176,22 @@ namespace Sage.Simply.DataAccess
                     // them back with GetBooleanByte.
                     param.DbType = DbType.Byte;
                     break;
-                case InvLocationProperty.AuditStampDate:
+                case InvLocationProperty.AuditStamp_Date:
                     param.Value = temp.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case InvLocationProperty.AuditStampTime:
+                case InvLocationProperty.AuditStamp_Time:
                     param.Value = temp.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case InvLocationProperty.AuditStampUserId:
+                case InvLocationProperty.AuditStamp_UserId:
                     param.Value = temp.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // Size is the current string length, so a null UserId throws here; strings
                     // read from the database default to String.Empty, which gives size 0.
                     param.Size = temp.AuditStamp.UserId.Length;
                     break;
-                case InvLocationProperty.AuditStampOrgId:
+                case InvLocationProperty.AuditStamp_OrgId:
                     param.Value = temp.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = temp.AuditStamp.OrgId.Length;

@@ -133,19 +133,19 @@ namespace Sage.Simply.DataAccess
                     colName = "lModVer";
                     break;
 
-                case InvPriceProperty.AuditStampDate:
+                case InvPriceProperty.AuditStamp_Date:
                     colName = "dtASDate";
                     break;
 
-                case InvPriceProperty.AuditStampTime:
+                case InvPriceProperty.AuditStamp_Time:
                     colName = "tmASTime";
                     break;
 
-                case InvPriceProperty.AuditStampUserId:
+                case InvPriceProperty.AuditStamp_UserId:
                     colName = "sASUserId";
                     break;
 
-                case InvPriceProperty.AuditStampOrgId:
+                case InvPriceProperty.AuditStamp_OrgId:
                     colName = "sASOrgId";
                     break;
 
@@ -198,24 +198,24 @@ namespace Sage.Simply.DataAccess
                     param.DbType = DbType.Int32;
                     break;
 
-                case InvPriceProperty.AuditStampDate:
+                case InvPriceProperty.AuditStamp_Date:
                     param.Value = theDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case InvPriceProperty.AuditStampTime:
+                case InvPriceProperty.AuditStamp_Time:
                     param.Value = theDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case InvPriceProperty.AuditStampUserId:
+                case InvPriceProperty.AuditStamp_UserId:
                     param.Value = theDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // Size is taken from the current string, so a null UserId throws here.
                     param.Size = theDHO.AuditStamp.UserId.Length;
                     break;
 
-                case InvPriceProperty.AuditStampOrgId:
+                case InvPriceProperty.AuditStamp_OrgId:
                     param.Value = theDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = theDHO.AuditStamp.OrgId.Length;

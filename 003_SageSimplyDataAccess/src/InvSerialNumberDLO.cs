@@ -95,13 +95,13 @@ namespace Sage.Simply.DataAccess
                     columnName = "szSource";
                     break;                case InvSerialNumberProperty.TrfLoc:
                     columnName = "bTrfLoc";
-                    break;                case InvSerialNumberProperty.ASDate:
+                    break;                case InvSerialNumberProperty.AuditStamp_Date:
                     columnName = "dtASDate";
-                    break;                case InvSerialNumberProperty.ASTime:
+                    break;                case InvSerialNumberProperty.AuditStamp_Time:
                     columnName = "tmASTime";
-                    break;                case InvSerialNumberProperty.ASUserId:
+                    break;                case InvSerialNumberProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
-                    break;                case InvSerialNumberProperty.ASOrgId:
+                    break;                case InvSerialNumberProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;            }
             return columnName;
@@ -167,26 +167,26 @@ namespace Sage.Simply.DataAccess
                     cmdParam.DbType = DbType.Byte;
                     break;
                 }
-                case InvSerialNumberProperty.ASDate:
+                case InvSerialNumberProperty.AuditStamp_Date:
                 {
                     cmdParam.Value = theDHO.AuditStamp.Date;
                     cmdParam.DbType = DbType.DateTime;
                     break;
                 }
-                case InvSerialNumberProperty.ASTime:
+                case InvSerialNumberProperty.AuditStamp_Time:
                 {
                     cmdParam.Value = theDHO.AuditStamp.Time;
                     cmdParam.DbType = DbType.DateTime;
                     break;
                 }
-                case InvSerialNumberProperty.ASUserId:
+                case InvSerialNumberProperty.AuditStamp_UserId:
                 {
                     cmdParam.Value = theDHO.AuditStamp.UserId;
                     cmdParam.DbType = DbType.String;
                     cmdParam.Size = theDHO.AuditStamp.UserId.Length;
                     break;
                 }
-                case InvSerialNumberProperty.ASOrgId:
+                case InvSerialNumberProperty.AuditStamp_OrgId:
                 {
                     cmdParam.Value = theDHO.AuditStamp.OrgId;
                     cmdParam.DbType = DbType.String;

@@ -151,15 +151,15 @@ namespace Sage.Simply.DataAccess
 					columnName = "sCatNameF";
 					break;
 
-                case InventCategoryProperty.AuditDate:
+                case InventCategoryProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
 
-                case InventCategoryProperty.AuditTime:
+                case InventCategoryProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
 
-                case InventCategoryProperty.AuditUserId:
+                case InventCategoryProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
 
@@ -214,17 +214,17 @@ namespace Sage.Simply.DataAccess
 					parameter.Size = inventCategoryDHO.CategoryNameF.Length;
 					break;
 
-                case InventCategoryProperty.AuditDate:
+                case InventCategoryProperty.AuditStamp_Date:
                     parameter.Value = inventCategoryDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
 
-                case InventCategoryProperty.AuditTime:
+                case InventCategoryProperty.AuditStamp_Time:
                     parameter.Value = inventCategoryDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
 
-                case InventCategoryProperty.AuditUserId:
+                case InventCategoryProperty.AuditStamp_UserId:
                     parameter.Value = inventCategoryDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // The audit user and organisation ids must be non-null when used as sort

@@ -282,16 +282,16 @@ namespace Sage.Simply.DataAccess
 				case InventProperty.StockUntF:
 					columnName = "sStockUntF";
 					break;
-				case InventProperty.AuditStampDate:
+				case InventProperty.AuditStamp_Date:
 					columnName = "dtASDate";
 					break;
-				case InventProperty.AuditStampTime:
+				case InventProperty.AuditStamp_Time:
 					columnName = "tmASTime";
 					break;
-				case InventProperty.AuditStampUserId:
+				case InventProperty.AuditStamp_UserId:
 					columnName = "sASUserId";
 					break;
-				case InventProperty.AuditStampOrgId:
+				case InventProperty.AuditStamp_OrgId:
 					columnName = "sASOrgId";
 					break;
 				case InventProperty.SerialNum:
@@ -509,22 +509,22 @@ namespace Sage.Simply.DataAccess
 					param.DbType = DbType.String;
 					param.Size = theDHO.StockUntF.Length;
 					break;
-				case InventProperty.AuditStampDate:
+				case InventProperty.AuditStamp_Date:
 					// The date and time halves of the stamp are separate DateTime values stored in
 					// their own columns, dtASDate and tmASTime.
 					param.Value = theDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
-				case InventProperty.AuditStampTime:
+				case InventProperty.AuditStamp_Time:
 					param.Value = theDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
-				case InventProperty.AuditStampUserId:
+				case InventProperty.AuditStamp_UserId:
 					param.Value = theDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					param.Size = theDHO.AuditStamp.UserId.Length;
 					break;
-				case InventProperty.AuditStampOrgId:
+				case InventProperty.AuditStamp_OrgId:
 					param.Value = theDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;
 					param.Size = theDHO.AuditStamp.OrgId.Length;

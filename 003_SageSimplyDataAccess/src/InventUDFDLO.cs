@@ -152,16 +152,16 @@ namespace Sage.Simply.DataAccess
              case InventUDFProperty.PopInfo5:  
                 columnName = "bPopInfo5";
                 break;
-             case InventUDFProperty.AuditStampDate: 
+             case InventUDFProperty.AuditStamp_Date: 
                 columnName = "dtASDate";
                 break;
-             case InventUDFProperty.AuditStampTime: 
+             case InventUDFProperty.AuditStamp_Time: 
                 columnName = "tmASTime";
                 break;
-             case InventUDFProperty.AuditStampUserId: 
+             case InventUDFProperty.AuditStamp_UserId: 
                 columnName = "sASUserId";
                 break;
-             case InventUDFProperty.AuditStampOrgId: 
+             case InventUDFProperty.AuditStamp_OrgId: 
                 columnName = "sASOrgId";
                 break;
             }
@@ -239,22 +239,22 @@ namespace Sage.Simply.DataAccess
                     param.Value = myDHO.PopInfo5;
                     param.DbType = DbType.Byte;
                 break;
-             case InventUDFProperty.AuditStampDate: 
+             case InventUDFProperty.AuditStamp_Date: 
                     // Date and time are passed as separate DateTime values, in the same way as the
                     // dtASDate and tmASTime columns.
                     param.Value = myDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                 break;
-             case InventUDFProperty.AuditStampTime: 
+             case InventUDFProperty.AuditStamp_Time: 
                     param.Value = myDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                 break;
-             case InventUDFProperty.AuditStampUserId: 
+             case InventUDFProperty.AuditStamp_UserId: 
                     param.Value = myDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     param.Size = myDHO.AuditStamp.UserId.Length;
                 break;
-             case InventUDFProperty.AuditStampOrgId: 
+             case InventUDFProperty.AuditStamp_OrgId: 
                     param.Value = myDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = myDHO.AuditStamp.OrgId.Length;

@@ -101,16 +101,16 @@ namespace Sage.Simply.DataAccess
 				case InvtForeignPriceProperty.LastPurPrice:
 					columnName = "dLPurPrice";
 					break;
-                case InvtForeignPriceProperty.AuditStampDate:
+                case InvtForeignPriceProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case InvtForeignPriceProperty.AuditStampTime:
+                case InvtForeignPriceProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case InvtForeignPriceProperty.AuditStampUserId:
+                case InvtForeignPriceProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case InvtForeignPriceProperty.AuditStampOrgId:
+                case InvtForeignPriceProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
 			}
@@ -138,21 +138,21 @@ namespace Sage.Simply.DataAccess
 					param.Value = invFPrcDHO.LastPurPrice;
                     param.DbType = DbType.Double;
                     break;
-                case InvtForeignPriceProperty.AuditStampDate:
+                case InvtForeignPriceProperty.AuditStamp_Date:
                     param.Value = invFPrcDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case InvtForeignPriceProperty.AuditStampTime:
+                case InvtForeignPriceProperty.AuditStamp_Time:
                     param.Value = invFPrcDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case InvtForeignPriceProperty.AuditStampUserId:
+                case InvtForeignPriceProperty.AuditStamp_UserId:
                     param.Value = invFPrcDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // Size is taken from the current string, so a null UserId throws here.
                     param.Size = invFPrcDHO.AuditStamp.UserId.Length;
                     break;
-                case InvtForeignPriceProperty.AuditStampOrgId:
+                case InvtForeignPriceProperty.AuditStamp_OrgId:
                     param.Value = invFPrcDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = invFPrcDHO.AuditStamp.OrgId.Length;

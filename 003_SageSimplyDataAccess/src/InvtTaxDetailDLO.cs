@@ -100,16 +100,16 @@ namespace Sage.Simply.DataAccess
 				case InvtTaxDetailProperty.Exempt:
 					result = "bExempt";
 					break;
-				case InvtTaxDetailProperty.AuditStampDate:
+				case InvtTaxDetailProperty.AuditStamp_Date:
 					result = "dtASDate";
 					break;
-				case InvtTaxDetailProperty.AuditStampTime:
+				case InvtTaxDetailProperty.AuditStamp_Time:
 					result = "tmASTime";
 					break;
-				case InvtTaxDetailProperty.AuditStampUserId:
+				case InvtTaxDetailProperty.AuditStamp_UserId:
 					result = "sASUserId";
 					break;
-				case InvtTaxDetailProperty.AuditStampOrgId:
+				case InvtTaxDetailProperty.AuditStamp_OrgId:
 					result = "sASOrgId";
 					break;
 			}
@@ -141,21 +141,21 @@ namespace Sage.Simply.DataAccess
 					// The exempt flag is stored as a byte, matching GetBooleanByte on read.
 					parameter.DbType = DbType.Byte;
 					break;
-				case InvtTaxDetailProperty.AuditStampDate:
+				case InvtTaxDetailProperty.AuditStamp_Date:
 					parameter.Value = myDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case InvtTaxDetailProperty.AuditStampTime:
+				case InvtTaxDetailProperty.AuditStamp_Time:
 					parameter.Value = myDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case InvtTaxDetailProperty.AuditStampUserId:
+				case InvtTaxDetailProperty.AuditStamp_UserId:
 					parameter.Value = myDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					// Size is taken from the current string, so a null UserId throws here.
 					parameter.Size = myDHO.AuditStamp.UserId.Length;
 					break;
-				case InvtTaxDetailProperty.AuditStampOrgId:
+				case InvtTaxDetailProperty.AuditStamp_OrgId:
 					parameter.Value = myDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = myDHO.AuditStamp.OrgId.Length;

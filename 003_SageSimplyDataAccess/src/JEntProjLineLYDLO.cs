@@ -89,7 +89,7 @@ namespace Sage.Simply.DataAccess
 				case JEntProjLineLYProperty.LineNumPj:
 					result = "nLineNumPj";
 					break;
-				case JEntProjLineLYProperty.ProjectId:
+				case JEntProjLineLYProperty.ProjectID:
 					result = "lPrjId";
 					break;
 				case JEntProjLineLYProperty.HomeAmount:
@@ -129,7 +129,7 @@ namespace Sage.Simply.DataAccess
 					p.Value = theDHO.LineNumPj;
 					p.DbType = DbType.Int16;
 					break;
-				case JEntProjLineLYProperty.ProjectId:
+				case JEntProjLineLYProperty.ProjectID:
 					p.Value = theDHO.ProjectID;
 					p.DbType = DbType.Int32;
 					break;

@@ -84,10 +84,10 @@ namespace Sage.Simply.DataAccess
          switch (enumVal)
          {
             case JobCategoryProperty.Active: ret = "bActive"; break;
-            case JobCategoryProperty.AuditStampDate: ret = "dtASDate"; break;
-            case JobCategoryProperty.AuditStampTime: ret = "tmASTime"; break;
-            case JobCategoryProperty.AuditStampUserID: ret = "sASUserId"; break;
-            case JobCategoryProperty.AuditStampOrgID: ret = "sASOrgId"; break;
+            case JobCategoryProperty.AuditStamp_Date: ret = "dtASDate"; break;
+            case JobCategoryProperty.AuditStamp_Time: ret = "tmASTime"; break;
+            case JobCategoryProperty.AuditStamp_UserId: ret = "sASUserId"; break;
+            case JobCategoryProperty.AuditStamp_OrgId: ret = "sASOrgId"; break;
             case JobCategoryProperty.Editable: ret = "bEditable"; break;
             case JobCategoryProperty.ID: ret = "lId"; break;
             case JobCategoryProperty.InTimeSlips: ret = "bInTS"; break;
@@ -122,22 +122,22 @@ namespace Sage.Simply.DataAccess
                parameter.Value = jobCategory.Active;
                parameter.DbType = DbType.Byte;
                break;
-            case JobCategoryProperty.AuditStampDate:
+            case JobCategoryProperty.AuditStamp_Date:
                parameter.Value = jobCategory.AuditStamp.Date;
                parameter.DbType = DbType.DateTime;
                break;
-            case JobCategoryProperty.AuditStampTime:
+            case JobCategoryProperty.AuditStamp_Time:
                parameter.Value = jobCategory.AuditStamp.Time;
                parameter.DbType = DbType.DateTime;
                break;
-            case JobCategoryProperty.AuditStampUserID:
+            case JobCategoryProperty.AuditStamp_UserId:
                parameter.Value = jobCategory.AuditStamp.UserId;
                parameter.DbType = DbType.String;
                // Size is the current value's length, so a null audit stamp or name string throws
                // NullReferenceException here.
                parameter.Size = jobCategory.AuditStamp.UserId.Length;
                break;
-            case JobCategoryProperty.AuditStampOrgID:
+            case JobCategoryProperty.AuditStamp_OrgId:
                parameter.Value = jobCategory.AuditStamp.OrgId;
                parameter.DbType = DbType.String;
                parameter.Size = jobCategory.AuditStamp.OrgId.Length;

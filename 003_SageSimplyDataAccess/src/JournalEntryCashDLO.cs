@@ -102,7 +102,7 @@ namespace Sage.Simply.DataAccess
             JournalEntryCashProperty prperty = (JournalEntryCashProperty)value;
             switch (prperty)
             {
-                case JournalEntryCashProperty.Id:
+                case JournalEntryCashProperty.ID:
                     columnName = "lId";
                     break;
                 case JournalEntryCashProperty.Date:
@@ -144,16 +144,16 @@ namespace Sage.Simply.DataAccess
                 case JournalEntryCashProperty.CompId:
                     columnName = "lCompId";
                     break;
-                case JournalEntryCashProperty.ASDate:
+                case JournalEntryCashProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
-                case JournalEntryCashProperty.ASTime:
+                case JournalEntryCashProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
-                case JournalEntryCashProperty.ASUserId:
+                case JournalEntryCashProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
-                case JournalEntryCashProperty.ASOrgId:
+                case JournalEntryCashProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
 
@@ -175,7 +175,7 @@ namespace Sage.Simply.DataAccess
             JournalEntryCashProperty prperty = (JournalEntryCashProperty)sortOrder.Property;
             switch (prperty)
             {
-                case JournalEntryCashProperty.Id:
+                case JournalEntryCashProperty.ID:
                     parameter.Value = jEntCshDHO.ID;
                     parameter.DbType = DbType.Int32;
                     break;
@@ -234,20 +234,20 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = jEntCshDHO.CompId;
                     parameter.DbType = DbType.Int32;
                     break;
-                case JournalEntryCashProperty.ASDate:
+                case JournalEntryCashProperty.AuditStamp_Date:
                     parameter.Value = jEntCshDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case JournalEntryCashProperty.ASTime:
+                case JournalEntryCashProperty.AuditStamp_Time:
                     parameter.Value = jEntCshDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case JournalEntryCashProperty.ASUserId:
+                case JournalEntryCashProperty.AuditStamp_UserId:
                     parameter.Value = jEntCshDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     parameter.Size = jEntCshDHO.AuditStamp.UserId.Length;
                     break;
-                case JournalEntryCashProperty.ASOrgId:
+                case JournalEntryCashProperty.AuditStamp_OrgId:
                     parameter.Value = jEntCshDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = jEntCshDHO.AuditStamp.OrgId.Length;

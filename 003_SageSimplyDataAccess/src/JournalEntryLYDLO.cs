@@ -222,16 +222,16 @@ namespace Sage.Simply.DataAccess
                 case JournalEntryLYProperty.EImport:
                     name = "bAEImport";
                     break;
-                case JournalEntryLYProperty.AuditDate:
+                case JournalEntryLYProperty.AuditStamp_Date:
                     name = "dtASDate";
                     break;
-                case JournalEntryLYProperty.AuditTime:
+                case JournalEntryLYProperty.AuditStamp_Time:
                     name = "tmASTime";
                     break;
-                case JournalEntryLYProperty.AuditUser:
+                case JournalEntryLYProperty.AuditStamp_UserId:
                     name = "sASUserId";
                     break;
-                case JournalEntryLYProperty.AuditOrg:
+                case JournalEntryLYProperty.AuditStamp_OrgId:
                     name = "sASOrgId";
                     break;
                 case JournalEntryLYProperty.IsPostedAfterYrEnd:
@@ -355,25 +355,25 @@ namespace Sage.Simply.DataAccess
                     parm.DbType = DbType.Byte;
                     break;
 
-                case JournalEntryLYProperty.AuditDate:
+                case JournalEntryLYProperty.AuditStamp_Date:
                     // The audit fields come from AuditStamp rather than from their own properties,
                     // yet they map to the same columns named in RevisionColumnNames.
                     parm.Value = curDHO.AuditStamp.Date;
                     parm.DbType = DbType.DateTime;
                     break;
 
-                case JournalEntryLYProperty.AuditTime:
+                case JournalEntryLYProperty.AuditStamp_Time:
                     parm.Value = curDHO.AuditStamp.Time;
                     parm.DbType = DbType.DateTime;
                     break;
 
-                case JournalEntryLYProperty.AuditUser:
+                case JournalEntryLYProperty.AuditStamp_UserId:
                     parm.Value = curDHO.AuditStamp.UserId;
                     parm.DbType = DbType.String;
                     parm.Size = curDHO.AuditStamp.UserId.Length;
                     break;
 
-                case JournalEntryLYProperty.AuditOrg:
+                case JournalEntryLYProperty.AuditStamp_OrgId:
                     parm.Value = curDHO.AuditStamp.OrgId;
                     parm.DbType = DbType.String;
                     parm.Size = curDHO.AuditStamp.OrgId.Length;

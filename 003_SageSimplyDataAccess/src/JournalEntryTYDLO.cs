@@ -140,16 +140,16 @@ namespace Sage.Simply.DataAccess
 				case JournalEntryTYProperty.EImport:
 					columnName = "bAEImport";
 					break;
-				case JournalEntryTYProperty.AuditStampDate:
+				case JournalEntryTYProperty.AuditStamp_Date:
 					columnName = "dtASDate";
 					break;
-				case JournalEntryTYProperty.AuditStampTime:
+				case JournalEntryTYProperty.AuditStamp_Time:
 					columnName = "tmASTime";
 					break;
-				case JournalEntryTYProperty.AuditStampUserId:
+				case JournalEntryTYProperty.AuditStamp_UserId:
 					columnName = "sASUserId";
 					break;
-				case JournalEntryTYProperty.AuditStampOrgId:
+				case JournalEntryTYProperty.AuditStamp_OrgId:
 					columnName = "sASOrgId";
 					break;
 				case JournalEntryTYProperty.IsPostedAfterYrEnd:
@@ -255,20 +255,20 @@ namespace Sage.Simply.DataAccess
 					parameter.Value = jeDHO.EImport;
 					parameter.DbType = DbType.Byte;
 					break;
-				case JournalEntryTYProperty.AuditStampDate:
+				case JournalEntryTYProperty.AuditStamp_Date:
 					parameter.Value = jeDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case JournalEntryTYProperty.AuditStampTime:
+				case JournalEntryTYProperty.AuditStamp_Time:
 					parameter.Value = jeDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case JournalEntryTYProperty.AuditStampUserId:
+				case JournalEntryTYProperty.AuditStamp_UserId:
 					parameter.Value = jeDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					parameter.Size = jeDHO.AuditStamp.UserId.Length;
 					break;
-				case JournalEntryTYProperty.AuditStampOrgId:
+				case JournalEntryTYProperty.AuditStamp_OrgId:
 					parameter.Value = jeDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = jeDHO.AuditStamp.OrgId.Length;

@@ -266,16 +266,16 @@ namespace Sage.Simply.DataAccess
 				case LinkedAccountsLineProperty.AcNQpipEx:
 					sColumnName = "lAcNQpipEx";
 					break;
-				case LinkedAccountsLineProperty.AuditStampRevisionDate:
+				case LinkedAccountsLineProperty.AuditStamp_Date:
 					sColumnName = "dtASDate";
 					break;
-				case LinkedAccountsLineProperty.AuditStampRevisionTime:
+				case LinkedAccountsLineProperty.AuditStamp_Time:
 					sColumnName = "tmASTime";
 					break;
-				case LinkedAccountsLineProperty.AuditStampRevisionUserId:
+				case LinkedAccountsLineProperty.AuditStamp_UserId:
 					sColumnName = "sASUserId";
 					break;
-				case LinkedAccountsLineProperty.AuditStampRevisionOrgId:
+				case LinkedAccountsLineProperty.AuditStamp_OrgId:
 					sColumnName = "sASOrgId";
 					break;
 			}
@@ -476,24 +476,24 @@ namespace Sage.Simply.DataAccess
 					param.Value = typedDHO.AcNQpipEx;
 					param.DbType = DbType.Int32;
 					break;
-                case LinkedAccountsLineProperty.AuditStampRevisionDate:
+                case LinkedAccountsLineProperty.AuditStamp_Date:
                     // Date and time are separate DateTime values matching the dtASDate and
                     // tmASTime columns.
                     param.Value = typedDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
                     break;
-                case LinkedAccountsLineProperty.AuditStampRevisionTime:
+                case LinkedAccountsLineProperty.AuditStamp_Time:
                     param.Value = typedDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
                     break;
-                case LinkedAccountsLineProperty.AuditStampRevisionUserId:
+                case LinkedAccountsLineProperty.AuditStamp_UserId:
 					param.Value = typedDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					// Size is taken from the current value's length, so the parameter fits that
 					// string exactly. A null UserId here throws when its length is read.
 					param.Size = typedDHO.AuditStamp.UserId.Length;
                     break;
-                case LinkedAccountsLineProperty.AuditStampRevisionOrgId:
+                case LinkedAccountsLineProperty.AuditStamp_OrgId:
 					param.Value = typedDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;
 					param.Size = typedDHO.AuditStamp.OrgId.Length;

@@ -147,7 +147,7 @@ namespace Sage.Simply.DataAccess
 				case POLineTProperty.LineNum:
 					colName = "nLineNum";
 					break;
-				case POLineTProperty.TaxAuth:
+				case POLineTProperty.taxAuth:
 					colName = "lTaxAuth";
 					break;
 				case POLineTProperty.Exempt:
@@ -187,7 +187,7 @@ namespace Sage.Simply.DataAccess
 					param.Value = typedDHO.LineNum;
 					param.DbType = DbType.Int16;
 					break;
-				case POLineTProperty.TaxAuth:
+				case POLineTProperty.taxAuth:
 					param.Value = typedDHO.taxAuth;
 					param.DbType = DbType.Int32;
 					break;

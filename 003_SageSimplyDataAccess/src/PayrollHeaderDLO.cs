@@ -183,16 +183,16 @@ namespace Sage.Simply.DataAccess {
             case PayrollHeaderProperty.RemovedFromBatchPrinting:
                columnName = "bRmBPLst";
                break;
-            case PayrollHeaderProperty.AuditStampDate:
+            case PayrollHeaderProperty.AuditStamp_Date:
                columnName = "dtASDate";
                break;
-            case PayrollHeaderProperty.AuditStampTime:
+            case PayrollHeaderProperty.AuditStamp_Time:
                columnName = "tmASTime";
                break;
-            case PayrollHeaderProperty.AuditStampUserId:
+            case PayrollHeaderProperty.AuditStamp_UserId:
                columnName = "sASUserId";
                break;
-            case PayrollHeaderProperty.AuditStampOrgId:
+            case PayrollHeaderProperty.AuditStamp_OrgId:
                columnName = "sASOrgId";
                break;
          }
@@ -362,20 +362,20 @@ namespace Sage.Simply.DataAccess {
                parameter.Value = theDHO.RemovedFromBatchPrinting;
                parameter.DbType = DbType.Byte;
                break;
-            case PayrollHeaderProperty.AuditStampDate:
+            case PayrollHeaderProperty.AuditStamp_Date:
                parameter.Value = theDHO.AuditStamp.Date;
                parameter.DbType = DbType.DateTime;
                break;
-            case PayrollHeaderProperty.AuditStampTime:
+            case PayrollHeaderProperty.AuditStamp_Time:
                parameter.Value = theDHO.AuditStamp.Time;
                parameter.DbType = DbType.DateTime;
                break;
-            case PayrollHeaderProperty.AuditStampUserId:
+            case PayrollHeaderProperty.AuditStamp_UserId:
                parameter.Value = theDHO.AuditStamp.UserId;
                parameter.DbType = DbType.String;
                parameter.Size = theDHO.AuditStamp.UserId.Length;
                break;
-            case PayrollHeaderProperty.AuditStampOrgId:
+            case PayrollHeaderProperty.AuditStamp_OrgId:
                parameter.Value = theDHO.AuditStamp.OrgId;
                parameter.DbType = DbType.String;
                parameter.Size = theDHO.AuditStamp.OrgId.Length;

@@ -154,16 +154,16 @@ namespace Sage.Simply.DataAccess
                 case PayrollSumProperty.QPipEarn:
                     result = "dQpipEarn";
                     break;
-                case PayrollSumProperty.AuditStampDate:
+                case PayrollSumProperty.AuditStamp_Date:
                     result = "dtASDate";
                     break;
-                case PayrollSumProperty.AuditStampTime:
+                case PayrollSumProperty.AuditStamp_Time:
                     result = "tmASTime";
                     break;
-                case PayrollSumProperty.AuditStampUserId:
+                case PayrollSumProperty.AuditStamp_UserId:
                     result = "sASUserId";
                     break;
-                case PayrollSumProperty.AuditStampOrgId:
+                case PayrollSumProperty.AuditStamp_OrgId:
                     result = "sASOrgId";
                     break;
             }
@@ -270,22 +270,22 @@ namespace Sage.Simply.DataAccess
                     param.Value = payrollSumDHO.QPipEarn;
                     param.DbType = DbType.Double;
                     break;
-                case PayrollSumProperty.AuditStampDate:
+                case PayrollSumProperty.AuditStamp_Date:
                     param.Value = payrollSumDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case PayrollSumProperty.AuditStampTime:
+                case PayrollSumProperty.AuditStamp_Time:
                     param.Value = payrollSumDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case PayrollSumProperty.AuditStampUserId:
+                case PayrollSumProperty.AuditStamp_UserId:
                     param.Value = payrollSumDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // Size is taken from the string itself, so UserId must not be null here, or
                     // reading Length throws.
                     param.Size = payrollSumDHO.AuditStamp.UserId.Length;
                     break;
-                case PayrollSumProperty.AuditStampOrgId:
+                case PayrollSumProperty.AuditStamp_OrgId:
                     param.Value = payrollSumDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     // Same rule as UserId: OrgId must be non-null for Length to be read.

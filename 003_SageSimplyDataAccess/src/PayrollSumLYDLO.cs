@@ -175,19 +175,19 @@ namespace Sage.Simply.DataAccess {
 					columnName = "dQpipEarn";
 					break;
 				
-				case PayrollSumLYProperty.AuditStampDate:
+				case PayrollSumLYProperty.AuditStamp_Date:
 					columnName = "dtASDate";
 					break;
 				
-				case PayrollSumLYProperty.AuditStampTime:
+				case PayrollSumLYProperty.AuditStamp_Time:
 					columnName = "tmASTime";
 					break;
 				
-				case PayrollSumLYProperty.AuditStampUserId:
+				case PayrollSumLYProperty.AuditStamp_UserId:
 					columnName = "sASUserId";
 					break;
 				
-				case PayrollSumLYProperty.AuditStampOrgId:
+				case PayrollSumLYProperty.AuditStamp_OrgId:
 					columnName = "sASOrgId";
 					break;
 				
@@ -337,25 +337,25 @@ namespace Sage.Simply.DataAccess {
 					parameter.DbType = DbType.Double;
 					break;
 				
-				case PayrollSumLYProperty.AuditStampDate:
+				case PayrollSumLYProperty.AuditStamp_Date:
 					// Date and Time are bound as separate DateTime values for the dtASDate and
 					// tmASTime columns.
 					parameter.Value = PayrollSumLYDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
 				
-				case PayrollSumLYProperty.AuditStampTime:
+				case PayrollSumLYProperty.AuditStamp_Time:
 					parameter.Value = PayrollSumLYDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
 				
-				case PayrollSumLYProperty.AuditStampUserId:
+				case PayrollSumLYProperty.AuditStamp_UserId:
 					parameter.Value = PayrollSumLYDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					parameter.Size = PayrollSumLYDHO.AuditStamp.UserId.Length;
 					break;
 				
-				case PayrollSumLYProperty.AuditStampOrgId:
+				case PayrollSumLYProperty.AuditStamp_OrgId:
 					parameter.Value = PayrollSumLYDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = PayrollSumLYDHO.AuditStamp.OrgId.Length;

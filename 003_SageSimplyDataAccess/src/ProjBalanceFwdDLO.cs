@@ -117,10 +117,10 @@ namespace Sage.Simply.DataAccess
 				case ProjBalanceFwdProperty.Balance: 
 					colName = "dBalAmt";
 					break;
-				case ProjBalanceFwdProperty.AuditDate: 
+				case ProjBalanceFwdProperty.AuditStamp_Date: 
 					colName = "dtASDate";
 					break;
-				case ProjBalanceFwdProperty.AuditTime: 
+				case ProjBalanceFwdProperty.AuditStamp_Time: 
 					colName = "tmASTime";
 					break;
 				case ProjBalanceFwdProperty.User: 
@@ -164,11 +164,11 @@ namespace Sage.Simply.DataAccess
 					paramToAdd.Value = typedDHO.Balance;
 					paramToAdd.DbType = DbType.Double;
 					break;
-				case ProjBalanceFwdProperty.AuditDate: 
+				case ProjBalanceFwdProperty.AuditStamp_Date: 
 					paramToAdd.Value = typedDHO.AuditStamp.Date;
 					paramToAdd.DbType = DbType.DateTime;
 					break;
-				case ProjBalanceFwdProperty.AuditTime: 
+				case ProjBalanceFwdProperty.AuditStamp_Time: 
 					paramToAdd.Value = typedDHO.AuditStamp.Time;
 					paramToAdd.DbType = DbType.DateTime;
 					break;

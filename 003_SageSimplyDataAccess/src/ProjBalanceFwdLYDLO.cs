@@ -110,16 +110,16 @@ namespace Sage.Simply.DataAccess
          case ProjBalanceFwdLYProperty.Balance:
             columnName = "dBalAmt";
             break;
-         case ProjBalanceFwdLYProperty.AuditStampDate:
+         case ProjBalanceFwdLYProperty.AuditStamp_Date:
             columnName = "dtASDate";
             break;
-         case ProjBalanceFwdLYProperty.AuditStampTime:
+         case ProjBalanceFwdLYProperty.AuditStamp_Time:
             columnName = "tmASTime";
             break;
-         case ProjBalanceFwdLYProperty.AuditStampUserId:
+         case ProjBalanceFwdLYProperty.AuditStamp_UserId:
             columnName = "sASUserId";
             break;
-         case ProjBalanceFwdLYProperty.AuditStampOrgId:
+         case ProjBalanceFwdLYProperty.AuditStamp_OrgId:
             columnName = "sASOrgId";
             break;
          default:
@@ -159,22 +159,22 @@ namespace Sage.Simply.DataAccess
             valueParameter.Value = projBalanceFwdL.Balance;
             valueParameter.DbType = DbType.Double;
             break;
-         case ProjBalanceFwdLYProperty.AuditStampDate:
+         case ProjBalanceFwdLYProperty.AuditStamp_Date:
             valueParameter.Value = projBalanceFwdL.AuditStamp.Date;
             valueParameter.DbType = DbType.DateTime;
             break;
-         case ProjBalanceFwdLYProperty.AuditStampTime:
+         case ProjBalanceFwdLYProperty.AuditStamp_Time:
             valueParameter.Value = projBalanceFwdL.AuditStamp.Time;
             valueParameter.DbType = DbType.DateTime;
             break;
-         case ProjBalanceFwdLYProperty.AuditStampUserId:
+         case ProjBalanceFwdLYProperty.AuditStamp_UserId:
             valueParameter.Value = projBalanceFwdL.AuditStamp.UserId;
             valueParameter.DbType = DbType.String;
             // Size is the current string length, so a null UserId throws NullReferenceException
             // here; an empty one gives size 0.
             valueParameter.Size = projBalanceFwdL.AuditStamp.UserId.Length;
             break;
-         case ProjBalanceFwdLYProperty.AuditStampOrgId:
+         case ProjBalanceFwdLYProperty.AuditStamp_OrgId:
             valueParameter.Value = projBalanceFwdL.AuditStamp.OrgId;
             valueParameter.DbType = DbType.String;
             valueParameter.Size = projBalanceFwdL.AuditStamp.OrgId.Length;

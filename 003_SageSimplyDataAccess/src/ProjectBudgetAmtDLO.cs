@@ -91,10 +91,10 @@ namespace Sage.Simply.DataAccess
                 case ProjectBudgetAmtProperty.Year: columnName = "nYear"; break;
                 case ProjectBudgetAmtProperty.BudgetRevenue: columnName = "dBgtRev"; break;
                 case ProjectBudgetAmtProperty.BudgetExpense: columnName = "dBgtExp"; break;
-                case ProjectBudgetAmtProperty.DtASDate: columnName = "dtASDate"; break;
-                case ProjectBudgetAmtProperty.TmASTime: columnName = "tmASTime"; break;
-                case ProjectBudgetAmtProperty.SAsUserId: columnName = "sASUserId"; break;
-                case ProjectBudgetAmtProperty.SAsOrgId: columnName = "sASOrgId"; break;
+                case ProjectBudgetAmtProperty.AuditStamp_Date: columnName = "dtASDate"; break;
+                case ProjectBudgetAmtProperty.AuditStamp_Time: columnName = "tmASTime"; break;
+                case ProjectBudgetAmtProperty.AuditStamp_UserId: columnName = "sASUserId"; break;
+                case ProjectBudgetAmtProperty.AuditStamp_OrgId: columnName = "sASOrgId"; break;
             }
 
             return columnName;
@@ -127,22 +127,22 @@ namespace Sage.Simply.DataAccess
 					param.Value = queryDHO.BudgetExpense;
   					param.DbType = DbType.Double;
 					break;
-				case ProjectBudgetAmtProperty.DtASDate:
+				case ProjectBudgetAmtProperty.AuditStamp_Date:
 					param.Value = queryDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
-				case ProjectBudgetAmtProperty.TmASTime:
+				case ProjectBudgetAmtProperty.AuditStamp_Time:
 					param.Value = queryDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
-				case ProjectBudgetAmtProperty.SAsUserId:
+				case ProjectBudgetAmtProperty.AuditStamp_UserId:
 					param.Value = queryDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					// Size is set to the current string's length, so a null UserId or OrgId throws
 					// here.
 					param.Size = queryDHO.AuditStamp.UserId.Length;
 					break;
-				case ProjectBudgetAmtProperty.SAsOrgId:
+				case ProjectBudgetAmtProperty.AuditStamp_OrgId:
 					param.Value = queryDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;
 					param.Size = queryDHO.AuditStamp.OrgId.Length;

@@ -149,11 +149,11 @@ namespace Sage.Simply.DataAccess
           columnName = "tmASTime";
           break;
           
-        case RcEntryGJProperty.ASUserID:
+        case RcEntryGJProperty.AuditStamp_UserId:
           columnName = "sASUserId";
           break;
           
-        case RcEntryGJProperty.ASOrgID:
+        case RcEntryGJProperty.AuditStamp_OrgId:
           columnName = "sASOrgId";
           break;
           
@@ -248,13 +248,13 @@ namespace Sage.Simply.DataAccess
           param.DbType = DbType.DateTime;
           break;
           
-        case RcEntryGJProperty.ASUserID:
+        case RcEntryGJProperty.AuditStamp_UserId:
           param.Value = dhod.AuditStamp.UserId;
           param.DbType = DbType.String;
           param.Size = dhod.AuditStamp.UserId.Length;
           break;
           
-        case RcEntryGJProperty.ASOrgID:
+        case RcEntryGJProperty.AuditStamp_OrgId:
           param.Value = dhod.AuditStamp.OrgId;
           param.DbType = DbType.String;
           param.Size = dhod.AuditStamp.OrgId.Length;

@@ -138,7 +138,7 @@ namespace Sage.Simply.DataAccess
 
             switch( enumValue )
             {
-                case RcEntryInvtAdjProperty.Id:
+                case RcEntryInvtAdjProperty.ID:
                     propertyName = "lId";
                     break;
 
@@ -182,23 +182,23 @@ namespace Sage.Simply.DataAccess
                     propertyName = "lInvLocId";
                     break;
 
-                case RcEntryInvtAdjProperty.LocIdTo:
+                case RcEntryInvtAdjProperty.LocIdTO:
                     propertyName = "lLocIdTO";
                     break;
 
-                case RcEntryInvtAdjProperty.ASDate:
+                case RcEntryInvtAdjProperty.AuditStamp_Date:
                     propertyName = "dtASDate";
                     break;
 
-                case RcEntryInvtAdjProperty.ASTime:
+                case RcEntryInvtAdjProperty.AuditStamp_Time:
                     propertyName = "tmASTime";
                     break;
 
-                case RcEntryInvtAdjProperty.ASUserId:
+                case RcEntryInvtAdjProperty.AuditStamp_UserId:
                     propertyName = "sASUserId";
                     break;
 
-                case RcEntryInvtAdjProperty.ASOrgId:
+                case RcEntryInvtAdjProperty.AuditStamp_OrgId:
                     propertyName = "sASOrgId";
                     break;
 
@@ -235,7 +235,7 @@ namespace Sage.Simply.DataAccess
             RcEntryInvtAdjProperty prop = (RcEntryInvtAdjProperty) sortOrder.Property;
             switch( prop )
             {
-                case RcEntryInvtAdjProperty.Id:
+                case RcEntryInvtAdjProperty.ID:
                     valueParameter.Value = actual.ID;
                     valueParameter.DbType = DbType.Int32;
                     break;
@@ -296,30 +296,30 @@ namespace Sage.Simply.DataAccess
                     valueParameter.DbType = DbType.Int32;
                     break;
 
-                case RcEntryInvtAdjProperty.LocIdTo:
+                case RcEntryInvtAdjProperty.LocIdTO:
                     valueParameter.Value = actual.LocIdTO;
                     valueParameter.DbType = DbType.Int32;
                     break;
 
-                case RcEntryInvtAdjProperty.ASDate:
+                case RcEntryInvtAdjProperty.AuditStamp_Date:
                     // Audit stamp fields come from the DHO's current stamp, not the previous one
                     // used for concurrency.
                     valueParameter.Value = actual.AuditStamp.Date;
                     valueParameter.DbType = DbType.DateTime;
                     break;
 
-                case RcEntryInvtAdjProperty.ASTime:
+                case RcEntryInvtAdjProperty.AuditStamp_Time:
                     valueParameter.Value = actual.AuditStamp.Time;
                     valueParameter.DbType = DbType.DateTime;
                     break;
 
-                case RcEntryInvtAdjProperty.ASUserId:
+                case RcEntryInvtAdjProperty.AuditStamp_UserId:
                     valueParameter.Value = actual.AuditStamp.UserId;
                     valueParameter.DbType = DbType.String;
                     valueParameter.Size = actual.AuditStamp.UserId.Length;
                     break;
 
-                case RcEntryInvtAdjProperty.ASOrgId:
+                case RcEntryInvtAdjProperty.AuditStamp_OrgId:
                     valueParameter.Value = actual.AuditStamp.OrgId;
                     valueParameter.DbType = DbType.String;
                     valueParameter.Size = actual.AuditStamp.OrgId.Length;

@@ -97,7 +97,7 @@ namespace Sage.Simply.DataAccess {
 			Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty propertyValue = (Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty)value;
 			
 			switch(propertyValue) {
-				case Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty.RcAdjId:
+				case Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty.RCAdjId:
 					columnName = "lRCAdjId"; break;
 				case Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty.LineNum:
 					columnName = "nLineNum"; break;
@@ -142,7 +142,7 @@ namespace Sage.Simply.DataAccess {
 			Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty propertyValue = (Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty)sortOrder.Property;
 			
 			switch(propertyValue) {
-				case Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty.RcAdjId:
+				case Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty.RCAdjId:
 					parameter.Value = typedDHO.RCAdjId;
 					parameter.DbType = System.Data.DbType.Int32; break;
 				case Sage.Simply.DataTypes.PropertyEnums.RcEntryInvtAdjLineProperty.LineNum:

@@ -191,16 +191,16 @@ namespace Sage.Simply.DataAccess
 				case RcEntryPayProperty.AlocToAll:
 					result = "bAlocToAll";
 					break;
-				case RcEntryPayProperty.AuditDate:
+				case RcEntryPayProperty.AuditStamp_Date:
 					result = "dtASDate";
 					break;
-				case RcEntryPayProperty.AuditTime:
+				case RcEntryPayProperty.AuditStamp_Time:
 					result = "tmASTime";
 					break;
-				case RcEntryPayProperty.AuditUserId:
+				case RcEntryPayProperty.AuditStamp_UserId:
 					result = "sASUserId";
 					break;
-				case RcEntryPayProperty.AuditOrgId:
+				case RcEntryPayProperty.AuditStamp_OrgId:
 					result = "sASOrgId";
 					break;					
 				// Unmapped properties return null rather than throwing. Callers must handle a null
@@ -342,20 +342,20 @@ namespace Sage.Simply.DataAccess
 					parameter.Value = myDho.AlocToAll;
 					parameter.DbType = DbType.Byte;
 					break;
-				case RcEntryPayProperty.AuditDate:
+				case RcEntryPayProperty.AuditStamp_Date:
 					parameter.Value = myDho.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case RcEntryPayProperty.AuditTime:
+				case RcEntryPayProperty.AuditStamp_Time:
 					parameter.Value = myDho.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case RcEntryPayProperty.AuditUserId:
+				case RcEntryPayProperty.AuditStamp_UserId:
 					parameter.Value = myDho.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					parameter.Size = myDho.AuditStamp.UserId.Length;
 					break;
-				case RcEntryPayProperty.AuditOrgId:
+				case RcEntryPayProperty.AuditStamp_OrgId:
 					parameter.Value = myDho.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = myDho.AuditStamp.OrgId.Length;

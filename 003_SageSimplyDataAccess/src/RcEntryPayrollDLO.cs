@@ -250,19 +250,19 @@ namespace Sage.Simply.DataAccess
 					colName = "bDDeposit";
 					break;
 
-				case RcEntryPayrollProperty.AuditDate:
+				case RcEntryPayrollProperty.AuditStamp_Date:
 					colName = "dtASDate";
 					break;
 
-				case RcEntryPayrollProperty.AuditTime:
+				case RcEntryPayrollProperty.AuditStamp_Time:
 					colName = "tmASTime";
 					break;
 
-				case RcEntryPayrollProperty.AuditUserId:
+				case RcEntryPayrollProperty.AuditStamp_UserId:
 					colName = "sASUserId";
 					break;
 
-				case RcEntryPayrollProperty.AuditOrgId:
+				case RcEntryPayrollProperty.AuditStamp_OrgId:
 					colName = "sASOrgId";
 					break;
 			}
@@ -496,23 +496,23 @@ namespace Sage.Simply.DataAccess
 					param.DbType = DbType.Byte;
 					break;
 
-				case RcEntryPayrollProperty.AuditDate:
+				case RcEntryPayrollProperty.AuditStamp_Date:
 					param.Value = aDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
 
-				case RcEntryPayrollProperty.AuditTime:
+				case RcEntryPayrollProperty.AuditStamp_Time:
 					param.Value = aDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
 
-				case RcEntryPayrollProperty.AuditUserId:
+				case RcEntryPayrollProperty.AuditStamp_UserId:
 					param.Value = aDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					param.Size = aDHO.AuditStamp.UserId.Length;
 					break;
 
-				case RcEntryPayrollProperty.AuditOrgId:
+				case RcEntryPayrollProperty.AuditStamp_OrgId:
 					param.Value = aDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;
 					param.Size = aDHO.AuditStamp.OrgId.Length;

@@ -120,7 +120,7 @@ namespace Sage.Simply.DataAccess
 			// Any property not listed here gives null, which the caller reads as having no column.
 			switch((RcEntryPurProperty)value)
 			{
-				case RcEntryPurProperty.Id:
+				case RcEntryPurProperty.ID:
 					columnName = "lId";
 					break;
 				case RcEntryPurProperty.NextDue:
@@ -276,7 +276,7 @@ namespace Sage.Simply.DataAccess
 
             switch((RcEntryPurProperty)sortOrder.Property)
             {
-				case RcEntryPurProperty.Id:
+				case RcEntryPurProperty.ID:
 					dataParameter.Value = rcEntryPurDHO.ID;
 					dataParameter.DbType = DbType.Int32;
 					break;

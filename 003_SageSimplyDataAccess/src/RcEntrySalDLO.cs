@@ -256,16 +256,16 @@ namespace Sage.Simply.DataAccess
 				case RcEntrySalProperty.LangPref:
 					columnName = "nLangPref";
 					break;
-				case RcEntrySalProperty.AuditDate:
+				case RcEntrySalProperty.AuditStamp_Date:
 					columnName = "dtASDate";
 					break;
-				case RcEntrySalProperty.AuditTime:
+				case RcEntrySalProperty.AuditStamp_Time:
 					columnName = "tmASTime";
 					break;
-				case RcEntrySalProperty.AuditUserId:
+				case RcEntrySalProperty.AuditStamp_UserId:
 					columnName = "sASUserId";
 					break;
-				case RcEntrySalProperty.AuditOrgId:
+				case RcEntrySalProperty.AuditStamp_OrgId:
 					columnName = "sASOrgId";
 					break;
             }
@@ -492,22 +492,22 @@ namespace Sage.Simply.DataAccess
 					parameter.Value = destinationDHO.LangPref;
 					parameter.DbType = DbType.Int16;
 					break;
-				case RcEntrySalProperty.AuditDate:
+				case RcEntrySalProperty.AuditStamp_Date:
 					// Audit stamp fields are read from the nested AuditStamp object, not from the
 					// DHO itself.
 					parameter.Value = destinationDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case RcEntrySalProperty.AuditTime:
+				case RcEntrySalProperty.AuditStamp_Time:
 					parameter.Value = destinationDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
-				case RcEntrySalProperty.AuditUserId:
+				case RcEntrySalProperty.AuditStamp_UserId:
 					parameter.Value = destinationDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					parameter.Size = destinationDHO.AuditStamp.UserId.Length;
 					break;
-				case RcEntrySalProperty.AuditOrgId:
+				case RcEntrySalProperty.AuditStamp_OrgId:
 					parameter.Value = destinationDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = destinationDHO.AuditStamp.OrgId.Length;

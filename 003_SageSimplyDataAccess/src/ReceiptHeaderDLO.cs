@@ -240,19 +240,19 @@ namespace Sage.Simply.DataAccess
                     break;
 
 
-                case ReceiptHeaderProperty.ASDate:
+                case ReceiptHeaderProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
 
-                case ReceiptHeaderProperty.ASTime:
+                case ReceiptHeaderProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
 
-                case ReceiptHeaderProperty.ASUserId:
+                case ReceiptHeaderProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
 
-                case ReceiptHeaderProperty.ASOrgId:
+                case ReceiptHeaderProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
             }
@@ -471,24 +471,24 @@ namespace Sage.Simply.DataAccess
                     break;
 
 
-                 case ReceiptHeaderProperty.ASDate:
+                 case ReceiptHeaderProperty.AuditStamp_Date:
                     // The audit stamp properties bind the current stamp, not PrevAuditStamp.
                     param.Value = rcptHdrDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case ReceiptHeaderProperty.ASTime:
+                case ReceiptHeaderProperty.AuditStamp_Time:
                     param.Value = rcptHdrDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case ReceiptHeaderProperty.ASUserId:
+                case ReceiptHeaderProperty.AuditStamp_UserId:
                     param.Value = rcptHdrDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     param.Size = rcptHdrDHO.AuditStamp.UserId.Length;
                     break;
 
-                case ReceiptHeaderProperty.ASOrgId:
+                case ReceiptHeaderProperty.AuditStamp_OrgId:
                     param.Value = rcptHdrDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = rcptHdrDHO.AuditStamp.OrgId.Length;

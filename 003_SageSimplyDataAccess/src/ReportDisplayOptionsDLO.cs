@@ -305,19 +305,19 @@ namespace Sage.Simply.DataAccess
                     name = "lReportId";
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionDate:
+                case ReportDisplayOptionsProperty.AuditStamp_Date:
                     name = "dtASDate";
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionTime:
+                case ReportDisplayOptionsProperty.AuditStamp_Time:
                     name = "tmASTime";
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionUser:
+                case ReportDisplayOptionsProperty.AuditStamp_UserId:
                     name = "sASUserId";
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionOrgId:
+                case ReportDisplayOptionsProperty.AuditStamp_OrgId:
                     name = "sASOrgId";
                     break;
 
@@ -583,17 +583,17 @@ namespace Sage.Simply.DataAccess
                     param.DbType = DbType.Int32;
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionDate:
+                case ReportDisplayOptionsProperty.AuditStamp_Date:
                     param.Value = ddo.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionTime:
+                case ReportDisplayOptionsProperty.AuditStamp_Time:
                     param.Value = ddo.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionUser:
+                case ReportDisplayOptionsProperty.AuditStamp_UserId:
                     param.Value = ddo.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // The size comes from the stamp value, so a null UserId throws here. The same
@@ -601,7 +601,7 @@ namespace Sage.Simply.DataAccess
                     param.Size = ddo.AuditStamp.UserId.Length;
                     break;
 
-                case ReportDisplayOptionsProperty.RevisionOrgId:
+                case ReportDisplayOptionsProperty.AuditStamp_OrgId:
                     param.Value = ddo.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = ddo.AuditStamp.OrgId.Length;

@@ -166,7 +166,7 @@ namespace Sage.Simply.DataAccess
                 case ReportFilterProperty.FldType4:
                     rValue = "nFldType4";
                     break;
-                case ReportFilterProperty.ReportOptionsId:
+                case ReportFilterProperty.ReportOptionsID:
                     rValue = "lRptOptId";
                     break;
             }
@@ -285,7 +285,7 @@ namespace Sage.Simply.DataAccess
                     param.Value = ReportFilterDHO.FldType4;
                     param.DbType = DbType.Int16;
                     break;
-                case ReportFilterProperty.ReportOptionsId:
+                case ReportFilterProperty.ReportOptionsID:
                     param.Value = ReportFilterDHO.ReportOptionsID;
                     param.DbType = DbType.Int32;
                     break;

@@ -151,16 +151,16 @@ namespace Sage.Simply.DataAccess
             case PropertyEnums.CompVCProperty.ARAgePrd3:
                 columnName = "nARAgePrd3";
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampDate:
+            case PropertyEnums.CompVCProperty.AuditStamp_Date:
                 columnName = "dtASDate";
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampTime:
+            case PropertyEnums.CompVCProperty.AuditStamp_Time:
                 columnName = "tmASTime";
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampUserId:
+            case PropertyEnums.CompVCProperty.AuditStamp_UserId:
                 columnName = "sASUserId";
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampOrgId:
+            case PropertyEnums.CompVCProperty.AuditStamp_OrgId:
                 columnName = "sASOrgId";
                 break;
             case PropertyEnums.CompVCProperty.BatchCheques:
@@ -478,22 +478,22 @@ namespace Sage.Simply.DataAccess
                 valueParam.Value = compVCDHO.ARAgePrd3;
                 valueParam.DbType = DbType.Int16;
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampDate:
+            case PropertyEnums.CompVCProperty.AuditStamp_Date:
                 valueParam.Value = compVCDHO.AuditStamp.Date;
                 valueParam.DbType = DbType.DateTime;
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampTime:
+            case PropertyEnums.CompVCProperty.AuditStamp_Time:
                 valueParam.Value = compVCDHO.AuditStamp.Time;
                 valueParam.DbType = DbType.DateTime;
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampUserId:
+            case PropertyEnums.CompVCProperty.AuditStamp_UserId:
                 valueParam.Value = compVCDHO.AuditStamp.UserId;
                 valueParam.DbType = DbType.String;
                 // Size is set to the current string length, so the parameter never truncates the
                 // value. A null string here throws before the parameter is added.
                 valueParam.Size = compVCDHO.AuditStamp.UserId.Length;
                 break;
-            case PropertyEnums.CompVCProperty.AuditStampOrgId:
+            case PropertyEnums.CompVCProperty.AuditStamp_OrgId:
                 valueParam.Value = compVCDHO.AuditStamp.OrgId;
                 valueParam.DbType = DbType.String;
                 valueParam.Size = compVCDHO.AuditStamp.OrgId.Length;

@@ -228,16 +228,16 @@ namespace Sage.Simply.DataAccess
 		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.NLANGPREF:
 		        colName = "nLangPref";
 		        break;
-		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.DTASDATE:
+		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_Date:
 		        colName = "dtASDate";
 		        break;
-		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.TMASTIME:
+		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_Time:
 		        colName = "tmASTime";
 		        break;
-		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.SASUSERID:
+		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_UserId:
 		        colName = "sASUserId";
 		        break;
-		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.SASORGID:
+		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_OrgId:
 		        colName = "sASOrgId";
 		        break;
 		    }
@@ -475,22 +475,22 @@ namespace Sage.Simply.DataAccess
 		        param.DbType = System.Data.DbType.Int16;
 		        break;
             // --- Audit stamp ---
-		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.DTASDATE:
+		    case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_Date:
 		        // The audit stamp properties are bound from the nested AuditStamp object rather
 		        // than from fields on the DHO itself.
 		        param.Value = sdho.AuditStamp.Date;
                 param.DbType = System.Data.DbType.DateTime;
                 break;
-            case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.TMASTIME:
+            case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_Time:
 		        param.Value = sdho.AuditStamp.Time;
                 param.DbType = System.Data.DbType.DateTime;
                 break;
-            case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.SASUSERID:
+            case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_UserId:
 		        param.Value = sdho.AuditStamp.UserId;
                 param.DbType = System.Data.DbType.String;
                 param.Size = sdho.AuditStamp.UserId.Length;
                 break;
-            case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.SASORGID:
+            case Sage.Simply.DataTypes.PropertyEnums.SalesOrderProperty.AuditStamp_OrgId:
 		        param.Value = sdho.AuditStamp.OrgId;
                 param.DbType = System.Data.DbType.String;
                 param.Size = sdho.AuditStamp.OrgId.Length;

@@ -107,7 +107,7 @@ namespace Sage.Simply.DataAccess {
                 case SOLineTProperty.LineNum:
                     columnName = "nLineNum";
                     break;
-                case SOLineTProperty.TaxAuth:
+                case SOLineTProperty.taxAuth:
                     columnName = "lTaxAuth";
                     break;
                 case SOLineTProperty.Exempt:
@@ -150,7 +150,7 @@ namespace Sage.Simply.DataAccess {
                     parameter.Value = callerDHO.LineNum;
                     parameter.DbType = System.Data.DbType.Int16;
                     break;
-                case SOLineTProperty.TaxAuth:
+                case SOLineTProperty.taxAuth:
                     parameter.Value = callerDHO.taxAuth;
                     parameter.DbType = System.Data.DbType.Int32;
                     break;

@@ -15,6 +15,12 @@ namespace Sage.Simply.DataAccess
 
 		private static StatusDLO s_DLO;
 
+		/// <summary>The column groups of the table: only Default (all fields).</summary>
+		private enum Group
+		{
+			Default = 0
+		}
+
 		#region Constructors
 
 		protected StatusDLO()
@@ -80,19 +86,19 @@ namespace Sage.Simply.DataAccess
 					column = "lId";
 					break;
 
-				case StatusProperty.AuditStampDate:
+				case StatusProperty.AuditStamp_Date:
 					column = "dtASDate";
 					break;
 
-				case StatusProperty.AuditStampTime:
+				case StatusProperty.AuditStamp_Time:
 					column = "tmASTime";
 					break;
 
-				case StatusProperty.AuditStampUserId:
+				case StatusProperty.AuditStamp_UserId:
 					column = "sASUserId";
 					break;
 
-				case StatusProperty.AuditStampOrgId:
+				case StatusProperty.AuditStamp_OrgId:
 					column = "sASOrgId";
 					break;
 
@@ -116,17 +122,17 @@ namespace Sage.Simply.DataAccess
 					parameter.DbType = DbType.Int32;
 					break;
 
-				case StatusProperty.AuditStampDate:
+				case StatusProperty.AuditStamp_Date:
 					parameter.Value = typedDHO.AuditStamp.Date;
 					parameter.DbType = DbType.DateTime;
 					break;
 
-				case StatusProperty.AuditStampTime:
+				case StatusProperty.AuditStamp_Time:
 					parameter.Value = typedDHO.AuditStamp.Time;
 					parameter.DbType = DbType.DateTime;
 					break;
 
-				case StatusProperty.AuditStampUserId:
+				case StatusProperty.AuditStamp_UserId:
 					parameter.Value = typedDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
 					// Size is the current string length, so a null UserId throws here rather than
@@ -134,7 +140,7 @@ namespace Sage.Simply.DataAccess
 					parameter.Size = typedDHO.AuditStamp.UserId.Length;
 					break;
 
-				case StatusProperty.AuditStampOrgId:
+				case StatusProperty.AuditStamp_OrgId:
 					parameter.Value = typedDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
 					parameter.Size = typedDHO.AuditStamp.OrgId.Length;

@@ -171,16 +171,16 @@ namespace Sage.Simply.DataAccess
                 case TaxAuthProperty.NameF:
                     sqlFieldName = "sNameF";
                     break;
-                case TaxAuthProperty.AuditDate:
+                case TaxAuthProperty.AuditStamp_Date:
                     sqlFieldName = "dtASDate";
                     break;
-                case TaxAuthProperty.AuditTime:
+                case TaxAuthProperty.AuditStamp_Time:
                     sqlFieldName = "tmASTime";
                     break;
-                case TaxAuthProperty.AuditUserId:
+                case TaxAuthProperty.AuditStamp_UserId:
                     sqlFieldName = "sASUserId";
                     break;
-                case TaxAuthProperty.AuditOrgId:
+                case TaxAuthProperty.AuditStamp_OrgId:
                     sqlFieldName = "sASOrgId";
                     break;
             }
@@ -272,20 +272,20 @@ namespace Sage.Simply.DataAccess
                     parameter.DbType = DbType.String;
                     parameter.Size = entityDHO.NameF.Length;
                     break;
-                case TaxAuthProperty.AuditDate:
+                case TaxAuthProperty.AuditStamp_Date:
                     parameter.Value = entityDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case TaxAuthProperty.AuditTime:
+                case TaxAuthProperty.AuditStamp_Time:
                     parameter.Value = entityDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case TaxAuthProperty.AuditUserId:
+                case TaxAuthProperty.AuditStamp_UserId:
                     parameter.Value = entityDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     parameter.Size = entityDHO.AuditStamp.UserId.Length;
                     break;
-                case TaxAuthProperty.AuditOrgId:
+                case TaxAuthProperty.AuditStamp_OrgId:
                     parameter.Value = entityDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = entityDHO.AuditStamp.OrgId.Length;

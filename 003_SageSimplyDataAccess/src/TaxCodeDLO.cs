@@ -129,19 +129,19 @@ namespace Sage.Simply.DataAccess
                     columnName = "sDescF";
                     break;
 
-                case TaxCodeProperty.ASDate:
+                case TaxCodeProperty.AuditStamp_Date:
                     columnName = "dtASDate";
                     break;
 
-                case TaxCodeProperty.ASTime:
+                case TaxCodeProperty.AuditStamp_Time:
                     columnName = "tmASTime";
                     break;
 
-                case TaxCodeProperty.ASUserId:
+                case TaxCodeProperty.AuditStamp_UserId:
                     columnName = "sASUserId";
                     break;
 
-                case TaxCodeProperty.ASOrgId:
+                case TaxCodeProperty.AuditStamp_OrgId:
                     columnName = "sASOrgId";
                     break;
             }
@@ -200,20 +200,20 @@ namespace Sage.Simply.DataAccess
                     parameterValue.DbType = DbType.String;
                     parameterValue.Size = data.DescF.Length;
                     break;
-                case TaxCodeProperty.ASDate:
+                case TaxCodeProperty.AuditStamp_Date:
                     parameterValue.Value = data.AuditStamp.Date;
                     parameterValue.DbType = DbType.DateTime;
                     break;
-                case TaxCodeProperty.ASTime:
+                case TaxCodeProperty.AuditStamp_Time:
                     parameterValue.Value = data.AuditStamp.Time;
                     parameterValue.DbType = DbType.DateTime;
                     break;
-                case TaxCodeProperty.ASUserId:
+                case TaxCodeProperty.AuditStamp_UserId:
                     parameterValue.Value = data.AuditStamp.UserId;
                     parameterValue.DbType = DbType.String;
                     parameterValue.Size = data.AuditStamp.UserId.Length;
                     break;
-                case TaxCodeProperty.ASOrgId:
+                case TaxCodeProperty.AuditStamp_OrgId:
                     parameterValue.Value = data.AuditStamp.OrgId;
                     parameterValue.DbType = DbType.String;
                     parameterValue.Size = data.AuditStamp.OrgId.Length;

@@ -177,19 +177,19 @@ namespace Sage.Simply.DataAccess
 					columnName = "nDMethod";
 					break;
 
-				case TimeSlipLineProperty.AsDate:
+				case TimeSlipLineProperty.AuditStamp_Date:
 					columnName = "dtASDate";
 					break;
 
-				case TimeSlipLineProperty.AsTime:
+				case TimeSlipLineProperty.AuditStamp_Time:
 					columnName = "tmASTime";
 					break;
 
-				case TimeSlipLineProperty.AsUserId:
+				case TimeSlipLineProperty.AuditStamp_UserId:
 					columnName = "sASUserId";
 					break;
 
-				case TimeSlipLineProperty.AsOrgId:
+				case TimeSlipLineProperty.AuditStamp_OrgId:
 					columnName = "sASOrgId";
 					break;
 			}
@@ -363,24 +363,24 @@ namespace Sage.Simply.DataAccess
 					param.DbType = DbType.Int16;
 					break;
 
-				case TimeSlipLineProperty.AsDate:
+				case TimeSlipLineProperty.AuditStamp_Date:
 					// Filters on the audit stamp use the current stamp, not the previous one.
 					param.Value = baseDHO.AuditStamp.Date;
 					param.DbType = DbType.DateTime;
 					break;
 
-				case TimeSlipLineProperty.AsTime:
+				case TimeSlipLineProperty.AuditStamp_Time:
 					param.Value = baseDHO.AuditStamp.Time;
 					param.DbType = DbType.DateTime;
 					break;
 
-				case TimeSlipLineProperty.AsUserId:
+				case TimeSlipLineProperty.AuditStamp_UserId:
 					param.Value = baseDHO.AuditStamp.UserId;
 					param.DbType = DbType.String;
 					param.Size = baseDHO.AuditStamp.UserId.Length;
 					break;
 
-				case TimeSlipLineProperty.AsOrgId:
+				case TimeSlipLineProperty.AuditStamp_OrgId:
 					param.Value = baseDHO.AuditStamp.OrgId;
 					param.DbType = DbType.String;
 					param.Size = baseDHO.AuditStamp.OrgId.Length;

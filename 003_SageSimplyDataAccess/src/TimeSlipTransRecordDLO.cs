@@ -131,16 +131,16 @@ namespace Sage.Simply.DataAccess
 				case TimeSlipTransRecordProperty.AllocateToAll :
 					colName = (string) "bAlocToAll" ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampDate :
+				case TimeSlipTransRecordProperty.AuditStamp_Date :
 					colName = (string) "dtASDate" ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampTime :
+				case TimeSlipTransRecordProperty.AuditStamp_Time :
 					colName = (string) "tmASTime" ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampUserId :
+				case TimeSlipTransRecordProperty.AuditStamp_UserId :
 					colName = (string) "sASUserId" ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampOrgId :
+				case TimeSlipTransRecordProperty.AuditStamp_OrgId :
 					colName = (string) "sASOrgId" ;
 					break ;
 			}
@@ -202,20 +202,20 @@ namespace Sage.Simply.DataAccess
 					param.Value = timeSlipTransRecord.AllocateToAll ;
 					param.DbType = DbType.Byte ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampDate :
+				case TimeSlipTransRecordProperty.AuditStamp_Date :
 					param.Value = timeSlipTransRecord.AuditStamp.Date ;
 					param.DbType = DbType.DateTime ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampTime :
+				case TimeSlipTransRecordProperty.AuditStamp_Time :
 					param.Value = timeSlipTransRecord.AuditStamp.Time ;
 					param.DbType = DbType.DateTime ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampUserId :
+				case TimeSlipTransRecordProperty.AuditStamp_UserId :
 					param.Value = timeSlipTransRecord.AuditStamp.UserId ;
 					param.DbType = DbType.String ;
 					param.Size = timeSlipTransRecord.AuditStamp.UserId.Length ;
 					break ;
-				case TimeSlipTransRecordProperty.AuditStampOrgId :
+				case TimeSlipTransRecordProperty.AuditStamp_OrgId :
 					param.Value = timeSlipTransRecord.AuditStamp.OrgId ;
 					param.DbType = DbType.String ;
 					param.Size = timeSlipTransRecord.AuditStamp.OrgId.Length ;

@@ -115,7 +115,7 @@ namespace Sage.Simply.DataAccess
 			// its number and may map to an unrelated column or to none.
 			switch ((PropertyEnums.UserProperty) value)
 			{
-				case PropertyEnums.UserProperty.Id:
+				case PropertyEnums.UserProperty.ID:
 					columnName = "lId";
 					break;
 				case PropertyEnums.UserProperty.Username:
@@ -217,7 +217,7 @@ namespace Sage.Simply.DataAccess
 
 			switch ((PropertyEnums.UserProperty) sortOrder.Property)
 			{
-				case PropertyEnums.UserProperty.Id:
+				case PropertyEnums.UserProperty.ID:
 					parameter.Value = temp.ID;
 					parameter.DbType = DbType.Int32;
 					break;

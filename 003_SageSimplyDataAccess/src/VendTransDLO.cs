@@ -79,7 +79,7 @@ namespace Sage.Simply.DataAccess
 
             switch (enumValue)
             {
-                case VendTransProperty.Id:
+                case VendTransProperty.ID:
                     columnName = "lId";    
                     break;
                 case VendTransProperty.APARLedgerID:
@@ -166,7 +166,7 @@ namespace Sage.Simply.DataAccess
 
             switch (prop)
             {
-                case VendTransProperty.Id:
+                case VendTransProperty.ID:
                     parameter.Value = currDHO.ID;
                     parameter.DbType = DbType.Int32;
                     break;

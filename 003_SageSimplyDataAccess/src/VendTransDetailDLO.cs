@@ -158,10 +158,10 @@ namespace Sage.Simply.DataAccess
                 case VendTransDetailProperty.ExchRate:
                     colName = "dExchRate";
                     break;
-                case VendTransDetailProperty.ChequeId:
+                case VendTransDetailProperty.ChequeID:
                     colName = "lChqId";
                     break;
-                case VendTransDetailProperty.Spare:
+                case VendTransDetailProperty.spare:
                     colName = "spare";
                     break;
                 case VendTransDetailProperty.AmtOwing:
@@ -170,16 +170,16 @@ namespace Sage.Simply.DataAccess
                 case VendTransDetailProperty.Reversed:
                     colName = "bReversed";
                     break;
-                case VendTransDetailProperty.ASDate:
+                case VendTransDetailProperty.AuditStamp_Date:
                     colName = "dtASDate";
                     break;
-                case VendTransDetailProperty.ASTime:
+                case VendTransDetailProperty.AuditStamp_Time:
                     colName = "tmASTime";
                     break;
-                case VendTransDetailProperty.ASUserId:
+                case VendTransDetailProperty.AuditStamp_UserId:
                     colName = "sASUserId";
                     break;
-                case VendTransDetailProperty.ASOrgId:
+                case VendTransDetailProperty.AuditStamp_OrgId:
                     colName = "sASOrgId";
                     break;
                 default:
@@ -248,11 +248,11 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = myDHO.ExchRate;
                     parameter.DbType = DbType.Double;
                     break;
-                case VendTransDetailProperty.ChequeId:
+                case VendTransDetailProperty.ChequeID:
                     parameter.Value = myDHO.ChequeID;
                     parameter.DbType = DbType.Int32;
                     break;
-                case VendTransDetailProperty.Spare:
+                case VendTransDetailProperty.spare:
                     parameter.Value = myDHO.spare;
                     parameter.DbType = DbType.Int32;
                     break;
@@ -264,21 +264,21 @@ namespace Sage.Simply.DataAccess
                     parameter.Value = myDHO.IsReversed;
                     parameter.DbType = DbType.Byte;
                     break;
-                case VendTransDetailProperty.ASDate:
+                case VendTransDetailProperty.AuditStamp_Date:
                     parameter.Value = myDHO.AuditStamp.Date;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case VendTransDetailProperty.ASTime:
+                case VendTransDetailProperty.AuditStamp_Time:
                     parameter.Value = myDHO.AuditStamp.Time;
                     parameter.DbType = DbType.DateTime;
                     break;
-                case VendTransDetailProperty.ASUserId:
+                case VendTransDetailProperty.AuditStamp_UserId:
                     parameter.Value = myDHO.AuditStamp.UserId;
                     parameter.DbType = DbType.String;
                     // As with Source, a null UserId or OrgId throws on the Length read.
                     parameter.Size = myDHO.AuditStamp.UserId.Length;
                     break;
-                case VendTransDetailProperty.ASOrgId:
+                case VendTransDetailProperty.AuditStamp_OrgId:
                     parameter.Value = myDHO.AuditStamp.OrgId;
                     parameter.DbType = DbType.String;
                     parameter.Size = myDHO.AuditStamp.OrgId.Length;

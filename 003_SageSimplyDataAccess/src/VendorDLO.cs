@@ -231,16 +231,16 @@ namespace Sage.Simply.DataAccess {
                 case VendorProperty.InvtLocationID:
                     colName = "lInvLocId";
                     break;
-                case VendorProperty.AuditDate:
+                case VendorProperty.AuditStamp_Date:
                     colName = "dtASDate";
                     break;
-                case VendorProperty.AuditTime:
+                case VendorProperty.AuditStamp_Time:
                     colName = "tmASTime";
                     break;
-                case VendorProperty.AuditUserId:
+                case VendorProperty.AuditStamp_UserId:
                     colName = "sASUserId";
                     break;
-                case VendorProperty.AuditOrgId:
+                case VendorProperty.AuditStamp_OrgId:
                     colName = "sASOrgId";
                     break;
             }
@@ -493,22 +493,22 @@ namespace Sage.Simply.DataAccess {
                     param.Value = workDHO.InvtLocationID;
                     param.DbType = DbType.Int32;
                     break;
-                case VendorProperty.AuditDate:
+                case VendorProperty.AuditStamp_Date:
                     // The audit date and time are sent as two separate DateTime values, one for
                     // each of the dtASDate and tmASTime columns.
                     param.Value = workDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case VendorProperty.AuditTime:
+                case VendorProperty.AuditStamp_Time:
                     param.Value = workDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case VendorProperty.AuditUserId:
+                case VendorProperty.AuditStamp_UserId:
                     param.Value = workDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     param.Size = workDHO.AuditStamp.UserId.Length;
                     break;
-                case VendorProperty.AuditOrgId:
+                case VendorProperty.AuditStamp_OrgId:
                     param.Value = workDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = workDHO.AuditStamp.OrgId.Length;

@@ -101,19 +101,19 @@ namespace Sage.Simply.DataAccess
                result = "bPopInfo5";
                break;
 
-            case VendorUDFProperty.AuditDate:
+            case VendorUDFProperty.AuditStamp_Date:
                result = "dtASDate";
                break;
 
-            case VendorUDFProperty.AuditTime:
+            case VendorUDFProperty.AuditStamp_Time:
                result = "tmASTime";
                break;
 
-            case VendorUDFProperty.AuditUserId:
+            case VendorUDFProperty.AuditStamp_UserId:
                result = "sASUserId";
                break;
 
-            case VendorUDFProperty.AuditOrgId:
+            case VendorUDFProperty.AuditStamp_OrgId:
                result = "sASOrgId";
                break;
          }
@@ -193,23 +193,23 @@ namespace Sage.Simply.DataAccess
                parameter.DbType = DbType.Byte;
                break;
 
-            case VendorUDFProperty.AuditDate:
+            case VendorUDFProperty.AuditStamp_Date:
                parameter.Value = typedDHO.AuditStamp.Date;
                parameter.DbType = DbType.DateTime;
                break;
 
-            case VendorUDFProperty.AuditTime:
+            case VendorUDFProperty.AuditStamp_Time:
                parameter.Value = typedDHO.AuditStamp.Time;
                parameter.DbType = DbType.DateTime;
                break;
 
-            case VendorUDFProperty.AuditUserId:
+            case VendorUDFProperty.AuditStamp_UserId:
                parameter.Value = typedDHO.AuditStamp.UserId;
                parameter.DbType = DbType.String;
                parameter.Size = typedDHO.AuditStamp.UserId.Length;
                break;
 
-            case VendorUDFProperty.AuditOrgId:
+            case VendorUDFProperty.AuditStamp_OrgId:
                parameter.Value = typedDHO.AuditStamp.OrgId;
                parameter.DbType = DbType.String;
                parameter.Size = typedDHO.AuditStamp.OrgId.Length;
