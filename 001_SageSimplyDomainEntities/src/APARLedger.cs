@@ -8,7 +8,6 @@ using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
 
-using Sage.Simply.Domain.Entities.Tasks;
 
 using Sage.Simply.Domain.Entities.Support;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataViewer.RawData;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
@@ -11,7 +10,7 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 
 using SimplyReport = Sage.Simply.DataViewer.RawData.SimplyReport;
 using ReportBase = Sage.Simply.DataViewer.RawData.ReportBase;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

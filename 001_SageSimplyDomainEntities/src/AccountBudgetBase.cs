@@ -1,7 +1,5 @@
 using System;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.Entities.Interfaces;
-using Sage.Simply.Utility;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;

@@ -3,9 +3,7 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.ConversionWrapper;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.MethodResultWrapper;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Utility;
 

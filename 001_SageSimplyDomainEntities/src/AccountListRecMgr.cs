@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Sage.Simply.BaseTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
@@ -9,7 +8,6 @@ using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.DataTypes;
-using Sage.Simply.BDF;
 using Sage.Simply.InteropToLegacy;
 
 

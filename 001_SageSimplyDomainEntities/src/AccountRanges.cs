@@ -9,7 +9,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.Domain.Base;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.DataTypes;

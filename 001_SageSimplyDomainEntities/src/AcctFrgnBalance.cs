@@ -1,10 +1,11 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 namespace Sage.Simply.Domain.Entities
 {
     using System;
     using System.Diagnostics;
     using Sage.Simply.DataTypes;
     using Simply.InteropToLegacy;
-    using Simply.Domain.Utility;
+    using global::Simply.Domain.Utility;
     using Sage.Simply.DataAccess;
     using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;

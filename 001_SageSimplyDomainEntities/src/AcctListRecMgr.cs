@@ -6,7 +6,7 @@ namespace Sage.Simply.Domain.Entities
     using Sage.Simply.Common;
     using Sage.Simply.DataAccess;
     using Sage.Simply.DataTypes;
-    using Simply.Domain.Utility;
+    using global::Simply.Domain.Utility;
 
     /// <summary>
     /// Raises its event with a null sender and null args, so handlers must not rely on either.

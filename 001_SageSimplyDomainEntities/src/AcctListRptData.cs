@@ -7,7 +7,6 @@ using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.Simply.DataAccess.Reports;
-using Sage.Simply.DataAccess.Operations;
 using Sage.Simply.Domain.Entities.Reports;
 
 namespace Sage.Simply.Domain.Entities

@@ -7,8 +7,6 @@ using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.Services;
-using Sage.Simply.Common.Toolkit.Trace;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities.Collections;
 using Simply.Domain.Utility;

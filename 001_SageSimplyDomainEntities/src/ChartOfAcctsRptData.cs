@@ -3,7 +3,6 @@ using System.Data;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Exceptions;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;

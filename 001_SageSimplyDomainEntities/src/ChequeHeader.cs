@@ -6,11 +6,8 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.DataAccessLayer;
-using Sage.Simply.Domain.Framework.DataLayer.Factories;
-using Sage.Simply.Domain.Framework.DataLayer.PropertyAccess;
 using Simply.Domain.Utility;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -6,10 +6,8 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.Common;
-using Sage.Simply.Common.Mapping;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.Pool;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

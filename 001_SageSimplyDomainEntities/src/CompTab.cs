@@ -8,7 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataViewer.RawData;
 using global::Simply.Domain.Utility;
 
 

@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 using System.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.Common;
@@ -7,8 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataProvider;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.SerializationProxies;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

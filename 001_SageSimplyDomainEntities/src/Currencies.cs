@@ -9,7 +9,6 @@ namespace Sage.Simply.Domain.Entities
     using Sage.Simply.Common;
     using Sage.Simply.DataAccess;
     using Sage.Simply.DataAccess.EntityFilters;
-    using Sage.Simply.DataAccess.SQLAccess;
     using Sage.Simply.Domain.Entities.Collections;
     using Sage.Simply.Domain.Entities.Support;
     using global::Simply.Domain.Utility;

@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
-using Sage.Simply.Common.Diagnostics;
 using Sage.Simply.DataAccess;
 
 namespace Sage.Simply.Domain.Entities

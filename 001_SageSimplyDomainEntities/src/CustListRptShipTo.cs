@@ -2,7 +2,6 @@ using System;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Exceptions;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.Simply.DataAccess;
 using Simply.Domain.Utility;

@@ -1,9 +1,9 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 using System.Diagnostics;
 using Simply.Domain.Utility;
 
 using Sage.Simply.DataAccess;
-using Sage.Simply.Common.Business;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 
-using Sage.Common.Syndication;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
@@ -9,8 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 
-using Simply.Domain.Common;
-using Simply.Domain.Interop;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

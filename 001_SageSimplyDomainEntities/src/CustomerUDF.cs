@@ -5,10 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply;
-using Sage.Simply.Data;
-using Sage.Simply.Security;
 using Sage.Simply.Common;
-using Sage.Simply.Common.ConfigurationData;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

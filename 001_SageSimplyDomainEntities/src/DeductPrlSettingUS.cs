@@ -2,15 +2,12 @@ using System;
 using System.Security.Permissions;
 
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Custom;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Custom;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.Common.BusinessLogicSupport;
 
 using Simply.Domain.Utility;
 

@@ -8,7 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Simply.Domain.Utility.Collections;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;

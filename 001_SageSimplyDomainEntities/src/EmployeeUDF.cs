@@ -4,8 +4,6 @@ namespace Sage.Simply.Domain.Entities
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
 	using Sage.DALRONO.RALNONO.Framework.Common;
-	using Sage.DALRONO.RALNONO.Framework.Common.Sorting;
-	using Sage.DALRONO.RALNONO.Framework.Common.Searching;
 	using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 	using Sage.Simply.Domain.Entities.Collections;
 	using Sage.Simply.DataAccess.Collections;

@@ -4,9 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
-using Sage.Simply.BusinessLogic;
-using Sage.Simply.BusinessLogic.Account;
-using Sage.Simply.BusinessLogic.Inventory;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 

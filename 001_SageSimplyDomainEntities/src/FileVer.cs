@@ -2,7 +2,6 @@ using System;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.RawData;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

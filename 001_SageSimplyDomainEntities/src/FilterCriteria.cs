@@ -1,8 +1,6 @@
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Common.Reports;
 using Sage.Simply.Domain.Entities.Reports.Framework;
-using Sage.Simply.DataAccess.Reports.Framework;
 
 namespace Sage.Simply.Domain.Entities
 {

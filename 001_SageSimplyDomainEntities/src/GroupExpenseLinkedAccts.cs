@@ -1,7 +1,4 @@
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.RcEntries.RcEntryGL;
-using Sage.Simply.DataAccess.RcEntries.RcEntryGJ;
-using Sage.Simply.DataAccess.RcEntries.RcEntryValues;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.DataTypes;

@@ -1,6 +1,5 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.Simply.DataTypes.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;

@@ -8,7 +8,6 @@ namespace Sage.Simply.Domain.Entities
   using Sage.DALRONO.RALNONO.Framework.DataTypes;
   using Sage.Simply.DataAccess;
   using Sage.Simply.DataAccess.Custom;
-  using Sage.Simply.DataViewer.RawData;
   using Sage.Simply.DataTypes;
   using global::Simply.Domain.Utility;  
 

@@ -5,7 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -16,7 +16,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.DataAccess.Collections;
-using Sage.Simply.DataViewer.RawData;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -8,7 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.WhereClauseBuilder;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

@@ -7,21 +7,16 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Events;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.Domain.Entities.Events;
 using Sage.Simply.Domain.Entities.Collections;
 using ExcepConstant = Simply.Domain.Utility.SimplyConstants.ExceptionHandling;
 
 using Simply.Domain.Utility;
-using Sage.Simply.Common.ApplicationServices;
-using Sage.Simply.Common.ObjectSubsystems;
-using Sage.Simply.Common.Logging.BaseClasses;
 
 namespace Sage.Simply.Domain.Entities
 {

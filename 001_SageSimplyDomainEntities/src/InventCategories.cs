@@ -4,11 +4,8 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataProvider;
 using Sage.Simply.Domain.Entities.Collections;
 using Simply.Domain.Utility;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.PanelsCommon;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.PanelsDataItems;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -9,10 +9,8 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Utility;
-using Sage.Simply.Domain.Utility.Collections;
+using global::Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.SQLServer;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.Domain.Entities.Collections;
 namespace Sage.Simply.Domain.Entities

@@ -10,7 +10,7 @@ namespace Sage.Simply.Domain.Entities
 	using Sage.Simply.DataAccess;
 	using Sage.Simply.DataAccess.Collections;
 	using Sage.Simply.DataAccess.KeyInfoWrapper;
-	using Simply.Domain.Utility;
+	using global::Simply.Domain.Utility;
 
 	/// <summary>
 	/// One record per inventory item and currency pair, holding the last purchase price paid in

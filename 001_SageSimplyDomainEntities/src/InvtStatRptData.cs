@@ -6,7 +6,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
-using Sage.Simply.BusinessLogic;
 using Sage.Simply.Domain.Entities.TransientObjects.Reports;
 using Sage.Simply.Domain.Entities.TransientObjects.Reports.InventoryReports;
 using Sage.Simply.DataViewerFramework.Data;

@@ -2,7 +2,6 @@ using System;
 using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.BusinessLogic;
 using Sage.Simply.Domain.Entities.TransientObjects.Reports;
 using Sage.Simply.Domain.Entities.TransientObjects.Reports.InventoryReports;
 

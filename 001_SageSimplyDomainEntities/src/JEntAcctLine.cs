@@ -4,8 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Rules;
-using Sage.DALRONO.RALNONO.Framework.Common.Rules.PropertyRules;
 using Sage.Simply.DataTypes;
 
 namespace Sage.Simply.Domain.Entities

@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 using System.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;

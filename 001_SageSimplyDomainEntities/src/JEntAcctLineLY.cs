@@ -1,8 +1,8 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 
 using   Sage.DALRONO.RALNONO.Framework.Common;
 using   Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using   Sage.DALRONO.RALNONO.Framework.Common.Sql;
 using   Sage.DALRONO.RALNONO.Framework.DataAccess;
 using   Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using   Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;

@@ -13,7 +13,6 @@ namespace Sage.Simply.Domain.Entities
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
-	using Sage.Simply.DataAccess.DataListStrategies;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 	
 	

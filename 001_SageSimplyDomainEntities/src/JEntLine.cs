@@ -9,7 +9,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Utility;
+using global::Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities
 {

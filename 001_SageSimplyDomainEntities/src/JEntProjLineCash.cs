@@ -5,12 +5,9 @@ using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Rules;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Rules;
-using Sage.DALRONO.RALNONO.Framework.Common.Rules.PropertyRules;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 
 namespace Sage.Simply.Domain.Entities

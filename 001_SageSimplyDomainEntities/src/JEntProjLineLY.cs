@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Filter;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
@@ -12,7 +11,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataViewer.RawData;
 using Sage.Simply.DataTypes;
 
 using Simply.Domain.Utility;

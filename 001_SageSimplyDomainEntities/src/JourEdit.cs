@@ -3,8 +3,6 @@ using System.ComponentModel;
 
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Entities.Support.AccessLayer;
-using Sage.Simply.Domain.Entities.Support.ListMgrs;
 using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -7,13 +7,11 @@ using System.Linq;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.RawData;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.DLOAttributes;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 #endregion

@@ -1,20 +1,15 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 using System.Reflection;
 using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Attributes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Common.SoftwareLicensing;
-using Sage.Simply.Common.SoftwareLicensing.Observers;
-using Sage.Simply.Common.SoftwareLicensing.Restrictions;
-using Sage.Simply.Common.SoftwareLicensing.Restrictions.Attributes;
-using Sage.Simply.Common.SoftwareLicensing.Restrictions.Operators; 
 using Sage.Simply.DataTypes;
 
 namespace Sage.Simply.Domain.Entities

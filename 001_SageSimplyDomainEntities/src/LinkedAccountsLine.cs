@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 using System.Xml.Schema;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
@@ -7,7 +8,7 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Simply.Domain.Utility;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 namespace Sage.Simply.Domain.Entities
 {
@@ -59,13 +60,11 @@ namespace Sage.Simply.Domain.Entities
 		/// This casts the base DHO to LinkedAccountsLineDHO. It holds because CreateDHO always
 		/// returns that type, and the DHO constructor passes one in.
 		/// </summary>
-		[System.Diagnostics.DebuggerStepThrough]
 		protected LinkedAccountsLineDHO MyDHO { get { return (LinkedAccountsLineDHO)DHO; } }
 		#endregion
 
 		#region Properties
 		/// <summary>Provides access to the key information class.</summary>
-		[System.Diagnostics.DebuggerStepThrough]
 		public KeyInfo<KeyInfoWrapper.LinkActKey> Key { get { return MyDHO.Key; } }
 
 		/// <summary>Overrides the DLO property in <see cref="SimplyEntity"/>.</summary>
@@ -73,7 +72,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the CompId property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 CompId
 		{
 			get { return MyDHO.CompId; }
@@ -86,7 +84,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the LineNum property.</summary>
 		/// <value>A Int16</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int16 LineNum
 		{
 			get { return MyDHO.LineNum; }
@@ -97,7 +94,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNcashV property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNcashV
 		{
 			get { return MyDHO.AcNcashV; }
@@ -109,7 +105,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNcashC property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNcashC
 		{
 			get { return MyDHO.AcNcashC; }
@@ -118,7 +113,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNcashE property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNcashE
 		{
 			get { return MyDHO.AcNcashE; }
@@ -127,7 +121,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNaccRec property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNaccRec
 		{
 			get { return MyDHO.AcNaccRec; }
@@ -136,7 +129,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNaccPay property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNaccPay
 		{
 			get { return MyDHO.AcNaccPay; }
@@ -145,7 +137,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNholOwe property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNholOwe
 		{
 			get { return MyDHO.AcNholOwe; }
@@ -154,7 +145,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNqTipPy property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNqTipPy
 		{
 			get { return MyDHO.AcNqTipPy; }
@@ -163,7 +153,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNretErn property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNretErn
 		{
 			get { return MyDHO.AcNretErn; }
@@ -172,7 +161,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNcurErn property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNcurErn
 		{
 			get { return MyDHO.AcNcurErn; }
@@ -181,7 +169,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNFrRev property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNFrRev
 		{
 			get { return MyDHO.AcNFrRev; }
@@ -190,7 +177,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNsalDis property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNsalDis
 		{
 			get { return MyDHO.AcNsalDis; }
@@ -199,7 +185,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNFrExp property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNFrExp
 		{
 			get { return MyDHO.AcNFrExp; }
@@ -208,7 +193,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNuicExp property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNuicExp
 		{
 			get { return MyDHO.AcNuicExp; }
@@ -217,7 +201,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNcppExp property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNcppExp
 		{
 			get { return MyDHO.AcNcppExp; }
@@ -226,7 +209,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNqppExp property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNqppExp
 		{
 			get { return MyDHO.AcNqppExp; }
@@ -235,7 +217,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNwcbExp property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNwcbExp
 		{
 			get { return MyDHO.AcNwcbExp; }
@@ -244,7 +225,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNqHipEx property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNqHipEx
 		{
 			get { return MyDHO.AcNqHipEx; }
@@ -253,7 +233,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNehtExp property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNehtExp
 		{
 			get { return MyDHO.AcNehtExp; }
@@ -262,7 +241,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNadcExp property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNadcExp
 		{
 			get { return MyDHO.AcNadcExp; }
@@ -271,7 +249,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNpurDis property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNpurDis
 		{
 			get { return MyDHO.AcNpurDis; }
@@ -280,7 +257,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNinvAdj property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNinvAdj
 		{
 			get { return MyDHO.AcNinvAdj; }
@@ -289,7 +265,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNTkDuty property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNTkDuty
 		{
 			get { return MyDHO.AcNTkDuty; }
@@ -298,7 +273,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNActCon property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNActCon
 		{
 			get { return MyDHO.AcNActCon; }
@@ -307,7 +281,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNinTran property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNinTran
 		{
 			get { return MyDHO.AcNinTran; }
@@ -316,7 +289,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNPrePyC property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNPrePyC
 		{
 			get { return MyDHO.AcNPrePyC; }
@@ -325,7 +297,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNPrePay property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNPrePay
 		{
 			get { return MyDHO.AcNPrePay; }
@@ -334,7 +305,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNPrePyP property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNPrePyP
 		{
 			get { return MyDHO.AcNPrePyP; }
@@ -343,7 +313,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpAP property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpAP
 		{
 			get { return MyDHO.AcNUExpAP; }
@@ -352,7 +321,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpBP property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpBP
 		{
 			get { return MyDHO.AcNUExpBP; }
@@ -361,7 +329,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpCP property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpCP
 		{
 			get { return MyDHO.AcNUExpCP; }
@@ -370,7 +337,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpDP property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpDP
 		{
 			get { return MyDHO.AcNUExpDP; }
@@ -379,7 +345,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpEP property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpEP
 		{
 			get { return MyDHO.AcNUExpEP; }
@@ -388,7 +353,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpAE property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpAE
 		{
 			get { return MyDHO.AcNUExpAE; }
@@ -397,7 +361,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpBE property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpBE
 		{
 			get { return MyDHO.AcNUExpBE; }
@@ -406,7 +369,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpCE property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpCE
 		{
 			get { return MyDHO.AcNUExpCE; }
@@ -415,7 +377,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpDE property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpDE
 		{
 			get { return MyDHO.AcNUExpDE; }
@@ -424,7 +385,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNUExpEE property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNUExpEE
 		{
 			get { return MyDHO.AcNUExpEE; }
@@ -433,7 +393,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNRQPay property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNRQPay
 		{
 			get { return MyDHO.AcNRQPay; }
@@ -442,7 +401,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNRQBank property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNRQBank
 		{
 			get { return MyDHO.AcNRQBank; }
@@ -451,7 +409,6 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>Provides access to the AcNQpipEx property.</summary>
 		/// <value>A Int32</value>
-		[System.Diagnostics.DebuggerStepThrough]
 		public virtual System.Int32 AcNQpipEx
 		{
 			get { return MyDHO.AcNQpipEx; }
@@ -902,14 +859,12 @@ namespace Sage.Simply.Domain.Entities // Statics LinkedAccountsLine
 		/// subscriber hears about saves of any line and stays registered until it is removed
 		/// explicitly.
 		/// </summary>
-		[System.Diagnostics.DebuggerStepThrough]
 		public static event SavedEventHandler LinkedAccountsLineSaved { add { AddStaticSavedEventHandler(value, typeof(LinkedAccountsLine)); } remove { RemoveStaticSavedEventHandler(value, typeof(LinkedAccountsLine)); } }
 		
 		/// <summary>
 		/// Delete notifications are kept per type in the same way. Every add should be matched by a
 		/// remove, so handlers are not kept alive.
 		/// </summary>
-		[System.Diagnostics.DebuggerStepThrough]
 		public static event DeletedEventHandler LinkedAccountsLineDeleted { add { AddStaticDeletedEventHandler(value, typeof(LinkedAccountsLine)); } remove { RemoveStaticDeletedEventHandler(value, typeof(LinkedAccountsLine)); } }
 	}
 }

@@ -7,7 +7,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 
-using Simply.Domain.Utility.Legacy;
 using Sage.Simply.Domain.Entities.Collections;
 
 namespace Sage.Simply.Domain.Entities

@@ -1,20 +1,11 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Attributes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Queries;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Tracing;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Queries;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.QueryLoaders;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.ValueTransformers;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.Custom.BusinessLogic.Queries;
-using Sage.Simply.DataAccess.Custom.QueryLoaders;
-using Sage.Simply.DataAccess.Custom.ValueTransformers;
 using Sage.Simply.DataTypes;
 
 namespace Sage.Simply.Domain.Entities

@@ -8,11 +8,9 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Validation;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataViewer.RawData;
 using Simply.Domain.Utility;
 
 #endregion

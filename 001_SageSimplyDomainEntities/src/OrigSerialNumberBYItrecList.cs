@@ -6,7 +6,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.SQLServer;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -5,9 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.ProjUma.Company;
 using Simply.Domain.Utility;
-using Sage.Simply.VersionFactory;
 
 namespace Sage.Simply.Domain.Entities
 {

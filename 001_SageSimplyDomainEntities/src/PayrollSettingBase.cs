@@ -8,11 +8,9 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.RawData.Manager;
-using Sage.Simply.VersionFactory;
 
 using Simply.Domain.Utility;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -6,7 +6,6 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Validations;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -9,7 +9,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 
 using Simply.Domain.Utility;
-using Simply.Domain.Utility.Legacy;
 using Sage.Simply.Domain.Entities.Collections;
 
 namespace Sage.Simply.Domain.Entities

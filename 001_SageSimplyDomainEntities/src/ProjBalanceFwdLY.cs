@@ -1,9 +1,8 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 using Sage.Simply.Common;
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Common.Attributes;
-using Sage.Simply.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 namespace Sage.Simply.Domain.Entities
 {
 	using System;
@@ -7,7 +8,7 @@ namespace Sage.Simply.Domain.Entities
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
 	using Sage.Simply.DataAccess;
 	using Sage.Simply.DataTypes;
-	using Simply.Domain.Utility;
+	using global::Simply.Domain.Utility;
 
 	/// <summary>
 	/// Project Budget Amt Domain Entity

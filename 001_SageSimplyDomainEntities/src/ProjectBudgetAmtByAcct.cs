@@ -10,7 +10,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.DataTypes;
-using Simply.Domain.Entities;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

@@ -5,7 +5,7 @@ namespace Sage.Simply.Domain.Entities
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
     using Sage.Simply.DataAccess;
     
-    using Simply.Domain.Utility;
+    using global::Simply.Domain.Utility;
 
     public class ProjectListRecMgrObserver : ListRecMgrObserver
     {

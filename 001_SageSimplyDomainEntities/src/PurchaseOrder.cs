@@ -2,20 +2,17 @@ using System;
 using System.Diagnostics;
 
 using Sage.Simply.Common;
-using Sage.Simply.Common.Server;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Domain.Entities.KeyValues;
-using Sage.Simply.Domain.Utility;
+using global::Simply.Domain.Utility;
 using Simply.Domain.Utility;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccessBuilder;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using ARFCommon = Sage.DALRONO.RALNONO.Framework.Common;
 using ARFCommonDates = Sage.DALRONO.RALNONO.Framework.Common.Dates;

@@ -13,7 +13,6 @@ using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
-using Sage.Simply.DataViewer.RawData;
 using Simply.Domain.Utility;
 
 

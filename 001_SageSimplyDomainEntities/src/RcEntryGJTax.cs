@@ -7,15 +7,10 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataAccess.Utility;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Utility;
-using Sage.DALRONO.RALNONO.Framework.Common.ErrorInfo;
-using Simply.InteropToLegacy;
-using Sage.Simply.DataTypes.Replacements;
-using Sage.Simply.DataTypes.Groups;
-using Sage.Simply.DataTypes.Utility;
+using Sage.Simply.InteropToLegacy;
 
 namespace Sage.Simply.Domain.Entities
 {

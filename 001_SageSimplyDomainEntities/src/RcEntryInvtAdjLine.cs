@@ -8,12 +8,8 @@ using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Actions;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Access;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Filters;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.Custom.Stored_Procedures;
 namespace Sage.Simply.Domain.Entities
 {
   ///<summary>

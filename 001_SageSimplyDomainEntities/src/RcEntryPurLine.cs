@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.DataAccess;
 using System;
 using System.Diagnostics;

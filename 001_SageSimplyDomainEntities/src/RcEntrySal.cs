@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataViewer.RawData;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
@@ -10,7 +9,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Security.Permissions;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Domain.Entities.Master;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;

@@ -6,8 +6,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.DHO;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.EntityMapping;
 using Simply.Domain.Utility;
 using SimplyDLO = Sage.Simply.DataAccess.SimplyDLO;
 using SimplyDHO = Sage.Simply.DataAccess.SimplyDHO;

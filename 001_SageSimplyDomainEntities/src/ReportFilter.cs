@@ -10,13 +10,8 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Utility;
-using Sage.Simply.DataAccess.Concurrency;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Data;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Commands;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Commands.Results;
-using Sage.Simply.DataViewer.RawData;
 using Sage.Simply.Common;
 using Sage.Simply.Common.Interfaces;
 

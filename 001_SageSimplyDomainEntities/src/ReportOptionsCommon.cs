@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.FieldObjects;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.Domain.Entities.TransientObjects.Reports;
@@ -10,7 +9,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataAccess.Settings;
 
 namespace Sage.Simply.Domain.Entities {
 }

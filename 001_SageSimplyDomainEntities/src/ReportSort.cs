@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 // Disable obsolete warnings, as we have a few intentionally obsolete classes that we want to use internally.
 #pragma warning disable 0618
@@ -7,7 +8,6 @@ using Sage.Simply.DataAccess.EntityFilters;
 using Sage.DALRONO.RALNONO.Framework;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.EntityFilters;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using DataTypes = Sage.DALRONO.RALNONO.Framework.DataTypes;
@@ -19,7 +19,6 @@ using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.Common;
 
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Iterators;
 
 namespace Sage.Simply.Domain.Entities
 {

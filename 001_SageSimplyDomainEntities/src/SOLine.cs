@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 namespace Sage.Simply.Domain.Entities
 {
 	using System;
@@ -8,9 +9,7 @@ namespace Sage.Simply.Domain.Entities
 	using Sage.DALRONO.RALNONO.Framework.Common;
 	using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 	using Sage.Simply.DataAccess;
-	using Simply.Domain.Utility;
-	using Sage.Simply.Domain.DataHandling;
-	using Sage.Simply.Domain.ReadOnlyEntities;
+	using global::Simply.Domain.Utility;
 	using Sage.Simply.Common;
 	using Sage.Simply.Domain.Entities.Collections;
 

@@ -8,7 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.DataInterfaceLayer;
 using Sage.Simply.Domain.Entities.Collections;
 
 namespace Sage.Simply.Domain.Entities

@@ -14,7 +14,6 @@ using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.RawData;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -3,20 +3,16 @@ using System.Linq;
 using System.Reflection;
 using System.Diagnostics;
 
-using Sage.Simply.Common.BOJSupport;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.DataViewer.RawData;
-using Sage.Simply.DataViewer.RawData.RawDataProviders;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Heuristics;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

@@ -8,7 +8,6 @@ using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Common.ErrorHandling;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

@@ -4,9 +4,7 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataAccess.Framework;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Simply.Business.DataAccess;
 
 
 namespace Sage.Simply.Domain.Entities

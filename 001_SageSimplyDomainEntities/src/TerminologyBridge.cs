@@ -1,8 +1,5 @@
 using System.Text;
 using Locale=Sage.Simply.DataTypes.Internal_2.ToLegacy.InEntityApp.Locale;
-using Sage.Simply.Data;
-using Simply.Domain.Utility.Resources;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.Resources;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

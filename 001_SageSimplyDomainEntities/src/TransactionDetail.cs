@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.SQLServer;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 
 namespace Sage.Simply.Domain.Entities

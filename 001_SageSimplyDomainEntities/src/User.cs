@@ -11,8 +11,6 @@ using Sage.Simply.Common;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.DataAccess.ObjectSecurity;
-using Sage.Simply.DataViewer.RawData;
 
 namespace Sage.Simply.Domain.Entities
 {

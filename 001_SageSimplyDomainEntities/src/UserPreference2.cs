@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using System.Data;
 using FwkCompanySetting = Sage.DALRONO.RALNONO.Framework.BusinessLogic.CompanySetting;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
@@ -11,7 +11,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataViewer.RawData;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Utility;

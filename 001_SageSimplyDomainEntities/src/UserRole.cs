@@ -6,9 +6,8 @@ using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.Simply.DataViewer.RawData;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

@@ -7,7 +7,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.DBAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
 

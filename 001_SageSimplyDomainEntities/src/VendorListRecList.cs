@@ -1,7 +1,6 @@
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.DataAccess.Reports.Forms;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -5,8 +5,6 @@ namespace Sage.Simply.Domain.Entities
 	using Sage.Simply.DataAccess;
 	using Sage.Simply.DataAccess.Custom;
 	using Sage.Simply.InteropToLegacy;
-	using Sage.Simply.InteropToLegacy.Export.Interfaces;
-	using Sage.Simply.InteropToLegacy.Export.ListRecord;
 
 	/// <summary>
 	/// Vendor variant of the sort-by-name list record manager; supplies vendor observers, data

@@ -1,6 +1,6 @@
 namespace Sage.Simply.Domain.Entities
 {
-    using Simply.Domain.Utility;
+    using global::Simply.Domain.Utility;
 
     public class VendorListRecMgrObserver : ListRecMgrObserver
     {

@@ -7,7 +7,6 @@ namespace Sage.Simply.Domain.Entities.Collections
 	using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 	using Sage.Simply.DataAccess;
 	using Sage.Simply.DataAccess.Collections;
-	using Sage.Simply.DataAccess.Interfaces;
 
 	/// <summary>
 	/// A pageable, keyed list of AccountRange entities backed by AccountRangeDHO data. Each row is

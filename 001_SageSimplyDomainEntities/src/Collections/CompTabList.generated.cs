@@ -1,11 +1,7 @@
 using System;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataAccess.Requests;
-using Sage.Simply.DataAccess.Responses;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.Requests.Collections;
-using Sage.Simply.DataAccess.Responses.Collections;
 using Sage.Simply.DataAccess.Collections;
 
 using Sage.DALRONO.RALNONO.Framework.Common;

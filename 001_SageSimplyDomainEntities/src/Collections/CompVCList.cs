@@ -1,13 +1,11 @@
 using System;
 using Simply.Domain.Utility;
-using Sage.Simply.DataTypes.Common;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.EntityUtility;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;

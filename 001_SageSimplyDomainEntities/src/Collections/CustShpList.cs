@@ -4,7 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.Simply.Data;
 using Sage.Simply.DataAccess.Collections;
 
 namespace Sage.Simply.Domain.Entities.Collections

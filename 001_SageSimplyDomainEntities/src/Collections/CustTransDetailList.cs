@@ -3,7 +3,6 @@ using System;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
-using Sage.Simply.Common.Business;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

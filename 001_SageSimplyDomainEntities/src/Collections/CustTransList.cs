@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;

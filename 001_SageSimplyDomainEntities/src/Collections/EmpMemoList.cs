@@ -2,9 +2,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 {
 	using Sage.DALRONO.RALNONO.Framework.Common;
 	using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-	using Sage.DALRONO.RALNONO.Framework.Common.Sorting;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-	using Sage.DALRONO.RALNONO.Framework.Common.Searching;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	using Sage.Simply.DataAccess;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;

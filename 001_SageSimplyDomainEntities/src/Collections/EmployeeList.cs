@@ -15,7 +15,7 @@ namespace Sage.Simply.Domain.Entities.Collections
     using Sage.Simply.DataAccess.Collections;
     using Sage.Simply.DataTypes;		
 
-	using Simply.Domain.Utility;
+	using global::Simply.Domain.Utility;
 
     /// <summary>
     /// Represents a collection of <see cref="Employee"/> objects.

@@ -4,7 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.Rules;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 namespace Sage.Simply.Domain.Entities.Collections

@@ -3,23 +3,15 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Search;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Serialization;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Serialization;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Commands;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.Serialization;
-using Sage.Simply.DataAccess.Security;
-using Sage.Simply.DataAccess.Commands;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.RawData;
 
 using Simply.Domain.Utility;
 

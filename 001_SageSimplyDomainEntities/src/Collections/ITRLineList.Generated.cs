@@ -4,17 +4,11 @@ namespace Sage.Simply.Domain.Entities.Collections
     using System.Collections;
     using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
     using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-    using Sage.DALRONO.RALNONO.Framework.Common.Descriptors;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
     using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-    using Sage.DALRONO.RALNONO.Framework.DataAccess.Criteria;
-    using Sage.DALRONO.RALNONO.Framework.DataAccess.OQL;
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
     using Sage.Simply.DataAccess;
-    using Sage.Simply.DataAccess.Caching;
     using Sage.Simply.DataAccess.Collections;
-    using Sage.Simply.DataAccess.Criteria;
-    using Sage.Simply.DataAccess.CustomFields;
     using Sage.Simply.DataAccess.KeyInfoWrapper;
 
     

@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System;
 using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

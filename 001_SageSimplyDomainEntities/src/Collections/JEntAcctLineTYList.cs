@@ -9,11 +9,8 @@ namespace Sage.Simply.Domain.Entities.Collections
 	using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
 	using Sage.Simply.DataAccess;
-	using Sage.Simply.DataViewer.RawData;
 	using Sage.Simply.DataAccess.Collections;
-	using Sage.Simply.DataAccess.DataListStrategies;
 	using Sage.Simply.DataAccess.KeyInfoWrapper;
-	using Sage.Simply.DataAccess.SortWrapper;
 	using global::Simply.Domain.Utility;
 	
 /// <summary>

@@ -6,10 +6,8 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Structure;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
-using Sage.Simply.Domain.Entities.Exceptions;
 
 namespace Sage.Simply.Domain.Entities.Collections
 {

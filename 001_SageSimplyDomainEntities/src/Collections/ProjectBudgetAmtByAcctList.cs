@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 namespace Sage.Simply.Domain.Entities.Collections
 {
 	#region Collection Specific Using Statements
@@ -8,7 +9,6 @@ namespace Sage.Simply.Domain.Entities.Collections
 	using Sage.Simply.DataAccess.Collections;
 	using SimplyDataTypes = Sage.Simply.DataTypes;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-    using Sage.Simply.Common.Collections;
     using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
     using Sage.DALRONO.RALNONO.Framework.Common.Collections;

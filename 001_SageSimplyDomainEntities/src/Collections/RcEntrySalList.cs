@@ -6,10 +6,8 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-using Sage.Simply.Common.TaxConstant;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
-using Simply.Domain.Utility.Common;
 
 namespace Sage.Simply.Domain.Entities.Collections
 {

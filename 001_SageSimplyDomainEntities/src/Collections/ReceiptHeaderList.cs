@@ -8,8 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
-using Simply.Domain.Utility.Common;
-using Sage.Simply.Common.TaxConstant;
 
 namespace Sage.Simply.Domain.Entities.Collections
 {

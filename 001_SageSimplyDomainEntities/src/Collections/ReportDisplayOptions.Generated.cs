@@ -10,7 +10,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
-using Sage.Simply.DataAccess.SecurityProviders;
 
 namespace Sage.Simply.Domain.Entities.Collections
 {

@@ -9,7 +9,6 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
-using Sage.Simply.DataAccess.DataInterfaceLayer;
 
 namespace Sage.Simply.Domain.Entities.Collections 
 {

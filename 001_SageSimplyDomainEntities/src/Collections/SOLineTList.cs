@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 namespace Sage.Simply.Domain.Entities.Collections
 {
 	using System;
@@ -12,8 +13,6 @@ namespace Sage.Simply.Domain.Entities.Collections
 	using Sage.Simply.Common;
 	using Sage.Simply.DataAccess;
 	using Sage.Simply.DataAccess.Collections;
-	using Sage.Simply.Domain.DataHandling;
-	using Sage.Simply.Domain.ReadOnlyEntities;
 
 	
 	/// <summary>

@@ -1,3 +1,4 @@
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 using System; 
 using Sage.Simply.DataAccess;
 using System.Collections.Generic;

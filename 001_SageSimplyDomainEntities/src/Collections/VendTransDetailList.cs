@@ -7,7 +7,6 @@ namespace Sage.Simply.Domain.Entities.Collections
 	using Sage.DALRONO.RALNONO.Framework.Common;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 	using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
-	using Sage.Simply.Common.Collections;
 	using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 	
     /// <summary>

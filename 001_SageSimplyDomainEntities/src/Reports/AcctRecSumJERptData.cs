@@ -1,15 +1,11 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.Common.Constants;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Reports;
-using Sage.Simply.Common.Enums;
-using Sage.Simply.Domain.Entities.HumanResources;
-using Sage.Simply.Domain.Entities.Payroll;
 using Sage.Simply.DataViewerFramework.Data;
 
 namespace Sage.Simply.Domain.Entities.Reports

@@ -13,7 +13,6 @@ using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataAccess.Custom.Data;
 using Sage.Simply.DataAccess.Reports;
 using Sage.Simply.Domain.Entities.Support;
 

@@ -1,5 +1,4 @@
 using System;
-using Simply.Domain.Utility.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataAccess.Reports;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;

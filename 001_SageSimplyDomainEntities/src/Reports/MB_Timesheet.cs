@@ -1,16 +1,12 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Scripting;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.Simply.DataAccess.Reports;
-using Sage.Simply.IO;
 using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.IO.Common;
 using Sage.Simply.Common;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataAccess.Framework;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 

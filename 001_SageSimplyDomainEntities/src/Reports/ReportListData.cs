@@ -8,7 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Reports;
 using Simply.Domain.Utility;
-using Sage.DALRONO.RALNONO.Framework.Common.Portability;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
 

@@ -7,8 +7,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataViewer.RawData;
-using Sage.Simply.Data;
 
 namespace Sage.Simply.Domain.Entities.Reports
 {

@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.Common;
-using Sage.Simply.DataTypes.Support;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities.Support

@@ -1,9 +1,6 @@
 using System;
 using Sage.Simply.Common;
-using Sage.Simply.Common.Localization;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.CompShared;
-using Sage.Simply.DataAccess.DataDomain;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities.Support

@@ -1,6 +1,6 @@
 using System;
 using global::Simply.Domain.Utility;
-using Sage.Simply.Domain.Utility;
+using global::Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities.Support
 {

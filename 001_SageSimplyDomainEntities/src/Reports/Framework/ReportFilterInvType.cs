@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Common.Reports;
-using Sage.Simply.Common.Reports.Framework;
 using Sage.Simply.DataAccess.Reports;
-using Sage.Simply.DataAccess.Reports.Framework;
-using Sage.Simply.DataAccess.Reports.Reports;
 
 namespace Sage.Simply.Domain.Entities.Reports.Framework
 {
