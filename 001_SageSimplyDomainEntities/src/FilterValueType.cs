@@ -1,7 +1,7 @@
 using System;
 
 
-namespace Sage.Simply.Domain.Entities {
+namespace Sage.Simply.DataTypes {
 
   /// <summary>
   /// Backed by short; members are numbered from zero in declared order, so inserting one renumbers

@@ -2,6 +2,7 @@ using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities 
 {
+    using DataTypes = Sage.Simply.DataTypes;
     ///<summary>
     /// Bool type represents values that are either true or false
     /// this class defines the system behaviour required for a 

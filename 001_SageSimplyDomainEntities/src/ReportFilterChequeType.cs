@@ -4,6 +4,7 @@ using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities
 {
+    using DataTypes = Sage.Simply.DataTypes;
     /// <summary>
     /// Cheque type represents values that are of type ChequeType
     /// i.e. Payment or Payroll

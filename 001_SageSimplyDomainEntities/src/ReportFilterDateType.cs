@@ -4,6 +4,7 @@ using Sage.Simply.Domain.Entities.Support;
 
 namespace Sage.Simply.Domain.Entities
 {
+    using DataTypes = Sage.Simply.DataTypes;
     /// <summary>
     /// Date type represents dates/or times
     /// this class defines the system behaviour required for a 

@@ -4,6 +4,7 @@ using Sage.Simply.Common;
 
 namespace Sage.Simply.Domain.Entities
 {
+    using DataTypes = Sage.Simply.DataTypes;
     /// <summary>
     /// Rc Freq type represents values that are of Rc freq 
     /// (i.e. daily/weekly etc)

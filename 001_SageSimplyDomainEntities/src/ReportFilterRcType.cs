@@ -5,6 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 namespace Sage.Simply.Domain.Entities
 {
+    using DataTypes = Sage.Simply.DataTypes;
     ///<summary>
     /// RC type represents values that are of type RC 
     /// this class defines the system behaviour required for a 

@@ -5,6 +5,7 @@ using Support = Sage.Simply.Domain.Entities.Support;
 
 namespace Sage.Simply.Domain.Entities
 {
+    using DataTypes = Sage.Simply.DataTypes;
     /*
      * This class is the base class for all of the filter types
      */

@@ -1,0 +1,328 @@
+using System;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.DataTypes;
+using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.DataTypes;
+using Sage.Simply.DataTypes;
+using Simply.Domain.Utility;
+using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
+
+namespace Sage.Simply.Domain.Entities
+{
+    /// <summary>
+    /// Domain entity for Account (a general ledger account, table tAccount).
+    /// </summary>
+    public class Account : Ledger
+    {
+        #region Constructors
+
+        public Account()
+        {
+            MergeRule = TableMergeRule.Abort;
+        }
+
+        public Account(ITracksChanges parent, string parentPropertyName) : base(parent, parentPropertyName)
+        {
+            MergeRule = TableMergeRule.Abort;
+        }
+
+        public Account(ITracksChanges parent, string parentPropertyName, AccountDHO dho) : base(parent, parentPropertyName)
+        {
+            SetDHO(dho);
+            MergeRule = TableMergeRule.Abort;
+        }
+
+        public Account(int id)
+        {
+            // Only the internal id is set; nothing is read until a Load method is called.
+            MyDHO.ID = id;
+            MergeRule = TableMergeRule.Abort;
+        }
+
+        #endregion
+
+        #region Data Object Helper properties
+
+        protected new AccountDHO MyDHO
+        {
+            [System.Diagnostics.DebuggerStepThrough]
+            get { return (AccountDHO)DHO; }
+        }
+
+        public new KeyInfo<int> Key
+        {
+            [System.Diagnostics.DebuggerStepThrough]
+            get { return (KeyInfo<int>)MyDHO.Key; }
+        }
+
+        protected override EntityDLO DLO
+        {
+            get { return AccountDLO.Instance; }
+        }
+
+        protected override ListRecMgr ListRecManager
+        {
+            get { return AccountListRecMgr.Instance; }
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The account number, stored as its AcctNumAsID in lId.
+        /// </summary>
+        public virtual AcctNum AcctNum
+        {
+            get { return new AcctNum(MyDHO.AcctNum); }
+            set
+            {
+                if (MyDHO.AcctNum != value.AcctNumAsID)
+                {
+                    PrePropertySet("AcctNum", AcctNum, value);
+                    try { MyDHO.AcctNum = value.AcctNumAsID; }
+                    finally { PostPropertySet("AcctNum", value); }
+                }
+            }
+        }
+
+        public virtual string NameAlt
+        {
+            get { return MyDHO.NameAlt; }
+            set { if (NameAlt != value) { PrePropertySet("NameAlt", NameAlt, value); try { MyDHO.NameAlt = value; } finally { PostPropertySet("NameAlt", value); } } }
+        }
+
+        /// <summary>
+        /// The account type, held in cFunc in its string form.
+        /// </summary>
+        public virtual AccountType AccountType
+        {
+            get { return AccountType.CreateAccounType(MyDHO.Func); }
+            set
+            {
+                string func = value.CovertBackToString();
+                if (MyDHO.Func != func) { PrePropertySet("AccountType", AccountType, value); try { MyDHO.Func = func; } finally { PostPropertySet("AccountType", value); } }
+            }
+        }
+
+        public virtual short AcctClass
+        {
+            get { return MyDHO.AcctClass; }
+            set { if (AcctClass != value) { PrePropertySet("AcctClass", AcctClass, value); try { MyDHO.AcctClass = value; } finally { PostPropertySet("AcctClass", value); } } }
+        }
+
+        /// <summary>
+        /// The account's currency; only its id is stored.
+        /// </summary>
+        public virtual CurrencyInfo Currency
+        {
+            get { return Currencies.Instance.GetCurrency(MyDHO.Currency); }
+            set { if (MyDHO.Currency != value.ID) { PrePropertySet("Currency", MyDHO.Currency, value.ID); try { MyDHO.Currency = value.ID; } finally { PostPropertySet("Currency", value.ID); } } }
+        }
+
+        public virtual Money StartBalance
+        {
+            get { return new Money(MyDHO.StartBalance); }
+            set { if (MyDHO.StartBalance != value.Amount) { PrePropertySet("StartBalance", MyDHO.StartBalance, value.Amount); try { MyDHO.StartBalance = value.Amount; } finally { PostPropertySet("StartBalance", value.Amount); } } }
+        }
+
+        public virtual Money StartBalanceLY
+        {
+            get { return new Money(MyDHO.StartBalanceLY); }
+            set { if (MyDHO.StartBalanceLY != value.Amount) { PrePropertySet("StartBalanceLY", MyDHO.StartBalanceLY, value.Amount); try { MyDHO.StartBalanceLY = value.Amount; } finally { PostPropertySet("StartBalanceLY", value.Amount); } } }
+        }
+
+        /// <summary>
+        /// The current balance, always in the home currency.
+        /// </summary>
+        public virtual Money CurrentBalance
+        {
+            get { return new Money(MyDHO.CurrentBalance, Currencies.Instance.GetHomeCurrency()); }
+            set { if (MyDHO.CurrentBalance != value.Amount) { PrePropertySet("CurrentBalance", MyDHO.CurrentBalance, value.Amount); try { MyDHO.CurrentBalance = value.Amount; } finally { PostPropertySet("CurrentBalance", value.Amount); } } }
+        }
+
+        public virtual Money CurrentBalanceLY
+        {
+            get { return new Money(MyDHO.CurrentBalanceLY, Currencies.Instance.GetHomeCurrency()); }
+            set { if (MyDHO.CurrentBalanceLY != value.Amount) { PrePropertySet("CurrentBalanceLY", MyDHO.CurrentBalanceLY, value.Amount); try { MyDHO.CurrentBalanceLY = value.Amount; } finally { PostPropertySet("CurrentBalanceLY", value.Amount); } } }
+        }
+
+        /// <summary>
+        /// The foreign balances are in the account's own currency.
+        /// </summary>
+        public virtual Money FrgnStartBalance
+        {
+            get { return new Money(MyDHO.FrgnStartBalance, Currency); }
+            set { if (MyDHO.FrgnStartBalance != value.Amount) { PrePropertySet("FrgnStartBalance", MyDHO.FrgnStartBalance, value.Amount); try { MyDHO.FrgnStartBalance = value.Amount; } finally { PostPropertySet("FrgnStartBalance", value.Amount); } } }
+        }
+
+        public virtual Money FrgnStartBalanceLY
+        {
+            get { return new Money(MyDHO.FrgnStartBalanceLY, Currency); }
+            set { if (MyDHO.FrgnStartBalanceLY != value.Amount) { PrePropertySet("FrgnStartBalanceLY", MyDHO.FrgnStartBalanceLY, value.Amount); try { MyDHO.FrgnStartBalanceLY = value.Amount; } finally { PostPropertySet("FrgnStartBalanceLY", value.Amount); } } }
+        }
+
+        public virtual Money FrgnCurrentBalance
+        {
+            get { return new Money(MyDHO.FrgnCurrentBalance, Currency); }
+            set { if (MyDHO.FrgnCurrentBalance != value.Amount) { PrePropertySet("FrgnCurrentBalance", MyDHO.FrgnCurrentBalance, value.Amount); try { MyDHO.FrgnCurrentBalance = value.Amount; } finally { PostPropertySet("FrgnCurrentBalance", value.Amount); } } }
+        }
+
+        public virtual Money FrgnCurrentBalanceLY
+        {
+            get { return new Money(MyDHO.FrgnCurrentBalanceLY, Currency); }
+            set { if (MyDHO.FrgnCurrentBalanceLY != value.Amount) { PrePropertySet("FrgnCurrentBalanceLY", MyDHO.FrgnCurrentBalanceLY, value.Amount); try { MyDHO.FrgnCurrentBalanceLY = value.Amount; } finally { PostPropertySet("FrgnCurrentBalanceLY", value.Amount); } } }
+        }
+
+        public virtual bool Allocate
+        {
+            get { return MyDHO.Allocate; }
+            set { if (Allocate != value) { PrePropertySet("Allocate", Allocate, value); try { MyDHO.Allocate = value; } finally { PostPropertySet("Allocate", value); } } }
+        }
+
+        public virtual bool BRSetOStd
+        {
+            get { return MyDHO.BRSetOStd; }
+            set { if (BRSetOStd != value) { PrePropertySet("BRSetOStd", BRSetOStd, value); try { MyDHO.BRSetOStd = value; } finally { PostPropertySet("BRSetOStd", value); } } }
+        }
+
+        public virtual bool Credit
+        {
+            get { return MyDHO.Credit; }
+            set { if (Credit != value) { PrePropertySet("Credit", Credit, value); try { MyDHO.Credit = value; } finally { PostPropertySet("Credit", value); } } }
+        }
+
+        public virtual bool DoBRec
+        {
+            get { return MyDHO.DoBRec; }
+            set { if (DoBRec != value) { PrePropertySet("DoBRec", DoBRec, value); try { MyDHO.DoBRec = value; } finally { PostPropertySet("DoBRec", value); } } }
+        }
+
+        public virtual bool InvBld
+        {
+            get { return MyDHO.InvBld; }
+            set { if (InvBld != value) { PrePropertySet("InvBld", InvBld, value); try { MyDHO.InvBld = value; } finally { PostPropertySet("InvBld", value); } } }
+        }
+
+        public virtual bool Invent
+        {
+            get { return MyDHO.Invent; }
+            set { if (Invent != value) { PrePropertySet("Invent", Invent, value); try { MyDHO.Invent = value; } finally { PostPropertySet("Invent", value); } } }
+        }
+
+        public virtual bool ReadyBR
+        {
+            get { return MyDHO.ReadyBR; }
+            set { if (ReadyBR != value) { PrePropertySet("ReadyBR", ReadyBR, value); try { MyDHO.ReadyBR = value; } finally { PostPropertySet("ReadyBR", value); } } }
+        }
+
+        public virtual bool Suppress
+        {
+            get { return MyDHO.Suppress; }
+            set { if (Suppress != value) { PrePropertySet("Suppress", Suppress, value); try { MyDHO.Suppress = value; } finally { PostPropertySet("Suppress", value); } } }
+        }
+
+        public virtual bool UseOnLineBanking
+        {
+            get { return MyDHO.UseOnLineBanking; }
+            set { if (UseOnLineBanking != value) { PrePropertySet("UseOnLineBanking", UseOnLineBanking, value); try { MyDHO.UseOnLineBanking = value; } finally { PostPropertySet("UseOnLineBanking", value); } } }
+        }
+
+        public virtual bool Used
+        {
+            get { return MyDHO.Used; }
+            set { if (Used != value) { PrePropertySet("Used", Used, value); try { MyDHO.Used = value; } finally { PostPropertySet("Used", value); } } }
+        }
+
+        public virtual bool UsedLY
+        {
+            get { return MyDHO.UsedLY; }
+            set { if (UsedLY != value) { PrePropertySet("UsedLY", UsedLY, value); try { MyDHO.UsedLY = value; } finally { PostPropertySet("UsedLY", value); } } }
+        }
+
+        public virtual bool WageExp
+        {
+            get { return MyDHO.WageExp; }
+            set { if (WageExp != value) { PrePropertySet("WageExp", WageExp, value); try { MyDHO.WageExp = value; } finally { PostPropertySet("WageExp", value); } } }
+        }
+
+        #endregion
+
+        #region Methods
+
+        public override SimplyEntity CreateInstance()
+        {
+            return new Account();
+        }
+
+        protected override EntityDHO CreateDHO()
+        {
+            return new AccountDHO();
+        }
+
+        public override bool Load()
+        {
+            return Load(MyDHO.ID);
+        }
+
+        protected override Entity NewBasedOnCurrent()
+        {
+            // The new instance reads its data from the database by this account's key.
+            Account newInst = new Account();
+            newInst.Load(this.DHO.Key);
+            return newInst;
+        }
+
+        /// <summary>
+        /// Reads the account with the given number (the lId unique key); false if there is none.
+        /// </summary>
+        public bool ReadAccountByAcctNum(IAcctNum acctNum)
+        {
+            return TryLoad(new KeyInfo<KeyInfoWrapper.AcctNumKey>(new KeyInfoWrapper.AcctNumKey(acctNum.AcctNumAsID)));
+        }
+
+        /// <summary>
+        /// Reads the account with the given number, which must exist.
+        /// </summary>
+        public void ReadAccountByAcctNumExists(IAcctNum acctNum)
+        {
+            Load(new KeyInfo<KeyInfoWrapper.AcctNumKey>(new KeyInfoWrapper.AcctNumKey(acctNum.AcctNumAsID)));
+        }
+
+        /// <summary>
+        /// The departments this account is linked to.
+        /// </summary>
+        public IBasicList GetDepartmentNodes()
+        {
+            BasicList<AccountDept> nodes = new BasicList<AccountDept>();
+            if (!CompOther.Instance.HasDepartments)
+                return nodes;
+            foreach (AccountDept dept in Departments.Instance.Settings)
+            {
+                foreach (AcctDeptNode node in dept.AcctDeptNodes)
+                {
+                    if (node.AcctIntId == ID)
+                        nodes.Add(dept);
+                }
+            }
+            return nodes;
+        }
+
+        public string GetAcctNumAndDesc(bool showNum)
+        {
+            if (!AcctNum.IsValid())
+                return "";
+            string desc = SimplyLanguage.Instance.UseEnglish() ? Name : NameAlt;
+            return showNum ? AcctNum.ToString() + " " + desc : desc;
+        }
+
+        public string GetAcctNumAndDesc()
+        {
+            return GetAcctNumAndDesc(CompOther.Instance.AcctInTrn);
+        }
+
+        #endregion
+    }
+}
