@@ -453,6 +453,37 @@ namespace Simply.Domain.Utility
         E273 = 273,
 
         #endregion
+
+        /// <summary>
+        /// "No id" under the names the entities use.
+        /// </summary>
+        None = Undefined,
+        NONE = Undefined,
+
+        #region Named message ids
+        // Numbered on from the last Ennn id, so none takes an Ennn number.
+
+        AccessDeniedCantModify = 274,
+        AccessDeniedInactive = 275,
+        AccessDeniedInternal = 276,
+        AlertMessagePlaceHolder = 277,
+        ERROR = 278,
+        ID_BLANK = 279,
+        IO_ERROR_MESSAGE = 280,
+        JournalBalanceZeroInHome = 281,
+        LanguageStringAlert = 282,
+        Message_Limit = 283,
+        MsgIdAlert = 284,
+        MsgIdReminder = 285,
+        RELOADREQUIRED = 286,
+        SMAlert1 = 287,
+        SMAlert3 = 288,
+        SYSERROR = 289,
+        SimplyApp = 290,
+        SimplyError = 291,
+        WrongFentryDlgText = 292,
+
+        #endregion
     }
 
     /// <summary>

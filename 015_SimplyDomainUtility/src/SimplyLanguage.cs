@@ -29,6 +29,44 @@ namespace Simply.Domain.Utility
             FRENCH
         }
 
+        /// <summary>
+        /// The string resource files by name: each member's name is the file name GetString reads.
+        /// </summary>
+        public enum eLANGUAGETABLEID
+        {
+            Adjust,
+            Alert,
+            Bookrep,
+            Cashflow,
+            Chqlog,
+            CompWind,
+            Compwind,
+            Curjent,
+            Expfiles,
+            Genledre,
+            Invact,
+            Invtrack,
+            Journal,
+            Lingo,
+            Menu,
+            Misc,
+            NET_Adjust,
+            NET_Homewindow,
+            NET_Lingo,
+            NET_SECURITY,
+            NET_Shortcuts,
+            Rcentry,
+            RptCenter,
+            Status,
+            Toolbar,
+            Vencenag,
+            net_Homewindow,
+            net_ReportType,
+            net_Shortcuts,
+            regl,
+            rpt_options,
+        }
+
         #region Member Fields
 
         static SimplyLanguage               m_instance;
@@ -229,6 +267,16 @@ namespace Simply.Domain.Utility
         {
         	string sRetString = ResourceUtil.GetString(sFile, sStringKey, CultureInfo);
         	return FixString(sRetString, sFile, sStringKey);
+        }
+
+        /// <summary>
+        /// Reads in a translation string from the resource file the table id names.
+        /// </summary>
+        /// <param name="tableId">The resource file</param>
+        /// <param name="sStringKey">The key associated with the VALUE to the KEY</param>
+        public string GetString(eLANGUAGETABLEID tableId, string sStringKey)
+        {
+            return GetString(tableId.ToString(), sStringKey);
         }
 
         /// <summary>
