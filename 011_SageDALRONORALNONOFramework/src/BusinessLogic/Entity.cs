@@ -295,8 +295,9 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 		}
 
 		/// <summary>Copies what is not in the data holder (merge rule, tracked changes, children's extras).</summary>
-		protected internal void CopyNonDHOFieldsTo(Entity target)
+		public virtual void CopyNonDHOFieldsTo(object targetObject)
 		{
+			Entity target = (Entity)targetObject;
 			target.m_mergeRule = m_mergeRule;
 			target.m_requiresATransaction = m_requiresATransaction;
 			target.m_trackChanges = m_trackChanges;

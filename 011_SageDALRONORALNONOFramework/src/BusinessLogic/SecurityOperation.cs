@@ -20,6 +20,11 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
         /// <summary>
         /// The delete operation.
         /// </summary>
-        Delete
+        Delete,
+
+        /// <summary>
+        /// The name SimplyEntity uses for the load operation.
+        /// </summary>
+        Read = Load
     }
 }
