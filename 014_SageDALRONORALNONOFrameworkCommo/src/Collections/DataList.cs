@@ -496,6 +496,13 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 		}
 
 		/// <summary>
+		/// Called after an insert moved the slots that follow it one place down.
+		/// </summary>
+		protected virtual void OnPositionsChanged()
+		{
+		}
+
+		/// <summary>
 		/// Lets go of the current slots; the caller fills new ones.
 		/// </summary>
 		protected virtual void DetachFromData()
@@ -595,6 +602,7 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 				pair = new KeyValuePair(KeyOf(value), value);
 			Data.Insert(index, pair);
 			OnAddData(index, pair.Key, pair.Value);
+			OnPositionsChanged();
 			OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, index));
 		}
 

@@ -522,6 +522,15 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
         }
 
         /// <summary>
+        /// An insert moved the later keys down one place, so the map is rebuilt lazily.
+        /// </summary>
+        protected override void OnPositionsChanged()
+        {
+            base.OnPositionsChanged();
+            this.m_dataMap = null;
+        }
+
+        /// <summary>
         /// This function allows the business object to the change the key
         /// of an entity without unloading the entity itself.  
         /// </summary>
