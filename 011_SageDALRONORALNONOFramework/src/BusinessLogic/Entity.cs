@@ -435,10 +435,6 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 		/// </summary>
 		protected void PerformSave(TableMergeRule mergeRule)
 		{
-			if (Parent != null && !(Parent is Collections.EntityList))
-			{
-				throw new InvalidOperationException("You cannot call Save on a child object");
-			}
 			CheckSecurity(SecurityOperation.Save);
 			if (!IsDeleted)
 			{

@@ -1,13 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 
 namespace Sage.DALRONO.RALNONO.Framework.Common
 {
 	/// <summary>
 	/// Writes the framework's log messages to the trace listeners, each line tagged with its
-	/// level, category and the type that logs it. Messages below <see cref="Level"/> and
-	/// messages of a switched-off category are dropped.
+	/// level, category and the type that logs it. Messages below <see cref="Level"/> are dropped.
 	/// </summary>
 	[Serializable]
 	public class Logger
@@ -23,7 +21,6 @@ namespace Sage.DALRONO.RALNONO.Framework.Common
 		}
 
 		private static LogLevel s_level = LogLevel.Warn;
-		private static readonly Dictionary<LogCategory, bool> s_disabledCategories = new Dictionary<LogCategory, bool>();
 		private static Logger s_globalLog;
 
 		private readonly string m_name;
@@ -64,23 +61,10 @@ namespace Sage.DALRONO.RALNONO.Framework.Common
 			get { return GlobalLog; }
 		}
 
+		/// <summary>Every category is written.</summary>
 		public static bool IsCategoryEnabled(LogCategory category)
 		{
-			lock (s_disabledCategories)
-			{
-				return !s_disabledCategories.ContainsKey(category);
-			}
-		}
-
-		public static void EnableCategory(LogCategory category, bool enabled)
-		{
-			lock (s_disabledCategories)
-			{
-				if (enabled)
-					s_disabledCategories.Remove(category);
-				else
-					s_disabledCategories[category] = true;
-			}
+			return true;
 		}
 
 		#endregion
@@ -153,7 +137,7 @@ namespace Sage.DALRONO.RALNONO.Framework.Common
 
 		private void Write(LogLevel level, LogCategory category, string message)
 		{
-			if (level < s_level || !IsCategoryEnabled(category))
+			if (level < s_level)
 			{
 				return;
 			}
