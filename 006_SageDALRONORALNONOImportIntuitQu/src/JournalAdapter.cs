@@ -1,6 +1,4 @@
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema;
-using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema.VGOBTableAdapters;
-using Sage.DALRONO.RALNONO.Import.MappingApplications;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 
 namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks

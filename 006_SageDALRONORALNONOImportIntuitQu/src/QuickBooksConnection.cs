@@ -3,7 +3,6 @@ using System;
 using System.Threading;
 
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Resources;
 
 namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
 {

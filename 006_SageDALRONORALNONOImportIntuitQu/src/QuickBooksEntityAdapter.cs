@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Resources;
 
 namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
 {

@@ -1,0 +1,20 @@
+namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
+{
+    using System;
+    using System.Data;
+
+    /// <summary>
+    /// Builds the columns of the typed tables: the column name is the typed row's property, the
+    /// caption the reader's field name that fills it.
+    /// </summary>
+    internal static class SchemaColumns
+    {
+        internal static DataColumn Add(DataTable table, string name, Type type, string caption)
+        {
+            DataColumn column = new DataColumn(name, type, null, MappingType.Element);
+            column.Caption = caption;
+            table.Columns.Add(column);
+            return column;
+        }
+    }
+}
