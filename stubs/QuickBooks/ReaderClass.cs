@@ -216,6 +216,13 @@ namespace Interop.OfficeQ6
       { "PAYCHECK", "Paycheck" }, { "LIABILITY CHECK", "LiabPymt" }, { "SALES TAX PAYMENT", "TaxPymt" }
     };
 
+    private static readonly Dictionary<string, string> s_itemTypes = new Dictionary<string, string>
+    {
+      { "INVENTORY", "InvtPart" }, { "ASSEMBLY", "InvtAssy" }, { "SERV", "Service" }, { "OTHC", "OthCharge" },
+      { "PART", "NonInvtPart" }, { "GRP", "Group" }, { "DISC", "Discount" }, { "PMT", "Payment" },
+      { "STAX", "SalesTax" }, { "SUBT", "Subtotal" }
+    };
+
     private static Dictionary<int, List<string>> BuildTables(List<IifRow> rows)
     {
       Dictionary<int, List<string>> tables = new Dictionary<int, List<string>>();
@@ -262,10 +269,10 @@ namespace Interop.OfficeQ6
               "bHidden", Flag(row["HIDDEN"]), "sNotes", row["NOTE"], "sTaxId", row["TAXID"]));
             break;
           case "INVITEM":
-            itemTypes[row["NAME"]] = row["INVITEMTYPE"];
+            itemTypes[row["NAME"]] = Map(s_itemTypes, row["INVITEMTYPE"]);
             tables[InventoryItem].Add(Record(
               "nKey", items[row["NAME"]], "sName", row["NAME"], "kParent", Parent(items, row["NAME"]),
-              "sItemType", row["INVITEMTYPE"], "sDesc", row["DESC"], "sPurchDesc", row["PURCHASEDESC"],
+              "sItemType", itemTypes[row["NAME"]], "sDesc", row["DESC"], "sPurchDesc", row["PURCHASEDESC"],
               "kAcctIncome", Key(accounts, row["ACCNT"]), "kAcctAsset", Key(accounts, row["ASSETACCNT"]),
               "kAcctCOGS", Key(accounts, row["COGSACCNT"]), "mCost", Amount(row["COST"]),
               "nOnHand", Amount(row["QNTY"]), "nReorderPoint", Amount(row["REORDERPOINT"]),
