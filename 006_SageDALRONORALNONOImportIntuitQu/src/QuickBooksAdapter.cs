@@ -108,6 +108,14 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         case QuickBooksEntities.CustomerJob: return new CustomerJobAdapter();
         case QuickBooksEntities.Vendor: return new VendorAdapter();
         case QuickBooksEntities.InventoryItem: return new InventoryItemAdapter();
+        case QuickBooksEntities.Employee: return new EmployeeAdapter();
+        case QuickBooksEntities.VendorType: return new VendorTypeAdapter();
+        case QuickBooksEntities.PaymentTerms: return new PaymentTermsAdapter();
+        case QuickBooksEntities.ShipVia: return new ShipViaAdapter();
+        case QuickBooksEntities.PriceLevel: return new PriceLevelAdapter();
+        case QuickBooksEntities.ToDoNote: return new ToDoNoteAdapter();
+        case QuickBooksEntities.TaxCode: return new TaxCodeAdapter();
+        case QuickBooksEntities.PayrollItem: return new PayrollItemAdapter();
         case QuickBooksEntities.Journal: return new JournalAdapter();
         case QuickBooksEntities.ItemReceipts: return new ItemReceiptsAdapter();
         case QuickBooksEntities.OtherPayments: return new OtherPaymentsAdapter();

@@ -1,9 +1,9 @@
 // Stand-in for the import source program's record reader (the COM library behind Interop.OfficeQ6),
 // which lives outside the project. Instead of the program's own company file it reads the program's
-// tab-separated export file (IIF): header lines start with '!' (!HDR, !ACCNT, !CUST, !VEND, !INVITEM,
-// !BUD, !TRNS/!SPL/!ENDTRNS) and name the fields of the rows below them. The export's rows are handed
+// tab-separated export file (IIF): header lines start with '!' (!HDR, !ACCNT, !TRNS/!SPL/!ENDTRNS, ...) and name the fields of the rows below them. The export's rows are handed
 // out as the program's tables (numbered as part 006 numbers them), one XML record per row, with the
-// field names the part's typed DataSets carry as column captions.
+// field names the part's typed DataSets carry as column captions. Lists it maps: ACCNT, CUST, VEND,
+// EMP, INVITEM, VTYPE, TERMS, SHIPMETH and BUD; other lists of the export are not read.
 // Like the library, it works on one company file at a time: the one its "qbw_file_year" check last
 // recognised; Open starts a reading session on it.
 using System;
@@ -28,7 +28,8 @@ namespace Interop.OfficeQ6
   {
     // table numbers of the records the export carries
     private const int ChartOfAccount = 0, TransactionHeaders = 1, TransactionDetails = 2, Budget = 5,
-      InventoryItem = 7, CustomerJob = 14, Vendor = 21, TransactionLinks = 32;
+      InventoryItem = 7, Employee = 9, CustomerJob = 14, ShipVia = 18, Terms = 20, Vendor = 21, VendorType = 22,
+      TransactionLinks = 32;
 
     private const int OK = 0, FILE_DOESNT_EXIST = -30, FILE_CANT_BE_OPENED = -35, FILE_NOT_READ = -102,
       RECORD_BAD_INDEX = -105;
@@ -226,7 +227,7 @@ namespace Interop.OfficeQ6
     private static Dictionary<int, List<string>> BuildTables(List<IifRow> rows)
     {
       Dictionary<int, List<string>> tables = new Dictionary<int, List<string>>();
-      foreach (int table in new int[] { ChartOfAccount, TransactionHeaders, TransactionDetails, Budget, InventoryItem, CustomerJob, Vendor, TransactionLinks })
+      foreach (int table in new int[] { ChartOfAccount, TransactionHeaders, TransactionDetails, Budget, InventoryItem, Employee, CustomerJob, ShipVia, Terms, Vendor, VendorType, TransactionLinks })
       {
         tables[table] = new List<string>();
       }
@@ -236,6 +237,10 @@ namespace Interop.OfficeQ6
       Dictionary<string, int> customers = Keys(rows, "CUST");
       Dictionary<string, int> vendors = Keys(rows, "VEND");
       Dictionary<string, int> items = Keys(rows, "INVITEM");
+      Dictionary<string, int> employees = Keys(rows, "EMP");
+      Dictionary<string, int> terms = Keys(rows, "TERMS");
+      Dictionary<string, int> vendorTypes = Keys(rows, "VTYPE");
+      Dictionary<string, int> shipMethods = Keys(rows, "SHIPMETH");
       Dictionary<string, string> accountTypes = new Dictionary<string, string>();
       Dictionary<string, string> itemTypes = new Dictionary<string, string>();
 
@@ -258,6 +263,7 @@ namespace Interop.OfficeQ6
               "sBAddr4", row["BADDR4"], "sBAddr5", row["BADDR5"], "sPhone", row["PHONE1"], "sPhone2", row["PHONE2"],
               "sFax", row["FAXNUM"], "sEmail", row["EMAIL"], "sContact", row["CONT1"],
               "mCreditLimit", Amount(row["LIMIT"]), "bHidden", Flag(row["HIDDEN"]), "sNotes", row["NOTE"],
+              "kTerms", Key(terms, row["TERMS"]),
               "sJobDesc", row["JOBDESC"], "sJobStatus", row["JOBSTATUS"], "dJobStart", Date(row["JOBSTART"]),
               "dJobProjEnd", Date(row["JOBPROJEND"]), "dJobEnd", Date(row["JOBEND"])));
             break;
@@ -266,7 +272,27 @@ namespace Interop.OfficeQ6
               "nKey", vendors[row["NAME"]], "sName", row["NAME"], "sAddr1", row["ADDR1"], "sAddr2", row["ADDR2"],
               "sAddr3", row["ADDR3"], "sAddr4", row["ADDR4"], "sAddr5", row["ADDR5"], "sPhone", row["PHONE1"],
               "sPhone2", row["PHONE2"], "sFax", row["FAXNUM"], "sEmail", row["EMAIL"], "sContact", row["CONT1"],
-              "bHidden", Flag(row["HIDDEN"]), "sNotes", row["NOTE"], "sTaxId", row["TAXID"]));
+              "bHidden", Flag(row["HIDDEN"]), "sNotes", row["NOTE"], "sTaxId", row["TAXID"],
+              "kTerms", Key(terms, row["TERMS"]), "kVendorType", Key(vendorTypes, row["VTYPE"])));
+            break;
+          case "EMP":
+            tables[Employee].Add(Record(
+              "nKey", employees[row["NAME"]], "sName", row["NAME"], "sAddr2", row["ADDR2"], "sAddr3", row["ADDR3"],
+              "sAddr4", row["ADDR4"], "sCity", row["CITY"], "sState", row["STATE"], "sPostalCode", row["ZIP"],
+              "sPhone", row["PHONE1"], "sPhone2", row["PHONE2"], "sSSN", row["SSNO"], "dHired", Date(row["HIREDATE"]),
+              "dReleased", Date(row["RELEASEDATE"]), "dBirth", Date(row["BIRTHDATE"]), "bHidden", Flag(row["HIDDEN"]),
+              "sNotes", row["NOTE"]));
+            break;
+          case "VTYPE":
+            tables[VendorType].Add(Record("nKey", vendorTypes[row["NAME"]], "sName", row["NAME"]));
+            break;
+          case "SHIPMETH":
+            tables[ShipVia].Add(Record("nKey", shipMethods[row["NAME"]], "sName", row["NAME"]));
+            break;
+          case "TERMS":
+            tables[Terms].Add(Record(
+              "nKey", terms[row["NAME"]], "sName", row["NAME"], "nDueDays", row["DUEDAYS"], "nDiscDays", row["DISCDAYS"],
+              "sDiscPct", row["DISCPER"], "bDateDriven", row["TERMSTYPE"].Trim() == "1" ? "T" : "F"));
             break;
           case "INVITEM":
             itemTypes[row["NAME"]] = Map(s_itemTypes, row["INVITEMTYPE"]);

@@ -25,8 +25,12 @@ namespace Accounting.Tests.QuickBooks
             "!CUST\tNAME\tBADDR1\tBADDR2\tPHONE1\tEMAIL\tCONT1\tLIMIT\tHIDDEN\n" +
             "CUST\tAcme Ltd\tAcme Ltd\t12 Elm St\t604-555-0100\tap@acme.example\tJo Park\t2500\tN\n" +
             "CUST\tAcme Ltd:Office Fit-out\t\t\t\t\t\t\tN\n" +
-            "!VEND\tNAME\tADDR1\tADDR2\tPHONE1\tTAXID\tHIDDEN\n" +
-            "VEND\tPaper Supply Co\tPaper Supply Co\t5 Mill Rd\t604-555-0199\t123456789\tN\n" +
+            "!TERMS\tNAME\tDUEDAYS\tDISCPER\tDISCDAYS\tTERMSTYPE\n" +
+            "TERMS\tNet 30\t30\t2%\t10\t0\n" +
+            "!VEND\tNAME\tADDR1\tADDR2\tPHONE1\tTAXID\tTERMS\tHIDDEN\n" +
+            "VEND\tPaper Supply Co\tPaper Supply Co\t5 Mill Rd\t604-555-0199\t123456789\tNet 30\tN\n" +
+            "!EMP\tNAME\tADDR2\tCITY\tSTATE\tZIP\tSSNO\tHIREDATE\n" +
+            "EMP\tDana Reid\t8 Oak Ave\tVictoria\tBC\tV8V 1A1\t123 456 789\t3/1/2005\n" +
             "!INVITEM\tNAME\tINVITEMTYPE\tDESC\tPURCHASEDESC\tACCNT\tASSETACCNT\tCOGSACCNT\tCOST\tQNTY\tREORDERPOINT\tHIDDEN\n" +
             "INVITEM\tToner\tINVENTORY\tToner cartridge\tToner\tSales\tInventory\tCost of Goods Sold\t30\t12\t4\tN\n" +
             "INVITEM\tInstall\tSERV\tInstallation\t\tSales:Services\t\t\t\t\t\tN\n" +
@@ -97,6 +101,16 @@ namespace Accounting.Tests.QuickBooks
                 Assert.Equal("Paper Supply Co", vendor.Name);
                 Assert.Equal("5 Mill Rd", vendor.Address2);
                 Assert.Equal("123456789", vendor.BusinessNumber);
+                var terms = Load<PaymentTermsDataSet>(qb, QuickBooksEntities.PaymentTerms).PaymentTerms[0];
+                Assert.Equal(terms.Key, vendor.Terms);
+                Assert.Equal(new object[] { (short)30, (short)10, "2%", "F" }, new object[] { terms.DueDays, terms.DiscountDays, terms.DiscountPercent, terms.DateDriven });
+
+                var employee = Load<EmployeeDataSet>(qb, QuickBooksEntities.Employee).Employee[0];
+                Assert.Equal("8 Oak Ave", employee.Address2);
+                Assert.Equal("V8V 1A1", employee.PostalCode);
+                Assert.Equal("123 456 789", employee.SocialSecurityNumber);
+                Assert.Equal(new DateTime(2005, 3, 1), employee.Hired);
+                Assert.False(employee.DeductEI);
 
                 var items = Load<InventoryItemDataSet>(qb, QuickBooksEntities.InventoryItem).InventoryItem;
                 Assert.Equal("InvtPart", items[0].ItemType);
@@ -165,7 +179,7 @@ namespace Accounting.Tests.QuickBooks
                 Assert.Equal(100, complete.PercentComplete);
                 Assert.Equal("Loading ChartOfAccount complete", complete.StatusText);
                 Assert.Equal(8, ((ChartOfAccountDataSet)complete.DataSet).ChartOfAccountTable.Rows.Count);
-                Assert.True(adapter.IsCaching);
+                Assert.Same(complete.DataSet, adapter.DataSet);
             }
             finally
             {

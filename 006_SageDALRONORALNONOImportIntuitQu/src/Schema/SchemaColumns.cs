@@ -5,7 +5,7 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
 
     /// <summary>
     /// Builds the columns of the typed tables: the column name is the typed row's property, the
-    /// caption the reader's field name that fills it.
+    /// caption the reader's field name that fills it. A flag column starts out false.
     /// </summary>
     internal static class SchemaColumns
     {
@@ -13,6 +13,10 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
         {
             DataColumn column = new DataColumn(name, type, null, MappingType.Element);
             column.Caption = caption;
+            if (type == typeof(bool))
+            {
+                column.DefaultValue = false;
+            }
             table.Columns.Add(column);
             return column;
         }

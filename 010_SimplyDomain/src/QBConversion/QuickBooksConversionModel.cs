@@ -16,7 +16,7 @@ namespace Simply.Domain.QBConversion
 	{
 		private QuickBooksToSimplyAdapter m_qbToSimAdapter;
 
-		private CachingStatusHandler m_cachingProgress;
+		private CachingProgressHandler m_cachingProgress;
 		private CachingProgressHandler m_loadingProgress;
 		private ImportProgressHandler m_mappingProgress;
 
@@ -40,7 +40,7 @@ namespace Simply.Domain.QBConversion
 			}
 		}
 		
-		public event CachingStatusHandler CachingProgress
+		public event CachingProgressHandler CachingProgress
 		{
 			// Synchronized so handlers can be added or removed from several threads while the
 			// adapter raises events.
@@ -108,7 +108,7 @@ namespace Simply.Domain.QBConversion
 		{
 			// Each connect builds a new adapter and does not unhook the previous one's handlers.
 			m_qbToSimAdapter = new QuickBooksToSimplyAdapter(this.Parameters.DataPath, this.Parameters.IIFFilePath);
-			m_qbToSimAdapter.CachingProgress += new CachingStatusHandler(this.QbToSimAdapter_CachingProgress);
+			m_qbToSimAdapter.CachingProgress += new CachingProgressHandler(this.QbToSimAdapter_CachingProgress);
 			m_qbToSimAdapter.LoadingProgress += new CachingProgressHandler(this.QbToSimAdapter_LoadingProgress);
 			m_qbToSimAdapter.MappingProgress += new ImportProgressHandler(this.QbToSimAdapter_MappingProgress);
 

@@ -94,8 +94,8 @@ namespace Simply.Domain.QBConversion
 
         #region Events
 
-        private CachingStatusHandler m_cachingProgress;
-        public event CachingStatusHandler CachingProgress
+        private CachingProgressHandler m_cachingProgress;
+        public event CachingProgressHandler CachingProgress
         {
             // Synchronized accessors lock the instance, so subscribing from the UI thread does not
             // race with events raised from loading threads.
@@ -276,7 +276,7 @@ namespace Simply.Domain.QBConversion
         internal void ConnectToCompanyAsync()
         {
             m_qbAdapter.IsSilentModeOn = true;
-            m_qbAdapter.ConnectToCompanyAsync(new CachingStatusHandler(QuickBookDatabaseCachingStatus));
+            m_qbAdapter.ConnectToCompanyAsync(new CachingProgressHandler(QuickBookDatabaseCachingStatus));
         }
 
         public bool IsCompanyReplaceable(String filePath)
