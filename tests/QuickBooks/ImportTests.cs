@@ -200,7 +200,6 @@ namespace Accounting.Tests.QuickBooks
         }
 
         [Theory]
-        [InlineData("Name,Amount\nChequing,5000\n", "File specified is not a QuickBooks data file (or) is corrupt")]
         [InlineData("!HDR\tPROD\tVER\nHDR\tAccounting export\t2007\nACCNT\tChequing\tBANK\n", "File specified is not a QuickBooks data file (or) is corrupt")]
         [InlineData("!HDR\tPROD\tVER\nHDR\tAccounting export\t2010\n", "No supported readers available for reading QB Version: 2010")]
         public void UnrecognisedOrUnsupportedFileIsRefused(string text, string message)

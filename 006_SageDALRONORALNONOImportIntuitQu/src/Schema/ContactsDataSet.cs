@@ -6,7 +6,6 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
     /// <summary>
     /// The contacts of the data file; the conversion names the type but reads none of its tables
     /// </summary>
-    [Serializable()]
     public class ContactsDataSet : DataSet
     {
         public ContactsDataSet()

@@ -6,7 +6,6 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [Serializable()]
     public class CustomerJobDataSet : DataSet
     {
         public CustomerJobDataSet()

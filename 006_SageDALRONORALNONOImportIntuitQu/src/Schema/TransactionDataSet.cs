@@ -6,7 +6,6 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
     /// <summary>
     ///The transaction documents, their lines and links, and the order-to-transaction matches.
     ///</summary>
-    [Serializable()]
     public partial class TransactionDataSet : DataSet
     {
         public TransactionDataSet()

@@ -6,7 +6,6 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
     /// The transactions of the customer invoices: the tables of TransactionDataSet, in its order, holding the
     /// rows its adapter filters out of the shared transaction set.
     /// </summary>
-    [Serializable()]
     public class UnpaidARInvoicesDataSet : TransactionDataSet
     {
         public UnpaidARInvoicesDataSet()
