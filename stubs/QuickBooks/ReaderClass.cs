@@ -41,7 +41,8 @@ namespace Interop.OfficeQ6
 
     /// <summary>
     /// "qbw_file_year;path": NOEXIST, NOSHARE (held open elsewhere), NORECOG (no export header, or a
-    /// row before its header line), else the export's version (the HDR row's VER field).
+    /// row before its header line), else the file year: the HDR row's VER field as written (e.g.
+    /// "2007", "2003R2"), or for a "Version N.x" value the year 1990+N.
     /// </summary>
     public string Diag(ref string command)
     {
@@ -66,6 +67,12 @@ namespace Interop.OfficeQ6
       }
       IifRow header = rows == null ? null : rows.Find(r => r.Type == "HDR");
       string version = header == null ? string.Empty : header["VER"].Trim();
+      if (version.StartsWith("Version "))
+      {
+        int major;
+        string number = version.Substring(8).Split('.')[0];
+        version = int.TryParse(number, out major) ? (1990 + major).ToString(CultureInfo.InvariantCulture) : string.Empty;
+      }
       if (version.Length == 0)
       {
         return "NORECOG";

@@ -189,7 +189,7 @@ namespace Accounting.Tests.QuickBooks
 
         [Theory]
         [InlineData("2003R2", "2003", typeof(OfficeQReader))]
-        [InlineData("2007", "2007", typeof(OfficeQ6Reader))]
+        [InlineData("Version 17.0D", "2007", typeof(OfficeQ6Reader))]
         public void VersionCheckPicksTheReader(string fileVersion, string version, Type reader)
         {
             var connection = new QuickBooksConnection(Write("company.iif", string.Format(Header, fileVersion) + Company));
