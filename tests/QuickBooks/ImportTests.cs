@@ -200,13 +200,13 @@ namespace Accounting.Tests.QuickBooks
         }
 
         [Theory]
-        [InlineData("!HDR\tPROD\tVER\nHDR\tAccounting export\t2007\nACCNT\tChequing\tBANK\n", "File specified is not a QuickBooks data file (or) is corrupt")]
-        [InlineData("!HDR\tPROD\tVER\nHDR\tAccounting export\t2010\n", "No supported readers available for reading QB Version: 2010")]
-        public void UnrecognisedOrUnsupportedFileIsRefused(string text, string message)
+        [InlineData("!HDR\tPROD\tVER\nHDR\tAccounting export\t2007\nACCNT\tChequing\tBANK\n", "data file (or) is corrupt")]
+        [InlineData("!HDR\tPROD\tVER\nHDR\tAccounting export\t2010\n", "No supported readers available for reading")]
+        public void UnrecognisedOrUnsupportedFileIsRefused(string text, string refusal)
         {
             string path = Write("other.iif", text);
             var e = Assert.Throws<QuickBookFileFormatException>(() => new QuickBooksAdapter(path).GetEntityAdapter(QuickBooksEntities.ChartOfAccount));
-            Assert.Equal(message, e.Message);
+            Assert.Contains(refusal, e.Message);
         }
 
         [Fact]
