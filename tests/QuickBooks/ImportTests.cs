@@ -161,25 +161,37 @@ namespace Accounting.Tests.QuickBooks
             }
         }
 
+        static DataCachingProgressEventArgs LoadAsync(QuickBooksEntityAdapter adapter)
+        {
+            var done = new ManualResetEvent(false);
+            DataCachingProgressEventArgs complete = null;
+            adapter.CachingProgress += (sender, e) =>
+            {
+                if (e.Status == CachingStatus.Complete) { complete = e; done.Set(); }
+            };
+            adapter.RetrieveRecordsAsync(true);
+            Assert.True(done.WaitOne(10000));
+            return complete;
+        }
+
         [Fact]
         public void AsyncLoadReportsCompleteWithTheFilledDataSet()
         {
             var qb = new QuickBooksAdapter(Write("company.iif", string.Format(Header, "2007") + Company));
             try
             {
-                var adapter = qb.GetEntityAdapter(QuickBooksEntities.ChartOfAccount);
-                var done = new ManualResetEvent(false);
-                DataCachingProgressEventArgs complete = null;
-                adapter.CachingProgress += (sender, e) =>
-                {
-                    if (e.Status == CachingStatus.Complete) { complete = e; done.Set(); }
-                };
-                adapter.RetrieveRecordsAsync(true);
-                Assert.True(done.WaitOne(10000));
+                var accounts = qb.GetEntityAdapter(QuickBooksEntities.ChartOfAccount);
+                var complete = LoadAsync(accounts);
                 Assert.Equal(100, complete.PercentComplete);
                 Assert.Equal("Loading ChartOfAccount complete", complete.StatusText);
                 Assert.Equal(8, ((ChartOfAccountDataSet)complete.DataSet).ChartOfAccountTable.Rows.Count);
-                Assert.Same(complete.DataSet, adapter.DataSet);
+                Assert.Same(complete.DataSet, accounts.DataSet);
+
+                // transactions load into the shared set, then the adapter's filtered copy is reported
+                complete = LoadAsync(qb.GetEntityAdapter(QuickBooksEntities.UnpaidARInvoices));
+                var invoices = (UnpaidARInvoicesDataSet)complete.DataSet;
+                Assert.Equal("1001", invoices.TranDocs[0].DocumentNumber);
+                Assert.Equal(3, invoices.TranLines.Rows.Count);
             }
             finally
             {
