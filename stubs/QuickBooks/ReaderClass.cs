@@ -1,9 +1,10 @@
 // Stand-in for the import source program's record reader (the COM library behind Interop.OfficeQ6),
 // which lives outside the project. Instead of the program's own company file it reads the program's
-// tab-separated export file (IIF): header lines start with '!' (!HDR, !ACCNT, !TRNS/!SPL/!ENDTRNS, ...) and name the fields of the rows below them. The export's rows are handed
-// out as the program's tables (numbered as part 006 numbers them), one XML record per row, with the
-// field names the part's typed DataSets carry as column captions. Lists it maps: ACCNT, CUST, VEND,
-// EMP, INVITEM, VTYPE, TERMS, SHIPMETH and BUD; other lists of the export are not read.
+// tab-separated export file (IIF): header lines start with '!' (!HDR, !ACCNT, !TRNS/!SPL/!ENDTRNS, ...)
+// and name the fields of the rows below them. The export's rows are handed out as the program's
+// tables (numbered as part 006 numbers them), one XML record per row, with the field names the
+// part's typed DataSets carry as column captions. Lists it maps: ACCNT, CUST, VEND, EMP, INVITEM,
+// VTYPE, TERMS, SHIPMETH and BUD; other lists of the export are not read.
 // Like the library, it works on one company file at a time: the one its "qbw_file_year" check last
 // recognised; Open starts a reading session on it.
 using System;
