@@ -16,6 +16,12 @@ namespace Sage.Simply.DataAccess
 	/// </summary>
 	public class CompOtherDLO : SimplyDLO
 	{
+		/// <summary>The column groups: only Default (all fields).</summary>
+		private enum CompOtherGroup
+		{
+			Default = 0
+		}
+
 		/// <summary>
 		/// Protected, so instances come from Instance or from a subclass.
 		/// </summary>

@@ -13,6 +13,12 @@ namespace Sage.Simply.DataAccess
 {
     public class CompT4PrlDLO: SimplyDLO
     {
+        /// <summary>The column groups: only SysEntsCompT4Prl (all fields).</summary>
+        private enum CompT4PrlGroup
+        {
+            SysEntsCompT4Prl = 0
+        }
+
         /// <summary>
         /// Returning true enables the stamp handling: pre-increment on save and the stamp match in
         /// GetWhereClause.

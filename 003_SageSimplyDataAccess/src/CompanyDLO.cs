@@ -19,6 +19,12 @@ namespace Sage.Simply.DataAccess
 	/// </remarks>
 	public class CompanyDLO : SimplyDLO
 	{
+		/// <summary>The column groups: only Default (all fields).</summary>
+		private enum DbLoadGrouping
+		{
+			Default = 0
+		}
+
 		/// <summary>
 		/// Holds the single shared instance that the Instance property creates on first use.
 		/// </summary>

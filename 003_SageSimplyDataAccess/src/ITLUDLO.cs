@@ -16,6 +16,12 @@ namespace Sage.Simply.DataAccess
 	/// </summary>
     public class ITLUDLO : SimplyDLO
     {
+        /// <summary>The column groups: only AllFields.</summary>
+        private static class ITLUGroup
+        {
+            public const int AllFields = 0;
+        }
+
 
         /// <summary>
         /// Holds the single instance returned by Instance; it is created on first use.

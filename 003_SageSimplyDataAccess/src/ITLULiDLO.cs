@@ -14,6 +14,12 @@ namespace Sage.Simply.DataAccess
   /// </summary>
   public class ITLULiDLO : SimplyDLO
   {
+      /// <summary>The column groups: only All.</summary>
+      private enum ITLULiPropertyGroup
+      {
+          All = 0
+      }
+
     private static ITLULiDLO s_DLO ;
 
     protected ITLULiDLO()

@@ -12,6 +12,9 @@ namespace Sage.Simply.DataAccess
 	[Serializable]
 	public class IncomePrlSettingDHO : PayrollSettingDHO
 	{
+		/// <summary>The only column group of the record (all properties).</summary>
+		public const int GroupAllProperties = 0;
+
 		public IncomePrlSettingDHO()
 		{
 		}

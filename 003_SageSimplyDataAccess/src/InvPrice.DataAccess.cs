@@ -20,6 +20,12 @@ namespace Sage.Simply.DataAccess
     /// </devdoc>
     public class InvPriceDLO : SimplyDLO
     {
+        /// <summary>The column groups: only Properties (all non-collection fields).</summary>
+        private static class GroupNumber
+        {
+            public const int Properties = 0;
+        }
+
         /// <summary>
         /// Constructor.
         /// </summary>

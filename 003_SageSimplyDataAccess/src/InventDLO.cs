@@ -40,6 +40,12 @@ namespace Sage.Simply.DataAccess
 	/// </remarks>
 	public class InventDLO : SimplyDLO
 	{
+		/// <summary>The column groups: only None (all fields, no extra group).</summary>
+		private enum GroupNumbers
+		{
+			None = 0
+		}
+
 		/// <summary>
 		/// Holds the single instance created lazily by Instance.
 		/// </summary>

@@ -16,6 +16,12 @@ namespace Sage.Simply.DataAccess
     /// </summary>
     public class PayrollSumDLO : SimplyDLO
     {
+        /// <summary>The column groups: only AllColumns.</summary>
+        private enum Groups
+        {
+            AllColumns = 0
+        }
+
         /// <summary>
         /// Backing field for the Instance accessor, which fills it on first use.
         /// </summary>

@@ -16,6 +16,9 @@ namespace Sage.Simply.DataAccess
     [Serializable]
     public class RcEntryPurLineDHO : RcEntryBaseDHO
     {
+        /// <summary>The only column group of the record (all fields).</summary>
+        public const int GROUP_ALL = 0;
+
         #region "Fields"
         
 

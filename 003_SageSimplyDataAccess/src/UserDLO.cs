@@ -14,6 +14,9 @@ namespace Sage.Simply.DataAccess
 	/// cref="User"/> objects.</summary>
 	public class UserDLO : SimplyDLO
 	{
+		/// <summary>The only column group (all fields).</summary>
+		private const int GROUP_0 = 0;
+
 		//
 		// Constructors
 		//

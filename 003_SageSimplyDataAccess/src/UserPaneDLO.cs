@@ -15,6 +15,12 @@ namespace Sage.Simply.DataAccess
   /// </summary>
   public class UserPaneDLO : SimplyDLO
   {
+      /// <summary>The column groups: only Group1 (all fields).</summary>
+      private enum CoreGroups
+      {
+          Group1 = 0
+      }
+
     /// <summary>
     /// Initializes a new instance of the <see cref="UserPaneDLO"/> class.
     /// </summary>
