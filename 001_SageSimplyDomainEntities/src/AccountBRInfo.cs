@@ -8,8 +8,6 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 
-using SimplyReport = Sage.Simply.DataViewer.RawData.SimplyReport;
-using ReportBase = Sage.Simply.DataViewer.RawData.ReportBase;
 using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Utility;
 

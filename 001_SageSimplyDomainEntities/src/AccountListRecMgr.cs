@@ -300,7 +300,7 @@ namespace Sage.Simply.Domain.Entities
         /// <param name="index"></param>
         /// <returns></returns>
         ///Use this for finding ndx from name only, not for any other things
-        public override bool FindNdxByName(String name, ref int index)
+        public override bool FindNdxByName(String name, out int index)
         {
             // Reset first so that callers see -1 when no name matches.
             index = -1;   // needs to reset this to the initial value

@@ -10,7 +10,6 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.Domain.Entities.Collections;
-using ISession = Sage.DALRONO.RALNONO.Framework.BusinessLogic.ISession;
 namespace Sage.Simply.Domain.Entities
 {
 public class AccountantCopy: SimplyEntity, IAccountantCopy

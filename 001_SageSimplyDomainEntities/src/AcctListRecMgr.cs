@@ -2,6 +2,7 @@ namespace Sage.Simply.Domain.Entities
 {
     using System;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
+    using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
     using Sage.Simply.Common;
     using Sage.Simply.DataAccess;

@@ -1,4 +1,5 @@
 using System;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using System.Data;
 using System.Text;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
@@ -7,7 +8,6 @@ using Sage.Simply.DataTypes;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Entities.Company;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common;

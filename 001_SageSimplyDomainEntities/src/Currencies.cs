@@ -3,6 +3,7 @@ namespace Sage.Simply.Domain.Entities
     #region Using Declarations
 
     using System;
+    using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
     using System.Collections.Generic;
     using System.Text;
 

@@ -1,4 +1,5 @@
 using System;
+using Sage.DALRONO.RALNONO.Framework.Common;
 using System.Diagnostics;
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;

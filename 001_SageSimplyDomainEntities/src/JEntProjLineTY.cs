@@ -6,7 +6,6 @@ using System.Web;
 
 using System.Linq;
 
-using System.DirectoryServices;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;

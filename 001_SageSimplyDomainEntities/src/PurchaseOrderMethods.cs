@@ -15,8 +15,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using ARFCommon = Sage.DALRONO.RALNONO.Framework.Common;
-using ARFCommonDates = Sage.DALRONO.RALNONO.Framework.Common.Dates;
-using ARFTransactionName = Sage.DALRONO.RALNONO.Framework.DataAccess.TransactionName;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -10,7 +10,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Utility;
-using NumberType = Sage.DALRONO.RALNONO.Framework.DataTypes.NumberType;
 
 namespace Sage.Simply.Domain.Entities
 {

@@ -11,7 +11,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
-using Definitions = Sage.Simply.DataAccess.Definitions;
 
 namespace Sage.Simply.Domain.Entities
 {       

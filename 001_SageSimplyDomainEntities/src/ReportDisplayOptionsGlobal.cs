@@ -10,8 +10,6 @@ using Simply.Domain.Utility;
 using SimplyDLO = Sage.Simply.DataAccess.SimplyDLO;
 using SimplyDHO = Sage.Simply.DataAccess.SimplyDHO;
 using SimplyEntity = Sage.Simply.Domain.Entities.SimplyEntity;
-using SimplyTransaction = Sage.Simply.Domain.Entities.SimplyTransaction;
-using SimplyTransactions = Sage.Simply.Domain.Entities.SimplyTransactionCollection;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataTypes;

@@ -1,5 +1,4 @@
 using System.Text;
-using Locale=Sage.Simply.DataTypes.Internal_2.ToLegacy.InEntityApp.Locale;
 using Simply.Domain.Utility;
 
 namespace Sage.Simply.Domain.Entities

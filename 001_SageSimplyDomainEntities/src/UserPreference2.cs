@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Xml.Serialization;
 using System.Data;
-using FwkCompanySetting = Sage.DALRONO.RALNONO.Framework.BusinessLogic.CompanySetting;
 using Sage.Simply.InteropToLegacy;
 
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

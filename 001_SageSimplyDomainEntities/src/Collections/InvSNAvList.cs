@@ -13,7 +13,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.Domain.Entities.Collections;
-using ExcepConstant = Simply.Domain.Utility.SimplyConstants.ExceptionHandling;
 
 using Simply.Domain.Utility;
 

@@ -62,7 +62,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// </summary>
         /// <param name="dho">The data holder entity to convert (not null).</param>
         /// <returns>The new corresponding InventByLocation data access layer entity.</returns>
-        protected override DALRONO.Entity TransformDHO(EntityDHO dho)
+        protected override Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity TransformDHO(EntityDHO dho)
         {
             // The cast assumes the list's data source only yields InventByLocationDHO objects; any
             // other holder type throws InvalidCastException. Each wrapper is created with this

@@ -43,7 +43,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// Called for each loaded row; the cast fails with InvalidCastException if the list holds a
         /// row that is not a PayrollHeaderDHO.
         /// </summary>
-        protected override DALRONO.Entity TransformDHO(DA.EntityDHO dho)
+        protected override Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity TransformDHO(DA.EntityDHO dho)
         {
             PayrollHeaderDHO d = (PayrollHeaderDHO)dho;
             // The new entity reports its changes to this list under the "Data" name, so edits to a

@@ -14,7 +14,7 @@ namespace Sage.Simply.Domain.Entities.Collections
     /// Lets data binding treat this list as a list of RcEntryGJ entities.
     /// </summary>
     [BindableEntityList(typeof (Sage.Simply.Domain.Entities.RcEntryGJ))]
-    public class RcEntryGJList : Sage.Simply.Domain.Entities.Collections.SimplyEntityList
+    public class RcEntryGJList : Sage.Simply.Domain.Entities.SimplyEntityList
     {
         #region Construction
         public RcEntryGJList() : base(new EntityDHOList(new RcEntryGJDHODataSource())) {}

@@ -14,7 +14,7 @@ namespace Sage.Simply.Domain.Entities.Collections
     /// Lets data binding treat this list as a list of RcEntryGJProject entities.
     /// </summary>
     [BindableEntityList(typeof (Sage.Simply.Domain.Entities.RcEntryGJProject))]
-    public class RcEntryGJProjectList : Sage.Simply.Domain.Entities.Collections.SimplyEntityList
+    public class RcEntryGJProjectList : Sage.Simply.Domain.Entities.SimplyEntityList
     {
         #region Construction
         public RcEntryGJProjectList() : base(new EntityDHOList(new RcEntryGJProjectDHODataSource())) {}

@@ -1,5 +1,6 @@
 namespace Sage.Simply.Domain.Entities.Collections {
     using System;
+    using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
     using Sage.DALRONO.RALNONO.Framework.Common;
@@ -15,7 +16,7 @@ namespace Sage.Simply.Domain.Entities.Collections {
     /// </summary>
     [SuppressMessage("Microsoft.Naming", "CA1711:IdentifiersShouldNotHaveIncorrectSuffix")]
     [BindableEntityList(typeof(RcEntryInvtAdj))]
-    public class RcEntryInvtAdjList : Sage.Simply.Domain.Entities.Collections.SimplyEntityList {    
+    public class RcEntryInvtAdjList : Sage.Simply.Domain.Entities.SimplyEntityList {    
         #region Constructors
         public RcEntryInvtAdjList() : base(new EntityDHOList(new Sage.Simply.DataAccess.Collections.RcEntryInvtAdjDHODataSource())) {
         }

@@ -9,7 +9,6 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataTypes;
-using NumberType = Sage.DALRONO.RALNONO.Framework.DataTypes.NumberType;
 
 namespace Sage.Simply.Domain.Entities.Collections
 {
