@@ -4,7 +4,6 @@ namespace Sage.Simply.Domain.Entities {
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
     using Sage.DALRONO.RALNONO.Framework.Common.Collections;
     using Sage.Simply.DataAccess;
-    using Collections = Sage.Simply.Domain.Entities.Collections;
     using Sage.DALRONO.RALNONO.Framework.Common;
     using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 	using global::Simply.Domain.Utility;

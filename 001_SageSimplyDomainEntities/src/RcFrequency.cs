@@ -49,7 +49,7 @@ namespace Sage.Simply.Domain.Entities
         }
 
         //return RC_FREQUENCY_TYPES of the given description
-        public static DataTypes.RC_FREQUENCY_TYPES DescriptionToEnum(string description)
+        public static Sage.Simply.DataTypes.RC_FREQUENCY_TYPES DescriptionToEnum(string description)
         {
             // Compares each frequency's display string to the description after trimming and
             // lowercasing both, so " Weekly " matches "weekly". A null description throws. The

@@ -10,7 +10,6 @@ namespace Sage.Simply.Domain.Entities
 	using Sage.Simply.DataAccess;
 
 
-	using KeyInfo = Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo;
 
 	/// <summary>
 	/// Entity for one time-slip transaction row. Every column value lives in the DHO, and each
