@@ -1,4 +1,5 @@
 using System;
+using Sage.Simply.InteropToLegacy;
 using System.Diagnostics;
 using System.ComponentModel;
 
