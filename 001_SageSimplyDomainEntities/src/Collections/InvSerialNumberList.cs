@@ -159,9 +159,9 @@ namespace Sage.Simply.Domain.Entities.Collections
 		/// <summary>
 		/// The Clear method is overridden so that the InventId is correctly set to zero
 		/// </summary>
-		public override void Clear()
+		public new void Clear()
 		{
-			base.Clear();
+			((System.Collections.IList)this).Clear();
 			// Resets InventId to 0 so that a cleared list no longer claims to belong to an item.
 			this.InventId = 0;  // reset it to initial state.
         }
