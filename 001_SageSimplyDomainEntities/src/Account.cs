@@ -267,6 +267,16 @@ namespace Sage.Simply.Domain.Entities
             return Load(MyDHO.ID);
         }
 
+        public bool Load(int id)
+        {
+            bool success = base.TryLoad(new KeyInfo<int>(id));
+            if (success)
+            {
+                PostPropertySet("", null);
+            }
+            return success;
+        }
+
         protected override Entity NewBasedOnCurrent()
         {
             // The new instance reads its data from the database by this account's key.

@@ -15,7 +15,7 @@ namespace Sage.Simply.Domain.Entities
     /// <summary>
     /// Customer - A Customer Entity
     /// </summary>    
-    public class Customer : APARLedger, ILedgerWithInternalFlag
+    public partial class Customer : APARLedger, ILedgerWithInternalFlag
     {
         #region Constants
 

@@ -13,7 +13,7 @@ namespace Sage.Simply.Domain.Entities
   /// <summary>
   /// Domain entity for Vendor.
   /// </summary>
-  public class Vendor : APARLedger
+  public partial class Vendor : APARLedger
   {
     /// <summary>
     /// The maximum length of Name.
@@ -154,7 +154,7 @@ namespace Sage.Simply.Domain.Entities
     {
       [System.Diagnostics.DebuggerStepThrough()]get
       {
-        return this.MyDHO.Key;
+        return (KeyInfo<int>)this.MyDHO.Key;
       }
     }
 
