@@ -1,4 +1,5 @@
 using System;
+using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using System.Diagnostics;
 
