@@ -128,7 +128,7 @@ namespace Sage.Simply.Domain.Entities
             Settings.Clear();
             CompOther.Instance.AcctNumLen = 4;
 
-            range.AccountGroup = AccountGroup.CreateAccountGroupByID((int)AccountGroup.AccountGroupValue.ASSET);
+            range.AccountGroup = AccountGroup.CreateAccountGroupByID((short)AccountGroup.SimplyAcctGroup.AcctGroupAsset);
             // The defaults give each class one leading digit, from 1 for assets to 5 for expenses,
             // and the classes meet with no gap between them.
             range.StartAcctNum = new AcctNum(10000000);
@@ -138,25 +138,25 @@ namespace Sage.Simply.Domain.Entities
             // adding the object itself would leave five rows sharing the last values.
             Ranges.Add(range.Clone() as AccountRange);
 
-            range.AccountGroup = AccountGroup.CreateAccountGroupByID((int)AccountGroup.AccountGroupValue.LIABILITY);
+            range.AccountGroup = AccountGroup.CreateAccountGroupByID((short)AccountGroup.SimplyAcctGroup.AcctGroupLiab);
             range.StartAcctNum = new AcctNum(20000000);
             range.EndAcctNum = new AcctNum(29990000);
             m_liabilityIndex = nIndex++;
             Ranges.Add(range.Clone() as AccountRange);
 
-            range.AccountGroup = AccountGroup.CreateAccountGroupByID((int)AccountGroup.AccountGroupValue.EQUITY);
+            range.AccountGroup = AccountGroup.CreateAccountGroupByID((short)AccountGroup.SimplyAcctGroup.AcctGroupEquity);
             range.StartAcctNum = new AcctNum(30000000);
             range.EndAcctNum = new AcctNum(39990000);
             m_equityIndex = nIndex++;
             Ranges.Add(range.Clone() as AccountRange);
 
-            range.AccountGroup = AccountGroup.CreateAccountGroupByID((int)AccountGroup.AccountGroupValue.REVENUE);
+            range.AccountGroup = AccountGroup.CreateAccountGroupByID((short)AccountGroup.SimplyAcctGroup.AcctGroupRev);
             range.StartAcctNum = new AcctNum(40000000);
             range.EndAcctNum = new AcctNum(49990000);
             m_revenueIndex = nIndex++;
             Ranges.Add(range.Clone() as AccountRange);
 
-            range.AccountGroup = AccountGroup.CreateAccountGroupByID((int)AccountGroup.AccountGroupValue.EXPENSE);
+            range.AccountGroup = AccountGroup.CreateAccountGroupByID((short)AccountGroup.SimplyAcctGroup.AcctGroupExp);
             range.StartAcctNum = new AcctNum(50000000);
             range.EndAcctNum = new AcctNum(59990000);
             m_expenseIndex = nIndex++;
@@ -755,23 +755,23 @@ namespace Sage.Simply.Domain.Entities
 		    {
                 // If a class appears more than once, its index is set again and points at the last
                 // such row.
-                if ((int)AccountGroup.AccountGroupValue.ASSET == range.AccountGroup.AccountGroupNum())
+                if ((int)AccountGroup.SimplyAcctGroup.AcctGroupAsset == range.AccountGroup.AccountGroupNum())
                 {
                     m_assetIndex = index++;
                 }
-                else if((int)AccountGroup.AccountGroupValue.EQUITY == range.AccountGroup.AccountGroupNum())
+                else if((int)AccountGroup.SimplyAcctGroup.AcctGroupEquity == range.AccountGroup.AccountGroupNum())
                 {
                     m_equityIndex = index++;
                 }
-                else if((int)AccountGroup.AccountGroupValue.EXPENSE == range.AccountGroup.AccountGroupNum())
+                else if((int)AccountGroup.SimplyAcctGroup.AcctGroupExp == range.AccountGroup.AccountGroupNum())
                 {
                     m_expenseIndex = index++;
                 }
-                else if ((int)AccountGroup.AccountGroupValue.LIABILITY == range.AccountGroup.AccountGroupNum())
+                else if ((int)AccountGroup.SimplyAcctGroup.AcctGroupLiab == range.AccountGroup.AccountGroupNum())
                 {
                     m_liabilityIndex = index++;
                 }
-                else if ((int)AccountGroup.AccountGroupValue.REVENUE == range.AccountGroup.AccountGroupNum())
+                else if ((int)AccountGroup.SimplyAcctGroup.AcctGroupRev == range.AccountGroup.AccountGroupNum())
                 {
                     m_revenueIndex = index++;
                 }

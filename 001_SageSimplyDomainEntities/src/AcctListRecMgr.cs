@@ -92,7 +92,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (FindNdxByName(text, out index))
             {
-                return this.ListCollection[index];
+                return (ListRec)this.ListCollection[index];
             }
             else
             {
@@ -107,7 +107,7 @@ namespace Sage.Simply.Domain.Entities
                             // AddRec returns the position at which the loaded ledger was inserted,
                             // and that position is used to return the new record.
                             int index2 = AddRec(ledger);
-                            return this.ListCollection[index2];
+                            return (ListRec)this.ListCollection[index2];
                         }
                         else
                         { return null; }
@@ -142,7 +142,7 @@ namespace Sage.Simply.Domain.Entities
             int index;
 
             if (FindNdxByName(ledgerName, out index))
-                return this.ListCollection[index];
+                return (ListRec)this.ListCollection[index];
             else
                 return null;
         }

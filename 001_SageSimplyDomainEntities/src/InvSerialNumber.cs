@@ -118,7 +118,7 @@ namespace Sage.Simply.Domain.Entities
 		public new KeyInfo<Int32> Key
 		{
 			[System.Diagnostics.DebuggerStepThrough]
-			get { return MyDHO.Key; }
+			get { return (KeyInfo<Int32>)MyDHO.Key; }
 		}
 
 		/// <summary>

@@ -65,7 +65,7 @@ namespace Sage.Simply.Domain.Entities
 
 		#region Properties
 		/// <summary>Provides access to the key information class.</summary>
-		public KeyInfo<KeyInfoWrapper.LinkActKey> Key { get { return MyDHO.Key; } }
+		public KeyInfo<KeyInfoWrapper.LinkActKey> Key { get { return (KeyInfo<KeyInfoWrapper.LinkActKey>)MyDHO.Key; } }
 
 		/// <summary>Overrides the DLO property in <see cref="SimplyEntity"/>.</summary>
 		protected override EntityDLO DLO { get { return LinkedAccountsLineDLO.Instance; } }

@@ -88,7 +88,7 @@ namespace Sage.Simply.Domain.Entities
 			[System.Diagnostics.DebuggerStepThrough]
 			get 
 			{
-				return ((ProjectBudgetAmtByAcctDHO)DHO).Key;            
+				return (KeyInfo<PrjBgtAKey>)((ProjectBudgetAmtByAcctDHO)DHO).Key;            
 			}
 		}
 

@@ -66,7 +66,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public KeyInfo<int> Key
 		{
-			get {return MyDHO.Key;}
+			get {return (KeyInfo<int>)MyDHO.Key;}
 		}		
 		
 		protected override EntityDLO DLO

@@ -74,7 +74,7 @@ namespace Sage.Simply.Domain.Entities
         {
             get
             {
-                return MyDHO.Key;
+                return (KeyInfo<int>)MyDHO.Key;
             }
         }
         #endregion // Internal Properties

@@ -13,7 +13,7 @@ namespace Sage.Simply.Domain.Entities.Reports
         public static string GetProjectName( int projId )
         {
             // If no project has this id, reading DisplayString on a null record throws.
-            ProjectListRec project = ProjectListRecMgr.Instance.GetRecById( projId );
+            ProjectListRec project = (ProjectListRec)ProjectListRecMgr.Instance.GetRecById( projId );
             return project.DisplayString;
         }
     }
