@@ -74,8 +74,8 @@ namespace Sage.Simply.Domain.Entities
         {
             // Any criteria outside equals, not equals and contains warns with ERR_BOOLTYPE and is
             // rejected; nothing else in this method changes state.
-            if (criteria != DataTypes.FilterMatchingCriteria.Equals &&
-                criteria != DataTypes.FilterMatchingCriteria.NotEquals &&
+            if (criteria != DataTypes.FilterMatchingCriteria.Equal &&
+                criteria != DataTypes.FilterMatchingCriteria.NotEqual &&
                 criteria != DataTypes.FilterMatchingCriteria.Contains)
             {
                 ShowWarning("ERR_BOOLTYPE");

@@ -79,9 +79,9 @@ namespace Sage.Simply.Domain.Entities
         {
             // Only StartsWith, equals and not equals are allowed; anything else warns with
             // ERR_EQUIVTYPE.
-            if (criteria != DataTypes.FilterMatchingCriteria.StartsWith && 
-                criteria != DataTypes.FilterMatchingCriteria.Equals &&
-                criteria != DataTypes.FilterMatchingCriteria.NotEquals)
+            if (criteria != DataTypes.FilterMatchingCriteria.Starts && 
+                criteria != DataTypes.FilterMatchingCriteria.Equal &&
+                criteria != DataTypes.FilterMatchingCriteria.NotEqual)
             {
                 ShowWarning("ERR_EQUIVTYPE");
                 return false;
@@ -122,7 +122,7 @@ namespace Sage.Simply.Domain.Entities
 
         public override string FormatText(string enteredText, DataTypes.FilterMatchingCriteria criteria)
         {
-            if (criteria == DataTypes.FilterMatchingCriteria.StartsWith)
+            if (criteria == DataTypes.FilterMatchingCriteria.Starts)
             {
                 string strPayment = SimplyLanguage.Instance.GetString("rpt_options", "RPTFLTR_PAYMENT");
                 string strPayroll = SimplyLanguage.Instance.GetString("rpt_options", "RPTFLTR_PAYROLL");

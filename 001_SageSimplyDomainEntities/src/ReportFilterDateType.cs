@@ -76,7 +76,7 @@ namespace Sage.Simply.Domain.Entities
         {
             // Only StartsWith is refused; every other criteria is passed on to the database to
             // interpret against a date.
-            if (criteria == DataTypes.FilterMatchingCriteria.StartsWith)
+            if (criteria == DataTypes.FilterMatchingCriteria.Starts)
             {
                 ShowWarning("ERR_STARTSWITH");
                 return false;

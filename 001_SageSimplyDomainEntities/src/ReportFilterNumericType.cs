@@ -37,7 +37,7 @@ namespace Sage.Simply.Domain.Entities
 		public override bool ValidateCriteria( FilterMatchingCriteria criteria )
 		{
 			// STARTSWITH has no meaning for numbers, so it is rejected with a warning.
-			if ( criteria == FilterMatchingCriteria.STARTSWITH )
+			if ( criteria == FilterMatchingCriteria.Starts )
 			{
 				ShowWarning( "ERR_STARTSWITH" );
 				return false;

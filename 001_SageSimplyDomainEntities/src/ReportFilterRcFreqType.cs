@@ -42,8 +42,8 @@ namespace Sage.Simply.Domain.Entities
         public override bool ValidateCriteria(DataTypes.FilterMatchingCriteria criteria)
         {
             // A frequency is a fixed choice, so only equals and not equals are allowed.
-            if (criteria != DataTypes.FilterMatchingCriteria.Equals &&
-                criteria != DataTypes.FilterMatchingCriteria.NotEquals)
+            if (criteria != DataTypes.FilterMatchingCriteria.Equal &&
+                criteria != DataTypes.FilterMatchingCriteria.NotEqual)
             {
                 ShowWarning("ERR_JUSTEQUIVTYPE");
                 return false;

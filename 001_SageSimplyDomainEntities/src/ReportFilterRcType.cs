@@ -63,8 +63,8 @@ namespace Sage.Simply.Domain.Entities
         {
             // Only equals and not equals make sense for a fixed set of names, so any other
             // criteria warns with ERR_JUSTEQUIVTYPE.
-            if (criteria != DataTypes.FilterMatchingCriteria.Equals &&
-                criteria != DataTypes.FilterMatchingCriteria.NotEquals)
+            if (criteria != DataTypes.FilterMatchingCriteria.Equal &&
+                criteria != DataTypes.FilterMatchingCriteria.NotEqual)
             { 
                 ShowWarning("ERR_JUSTEQUIVTYPE");
                 return false;

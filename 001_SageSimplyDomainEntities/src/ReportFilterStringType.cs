@@ -28,7 +28,7 @@ namespace Sage.Simply.Domain.Entities
 			 string safeVal = ( val == null ) ? val : val.Replace( "'", "''" );
 		 
 			// get it passed in 
-			if (criteria.MatchingCriteria == FilterMatchingCriteria.CONTAINS || criteria.MatchingCriteria == FilterMatchingCriteria.STARTSWITH) 
+			if (criteria.MatchingCriteria == FilterMatchingCriteria.Contains || criteria.MatchingCriteria == FilterMatchingCriteria.Starts) 
 			{ 
 				retVal = string.Format(Operator, safeVal); 
 				retVal = fieldSQL + " " + retVal + " "; 

@@ -34,7 +34,7 @@ namespace Sage.Simply.Domain.Entities.Reports.Framework
 		{
 			// Only STARTSWITH, EQUALTO and NOTEQUALTO are allowed. Any other rule shows a warning
 			// and fails.
-			if ( criteria != FilterMatchingCriteria.STARTSWITH && criteria != FilterMatchingCriteria.EQUALTO && criteria != FilterMatchingCriteria.NOTEQUALTO )
+			if ( criteria != FilterMatchingCriteria.Starts && criteria != FilterMatchingCriteria.Equal && criteria != FilterMatchingCriteria.NotEqual )
 			{
 				ShowWarning("ERR_EQUIVTYPE");
 				return false;
