@@ -33,7 +33,7 @@ public const int LENGTH_GRP_DESC_F = 255;
 		{
 			get
 			{
-				if (Simply.Domain.Utility.SimplyLanguage.Instance.UseEnglish())
+				if (global::Simply.Domain.Utility.SimplyLanguage.Instance.UseEnglish())
 				{
 					return GrpDesc;
 				}
@@ -662,8 +662,8 @@ public const int LENGTH_GRP_DESC_F = 255;
 				// default result is returned, which is 0 here. Inside a transaction the error is
 				// rethrown so the transaction can fail as a whole. The same pattern is used by the
 				// other static members below.
-				if( ! Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
-					Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
+				if( ! global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
+					global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
 				else
 					throw;
 			}
@@ -688,8 +688,8 @@ public const int LENGTH_GRP_DESC_F = 255;
 			}
 			catch( DatabaseException ex )
 			{
-				if( ! Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
-					Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
+				if( ! global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
+					global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
 				else
 					throw;
 			}
@@ -714,8 +714,8 @@ public const int LENGTH_GRP_DESC_F = 255;
 			}
 			catch( DatabaseException ex )
 			{
-				if( ! Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
-					Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
+				if( ! global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
+					global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
 				else
 					throw;
 			}
@@ -741,8 +741,8 @@ public const int LENGTH_GRP_DESC_F = 255;
 			}
 			catch( DatabaseException ex )
 			{
-				if( ! Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
-					Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
+				if( ! global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
+					global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
 				else
 					throw;
 			}
@@ -797,8 +797,8 @@ public const int LENGTH_GRP_DESC_F = 255;
 			}
 			catch( DatabaseException ex )
 			{
-				if( ! Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
-					Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
+				if( ! global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
+					global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
 				else
 					throw;
 			}
@@ -821,8 +821,8 @@ public const int LENGTH_GRP_DESC_F = 255;
 			}
 			catch( DatabaseException ex )
 			{
-				if( ! Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
-					Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
+				if( ! global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction )
+					global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(ex);
 				else
 					throw;
 			}

@@ -5,6 +5,7 @@ using Sage.Simply.Common;
 
 namespace Sage.Simply.Domain.Entities
 {
+    using DataTypes = Sage.Simply.DataTypes;
     public abstract class RcFrequency
     {
         public static RcFrequency Create(Sage.Simply.DataTypes.RC_FREQUENCY_TYPES type)

@@ -115,7 +115,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         {
             // The cast picks the base-class overload; without it the call would resolve back to
             // this method and recurse.
-            return (IndexOf((DALRONO.Entity)inventByLocation));
+            return (IndexOf((Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity)inventByLocation));
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         public bool Contains(InventByLocation inventByLocation)
         {
             // The cast selects the base overload, as in IndexOf, to avoid self-recursion.
-            return (Contains((DALRONO.Entity)inventByLocation));
+            return (Contains((Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity)inventByLocation));
         }
 
         /// <summary>
