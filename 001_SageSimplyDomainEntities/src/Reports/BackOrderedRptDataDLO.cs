@@ -994,13 +994,13 @@ namespace Sage.Simply.Domain.Entities
 				idList.Add(379); //Cashflow Projection
 				idList.Add(257); //CustomReports
 				idList.Add(228); //Automated Reports
-				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.GJAccess , idList);
+				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.GJ , idList);
 			}
 			{//General Journal
 				List<int> idList = new List<int>();
 				idList.Add(221); //General Journal
 				idList.Add(300); //Transaction Audit
-				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.GLAccess , idList); 
+				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.GL , idList); 
 			}
 			{//BRAccess
 				List<int> idList = new List<int>();
@@ -1012,13 +1012,13 @@ namespace Sage.Simply.Domain.Entities
 				idList.Add(247); //Reconciliation Summary
 				idList.Add(312); //Unpresented Deposits
 				idList.Add(346); //Cashflow Report				
-				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.BRAccess , idList);
+				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.BR , idList);
 			}
 			{//DSAccess
 				List<int> idList = new List<int>();
 				idList.Add(381); //Department by Category
 				idList.Add(407); //Company Details
-				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.DSAccess , idList);
+				m_mapUnmanagedModuleToRptId.Add(UnmanagedRptAccessModule.DS , idList);
 			}
 			#endregion
 
@@ -1128,22 +1128,22 @@ namespace Sage.Simply.Domain.Entities
 			 // All sixteen modules get an entry, so CanReportModule finds any module these
 			 // constructors know about.
 			 m_access = new Dictionary<UnmanagedRptAccessModule, bool>();
-			 m_access.Add(UnmanagedRptAccessModule.GLAccess, User.PassHasReport(user.GLAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.GJAccess, User.PassHasReport(user.GJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.BRAccess, User.PassHasReport(user.BRAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.DSAccess, User.PassHasReport(user.DSAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.PAAccess, User.PassHasReport(user.PAAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.PUJAccess, User.PassHasReport(user.PUJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.PYJAccess, User.PassHasReport(user.PYJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.REAccess, User.PassHasReport(user.REAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.SJAccess, User.PassHasReport(user.SJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.RJAccess, User.PassHasReport(user.RJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.PRAccess, User.PassHasReport(user.PRAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.PRJAccess, User.PassHasReport(user.PRJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.INAccess, User.PassHasReport(user.INAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.IJAccess, User.PassHasReport(user.IJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.PJAccess, User.PassHasReport(user.PJAccess)); 
-			 m_access.Add(UnmanagedRptAccessModule.TBAccess, User.PassHasReport(user.TBAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.GL, User.PassHasReport(user.GLAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.GJ, User.PassHasReport(user.GJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.BR, User.PassHasReport(user.BRAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.DS, User.PassHasReport(user.DSAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.PA, User.PassHasReport(user.PAAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.PUJ, User.PassHasReport(user.PUJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.PYJ, User.PassHasReport(user.PYJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.RE, User.PassHasReport(user.REAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.SJ, User.PassHasReport(user.SJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.RJ, User.PassHasReport(user.RJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.PR, User.PassHasReport(user.PRAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.PRJ, User.PassHasReport(user.PRJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.INV, User.PassHasReport(user.INAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.IJ, User.PassHasReport(user.IJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.PJ, User.PassHasReport(user.PJAccess)); 
+			 m_access.Add(UnmanagedRptAccessModule.TB, User.PassHasReport(user.TBAccess)); 
 		}
 
 		/// <summary>
@@ -1155,22 +1155,22 @@ namespace Sage.Simply.Domain.Entities
 		    m_isAdmin = userRole.FullAccess;
 
 		    m_access = new Dictionary<UnmanagedRptAccessModule, bool>();
-		    m_access.Add(UnmanagedRptAccessModule.GLAccess, User.PassHasReport(userRole.GLAccess));
-		    m_access.Add(UnmanagedRptAccessModule.GJAccess, User.PassHasReport(userRole.GJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.BRAccess, User.PassHasReport(userRole.BRAccess));
-		    m_access.Add(UnmanagedRptAccessModule.DSAccess, User.PassHasReport(userRole.DSAccess));
-		    m_access.Add(UnmanagedRptAccessModule.PAAccess, User.PassHasReport(userRole.PAAccess));
-		    m_access.Add(UnmanagedRptAccessModule.PUJAccess, User.PassHasReport(userRole.PUJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.PYJAccess, User.PassHasReport(userRole.PYJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.REAccess, User.PassHasReport(userRole.REAccess));
-		    m_access.Add(UnmanagedRptAccessModule.SJAccess, User.PassHasReport(userRole.SJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.RJAccess, User.PassHasReport(userRole.RJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.PRAccess, User.PassHasReport(userRole.PRAccess));
-		    m_access.Add(UnmanagedRptAccessModule.PRJAccess, User.PassHasReport(userRole.PRJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.INAccess, User.PassHasReport(userRole.INAccess));
-		    m_access.Add(UnmanagedRptAccessModule.IJAccess, User.PassHasReport(userRole.IJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.PJAccess, User.PassHasReport(userRole.PJAccess));
-		    m_access.Add(UnmanagedRptAccessModule.TBAccess, User.PassHasReport(userRole.TBAccess));
+		    m_access.Add(UnmanagedRptAccessModule.GL, User.PassHasReport(userRole.GLAccess));
+		    m_access.Add(UnmanagedRptAccessModule.GJ, User.PassHasReport(userRole.GJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.BR, User.PassHasReport(userRole.BRAccess));
+		    m_access.Add(UnmanagedRptAccessModule.DS, User.PassHasReport(userRole.DSAccess));
+		    m_access.Add(UnmanagedRptAccessModule.PA, User.PassHasReport(userRole.PAAccess));
+		    m_access.Add(UnmanagedRptAccessModule.PUJ, User.PassHasReport(userRole.PUJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.PYJ, User.PassHasReport(userRole.PYJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.RE, User.PassHasReport(userRole.REAccess));
+		    m_access.Add(UnmanagedRptAccessModule.SJ, User.PassHasReport(userRole.SJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.RJ, User.PassHasReport(userRole.RJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.PR, User.PassHasReport(userRole.PRAccess));
+		    m_access.Add(UnmanagedRptAccessModule.PRJ, User.PassHasReport(userRole.PRJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.INV, User.PassHasReport(userRole.INAccess));
+		    m_access.Add(UnmanagedRptAccessModule.IJ, User.PassHasReport(userRole.IJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.PJ, User.PassHasReport(userRole.PJAccess));
+		    m_access.Add(UnmanagedRptAccessModule.TB, User.PassHasReport(userRole.TBAccess));
 		}
 		public int ID { get { return m_id; } }
 		public bool IsAdmin { get { return m_isAdmin; } }
