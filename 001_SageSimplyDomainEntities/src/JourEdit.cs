@@ -550,7 +550,7 @@ namespace Sage.Simply.Domain.Entities
 			double projPercent;
 			
 			bool completePercentAllocMethod =  
-				CompOther.Instance.GJProjAllocMethod == ProjAllocMethod.Percent;
+				CompOther.Instance.GJProjAllocMethod == ProjAllocMethod.DISTPER;
 
 			foreach (JEntAcctEdit acctLine in m_JEntAcctEdits)
 			{
@@ -700,7 +700,7 @@ namespace Sage.Simply.Domain.Entities
 			bool insert = false;
 
 			bool completePercentAllocMethod =  
-				CompOther.Instance.GJProjAllocMethod == ProjAllocMethod.Percent && decs != 0;
+				CompOther.Instance.GJProjAllocMethod == ProjAllocMethod.DISTPER && decs != 0;
 
 			AccountRanges accountRanges = AccountRanges.Instance;
 

@@ -12,34 +12,34 @@ namespace Sage.Simply.Domain.Entities
         {
             switch(type)
             {
-                case DataTypes.RC_FREQUENCY_TYPES.Daily :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_DAILY :
                     return new RcDaily();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Weekly :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_WEEKLY :
                     return new RcWeekly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.BiWeekly :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_BIWEEKLY :
                     return new RcBiWeekly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.SemiMonthly :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_SEMIMONTHLY :
                     return new RcSemiMonthly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Monthly:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_MONTHLY:
                     return new RcMonthly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.ThirteenPeriods :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_13MONTH :
                     return new Rc13Periods();
 
-                case DataTypes.RC_FREQUENCY_TYPES.BiMonthly:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_BIMONTHLY:
                     return new RcBiMonthly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Quarterly:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_QUARTERLY:
                     return new RcQuarterly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.SemiAnnually:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_SEMIANNUALLY:
                     return new RcSemiAnnually();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Annually:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_ANNUALLY:
                     return new RcAnnually();
 
                 // Any value without its own case, including unknown ones, gets RcRandom instead of
