@@ -423,7 +423,7 @@ namespace Sage.Simply.Domain.Entities
                 {
                     rec.Total = subAccl;
                     AccountType = AccountType + subAccl;
-                    subAccl = 0.0;
+                    subAccl = new Money(0.0);
                 }
                 // Only the last current earnings account in the list is remembered. recentCERExist
                 // marks it so that the next total line can be found.
@@ -447,14 +447,14 @@ namespace Sage.Simply.Domain.Entities
                     int accountGroup = AccountRanges.Instance.GetAccountGroup(rec.AcctNum).AccountGroupNum() - 1;
                     groupTotals[accountGroup] = groupTotals[accountGroup] + AccountType;
                     rec.Total = AccountType;
-                    AccountType = 0.0;
-                    subAccl = 0.0;
+                    AccountType = new Money(0.0);
+                    subAccl = new Money(0.0);
                 }
             }
 
             // Calc profit or loss (total revenue - total expenses)
 
-            Money profitOrLoss = 0.0;
+            Money profitOrLoss = new Money(0.0);
             int revenueAccountGroup = AccountRanges.Instance.RevenueAccountRange.AccountGroup.AccountGroupNum() - 1;
             int expenseAccountGroup = AccountRanges.Instance.ExpenseAccountRange.AccountGroup.AccountGroupNum() - 1;
 
