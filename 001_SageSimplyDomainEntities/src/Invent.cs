@@ -2437,7 +2437,7 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public string GetNameByLanguage(SimplyLanguage.LANGUAGE language)
         {
-            return (language == SimplyLanguage.LANGUAGE.English) ? Name : NameF;
+            return (language == SimplyLanguage.LANGUAGE.ENGLISH) ? Name : NameF;
         }
 
         /// <summary>

@@ -90,8 +90,8 @@ namespace Sage.Simply.Domain.Entities
 
             InventCategory category = new InventCategory();
             category.Id = 0;
-            category.CategoryName = SimplyLanguage.Instance.GetString("Category", "INVCAT_NONE", SimplyLanguage.LANGUAGE.English);
-            category.CategoryNameF = SimplyLanguage.Instance.GetString("Category", "INVCAT_NONE", SimplyLanguage.LANGUAGE.French);
+            category.CategoryName = SimplyLanguage.Instance.GetString("Category", "INVCAT_NONE", SimplyLanguage.LANGUAGE.ENGLISH);
+            category.CategoryNameF = SimplyLanguage.Instance.GetString("Category", "INVCAT_NONE", SimplyLanguage.LANGUAGE.FRENCH);
             // Marked unchanged so the synthetic entry is not treated as a pending addition to
             // save.
             category.ResetAsUnchanged();
