@@ -282,7 +282,7 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
             if (!HaveLYFiscal) { return false; }
             // The lock only matters while PLok is set. A lock date before FiscalStart still allows
             // last-year posting.
-            if (PLok && SimplyBaseDate.IsGreaterEqualTo(PLok_Date, Sage.Simply.Domain.Entities.Company.Company.Instance.FiscalStart)) { return false; }
+            if (PLok && SimplyBaseDate.IsGreaterEqualTo(PLok_Date, Sage.Simply.Domain.Entities.Company.Instance.FiscalStart)) { return false; }
             return true;
         }
 
@@ -292,7 +292,7 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
         /// </summary>
         public bool PeriodLockAllowPostLY()
         {
-            if (PLok && SimplyBaseDate.IsGreaterEqualTo(PLok_Date, Sage.Simply.Domain.Entities.Company.Company.Instance.FiscalStart)) { return false; }
+            if (PLok && SimplyBaseDate.IsGreaterEqualTo(PLok_Date, Sage.Simply.Domain.Entities.Company.Instance.FiscalStart)) { return false; }
             return true;
         }
 
@@ -387,7 +387,7 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
                 // are ignored.
                 case 6:
                     // Fails when FiscalStart has no value, because of the cast to DateTime.
-                    begMonth = (((((DateTime)Sage.Simply.Domain.Entities.Company.Company.Instance.FiscalStart).Month))) + ((thisPrd - 1) * 2);
+                    begMonth = (((((DateTime)Sage.Simply.Domain.Entities.Company.Instance.FiscalStart).Month))) + ((thisPrd - 1) * 2);
                     // One subtraction is enough, since the start month is at most 12 and the
                     // offset for periods 1 to 6 is at most 10. A thisPrd above 6 could leave
                     // begMonth over 12 and index past the month list.
@@ -406,8 +406,8 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
                     // Monthly periods follow this year's fiscal start, or last year's start when
                     // isThisYear is false. FiscalStartLY must have a value in that case, or .Value
                     // throws.
-                    if (isThisYear) { begMonth = (((((DateTime)Sage.Simply.Domain.Entities.Company.Company.Instance.FiscalStart).Month))); }
-                    else { begMonth = Sage.Simply.Domain.Entities.Company.Company.Instance.FiscalStartLY.Value.Month; }
+                    if (isThisYear) { begMonth = (((((DateTime)Sage.Simply.Domain.Entities.Company.Instance.FiscalStart).Month))); }
+                    else { begMonth = Sage.Simply.Domain.Entities.Company.Instance.FiscalStartLY.Value.Month; }
                     // For example, an April start with period 10 gives 4 + 9 = 13, which wraps to
                     // month 1. thisPrd must be 1 to 12, because only one wrap is applied.
                     begMonth = begMonth + thisPrd - 1;
