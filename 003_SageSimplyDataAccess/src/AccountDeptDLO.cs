@@ -118,22 +118,22 @@ namespace Sage.Simply.DataAccess
                     strValue = "bActive";
                     break;
                 }
-                case AccountDeptProperty.ASDate:
+                case AccountDeptProperty.AuditStamp_Date:
                 {
                     strValue = "dtASDate";
                     break;
                 }
-                case AccountDeptProperty.ASTime:
+                case AccountDeptProperty.AuditStamp_Time:
                 {
                     strValue = "tmASTime";
                     break;
                 }
-                case AccountDeptProperty.ASUserID:
+                case AccountDeptProperty.AuditStamp_UserId:
                 {
                     strValue = "sASUserId";
                     break;
                 }
-                case AccountDeptProperty.ASOrgID:
+                case AccountDeptProperty.AuditStamp_OrgId:
                 {
                     strValue = "sASOrgId";
                     break;
@@ -191,22 +191,22 @@ namespace Sage.Simply.DataAccess
                     // FillDHOFromReader reads back from bActive.
                     param.DbType = DbType.Byte;
                     break;
-                case AccountDeptProperty.ASDate:
+                case AccountDeptProperty.AuditStamp_Date:
                     param.Value = accountDeptDHO.AuditStamp.Date;
                     param.DbType = DbType.DateTime;
                     break;
-                case AccountDeptProperty.ASTime:
+                case AccountDeptProperty.AuditStamp_Time:
                     param.Value = accountDeptDHO.AuditStamp.Time;
                     param.DbType = DbType.DateTime;
                     break;
-                case AccountDeptProperty.ASUserID:
+                case AccountDeptProperty.AuditStamp_UserId:
                     param.Value = accountDeptDHO.AuditStamp.UserId;
                     param.DbType = DbType.String;
                     // Size is taken from the current string length, so a null value here throws
                     // before the parameter is added.
                     param.Size = accountDeptDHO.AuditStamp.UserId.Length;
                     break;
-                case AccountDeptProperty.ASOrgID:
+                case AccountDeptProperty.AuditStamp_OrgId:
                     param.Value = accountDeptDHO.AuditStamp.OrgId;
                     param.DbType = DbType.String;
                     param.Size = accountDeptDHO.AuditStamp.OrgId.Length;
@@ -284,17 +284,17 @@ namespace Sage.Simply.DataAccess
                     // These reads must follow the exact column order of group 0 in
                     // SelectFieldsForGroup; reordering either list shifts every value into the
                     // wrong field.
-                    dho.Active = this.GetBooleanByte(reader, currentColumn++, false);
+                    dho.Active = GetBooleanByte(reader, currentColumn++, false);
                     // Date and time are read as nullable values because the WHERE clause also
                     // accepts rows where these columns are NULL.
-                    dho.AuditStamp.Date = this.GetNullableDateTime(reader, currentColumn++);
-                    dho.AuditStamp.Time = this.GetNullableDateTime(reader, currentColumn++);
-                    dho.AuditStamp.UserId = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.AuditStamp.OrgId = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.DeptCode = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.DeptDesc = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.DeptDescF = this.GetString(reader, currentColumn++, String.Empty);
-                    dho.ID = this.GetInt32(reader, currentColumn++, 0);
+                    dho.AuditStamp.Date = GetNullableDateTime(reader, currentColumn++);
+                    dho.AuditStamp.Time = GetNullableDateTime(reader, currentColumn++);
+                    dho.AuditStamp.UserId = GetString(reader, currentColumn++, String.Empty);
+                    dho.AuditStamp.OrgId = GetString(reader, currentColumn++, String.Empty);
+                    dho.DeptCode = GetString(reader, currentColumn++, String.Empty);
+                    dho.DeptDesc = GetString(reader, currentColumn++, String.Empty);
+                    dho.DeptDescF = GetString(reader, currentColumn++, String.Empty);
+                    dho.ID = GetInt32(reader, currentColumn++, 0);
                     // Marked unchanged after loading so that filling from the database does not
                     // count as an edit.
                     dho.IsUnchanged = true;

@@ -84,10 +84,10 @@ namespace Sage.Simply.DataAccess
          switch (enumVal)
          {
             case JobCategoryProperty.Active: ret = "bActive"; break;
-            case JobCategoryProperty.AuditStampDate: ret = "dtASDate"; break;
-            case JobCategoryProperty.AuditStampTime: ret = "tmASTime"; break;
-            case JobCategoryProperty.AuditStampUserID: ret = "sASUserId"; break;
-            case JobCategoryProperty.AuditStampOrgID: ret = "sASOrgId"; break;
+            case JobCategoryProperty.AuditStamp_Date: ret = "dtASDate"; break;
+            case JobCategoryProperty.AuditStamp_Time: ret = "tmASTime"; break;
+            case JobCategoryProperty.AuditStamp_UserId: ret = "sASUserId"; break;
+            case JobCategoryProperty.AuditStamp_OrgId: ret = "sASOrgId"; break;
             case JobCategoryProperty.Editable: ret = "bEditable"; break;
             case JobCategoryProperty.ID: ret = "lId"; break;
             case JobCategoryProperty.InTimeSlips: ret = "bInTS"; break;
@@ -122,22 +122,22 @@ namespace Sage.Simply.DataAccess
                parameter.Value = jobCategory.Active;
                parameter.DbType = DbType.Byte;
                break;
-            case JobCategoryProperty.AuditStampDate:
+            case JobCategoryProperty.AuditStamp_Date:
                parameter.Value = jobCategory.AuditStamp.Date;
                parameter.DbType = DbType.DateTime;
                break;
-            case JobCategoryProperty.AuditStampTime:
+            case JobCategoryProperty.AuditStamp_Time:
                parameter.Value = jobCategory.AuditStamp.Time;
                parameter.DbType = DbType.DateTime;
                break;
-            case JobCategoryProperty.AuditStampUserID:
+            case JobCategoryProperty.AuditStamp_UserId:
                parameter.Value = jobCategory.AuditStamp.UserId;
                parameter.DbType = DbType.String;
                // Size is the current value's length, so a null audit stamp or name string throws
                // NullReferenceException here.
                parameter.Size = jobCategory.AuditStamp.UserId.Length;
                break;
-            case JobCategoryProperty.AuditStampOrgID:
+            case JobCategoryProperty.AuditStamp_OrgId:
                parameter.Value = jobCategory.AuditStamp.OrgId;
                parameter.DbType = DbType.String;
                parameter.Size = jobCategory.AuditStamp.OrgId.Length;
@@ -211,17 +211,17 @@ namespace Sage.Simply.DataAccess
             case 0 :
                // The read order must match the column list in SelectFieldsForGroup exactly.
                // Reordering either one silently assigns values to the wrong properties.
-               dho.Active = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.AuditStamp.Date = base.GetNullableDateTime(record, currentColumn++) ;
-               dho.AuditStamp.Time = base.GetNullableDateTime(record, currentColumn++) ;
-               dho.AuditStamp.UserId = base.GetString(record, currentColumn++, string.Empty) ;
-               dho.AuditStamp.OrgId = base.GetString(record, currentColumn++, string.Empty) ;
-               dho.Editable = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.ID = base.GetInt32(record, currentColumn++, 0) ;
-               dho.InTimeSlips = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.IsSales = base.GetBooleanByte(record, currentColumn++, false) ;
-               dho.Name = base.GetString(record, currentColumn++, string.Empty) ;
-               dho.NameF = base.GetString(record, currentColumn++, string.Empty) ;
+               dho.Active = GetBooleanByte(record, currentColumn++, false) ;
+               dho.AuditStamp.Date = GetNullableDateTime(record, currentColumn++) ;
+               dho.AuditStamp.Time = GetNullableDateTime(record, currentColumn++) ;
+               dho.AuditStamp.UserId = GetString(record, currentColumn++, string.Empty) ;
+               dho.AuditStamp.OrgId = GetString(record, currentColumn++, string.Empty) ;
+               dho.Editable = GetBooleanByte(record, currentColumn++, false) ;
+               dho.ID = GetInt32(record, currentColumn++, 0) ;
+               dho.InTimeSlips = GetBooleanByte(record, currentColumn++, false) ;
+               dho.IsSales = GetBooleanByte(record, currentColumn++, false) ;
+               dho.Name = GetString(record, currentColumn++, string.Empty) ;
+               dho.NameF = GetString(record, currentColumn++, string.Empty) ;
                // A freshly loaded row counts as unchanged, so the setters called above do not mark
                // it dirty.
                dho.IsUnchanged = true;

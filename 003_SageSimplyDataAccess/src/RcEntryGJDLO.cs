@@ -4,12 +4,10 @@ using System.Data;
 
 using Sage.DALRONO.RALNONO.Framework;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Diagnostics;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.Collections;
 using Sage.Simply.DataTypes.PropertyEnums;
 
 namespace Sage.Simply.DataAccess
@@ -151,11 +149,11 @@ namespace Sage.Simply.DataAccess
           columnName = "tmASTime";
           break;
           
-        case RcEntryGJProperty.ASUserID:
+        case RcEntryGJProperty.AuditStamp_UserId:
           columnName = "sASUserId";
           break;
           
-        case RcEntryGJProperty.ASOrgID:
+        case RcEntryGJProperty.AuditStamp_OrgId:
           columnName = "sASOrgId";
           break;
           
@@ -250,13 +248,13 @@ namespace Sage.Simply.DataAccess
           param.DbType = DbType.DateTime;
           break;
           
-        case RcEntryGJProperty.ASUserID:
+        case RcEntryGJProperty.AuditStamp_UserId:
           param.Value = dhod.AuditStamp.UserId;
           param.DbType = DbType.String;
           param.Size = dhod.AuditStamp.UserId.Length;
           break;
           
-        case RcEntryGJProperty.ASOrgID:
+        case RcEntryGJProperty.AuditStamp_OrgId:
           param.Value = dhod.AuditStamp.OrgId;
           param.DbType = DbType.String;
           param.Size = dhod.AuditStamp.OrgId.Length;

@@ -5,12 +5,8 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Common;
-using Sage.Simply.Data;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.ParameterFactories.Query;
 using Sage.Simply.DataTypes.PropertyEnums;
-using Sage.Simply.Unity;
-using Sage.Simply.Unity.ExceptionHandling.ExceptionPolicyNames;
 using Simply.ConnectionManagerService;
 
 namespace Sage.Simply.DataAccess
@@ -170,7 +166,7 @@ namespace Sage.Simply.DataAccess
                 case ReportFilterProperty.FldType4:
                     rValue = "nFldType4";
                     break;
-                case ReportFilterProperty.ReportOptionsId:
+                case ReportFilterProperty.ReportOptionsID:
                     rValue = "lRptOptId";
                     break;
             }
@@ -289,7 +285,7 @@ namespace Sage.Simply.DataAccess
                     param.Value = ReportFilterDHO.FldType4;
                     param.DbType = DbType.Int16;
                     break;
-                case ReportFilterProperty.ReportOptionsId:
+                case ReportFilterProperty.ReportOptionsID:
                     param.Value = ReportFilterDHO.ReportOptionsID;
                     param.DbType = DbType.Int32;
                     break;

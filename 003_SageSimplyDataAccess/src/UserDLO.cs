@@ -8,11 +8,15 @@ namespace Sage.Simply.DataAccess
 	using Sage.DALRONO.RALNONO.Framework.DataAccess;
 	using Sage.Simply.Common;
 	using Sage.Simply.DataTypes;
+	using PropertyEnums = Sage.Simply.DataTypes.PropertyEnums;
 
 	/// <summary>Singleton used for persistence operations for <see
 	/// cref="User"/> objects.</summary>
 	public class UserDLO : SimplyDLO
 	{
+		/// <summary>The only column group (all fields).</summary>
+		private const int GROUP_0 = 0;
+
 		//
 		// Constructors
 		//
@@ -114,7 +118,7 @@ namespace Sage.Simply.DataAccess
 			// its number and may map to an unrelated column or to none.
 			switch ((PropertyEnums.UserProperty) value)
 			{
-				case PropertyEnums.UserProperty.Id:
+				case PropertyEnums.UserProperty.ID:
 					columnName = "lId";
 					break;
 				case PropertyEnums.UserProperty.Username:
@@ -216,7 +220,7 @@ namespace Sage.Simply.DataAccess
 
 			switch ((PropertyEnums.UserProperty) sortOrder.Property)
 			{
-				case PropertyEnums.UserProperty.Id:
+				case PropertyEnums.UserProperty.ID:
 					parameter.Value = temp.ID;
 					parameter.DbType = DbType.Int32;
 					break;

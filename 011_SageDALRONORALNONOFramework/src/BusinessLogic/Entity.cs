@@ -295,8 +295,9 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 		}
 
 		/// <summary>Copies what is not in the data holder (merge rule, tracked changes, children's extras).</summary>
-		protected internal void CopyNonDHOFieldsTo(Entity target)
+		public virtual void CopyNonDHOFieldsTo(object targetObject)
 		{
+			Entity target = (Entity)targetObject;
 			target.m_mergeRule = m_mergeRule;
 			target.m_requiresATransaction = m_requiresATransaction;
 			target.m_trackChanges = m_trackChanges;
@@ -378,7 +379,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			CheckSecurity(SecurityOperation.Load);
 			using (new AutoBlock(this))
 			{
-				EntityDHO dho = DLO.LoadByKey(keyInfo, dbOperation);
+				EntityDHO dho = DLO.Load(keyInfo, dbOperation);
 				if (dho == null)
 				{
 					throw new DatabaseException(string.Format("{0} with key {1} was not found", GetType().Name, keyInfo));
@@ -434,10 +435,6 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 		/// </summary>
 		protected void PerformSave(TableMergeRule mergeRule)
 		{
-			if (Parent != null && !(Parent is Collections.EntityList))
-			{
-				throw new InvalidOperationException("You cannot call Save on a child object");
-			}
 			CheckSecurity(SecurityOperation.Save);
 			if (!IsDeleted)
 			{
@@ -596,6 +593,12 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			// The revision moved forward by this save attempt goes back before it is replaced.
 			if (m_dho.Revision != null)
 				m_dho.Revision.RejectChanges();
+			// A stored record still at the revision read means the update could never match it;
+			// saving again would fail the same way for ever.
+			if (m_dho.Revision != null && m_dho.Revision.Equals(fromDisk.m_dho.Revision))
+			{
+				throw new ConcurrencyException();
+			}
 			Merge(fromDisk, false);
 			m_dho.Revision = fromDisk.m_dho.Revision == null ? null : (Revision)fromDisk.m_dho.Revision.Clone();
 			if (m_dho.IsUnchanged)
