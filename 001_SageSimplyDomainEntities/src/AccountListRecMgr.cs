@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Sage.Simply.BaseTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
@@ -9,7 +8,6 @@ using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.DataTypes;
-using Sage.Simply.BDF;
 using Sage.Simply.InteropToLegacy;
 
 
@@ -302,7 +300,7 @@ namespace Sage.Simply.Domain.Entities
         /// <param name="index"></param>
         /// <returns></returns>
         ///Use this for finding ndx from name only, not for any other things
-        public override bool FindNdxByName(String name, ref int index)
+        public override bool FindNdxByName(String name, out int index)
         {
             // Reset first so that callers see -1 when no name matches.
             index = -1;   // needs to reset this to the initial value

@@ -2,11 +2,12 @@ namespace Sage.Simply.Domain.Entities
 {
     using System;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
+    using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
     using Sage.Simply.Common;
     using Sage.Simply.DataAccess;
     using Sage.Simply.DataTypes;
-    using Simply.Domain.Utility;
+    using global::Simply.Domain.Utility;
 
     /// <summary>
     /// Raises its event with a null sender and null args, so handlers must not rely on either.

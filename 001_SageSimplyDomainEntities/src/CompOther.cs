@@ -1,4 +1,5 @@
 using System;
+using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using System.Data;
 using System.Text;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
@@ -7,12 +8,8 @@ using Sage.Simply.DataTypes;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Entities.Company;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Software;
-using Simply.Domain.Company;
 using Simply.Domain.Utility;
-using Sage.Simply.Domain.Entities.Inventory;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.Common;

@@ -3,13 +3,13 @@ namespace Sage.Simply.Domain.Entities
     #region Using Declarations
 
     using System;
+    using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
     using System.Collections.Generic;
     using System.Text;
 
     using Sage.Simply.Common;
     using Sage.Simply.DataAccess;
     using Sage.Simply.DataAccess.EntityFilters;
-    using Sage.Simply.DataAccess.SQLAccess;
     using Sage.Simply.Domain.Entities.Collections;
     using Sage.Simply.Domain.Entities.Support;
     using global::Simply.Domain.Utility;

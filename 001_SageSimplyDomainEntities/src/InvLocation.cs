@@ -1,8 +1,8 @@
 using System;
+using Sage.DALRONO.RALNONO.Framework.Common;
 using System.Diagnostics;
 using Sage.Simply.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Attributes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Security.Permissions;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Domain.Entities.Master;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
@@ -12,7 +11,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
-using Definitions = Sage.Simply.DataAccess.Definitions;
 
 namespace Sage.Simply.Domain.Entities
 {       
