@@ -14,6 +14,12 @@ namespace Sage.Simply.DataTypes.PropertyEnums
 		AuditStamp_Date,
 		AuditStamp_Time,
 		AuditStamp_UserId,
-		AuditStamp_OrgId
+		AuditStamp_OrgId,
+		IntId,
+		Field1,
+		Field2,
+		Field3,
+		Field4,
+		Field5
      }
 }

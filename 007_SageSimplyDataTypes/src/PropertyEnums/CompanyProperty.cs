@@ -58,5 +58,18 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         SecondarySetupFlags,
         MerchantId,
         MerchantKey,
+        DateModified,
+        TimeModified,
+        ModifiedBy,
+        OrgID,
+        Conversion,
+        ConversionLY,
+        CmpCatType,
+        CompanyName,
+        CmpType,
+        DataPath,
+        CmpID,
+        ReadyIRL,
+        SetupFlag
     }
 }

@@ -21,5 +21,16 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Time,
         AuditStamp_UserId,
         AuditStamp_OrgId,
+        IDProp,
+        UsrDfnd1Prop,
+        UsrDfnd2Prop,
+        UsrDfnd3Prop,
+        UsrDfnd4Prop,
+        UsrDfnd5Prop,
+        PopInfo1Prop,
+        PopInfo2Prop,
+        PopInfo3Prop,
+        PopInfo4Prop,
+        PopInfo5Prop
     }
 }

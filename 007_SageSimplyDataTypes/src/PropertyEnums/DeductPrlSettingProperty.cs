@@ -29,5 +29,11 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         Tax,
         AfterTaxQ,
         AfterVac,
+        CppQAd,
+        Eht,
+        Ei,
+        Qsch,
+        TaxQAd,
+        Vac
     }
 }

@@ -14,5 +14,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Time,
         AuditStamp_UserId,
         AuditStamp_OrgId,
+        CompanyID,
+        EmployeeID
     }
 }

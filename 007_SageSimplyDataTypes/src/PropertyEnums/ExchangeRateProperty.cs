@@ -13,5 +13,6 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Time,
         AuditStamp_UserId,
         AuditStamp_OrgId,
+        CurrencyId
     }
 }

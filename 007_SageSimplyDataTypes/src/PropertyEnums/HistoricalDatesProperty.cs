@@ -17,6 +17,10 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Time,
         AuditStamp_UserId,
         AuditStamp_OrgId,
-        Version
+        Version,
+        ModDate,
+        ModTime,
+        UserId,
+        OrgId
     }
 }

@@ -64,5 +64,10 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         Using,
         VenCusId,
         BillingBossDataId,
+        AuditStampId,
+        CashAccount,
+        CashTran,
+        IsChallan,
+        CheckId
     }
 }

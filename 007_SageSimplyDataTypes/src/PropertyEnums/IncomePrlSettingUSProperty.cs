@@ -22,5 +22,9 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         SIT,
         SUTA,
         SDI,
+        DateLastAudited,
+        TimeLastAudited,
+        UserLastAudited,
+        OrgLastAudited
     }
 }

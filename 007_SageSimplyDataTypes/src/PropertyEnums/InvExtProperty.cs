@@ -25,5 +25,9 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Time,
         AuditStamp_UserId,
         AuditStamp_OrgId,
+        Date,
+        Time,
+        UserId,
+        OrgId
     }
 }

@@ -20,6 +20,10 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Date = 11,
         AuditStamp_Time = 12,
         AuditStamp_UserId = 13,
-        AuditStamp_OrgId = 14
+        AuditStamp_OrgId = 14,
+        Date,
+        Time,
+        UserId,
+        OrgId
     }
 }

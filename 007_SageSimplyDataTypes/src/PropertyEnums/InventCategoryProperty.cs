@@ -12,6 +12,8 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Date = 3,
         AuditStamp_Time = 4,
         AuditStamp_UserId = 5,
-        AuditStamp_OrgId = 6
+        AuditStamp_OrgId = 6,
+        CategoryNameForeign,
+        AuditOrganizationId
     }
 }

@@ -12,6 +12,9 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         HomeAmount = 3,
         ForeignAmount = 4,
         Comment = 5,
-        CompId = 6
+        CompId = 6,
+        Number,
+        Amount,
+        AmountFor
     }
 }

@@ -11,6 +11,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         HomeAmount = 2,
         ForeignAmount = 3,
         Comment = 4,
-        CompId = 5
+        CompId = 5,
+        Id
     }
 }

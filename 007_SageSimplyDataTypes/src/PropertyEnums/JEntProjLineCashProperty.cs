@@ -14,6 +14,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         HomeAmount = 5,
         ForeignAmount = 6,
         CompId = 7,
-        PrjHrsId = 8
+        PrjHrsId = 8,
+        haAmount
     }
 }

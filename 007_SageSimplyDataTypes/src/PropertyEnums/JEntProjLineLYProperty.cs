@@ -12,6 +12,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         HomeAmount = 4,
         ForeignAmount = 5,
         CompId = 6,
-        PrjHrsId = 7
+        PrjHrsId = 7,
+        JEntAcctLineLYId
     }
 }

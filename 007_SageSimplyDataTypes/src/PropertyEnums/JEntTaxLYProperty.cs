@@ -17,6 +17,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         OthTax = 8,
         Taxable = 9,
         AcctDptId = 10,
-        CompId = 11
+        CompId = 11,
+        TaxAuthority
     }
 }

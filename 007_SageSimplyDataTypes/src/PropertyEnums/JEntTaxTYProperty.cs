@@ -17,6 +17,16 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         OthTax = 8,
         Taxable = 9,
         AcctDptId = 10,
-        CompId = 11
+        CompId = 11,
+        JournalEntryID,
+        LineNumber,
+        AccountID,
+        TaxAuthorityID,
+        TaxCodeID,
+        TaxRevisionID,
+        TaxType,
+        OtherTax,
+        AccountDepartmentID,
+        CompanyID
     }
 }

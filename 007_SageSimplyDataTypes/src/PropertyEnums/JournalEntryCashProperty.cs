@@ -24,6 +24,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Date = 14,
         AuditStamp_Time = 15,
         AuditStamp_UserId = 16,
-        AuditStamp_OrgId = 17
+        AuditStamp_OrgId = 17,
+        Date
     }
 }

@@ -11,6 +11,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         taxAuth = 2,
         Exempt = 3,
         TaxAmtDef = 4,
-        TaxAmount = 5
+        TaxAmount = 5,
+        PORecId
     }
 }

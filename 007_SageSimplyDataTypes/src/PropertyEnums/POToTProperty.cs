@@ -8,6 +8,8 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         RecordId = 0,
         TaxAuth = 1,
         TaxAmt = 2,
-        NonRef = 3
+        NonRef = 3,
+        POId,
+        TaxAmount
     }
 }

@@ -46,6 +46,10 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Date = 36,
         AuditStamp_Time = 37,
         AuditStamp_UserId = 38,
-        AuditStamp_OrgId = 39
+        AuditStamp_OrgId = 39,
+        LastChange,
+        LastChangeTime,
+        LastChangeUserId,
+        LastChangeOrgId
     }
 }

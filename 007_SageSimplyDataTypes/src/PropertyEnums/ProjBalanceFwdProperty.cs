@@ -13,6 +13,8 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Date = 4,
         AuditStamp_Time = 5,
         AuditStamp_UserId = 6,
-        AuditStamp_OrgId = 7
+        AuditStamp_OrgId = 7,
+        User,
+        Org
     }
 }

@@ -10,6 +10,8 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         Year = 1,
         Period = 2,
         BudgetAmount = 3,
-        AmtType = 4
+        AmtType = 4,
+        ProjectId,
+        BudgetAmt
     }
 }

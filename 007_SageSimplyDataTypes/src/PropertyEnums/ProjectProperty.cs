@@ -25,6 +25,10 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Time = 16,
         AuditStamp_UserId = 17,
         AuditStamp_OrgId = 18,
-        CustomerId = 19
+        CustomerId = 19,
+        Date,
+        Time,
+        UserId,
+        OrgId
     }
 }

@@ -21,6 +21,8 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Date = 12,
         AuditStamp_Time = 13,
         AuditStamp_UserId = 14,
-        AuditStamp_OrgId = 15
+        AuditStamp_OrgId = 15,
+        DateASDate,
+        TimeASTime
     }
 }

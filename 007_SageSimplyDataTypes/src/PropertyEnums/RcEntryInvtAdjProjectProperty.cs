@@ -12,6 +12,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         ProjectID = 3,
         Amt1 = 4,
         Amt2 = 5,
-        Amt3 = 6
+        Amt3 = 6,
+        PrjId
     }
 }

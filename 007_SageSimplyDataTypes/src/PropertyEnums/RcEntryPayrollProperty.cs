@@ -51,6 +51,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         AuditStamp_Date = 41,
         AuditStamp_Time = 42,
         AuditStamp_UserId = 43,
-        AuditStamp_OrgId = 44
+        AuditStamp_OrgId = 44,
+        PId
     }
 }

@@ -12,6 +12,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
         ID = 3,
         Selected = 4,
         ColCharWidth = 5,
-        Order = 6
+        Order = 6,
+        None
     }
 }

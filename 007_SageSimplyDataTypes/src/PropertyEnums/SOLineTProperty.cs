@@ -12,6 +12,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
     taxAuth,
     Exempt,
     TaxAmtDef,
-    TaxAmount
+    TaxAmount,
+    RecId
   }
 }

@@ -10,6 +10,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
     RecordId,
     TaxAuth,
     TaxAmt,
-    NonRef
+    NonRef,
+    RecId
   }
 }

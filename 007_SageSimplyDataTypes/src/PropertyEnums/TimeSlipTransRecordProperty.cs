@@ -20,6 +20,7 @@ namespace Sage.Simply.DataTypes.PropertyEnums
     AuditStamp_Date,
     AuditStamp_Time,
     AuditStamp_UserId,
-    AuditStamp_OrgId
+    AuditStamp_OrgId,
+    Id
   }
 }

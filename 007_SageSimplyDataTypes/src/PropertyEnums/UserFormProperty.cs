@@ -20,6 +20,10 @@ namespace Sage.Simply.DataTypes.PropertyEnums
     AuditStamp_Date,
     AuditStamp_Time,
     AuditStamp_UserId,
-    AuditStamp_OrgId
+    AuditStamp_OrgId,
+    AuditDateCol,
+    AuditTimeCol,
+    AuditUserIdCol,
+    AuditOrgIdCol
   }
 }

@@ -18,6 +18,10 @@ namespace Sage.Simply.DataTypes.PropertyEnums
     AuditStamp_UserId,
     AuditStamp_OrgId,
     CompName,
-    ProcID
+    ProcID,
+    AuditLogDate,
+    AuditLogTime,
+    AuditLogUserId,
+    AuditLogOrgId
   }
 }

@@ -24,6 +24,11 @@ namespace Sage.Simply.DataTypes.PropertyEnums
     AuditStamp_Date,
     AuditStamp_Time,
     AuditStamp_UserId,
-    AuditStamp_OrgId
+    AuditStamp_OrgId,
+    LID,
+    VendTransID,
+    AmountHm,
+    HistTran,
+    Reversed
   }
 }
