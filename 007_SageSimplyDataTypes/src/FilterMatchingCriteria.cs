@@ -13,6 +13,11 @@ namespace Sage.Simply.DataTypes
 		Less =5,
 		LessOrEqual=6,
 		Starts=7,
-		Contains=8	
+		Contains=8,
+		GreaterThan = Greater,
+		GreaterThanOrEqual = GreaterOrEqual,
+		LessThan = Less,
+		LessThanOrEqual = LessOrEqual,
+		StartsWith = Starts	
 	}
 }
