@@ -22,6 +22,12 @@ namespace Sage.Simply.DataAccess
 	
 	public class EmpMemoDLO : SimplyDLO
 	{
+		/// <summary>The column groups: only Required (all fields).</summary>
+		private enum RequiredProperty
+		{
+			Required = 0
+		}
+
         /// <summary>
         /// Constructor.
         /// </summary>

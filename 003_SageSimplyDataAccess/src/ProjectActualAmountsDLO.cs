@@ -22,13 +22,13 @@ namespace Sage.Simply.DataAccess
             // Unlike the budget loaders, the year constants are passed unchanged, with no +1 shift
             // for history.
             return Load(operation, projectIds, from, to, startAcctNum, endAcctNum,
-                                            FinYearsRes.iFinYr_CurrYr);
+                                            CONST.REPORT_THIS_FISCYR);
         }
 
         public List<TransientDHO> LoadLY(DbOperationContext operation, IList projectIds, DateTime? from, DateTime? to, 
                                          int startAcctNum, int endAcctNum)
         {
-            return Load(operation, projectIds, from, to, startAcctNum, endAcctNum, FinYearsRes.iFinYr_LastYr);
+            return Load(operation, projectIds, from, to, startAcctNum, endAcctNum, CONST.REPORT_LAST_FISCYR);
         }
 
         public List<TransientDHO> LoadHist(DbOperationContext operation, IList projectIds, DateTime? from, DateTime? to,

@@ -33,7 +33,7 @@ namespace Sage.Simply.DataAccess
             string strSql = string.Empty;
             // Current and last year share one template; any other valid index is a historical year
             // with its own template.
-            if ((yearIndex == FinYearsRes.iFinYr_LastYr) || (yearIndex == FinYearsRes.iFinYr_CurrYr))
+            if ((yearIndex == CONST.REPORT_LAST_FISCYR) || (yearIndex == CONST.REPORT_THIS_FISCYR))
             {
                 strSql = DALResourceManager.GetSQLString(SBLConstants.NET_SBL_SQL, SBLConstants.SBL_SQLSELECT_PROJECT_SUMACCTAMT_TYLY);
             }
@@ -67,7 +67,7 @@ namespace Sage.Simply.DataAccess
             JourEntryFiscYrUtil jourEntryFiscYrUtil = JourEntryFiscYrUtil.CreateInstance(yearIndex, false);
 
             string strSql = string.Empty;
-            if ((yearIndex == FinYearsRes.iFinYr_LastYr) || (yearIndex == FinYearsRes.iFinYr_CurrYr))
+            if ((yearIndex == CONST.REPORT_LAST_FISCYR) || (yearIndex == CONST.REPORT_THIS_FISCYR))
             {
                 strSql = DALResourceManager.GetSQLString(SBLConstants.NET_SBL_SQL, SBLConstants.SBL_SQLSELECT_PROJECT_SUMDEPTAMT_TYLY);
             }
@@ -101,7 +101,7 @@ namespace Sage.Simply.DataAccess
             ProjectFiscYrUtil projectFiscYrUtil = ProjectFiscYrUtil.CreateInstance(yearIndex);
 
             string strSql = string.Empty;
-            if ((yearIndex == FinYearsRes.iFinYr_LastYr) || (yearIndex == FinYearsRes.iFinYr_CurrYr))
+            if ((yearIndex == CONST.REPORT_LAST_FISCYR) || (yearIndex == CONST.REPORT_THIS_FISCYR))
             {
                 strSql = DALResourceManager.GetSQLString(SBLConstants.NET_SBL_SQL, SBLConstants.SBL_SQLSELECT_PROJECT_SUMACCTBFWD_TYLY);
             }
@@ -128,7 +128,7 @@ namespace Sage.Simply.DataAccess
             ProjectFiscYrUtil fiscalUtil = ProjectFiscYrUtil.CreateInstance(yearIndex);
 
             string strSql = string.Empty;
-            if ((yearIndex == FinYearsRes.iFinYr_LastYr) || (yearIndex == FinYearsRes.iFinYr_CurrYr))
+            if ((yearIndex == CONST.REPORT_LAST_FISCYR) || (yearIndex == CONST.REPORT_THIS_FISCYR))
             {
                 strSql = DALResourceManager.GetSQLString(SBLConstants.NET_SBL_SQL, SBLConstants.SBL_SQLSELECT_PROJECT_SUMDEPTBFWD_TYLY);
             }

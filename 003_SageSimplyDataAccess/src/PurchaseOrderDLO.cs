@@ -16,6 +16,15 @@ namespace Sage.Simply.DataAccess
     public class PurchaseOrderDLO :
             SimplyDLO
     {
+        /// <summary>The column groups: only BasePurchaseOrder (all fields).</summary>
+        private static class PurchaseOrderDH
+        {
+            public enum TableGroups
+            {
+                BasePurchaseOrder = 0
+            }
+        }
+
         //--------------------------------------------------------------------------
         /// <summary>
         /// The lone static class instance

@@ -1061,5 +1061,29 @@ namespace Sage.Simply.DataAccess
 			
 			return Support.NxtPidUtil.Instance.TableHasNxtPid(tableID);
 		}
+
+		/// <summary>Reads an audit stamp date column (null when the column is null).</summary>
+		protected static DateTime? GetAuditStampDate(IDataRecord record, int column)
+		{
+			return GetNullableDateTime(record, column);
+		}
+
+		/// <summary>Reads an audit stamp time column (null when the column is null).</summary>
+		protected static DateTime? GetAuditStampTime(IDataRecord record, int column)
+		{
+			return GetNullableDateTime(record, column);
+		}
+
+		/// <summary>Reads an audit stamp user id column (empty when the column is null).</summary>
+		protected static string GetAuditStampUserId(IDataRecord record, int column)
+		{
+			return GetString(record, column, string.Empty);
+		}
+
+		/// <summary>Reads an audit stamp organization id column (empty when the column is null).</summary>
+		protected static string GetAuditStampOrgId(IDataRecord record, int column)
+		{
+			return GetString(record, column, string.Empty);
+		}
 	}
 }
