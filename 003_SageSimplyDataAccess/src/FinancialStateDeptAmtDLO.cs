@@ -18,7 +18,7 @@ namespace Sage.Simply.DataAccess
 		{
 			string sql = DALResourceManager.GetSQLString("NET_sbl_sql", "SBL_SQLSELECT_RPT_ACCTDEPTREL_HIST_COMPARATIVE");
 
-			sql = string.Format(sql, Sage.Simply.Common.SimplyDLOUtilities.CreateIDListStr(acctInternalIDs), histSet);
+			sql = string.Format(sql, SimplyDLOUtilities.CreateIDListStr(acctInternalIDs), histSet);
 
 			return LoadRange(sql, operation);
 		}

@@ -217,7 +217,7 @@ namespace Sage.Simply.DataAccess
 		}
 		else
 		{
-				Log.Error(GeneralLogCategory.DataServices, "Bad key type given for ProjBalanceFwd");
+				Log.Error(LogCategory.DataServices, "Bad key type given for ProjBalanceFwd");
 				throw new ArgumentException("Unknown key type", "key");
 		}
 

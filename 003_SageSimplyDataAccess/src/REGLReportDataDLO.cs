@@ -35,7 +35,7 @@ namespace Sage.Simply.DataAccess
             string strEndDate = SimplyDLOUtilities.ConvertDateToSQLStr(endDate);
             // Payables selects the supplier queries; every other module value falls through to the
             // customer queries.
-            if (module == MODULES.Payables)
+            if (module == MODULES.VEN)
             {
                 if (isThisYear)
                     sql = DALResourceManager.GetSQLString("NET_sbl_sql", "SBL_SQLSELECT_GETVENPYMTJOURDETAIL_NET");

@@ -25,7 +25,7 @@ namespace Sage.Simply.DataAccess
 		{
 			string Key = "";
 
-			if (module == MODULES.ACCOUNTSPAYABLE)
+			if (module == MODULES.VEN)
 			{
 				if (chqID == 0)
 					Key = "SBL_SQLSELECT_VYDVENBYTYPESOURCE";
@@ -42,7 +42,7 @@ namespace Sage.Simply.DataAccess
 			//If (chqID != 0) then format SQL statement without source
 			//Bank Reconcile does not need to pass source , so we can't filter based on it. 
 			//It will look for the chqID
-			if (module == MODULES.ACCOUNTSPAYABLE && chqID != 0)
+			if (module == MODULES.VEN && chqID != 0)
 				SQL = string.Format(SQL, venCenId, transType, chqID);
 			else
 				SQL = string.Format(SQL, SimplyDLOUtilities.EscapeStringForMySQL(source), venCenId, (int)transType);
@@ -58,7 +58,7 @@ namespace Sage.Simply.DataAccess
 		{
 			string Key = "";
 
-			if (module == MODULES.ACCOUNTSPAYABLE)
+			if (module == MODULES.VEN)
 				Key = "SBL_SQLSELECT_VYDVENTRANDETAILS";
 			else
 				Key = "SBL_SQLSELECT_VYDCENTRANDETAILS";
@@ -76,7 +76,7 @@ namespace Sage.Simply.DataAccess
 		{
 			string Key = "";
 
-			if (module == MODULES.ACCOUNTSPAYABLE)
+			if (module == MODULES.VEN)
 				Key = "SBL_SQLSELECT_VYDVENBYTRANID";
 			else
 				Key = "SBL_SQLSELECT_VYDCENBYTRANID";

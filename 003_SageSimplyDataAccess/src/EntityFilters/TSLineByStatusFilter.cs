@@ -70,7 +70,7 @@ namespace Sage.Simply.DataAccess.EntityFilters
             // Concatenate the billable
             if (m_billable)
                 statusString = String.Format(CultureInfo.InvariantCulture, filterStrStatus,
-                                                TimeSlipStatus.Billable);
+                                                (int)TimeSlipStatus.BILLABLE);
 
             // Concatenate the non-billable
             if (m_nonBillable)
@@ -82,7 +82,7 @@ namespace Sage.Simply.DataAccess.EntityFilters
                 // Each test is the SBL_SQLSELECT_TIMESLIP_STATUS template formatted with one
                 // TimeSlipStatus value.
                 statusString += String.Format(CultureInfo.InvariantCulture, filterStrStatus,
-                                                TimeSlipStatus.NonBillable);
+                                                (int)TimeSlipStatus.NONBILLABLE);
             }
 
             // Concatenate the no charge
@@ -95,7 +95,7 @@ namespace Sage.Simply.DataAccess.EntityFilters
                     statusString += filterStrOR;
                 // The order is always billable, non-billable, no-charge, whichever of them are on.
                 statusString += String.Format(CultureInfo.InvariantCulture, filterStrStatus,
-                                                TimeSlipStatus.NoCharge);
+                                                (int)TimeSlipStatus.NOCHARGE);
             }
 
             // Never empty, because the constructor guarantees at least one flag.

@@ -64,7 +64,7 @@ namespace Sage.Simply.DataAccess.Reports
             string dateRange = SimplyDLOUtilities.CreateDateRangeString(jetbname + ".dtJourDate", startDate, endDate);
             string module = DALResourceManager.GetSQLString("NET_sbl_sql", "SQL_SQLSELECT_PROJHRSBYEMP_REPORT_MODULE");
             // The module filter is given the journal table and the accounts payable module value.
-            module = string.Format(module, jetbname, MODULES.ACCTSPAY);
+            module = string.Format(module, jetbname, (short)MODULES.VEN);
             string type = DALResourceManager.GetSQLString("NET_sbl_sql", "SQL_SQLSELECT_PROJHRSBYEMP_REPORT_TYPE");
             type = string.Format(type, jetbname);
             // The id list is turned into a WHERE fragment on the project table's project id.
