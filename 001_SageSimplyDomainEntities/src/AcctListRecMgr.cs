@@ -99,7 +99,7 @@ namespace Sage.Simply.Domain.Entities
                 if (SimplySystem.Instance.SharedMode)
                 {
                     int fileNumber = 0;
-                    if (LedgerDataServiceInstance.FindNameNoCase(text, SimplyLanguage.Instance.UseEnglish(), out fileNumber))
+                    if (LedgerDataServiceInstance.FindNameNoCase(text, SimplyLanguage.Instance.UseEnglish(), ref fileNumber))
                     {
                         Ledger ledger = CreateLedgerInstance(fileNumber);
                         if (ledger.Load())

@@ -172,8 +172,8 @@ namespace Sage.Simply.Domain.Entities
             {
                 // Keeps the latest rate on or before the date. Example: with rates for Jan 5 and
                 // Jan 20, a request for Jan 15 returns Jan 5.
-                if (exchRateRec.Date.IsLesserEqualTo(date)
-                    && exchRateRec.Date.IsGreaterThan(closestDate))
+                if (SimplyBaseDate.IsLesserEqualTo(exchRateRec.Date, date)
+                    && SimplyBaseDate.IsGreaterThan(exchRateRec.Date, closestDate))
                 {
                     closestExchRate = exchRateRec;
                     closestDate = exchRateRec.Date;
