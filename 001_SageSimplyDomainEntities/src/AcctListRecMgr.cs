@@ -2,6 +2,7 @@ namespace Sage.Simply.Domain.Entities
 {
     using System;
     using Sage.DALRONO.RALNONO.Framework.DataAccess;
+    using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
     using Sage.DALRONO.RALNONO.Framework.DataTypes;
     using Sage.Simply.Common;
     using Sage.Simply.DataAccess;
@@ -91,14 +92,14 @@ namespace Sage.Simply.Domain.Entities
 
             if (FindNdxByName(text, out index))
             {
-                return this.ListCollection[index];
+                return (ListRec)this.ListCollection[index];
             }
             else
             {
                 if (SimplySystem.Instance.SharedMode)
                 {
                     int fileNumber = 0;
-                    if (LedgerDataServiceInstance.FindNameNoCase(text, SimplyLanguage.Instance.UseEnglish(), out fileNumber))
+                    if (LedgerDataServiceInstance.FindNameNoCase(text, SimplyLanguage.Instance.UseEnglish(), ref fileNumber))
                     {
                         Ledger ledger = CreateLedgerInstance(fileNumber);
                         if (ledger.Load())
@@ -106,7 +107,7 @@ namespace Sage.Simply.Domain.Entities
                             // AddRec returns the position at which the loaded ledger was inserted,
                             // and that position is used to return the new record.
                             int index2 = AddRec(ledger);
-                            return this.ListCollection[index2];
+                            return (ListRec)this.ListCollection[index2];
                         }
                         else
                         { return null; }
@@ -141,7 +142,7 @@ namespace Sage.Simply.Domain.Entities
             int index;
 
             if (FindNdxByName(ledgerName, out index))
-                return this.ListCollection[index];
+                return (ListRec)this.ListCollection[index];
             else
                 return null;
         }

@@ -14,7 +14,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Collections;
 using Sage.Simply.DataAccess.KeyInfoWrapper;
 using Sage.Simply.Domain.Entities.Collections;
-using ExcepConstant = Simply.Domain.Utility.SimplyConstants.ExceptionHandling;
 
 using Simply.Domain.Utility;
 
@@ -119,7 +118,7 @@ namespace Sage.Simply.Domain.Entities
 		public new KeyInfo<Int32> Key
 		{
 			[System.Diagnostics.DebuggerStepThrough]
-			get { return MyDHO.Key; }
+			get { return (KeyInfo<Int32>)MyDHO.Key; }
 		}
 
 		/// <summary>

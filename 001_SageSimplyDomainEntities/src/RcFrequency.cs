@@ -5,40 +5,41 @@ using Sage.Simply.Common;
 
 namespace Sage.Simply.Domain.Entities
 {
+    using DataTypes = Sage.Simply.DataTypes;
     public abstract class RcFrequency
     {
         public static RcFrequency Create(Sage.Simply.DataTypes.RC_FREQUENCY_TYPES type)
         {
             switch(type)
             {
-                case DataTypes.RC_FREQUENCY_TYPES.Daily :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_DAILY :
                     return new RcDaily();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Weekly :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_WEEKLY :
                     return new RcWeekly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.BiWeekly :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_BIWEEKLY :
                     return new RcBiWeekly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.SemiMonthly :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_SEMIMONTHLY :
                     return new RcSemiMonthly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Monthly:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_MONTHLY:
                     return new RcMonthly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.ThirteenPeriods :
+                case DataTypes.RC_FREQUENCY_TYPES.RC_13MONTH :
                     return new Rc13Periods();
 
-                case DataTypes.RC_FREQUENCY_TYPES.BiMonthly:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_BIMONTHLY:
                     return new RcBiMonthly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Quarterly:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_QUARTERLY:
                     return new RcQuarterly();
 
-                case DataTypes.RC_FREQUENCY_TYPES.SemiAnnually:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_SEMIANNUALLY:
                     return new RcSemiAnnually();
 
-                case DataTypes.RC_FREQUENCY_TYPES.Annually:
+                case DataTypes.RC_FREQUENCY_TYPES.RC_ANNUALLY:
                     return new RcAnnually();
 
                 // Any value without its own case, including unknown ones, gets RcRandom instead of
@@ -49,7 +50,7 @@ namespace Sage.Simply.Domain.Entities
         }
 
         //return RC_FREQUENCY_TYPES of the given description
-        public static DataTypes.RC_FREQUENCY_TYPES DescriptionToEnum(string description)
+        public static Sage.Simply.DataTypes.RC_FREQUENCY_TYPES DescriptionToEnum(string description)
         {
             // Compares each frequency's display string to the description after trimming and
             // lowercasing both, so " Weekly " matches "weekly". A null description throws. The

@@ -11,7 +11,6 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
-using Definitions = Sage.Simply.DataAccess.Definitions;
 
 namespace Sage.Simply.Domain.Entities
 {       
@@ -137,7 +136,7 @@ namespace Sage.Simply.Domain.Entities
 		public KeyInfo<int> Key
 		{
 			[DebuggerStepThrough]
-			get {return MyDHO.Key;}
+			get {return (KeyInfo<int>)MyDHO.Key;}
 		}
 		#endregion
 

@@ -32,7 +32,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// wantsPages is true.
         /// </summary>
         public PayrollHeaderList(Sage.Simply.DataAccess.Collections.PayrollHeaderDHODataSource dataSource, bool wantsPages)
-            : base(new EntityDHOList((DA.Collections.CollectionDataSource)dataSource), wantsPages)
+            : base(new EntityDHOList((CollectionDataSource)dataSource), wantsPages)
         {
         }
         #endregion Constructors
@@ -43,12 +43,12 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// Called for each loaded row; the cast fails with InvalidCastException if the list holds a
         /// row that is not a PayrollHeaderDHO.
         /// </summary>
-        protected override DALRONO.Entity TransformDHO(DA.EntityDHO dho)
+        protected override Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity TransformDHO(DA.EntityDHO dho)
         {
             PayrollHeaderDHO d = (PayrollHeaderDHO)dho;
             // The new entity reports its changes to this list under the "Data" name, so edits to a
             // header mark the list as changed.
-            return new PayrollHeader((DALRONO.ITracksChanges)this, "Data", d);
+            return new PayrollHeader((Sage.DALRONO.RALNONO.Framework.BusinessLogic.ITracksChanges)this, "Data", d);
         }
 
         public int Add(PayrollHeader payrollHeader)
