@@ -5,6 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using System.Transactions;
 using Sage.Simply.Common;
+using Sage.Simply.DataAccess.Collections;
 
 namespace Sage.Simply.DataAccess
 { 
