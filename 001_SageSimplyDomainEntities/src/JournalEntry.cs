@@ -13,6 +13,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataAccess.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
+using Sage.DALRONO.RALNONO.Framework.Common;
 
 #endregion
 

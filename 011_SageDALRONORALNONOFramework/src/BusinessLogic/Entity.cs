@@ -339,7 +339,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 		#region Load
 
 		/// <summary>Loads the record with the key on the entity's default connection.</summary>
-		protected virtual void Load(KeyInfoBase keyInfo)
+		protected internal virtual void Load(KeyInfoBase keyInfo)
 		{
 			DbOperationContext dbOperation = GetDefaultOperation(true);
 			try
@@ -790,6 +790,80 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			DHO.IsAdded = true;
 			DHO.Revision = DHO.CreateNewRevision();
 			ClearChangeList();
+		}
+
+		#endregion
+
+		#region Merge support
+
+		/// <summary>The entity's type name, as merge and error messages name it.</summary>
+		protected string EntityTypeName
+		{
+			get { return GetType().Name; }
+		}
+
+		/// <summary>
+		/// The form of GetOriginalFieldValue that takes the variable by reference; without a
+		/// recorded original the variable is set to null.
+		/// </summary>
+		protected bool GetOriginalFieldValue(string propertyName, ref object originalValue)
+		{
+			return GetOriginalFieldValue(propertyName, out originalValue);
+		}
+
+		/// <summary>Whether the property was changed since load; its value at load time if so.</summary>
+		protected bool CheckPropertyChanged(string propertyName, out object originalValue)
+		{
+			return GetOriginalFieldValue(propertyName, out originalValue);
+		}
+
+		/// <summary>Whether a value from load time is recorded for the property (it was changed since).</summary>
+		protected bool HasPropertyAtLoadTime(string propertyName)
+		{
+			return HasPropertyChanged(propertyName);
+		}
+
+		/// <summary>
+		/// The property's value at load time: the recorded original when it was changed since,
+		/// else its current value.
+		/// </summary>
+		protected T GetPropertyAtLoadTime<T>(string propertyName)
+		{
+			object value;
+			if (!GetOriginalFieldValue(propertyName, out value))
+			{
+				value = GetPropertyValueByName(propertyName);
+			}
+			return value == null ? default(T) : (T)value;
+		}
+
+		/// <summary>The name of the property the expression reads, e.g. o => o.Name gives "Name".</summary>
+		protected string GetCalledProperty<T>(System.Linq.Expressions.Expression<Func<T, object>> property)
+		{
+			System.Linq.Expressions.Expression body = property.Body;
+			System.Linq.Expressions.UnaryExpression convert = body as System.Linq.Expressions.UnaryExpression;
+			if (convert != null)
+			{
+				body = convert.Operand;
+			}
+			return ((System.Linq.Expressions.MemberExpression)body).Member.Name;
+		}
+
+		/// <summary>Raises the conflict of a property changed both here and on disk.</summary>
+		protected void ThrowMergeException(string entityName, string propertyName, object myValue, object diskValue)
+		{
+			throw new MergePropertyException(entityName, propertyName, myValue, diskValue);
+		}
+
+		/// <summary>A change notice for the whole entity (no single property).</summary>
+		protected void PostPropertySet()
+		{
+			PostPropertySet(string.Empty);
+		}
+
+		protected void PostPropertySet(string propertyName)
+		{
+			PostPropertySet(propertyName, null);
 		}
 
 		#endregion

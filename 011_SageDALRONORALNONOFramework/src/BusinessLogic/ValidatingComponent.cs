@@ -832,7 +832,19 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
                 originalValue = ChangeList[propertyName];
             }
 
+            m_didOriginalGetSet = retVal;
             return retVal;
+        }
+
+        [NonSerialized]
+        private bool m_didOriginalGetSet;
+
+        /// <summary>
+        /// Whether the last GetOriginalFieldValue call found a recorded original value.
+        /// </summary>
+        protected bool DidOriginalGetSet
+        {
+            get { return m_didOriginalGetSet; }
         }
 
         protected virtual object GetPropertyValueByName(string propertyName)

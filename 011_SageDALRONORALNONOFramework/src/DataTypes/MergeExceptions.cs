@@ -58,6 +58,11 @@ namespace Sage.DALRONO.RALNONO.Framework.DataTypes
 		{
 		}
 
+		public MergePropertyException(string entityName, string propertyName, object myValue)
+			: this(entityName, propertyName, myValue, null)
+		{
+		}
+
 		protected MergePropertyException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{

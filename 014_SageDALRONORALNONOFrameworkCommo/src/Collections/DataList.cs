@@ -284,6 +284,12 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 			LoadAll(m_filter);
 		}
 
+		/// <summary>Reads the items the filter selects (as LoadAll).</summary>
+		public void Load(EntityFilter filter)
+		{
+			LoadAll(filter);
+		}
+
 		/// <summary>
 		/// Reads every item the filter selects, with its value, and keeps the filter.
 		/// </summary>
@@ -627,6 +633,17 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 		void IList.Clear()
 		{
 			Clear(false);
+		}
+
+		/// <summary>Empties the list; it stays empty until items are added.</summary>
+		public void Clear()
+		{
+			Clear(false);
+		}
+
+		public int Add(object value)
+		{
+			return ((IList)this).Add(value);
 		}
 
 		bool IList.Contains(object value)

@@ -407,7 +407,7 @@ namespace Sage.Simply.Domain.Entities
         /// <see cref="Entity.Load"/>
         /// </summary>
         /// <param name="keyInfo"><see cref="Entity.Load"/></param>
-        protected override void Load( DataAccess.KeyInfoBase keyInfo )
+        protected internal override void Load( DataAccess.KeyInfoBase keyInfo )
         {
             base.Load( keyInfo, ConnectionManager.Instance.GlobalOperation );
         }
