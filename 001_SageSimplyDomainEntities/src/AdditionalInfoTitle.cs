@@ -152,7 +152,7 @@ namespace Sage.Simply.Domain.Entities
 			// The alert text is a format string with the field name filled in at position {0}.
 			alrtmsg = string.Format(alrtmsg, fmtStr);
 			return SimplySystem.Instance.AlertInstance.AskAlert(
-				new SimplyMessage(SimplyMessageId.None, alrtmsg)) == AlertResult.Yes;
+				new SimplyMessage(SimplyMessageId.None, alrtmsg)) == AlertResult.YES;
 		}
 
 		/// <summary>

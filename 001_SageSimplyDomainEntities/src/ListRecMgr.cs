@@ -406,7 +406,7 @@ namespace Sage.Simply.Domain.Entities
 			string indAlertQuestionFormat = SimplyLanguage.Instance.GetString("Alert", "ALRTINACTIVEQUESTION");
 			string indAlertQuestion = String.Format(indAlertQuestionFormat, GetNameOfLedger(listRec));
 			strMessage += indAlertQuestion;
-			if (SimplySystem.Instance.AlertInstance.AskAlert(new SimplyMessage(SimplyMessageId.None, strMessage)) == AlertResult.Yes)
+			if (SimplySystem.Instance.AlertInstance.AskAlert(new SimplyMessage(SimplyMessageId.None, strMessage)) == AlertResult.YES)
 			{
 				// SetLedgerActive runs inside a transaction. The cached list record changes and
 				// observers are told only after it succeeds.
@@ -575,7 +575,7 @@ namespace Sage.Simply.Domain.Entities
 			string indAlertQuestionFormat = SimplyLanguage.Instance.GetString("Alert", "ALRTINTERNALQUESTION");
 			string indAlertQuestion = String.Format(indAlertQuestionFormat, manager.GetNameOfLedger(listRec));
 			strMessage += indAlertQuestion;
-			if (SimplySystem.Instance.AlertInstance.AskAlert(new SimplyMessage(SimplyMessageId.None, strMessage)) == AlertResult.Yes)
+			if (SimplySystem.Instance.AlertInstance.AskAlert(new SimplyMessage(SimplyMessageId.None, strMessage)) == AlertResult.YES)
 			{
 				// The ledger object is built before the transaction and passed to
 				// SetLedgerInternal as its argument.

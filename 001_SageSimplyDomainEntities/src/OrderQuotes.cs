@@ -1825,7 +1825,7 @@ namespace Sage.Simply.Domain.Entities
             // A next id of zero means the id could not be obtained. This throws before anything is
             // saved.
             if ( nextID == 0 )
-                throw new RecordNotFoundException(this.OrderHeaderTableName, "The next primary id is not found for the specified database table.");
+                throw new RecordNotFoundException(this.OrderHeaderTableName + ": The next primary id is not found for the specified database table.");
 
             ID = nextID;
 
@@ -1870,7 +1870,7 @@ namespace Sage.Simply.Domain.Entities
                 return false;
 
             int result = 0;
-            if(DataService.FindOrderNumber(orderQuoteNum, out result))
+            if(DataService.FindOrderNumber(orderQuoteNum, ref result))
             {   
                 // ReadOrderQuoteRecord calls LoadExistingRec again, so the header is loaded twice.
                 LoadExistingRec(result);

@@ -1924,16 +1924,16 @@ namespace Sage.Simply.Domain.Entities
 
             switch (module)
             {
-                case MODULES.MY_BUSINESS: return IncludeMyBusinessTab();
+                case MODULES.MYBUS: return IncludeMyBusinessTab();
                 // A module appears when at least one of its ledgers or journals would be included.
                 // Each of those also checks its own hide preference.
-                case MODULES.GENERAL: return (IncludeAccountLedger() || IncludeGeneralJournals() || IncludeBankRec() || IncludeDepositSlip());
-                case MODULES.PAYABLES: return (IncludeVendorLedger() || IncludePurchaseJournal() || IncludePaymentJournal());
-                case MODULES.RECEIVABLES: return (IncludeCustomerLedger() || IncludeSalesJournal() || IncludeReceiptsJournal());
-                case MODULES.PAYROLL: return (IncludeEmployeeLedger() || IncludePayrollJournals());
-                case MODULES.INVENTORY: return (IncludeInventoryLedger() || IncludeInventoryJournals());
-                case MODULES.PROJECT: return IncludeProjectLedger();
-                case MODULES.TIME_BILLING: return IncludeTimeBillingJournal();
+                case MODULES.GEN: return (IncludeAccountLedger() || IncludeGeneralJournals() || IncludeBankRec() || IncludeDepositSlip());
+                case MODULES.VEN: return (IncludeVendorLedger() || IncludePurchaseJournal() || IncludePaymentJournal());
+                case MODULES.CEN: return (IncludeCustomerLedger() || IncludeSalesJournal() || IncludeReceiptsJournal());
+                case MODULES.MEN: return (IncludeEmployeeLedger() || IncludePayrollJournals());
+                case MODULES.INVENT: return (IncludeInventoryLedger() || IncludeInventoryJournals());
+                case MODULES.JEN: return IncludeProjectLedger();
+                case MODULES.TIM: return IncludeTimeBillingJournal();
                 default: return false;
             }
         }
@@ -2078,7 +2078,7 @@ namespace Sage.Simply.Domain.Entities
         {
             // View is a bit flag. Any access value whose View bit is set passes, whatever other
             // bits are set.
-            return ((theAccess & (int)EntityAccessType.View) > 0);
+            return ((theAccess & (int)AccessRights.VACCESS) > 0);
         }
 
         internal bool PassHasEdit(int theAccess)
@@ -2092,7 +2092,7 @@ namespace Sage.Simply.Domain.Entities
         {
             // Report is a bit flag tested the same way as View. It is static because it reads no
             // instance state.
-            return ((theAccess & (int)EntityAccessType.Report) > 0);
+            return ((theAccess & (int)AccessRights.RACCESS) > 0);
         }
 
         internal bool PassHasAccess(int theAccess)

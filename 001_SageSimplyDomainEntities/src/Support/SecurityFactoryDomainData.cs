@@ -42,7 +42,7 @@ namespace Sage.Simply.Domain.Entities.Support
         /// </summary>
         public virtual bool PassHasEdit( int theAccess )
 		{
-			return( ( theAccess & ( int ) eACCESS.HAS_EDIT ) > 0 );
+			return( ( theAccess & ( int ) global::Sage.Simply.DataTypes.AccessRights.EACCESS ) > 0 );
 		}
 
         public virtual bool IsAdmin( bool admin )

@@ -849,6 +849,16 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			return ((System.Linq.Expressions.MemberExpression)body).Member.Name;
 		}
 
+		/// <summary>object.Equals, with a database null (DBNull) taken as null.</summary>
+		protected bool EqualsWithDBNullCheck(object first, object second)
+		{
+			if (first is DBNull)
+				first = null;
+			if (second is DBNull)
+				second = null;
+			return object.Equals(first, second);
+		}
+
 		/// <summary>Raises the conflict of a property changed both here and on disk.</summary>
 		protected void ThrowMergeException(string entityName, string propertyName, object myValue, object diskValue)
 		{
