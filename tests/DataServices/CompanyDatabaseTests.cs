@@ -62,11 +62,16 @@ namespace Accounting.Tests.DataServices
             ConnectionManager.ClearSingleton();
         }
 
-        private static object Scalar(string port, string sql)
+        /// <summary>Runs SQL on the company's server over its own connection; values fill the ? marks in order.</summary>
+        private static object Scalar(string port, string sql, params object[] values)
         {
             using (var connection = new OdbcConnection(CompanyFolder.OdbcConnectionString(port)))
             using (var command = new OdbcCommand(sql, connection))
             {
+                foreach (object value in values)
+                {
+                    command.Parameters.AddWithValue("?", value);
+                }
                 connection.Open();
                 return command.ExecuteScalar();
             }
@@ -138,10 +143,14 @@ namespace Accounting.Tests.DataServices
                     Assert.Equal(Convert.ToInt32(Scalar(port, "SELECT nDataType FROM tFileVer")), FileVersionDataService.GetCountryCode());
                     Assert.Equal(Convert.ToInt32(Scalar(port, "SELECT nVers FROM tFileVer")), FileVersionDataService.GetDatabaseVersion());
 
+                    int accountTableId = SimplyDALInfo.GetTableID(AccountDLO.Instance.TableName);
+                    Scalar(port, "UPDATE tNxtPIds SET lNextId = ? WHERE lId = ?", 42, accountTableId);
+                    Assert.Equal(42, AccountDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation));
+
                     Assert.False(UserLogOnDataService.AnyUserLogRecExclusive());
-                    Scalar(port, "INSERT INTO tUserLog (lUserId, bExclusive) VALUES (1, 0)");
+                    Scalar(port, "INSERT INTO tUserLog (lUserId, bExclusive) VALUES (?, ?)", 1, 0);
                     Assert.False(UserLogOnDataService.AnyUserLogRecExclusive());
-                    Scalar(port, "UPDATE tUserLog SET bExclusive = 1 WHERE lUserId = 1");
+                    Scalar(port, "UPDATE tUserLog SET bExclusive = ? WHERE lUserId = ?", 1, 1);
                     Assert.True(UserLogOnDataService.AnyUserLogRecExclusive());
 
                     var logons = new List<LOGININFO>();
