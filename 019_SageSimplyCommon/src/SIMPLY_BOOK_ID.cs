@@ -218,6 +218,7 @@ namespace Sage.Simply.Common
 		TIM = TIMEBILLING_JOURNAL,
 		SLIPS = TIMEBILLING_JOURNAL,
 		R_VI_RECORD = TIMEBILLING_JOURNAL,
+		ID_ETBASE = TIMEBILLING_JOURNAL,
 
 		/// <summary>The eighteenth book BooksManager tracks.</summary>
 		MY_TEMP_TABLE = 19,
