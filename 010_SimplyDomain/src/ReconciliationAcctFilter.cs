@@ -1,6 +1,5 @@
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Rule;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;

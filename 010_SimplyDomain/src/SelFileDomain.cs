@@ -1,4 +1,3 @@
-using Sage.Simply.Common.Support;
 using System.Windows.Forms;
 using Simply.Domain.Utility;
 

@@ -1,6 +1,5 @@
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.DALRONO.RALNONO.Framework.Common.Persistence.DataAccess;
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain

@@ -1,4 +1,3 @@
-using Simply.Domain.FSBridge;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;

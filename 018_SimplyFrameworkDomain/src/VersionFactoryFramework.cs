@@ -1,4 +1,3 @@
-using Sage.Simply.DataTypes.Localization;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 

@@ -14,10 +14,8 @@ using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Simply.Domain.Journals.ProjectAlloc.EntryPersistHelpers;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Journals.JournalSupport;
-using Simply.Domain.Journals.JournalSupport.GridValidateHelpers;
 
 namespace	Simply.Domain.Journals {
 	public partial class GeneralJournalModel : JournalToAllocModel, IRecurringJournal, IJourEditReportSource, ILookUpJournal, IJournalWithCurrency {

@@ -9,13 +9,9 @@ using Simply.Domain.LearnSystem.Banner;
 using Simply.Domain.LearnSystem.Tutorials;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.WebService.RSSWebUtils;
-using Sage.Simply.WebService.CoursesWebUtils;
-using Sage.Simply.WebService.FaqWebUtils;
 using Sage.Simply.WebService;
 
-using Sage.Simply.WebService.BannerWebUtils;
 using Sage.Simply.InteropToLegacy;
-using Sage.Simply.WebService.TutorialsWebUtils;
 using Sage.Simply.WebService.VersionsWebUtils;
 
 namespace Simply.Domain.LearnSystem

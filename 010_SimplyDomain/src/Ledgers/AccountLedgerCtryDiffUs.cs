@@ -3,7 +3,6 @@ namespace Simply.Domain.Ledgers
   using Sage.Simply.DataTypes;
   using Sage.Simply.Domain.Entities;
   using Sage.Simply.Domain.Entities.Collections;
-  using Sage.Simply.Domain.Entities.Exceptions;
   using Simply.Domain.LedgersUtil;
 
   /// <summary>

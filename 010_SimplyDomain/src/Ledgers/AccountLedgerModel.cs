@@ -7,22 +7,15 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Support;
-using Simply.Domain.DataViewer;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.WebService.SimplyWebService;
 using Simply.Domain;
-using Sage.Simply.DataAccess.QueryObject;
-using Sage.Simply.DataAccess.QueryObject.Nodes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
 using Simply.Domain.LedgersUtil;
-using Sage.Simply.Domain.DataViewer.Setting;
-using Sage.Simply.Domain.Entities.BRMiddleTier;
 
-using Simply.Framework.ComponentModel;
 
 namespace Simply.Domain.Ledgers
 {

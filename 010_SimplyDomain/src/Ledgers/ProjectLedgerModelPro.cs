@@ -15,7 +15,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
-using Sage.Simply.DataAccess.CustomEntities;
 
 namespace Simply.Domain.Ledgers
 {

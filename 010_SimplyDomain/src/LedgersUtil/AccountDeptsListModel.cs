@@ -1,13 +1,10 @@
 using System;
-using Simply.Framework.Application;
 
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Framework;
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.DataTypes;
-using Sage.Simply.Domain.Tasks;
 using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 

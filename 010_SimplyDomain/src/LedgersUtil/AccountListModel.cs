@@ -7,7 +7,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataTypes;
 
 using Simply.Domain.Utility;
-using Sage.Simply.Domain.Entities.LicProductAreas;
 
 namespace Simply.Domain.LedgersUtil
 {

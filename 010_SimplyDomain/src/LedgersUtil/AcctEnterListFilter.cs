@@ -1,5 +1,4 @@
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.LicProductAreas;
 
 namespace Simply.Domain.LedgersUtil
 {

@@ -12,7 +12,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
-using Sage.Simply.DataAccess.CustomEntities;
 
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.General;

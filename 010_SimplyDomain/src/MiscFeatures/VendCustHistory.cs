@@ -3,7 +3,6 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Simply.Domain.Helpers;
 using Simply.Domain.LedgersUtil;
 
 namespace Simply.Domain.MiscFeatures

@@ -1,20 +1,13 @@
 using System.Windows.Forms;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Tax;
-using Sage.Simply.Domain.Entities.TwoWayCommunication;
-using Sage.Simply.Domain.RemoteService;
-using Sage.Simply.Domain.Support.OrderQuote;
-using Sage.Simply.Domain.Support.TwoWayCommunication;
-using Sage.Simply.Domain.Utility;
-using SimplyPrintFax;
+using Simply.Domain.Utility;
 using Simply.Domain.Journals;
 using Simply.Domain.Journals.APARJournals;
 using Simply.Domain.Utility;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Support;
 
-using SimplyWins.SessionUtil;
 
 namespace Simply.Domain.Observers
 {

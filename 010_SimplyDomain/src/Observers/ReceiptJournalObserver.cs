@@ -1,5 +1,4 @@
 using Simply.Domain.Journals.JournalSupport;
-using Simply.Domain.Journals.JournalSupport.DataObjects;
 using Simply.Domain.Utility;
 
 namespace Simply.Domain.Observers

@@ -8,7 +8,6 @@ using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.ACD;
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks;
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema;
 

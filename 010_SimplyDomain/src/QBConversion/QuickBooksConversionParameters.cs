@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Entities.Client;
-using Sage.Simply.Domain.Entities.Client.CRE;
 
 
 namespace Simply.Domain.QBConversion

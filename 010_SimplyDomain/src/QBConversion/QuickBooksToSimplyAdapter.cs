@@ -5,7 +5,6 @@ using System.Data;
 using System.Text;
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks;
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema;
-using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Serialization.QuickbooksQueryRegister2005;
 using Simply.Domain.Utility;
 using System.Collections.Generic;
 using Sage.Simply.Common;

@@ -4,24 +4,15 @@ using System.Runtime.CompilerServices;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.CoreBusiness;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Business;
 using Simply.Domain.Utility;
-using Sage.Simply.Domain.Security;
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks;
 using Sage.Simply.WebService;
 using System.Data;
-using Sage.Simply.DataViewer.Domain.Report;
-using Sage.Simply.Domain.Business.DataLibrary.Reports;
-using Sage.Simply.Domain.Entities.DataLibrary.Reports;
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataViewer.Domain;
-using Sage.Simply.Domain.BusinessLogic.SecurityAttribute;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.Sorting;
-using Simply.Framework.Domain.DataLibrary.Common;
 
 namespace Simply.Domain.QBConversion
 {

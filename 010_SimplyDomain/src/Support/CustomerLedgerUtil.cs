@@ -1,6 +1,5 @@
 using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Simply.Domain.Entities;
 using Sage.Simply.Common;
 
 namespace Simply.Domain.Support

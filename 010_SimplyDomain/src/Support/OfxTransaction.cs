@@ -4,8 +4,6 @@ using Sage.Simply.Common;
 
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Utility;
-using Simply.Web;
-using Simply.Domain.Text;
 using System.Windows.Forms;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -1,6 +1,5 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Domain;
 using Sage.Simply.Common;
 
 namespace Simply.Framework.Domain.Reports

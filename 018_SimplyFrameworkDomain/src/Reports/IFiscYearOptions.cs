@@ -1,5 +1,4 @@
 using System;
-using Simply.Domain.General.ListItemSources;
 using Simply.Domain.Utility;
 
 namespace Simply.Framework.Domain.Reports

@@ -4,7 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
-using Simply.Domain.General.ListItemSources;
 
 namespace Simply.Framework.Domain.Reports
 {

@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
-using Simply.Domain.UI;
 
 namespace Simply.Framework.Domain.Reports
 {

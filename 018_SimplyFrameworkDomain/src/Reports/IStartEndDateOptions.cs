@@ -1,5 +1,4 @@
 using System;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.ListValues;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

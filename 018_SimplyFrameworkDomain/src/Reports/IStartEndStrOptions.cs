@@ -1,6 +1,5 @@
 using System;
 using Sage.Simply.Common;
-using Simply.Domain.General.ListItemSources;
 using Simply.Domain.Utility;
 
 namespace Simply.Framework.Domain.Reports

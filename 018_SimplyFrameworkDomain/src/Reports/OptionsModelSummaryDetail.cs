@@ -1,21 +1,13 @@
 using Simply.Domain.Utility;
 using Simply.Framework.Domain;
-using Simply.Domain.DataUpgrades;
-using Simply.Domain.General.ListItemSources;
 
 using Sage.Simply.Common;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Paradigms;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
-using Sage.Simply.DataViewerFramework.UI;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewerFramework.Domain.CustomSummaries;
-using Sage.Simply.DataViewerFramework.Domain.CustomCalculations;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.CustomSorts;
-using Sage.Simply.DataViewerFramework.Domain.CustomFilterConditions;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;

@@ -1,4 +1,4 @@
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Data;
@@ -6,7 +6,6 @@ using Simply.Domain.Utility;
 using Simply.Framework.Domain.ReportsForms;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Utility;
 
 using System.Collections;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities.Support;
-using Simply.Domain.Base;
 using Simply.Domain.Utility;
 
 namespace Simply.Framework.Domain.Reports

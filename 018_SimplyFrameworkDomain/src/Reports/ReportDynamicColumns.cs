@@ -2,7 +2,6 @@ using System;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Entities.Accounts;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 

@@ -3,9 +3,7 @@ using System;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Accounts;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Exceptions;
 using Simply.Domain;
 
 namespace Simply.Framework.Domain.Reports

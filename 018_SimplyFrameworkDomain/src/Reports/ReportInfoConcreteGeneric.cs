@@ -1,28 +1,18 @@
 using Simply.Domain.Utility;
-using Simply.Domain.General.ListItemSources;
 using Sage.Simply.Common;
-using Simply.Domain.DataUpgrades;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewerFramework.Domain.CustomSummaries;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.CustomSorts;
-using Sage.Simply.DataViewerFramework.Domain.CustomFilterConditions;
 using Sage.Simply.DataViewer.Domain;
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewerFramework.UI;
-using Simply.Domain.Utility.Verticalization;
-using Simply.Framework.Domain.Reports.CustomCurrencyFilterConditions;
-using Simply.Framework.Domain.Reports.CustomIDSeriesFilterConditions;
-using Simply.Framework.Domain.Reports.CustomLongStringFilterConditions;
 
 
 namespace Simply.Framework.Domain.Reports

@@ -1,20 +1,12 @@
 using Simply.Domain.Utility;
 using Simply.Framework.Domain;
-using Simply.Framework.Enterprise;
-using Simply.Domain.General.ListItemSources;
-using Simply.Framework.Domain.CompanyReferralForms;
 using Sage.Simply.Common;
 
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.ListValues;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Paradigms;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
-using Sage.Simply.DataViewerFramework.UI;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.CustomSorts;
-using Sage.Simply.DataViewerFramework.Domain.CustomFilterConditions; 
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
@@ -22,9 +14,8 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataViewer.Domain;
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 
-using Sage.ConcurrencyManagement;
 
 using Simply.Domain.General;
 

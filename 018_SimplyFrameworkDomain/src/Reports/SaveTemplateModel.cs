@@ -1,17 +1,12 @@
 using System;
 using Simply.Domain.Utility;
-using Simply.Seam.Domain;
 using Simply.Framework.Domain;
 using Simply.Domain.General;
 using System.ComponentModel;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.ListValues;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Paradigms;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.DataViewerFramework.Domain.CustomFilterConditions;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.CustomSorts;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities.Collections;

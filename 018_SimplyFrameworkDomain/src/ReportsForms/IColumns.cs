@@ -1,16 +1,14 @@
 using System;
 using Simply.Framework.Domain;
 using Simply.Domain.General;
-using Simply.Domain.General.ListItemSources;
 using Simply.Domain.Utility;
 
-using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Paradigms;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
 using Sage.Simply.Common;
@@ -18,8 +16,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 
 using Simply.Domain;
-using Simply.Domain.UI;
-using Simply.Services.Domain;
 
 namespace Simply.Framework.Domain.ReportsForms
 {

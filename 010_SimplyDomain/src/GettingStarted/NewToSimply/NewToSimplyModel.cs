@@ -1,5 +1,4 @@
 using System;
-using Sage.Simply.WebService.TutorialsWebUtils;
 using Simply.Domain.LearnSystem.Tutorials;
 
 namespace Simply.Domain.GettingStarted.NewToSimply {

@@ -1,11 +1,8 @@
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataAccess;
 using Simply.Domain.Utility;
-using Sage.Utility.DataTypes;
 using Sage.Simply.Common;
-using Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Simply.Domain.Support.MacroBuilder;
 using Simply.Domain.Security;
 using Simply.Framework.Domain;
 

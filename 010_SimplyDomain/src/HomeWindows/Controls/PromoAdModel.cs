@@ -1,8 +1,6 @@
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.LearnSystem.ConfigurationSettings;
 using Sage.Simply.DataAccess;
 using Simply.Domain.LearnSystem.Banner;
-using Sage.Simply.WebService.PromoBannerWebUtils;
 using Sage.Simply.WebService;
 
 namespace Simply.Domain.HomeWindows.Controls

@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Simply.Domain.LearnSystem.Common;
 using Simply.Domain.GettingStarted.NewToSimply;
 using Simply.Domain.Utility;
-using Sage.Simply.WebService.NewToSimplyWebUtils;
 using Simply.Domain.HomeWindows;
 
 namespace Simply.Domain.HomeWindows.GettingStarted {

@@ -1,7 +1,6 @@
 namespace Simply.Domain.HomeWindows.Payroll_Improvements
 {
     using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
-    using Sage.DALRONO.RALNONO.Framework.Common.InputElements.InputElementModel;
     using Sage.Simply.Common;
     using Sage.Simply.DataTypes.Interfaces;
     using Sage.Simply.Domain.Entities;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.LicProductAreas;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -6,7 +6,7 @@ using Sage.Simply.DataViewer.Domain;
 using Sage.Simply.Domain.Entities;
 using System.Windows.Forms;
 using Sage.Simply.WebService;
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Reports;
 
 namespace Simply.Domain.HomeWindows.Reports

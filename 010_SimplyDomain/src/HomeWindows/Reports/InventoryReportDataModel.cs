@@ -5,7 +5,7 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewer.Domain;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.WebService;
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Reports;
 
 namespace Simply.Domain.HomeWindows.Reports

@@ -3,7 +3,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.WebService;
 
-using Simply.Domain.Office;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports;
 using Simply.Domain.Utility;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
-using Sage.Simply.Domain.EnumerationWrappings;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;

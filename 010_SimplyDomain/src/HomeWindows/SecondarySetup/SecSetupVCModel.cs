@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataTypes;
-using Simply.Domain.Helpers;
 using Simply.Domain.HomeWindows.SecondarySetup;
 using Simply.Domain.HomeWindows.SecondarySetup.VendorCustomer;
 using Simply.Domain.LedgersUtil;

@@ -1,9 +1,7 @@
 using System.Text;
-using Simply.Domain.Helpers;
 using Simply.Domain.Utility;
 using Simply.Domain.General;
 using Simply.Domain.LedgersUtil;
-using Simply.Domain.DialogBridging;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.Domain.Entities;

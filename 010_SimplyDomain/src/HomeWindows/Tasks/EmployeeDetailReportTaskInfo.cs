@@ -2,7 +2,7 @@ using Simply.Domain.HomeWindows;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;

@@ -5,7 +5,6 @@ using Simply.Domain.LedgersUtil;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;
-using Simply.Domain.AllocOption;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataAccess.Custom;

@@ -1,6 +1,5 @@
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Domain.Caching;
 using Simply.Domain.Utility;
 using Simply.Domain.LedgersUtil;
 

@@ -1,6 +1,5 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Modules;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;

@@ -1,5 +1,5 @@
 using Simply.Domain.Journals.APARJournals.ARJournals;
-using Simply.Domain.MiscFeatures.SearchModel;
+using Simply.Domain.MiscFeatures;
 using Simply.Domain.Utility;
 using Simply.Domain.LedgersUtil;
 

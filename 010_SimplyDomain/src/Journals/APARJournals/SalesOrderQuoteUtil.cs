@@ -1,17 +1,14 @@
 using System;
-using Sage.DALRONO.ConnectionManager.CMWebSvcProxy;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Tax;
-using Sage.Simply.Domain.Support;
-using Sage.Simply.Domain.Utility;
+using Sage.Simply.Domain.Entities.Support;
+using Simply.Domain.Utility;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Journals.APARJournals.ARJournals;
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.Utility;
 
-using Simply.Resources;
 
 namespace Simply.Domain.Journals.APARJournals
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Simply.Domain.MiscFeatures.SearchModel;
+using Simply.Domain.MiscFeatures;
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.Utility;
 

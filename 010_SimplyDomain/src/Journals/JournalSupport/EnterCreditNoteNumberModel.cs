@@ -10,7 +10,6 @@ using Sage.Simply.DataTypes;
 using Simply.Domain.LedgersUtil;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Simply.Domain.Ledgers.TaxLedger;
 using Sage.DALRONO.RALNONO.Framework;
 using Simply.Domain.Utility;
 

@@ -1,5 +1,5 @@
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.MiscFeatures.SearchModel;
+using Simply.Domain.MiscFeatures;
 using Simply.Domain.Support;
 using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;

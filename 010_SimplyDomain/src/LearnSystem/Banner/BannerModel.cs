@@ -2,7 +2,6 @@ namespace Simply.Domain.LearnSystem.Banner
 {
 	using System;
     using Simply.Domain.LearnSystem.Common;
-	using Sage.Simply.WebService.BannerWebUtils;
 
 	/// <summary>
 	/// Banner Model

@@ -4,7 +4,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.WebService;
-using Sage.Simply.WebService.CoursesWebUtils;
 using Sage.Simply.Domain.Entities.Support;
 
 namespace Simply.Domain.LearnSystem.Courses

@@ -1,5 +1,4 @@
 using System; using System.Collections.Generic;
-using Sage.Simply.WebService.FaqWebUtils;
 using Sage.Simply.WebService.RSSWebUtils;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;

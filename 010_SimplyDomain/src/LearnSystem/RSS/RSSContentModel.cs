@@ -2,7 +2,6 @@ using System; using System.Collections.Generic;
 using Sage.Simply.WebService.RSSWebUtils;
 using Sage.Simply.Common;
 using Sage.Simply.WebService;
-using Sage.Simply.WebService.CoursesWebUtils;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Simply.Domain.Utility;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Simply.Domain.LearnSystem.Common;
 using Sage.Simply.WebService;
-using Sage.Simply.WebService.TutorialsWebUtils;
 using Sage.Simply.Common;
 using Simply.Domain.Utility;
 

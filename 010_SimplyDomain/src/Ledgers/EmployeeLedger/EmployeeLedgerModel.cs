@@ -1,4 +1,4 @@
-using Simply.Framework.DataTypes;
+using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using System;
 using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.Common;
@@ -10,7 +10,6 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataAccess.EntityFilters;
-using Sage.Simply.DataAccess.LTSServices;
 using Sage.Simply.Common;
 using Simply.Domain.Utility;
 using Sage.Simply.Common.Interfaces;

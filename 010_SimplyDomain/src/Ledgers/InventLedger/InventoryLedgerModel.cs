@@ -11,24 +11,17 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Import;
 
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.BankFeed;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Domain.Entities.Events;
-using Sage.Simply.Domain.Entities.Payments;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Entities.Statistic;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataAccess.Common;
 
 using Sage.Simply.DataTypes;
 
-using Simply.Domain.Links;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;
-using Simply.Domain.DataValidation;
 using Sage.Simply.Common;
 
 namespace Simply.Domain.Ledgers.InventLedger

@@ -1,7 +1,6 @@
 using Sage.Simply.Common;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.CustomEntities;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;

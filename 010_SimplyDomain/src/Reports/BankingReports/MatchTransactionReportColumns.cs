@@ -1,8 +1,7 @@
 using System;
-using Simply.Domain.Entities.Reports.Orders;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Data;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataTypes;

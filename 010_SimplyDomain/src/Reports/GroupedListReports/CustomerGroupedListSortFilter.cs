@@ -3,7 +3,6 @@ using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.Common.Interfaces;
 using Simply.Domain.Reports.ListReports;
-using Simply.Domain.ControlStrip;
 using Simply.Domain.Reports.GroupedListReports;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain;

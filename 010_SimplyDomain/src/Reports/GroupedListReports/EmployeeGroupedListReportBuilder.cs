@@ -9,7 +9,6 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.InteropToLegacy;
 using Simply.Domain.Reports.ListReports;
 using Simply.Domain.Utility;
 using Simply.Domain.Data;

@@ -1,5 +1,5 @@
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Reports;
+using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Data;
 using Simply.Domain.Reports.ListReports;
 using Simply.Domain.Utility;

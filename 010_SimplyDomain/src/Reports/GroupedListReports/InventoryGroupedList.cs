@@ -7,7 +7,6 @@ using Simply.Domain.Reports;
 using Simply.Domain.Reports.InventoryReports.Support;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
-using Sage.Simply.WebService.Framework;
 using Sage.Simply.Domain.Entities.Reports.Framework;
 using Sage.Simply.Domain.Entities;
 

@@ -7,7 +7,6 @@ using Sage.Simply.Domain.Entities;
 using Simply.Domain.Data;
 using Simply.Domain.Reports.InventoryReports.Transactions;
 using Simply.Domain.Reports.ListReports;
-using Simply.Domain.Reports.SimpleReports;
 using Simply.Framework.Domain;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;

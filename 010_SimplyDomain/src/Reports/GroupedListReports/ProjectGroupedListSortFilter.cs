@@ -3,7 +3,7 @@ using Simply.Domain.Utility;
 
 namespace Simply.Domain.Reports.GroupedListReports {
     using Sage.Simply.Domain.Entities;
-    using Sage.Simply.Domain.Reports;
+    using Sage.Simply.Domain.Entities.Reports;
 
     using Simply.Domain.Data;
     using Simply.Domain.Reports.GroupedListReports;

@@ -4,8 +4,7 @@ using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Data;
-using Simply.Domain.Entities;
-using Simply.Domain.Data.DataReader;
+using Sage.Simply.Domain.Entities;
 using Simply.Framework.Domain;
 using Sage.Simply.Domain.Entities.Reports;
 

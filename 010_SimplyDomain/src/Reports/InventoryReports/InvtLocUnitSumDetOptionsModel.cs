@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.InventoryReports.Sales;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.CompanySettings;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Simply.Domain.Entities.Collections;
+using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Entities.Filters;
+using Sage.Simply.DataAccess.EntityFilters;
 
 namespace Simply.Domain.Reports.InventoryReports
 {

@@ -12,7 +12,6 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.DisplayModelEntities;
 
 namespace Simply.Domain.Reports.InventoryReports
 {

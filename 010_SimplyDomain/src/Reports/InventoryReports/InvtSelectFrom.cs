@@ -2,12 +2,11 @@ using System;
 using Simply.Framework.Domain;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Entities;
-using Simply.Domain.Entities.Collections;
-using Simply.Domain.Entities.Filters;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Collections;
+using Sage.Simply.DataAccess.EntityFilters;
 using Simply.Domain.Utility;
 
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.CompanySettings;
 using System.ComponentModel;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;

@@ -3,10 +3,9 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
-using Sage.Simply.DataViewerFramework.Data.Design;
 using Sage.Simply.DataViewerFramework.Data;
 
 namespace Simply.Domain.Reports.InventoryReports

@@ -1,9 +1,6 @@
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.Data;
-using Sage.Simply.Domain.Library.Configuration;
-using Sage.Simply.Domain.Library;
 
 namespace Simply.Domain.Reports.InventoryReports
 {

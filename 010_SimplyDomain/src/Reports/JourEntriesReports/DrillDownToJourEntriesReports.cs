@@ -4,7 +4,6 @@ using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.Support;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Framework.Domain.Localization;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Support;
@@ -12,16 +11,8 @@ using Sage.Simply.Common;
 using System.Data;
 using System.Data.OleDb;
 using Simply.Domain;
-using Simply.Domain.Entities;
 using Simply.Domain.Utility;
-using Sage.Simply.Domain.Entities.TransData;
-using Simply.Framework.Domain.Reporting.Supporting.DataViewers;
-using Sage.Simply.DataViewerFramework.Util;
-using Simply.Framework.Domain.Reporting.DataViewer.Native;
-using Simply.Domain.Trans;
-using Simply.Framework.Domain.Reporting.Supporting.Sorting;
 
-using Simply.Framework.Domain.Attributes;
 
 namespace Simply.Domain.Reports.JourEntriesReports
 {

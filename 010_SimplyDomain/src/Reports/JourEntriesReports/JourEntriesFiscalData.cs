@@ -7,7 +7,6 @@ using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Entities.Support.Integration;
 using Simply.Domain.Utility;
 
 namespace Simply.Domain.Reports.JourEntriesReports

@@ -1,7 +1,5 @@
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Framework.Domain;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Entities.Companies;
 using Simply.Framework.Domain.Reports;
 
 namespace Simply.Domain.Reports.JourEntriesReports

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Simply.Domain.Data;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Reports.InteropRawData;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;

@@ -1,7 +1,6 @@
 using System;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Companies;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Utility;
 using Simply.Domain.Data;

@@ -1,18 +1,15 @@
 using System.Collections.Generic;
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Entities.Companies;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Utility;
-using Sage.Simply.Domain.Framework.Data;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
-using Sage.Simply.Domain.Data;
-using Sage.Simply.UI.Reports;
+using Simply.Domain.Data;
 
 namespace Simply.Domain.Reports.JourEntriesReports
 {

@@ -7,7 +7,6 @@ using Sage.Simply.Common.Interfaces;
 using Sage.Simply.Common;
 using Sage.Simply.InteropToLegacy;
 using Simply.Framework.Domain;
-using Simply.Domain.ControlStrip;
 
 namespace Simply.Domain.Reports.ListReports{
 	/// <summary>

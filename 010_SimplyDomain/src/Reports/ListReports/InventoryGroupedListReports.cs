@@ -1,13 +1,8 @@
 using System.Text;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataAccess.Custom.Report.Framework;
-using Sage.Simply.DataAccess.Report.Framework;
-using Sage.Simply.DataAccessCommon;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.FileSpec;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Reports.Framework;
-using Sage.Simply.Domain.Entities.Security;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.InventoryReports.Support;
 using Simply.Domain.Reports.GroupedListReports;
@@ -15,8 +10,6 @@ using Simply.Domain.Reports.ListReports;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Simply.Framework.Domain.Reports.FileOutput;
-using Simply.Domain.Entities.Items;
 
 namespace Simply.Domain.Reports.ListReports
 {

@@ -12,8 +12,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Entities.Common;
-using Sage.Simply.Domain.Entities.Companies;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 

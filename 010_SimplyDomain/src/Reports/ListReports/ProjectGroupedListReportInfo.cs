@@ -1,5 +1,5 @@
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Reports;
+using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Reports.GroupedListReports;
 using Simply.Domain.Utility;
 

@@ -1,5 +1,5 @@
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using System.Collections.Generic;

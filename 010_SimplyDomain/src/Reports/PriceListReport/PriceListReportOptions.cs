@@ -5,7 +5,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.Delegates;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain;
 using Sage.Simply.Domain.Entities;

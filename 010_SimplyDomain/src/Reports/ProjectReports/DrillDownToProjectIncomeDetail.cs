@@ -1,15 +1,12 @@
 using System;
 using Sage.Simply.Common;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.Entities.Data;
 using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.Interfaces;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Reports.Support;
+using Simply.Domain.Reports.Support;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Entities.Reports;
 
 namespace Simply.Domain.Reports.ProjectReports
 {

@@ -4,20 +4,16 @@ namespace Simply.Domain.Reports.ProjectReports
     using System.Collections;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Sage.Common.Syndication;
 
     using Sage.Simply.Common;
     using Sage.Simply.DataTypes;
     using Sage.Simply.DataViewer.Domain;
-    using Sage.Simply.DataViewer.RawData;
+    using Sage.Simply.DataViewerFramework.Data;
     using Sage.Simply.DataAccess;
     using Sage.Simply.Domain.Entities;
-    using Sage.Simply.Domain.QueryBuilders;
     using Sage.Simply.Domain.Entities.Reports;
     using Sage.Simply.DataAccess.TransientObjects.Reports;
-    using Sage.Simply.Domain.WorkerTasks;
     using Simply.Domain.Reports.Support;
-	using Sage.DALRONO.RALNONO.Framework.DataAccess.Exceptions;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 	using Sage.DALRONO.RALNONO.AllaZo;

@@ -5,7 +5,6 @@ namespace Simply.Domain.Reports.ProjectReports
     using System.Collections.Generic;
     using System.Windows.Forms;
 
-    using Sage.Common.Syndication;
 
     using Sage.Simply.Common;
     using Sage.Simply.DataTypes;
@@ -13,12 +12,10 @@ namespace Simply.Domain.Reports.ProjectReports
     using Sage.Simply.Domain.Entities;
     using Sage.Simply.Domain.Entities.Reports;
     using Sage.Simply.DataViewer.Domain;
-    using Sage.Simply.DataViewer.RawData;
+    using Sage.Simply.DataViewerFramework.Data;
     using Sage.Simply.DataAccess.TransientObjects.Reports;
-    using Sage.Simply.Domain.WorkerTasks;
     using Simply.Domain.Reports.Support;
 
-	using Sage.DALRONO.RALNONO.Framework.DataAccess.Exceptions;
 	using Sage.DALRONO.RALNONO.Framework.DataTypes;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 	using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;

@@ -11,7 +11,6 @@ using System;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.DALRONO.RALNONO.Framework.Domain;
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Reports.RecurrTransReport

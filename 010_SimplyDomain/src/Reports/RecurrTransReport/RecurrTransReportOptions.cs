@@ -5,7 +5,6 @@ using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.DALRONO.RALNONO.Framework.Domain;
 using Sage.Simply.Domain.Entities.Reports;
 
 namespace Simply.Domain.Reports.RecurrTransReport

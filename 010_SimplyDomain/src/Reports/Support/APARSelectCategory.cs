@@ -11,7 +11,6 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Common;
-using Sage.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.WebService;
 

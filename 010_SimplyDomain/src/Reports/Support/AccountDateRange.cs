@@ -5,7 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.Domain.Data;
+using Simply.Domain.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.LedgersUtil;

@@ -1,18 +1,12 @@
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Tasks;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Simply.Domain.LedgersUtil;
   
-using Sage.Simply.Framework; //geting RFS
-using Sage.Simply.Data;
 using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Setup;
-using Sage.Simply.Domain.Temp;
 
-using Sage.DALRONO.RALNONO.Framework.Common.FileStorage;  // for BinaryReader & BinaryWriter
 using System.IO;
 
 namespace Simply.Domain.Reports.Support

@@ -7,7 +7,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
-using Sage.Simply.Common.Print;
 using Sage.Simply.DataViewerFramework;
 
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
@@ -19,10 +18,7 @@ using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.Entities.Reports;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Data;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.BusinessRules.Convention;
 
-using Simply.Domain.Reports.BankingReports.AcctRecLookup;
 using Simply.Framework.Domain.Reports;
 
 namespace Simply.Domain.Reports.Support

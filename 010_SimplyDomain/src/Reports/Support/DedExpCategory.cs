@@ -5,12 +5,12 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Reports.Support;
+using Simply.Domain.Reports.Support;
 using Sage.Simply.Common.Interfaces;
 
 using Simply.Domain.Reports;

@@ -7,7 +7,6 @@ using Simply.Domain.Reports.PayrollReports.EmployeeReports;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
-using Simply.Framework.Domain.Reports.CommonLanguageDate;
 
 namespace Simply.Domain.Reports.Support
 {

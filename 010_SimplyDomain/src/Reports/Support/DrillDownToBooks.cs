@@ -1,7 +1,6 @@
 using System;
 using Sage.Simply.Common;
-using Simply.Domain.Entities;
-using Simply.Domain.Entities.Compare;
+using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 

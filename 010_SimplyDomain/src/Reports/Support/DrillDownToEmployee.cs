@@ -1,9 +1,7 @@
 using System;
 using Sage.Simply.Common;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.Mappers;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Data;
-using Simply.Domain.Data.Bridge;
 using Simply.Framework.Domain.Reports;
 
 namespace Simply.Domain.Reports.Support

@@ -5,14 +5,10 @@ using System.Data;
 using System.IO;
 
 using Sage.Simply.Common;
-using Sage.Simply.Framework;
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.DataTypes;
-using Sage.Simply.Domain.Tasks;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Data;
-using Sage.Simply.Data.Custom;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Simply.Framework.Domain.Reports;
 

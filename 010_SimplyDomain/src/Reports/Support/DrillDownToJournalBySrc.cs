@@ -5,7 +5,6 @@ using Sage.Simply.InteropToLegacy;
 using Sage.Simply.WebService;
 using System.Data;
 using Simply.Domain.Utility;
-using Simply.Framework.Domain.WindowSecurity;
 using Simply.Framework.Domain.Reports;
 
 

@@ -8,15 +8,12 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Simply.DataViewerFramework.Domain.DataViewers;
-using InteropToLegacy;
-using Simply.Domain.AcctRecord;
+using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.LedgersUtil;
-using Simply.Domain.Exceptions;
 
 
 namespace Simply.Domain.Reports.Support

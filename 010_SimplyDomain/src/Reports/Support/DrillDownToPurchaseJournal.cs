@@ -5,7 +5,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.StateMachine;
 
 namespace Simply.Domain.Reports.Support
 {

@@ -6,7 +6,6 @@ using Simply.Domain;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 
-using Simply.Framework.Domain.Attributes;
 
 namespace Simply.Domain.Reports.Support
 {

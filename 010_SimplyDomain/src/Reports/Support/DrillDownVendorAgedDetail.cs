@@ -1,11 +1,8 @@
 using System;
 using System.Text;
-using Simply.Framework.DataAccess;
 using Simply.Domain.Utility;
-using Simply.Domain.Reports.ReportBuilders;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Core;
 using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 using Sage.Simply.Common;
 

@@ -1,11 +1,10 @@
 using System.Text;
 using Simply.Domain.LedgersUtil;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Entities;
-using Simply.Domain.Entities.Collections;
-using Simply.Domain.Entities.Filters;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Collections;
+using Sage.Simply.DataAccess.EntityFilters;
 using Simply.Domain.Utility;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.CompanySettings;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.Simply.Common;

@@ -1,6 +1,5 @@
 using System;
 using Simply.Domain.Utility;
-using Simply.Framework.Domain.Entities;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.Domain;

@@ -1,6 +1,6 @@
 namespace Simply.Domain.Reports.Support {
     using System;
-    using Simply.Domain.Entities;
+    using Sage.Simply.Domain.Entities;
     using Simply.Domain.Reports.TimeBilling.TBReports;
     using Simply.Domain.Utility;
     using Simply.Framework.Domain.Reports;

@@ -3,9 +3,6 @@
 using System;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.AOP;
-using Sage.DALRONO.RALNONO.Framework.Common.Configuration;
-using Sage.DALRONO.RALNONO.Framework.Common.Globalization;
 
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Support;

@@ -4,12 +4,10 @@ using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport;
-using Simply.Domain.Reports.ProjectReports.RptCategory;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
-using Simply.DataTypes;
 using Simply.Domain.LedgersUtil;
-using InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 
 namespace Simply.Domain.Reports.Support

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Simply.Framework.Domain.Reports.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.Reports;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.Entities.Reports.OnlineBanking;
 using SimplyAlert = Simply.Domain.Utility;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;

@@ -1,5 +1,4 @@
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataAccess.BusinessEntityData.CommonArea;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Sage.Simply.Common;

@@ -5,7 +5,6 @@ namespace Simply.Domain.Reports.Support
     using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
     using Sage.Simply.Domain.Entities;
     using Simply.Domain.LedgersUtil;
-	using Simply.Domain.Common;
 
     /// <summary>
     /// Account category for project income reports that lists accounts through the single-line

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
-using Simply.Domain.Entities.Collections;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.CompanySettings;
-using Simply.Domain.Entities.Filters;
+using Sage.Simply.Domain.Entities.Collections;
+using Sage.Simply.DataAccess.EntityFilters;
 using System.Data;
 using System.ComponentModel;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;

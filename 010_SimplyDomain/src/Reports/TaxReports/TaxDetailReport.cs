@@ -7,7 +7,6 @@ using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
-using Simply.Framework.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Utility;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;

@@ -4,7 +4,6 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.Common.Interfaces;
 
 using Simply.Domain.Data;
-using Simply.Domain.Report;
 using Simply.Domain.Reports;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;

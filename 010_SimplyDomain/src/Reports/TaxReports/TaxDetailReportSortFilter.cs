@@ -1,5 +1,5 @@
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Data;
+using Simply.Domain.Data;
 
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework;
@@ -8,7 +8,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Reports;
 
-using Sage.Simply.DataViewerFramework.ReportDefinition;
 using Sage.Simply.DataTypes;
 using Sage.Simply.WebService;
 

@@ -12,7 +12,6 @@ using Simply.Framework.Domain.Reports;
 using Simply.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Utility;
-using Simply.Framework.Domain.Utility;
 
 
 namespace Simply.Domain.Reports.TaxReports

@@ -3,7 +3,6 @@ using System.Text;
 using Sage.Simply.DataTypes;
 
 using Simply.Domain.Data;
-using Simply.Domain.Report;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common.Interfaces;
 using Simply.Domain.Utility;

@@ -1,17 +1,14 @@
 namespace Simply.Domain.Reports.TimeBilling {
 	using System;
 	using System.Collections.Generic;
-    using Simply.Domain.Entities;
+    using Sage.Simply.Domain.Entities;
     using Simply.Domain.Reports.Support;
 	using Simply.Domain.Utility;
-	using Simply.Framework.Domain.Persist;
 	using Simply.Framework.Domain.Reports;
-	using Sage.DALRONO.RALNONO.Framework.CustomObjects;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 	using Sage.Simply.DataTypes;
     using Sage.Simply.Domain.Entities;
     using Sage.Simply.Domain.Entities.Reports;
-    using Sage.Simply.Domain.Entities.ConnectionManager;
     using Sage.Simply.Common;
 
 
@@ -132,7 +129,6 @@ namespace Simply.Domain.Reports.TimeBilling.TBReports {
 }
 
 namespace Simply.Domain.Reports.TimeBilling {
-	using Simply.Framework.Domain.Persist;
 	using Simply.Framework.Domain.Reports;
 	using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 	using Sage.Simply.Common;
@@ -367,9 +363,6 @@ namespace Simply.Domain.Reports.TimeBilling {
     using System.Collections.Generic;
     using Sage.DALRONO.RALNONO.Framework.Common;
     using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-    using Sage.DALRONO.RALNONO.Framework.CustomObjects;
-    using Sage.DALRONO.RALNONO.Framework.DataAccess.RawDataAccess;
-    using Sage.DALRONO.RALNONO.Framework.DataAccess.ServiceInternals;
     using Sage.Simply.DataAccess;
     using Sage.Simply.DataTypes;
     using Sage.Simply.DataViewerFramework.Domain.DataSummary;
@@ -377,7 +370,6 @@ namespace Simply.Domain.Reports.TimeBilling {
     using Sage.Simply.Domain.Entities;
     using Sage.Simply.Domain.Entities.Reports;
     using Simply.Domain.Data;
-    using Simply.Framework.Domain.Persist;
     using Simply.Framework.Domain.Reports;
     using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
     using System.Data;

@@ -2,8 +2,6 @@ using Simply.Domain.Utility;
 using Simply.Domain.Data;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Reports.Support.Accounts;
-using Simply.Domain.ValidationRules;
 
 using Sage.Simply.Common;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;

@@ -9,7 +9,6 @@ using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.PrintExport.SimplyExport.WordHtml;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
@@ -17,8 +16,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataAccess.Custom;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Sage.Simply.DataViewer.RawData;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.Exceptions;
+using Sage.Simply.DataViewerFramework.Data;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataViewer.Domain;
 

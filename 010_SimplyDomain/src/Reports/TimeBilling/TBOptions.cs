@@ -3,9 +3,7 @@ using System.Collections;
 using Simply.Domain.General;
 using Simply.Domain.Utility; // SimplyLanguage
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Reports.Support.Assist;
 using Simply.Domain.Reports.TimeBilling.TBReports;
-using Simply.Framework.Domain.Controller;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;

@@ -1,7 +1,7 @@
 using Simply.Domain.Reports;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.DALRONO.RALNONO.Framework.Common.Collection;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Utility;
@@ -9,14 +9,12 @@ using Sage.Simply.Common;
 using Simply.Domain.Reports.Support;
 using System.Data;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.Domain.Entities.DataViewer;
 using Sage.Simply.DataTypes;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Reports.TimeBilling.TBReports;
-using Simply.Domain.Reports.TimeBilling.Support;
 namespace Simply.Domain.Reports.TimeBilling
 {
    public class TimeSheetDetailReportBuilder : TimeSheetReportBuilder

@@ -11,7 +11,7 @@ using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
-using Sage.DALRONO.RALNONO.Framework.Common.Collection;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Reports.TimeBilling.Timesheet;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Reports.TimeBilling.TBReports;

@@ -6,7 +6,6 @@ using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.DataSources;
 using Simply.Domain.Reports.TimeBilling.TimeSlipAlloc;
 using ReportDataGrouping = Sage.Simply.DataViewerFramework.Domain.DataViewers.ReportDataGrouping;
 using Sage.Simply.Domain.Entities;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using Sage.Simply.DataViewerFramework;
-using Sage.DALRONO.RALNONO.Framework.Constraints;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.DataViewerFramework.Data;

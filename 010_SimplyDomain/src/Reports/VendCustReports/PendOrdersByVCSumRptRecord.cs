@@ -9,14 +9,10 @@ namespace Simply.Domain.Reports.VendCustReports
 	using Sage.Simply.Domain.Entities;
 	using Simply.Framework.Domain.Reports.CustomSummaries;
 	using Simply.Domain.Reports.Support;
-    using Simply.Domain.Entities.Reports;
     using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-    using Sage.Simply.Service.Collections;
     using Simply.Domain.Utility;
     using Simply.Framework.Domain.Reports;
-    using Sage.Simply.DataViewerFramework.Common;
     using Sage.Simply.DataViewerFramework.Domain;
-    using Sage.Simply.DataViewerFramework.Domain.MathSupport.DecimalSupport;
     using Sage.Simply.DataViewerFramework.Domain.DataSummary;
     using Simply.Domain.Support;
     using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;

@@ -4,7 +4,6 @@ using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
-using Sage.Simply.Domain.IntUtility;
 
 using Simply.Framework.Domain.Reports.DataViewers;
 

@@ -1,5 +1,3 @@
-using Simply.Framework.Domain.Setup;
-using Simply.Framework.Domain.Utils;
 
 namespace Simply.Domain.Setup.ReportFormPrintOptions
 {

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.Domain.Entities.Data;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Simply.Domain.Journals.Inventory;
 
 namespace Simply.Domain.Support.SerialNumbers
 {

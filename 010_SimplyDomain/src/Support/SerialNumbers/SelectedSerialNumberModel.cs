@@ -1,4 +1,4 @@
-using Sage.Simply.Domain.Support;
+using Sage.Simply.Domain.Entities.Support;
 
 namespace Simply.Domain.Support.SerialNumbers {
 using System;
@@ -8,7 +8,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Common;
 
 using Simply.Domain.Utility;
-using Simply.Domain.Entities.InventItemSupport;
 using Simply.Domain.Journals.APARJournals;
 
 /// <summary>

@@ -17,7 +17,6 @@ namespace Simply.Domain.Support.SerialNumbers
 
     using Simply.Domain.Journals.APARJournals;
     using Simply.Domain.Utility;
-    using Simply.Domain.Entities.InventItemSupport;
 
     public class SerialNumberCreator
     {

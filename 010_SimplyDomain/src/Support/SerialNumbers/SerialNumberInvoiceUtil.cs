@@ -11,9 +11,7 @@ namespace Simply.Domain.Support.SerialNumbers
     using Sage.Simply.Common;
 
     using Simply.Domain.Journals.APARJournals;
-    using Simply.Domain.Journals.InventJournals;
     using Simply.Domain.Utility;
-    using Simply.Domain.Entities.InventItemSupport;
 
     /// <summary>
     /// Defines the abstracted serial numbers invoice util

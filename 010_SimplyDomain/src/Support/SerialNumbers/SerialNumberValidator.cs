@@ -10,8 +10,6 @@ using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Journals.Inventory;
-using Simply.Domain.Journals.Inventory;
 
 namespace Simply.Domain.Support.SerialNumbers
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
-using Sage.Simply.DataViewerFramework.Domain.Common;
 
 namespace Simply.Framework.Domain.Reports.CustomFormulas
 {

@@ -1,6 +1,6 @@
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 
 namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
 {

@@ -1,7 +1,6 @@
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.Utility.Verticalization;
 
 namespace Simply.Framework.Domain.Reports.DataViewers
 {

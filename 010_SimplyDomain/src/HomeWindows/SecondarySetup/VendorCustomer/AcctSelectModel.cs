@@ -3,7 +3,6 @@ using Simply.Domain.Utility;
 using Simply.Domain.HomeWindows.SecondarySetup.VendorCustomer;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.General;
-using Simply.Domain.Helpers;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Domain.Entities;

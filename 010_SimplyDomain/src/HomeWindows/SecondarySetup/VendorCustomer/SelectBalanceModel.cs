@@ -1,7 +1,6 @@
 using System.Text;
 using Simply.Domain.Utility;
 using Simply.Domain.General;
-using Simply.Domain.Helpers;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataTypes;

@@ -1,12 +1,10 @@
 using Sage.Simply.DataAccess.Custom;
-using Sage.DALRONO.ConnectionManager.CMWebSvcProxy;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Support;
+using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Journals.JournalSupport;
-using Sage.Simply.Domain.RemoteService;
 using Simply.Domain.Utility;
 
 namespace Simply.Domain.Journals.APARJournals.ARJournals

@@ -9,12 +9,9 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.SalesTax;
-using Simply.InteropToLegacy;
-using Simply.InteropToLegacy.JournalData;
+using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Support.SerialNumbers;
-using Sage.Simply.Data;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.Entities.Sops;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 

@@ -16,14 +16,12 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Journals;
 using Simply.Domain.LedgersUtil;
-using Simply.Domain.Journals.APARJournals.APARModel;
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.Journals.ProjectAlloc;
 using Simply.Domain.Observers;
 using Simply.Domain.SalesTax;
 using Simply.Domain.Support;
 using Sage.Simply.Domain.Entities.Collections;
-using Simply.Domain.VersionFactory;
 using FIFOVariance = Simply.Domain.Journals.JournalSupport.FIFOVariance;
 
 namespace Simply.Domain.Journals.APARJournals.ARJournals

@@ -5,7 +5,6 @@ using Sage.Simply.DataAccess;
 
 using Sage.Simply.Domain.Entities;
 
-using Simply.Domain.Utility.Exceptions;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;
 using Simply.Domain.LedgersUtil;

@@ -11,7 +11,6 @@ using Simply.Domain.Data;
 using Sage.Simply.Common;
 using Simply.Domain.Reports.BankingReports.AcctRecTransReport;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
-using Simply.Domain.Entities.AccountsReceivable;
 using Sage.Simply.DataTypes;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;

@@ -2,12 +2,9 @@ using System;
 using System.Text;
 
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Entities.TransData;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Entities;
-using Simply.Framework.Domain.Attributes;
 
 using Simply.Domain.Utility;
 

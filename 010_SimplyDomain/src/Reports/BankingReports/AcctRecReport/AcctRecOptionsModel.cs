@@ -3,12 +3,10 @@ using Sage.Simply.Common;
 
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataAccess.Legacy;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 using Sage.Simply.DataViewerFramework;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.DataViewers.Controls;
 
 using Simply.Domain.Utility;
 
@@ -22,12 +20,9 @@ using Sage.Simply.Domain.Entities.Reports;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.BankingReports.AcctRecTransReport;
 
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.BusinessRules.Convention;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.Domain.Entities.SageProd.PayRoll;
-using Simply.Domain.Reports.Simply;
 
 namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 {

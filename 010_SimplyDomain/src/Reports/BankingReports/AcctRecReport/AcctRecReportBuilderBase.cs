@@ -12,7 +12,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
 using Simply.Domain.Utility;
 
-using Simply.Domain.Reports.Simply;
 using Simply.Domain.Reports.Support;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;

@@ -8,7 +8,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.DALRONO.RALNONO.Framework.DataAccess.Interfaces;
 using Simply.Domain.Reports.BankingReports.AcctRecReport;
 using Simply.Domain.Utility;
 using IDataReader = System.Data.IDataReader;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewerFramework.Domain.Common;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Data;
 

@@ -10,7 +10,6 @@ using Sage.Simply.Common;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Data;
-using Simply.Framework.Domain.Base.Entities;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Data;

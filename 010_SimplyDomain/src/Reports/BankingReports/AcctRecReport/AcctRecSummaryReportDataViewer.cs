@@ -5,8 +5,7 @@ using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Data;
-using Sage.Simply.DataViewerFramework.Domain.RowColFilters;
+using Simply.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
@@ -15,11 +14,8 @@ using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Domain.Utility;
-using Simply.Domain.Reports.CommandHandlers;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Simply.Domain.Commands.CommandHandling;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Comparer;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 namespace Simply.Domain.Reports.BankingReports.AcctRecReport

@@ -1,5 +1,4 @@
 using System;
-using Simply.Framework.Domain.Base.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Sage.Simply.DataViewerFramework.Domain.Forms;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Data;

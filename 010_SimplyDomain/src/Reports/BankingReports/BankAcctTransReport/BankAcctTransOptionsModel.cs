@@ -1,6 +1,5 @@
 using System;
 using Sage.Simply.Common;
-using Sage.Simply.Framework;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Sage.Simply.Domain;

@@ -7,17 +7,10 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Simply.Domain.Utility;
 
 using Sage.Simply.Common;
-using Sage.Simply.Data;
-using Sage.Simply.Data.Custom;
-using Sage.Simply.Data.Custom.IO;
 
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Settings;
-using Sage.Simply.Domain.Ledgers;
-using Sage.Simply.Domain.Tasks;
-using Sage.Simply.Domain.Temp;
 
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 

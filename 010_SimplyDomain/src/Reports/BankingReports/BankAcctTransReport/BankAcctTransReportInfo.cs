@@ -2,8 +2,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 
 using Sage.Simply.Common;
-using Sage.Simply.Data;
-using Sage.Simply.Data.Custom;
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Domain.Entities;

@@ -3,8 +3,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Sorting;
-using Simply.Domain.Reports.ColumnGroups;
 
 namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
 {

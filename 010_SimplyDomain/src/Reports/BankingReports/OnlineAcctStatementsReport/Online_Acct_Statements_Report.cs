@@ -5,7 +5,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataTypes;
-using Simply.Text.Excel.ErrorMessage;
 using Simply.Domain.Support;
 using Simply.Domain.Utility;
 

@@ -11,10 +11,8 @@ using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.InteropToLegacy;
-using Sage.Simply.DataAccess.Custom.HistoricalDistDB;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
-using Sage.Simply.DataAccess.Custom.RecurTransDB;
 using Simply.Framework.Domain.Reports;
 
 

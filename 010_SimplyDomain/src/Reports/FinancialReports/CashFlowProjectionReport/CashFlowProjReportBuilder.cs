@@ -4,15 +4,13 @@ using System.Linq;
 using System.Text;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.Entities;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.Domain.CompanySettings;
-using Sage.Simply.Domain.Utility;
+using Simply.Domain.Utility;
 
 
 namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport

@@ -3,7 +3,6 @@ using Simply.Domain.Utility;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Reports.Support;
-using Sage.Simply.DataViewerFramework.Domain.Printing;
 using System.Drawing.Printing;
 using Simply.Framework.Domain.Reports;
 

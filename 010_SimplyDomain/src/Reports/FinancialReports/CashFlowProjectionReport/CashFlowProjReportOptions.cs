@@ -1,24 +1,20 @@
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Data;
-using Simply.Domain.Reports.Xml.Support;
 using Sage.Simply.WebService;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Data;
-using Simply.Domain.Reports.Xml;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
-using Simply.Domain.Controls;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
-using Simply.Framework.Domain.Reports.Support;
 
 
 namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport

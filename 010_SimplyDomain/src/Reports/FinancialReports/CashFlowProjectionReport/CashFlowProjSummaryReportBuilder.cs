@@ -5,16 +5,13 @@ using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataAccess.Custom.HistoricalDistDB;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.WebService;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataViewer.RawData;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.DataAccess.Custom.RecurTransDB;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 

@@ -1,5 +1,4 @@
 using Simply.Domain.Utility;
-using Sage.Simply.Common.Utility;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common;
@@ -9,7 +8,6 @@ using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.Domain.Entities.Collections.Reports;
 
 
 

@@ -1,5 +1,4 @@
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
-using Sage.Simply.DataViewerFramework.DataSource;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;

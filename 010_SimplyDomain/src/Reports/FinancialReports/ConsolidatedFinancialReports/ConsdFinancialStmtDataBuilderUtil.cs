@@ -2,7 +2,6 @@ using System;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.DataViewerFramework.Directory;
 using Sage.Simply.Common;
 
 namespace Simply.Domain.Reports.FinancialReports.ConsolidatedFinancialReports

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;

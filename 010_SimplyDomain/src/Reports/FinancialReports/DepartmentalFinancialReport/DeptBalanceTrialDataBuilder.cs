@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Text;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;

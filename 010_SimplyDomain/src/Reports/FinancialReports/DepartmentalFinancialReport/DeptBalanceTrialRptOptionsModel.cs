@@ -11,9 +11,8 @@ using Simply.Framework.Domain.Reports;
 
 using Simply.Domain.Utility;
 
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Reports.FinancialReports.FormulaColFinancialReport.ReportOptions;
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport

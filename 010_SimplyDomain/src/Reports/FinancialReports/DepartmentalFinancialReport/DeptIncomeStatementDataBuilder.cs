@@ -1,8 +1,7 @@
-using Simply.Domain.Data.SQLValueSource;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Data;
-using Simply.InteropToLegacy;
+using Simply.Domain.Data;
+using Sage.Simply.InteropToLegacy;
 
 namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
 {

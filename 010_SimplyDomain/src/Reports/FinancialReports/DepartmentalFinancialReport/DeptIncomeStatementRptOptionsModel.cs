@@ -1,11 +1,11 @@
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Data;
+using Simply.Domain.Data;
 using Simply.Framework.Domain.Reports;
 
 using Sage.Simply.DataViewerFramework.Domain;
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
 {

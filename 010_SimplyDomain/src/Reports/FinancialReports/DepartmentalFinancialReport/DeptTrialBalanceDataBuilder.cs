@@ -1,7 +1,5 @@
 using System;
-using Sage.Common.Translators;
 using Sage.Simply.DataAccess;
-using Sage.Simply.DataTypes.DataDefs;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 

@@ -1,7 +1,5 @@
-using Sage.Common.Syndication;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Framework.ContactManagement.BasicComponents;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;

@@ -1,16 +1,8 @@
 using System.Text;
-using Sage.Simply.Domain.Cheques;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Framework.Preferences;
-using Sage.Simply.Domain.Reports;
-using Sage.Simply.Domain.Reports.AppliedCredit;
-using Sage.Simply.Domain.Reports.CRM;
-using Sage.Simply.Domain.Reports.ReportParameter;
+using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.DataTypes;
-using Sage.Common;
 using System.Windows.Forms;
-using Sage.Simply.DataTypes.DataDefs;
-using Sage.Common.ArbitraryMath;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Utility;

@@ -8,7 +8,6 @@ using Simply.Domain.Data;
 using Simply.Framework.Domain.Reports;
 
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.DataViewer.DataViewers.FinancialReports.FinancialStatements;
 
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {

@@ -4,9 +4,7 @@ using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.InteropToLegacy;
-using Simply.Generic.Utils.Util;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.Simply.Domain.Framework;
 using Sage.Simply.WebService;
 using Simply.Domain.Reports.FinancialReports;
 

@@ -8,7 +8,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 	using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 	using Sage.Simply.Domain.Entities;
 	using Sage.Simply.Domain.Entities.Support;
-	using Simply.InteropToLegacy;
+	using Sage.Simply.InteropToLegacy;
 
 	/// <summary>
 	/// Base consruction class for Balance Sheet.

@@ -8,7 +8,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 	using Sage.Simply.Domain.Entities.Support;
 	using Simply.Domain.Utility;
 	using Simply.Framework.Domain.Reports;
-	using Simply.InteropToLegacy;
+	using Sage.Simply.InteropToLegacy;
 
 	public class BalanceSheetReportBuilderPro : BalanceSheetReportBuilder
 	{

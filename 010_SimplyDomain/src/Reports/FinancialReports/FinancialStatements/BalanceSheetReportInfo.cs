@@ -8,17 +8,12 @@ using Simply.Domain.LedgersUtil;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.HeaderFooter;
-using Simply.Domain.BizRepository;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Options;
-using Simply.Domain.Logic.Reports;
 using Simply.Domain.Reports;
-using Simply.Framework.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {

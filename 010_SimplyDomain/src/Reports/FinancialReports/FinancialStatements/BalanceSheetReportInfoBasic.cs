@@ -6,7 +6,6 @@ using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {

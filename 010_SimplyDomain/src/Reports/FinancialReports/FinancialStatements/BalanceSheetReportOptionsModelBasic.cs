@@ -1,6 +1,5 @@
 using System;
 
-using Simply.Framework.Domain.Options;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports;
 using Sage.Simply.Common;
@@ -8,12 +7,9 @@ using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain;
-using Simply.Domain.Logic.Reports;
 using Simply.Domain.Utility;
 using Simply.Domain.CurrencyUtils;
-using Simply.Domain.Currencies;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {

@@ -1,5 +1,4 @@
 using Simply.Domain;
-using Simply.Domain.Logic.Reports;
 using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;

@@ -1,15 +1,11 @@
-using Simply.Framework.Domain.Options;
 using Simply.Framework.Domain.Reports;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.BizRepository.Reports;
 using Simply.Domain.LedgersUtil;
-using Sage.DALRONO.RALNONO.Framework.Common.Data;
-using Simply.InteropToLegacy;
-using Simply.Domain.Logic.Reports;
+using Sage.Simply.InteropToLegacy;
 
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {

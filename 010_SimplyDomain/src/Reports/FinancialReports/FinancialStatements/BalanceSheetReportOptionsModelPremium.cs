@@ -1,4 +1,3 @@
-using Simply.Framework.Domain.Options;
 using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 

@@ -1,21 +1,17 @@
 using System;
 
-using Simply.Framework.Domain.Options;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.Support;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Logic.Reports;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain;
 using Simply.Domain.Utility;
-using Simply.Domain.Currencies;
 using Simply.Domain.CurrencyUtils;
-using Simply.Framework.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {

@@ -3,11 +3,8 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
 
-using Sage.Simply.DataViewerFramework.Directory;
-using Sage.Simply.DataViewerFramework.DataSource;
 using Sage.Simply.DataViewerFramework.Data;
 
-using Sage.Simply.DataViewer.RawData;
 using Sage.Simply.Domain.Entities.Reports;
 using System.Collections;
 

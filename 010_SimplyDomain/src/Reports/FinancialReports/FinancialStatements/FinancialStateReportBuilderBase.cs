@@ -16,7 +16,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.Domain.Entities.Collections.Reports;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Sage.Simply.DataTypes;
 

@@ -6,7 +6,6 @@ using Simply.Domain.Reports;
 
 
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Entities.Properties;
 using Sage.Simply.Domain.Entities;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;

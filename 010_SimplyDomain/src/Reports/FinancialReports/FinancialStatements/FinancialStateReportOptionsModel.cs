@@ -3,7 +3,6 @@ using System;
 using Simply.Domain.Reports.Support;
 
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataAccess.BusinessEntityData.CommonArea;
 using acct = Sage.Simply.Domain.Entities.Account;
 using Sage.Simply.Common;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;

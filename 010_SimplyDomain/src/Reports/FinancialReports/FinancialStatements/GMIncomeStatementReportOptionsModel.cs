@@ -1,9 +1,8 @@
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {
     using System.Text;
-    using Simply.Domain.Entities;
-    using Simply.Domain.Entities.Support;
-    using Simply.Domain.Map.PremiumStyles;
+    using Sage.Simply.Domain.Entities;
+    using Sage.Simply.Domain.Entities.Support;
     using Simply.Domain.Reports.Support;
 
     /// <summary>

@@ -1,8 +1,7 @@
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 {
-    using Simply.Domain.Entities;
-    using Simply.Domain.Entities.Support;
-    using Simply.Domain.Map.PremiumStyles;
+    using Sage.Simply.Domain.Entities;
+    using Sage.Simply.Domain.Entities.Support;
     using Simply.Domain.Reports.Support;
 
     /// <summary>

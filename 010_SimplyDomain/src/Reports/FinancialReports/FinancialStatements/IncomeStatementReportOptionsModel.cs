@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.TemplateObjects;
 
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities;

@@ -1,24 +1,18 @@
 using System;
 using System.Collections.Generic;
-using Sage.Common.Syndication;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.Domain.Reports;
-using Sage.Simply.Domain.Delta4.AccountLinking;
+using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.WebService;
-using Simply.Generic.Utils.Util;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.Domain.Framework.ContactManagement.BasicComponents;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Sage.DALRONO.RALNONO.AllaZo;
-using Simply.Domain.ReportSource;
-using Sage.Simply.Domain.Operations;
 using Simply.Domain.Utility;
 
 namespace Simply.Domain.Reports.FinancialReports.FinancialStatements

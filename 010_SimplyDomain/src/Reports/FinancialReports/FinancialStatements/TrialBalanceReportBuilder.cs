@@ -4,12 +4,9 @@ using System.Collections;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.Domain.Entities.Dal;
 using Sage.Simply.Domain.Entities.Support;
-using Simply.Domain.Entities;
-using Simply.Domain.Reports.BalanceTrialReports;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewerFramework.UserInterface;
 using Simply.Domain.Utility;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities;

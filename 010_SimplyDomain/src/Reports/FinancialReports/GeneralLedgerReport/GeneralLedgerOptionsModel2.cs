@@ -7,7 +7,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 
 using Simply.Domain.HomeWindows.Tasks;
-using Simply.Domain.Directory;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.Support;
 

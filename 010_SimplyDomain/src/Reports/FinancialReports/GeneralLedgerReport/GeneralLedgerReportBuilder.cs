@@ -5,7 +5,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Data;
-using Simply.Domain.Reports.FinancialReports.CsvExtracts.GeneralLedger;
 using Simply.Domain.Reports.JourEntriesReports;
 using Simply.Domain.Reports.Support;
 using Sage.Simply.DataTypes;
@@ -17,7 +16,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
-using Simply.Framework.Domain.Reports.DataSummary;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Simply.Framework.Domain.ReportsForms;
 

@@ -5,9 +5,7 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.FinancialStatements;
 using Simply.Domain.Reports.JourEntriesReports;
-using Simply.Domain.Logging;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 

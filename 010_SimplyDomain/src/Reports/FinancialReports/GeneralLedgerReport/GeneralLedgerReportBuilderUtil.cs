@@ -1,12 +1,9 @@
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Customization;
-using Sage.DALRONO.RALNONO.Framework.Common.Sorting;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 
 using Sage.Simply.Common;
-using Sage.Simply.Common.Custom;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Support;
 using Sage.Simply.DataAccess.EntityFilters;
@@ -15,7 +12,6 @@ using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Entities.Logic;
 using Sage.Simply.WebService;
 using Simply.Domain.Reports.Support;
 

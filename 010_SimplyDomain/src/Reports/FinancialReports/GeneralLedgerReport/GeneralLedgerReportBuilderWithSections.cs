@@ -2,12 +2,10 @@ using System;
 
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.DepartmentNumbering;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewerFramework.Data.DataRows;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataTypes;

@@ -6,8 +6,6 @@ using Sage.Simply.DataTypes;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
-using Simply.Domain.Reports.Vencenag.PrepareIT;
-using Simply.Framework.Data;
 
 namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
 {

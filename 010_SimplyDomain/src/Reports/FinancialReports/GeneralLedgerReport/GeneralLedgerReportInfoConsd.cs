@@ -9,12 +9,8 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
     using Simply.Domain.Utility;
     using Sage.Simply.DataViewerFramework.Domain.DataViewers;
     using Sage.Simply.DataViewerFramework.Data;
-    using Sage.Simply.Domain.DataViews;
-    using Sage.Simply.DataViewerFramework.Domain.Printing;
     using Simply.Framework.Domain.Reports;
     using Simply.Domain.Reports.Support;
-    using Sage.Simply.DataViewer.Domain.Filtering;
-    using Sage.Simply.DataViewerFramework.Domain.DataSource;
 
     
      public class GeneralLedgerReportInfoConsd : GeneralLedgerReportInfo

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using Sage.DALRONO.RALNONO.Framework.Common.AOP;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
@@ -14,7 +13,6 @@ using Simply.Domain.Data;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.FinancialStatements;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using ReportDate = Sage.Simply.Domain.Entities.Support.SimplyDate;
 

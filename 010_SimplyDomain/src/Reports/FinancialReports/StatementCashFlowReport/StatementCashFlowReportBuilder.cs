@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Simply.Domain.Data;
-using Simply.Domain.Data.Support;
-using Simply.Domain.FinancialReports.Data;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
@@ -13,14 +11,9 @@ using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.WebService.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Simply.Domain.Utility;
-using Sage.Simply.DataViewer.RawData;
-using Sage.Simply.DataViewerFramework.Domain.DataFormatting.Styles;
-using Sage.Simply.DataViewerFramework.Domain.DataSorting;
-using Simply.Framework.Domain.ObjectSupport;
 
 namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
 {

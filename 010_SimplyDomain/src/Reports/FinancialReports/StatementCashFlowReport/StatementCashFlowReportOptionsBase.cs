@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Simply.Domain.CustomFields;
-using Simply.Domain.Data.Support;
 using Simply.Domain.Data;
-using Simply.Domain.FinancialReports.Data;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Domain.Utility;
@@ -14,7 +11,6 @@ using Simply.Framework.Domain.Reports;
 
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Simply.Domain.Data.BasicSetup;
 
 namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
 {

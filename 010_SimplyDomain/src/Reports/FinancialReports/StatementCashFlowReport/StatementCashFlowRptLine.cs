@@ -4,7 +4,6 @@ using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Sage.Simply.DataViewerFramework.Data;
 
 using Sage.Simply.Domain.Entities.Support;
-using Simply.Domain.Data.Support;
 using Simply.Domain.Data;
 
 namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport

@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Text;
 
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.ReportsWeb;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Report.Generation;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Utilities;
 using Simply.Domain.Reports.Support;
-using Sage.Simply.Report.Generation.Displayers;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Domain.Utility;
-using Sage.Simply.DataViewerFramework.SimplyObjects.Doubles;
 using Simply.Domain.CurrencyUtils;
 using Simply.Domain.Reports.FinancialReports.REGL;
 using Simply.Domain.Data;

@@ -8,7 +8,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Simply.Domain.Reports.VendCustReports.VCSaleReports;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.ReportBuilder;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;

@@ -6,7 +6,7 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Utility;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Simply.Domain.Utility;
-using Sage.Simply.BizRule;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Support;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Common;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports

@@ -5,7 +5,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Common;
-using Sage.Simply.Common.Data;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Simply.Domain.Reports.InventoryReports;
 using Simply.Domain.Reports.Support;

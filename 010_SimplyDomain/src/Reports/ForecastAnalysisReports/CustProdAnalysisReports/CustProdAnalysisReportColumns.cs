@@ -6,7 +6,6 @@ using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Reports;
-using Sage.Simply.Domain.Library;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.VisualElements;
 using Simply.Domain.Utility;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports;
@@ -11,10 +10,6 @@ using Sage.Simply.DataTypes;
 using Simply.Domain.Reports.InventoryReports.Sales;
 using System.Data;
 using Simply.Domain.Reports;
-using Sage.Simply.Domain.Library;
-using Sage.Simply.Data.DBQueries;
-using Data.Common;
-using Sage.Simply.Data;
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports

@@ -1,10 +1,9 @@
 using System;
 using Simply.Domain.Utility;
-using Sage.Simply.BizRule;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Support;
 using Sage.Simply.Common;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports

@@ -10,7 +10,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Reports.VendCustReports.VCSaleReports;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.ReportBuilder;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 {

@@ -4,7 +4,6 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
     using System.Collections.Generic;
 
     using Sage.Simply.Domain.Entities;
-    using Sage.Simply.DataViewerFramework.ColumnDesigner.ColumnData;
     using Sage.Simply.DataViewerFramework.Data;
     using Sage.Simply.DataViewerFramework.Domain.DataViewers;
     using Sage.Simply.Domain.Entities.Support;

@@ -5,8 +5,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.Utils;
-using Sage.Simply.Domain.Entities.Data;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
 {

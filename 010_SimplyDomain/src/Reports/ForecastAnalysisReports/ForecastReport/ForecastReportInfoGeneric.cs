@@ -1,10 +1,8 @@
 using Simply.Framework.Domain;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.Entities.Data;
 using Simply.Framework.Domain.Reports;
 
 using Sage.Simply.Common;
-using Sage.Simply.Domain.BLL;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
 {

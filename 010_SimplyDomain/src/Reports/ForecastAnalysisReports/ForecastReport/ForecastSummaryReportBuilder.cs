@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Domain.Data;
 using Simply.Domain.Reports;
-using Sage.Simply.Domain.Entities.Data;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.Utils;
 
-using Simply.InteropToLegacy;
+using Sage.Simply.InteropToLegacy;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
 {

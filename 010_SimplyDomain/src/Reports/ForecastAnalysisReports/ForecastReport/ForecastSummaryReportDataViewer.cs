@@ -1,7 +1,6 @@
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.Domain.Entities.Data;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Utility;

@@ -4,10 +4,8 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Data;
 using System.Windows.Forms;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
-using Sage.Simply.Domain.Entities.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.DataViewerFramework.Misc;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
 {

@@ -1,6 +1,5 @@
 using System.Text;
 
-using Simply.Domain.Utility.OptionsModels;
 
 using Sage.Simply.Domain.Entities;
 

@@ -1,5 +1,4 @@
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Utility.ReportParameters;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Utility;

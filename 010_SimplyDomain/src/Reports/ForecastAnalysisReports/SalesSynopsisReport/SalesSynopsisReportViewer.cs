@@ -1,7 +1,6 @@
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.DisplayModelEntities;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport

@@ -7,7 +7,6 @@ using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities.TransientObjects;
-using Sage.Simply.Domain.Entities.JobDashboard;
 using Simply.Domain.Reports.InventoryReports.Support;
 
 #endregion

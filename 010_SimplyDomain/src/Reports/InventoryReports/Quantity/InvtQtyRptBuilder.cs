@@ -12,7 +12,6 @@ using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewer.Domain.CustomReportViewer.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;

@@ -7,7 +7,6 @@ using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.JobDashboard;
 using System.Collections;
 using Sage.Simply.WebService;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

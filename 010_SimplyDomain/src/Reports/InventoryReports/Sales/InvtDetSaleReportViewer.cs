@@ -3,20 +3,9 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Security;
-using Sage.Simply.DataViewerFramework.Domain.Security;
-using Simply.Framework.Domain.Reports.CustomRendering;
-using Sage.Simply.DataViewerFramework.Domain.Columns;
-using Simply.Framework.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports.DataViewers;
-using Sage.Simply.DataViewerFramework.Printing;
-using Sage.Simply.DataViewerFramework.Data.DataTable;
-using Sage.Simply.DataViewerFramework.Domain.Filters;
-using Sage.Simply.DataViewerFramework.Printing.HeaderFooter;
 using Simply.Domain.Utility;
 using Simply.Domain.Security;
-using Sage.Simply.DataViewerFramework.Domain.PrimitiveCells;
-using Sage.Simply.DataViewerFramework.PrintingReports;
 using System.Windows.Forms;
 
 namespace Simply.Domain.Reports.InventoryReports.Sales

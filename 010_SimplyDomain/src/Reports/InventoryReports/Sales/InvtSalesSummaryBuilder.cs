@@ -2,21 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewerFramework.PrintingReports;
-using Sage.Simply.DataViewerFramework.Printing;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewerFramework.Domain.Columns;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.Entities;
-using Sage.Simply.DataViewerFramework.Domain.Security;
+using Sage.Simply.Domain.Entities;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Security;
-using Sage.Simply.DataViewerFramework.Domain.Serialization;
 using Simply.Domain.Reports.InventoryReports.Support;
 
 namespace Simply.Domain.Reports.InventoryReports.Sales

@@ -1,7 +1,7 @@
 using System;
 using Simply.Domain.Utility;
 using Sage.Simply.InteropToLegacy;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.Support;
 using Sage.Simply.Domain.Entities;
 

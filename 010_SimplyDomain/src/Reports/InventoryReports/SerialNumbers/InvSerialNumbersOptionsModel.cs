@@ -8,7 +8,6 @@ namespace Simply.Domain.Reports.InventoryReports.SerialNumbers
     using Sage.Simply.Domain.Entities.Support;
     using Simply.Domain.Utility;
     using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-    using Simply.Domain.Reports.Results;
     using Simply.Domain.Data;
     using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 

@@ -13,7 +13,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.Domain.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Support;
 

@@ -2,20 +2,16 @@
 
 using System;
 using System.Collections.Generic;
-using Sage.Simply.Domain.Entities.TransientObjects.Invt;
 using Simply.Domain.Data;
-using Simply.Domain.Reports.InventoryReports.Analysis;
 using Simply.Domain.Support;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewerFramework.Domain.CellComponents;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.TransientObjects.Reports;
-using Sage.Simply.DataViewer.Domain.CustomReportViewer.Functions;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Data;

@@ -19,7 +19,6 @@ using Sage.Simply.Domain.Entities.TransientObjects.Reports.InventoryReports;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.Simply.Logging;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Utility;
 

@@ -2,8 +2,6 @@ using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Display;
-using Sage.Simply.Domain.Framework;
 using Sage.Simply.WebService;
 using Simply.Domain.Data;
 using Simply.Domain.General;
@@ -16,7 +14,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 
-using Sage.Simply.Common.Tax;
 
 namespace Simply.Domain.Reports.InventoryReports.Synopsis
 {

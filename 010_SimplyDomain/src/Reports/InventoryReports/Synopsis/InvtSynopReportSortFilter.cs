@@ -1,7 +1,6 @@
 using Sage.Simply.Common;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Framework;
 using Simply.Domain.Data;
 using Simply.Domain.General;
 using Simply.Domain.Support;
@@ -10,7 +9,6 @@ using System;
 using Simply.Domain.Reports.InventoryReports.Support;
 using Simply.Domain.Utility;
 
-using Sage.Simply.Common.Tax;
 
 namespace Simply.Domain.Reports.InventoryReports.Synopsis
 {

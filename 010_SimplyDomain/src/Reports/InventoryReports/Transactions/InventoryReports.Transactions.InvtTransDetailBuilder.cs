@@ -8,7 +8,7 @@ using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Utility;
+using Simply.Domain.Utility;
 using Simply.Domain.Reports.JourEntriesReports;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;

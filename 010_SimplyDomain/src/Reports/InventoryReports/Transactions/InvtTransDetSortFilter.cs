@@ -1,6 +1,5 @@
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Sort;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 

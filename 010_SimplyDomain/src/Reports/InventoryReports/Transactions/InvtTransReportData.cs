@@ -4,15 +4,12 @@ using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewer.Domain;
-using Sage.Simply.Domain.Framework;
-using Sage.Simply.Domain.Entities.Display;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;
 using Simply.Domain.Data;
 
 
 
-using Sage.Simply.Common.Tax;
 
 namespace Simply.Domain.Reports.InventoryReports.Transactions
 {

@@ -2,16 +2,13 @@ using System.Text;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Framework;
 using Sage.Simply.DataViewer.Domain;
 using Simply.Domain.Data;
-using Sage.Simply.Domain.Entities.Display;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.InventoryReports.Support;
 
-using Sage.Simply.Common.Tax;
 
 namespace Simply.Domain.Reports.InventoryReports.Transactions
 {

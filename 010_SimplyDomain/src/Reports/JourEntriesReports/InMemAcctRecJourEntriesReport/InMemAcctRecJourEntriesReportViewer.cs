@@ -5,7 +5,6 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewerFramework.Domain.Styles;
 using Simply.Domain.Reports.JourEntriesReports.InMemJourEntriesReports;
 
 namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport

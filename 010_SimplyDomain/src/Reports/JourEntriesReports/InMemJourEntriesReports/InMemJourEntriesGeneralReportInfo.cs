@@ -1,8 +1,6 @@
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.Common;
-using Sage.Simply.Domain.Entities.Payroll;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports;

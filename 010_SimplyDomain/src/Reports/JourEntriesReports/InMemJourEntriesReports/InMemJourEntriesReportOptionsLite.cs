@@ -1,4 +1,3 @@
-using Simply.Domain.Reports.InsightReports;
 
 namespace Simply.Domain.Reports.JourEntriesReports.InMemJourEntriesReports
 {

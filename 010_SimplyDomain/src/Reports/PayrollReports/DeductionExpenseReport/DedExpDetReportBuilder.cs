@@ -8,7 +8,6 @@ using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
-using Sage.Simply.DataViewerFramework.Domain.Graphing;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Data;

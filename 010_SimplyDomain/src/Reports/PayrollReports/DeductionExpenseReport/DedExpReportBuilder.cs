@@ -1,20 +1,17 @@
 using System.Windows.Forms;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Services;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Reports.Support;
+using Simply.Domain.Reports.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Tasks;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
 using Simply.Domain.Data;
-using Simply.Domain.Events;
 using Simply.Domain.Reports.PayrollReports;
 
 namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport

@@ -2,14 +2,13 @@ using System.Text;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Reports.Support;
+using Simply.Domain.Reports.Support;
 using Simply.Domain.Data;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.PayrollReports;
 using Simply.Domain.Reports.PayrollReports.DeductionExpenseReport;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.WebService.Framework;
 
 using Simply.Domain.Reports.Support;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewerFramework.Domain.CustomColumns;
+using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Domain.Entities.Reports;
@@ -12,7 +12,6 @@ using Simply.Domain.Reports.Support;
 using Simply.Domain.Data;
 using Simply.Domain.Reports.PayrollReports;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Events;
 
 namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
 {

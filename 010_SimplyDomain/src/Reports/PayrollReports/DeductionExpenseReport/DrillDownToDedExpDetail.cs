@@ -1,8 +1,8 @@
 using System;
 
 using Sage.Simply.Domain;
-using Sage.Simply.Domain.Reports;
-using Sage.Simply.Domain.Reports.Support;
+using Sage.Simply.Domain.Entities.Reports;
+using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.PayrollReports;
 using Simply.Domain.Reports.PayrollReports.DeductionExpenseReport;

@@ -1,18 +1,14 @@
 using System.Collections;
 using System.Collections.Generic;
-using QBooksPosting.EntryMgrs;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.WebService;
 using Simply.Domain.LedgersUtil;
-using Simply.Framework.Domain.Ledgers;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Reports.PayrollReports.Contributions;
 using Simply.Domain.Utility;
-using Simply.Domain.Evolution;
 
 namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 {

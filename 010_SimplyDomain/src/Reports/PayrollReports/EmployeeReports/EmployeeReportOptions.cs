@@ -2,15 +2,12 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Text;
 
-using Simply.Framework.Domain.Core;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
-using Simply.Domain.Entities;
-using Simply.Domain.Entities.Collections;
-using Simply.Domain.Entities.Filters;
-using Simply.Domain.Custom.SimplyCustom;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Collections;
+using Sage.Simply.DataAccess.EntityFilters;
 using Simply.Domain.LedgersUtil;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.CompanySettings;
 using Simply.Domain.Reports.Support;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;

@@ -1,11 +1,8 @@
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.DataViewerStack;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.DataViewerFramework.Domain.Filters;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.DataViewerData;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
 

@@ -1,8 +1,6 @@
 using System;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.Domain.DataViewerData;
-using Simply.Domain.Reports.PayrollReports.YTDGraph;
 
 namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 {

@@ -14,7 +14,6 @@ using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataAccess.EntityFilters;
 using Simply.Domain.Reports.Support;
-using Sage.Simply.DataViewerFramework.Domain.DataViewers.FormatRules;
 using Sage.Simply.Common;
 
 namespace Simply.Domain.Reports.PayrollReports.EmployeeReports

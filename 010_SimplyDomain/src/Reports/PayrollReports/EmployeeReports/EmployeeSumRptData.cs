@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.DataViewerData;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.Domain.Entities.IncomeDeduct;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities.Support;
 

@@ -6,10 +6,8 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Simply.Domain.Utility;
-using Sage.Simply.DataViewerFramework.DataViewers;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Common;
-using Sage.Simply.Domain.DataViewers;
 
 namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 {

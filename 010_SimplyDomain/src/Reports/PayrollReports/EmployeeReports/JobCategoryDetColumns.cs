@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.Domain.DataViewerData;
 using System.Collections;
 using Simply.Domain.Utility;
-using Simply.Framework.Domain.Reports.ReportColumns;
+using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities;

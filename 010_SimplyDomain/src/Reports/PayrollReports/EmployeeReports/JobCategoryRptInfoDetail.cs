@@ -3,10 +3,9 @@ using System.Text;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
-using Simply.Framework.Domain.Reports.ReportColumns;
+using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Reports.PayrollReports.YTDGraph;
 
 namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 {

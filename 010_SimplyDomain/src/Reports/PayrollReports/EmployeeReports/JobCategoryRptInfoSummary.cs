@@ -3,7 +3,6 @@ using System.Text;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Reports.PayrollReports.YTDGraph;
 
 namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 {

@@ -7,8 +7,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Lookups;
-using Sage.Simply.UserSettings.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.Domain.Entities.Collections;

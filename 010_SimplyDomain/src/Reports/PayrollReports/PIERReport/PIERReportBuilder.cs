@@ -8,7 +8,6 @@ using DataViewers = Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using DataViewerData = Sage.Simply.DataViewerFramework.Data;
 using ReportSummaryLib = Sage.Simply.DataViewerFramework.Domain.DataSummary;
 
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Lookups;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Data;
@@ -18,7 +17,6 @@ using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
-using Sage.Simply.UserSettings.Domain.Entities;
 using Simply.Framework.Domain.Reports;
 using SAMisc = Sage.Simply.InteropToLegacy.SAMisc;
 

@@ -12,13 +12,11 @@ using DependsOn = Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes.Depends
 using EmployeeReportOptions = Simply.Domain.Reports.PayrollReports.EmployeeReports.EmployeeReportOptions;
 
 using Sage.Simply.Common;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Lookups;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.InteropToLegacy;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.UserSettings.Domain.Entities;
 
 using Simply.Domain.Utility;
 

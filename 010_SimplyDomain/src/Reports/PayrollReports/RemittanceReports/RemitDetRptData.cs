@@ -3,7 +3,6 @@ using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Common.CommonMethods;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Sage.Simply.Common.Collections.HelperTypes;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Domain.Entities;
@@ -16,7 +15,6 @@ using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.Reports;
 using Simply.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.PayrollReports.RemittanceReports

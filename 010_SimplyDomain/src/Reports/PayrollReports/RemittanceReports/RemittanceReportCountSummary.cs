@@ -3,7 +3,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Data;
 using System.Collections.Generic;
-using Sage.Simply.DataViewerFramework.Domain.DataSummary.Values;
 using System;
 
 namespace Simply.Domain.Reports.PayrollReports.RemittanceReports

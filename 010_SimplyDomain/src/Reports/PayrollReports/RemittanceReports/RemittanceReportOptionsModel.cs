@@ -2,7 +2,6 @@ using System.Text;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Common.CommonMethods;
 using Simply.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.PayrollReports.RemittanceReports

@@ -12,7 +12,6 @@ using Simply.Domain.Data;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Utility;
-using Simply.Domain.LedgersUtil.SentinelRemoteMgmt;
 
 
 namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport

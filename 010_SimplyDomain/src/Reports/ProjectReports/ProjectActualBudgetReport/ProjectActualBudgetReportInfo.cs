@@ -4,7 +4,6 @@ using Simply.Domain.Utility;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.DataViewers;
-using Simply.Domain.Reports.ReportCalculations;
 using Sage.Simply.Domain.Entities;
 
 

@@ -14,7 +14,6 @@ using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataAccess;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Security;
-using Simply.Domain.Security.AccessElement;
 
 namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
 {

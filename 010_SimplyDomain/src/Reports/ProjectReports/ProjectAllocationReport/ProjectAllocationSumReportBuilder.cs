@@ -7,7 +7,6 @@ using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
-using Sage.Simply.DataViewerFramework.Domain.DataFormatRules;
 
 using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;

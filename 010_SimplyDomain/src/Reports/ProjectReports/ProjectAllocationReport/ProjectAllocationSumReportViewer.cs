@@ -1,6 +1,5 @@
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.DataCalculationRules;
 
 namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
 {

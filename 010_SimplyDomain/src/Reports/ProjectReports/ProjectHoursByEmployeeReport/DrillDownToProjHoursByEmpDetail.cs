@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.Common.EventArgs;
 using Sage.Simply.Domain.Entities.Reports;
 
 namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport

@@ -13,7 +13,6 @@ using Sage.Simply.DataViewerFramework.Data;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
-using Simply.Domain.Entities.Reports;
 
 namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
 {

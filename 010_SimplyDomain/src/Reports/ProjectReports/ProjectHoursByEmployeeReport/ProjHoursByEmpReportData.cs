@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.LookupData;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities.Reports;
-using Simply.Domain.Entities.Reports;
 
 namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
 {

@@ -2,7 +2,6 @@ using System.Text;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.Support;
-using Sage.Simply.Common.EventArgs;
 
 namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
 {

@@ -11,7 +11,7 @@ using Simply.Domain.Data;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports;
 using Simply.Domain.Utility;
-using Simply.Domain.Entities.Reports;
+using Sage.Simply.Domain.Entities.Reports;
 using System.Text;
 using System.Data;
 using Sage.Simply.Domain.Entities.Reports;

@@ -1,7 +1,5 @@
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Reports.ReportBuilders;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.DataAccess;
 using Simply.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;

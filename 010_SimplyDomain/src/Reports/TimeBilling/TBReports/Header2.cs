@@ -1,15 +1,12 @@
 namespace Simply.Domain.Reports.TimeBilling.TBReports {
     using System.Collections;
     using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-    using Sage.DALRONO.RALNONO.Framework.CustomObjects;
     using Sage.Simply.Common;
     using Sage.Simply.DataTypes;
     using Sage.Simply.Domain.Entities;
-    using Sage.Simply.Domain.Entities.ConnectionManager;
     using Sage.Simply.Domain.Entities.Reports;
     using Simply.Domain.Reports.Support;
     using Simply.Domain.Utility;
-    using Simply.Framework.Domain.Persist;
     using Simply.Framework.Domain.Reports;
     using Sage.Simply.DataViewerFramework.Domain.DataSummary;
     using System;

@@ -4,22 +4,18 @@ using Simply.Domain.Reports.Support;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Reports.Support.Accounts;
 
 using Sage.Simply.Common;
 using Sage.Simply.WebService;
-using Sage.Simply.DataViewer.RawData;
+using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.DataViewer.Domain;
-using Sage.Simply.DataViewer.Domain.PrimaryPages;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.Domain.Entities.Reports.ProjectedCashFlowEntities;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.DataTypes.Exceptions;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 
 namespace Simply.Domain.Reports.TimeBilling.TBReports

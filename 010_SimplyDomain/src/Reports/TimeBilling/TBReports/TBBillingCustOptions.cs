@@ -5,8 +5,6 @@ using Simply.Domain.Utility;
 using Simply.Domain.Data;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Reports.Support.Accounts;
-using Simply.Domain.ValidationRules;
 using Simply.Framework.Domain.Reports;
 
 using Sage.Simply.Common;

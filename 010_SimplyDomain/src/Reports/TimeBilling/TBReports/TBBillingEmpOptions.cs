@@ -1,5 +1,5 @@
 using Simply.Domain.Utility;
-using Simply.Domain.Resource;
+using Simply.ResourcePool;
 using Sage.Simply.Common;
 using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -3,7 +3,6 @@ using System.Text;
 using Simply.Domain.General;
 using Simply.Domain.Utility; // SimplyLanguage
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Controller;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;

@@ -1,7 +1,5 @@
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Reports.Support.Assist;
 using Simply.Domain.Utility;
-using Simply.Framework.Domain.Controller;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;

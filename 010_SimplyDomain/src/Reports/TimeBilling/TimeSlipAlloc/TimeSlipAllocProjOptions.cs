@@ -1,6 +1,6 @@
 using System.Text;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Simply.Domain.Support;
 
 namespace Simply.Domain.Reports.TimeBilling.TimeSlipAlloc

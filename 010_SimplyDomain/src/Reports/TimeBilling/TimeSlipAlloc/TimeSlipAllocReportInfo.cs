@@ -1,5 +1,4 @@
 using Simply.Domain.Data;
-using Simply.Domain.Helpers;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;

@@ -7,7 +7,6 @@ using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Reports.TimeBilling;
 using Simply.Domain.Data;
 using Simply.Framework.Domain.Reports;
-using Sage.DALRONO.RALNONO.Framework.Common.UtilityLib;
 using Simply.Domain.Utility;
 
 namespace Simply.Domain.Reports.TimeBilling.TimeSlipAlloc

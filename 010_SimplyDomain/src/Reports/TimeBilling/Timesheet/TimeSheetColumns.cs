@@ -4,7 +4,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Collection;
 using Simply.Framework.Domain.Reports;
 
 namespace Simply.Domain.Reports.TimeBilling.Timesheet

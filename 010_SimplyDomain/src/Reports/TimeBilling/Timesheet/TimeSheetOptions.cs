@@ -7,7 +7,6 @@ using Simply.Domain.Reports;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.TimeBilling;
 using System.Text;
-using Sage.Simply.Domain.Entities.DataViewer;
 using Sage.Simply.DataViewer.Domain;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Data;

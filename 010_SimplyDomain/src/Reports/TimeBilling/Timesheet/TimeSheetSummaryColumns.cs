@@ -2,9 +2,7 @@ using Simply.Domain.Utility;
 using Simply.Domain.Data;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Reports.TimeBilling.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Collection;
 
 namespace Simply.Domain.Reports.TimeBilling.Timesheet
 {

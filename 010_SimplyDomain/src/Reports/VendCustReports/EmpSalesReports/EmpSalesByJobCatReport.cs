@@ -6,7 +6,7 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
-using Sage.Simply.Domain.Data;
+using Simply.Domain.Data;
 using Sage.Simply.Domain.Entities;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
@@ -14,9 +14,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Utility.Description;
 
-using Sage.Simply.Domain.Entities.Descriptions;
 using Sage.Simply.Common;
 using Simply.Domain.LedgersUtil;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-using Sage.Simply.Domain.Data;
+using Simply.Domain.Data;
 using Sage.Simply.DataTypes;
 
 using Simply.Domain.Utility;

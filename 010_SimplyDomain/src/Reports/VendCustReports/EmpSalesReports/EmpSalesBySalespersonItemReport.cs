@@ -1,22 +1,18 @@
-using Sage.Simply.Domain.Data;
+using Simply.Domain.Data;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
 
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Simply.Domain.Utility.Constants;
 
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.Utility.CommonControlDataEntry.dvquery;
-using Simply.Domain.Utility.Description;
 using Simply.Domain.Utility;
 
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.Support;
 
-using Sage.Simply.Domain.Entities.Descriptions;
 using Simply.Domain.LedgersUtil;
 
 namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports

@@ -15,7 +15,6 @@ using Simply.Domain.Data;
 using Sage.Simply.WebService;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Reports.ReportBuilder;
 using Simply.Domain.Utility;
 
 #endregion

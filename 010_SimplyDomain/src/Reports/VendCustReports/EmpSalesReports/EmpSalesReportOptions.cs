@@ -3,7 +3,6 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
     using Simply.Framework.Domain.Reports;
     using Sage.Simply.Domain.Entities;
     using Simply.Domain.Reports.Support;
-    using Sage.Simply.DataViewerFramework.Domain.MathSupport.DecimalSupport;
     using Simply.Domain.Reports.TaxReports;
 
     /// <summary>

@@ -1,16 +1,13 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Utility;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Simply.Domain.Resource;
+using Simply.ResourcePool;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Taxes;
-using Simply.Domain.GST;
 using Simply.Domain.SalesTax;
 using Simply.Domain.Reports.InventoryReports;
 

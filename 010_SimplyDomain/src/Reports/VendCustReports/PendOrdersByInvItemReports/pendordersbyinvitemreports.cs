@@ -12,9 +12,7 @@ using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Exceptions;
 
 using Simply.Domain.Data;
 using Simply.Domain.Utility;

@@ -7,7 +7,6 @@ using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Simply.Domain.Data;

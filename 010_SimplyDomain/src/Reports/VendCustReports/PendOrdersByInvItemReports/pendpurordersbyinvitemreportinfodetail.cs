@@ -3,7 +3,6 @@ using Sage.Simply.Common.Interfaces;
 using Sage.Simply.Domain.Entities;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Simply.Domain.Data;

@@ -4,24 +4,17 @@ using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Data;
-using Simply.Domain.Reports.ReportTotals;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Data.ReportTotals;
 using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.Core;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.ViewerCore;
-using Simply.Domain.Data.Pro;
-using Sage.Simply.Domain.Entities.Classes;
 using Sage.DALRONO.RALNONO.AllaZo;
 
 using DALRONO = Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewer.Domain.Data;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Common;
@@ -30,7 +23,6 @@ using Sage.Simply.DataAccess.Custom;
 using Simply.Domain.Reports.Support;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.Reports.Support.PendOrdersByVC;
 
 using Simply.Framework.Domain.Reports;
 

@@ -1,12 +1,8 @@
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Data.Reports;
-using Simply.Domain.Reports.Pro;
-using Simply.Domain.Reports.ReportTotals;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.Support;
-using Simply.Domain.Reports.Support.PendOrdersByVC;
+using Simply.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 {

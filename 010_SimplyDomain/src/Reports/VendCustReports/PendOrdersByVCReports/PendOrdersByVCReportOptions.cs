@@ -5,18 +5,14 @@ using Sage.Simply.Common.Interfaces;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Support;
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Exceptions;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.VendCustReports;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.WinControls;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.CustomSummaries;
-using Sage.Simply.WebService.Support;
 
 namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 {

@@ -1,8 +1,7 @@
 using Simply.Domain.Utility;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 
 namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports

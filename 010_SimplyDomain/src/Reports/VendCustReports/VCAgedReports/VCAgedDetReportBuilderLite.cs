@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Rules;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
@@ -10,21 +9,16 @@ using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.RawData;
-using Sage.Simply.Domain.Data;
+using Simply.Domain.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Reports;
-using Sage.Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Utility;
-using Simply.Framework.Data;
 using Simply.Framework.Domain;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.DataViewers;
-using Simply.Framework.Domain.Reports.RawData;
 
 namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 {

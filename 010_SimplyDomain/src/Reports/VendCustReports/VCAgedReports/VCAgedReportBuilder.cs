@@ -1,12 +1,9 @@
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.List;
 using Simply.Domain.MiscFeatures;
-using Simply.Domain.Reports.VendCustReports.VCDetailedHistoryReports;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Utility;
-using Simply.Domain.Utility.NumberFormat;
 
 namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 {

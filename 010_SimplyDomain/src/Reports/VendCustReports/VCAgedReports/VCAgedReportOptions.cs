@@ -1,7 +1,6 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.ReportControllers;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Utility;

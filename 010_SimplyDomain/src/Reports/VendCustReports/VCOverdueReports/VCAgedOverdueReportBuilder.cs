@@ -3,14 +3,8 @@ using System;
 
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Data;
-using Simply.Domain.DataViewerTypes;
-using Simply.Domain.DataViewerSupport;
 using Sage.Simply.DataTypes;
-using Simply.Domain.DataViewerTypes.Reports;
-using Simply.Domain.Diff;
-using Simply.Domain.List;
 using Simply.Domain.Utility;
-using Simply.Domain.Utility.NumberFormat;
 using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 
 namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Exceptions;
 
 using Sage.Simply.Common;
 using Sage.Simply.Domain;

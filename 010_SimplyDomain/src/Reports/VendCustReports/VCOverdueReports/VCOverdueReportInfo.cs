@@ -2,7 +2,6 @@ using System.Data;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
-using Sage.Simply.Domain.Entities.Resolvers;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
@@ -10,9 +9,6 @@ using Sage.Simply.Domain.Entities.Support;
 using Simply.Framework.Domain;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Data;
-using Simply.Domain.Entities;
-using Simply.Domain.Entities.Resolvers;
-using Simply.Domain.Entities.Interfaces;
 
 namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
 {

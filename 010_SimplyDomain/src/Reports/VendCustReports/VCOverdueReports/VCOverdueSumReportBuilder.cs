@@ -7,8 +7,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.Domain.Entities;
 
 using Simply.Domain.Data;
-using Simply.Domain.Entities;
-using Simply.Domain.Entities.Resolvers;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.CustomSummaries;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.Repositories;
 using Simply.Domain.Reports.InventoryReports.Sales;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.Common.Interfaces;

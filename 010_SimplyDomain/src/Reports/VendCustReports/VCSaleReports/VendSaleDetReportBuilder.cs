@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.DataViewers;
-using Sage.Simply.Repositories;
 using Simply.Domain.Reports.InventoryReports.Sales;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.Common;

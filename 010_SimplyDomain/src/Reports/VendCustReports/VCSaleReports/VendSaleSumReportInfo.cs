@@ -8,10 +8,8 @@ using Sage.Simply.Common;
 using Simply.Domain.Reports.InventoryReports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Reports.InventoryReports.Sales;
-using Simply.Domain.Reports.InventoryReports.PurchaseReceipt;
 using Sage.Simply.Domain.Entities;
 using Simply.Framework.Domain.Reports;
-using Simply.Domain.Reports.Customers;
 
 namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
 {

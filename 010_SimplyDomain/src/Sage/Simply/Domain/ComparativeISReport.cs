@@ -3,7 +3,7 @@ using Sage.Simply.DataTypes;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Common;
-using Simply.Framework.DataTypes;
+using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.Domain.Entities;
 
 

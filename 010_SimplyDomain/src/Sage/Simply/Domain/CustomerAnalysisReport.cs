@@ -1,18 +1,15 @@
 using Simply.Domain.Utility;
-using Simply.Framework.DataTypes;
+using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Framework.Domain.Reports;
 using System.Windows.Forms;
 using Sage.Simply.DataTypes;
-using Simply.Framework.Domain.Reports.Info;
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.Taxes;
-using Simply.Domain.Reports.ReceiptSlip;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain;
-using Simply.Domain.Resource;
+using Simply.ResourcePool;
 using Simply.Domain.SalesTax;
 using Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports;
 

@@ -1,19 +1,17 @@
 using System.Data;
 using Simply.Domain.Utility;
-using Simply.Framework.DataTypes;
+using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Simply.Framework.Domain.Reports;
 using System.Windows.Forms;
 using Sage.Simply.DataTypes;
-using Simply.Framework.Domain.Reports.Info;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain;
-using Simply.Domain.Resource;
+using Simply.ResourcePool;
 using Simply.Domain.SalesTax;
-using Sage.Simply.Domain.Common;
 using Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports;
 
 namespace Sage.Simply.Domain

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataTypes;
-using Simply.Framework.Domain.Data;
+using Simply.Domain.Data;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 using Sage.Simply.Domain.Entities;
