@@ -409,7 +409,11 @@ namespace Simply.Framework.Domain.Reports
         public virtual void InitAsReportCenterTemplate(int reportID)
         {
             InitAsDefaultTemplate();
+            ShowingFromReportCenter = true;
         }
+
+        /// <summary>True when the report is only previewed from the report centre (no alerts for values still to enter).</summary>
+        public bool ShowingFromReportCenter { get; set; }
 
         public virtual void InitForVerticalReport(string name)
         {
