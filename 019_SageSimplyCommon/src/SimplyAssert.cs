@@ -15,5 +15,13 @@ namespace Sage.Simply.Common
             if (!condition)
                 throw new InvalidOperationException(message);
         }
+
+        /// <summary>
+        /// Throws an InvalidOperationException with the given message when the condition is false.
+        /// </summary>
+        public static void IsTrue(bool condition, string message)
+        {
+            Precondition(condition, message);
+        }
     }
 }

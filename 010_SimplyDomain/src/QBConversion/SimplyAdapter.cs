@@ -12,7 +12,7 @@ using System.Data;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 
 namespace Simply.Domain.QBConversion
 {

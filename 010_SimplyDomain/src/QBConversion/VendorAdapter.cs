@@ -18,7 +18,7 @@ using Sage.Simply.DataTypes;
 using Simply.Domain.Utility;
 using Sage.Simply.WebService;
 using Sage.Simply.DataViewerFramework.Data;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 
 
 namespace Simply.Domain.QBConversion

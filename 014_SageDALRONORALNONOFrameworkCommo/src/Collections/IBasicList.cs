@@ -10,6 +10,7 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 		object Clone();
 		void Sort(IComparer comparer);
 		void AddRange(IEnumerable collection);
+		void RemoveRange(int index, int count);
 	}
 
 	/// <summary>

@@ -49,7 +49,7 @@ namespace Simply.Framework.Domain.Reports
                 {
                     // The list is read from the options model's IDLists, indexed by the
                     // CollapseGroups slot.
-                    return (IBasicList)this.OptionsModel.IDLists[(short)ReportOptionList.CollapseGroups];
+                    return (IBasicList)this.OptionsModel.IDLists[(short)Sage.Simply.DataTypes.ReportOptionsIDType.RPTOPTTYPE_COLLAPSE];
                 }
                 else
                 {

@@ -370,7 +370,7 @@ namespace Simply.Framework.Domain.Reports
 
 			foreach(TableColumn i in tableViewer.GetOrigColumns())
 			{
-				if(i.SortState != SortState.NoSort)
+				if(i.SortState != SortState.Unsorted)
 				{
 					sortedColumns.Add(i);
 				}
@@ -457,7 +457,7 @@ namespace Simply.Framework.Domain.Reports
 		/// <returns>The pointwidth</returns>
 		public int CalcColWidthInPts(int charWidth)
 		{
-			return ConvertAvgCharsToPoints(charWidth , CreateTextualStyle(RowType.NormalCell));
+			return ConvertAvgCharsToPoints(charWidth , CreateTextualStyle(RowType.DetailRow));
 		}
 
 
@@ -476,10 +476,10 @@ namespace Simply.Framework.Domain.Reports
 
 		public virtual void InitDataViewer(ReportDataViewer viewer)
 		{
-			viewer.DefaultStyle	= CreateTextualStyle(RowType.DetailLabel);
+			viewer.DefaultStyle	= CreateTextualStyle(RowType.DetailRow);
 
 			if (viewer is TabularReportViewer)
-				(viewer as TabularReportViewer).HeaderStyle	= CreateTextualStyle(RowType.NormalCell);
+				(viewer as TabularReportViewer).HeaderStyle	= CreateTextualStyle(RowType.DetailRow);
 
 			viewer.GetPageHeaderInfo().Clear();
 
@@ -487,14 +487,14 @@ namespace Simply.Framework.Domain.Reports
 			
 			{
 				// company name is bold. (title)
-				TextualStyle style				= CreateTextualStyle(RowType.PageHeader);
+				TextualStyle style				= CreateTextualStyle(RowType.CompanyNameRow);
 
 				viewer.AddPageHeader(stCompanyName, style);
 			}
 
 			{
 				// rest of titles are not bold.
-				TextualStyle style				= CreateTextualStyle(RowType.ReportTitle);
+				TextualStyle style				= CreateTextualStyle(RowType.TitleRow);
 
 				// report title, report sub title
 				viewer.AddPageHeader(BuildFullReportTitle(), style);
@@ -576,7 +576,7 @@ namespace Simply.Framework.Domain.Reports
 				return true;
 			else
 			{
-				viewer.AddReportRow(SimplyLanguage.Instance.GetString("Alert", "ALRTNODATA"), CreateTextualStyle(RowType.PageHeader));
+				viewer.AddReportRow(SimplyLanguage.Instance.GetString("Alert", "ALRTNODATA"), CreateTextualStyle(RowType.CompanyNameRow));
 
 				return false;
 			}
@@ -704,7 +704,7 @@ namespace Simply.Framework.Domain.Reports
 		{
 			int result = col.Width;
 
-			TextualStyle style	= CreateTextualStyle(RowType.NormalCell);
+			TextualStyle style	= CreateTextualStyle(RowType.DetailRow);
 
 			using(Font theFont = style.CreateFont())
 			{
@@ -716,9 +716,9 @@ namespace Simply.Framework.Domain.Reports
 
 		public void AddAdditionalHeaderInfo(SimplyReportColumn col, TableColumn tableColumn)
 		{
-			HAlign headerHAlign					= OptionsModel.ConvertHAlign(col.HeaderAlign.HAlign);
+			Sage.Simply.DataViewerFramework.Domain.HAlign headerHAlign					= OptionsModel.ConvertHAlign(col.HeaderAlign.HAlign);
 			
-			HAlign dataHAlign					= OptionsModel.ConvertHAlign( col.DataAlign.HAlign );
+			Sage.Simply.DataViewerFramework.Domain.HAlign dataHAlign					= OptionsModel.ConvertHAlign( col.DataAlign.HAlign );
 
 			tableColumn.HeaderAlign				= headerHAlign;
 
@@ -791,7 +791,7 @@ namespace Simply.Framework.Domain.Reports
 			{
 				if (col.ID == columnID)
 				{
-					return new Sage.Simply.DataViewerFramework.Data.DataSort(col, (descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending));
+					return new Sage.Simply.DataViewerFramework.Data.DataSort(col, (descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING));
 				}
 			}
 
@@ -1056,7 +1056,7 @@ namespace Simply.Framework.Domain.Reports
 
 			// The name goes in the title only for custom templates, or when the user preference
 			// asks for it.
-			if (OptionsModel.ReportOptions.TmplType == TemplateType.Custom|| UserPreference.Instance.MyRptName)
+			if (OptionsModel.ReportOptions.TmplType == TemplateType.TMPL_MYREPORT|| UserPreference.Instance.MyRptName)
 			{
 				if (OptionsModel.ReportOptions.Name != null && OptionsModel.ReportOptions.Name != "")
 					theTitle				= theTitle + " - " + OptionsModel.ReportOptions.Name;
@@ -1102,7 +1102,7 @@ namespace Simply.Framework.Domain.Reports
 
 		protected virtual void AddPageFooter(ReportDataViewer viewer)
 		{
-			TextualStyle style = CreateTextualStyle(RowType.Footer);
+			TextualStyle style = CreateTextualStyle(RowType.FooterRow);
 			// The generated-on line is always the first page footer, before any custom text.
 			viewer.GetPageFooterInfo().Add(new GeneratedOnAdditionalRow(style, 0, OptionsModel.FilterModel.UserDefined));
 
@@ -1139,7 +1139,7 @@ namespace Simply.Framework.Domain.Reports
 					msg3 = SimplyLanguage.Instance.GetString("Invloc", "INVLOC_RPT_NO_NONINVENTTRANS_CONT_GRPBY");
 				}
 				
-				TextualStyle style = CreateTextualStyle(RowType.Footer);
+				TextualStyle style = CreateTextualStyle(RowType.FooterRow);
 				Viewer.AddReportFooter(msg1, style);
 				Viewer.AddReportFooter(msg2, style);
 				Viewer.AddReportFooter(msg3, style);
@@ -1148,7 +1148,7 @@ namespace Simply.Framework.Domain.Reports
 			if (OptionsModel.HasFooterCustomization &&
 				OptionsModel.FooterModel.UseCustomReportFooter)
 			{
-				TextualStyle style		= CreateTextualStyle(RowType.Footer);
+				TextualStyle style		= CreateTextualStyle(RowType.FooterRow);
 
 				string footerText		= OptionsModel.FooterModel.ReportFooter;
 
@@ -1276,7 +1276,7 @@ namespace Simply.Framework.Domain.Reports
 
 		private void SetViewerColumnsInfo(TabularReportViewer viewer)
 		{
-			TextualStyle style					= CreateTextualStyle (RowType.NormalCell);
+			TextualStyle style					= CreateTextualStyle (RowType.DetailRow);
 			
 			// Widths are given in average characters and turned into points using the normal cell
 			// font. A larger font gives wider columns.
@@ -1291,12 +1291,12 @@ namespace Simply.Framework.Domain.Reports
 		{
 			switch(negFormat)
 			{
-				case NEG_FORMAT.PAREN:
-					return DecFormat.NEGFORMAT.PAREN;
-				case NEG_FORMAT.SIGN:
-					return DecFormat.NEGFORMAT.SIGN;
-				case NEG_FORMAT.UNDERLINED:
-					return DecFormat.NEGFORMAT.UNDERLINED;
+				case NEG_FORMAT.NEG_BRACKET:
+					return DecFormat.NEGFORMAT.BRACKETS;
+				case NEG_FORMAT.NEG_NORMAL:
+					return DecFormat.NEGFORMAT.MINUSBEFORE;
+				case NEG_FORMAT.NEG_BEHIND:
+					return DecFormat.NEGFORMAT.MINUSAFTER;
 				// Any negative format other than parentheses, sign or underline stops the build
 				// with an exception.
 				default:
@@ -1393,7 +1393,7 @@ namespace Simply.Framework.Domain.Reports
 				else
 					return SortState.Descending;
 			}
-			return SortState.NoSort;
+			return SortState.Unsorted;
 		}
 
 		// for UO

@@ -7,7 +7,6 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewer.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;

@@ -13,7 +13,6 @@ using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.DataViewer.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 
 

@@ -345,7 +345,7 @@ namespace Simply.Framework.Domain.Reports
                     {
                         if (!data.IsDrillDown)
                         {
-                            m_templates.Add(new ListItemBase(data.Name, data.ReportOptionsID));
+                            m_templates.ListCollection.Add(new ListItemBase(data.Name, data.ReportOptionsID));
                         }
                     }
                 }

@@ -38,7 +38,7 @@ namespace Simply.Framework.Domain.Reports
             if (m_options.ReportOptionsID == -1 ||
                 m_options.IsDrillDown ||
                 m_options.LastUsed ||
-                m_options.TmplType == TemplateType.System)
+                m_options.TmplType == TemplateType.TMPL_VERREPORT)
             {
                 m_enableOverwrite = false;
                 m_overwrite = false;
@@ -206,7 +206,7 @@ namespace Simply.Framework.Domain.Reports
                  {
                      // A new name saves as a fresh user template.
                      ReportOptions.ResetAsAdded();
-                     ReportOptions.TmplType = TemplateType.User;
+                     ReportOptions.TmplType = TemplateType.TMPL_MYREPORT;
                  }
                  ReportOptions.Name = SaveAsName;
                  // Cleared so the saved template is later offered for overwrite.

@@ -13,7 +13,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.Entities.TransientObjects.Reports;
 using Sage.Simply.DataViewerFramework.Domain;
-using Sage.Simply.DataViewer.Domain;
 using Simply.Domain;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataAccess;

@@ -1,7 +1,7 @@
 using Simply.Framework.Domain;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.WebService;
 using Simply.Domain.Reports;

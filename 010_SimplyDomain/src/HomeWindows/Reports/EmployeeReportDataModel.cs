@@ -2,7 +2,7 @@ using Simply.Framework.Domain;
 using System.Collections.Generic;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities;
 using System.Windows.Forms;
 using Sage.Simply.WebService;

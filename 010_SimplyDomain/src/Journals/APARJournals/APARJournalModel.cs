@@ -15,7 +15,7 @@ using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.LedgersUtil;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using System.Drawing;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 

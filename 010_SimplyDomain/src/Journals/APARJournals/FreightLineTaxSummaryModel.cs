@@ -1,6 +1,6 @@
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 

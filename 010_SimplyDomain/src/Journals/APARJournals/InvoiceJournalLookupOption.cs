@@ -1,7 +1,7 @@
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 
 namespace Simply.Domain.Journals.APARJournals
 {

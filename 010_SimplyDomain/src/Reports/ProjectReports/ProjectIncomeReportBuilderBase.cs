@@ -7,7 +7,7 @@ namespace Simply.Domain.Reports.ProjectReports
 
     using Sage.Simply.Common;
     using Sage.Simply.DataTypes;
-    using Sage.Simply.DataViewer.Domain;
+    using Sage.Simply.DataViewerFramework.Domain;
     using Sage.Simply.DataViewerFramework.Data;
     using Sage.Simply.DataAccess;
     using Sage.Simply.Domain.Entities;

@@ -11,7 +11,7 @@ namespace Simply.Domain.Reports.ProjectReports
     using Sage.Simply.DataAccess;
     using Sage.Simply.Domain.Entities;
     using Sage.Simply.Domain.Entities.Reports;
-    using Sage.Simply.DataViewer.Domain;
+    using Sage.Simply.DataViewerFramework.Domain;
     using Sage.Simply.DataViewerFramework.Data;
     using Sage.Simply.DataAccess.TransientObjects.Reports;
     using Simply.Domain.Reports.Support;

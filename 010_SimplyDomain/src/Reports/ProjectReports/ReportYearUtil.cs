@@ -3,7 +3,7 @@ namespace Simply.Domain.Reports.ProjectReports
     using System;
 
     using Sage.Simply.Common;
-    using Sage.Simply.DataViewer.Domain;
+    using Sage.Simply.DataViewerFramework.Domain;
     using Sage.Simply.Domain.Entities;
     using Sage.Simply.DataAccess.TransientObjects.Reports;
 

@@ -18,7 +18,7 @@ using Sage.Simply.DataAccess.Custom;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 
 namespace Simply.Domain.Reports.TimeBilling
 {

@@ -209,25 +209,25 @@ namespace Simply.Framework.Domain.Reports.CustomizeOptions
 			ReportTextStyle small_bold=new ReportTextStyle(0, "Arial", 8, true, false);
 	
 			SetTextStyle(title,RowType.CompanyNameRow);
-			CompanyNameAlign=HAlign.HAlignLeft;
+			CompanyNameAlign=HAlign.Left;
 			
-			SetTextStyle(title,RowType.ReportTitleRow);
-			ReportTitleAlign=HAlign.HAlignLeft;
+			SetTextStyle(title,RowType.TitleRow);
+			ReportTitleAlign=HAlign.Left;
 
-			SetTextStyle(small,RowType.PeriodRow);
+			SetTextStyle(small,RowType.LabelRow);
 			
-			SetTextStyle(small_bold,RowType.HeaderRow);
+			SetTextStyle(small_bold,RowType.ColumnHeaderRow);
 			SetTextStyle(small_bold,RowType.TotalRow);
 
-			SetTextStyle(small,RowType.CommentRow);
+			SetTextStyle(small,RowType.DetailRow);
 			
 			// 0 is the default for both amount colours.
 			PosAmtColor=0;
-			NegFormat=NEG_FORMAT.NEG_L_SIGN;
+			NegFormat=NEG_FORMAT.NEG_NORMAL;
 			NegAmtColor=0;
 
 			SetTextStyle(small_bold,RowType.FooterRow);
-			ReportFooterAlign=HAlign.HAlignLeft;
+			ReportFooterAlign=HAlign.Left;
 
 			// The settings above raise no notifications of their own, so the final PostPropertySet
 			// with an empty name refreshes the whole view.
@@ -253,9 +253,9 @@ namespace Simply.Framework.Domain.Reports.CustomizeOptions
 			ListItemCollection coll=new ListItemCollection();
 		
 			// Each entry pairs a sample display string with the NEG_FORMAT value stored for it.
-			coll.AddOneDataLine("-1234.56",(int)NEG_FORMAT.NEG_L_SIGN);
-			coll.AddOneDataLine("1234.56-",(int)NEG_FORMAT.NEG_R_SIGN);
-			coll.AddOneDataLine("(1234.56)",(int)NEG_FORMAT.NEG_PERIOD);
+			coll.AddOneDataLine("-1234.56",(int)NEG_FORMAT.NEG_NORMAL);
+			coll.AddOneDataLine("1234.56-",(int)NEG_FORMAT.NEG_BEHIND);
+			coll.AddOneDataLine("(1234.56)",(int)NEG_FORMAT.NEG_BRACKET);
 			
 			return coll;
 		}

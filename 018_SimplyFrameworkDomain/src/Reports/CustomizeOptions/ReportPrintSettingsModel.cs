@@ -74,7 +74,7 @@ namespace Simply.Framework.Domain.Reports.CustomizeOptions
 			get
 			{
 				// Any stored value other than landscape counts as portrait.
-				return (DisplayOptions.PrintOrientation!=(short)ORIENTATION.PF_LANDSCAPE);
+				return (DisplayOptions.PrintOrientation!=(short)PAGE_ORIENTATION.PNT_LANDSCAPE);
 			}
 			set
 			{
@@ -84,11 +84,11 @@ namespace Simply.Framework.Domain.Reports.CustomizeOptions
 											
 					if(value)
 					{
-						this.DisplayOptions.PrintOrientation=(short)ORIENTATION.PF_PORTRAIT;
+						this.DisplayOptions.PrintOrientation=(short)PAGE_ORIENTATION.PNT_PORTRAIT;
 					}
 					else
 					{
-						this.DisplayOptions.PrintOrientation=(short)ORIENTATION.PF_LANDSCAPE;
+						this.DisplayOptions.PrintOrientation=(short)PAGE_ORIENTATION.PNT_LANDSCAPE;
 					}	
 					
 					PostPropertySet("CustomOrientationPortrait",value);

@@ -47,7 +47,7 @@ namespace Simply.Framework.Domain.Reports.DataViewers
             int count = 0;
             foreach (TableColumn col in this.GetOrigColumns())
             {
-                if (col.SortState != SortState.Default)
+                if (col.SortState != SortState.Unsorted)
                 {
                     count++;
                 }
@@ -136,7 +136,7 @@ namespace Simply.Framework.Domain.Reports.DataViewers
             ExportDisplayInfo info = base.CreateExportDisplayInfo(exportType, fileName);
             // Export follows the spreadsheet language preference, not the interface language.
             int language = UserPreference.Instance.XLLang;
-            if (exportType == EXPORTTYPE.HTML)
+            if (exportType == EXPORTTYPE.Html)
             {
                 // The HTML title is made from the first two page header lines; with fewer lines
                 // the default title stays.

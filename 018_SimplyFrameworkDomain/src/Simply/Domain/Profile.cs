@@ -338,7 +338,7 @@ namespace Simply.Domain
 		private bool ExistingProfFile( string FileName, out string ProfFile )
 		{
 			string iniFolder = "";
-			FileManager.GetSimplyIniFolder( out iniFolder );
+			FileManager.GetSimplyIniFolder( ref iniFolder );
 			// FileName already starts with a backslash, so plain concatenation forms the path.
 			ProfFile = iniFolder + FileName;
 			return File.Exists( ProfFile );

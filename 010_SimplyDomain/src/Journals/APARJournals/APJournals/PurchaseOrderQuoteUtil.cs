@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Text;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.Utility;

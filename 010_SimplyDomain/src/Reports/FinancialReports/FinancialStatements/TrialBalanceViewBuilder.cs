@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Sage.Simply.WebService;
 using Simply.Domain.Data;
 
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Utility;

@@ -2,7 +2,7 @@
 
 using System.Collections.Generic;
 using Sage.Simply.Common;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;

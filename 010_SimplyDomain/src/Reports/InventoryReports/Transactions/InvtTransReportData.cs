@@ -3,7 +3,7 @@ using System.Text;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;
 using Simply.Domain.Data;

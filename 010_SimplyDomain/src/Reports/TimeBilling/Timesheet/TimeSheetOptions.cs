@@ -7,7 +7,7 @@ using Simply.Domain.Reports;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.TimeBilling;
 using System.Text;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Data;
 using Simply.Framework.Domain.Reports;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataTypes;
 
-namespace Sage.Simply.DataViewer.Domain
+namespace Sage.Simply.DataViewerFramework.Domain
 {
     /// <summary>
     /// One quick-filter condition on a report column; IsOr tells how it joins the previous

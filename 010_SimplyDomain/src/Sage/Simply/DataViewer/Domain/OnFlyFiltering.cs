@@ -10,7 +10,7 @@ using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 
-namespace Sage.Simply.DataViewer.Domain
+namespace Sage.Simply.DataViewerFramework.Domain
 {
     /// <summary>
     /// Applies report filter criteria to rows while data is produced, combining criteria as AND

@@ -95,5 +95,14 @@ namespace Sage.Simply.Domain.Entities
         {
         }
         #endregion
+
+        /// <summary>
+        /// Loads the records the filter selects (in its order) into the list.
+        /// </summary>
+        /// <returns>The number of records loaded.</returns>
+        public int Load( EntityFilter filter )
+        {
+            return SortAndFilter( filter );
+        }
     }
 }
