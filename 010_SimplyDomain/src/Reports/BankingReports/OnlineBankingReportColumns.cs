@@ -45,27 +45,27 @@ namespace Simply.Domain.Reports.BankingReports
             // is the single-line name.
             colText = Environment.NewLine + SimplyLanguage.Instance.GetString("ofx", "OFXCOL_DATE");
             columnText = SimplyLanguage.Instance.GetString("ofx", "OFXCOL_DATE");
-            this.AllColumns.Add(new SimplyReportColumn(OFX_DATE_COL_ID, OFX_DATE_COL_ID, OFX_DATE_COL_WIDTH, columnText, colText, HAlign.LEFT, HAlign.LEFT));
+            this.AllColumns.Add(new SimplyReportColumn(OFX_DATE_COL_ID, OFX_DATE_COL_ID, OFX_DATE_COL_WIDTH, columnText, colText, HAlign.Left, HAlign.Left));
 
             colText = Environment.NewLine + SimplyLanguage.Instance.GetString("ofx", "OFXCOL_TYPE");
             columnText = SimplyLanguage.Instance.GetString("ofx", "OFXCOL_TYPE");
-            this.AllColumns.Add(new SimplyReportColumn(OFX_TYPE_COL_ID, OFX_TYPE_COL_ID, OFX_TYPE_COL_WIDTH, columnText, colText, HAlign.LEFT, HAlign.LEFT));
+            this.AllColumns.Add(new SimplyReportColumn(OFX_TYPE_COL_ID, OFX_TYPE_COL_ID, OFX_TYPE_COL_WIDTH, columnText, colText, HAlign.Left, HAlign.Left));
 
             colText = Environment.NewLine + SimplyLanguage.Instance.GetString("ofx", "OFXCOL_DESC");
             columnText = SimplyLanguage.Instance.GetString("ofx", "OFXCOL_DESC");
-            this.AllColumns.Add(new SimplyReportColumn(OFX_DESC_COL_ID, OFX_DESC_COL_ID, OFX_DESC_COL_WIDTH, columnText, colText, HAlign.LEFT, HAlign.LEFT));
+            this.AllColumns.Add(new SimplyReportColumn(OFX_DESC_COL_ID, OFX_DESC_COL_ID, OFX_DESC_COL_WIDTH, columnText, colText, HAlign.Left, HAlign.Left));
 
             colText = Environment.NewLine + SimplyLanguage.Instance.GetString("ofx", "OFXCOL_REF");
             columnText = SimplyLanguage.Instance.GetString("ofx", "OFXCOL_REF");
-            this.AllColumns.Add(new SimplyReportColumn(OFX_REF_COL_ID, OFX_REF_COL_ID, OFX_REF_COL_WIDTH, columnText, colText, HAlign.LEFT, HAlign.LEFT));
+            this.AllColumns.Add(new SimplyReportColumn(OFX_REF_COL_ID, OFX_REF_COL_ID, OFX_REF_COL_WIDTH, columnText, colText, HAlign.Left, HAlign.Left));
 
             colText = Environment.NewLine + SimplyLanguage.Instance.GetString("ofx", "OFXCOL_DEBITS");
             columnText = SimplyLanguage.Instance.GetString("ofx", "OFXCOL_DEBITS");
-            this.AllColumns.Add(new SimplyReportColumn(OFX_DEBITS_COL_ID, OFX_DEBITS_COL_ID, OFX_DEBITS_COL_WIDTH, columnText, colText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn(OFX_DEBITS_COL_ID, OFX_DEBITS_COL_ID, OFX_DEBITS_COL_WIDTH, columnText, colText, HAlign.Right, HAlign.Right));
 
             colText = Environment.NewLine + SimplyLanguage.Instance.GetString("ofx", "OFXCOL_CREDITS");
             columnText = SimplyLanguage.Instance.GetString("ofx", "OFXCOL_CREDITS");
-            this.AllColumns.Add(new SimplyReportColumn(OFX_CREDITS_COL_ID, OFX_CREDITS_COL_ID, OFX_CREDITS_COL_WIDTH, columnText, colText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn(OFX_CREDITS_COL_ID, OFX_CREDITS_COL_ID, OFX_CREDITS_COL_WIDTH, columnText, colText, HAlign.Right, HAlign.Right));
         }
 
         public override object Clone()

@@ -51,25 +51,25 @@ namespace Simply.Domain.Reports.GroupedListReports{
 			base.InitDefault();
 						
 			AllColumns.Add(new SimplyReportColumn(CreditLimit, CreditLimit, ReportColumns.MoneyWidth, Labl_Col_CrLimitt, Labl_Col_CrLimitt,
-				HAlign.HAlign_StringRight, HAlign.HAlign_StringRight, false));
+				HAlign.Right, HAlign.Right, false));
 				
 			AllColumns.Add(new SimplyReportColumn(Salesperson, Salesperson, 30, Labl_Col_Salesperson, Labl_Col_Salesperson,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));
+				HAlign.Left, HAlign.Left, false));
 
 			// The ID is 25 but the display position is UserDefinedStart (20); the ID and the
 			// position differ deliberately.
 			AllColumns.Add(new SimplyReportColumn(PriceList, UserDefinedStart, ReportColumns.StatusWidth, 
 				Labl_Col_PriceList, Labl_Col_PriceList, 
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, 
+				HAlign.Left, HAlign.Left, 
 				false));
 			AllColumns.Add(new SimplyReportColumn(TaxCode, 21, ReportColumns.StatusWidth, 
 				Labl_Col_TaxCode, Labl_Col_TaxCode, 
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, 
+				HAlign.Left, HAlign.Left, 
 				false));
 
 			AllColumns.Add(new SimplyReportColumn(Terms, 22, ReportColumns.TermWidth, 
 				Labl_Col_Terms, Labl_Col_Terms, 
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, 
+				HAlign.Left, HAlign.Left, 
 				false));
 
 			// User-defined titles get IDs from 20 upward and display positions from 23 onward,

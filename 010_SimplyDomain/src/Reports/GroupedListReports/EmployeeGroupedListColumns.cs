@@ -69,63 +69,63 @@ namespace Simply.Domain.Reports.GroupedListReports{
 
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Name, (int) ColumnID.Name, 
 				ReportColumns.StatusWidth, Labl_Col_Name, Labl_Col_Name,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Street1, (int) ColumnID.Street1, 
 				ReportColumns.StatusWidth, Labl_Col_Street, Labl_Col_Street,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Street2, (int) ColumnID.Street2, 
 				ReportColumns.NumTransWidth, Labl_Col_Street2, Labl_Col_Street2,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.City, (int) ColumnID.City, 
 				ReportColumns.StatusWidth, Labl_Col_City, Labl_Col_City,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Prov, (int) ColumnID.Prov, 
 				ReportColumns.StatusWidth, Labl_Col_Prov, Labl_Col_Prov,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Country, (int) ColumnID.Country, 25, Labl_Col_Country, Labl_Col_Country,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));
+				HAlign.Left, HAlign.Left, false));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.PostalCode, (int) ColumnID.PostalCode, 
 				ReportColumns.NumTransWidth, Labl_Col_PostCode, Labl_Col_PostCode,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Phone1, (int) ColumnID.Phone1, 
 				ReportColumns.NumTransWidth, Labl_Col_Phone1, Labl_Col_Phone1,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Phone2, (int) ColumnID.Phone2, 
 				ReportColumns.NumTransWidth, Labl_Col_Phone2, Labl_Col_Phone2,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			// Email has ID 23 but display position 9, so it appears right after the phones.
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Email, 9, 
 				ReportColumns.StatusWidth, Labl_Col_Email, Labl_Col_Email,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));
+				HAlign.Left, HAlign.Left, false));
 			// From Hire onward the display position is the ID plus one, because Email takes
 			// position 9.
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Hire, 10, 
 				ReportColumns.DateWidth, Labl_Col_Hire, Labl_Col_Hire,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft));
+				HAlign.Left, HAlign.Left));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.GrossYTD, 11, 
-				ReportColumns.MoneyWidth, Labl_Col_Gross, Labl_Col_Gross, HAlign.HAlign_StringRight, HAlign.HAlign_StringRight, false));
+				ReportColumns.MoneyWidth, Labl_Col_Gross, Labl_Col_Gross, HAlign.Right, HAlign.Right, false));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.DeductYTD, 12, 
 				ReportColumns.MoneyWidthEx, Labl_Col_Deduct, Labl_Col_Deduct, 
-				HAlign.HAlign_StringRight, HAlign.HAlign_StringRight, false));
+				HAlign.Right, HAlign.Right, false));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.NetYTD, 13, 
 				ReportColumns.MoneyWidth, Labl_Col_Net, Labl_Col_Net, 
-				HAlign.HAlign_StringRight, HAlign.HAlign_StringRight, false));
+				HAlign.Right, HAlign.Right, false));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.TermDate, 14, 
 				ReportColumns.DateWidth, Labl_Col_TermDate, Labl_Col_TermDate,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));
+				HAlign.Left, HAlign.Left, false));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.TermReason, 15, 
 				ReportColumns.StatusWidth, Labl_Col_TermReason, Labl_Col_TermReason,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));		
+				HAlign.Left, HAlign.Left, false));		
 			// Department has ID 20 but display position 16.
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.Department, 16, 
 				ReportColumns.StatusWidth, Labl_Col_Department, Labl_Col_Department,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));
+				HAlign.Left, HAlign.Left, false));
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.JobCat, 17, 
 				ReportColumns.StatusWidth, Labl_Col_JobCat, Labl_Col_JobCat,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));		
+				HAlign.Left, HAlign.Left, false));		
 			AllColumns.Add(new SimplyReportColumn((int) ColumnID.ExpGroup, 18, 
 				ReportColumns.StatusWidth, Labl_Col_ExpGroup, Labl_Col_ExpGroup,
-				HAlign.HAlign_StringLeft, HAlign.HAlign_StringLeft, false));
+				HAlign.Left, HAlign.Left, false));
 				
 			// after the preceding columns, the user-defined columns start at 13
 

@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using System.Collections.Generic;
 using System.Text;
 using Sage.Simply.DataTypes;

@@ -30,10 +30,10 @@ namespace Simply.Domain.Reports.GroupedListReports {
             string end = Simply.Domain.Utility.SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_PRJGRP_END");
             string status = Simply.Domain.Utility.SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_PRJGRP_STAT");
             // The second argument gives the column's position among the fixed columns, 0 to 3.
-            AllColumns.Add(new SimplyReportColumn((int)ColumnID.Name, 0, ReportColumns.GenNameWidth, name, name, HAlign.enumHLeft, HAlign.enumHLeft));            
-            AllColumns.Add(new SimplyReportColumn((int)ColumnID.StartDate, 1, 20, start, start, HAlign.enumHLeft, HAlign.enumHLeft));
-            AllColumns.Add(new SimplyReportColumn((int)ColumnID.EndDate, 2, 20, end, end, HAlign.enumHLeft, HAlign.enumHLeft));
-            AllColumns.Add(new SimplyReportColumn((int)ColumnID.Status, 3, ReportColumns.NumTransWidth, status, status, HAlign.enumHLeft, HAlign.enumHLeft));
+            AllColumns.Add(new SimplyReportColumn((int)ColumnID.Name, 0, ReportColumns.GenNameWidth, name, name, HAlign.Left, HAlign.Left));            
+            AllColumns.Add(new SimplyReportColumn((int)ColumnID.StartDate, 1, 20, start, start, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn((int)ColumnID.EndDate, 2, 20, end, end, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn((int)ColumnID.Status, 3, ReportColumns.NumTransWidth, status, status, HAlign.Left, HAlign.Left));
                         
             // User-defined columns take IDs from UserDefinedStart, matching the range the builder
             // accepts.

@@ -87,12 +87,12 @@ namespace Simply.Domain.Reports.GroupedListReports
             AllColumns.Add(new SimplyReportColumn(Fax, Fax, ReportColumns.NumTransWidth, fax, fax, HAlign.Left, HAlign.Left, false));
             AllColumns.Add(new SimplyReportColumn(Email, Email, ReportColumns.StatusWidth, email, email, HAlign.Left, HAlign.Left, false));
             AllColumns.Add(new SimplyReportColumn(Website, Website, ReportColumns.StatusWidth, website, website, HAlign.Left, HAlign.Left, false));
-            AllColumns.Add(new SimplyReportColumn(SupplierSince, SupplierSince, ReportColumns.StatusWidth, since, since, HAlign.LeftAndRight, HAlign.LeftAndRight, false));
-            AllColumns.Add(new SimplyReportColumn(DateOfLastPurch, DateOfLastPurch, ReportColumns.StatusWidth, last, last, HAlign.LeftAndRight, HAlign.LeftAndRight, false));
+            AllColumns.Add(new SimplyReportColumn(SupplierSince, SupplierSince, ReportColumns.StatusWidth, since, since, HAlign.Left, HAlign.Left, false));
+            AllColumns.Add(new SimplyReportColumn(DateOfLastPurch, DateOfLastPurch, ReportColumns.StatusWidth, last, last, HAlign.Left, HAlign.Left, false));
             // The width here is the YTD index constant, 17, not one of the ReportColumns width
             // values used by the other columns.
-            AllColumns.Add(new SimplyReportColumn(BalanceOwing, BalanceOwing, YTD, owing, owing, HAlign.LeftAndRight, HAlign.LeftAndRight));
-            AllColumns.Add(new SimplyReportColumn(YTD, YTD, ReportColumns.MoneyWidth, ytd, ytd, HAlign.LeftAndRight, HAlign.LeftAndRight, false));
+            AllColumns.Add(new SimplyReportColumn(BalanceOwing, BalanceOwing, YTD, owing, owing, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(YTD, YTD, ReportColumns.MoneyWidth, ytd, ytd, HAlign.Left, HAlign.Left, false));
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataViewerFramework.Domain.HAlign;
 using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;

@@ -92,9 +92,9 @@ namespace Simply.Domain.Reports.PriceListReport
         private int AddOneSpacerColumn(int dynamicColIdx)
         {
             AllColumns.Add(new SimplyReportColumn(dynamicColIdx, dynamicColIdx, GROUP_GAP,
-                    "", "", HAlign.H_WINDOW_DEFAULT, HAlign.H_WINDOW_DEFAULT));
+                    "", "", HAlign.Default, HAlign.Default));
             DefaultColumns.Add(new SimplyReportColumn(dynamicColIdx, dynamicColIdx, GROUP_GAP,
-                    "", "", HAlign.H_WINDOW_DEFAULT, HAlign.H_WINDOW_DEFAULT));
+                    "", "", HAlign.Default, HAlign.Default));
             dynamicColIdx++;
             return dynamicColIdx;
         }
@@ -110,9 +110,9 @@ namespace Simply.Domain.Reports.PriceListReport
                    
             // Set the required column specs
             AllColumns.Add(new SimplyReportColumn(dynamicColIdx, dynamicColIdx, PRICE_COL_WIDTH,
-                header, header, HAlign.H_WINDOW_DEFAULT, HAlign.H_WINDOW_DEFAULT));
+                header, header, HAlign.Default, HAlign.Default));
             DefaultColumns.Add(new SimplyReportColumn(dynamicColIdx, dynamicColIdx, PRICE_COL_WIDTH,
-               header, header, HAlign.H_WINDOW_DEFAULT, HAlign.H_WINDOW_DEFAULT));
+               header, header, HAlign.Default, HAlign.Default));
 
             dynamicColIdx++;
             return dynamicColIdx;

@@ -55,19 +55,19 @@ namespace Simply.Domain.Reports.RecurrTransReport
             string formatDueDateXml = SimplyLanguage.Instance.GetString("Rcentry", "RECURRENTRIES_DUEDATE");
 
 			AllColumns.Add(new SimplyReportColumn((int)ColumnID.RecurrTransType, (int)ColumnID.RecurrTransType,
-				RecurrTransTypeWidth, rcTypeXml, formatRcTypeXml, HAlign.ALIGNLEFT, HAlign.ALIGNLEFT));
+				RecurrTransTypeWidth, rcTypeXml, formatRcTypeXml, HAlign.Left, HAlign.Left));
 
 			AllColumns.Add(new SimplyReportColumn((int)ColumnID.Description, (int)ColumnID.Description,
-				DescriptionWidth, descriptionXml, formatDescriptionXml, HAlign.ALIGNLEFT, HAlign.ALIGNLEFT));
+				DescriptionWidth, descriptionXml, formatDescriptionXml, HAlign.Left, HAlign.Left));
 
 			AllColumns.Add(new SimplyReportColumn((int)ColumnID.Frequency, (int)ColumnID.Frequency,
-				FrequencyWidth, frequencyXml, formatFrequencyXml, HAlign.ALIGNLEFT, HAlign.ALIGNLEFT));
+				FrequencyWidth, frequencyXml, formatFrequencyXml, HAlign.Left, HAlign.Left));
 
 			AllColumns.Add(new SimplyReportColumn((int)ColumnID.LastProcessDate, (int)ColumnID.LastProcessDate,
-				LastProcessDateWidth, lastProcessDateXml, formatLastProcessDateXml, HAlign.ALIGNLEFT, HAlign.ALIGNLEFT));
+				LastProcessDateWidth, lastProcessDateXml, formatLastProcessDateXml, HAlign.Left, HAlign.Left));
 
 			AllColumns.Add(new SimplyReportColumn((int)ColumnID.DueDate, (int)ColumnID.DueDate,
-				DueDateWidth, dueDateXml, formatDueDateXml, HAlign.ALIGNLEFT, HAlign.ALIGNLEFT));
+				DueDateWidth, dueDateXml, formatDueDateXml, HAlign.Left, HAlign.Left));
 		}
 		#endregion
 

@@ -48,65 +48,65 @@ namespace Simply.Domain.Reports.TimeBilling
             // Actual
             string actualHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_ACTUAL");
             string actualResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_ACTUAL_HEADER");
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.Actual, 0, TimeWidth, actualHdrText, actualResizeText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.Actual, 0, TimeWidth, actualHdrText, actualResizeText, HAlign.Right, HAlign.Right));
 
             // NonBillable
             string nonBillableHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_NONBILLABLE");
             string nonBillableResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_NONBILLABLE_HEADER");
             // Passing false leaves this column out of the default layout; NoCharge, InProgress and
             // WriteUpDownPct are handled the same way.
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.NonBillable, 1, TimeWidth, nonBillableHdrText, nonBillableResizeText, HAlign.RIGHT, HAlign.RIGHT, false));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.NonBillable, 1, TimeWidth, nonBillableHdrText, nonBillableResizeText, HAlign.Right, HAlign.Right, false));
 
             // NoCharge
             string noChargeHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_NOCHARGE");
             string noChargeResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_NOCHARGE_HEADER");
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.NoCharge, 2, TimeWidth, noChargeHdrText, noChargeResizeText, HAlign.RIGHT, HAlign.RIGHT, false));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.NoCharge, 2, TimeWidth, noChargeHdrText, noChargeResizeText, HAlign.Right, HAlign.Right, false));
 
             // InProgress 
             string inProgressHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_INPROGRESS");
             string inProgressResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_INPROGRESS_HEADER");
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.InProgress, 3, TimeWidth, inProgressHdrText, inProgressResizeText, HAlign.RIGHT, HAlign.RIGHT, false));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.InProgress, 3, TimeWidth, inProgressHdrText, inProgressResizeText, HAlign.Right, HAlign.Right, false));
 
             // BillableTime 
             string billableHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_BILLABLETIME");
             string billableResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_BILLABLETIME_HEADER");
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.BillableTime, 4, TimeWidth, billableHdrText, billableResizeText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.BillableTime, 4, TimeWidth, billableHdrText, billableResizeText, HAlign.Right, HAlign.Right));
 
             // Billable% 
             string billablePctHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_BILLABLEPERC");
             string billablePctResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_BILLABLEPERC_HEADER");
             // Billable% is read by the builder as BillableTime over Actual, so those two columns
             // must stay defined.
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.BillablePct, 5, PercentWidth, billablePctHdrText, billablePctResizeText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.BillablePct, 5, PercentWidth, billablePctHdrText, billablePctResizeText, HAlign.Right, HAlign.Right));
 
             // BillableAmt 
             string billableAmtHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_BILLABLEAMT");
             string billableAmtResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_BILLABLEAMT_HEADER");
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.BillableAmt, 6, AmountWidth, billableAmtHdrText, billableAmtResizeText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.BillableAmt, 6, AmountWidth, billableAmtHdrText, billableAmtResizeText, HAlign.Right, HAlign.Right));
 
             // WriteUpDownAmt
             string writeUpDownHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_WRITEUPDOWNAMT");
             string writeUpDownResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_WRITEUPDOWNAMT_HEADER");
             // WriteUpDownAmt gets position 7 and WriteUpDownPct position 8, even though the enum
             // lists the percent first. Columns are matched by id, not by enum order.
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.WriteUpDownAmt, 7, AmountWidth, writeUpDownHdrText, writeUpDownResizeText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.WriteUpDownAmt, 7, AmountWidth, writeUpDownHdrText, writeUpDownResizeText, HAlign.Right, HAlign.Right));
 
             // WriteUpDownPct
             string writeUpDownPctHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_WRITEUPDOWNPERC");
             string writeUpDownPctResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_WRITEUPDOWNPERC_HEADER");
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.WriteUpDownPct, 8, PercentWidth, writeUpDownPctHdrText, writeUpDownPctResizeText, HAlign.RIGHT, HAlign.RIGHT, false));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.WriteUpDownPct, 8, PercentWidth, writeUpDownPctHdrText, writeUpDownPctResizeText, HAlign.Right, HAlign.Right, false));
 
             // InvoiceAmt
             string invoiceAmtHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_INVOICEDAMT");
             string invoiceAmtResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_INVOICEDAMT_HEADER");
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.InvoiceAmt, 9, AmountWidth, invoiceAmtHdrText, invoiceAmtResizeText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.InvoiceAmt, 9, AmountWidth, invoiceAmtHdrText, invoiceAmtResizeText, HAlign.Right, HAlign.Right));
 
             // Effective%
             string effectiveHdrText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TIMEBILL_EFFECTIVE");
             string effectiveResizeText = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_TIMEBILL_EFFECTIVE_HEADER");
             // Effective% is derived from Billable%, InvoiceAmt and BillableAmt; the builder links
             // it only when all of them exist.
-            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.Effective, 10, PercentWidth, effectiveHdrText, effectiveResizeText, HAlign.RIGHT, HAlign.RIGHT));
+            this.AllColumns.Add(new SimplyReportColumn((int)ColumnID.Effective, 10, PercentWidth, effectiveHdrText, effectiveResizeText, HAlign.Right, HAlign.Right));
 
         }
 

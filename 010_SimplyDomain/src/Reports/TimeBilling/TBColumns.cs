@@ -33,7 +33,7 @@ namespace Simply.Domain.Reports.TimeBilling
             {
                 string headerText = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_TSALLODET_TSSOURCE");
                 string resize = Environment.NewLine + headerText;
-                AllColumns.Add(new SimplyReportColumn(TimeSlipNoCol, -1, 17, headerText, resize, HAlign.LEFT, HAlign.LEFT));                
+                AllColumns.Add(new SimplyReportColumn(TimeSlipNoCol, -1, 17, headerText, resize, HAlign.Left, HAlign.Left));                
             }
 		}
 

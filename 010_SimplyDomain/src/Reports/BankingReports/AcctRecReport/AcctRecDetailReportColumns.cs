@@ -71,37 +71,37 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             // built before those columns so they can be passed in.
             Simply.Domain.Data.SimplyReportColumn asterisk2 = new Simply.Domain.Data.SimplyReportColumn(Asterisk1, Asterisk1, 3,
                     "", "",
-                    Sage.Simply.DataTypes.HAlign.ReportDefault,
-                    Sage.Simply.DataTypes.HAlign.ReportDefault);
+                    Sage.Simply.DataTypes.HAlign.Default,
+                    Sage.Simply.DataTypes.HAlign.Default);
             Simply.Domain.Data.SimplyReportColumn asterisk4 = new Simply.Domain.Data.SimplyReportColumn(Asterisk2, Asterisk2, 3,
                 "", "",
-                Sage.Simply.DataTypes.HAlign.ReportDefault,
-                Sage.Simply.DataTypes.HAlign.ReportDefault);
+                Sage.Simply.DataTypes.HAlign.Default,
+                Sage.Simply.DataTypes.HAlign.Default);
             Simply.Domain.Data.SimplyReportColumn asterisk5 = new Simply.Domain.Data.SimplyReportColumn(Asterisk3, Asterisk3, 3,
                 "", "",
-                Sage.Simply.DataTypes.HAlign.ReportDefault,
-                Sage.Simply.DataTypes.HAlign.ReportDefault);
+                Sage.Simply.DataTypes.HAlign.Default,
+                Sage.Simply.DataTypes.HAlign.Default);
 
             // Columns are added in index order, so each column's list position matches its
             // constant.
             AllColumns.Add(new SimplyReportColumn(DepNum, DepNum, BR_DEPNUMWIDTH, dnum, dnumformat,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault));
+                                        Sage.Simply.DataTypes.HAlign.Default,
+                                        Sage.Simply.DataTypes.HAlign.Default));
             AllColumns.Add(new SimplyReportColumn(Date, Date, BR_DATEWIDTH, date, dateformat,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault));
+                                        Sage.Simply.DataTypes.HAlign.Default,
+                                        Sage.Simply.DataTypes.HAlign.Default));
             AllColumns.Add(new SimplyReportColumn(TranNum, TranNum, BR_TRANNUMWIDTH, transnum, transnumformat,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault));
+                                        Sage.Simply.DataTypes.HAlign.Default,
+                                        Sage.Simply.DataTypes.HAlign.Default));
             AllColumns.Add(new SimplyReportColumn(Source, Source, BR_SOURCEWIDTH, source, sourceformat,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault));
+                                        Sage.Simply.DataTypes.HAlign.Default,
+                                        Sage.Simply.DataTypes.HAlign.Default));
             AllColumns.Add(new SimplyReportColumn(Comment, Comment, BR_COMMENTWIDTH, comment, commentformat,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault));
+                                        Sage.Simply.DataTypes.HAlign.Default,
+                                        Sage.Simply.DataTypes.HAlign.Default));
             AllColumns.Add(new SimplyReportColumn(Status, Status, BR_STATUSWIDTH, status, statusformat,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault,
-                                        Sage.Simply.DataTypes.HAlign.ReportDefault));
+                                        Sage.Simply.DataTypes.HAlign.Default,
+                                        Sage.Simply.DataTypes.HAlign.Default));
             AllColumns.Add(new SimplyReportColumnWithAttached(Amount, Amount, BR_AMOUNTWIDTH, amt, amtformat,
                                                  Sage.Simply.DataTypes.HAlign.Right,
                                                  Sage.Simply.DataTypes.HAlign.Right,

@@ -41,16 +41,16 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             // though the variable is named asterisk2.
             Simply.Domain.Data.SimplyReportColumn asterisk2 = new Simply.Domain.Data.SimplyReportColumn(Asterisk1, Asterisk1, 3,
                 "", "",
-                Sage.Simply.DataTypes.HAlign.ReportDefault,
-                Sage.Simply.DataTypes.HAlign.ReportDefault);
+                Sage.Simply.DataTypes.HAlign.Default,
+                Sage.Simply.DataTypes.HAlign.Default);
             Simply.Domain.Data.SimplyReportColumn asterisk5 = new Simply.Domain.Data.SimplyReportColumn(Asterisk2, Asterisk2, 3,
                 "", "",
-                Sage.Simply.DataTypes.HAlign.ReportDefault,
-                Sage.Simply.DataTypes.HAlign.ReportDefault);
+                Sage.Simply.DataTypes.HAlign.Default,
+                Sage.Simply.DataTypes.HAlign.Default);
 
             AllColumns.Add(new SimplyReportColumn(Description, Description, BR_DESCWIDTH, desc, subtotformat,
-                                       Sage.Simply.DataTypes.HAlign.ReportDefault,
-                                       Sage.Simply.DataTypes.HAlign.ReportDefault));
+                                       Sage.Simply.DataTypes.HAlign.Default,
+                                       Sage.Simply.DataTypes.HAlign.Default));
             AllColumns.Add(new SimplyReportColumnWithAttached(Amount, Amount, BR_AMOUNTWIDTH, amt, amtformat,
                                                  Sage.Simply.DataTypes.HAlign.Right,
                                                  Sage.Simply.DataTypes.HAlign.Right,

@@ -45,25 +45,25 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
             // Each column uses the same localized string as header and property field.
             AllColumns.Add(new SimplyReportColumn(DepositNum,
                                         DepositNum, DS_NUMWIDTH, sDSNum, sDSNum,
-                                        HAlign.workingcol_Left,
-                                        HAlign.workingcol_Left));
+                                        HAlign.Left,
+                                        HAlign.Left));
             AllColumns.Add(new SimplyReportColumn(Date, Date,
-                                        DS_DATEWIDTH, sDSDate, sDSDate, HAlign.workingcol_Left,
-                                        HAlign.workingcol_Left));
+                                        DS_DATEWIDTH, sDSDate, sDSDate, HAlign.Left,
+                                        HAlign.Left));
 
             AllColumns.Add(new SimplyReportColumn(Comment, Comment, DS_COMWIDTH, sDSComment,
-                                        sDSComment, HAlign.workingcol_Left, HAlign.workingcol_Left));
+                                        sDSComment, HAlign.Left, HAlign.Left));
 
             // Money columns are right aligned; text and date columns are left aligned.
             AllColumns.Add(new SimplyReportColumn(Cheque, Cheque, DS_CHQWIDTH,
-                sDSChq, sDSChq, HAlign.workingcol_Right,
-                HAlign.workingcol_Right));
+                sDSChq, sDSChq, HAlign.Right,
+                HAlign.Right));
             AllColumns.Add(new SimplyReportColumn(Cash, Cash,
                                         DS_CASHWIDTH, sDSCash, sDSCash,
-                                        HAlign.workingcol_Right, HAlign.workingcol_Right));
+                                        HAlign.Right, HAlign.Right));
             AllColumns.Add(new SimplyReportColumn(Total, Total,
                                         DS_TOTWIDTH, sDSTotal, sDSTotal,
-                                        HAlign.workingcol_Right, HAlign.workingcol_Right));
+                                        HAlign.Right, HAlign.Right));
         }
     }
 
@@ -119,22 +119,22 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
             string sExAmtRptField = SimplyLanguage.Instance.GetString(eStrFileHandles.depositslip, eStrKeyId.DSDETRPTEXGAMT);
 
             AllColumns.Add(new SimplyReportColumn(Date, Date, DS_DATEWIDTH, sDateHead, sDateField,
-                                        HAlign.workingcol_Left, HAlign.workingcol_Left));
+                                        HAlign.Left, HAlign.Left));
             AllColumns.Add(new SimplyReportColumn(ChequeNum, ChequeNum, DS_CHQNUMWIDTH, sChqNumHead, sChqNumField,
-                                        HAlign.workingcol_Left, HAlign.workingcol_Left));
+                                        HAlign.Left, HAlign.Left));
             AllColumns.Add(new SimplyReportColumn(Description, Description, DS_DESCWIDTH, sDescriptorHead,
-                                        sDescriptorField, HAlign.workingcol_Left, HAlign.workingcol_Left));
+                                        sDescriptorField, HAlign.Left, HAlign.Left));
             // The currency code column is right aligned like the amount columns.
             AllColumns.Add(new SimplyReportColumn(CurrCode, CurrCode, DS_CURRWIDTH, sCurrCodeHead, 
-                                        sCurrCodeField, HAlign.workingcol_Right,
-                                        HAlign.workingcol_Right));
+                                        sCurrCodeField, HAlign.Right,
+                                        HAlign.Right));
             AllColumns.Add(new SimplyReportColumn(ForeignAmt, ForeignAmt, DS_FORAMTWIDTH, sForgnAmtHead,
-                                        sForgnAmtField, HAlign.workingcol_Right, HAlign.workingcol_Right));
+                                        sForgnAmtField, HAlign.Right, HAlign.Right));
             AllColumns.Add(new SimplyReportColumn(ExchangeAmt, ExchangeAmt, DS_EXCHAMTWIDTH, sExAmtRptHead,
-                                        sExAmtRptField, HAlign.workingcol_Right,
-                                        HAlign.workingcol_Right));
+                                        sExAmtRptField, HAlign.Right,
+                                        HAlign.Right));
             AllColumns.Add(new SimplyReportColumn(HomeAmt, HomeAmt, DS_HOMEAMTWIDTH, sHomeAmtHead,
-                                        sHomeAmtField, HAlign.workingcol_Right, HAlign.workingcol_Right));
+                                        sHomeAmtField, HAlign.Right, HAlign.Right));
         }
     }
 }

@@ -65,23 +65,23 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
                 + Environment.NewLine + SimplyLanguage.Instance.GetString("NET_ElecTran", "EFT_DIRECT_DEPOSIT_RES2");
 
             AllColumns.Add(new SimplyReportColumn(DirectDepositDate, DirectDepositDate, Framework.Domain.Reports.ReportColumns.DateWidth,
-                hColDirectDepositDate, directDepositDateRes, HAlign.heaLeft, HAlign.heaLeft));
+                hColDirectDepositDate, directDepositDateRes, HAlign.Left, HAlign.Left));
 
             AllColumns.Add(new SimplyReportColumn(User, User, UserWidth,
-                User_Name, User_Header, HAlign.heaLeft, HAlign.heaLeft));
+                User_Name, User_Header, HAlign.Left, HAlign.Left));
 
             AllColumns.Add(new SimplyReportColumn(TimesPrinted, TimesPrinted, TimesPrintedWidth,
-                TimesPrinted_Name, TimesPrinted_Header, HAlign.heaLeft, HAlign.heaLeft));
+                TimesPrinted_Name, TimesPrinted_Header, HAlign.Left, HAlign.Left));
 
             AllColumns.Add(new SimplyReportColumn(Entered, Entered, EnteredWidth,
-                Entered_Name, Entered_Header, HAlign.heaLeft, HAlign.heaLeft));
+                Entered_Name, Entered_Header, HAlign.Left, HAlign.Left));
 
             // The journal number column reuses the cheque log journal-number width.
             AllColumns.Add(new SimplyReportColumn(JournalNumber, JournalNumber, ChqLogJourNumWidth,
-                JournalNumber_Name, JournalNumber_Header, HAlign.heaLeft, HAlign.heaLeft));
+                JournalNumber_Name, JournalNumber_Header, HAlign.Left, HAlign.Left));
 
             AllColumns.Add(new SimplyReportColumn(JournalDate, JournalDate, Framework.Domain.Reports.ReportColumns.DateWidth,
-                JournalDate_Name, JournalDate_Header, HAlign.heaLeft, HAlign.heaLeft));
+                JournalDate_Name, JournalDate_Header, HAlign.Left, HAlign.Left));
         }
 
         #region * * * * ICloneable Interface * * * * *

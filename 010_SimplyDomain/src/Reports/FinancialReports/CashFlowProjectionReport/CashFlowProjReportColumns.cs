@@ -30,8 +30,8 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
             string _comment = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_CASHFLOWDET_DESC");
             string _balnc = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_CASHFLOWDET_BALANCE");
             // The summary and detail reports share the description and balance captions.
-            AllColumns.Add(new SimplyReportColumn(Description, Description, CF_COMWIDTH, _comment, _comment, HAlign.LEFT, HAlign.LEFT));
-            AllColumns.Add(new SimplyReportColumn(Balance, Balance, CF_BALANCEWIDTH, _balnc, _balnc, HAlign.RIGHT, HAlign.RIGHT));
+            AllColumns.Add(new SimplyReportColumn(Description, Description, CF_COMWIDTH, _comment, _comment, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(Balance, Balance, CF_BALANCEWIDTH, _balnc, _balnc, HAlign.Right, HAlign.Right));
         }
     }
     #endregion
@@ -57,10 +57,10 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
             string _type = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_CASHFLOWDET_TYPE");
             string _amount = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_CASHFLOWDET_AMT");
             string _balance = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_CASHFLOWDET_BALANCE");
-            AllColumns.Add(new SimplyReportColumn(Description, Description, CF_COMWIDTH, _comment, _comment, HAlign.LEFT, HAlign.LEFT));
-            AllColumns.Add(new SimplyReportColumn(Type, Type, CF_TYPEWIDTH, _type, _type, HAlign.LEFT, HAlign.LEFT));
-            AllColumns.Add(new SimplyReportColumn(Amount, Amount, CF_AMOUNTWIDTH, _amount, _amount, HAlign.RIGHT, HAlign.RIGHT));
-            AllColumns.Add(new SimplyReportColumn(Balance, Balance, CF_BALANCEWIDTH, _balance, _balance, HAlign.RIGHT, HAlign.RIGHT));
+            AllColumns.Add(new SimplyReportColumn(Description, Description, CF_COMWIDTH, _comment, _comment, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(Type, Type, CF_TYPEWIDTH, _type, _type, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(Amount, Amount, CF_AMOUNTWIDTH, _amount, _amount, HAlign.Right, HAlign.Right));
+            AllColumns.Add(new SimplyReportColumn(Balance, Balance, CF_BALANCEWIDTH, _balance, _balance, HAlign.Right, HAlign.Right));
         }
     }
     #endregion

@@ -6,6 +6,7 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Data;
 using Sage.Simply.DataTypes;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Utility;
 

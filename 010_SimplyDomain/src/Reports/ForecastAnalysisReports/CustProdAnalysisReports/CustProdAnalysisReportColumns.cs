@@ -110,7 +110,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             // The inclusion check runs again for each title, though its result does not depend on
             // the loop.
             if (title.Length != 0 && VersionFactoryDomain.Instance.IncludeUserDefinedInReports())
-               AllColumns.Add(new TextColumnInfo(currentColumnID, startingOrder, UDFWidth, title, header, HAlign.MidLeft, HAlign.MidLeft, false, propName));
+               AllColumns.Add(new TextColumnInfo(currentColumnID, startingOrder, UDFWidth, title, header, HAlign.Left, HAlign.Left, false, propName));
 
             currentColumnID += 1;
             startingOrder += 1;
@@ -125,17 +125,17 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
       protected void AddNumTranToROIColumns( int columnBegin, ref int colOrder )
       {
          int currentColumnID = columnBegin;
-         this.AllColumns.Add( new IntegerColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.numTranName, this.numTranHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "NoTrans", true ) ); ++currentColumnID;
-         this.AllColumns.Add( new Simply.Domain.Reports.InventoryReports.QuantityColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.qtyName, this.qtyHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "Qty", true ) ); ++currentColumnID;
-         this.AllColumns.Add( new TextColumnInfo( currentColumnID, colOrder++, UnitWidth, this.unitName, this.unitHeader, Sage.Simply.DataTypes.HAlign.MidLeft, Sage.Simply.DataTypes.HAlign.MidLeft, true, "SellUnit" ) ); ++currentColumnID;
-         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.revenueName, this.revenueHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "Revenue", true ) ); ++currentColumnID;
-         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.COGSName, this.COGSHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "COGS", true ) ); ++currentColumnID;
-         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.profitName, this.profitHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "Profit", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new IntegerColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.numTranName, this.numTranHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "NoTrans", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new Simply.Domain.Reports.InventoryReports.QuantityColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.qtyName, this.qtyHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "Qty", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new TextColumnInfo( currentColumnID, colOrder++, UnitWidth, this.unitName, this.unitHeader, Sage.Simply.DataTypes.HAlign.Left, Sage.Simply.DataTypes.HAlign.Left, true, "SellUnit" ) ); ++currentColumnID;
+         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.revenueName, this.revenueHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "Revenue", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.COGSName, this.COGSHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "COGS", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.NumTranWidth, this.profitName, this.profitHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "Profit", true ) ); ++currentColumnID;
          // Margin and ROI have no property name, so their values must be supplied by something
          // other than property binding.
-         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, 12, this.marginName, this.marginHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "", true ) ); ++currentColumnID;
-         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.AverageInvValueWidth, this.averageInvValName, this.averageInvValHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "AvgInventValue", true ) ); ++currentColumnID;
-         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, 12, this.ROIName, this.ROIHeader, Sage.Simply.DataTypes.HAlign.MidRight, Sage.Simply.DataTypes.HAlign.MidRight, true, "", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, 12, this.marginName, this.marginHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, this.AverageInvValueWidth, this.averageInvValName, this.averageInvValHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "AvgInventValue", true ) ); ++currentColumnID;
+         this.AllColumns.Add( new DoubleColumnInfo( currentColumnID, colOrder++, 12, this.ROIName, this.ROIHeader, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right, true, "", true ) ); ++currentColumnID;
       }
    }
 
@@ -201,12 +201,12 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
       {
          int currentColumnID = columnBegin;
 
-         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, CityWidth, cityName, cityHeader, HAlign.MidLeft, HAlign.MidLeft, false, "City"));
-         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, CityWidth, provinceName, provinceHeader, HAlign.MidLeft, HAlign.MidLeft, false, "Province"));
-         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, CountryWidth, countryName, countryHeader, HAlign.MidLeft, HAlign.MidLeft, false, "Country"));
-         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, deptWidth, deptName, deptHeader, HAlign.MidLeft, HAlign.MidLeft, false, "Dept"));
-         AllColumns.Add(new DateColumnInfo(currentColumnID++, colOrder++, 25, sinceName, sinceHeader, HAlign.MidLeft, HAlign.MidLeft, false, "Since"));
-         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, 25, pricelistName, pricelistHeader, HAlign.MidLeft, HAlign.MidLeft, false, "PriceList"));
+         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, CityWidth, cityName, cityHeader, HAlign.Left, HAlign.Left, false, "City"));
+         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, CityWidth, provinceName, provinceHeader, HAlign.Left, HAlign.Left, false, "Province"));
+         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, CountryWidth, countryName, countryHeader, HAlign.Left, HAlign.Left, false, "Country"));
+         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, deptWidth, deptName, deptHeader, HAlign.Left, HAlign.Left, false, "Dept"));
+         AllColumns.Add(new DateColumnInfo(currentColumnID++, colOrder++, 25, sinceName, sinceHeader, HAlign.Left, HAlign.Left, false, "Since"));
+         AllColumns.Add(new TextColumnInfo(currentColumnID++, colOrder++, 25, pricelistName, pricelistHeader, HAlign.Left, HAlign.Left, false, "PriceList"));
       }
 
    }

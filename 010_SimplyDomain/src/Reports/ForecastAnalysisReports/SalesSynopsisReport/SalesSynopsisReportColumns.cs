@@ -39,12 +39,12 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport {
 
             // Each header text is used for both header arguments; numeric columns align right and
             // text columns left.
-            AllColumns.Add(new SimplyReportColumn(ItemNo, ItemNo, SALESSYNSUMITEM_ITEMNOWIDTH, sItemNoHdr, sItemNoHdr, HAlign.left, HAlign.left));
-            AllColumns.Add(new SimplyReportColumn(Description, Description, SALESSYNSUMITEM_DESCWIDTH, sItemDescHdr, sItemDescHdr, HAlign.left, HAlign.left));
-            AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, SALESSYNSUMITEM_NUMTRANWIDTH, sNumTransHdr, sNumTransHdr, HAlign.right, HAlign.right));
-            AllColumns.Add(new SimplyReportColumn(Quantity, Quantity, SALESSYNSUMITEM_QUANTITYWIDTH, sQuantityHdr, sQuantityHdr, HAlign.right, HAlign.right));
-            AllColumns.Add(new SimplyReportColumn(Unit, Unit, SALESSYNSUMITEM_UNITWIDTH, sUnitHdr, sUnitHdr, HAlign.left, HAlign.left));
-            AllColumns.Add(new SimplyReportColumn(Amount, Amount, SALESSYNSUMITEM_AMTWIDTH, sAmtHdr, sAmtHdr, HAlign.right, HAlign.right));
+            AllColumns.Add(new SimplyReportColumn(ItemNo, ItemNo, SALESSYNSUMITEM_ITEMNOWIDTH, sItemNoHdr, sItemNoHdr, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(Description, Description, SALESSYNSUMITEM_DESCWIDTH, sItemDescHdr, sItemDescHdr, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, SALESSYNSUMITEM_NUMTRANWIDTH, sNumTransHdr, sNumTransHdr, HAlign.Right, HAlign.Right));
+            AllColumns.Add(new SimplyReportColumn(Quantity, Quantity, SALESSYNSUMITEM_QUANTITYWIDTH, sQuantityHdr, sQuantityHdr, HAlign.Right, HAlign.Right));
+            AllColumns.Add(new SimplyReportColumn(Unit, Unit, SALESSYNSUMITEM_UNITWIDTH, sUnitHdr, sUnitHdr, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(Amount, Amount, SALESSYNSUMITEM_AMTWIDTH, sAmtHdr, sAmtHdr, HAlign.Right, HAlign.Right));
         }
     }
 }

@@ -1,5 +1,6 @@
 #region Using directives
 using System.Collections.Generic;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Simply.Framework.Domain;

@@ -1,6 +1,7 @@
 using System.Text;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Data;

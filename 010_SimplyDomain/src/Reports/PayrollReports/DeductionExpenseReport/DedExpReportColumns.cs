@@ -27,15 +27,15 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
             // The leading newline puts the single-line heading on the lower header line, in line
             // with two-line headings.
             string nameDesc = System.Environment.NewLine + SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPSUM_NAME");
-            AllColumns.Add(new SimplyReportColumn(DedExpName, DedExpName, DES_DEDEXPNAMEWIDTH, name, nameDesc, HAlign.LEFT, HAlign.LEFT));
+            AllColumns.Add(new SimplyReportColumn(DedExpName, DedExpName, DES_DEDEXPNAMEWIDTH, name, nameDesc, HAlign.Left, HAlign.Left));
             string payNum = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPSUM_AMOUT");
             string payNumDesc = System.Environment.NewLine + SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPSUM_AMOUT");
-            AllColumns.Add(new SimplyReportColumn(Amount, Amount, DES_AMOUNTWIDTH, payNum, payNumDesc, HAlign.RIGHT, HAlign.RIGHT));
+            AllColumns.Add(new SimplyReportColumn(Amount, Amount, DES_AMOUNTWIDTH, payNum, payNumDesc, HAlign.Right, HAlign.Right));
             string numEmp = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPSUM_NUMEMP");
             // The two-line heading for the employee count joins two strings with a newline.
             string numEmpDesc = SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_NUMOFEMP1") + System.Environment.NewLine +
                 SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_NUMOFEMP2");
-            AllColumns.Add(new SimplyReportColumn(NumEmp, NumEmp, DES_NUMEMPWIDTH, numEmp, numEmpDesc, HAlign.RIGHT, HAlign.RIGHT));
+            AllColumns.Add(new SimplyReportColumn(NumEmp, NumEmp, DES_NUMEMPWIDTH, numEmp, numEmpDesc, HAlign.Right, HAlign.Right));
         }
     }
 
@@ -66,31 +66,31 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
             string chqNum = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPDET_CHQNUM");
             string chqNumDesc = SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_CHQNUM1") + System.Environment.NewLine +
                 SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_CHQNUM2");
-            AllColumns.Add(new SimplyReportColumn(ChequeNum, ChequeNum, DED_CHQWIDTH, chqNum, chqNumDesc, HAlign.RIGHT, HAlign.RIGHT));
+            AllColumns.Add(new SimplyReportColumn(ChequeNum, ChequeNum, DED_CHQWIDTH, chqNum, chqNumDesc, HAlign.Right, HAlign.Right));
             
             string desc = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPDET_DESC");
             string descDesc = System.Environment.NewLine + SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPDET_DESC");
             // The EmpName column uses the description heading and the widest width.
-            AllColumns.Add(new SimplyReportColumn(EmpName, EmpName, DED_DESCWIDTH, desc, descDesc, HAlign.LEFT, HAlign.LEFT));
+            AllColumns.Add(new SimplyReportColumn(EmpName, EmpName, DED_DESCWIDTH, desc, descDesc, HAlign.Left, HAlign.Left));
             
             string jobcat = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPDET_JOBCAT");
             string jobcatDesc = System.Environment.NewLine + SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPDET_JOBCAT");
             // The trailing false applies to this column and to NumEmp, which otherwise use the
             // default.
-            AllColumns.Add(new SimplyReportColumn(JobCat, JobCat, DED_JOBCATWIDTH, jobcat, jobcatDesc, HAlign.LEFT, HAlign.LEFT, false));
+            AllColumns.Add(new SimplyReportColumn(JobCat, JobCat, DED_JOBCATWIDTH, jobcat, jobcatDesc, HAlign.Left, HAlign.Left, false));
             
             string payNum = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPSUM_AMOUT");
             string payNumDesc = System.Environment.NewLine + SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPSUM_AMOUT");
-            AllColumns.Add(new SimplyReportColumn(Amount, Amount, DED_AMOUNTWIDTH, payNum, payNumDesc, HAlign.RIGHT, HAlign.RIGHT));
+            AllColumns.Add(new SimplyReportColumn(Amount, Amount, DED_AMOUNTWIDTH, payNum, payNumDesc, HAlign.Right, HAlign.Right));
             
             string periodTot = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPDET_PERIODTOT");
             string periodTotDesc = System.Environment.NewLine + SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPDET_PERIODTOT");
-            AllColumns.Add(new SimplyReportColumn(PeriodTotals, PeriodTotals, DED_PERIODTOTWIDTH, periodTot, periodTotDesc, HAlign.RIGHT, HAlign.RIGHT));
+            AllColumns.Add(new SimplyReportColumn(PeriodTotals, PeriodTotals, DED_PERIODTOTWIDTH, periodTot, periodTotDesc, HAlign.Right, HAlign.Right));
             
             string numEmp = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_DEDEXPSUM_NUMEMP");
             string numEmpDesc = SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_NUMOFEMP1") + System.Environment.NewLine +
                 SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_NUMOFEMP2");
-            AllColumns.Add(new SimplyReportColumn(NumEmp, NumEmp, DED_NUMEMPWIDTH, numEmp, numEmpDesc, HAlign.RIGHT, HAlign.RIGHT,false));        
+            AllColumns.Add(new SimplyReportColumn(NumEmp, NumEmp, DED_NUMEMPWIDTH, numEmp, numEmpDesc, HAlign.Right, HAlign.Right,false));        
         }
     }
 }

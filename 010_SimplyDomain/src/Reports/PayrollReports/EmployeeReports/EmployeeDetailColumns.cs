@@ -183,12 +183,12 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 
             s = SimplyLanguage.Instance.GetString("Cdmenrep", "MENRPT_CHQ");
             AllColumns.Add(new TextColumnInfo(RPTCOL_CDEMPDET_SOURCE, displayOrder++, ReportColumns.MoneyWidth,
-                                    s, s, HAlign.Normal, HAlign.Normal, true, "Source"));
+                                    s, s, HAlign.Default, HAlign.Default, true, "Source"));
 
             s = SimplyLanguage.Instance.GetString("Cdmenrep", "CDMPAYPERIODS");
             t = SimplyLanguage.Instance.GetString("Cdmenrep", "CDMDPP");
             AllColumns.Add(new TextColumnInfo(RPTCOL_CDEMPDET_PP, displayOrder++, 4,
-                                    s, t, HAlign.Normal, HAlign.Normal, false, "PayPeriod"));
+                                    s, t, HAlign.Default, HAlign.Default, false, "PayPeriod"));
 
             CreateGrossToQPPColumns(RPTCOL_CDEMPDET_GROSSPAY, ref displayOrder);
             CreateTaxToEntitlesColumns(RPTCOL_CDEMPDET_TAX, ref displayOrder);

@@ -34,7 +34,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             string headerString = SimplyLanguage.Instance.GetString("CdMenRep", "CDMDDATE");
             this.AllColumns.Add(new Simply.Framework.Domain.Reports.DateColumnInfo(
                 columnID, order, ReportColumns.DateWidth, headerString, headerString
-                , HAlign.Centre, HAlign.Centre, true, "Date"));
+                , HAlign.Center, HAlign.Center, true, "Date"));
         }
 
         protected void CreatePenEarningsColumn(int columnID, int order, bool selected)

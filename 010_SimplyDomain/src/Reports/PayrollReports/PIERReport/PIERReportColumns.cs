@@ -102,36 +102,36 @@ namespace Simply.Domain.Reports.PayrollReports.PIERReport
             // Running display position, incremented once per column. Columns therefore appear in
             // the order they are added.
             int i = 0;
-            AllColumns.Add( new TextColumnInfo(0, i++, empWid, empHdr1, empHdr, HAlign.eLeft, HAlign.eLeft, true, "EmpName"));
+            AllColumns.Add( new TextColumnInfo(0, i++, empWid, empHdr1, empHdr, HAlign.Left, HAlign.Left, true, "EmpName"));
             // Every money column shares grossPayWid, so resizing it widens all of them together.
-            AllColumns.Add(new DoubleColumnInfo(1, i++, grossPayWid, grossPayHdr1, grosssPayHdr, HAlign.eCenter,
-                HAlign.eRight, true, "GrossPay", true));
+            AllColumns.Add(new DoubleColumnInfo(1, i++, grossPayWid, grossPayHdr1, grosssPayHdr, HAlign.Center,
+                HAlign.Right, true, "GrossPay", true));
             // Pay cheque and pay period counts are held as doubles but shown with an integer
             // column.
-            AllColumns.Add(new IntegerColumnInfo(2, i++, payChequeWid, payChequeHdr1, payChequeHdr2, HAlign.eCenter,
-                HAlign.eRight, false, "NumPayCheques"));
-            AllColumns.Add(new IntegerColumnInfo(3, i++, payPeriodWid, payPeriodHdr1, payPeriodHdr2, HAlign.eCenter,
-                HAlign.eRight, false, "NumPayPeriods"));
-            AllColumns.Add(new DoubleColumnInfo(4, i++, grossPayWid, pensionEarnHdr1, pensionEarnHdr, HAlign.eCenter,
-                HAlign.eRight, true, "PensionEarnings", true));
-            AllColumns.Add(new DoubleColumnInfo(5, i++, grossPayWid, deductCPPQPPHdr1, deductCPPQPPHdr, HAlign.eCenter,
-                HAlign.eRight, true, "DeductedCPPQPP", true));
+            AllColumns.Add(new IntegerColumnInfo(2, i++, payChequeWid, payChequeHdr1, payChequeHdr2, HAlign.Center,
+                HAlign.Right, false, "NumPayCheques"));
+            AllColumns.Add(new IntegerColumnInfo(3, i++, payPeriodWid, payPeriodHdr1, payPeriodHdr2, HAlign.Center,
+                HAlign.Right, false, "NumPayPeriods"));
+            AllColumns.Add(new DoubleColumnInfo(4, i++, grossPayWid, pensionEarnHdr1, pensionEarnHdr, HAlign.Center,
+                HAlign.Right, true, "PensionEarnings", true));
+            AllColumns.Add(new DoubleColumnInfo(5, i++, grossPayWid, deductCPPQPPHdr1, deductCPPQPPHdr, HAlign.Center,
+                HAlign.Right, true, "DeductedCPPQPP", true));
             // Both expected columns bind to the by-earnings value, the same value the deficiency
             // columns subtract. The by-gross values are not shown in any column.
-            AllColumns.Add(new DoubleColumnInfo(6, i++, grossPayWid, expectCPPQPPHdr1, expectCPPQPPHdr2, HAlign.eCenter,
-                HAlign.eRight, false, "ExpectedCPPQPPByEarning", true));
-            AllColumns.Add(new DoubleColumnInfo(7, i++, grossPayWid, deficientCPPQPPHdr1, deficientCPPQPPHdr2, HAlign.eCenter,
-                HAlign.eRight, true, "DeficiencyCPPQPP", true));
-            AllColumns.Add(new DoubleColumnInfo(8, i++, grossPayWid, eiEarningHdr1, eiEarningHdr, HAlign.eCenter,
-                HAlign.eRight, true, "EIEarnings", true));
-            AllColumns.Add(new DoubleColumnInfo(9, i++, grossPayWid, deductEIHdr1, deductEIHdr, HAlign.eCenter,
-                HAlign.eRight, true, "DeductedEI", true));
-            AllColumns.Add(new DoubleColumnInfo(10, i++, grossPayWid, expectEIHdr1, expectEIHdr2, HAlign.eCenter,
-                HAlign.eRight, false, "ExpectedEIByEarning", true));
-            AllColumns.Add(new DoubleColumnInfo(11, i++, grossPayWid, deficientEIHdr1, deficientEIHdr2, HAlign.eCenter,
-                HAlign.eRight, true, "DeficiencyEI", true));
+            AllColumns.Add(new DoubleColumnInfo(6, i++, grossPayWid, expectCPPQPPHdr1, expectCPPQPPHdr2, HAlign.Center,
+                HAlign.Right, false, "ExpectedCPPQPPByEarning", true));
+            AllColumns.Add(new DoubleColumnInfo(7, i++, grossPayWid, deficientCPPQPPHdr1, deficientCPPQPPHdr2, HAlign.Center,
+                HAlign.Right, true, "DeficiencyCPPQPP", true));
+            AllColumns.Add(new DoubleColumnInfo(8, i++, grossPayWid, eiEarningHdr1, eiEarningHdr, HAlign.Center,
+                HAlign.Right, true, "EIEarnings", true));
+            AllColumns.Add(new DoubleColumnInfo(9, i++, grossPayWid, deductEIHdr1, deductEIHdr, HAlign.Center,
+                HAlign.Right, true, "DeductedEI", true));
+            AllColumns.Add(new DoubleColumnInfo(10, i++, grossPayWid, expectEIHdr1, expectEIHdr2, HAlign.Center,
+                HAlign.Right, false, "ExpectedEIByEarning", true));
+            AllColumns.Add(new DoubleColumnInfo(11, i++, grossPayWid, deficientEIHdr1, deficientEIHdr2, HAlign.Center,
+                HAlign.Right, true, "DeficiencyEI", true));
             // Notes is centred in both header and cell. Every other text column is left-aligned.
-            AllColumns.Add(new TextColumnInfo(12, i++, notesWid, notesHdr1, notesHdr, HAlign.eCenter, HAlign.eCenter, true, "Notes"));
+            AllColumns.Add(new TextColumnInfo(12, i++, notesWid, notesHdr1, notesHdr, HAlign.Center, HAlign.Center, true, "Notes"));
 
         }
     }

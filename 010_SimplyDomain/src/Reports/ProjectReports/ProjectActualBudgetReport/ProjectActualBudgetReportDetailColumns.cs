@@ -19,15 +19,15 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
 			string colTitle = SimplyLanguage.Instance.GetString( "rpt_options", "RPTCOL_JE_ACCTNUM" );
 			#region AccountNumber
 			AllColumns.Add ( new TextColumnInfo( (int)ColumnTypes.AccountNum, order++, ReportColumns.AcctDeptNumWidth, colTitle, colTitle,
-				Sage.Simply.DataTypes.HAlign.eLeft, 
-				Sage.Simply.DataTypes.HAlign.eLeft, true, "AccountNumberString" ) );  
+				Sage.Simply.DataTypes.HAlign.Left, 
+				Sage.Simply.DataTypes.HAlign.Left, true, "AccountNumberString" ) );  
 			#endregion AccountNumber
 
 			colTitle = SimplyLanguage.Instance.GetString( "rpt_options", "RPTCOL_JE_ACCTDESC" );
 			#region Description
 			AllColumns.Add ( new TextColumnInfo( (int)ColumnTypes.Narrative, order++, 64, colTitle, colTitle,
-				Sage.Simply.DataTypes.HAlign.eLeft, 
-				Sage.Simply.DataTypes.HAlign.eLeft, true, "Description" ) );  
+				Sage.Simply.DataTypes.HAlign.Left, 
+				Sage.Simply.DataTypes.HAlign.Left, true, "Description" ) );  
 			#endregion Description
 		}
 

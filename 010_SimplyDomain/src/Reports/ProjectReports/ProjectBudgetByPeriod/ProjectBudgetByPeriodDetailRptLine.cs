@@ -25,9 +25,9 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectBudgetByPeriod
       string keyString = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_JE_ACCTNUM");
       // Uses ID 0, which is RPTCOL_ACCOUNTNUMBER; the detail report info hides or shows columns by
       // this ID.
-      AllColumns.Add(new TextColumnInfo(0, order++, ReportColumns.AcctDeptNumWidth, keyString, keyString, HAlign.HA_LEFT, HAlign.HA_LEFT, true, "AccountNumberString"));
+      AllColumns.Add(new TextColumnInfo(0, order++, ReportColumns.AcctDeptNumWidth, keyString, keyString, HAlign.Left, HAlign.Left, true, "AccountNumberString"));
       keyString = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_JE_ACCTDESC");
-      AllColumns.Add(new TextColumnInfo(RPTCOL_ACCOUNTNAME, order++, ReportColumns.AcctNameWidth, keyString, keyString, HAlign.HA_LEFT, HAlign.HA_LEFT, true, "Description"));
+      AllColumns.Add(new TextColumnInfo(RPTCOL_ACCOUNTNAME, order++, ReportColumns.AcctNameWidth, keyString, keyString, HAlign.Left, HAlign.Left, true, "Description"));
     }
     public override object Clone()
     {

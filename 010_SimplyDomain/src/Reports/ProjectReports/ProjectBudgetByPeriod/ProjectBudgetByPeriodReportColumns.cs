@@ -49,9 +49,9 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectBudgetByPeriod
       InitFirstColumn(ref order);
 
       keyString = SimplyLanguage.Instance.GetString("Misc", "MISCTOTAL2");
-      AllColumns.Add(new SimplyReportColumn(RPTCOL_TOTAL, order++, ReportColumns.BigMoneyWidth, keyString, keyString, HAlign.HA_RIGHT, HAlign.HA_RIGHT));
+      AllColumns.Add(new SimplyReportColumn(RPTCOL_TOTAL, order++, ReportColumns.BigMoneyWidth, keyString, keyString, HAlign.Right, HAlign.Right));
       keyString = SimplyLanguage.Instance.GetString("Budget", "BUDBUD"); //this is header for the budget amounts...
-      AllColumns.Add(new SimplyReportColumn(RPTCOL_BUDGET, order++, ReportColumns.BigMoneyWidth, keyString, keyString, HAlign.HA_RIGHT, HAlign.HA_RIGHT));
+      AllColumns.Add(new SimplyReportColumn(RPTCOL_BUDGET, order++, ReportColumns.BigMoneyWidth, keyString, keyString, HAlign.Right, HAlign.Right));
     }
 
     public override void AddDynamicColumns(ReportOptionsModel optionsModel)
@@ -71,7 +71,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectBudgetByPeriod
       for (short period = startPeriod; period <= endPeriod; period++)
       {
         string header = CompOther.Instance.GetProjectBudgetPeriodName(period, true, opt.FiscalYear == ProjectBudgetByPeriodReportColumns.RPTCOL_DYNAMICBUDGET);
-        SimplyDynamicReportColumn col = new SimplyDynamicReportColumn(base.CurrentColumnIndex, base.CurrentColumnOrder, ReportColumns.BigMoneyWidth, header, header, HAlign.HA_RIGHT, HAlign.HA_RIGHT);
+        SimplyDynamicReportColumn col = new SimplyDynamicReportColumn(base.CurrentColumnIndex, base.CurrentColumnOrder, ReportColumns.BigMoneyWidth, header, header, HAlign.Right, HAlign.Right);
         col.ParentColumnId = ProjectBudgetByPeriodReportColumns.RPTCOL_BUDGET;
         // ArrayIndex is the slot in BudgetedAmounts that this column shows.
         col.ArrayIndex = arrayIndex;
@@ -83,7 +83,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectBudgetByPeriod
     protected virtual void InitFirstColumn(ref int order)
     {
       string keyString = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_PROJINCOMDET_NAME");
-      AllColumns.Add(new TextColumnInfo(RPTCOL_ACCOUNTNAME, order++, ReportColumns.AcctNameWidth, keyString, keyString, HAlign.HA_LEFT, HAlign.HA_LEFT, true, "Description"));
+      AllColumns.Add(new TextColumnInfo(RPTCOL_ACCOUNTNAME, order++, ReportColumns.AcctNameWidth, keyString, keyString, HAlign.Left, HAlign.Left, true, "Description"));
     }
     public override object Clone()
     {

@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataViewerFramework.Domain.HAlign;
 using System.Collections.Generic;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;

@@ -508,16 +508,16 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
                 LabelWidth * 3,
                 colName,
                 prototypeCaptionName,
-                HAlign.kLeft,
-                HAlign.kLeft));        // 0
+                HAlign.Left,
+                HAlign.Left));        // 0
 
             AllColumns.Add(new SimplyReportColumn(Sales,
                 Sales,
                 MoneyWidth,
                 colAbbrev,
                 prototypeCaptionAbbrev,
-                HAlign.kCenter,
-                HAlign.kRight));	        // 5.
+                HAlign.Center,
+                HAlign.Right));	        // 5.
         }
 
         #endregion default column setup
@@ -640,32 +640,32 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
                 SalesJobCat_DateWidth,
                 colDate,
                 prototypeCaptionDate,
-                HAlign.kLeft,
-                HAlign.kLeft));			// 1
+                HAlign.Left,
+                HAlign.Left));			// 1
 
             AllColumns.Add(new SimplyReportColumn(Customer,
                 Customer,
                 SaleJobCat_NameWidth,
                 colName,
                 prototypeCaptionName,
-                HAlign.kLeft,
-                HAlign.kLeft));		// 5
+                HAlign.Left,
+                HAlign.Left));		// 5
 
             AllColumns.Add(new SimplyReportColumn(Source,
                 Source,
                 SaleJobCat_SourceWidth ,
                 colDesc,
                 prototypeCaptionDesc,
-                HAlign.kLeft,
-                HAlign.kLeft));           // 30
+                HAlign.Left,
+                HAlign.Left));           // 30
 
             AllColumns.Add(new SimplyReportColumn(Sales,
                 Sales,
                 MoneyWidth,
                 colSales,
                 prototypeCaptionSales,
-                HAlign.kRight,
-                HAlign.kRight));	        // 5.  
+                HAlign.Right,
+                HAlign.Right));	        // 5.  
         }
 
         #endregion default column setup

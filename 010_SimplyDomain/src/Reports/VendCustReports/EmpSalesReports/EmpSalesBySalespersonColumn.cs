@@ -111,8 +111,8 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 				Salesperson_DateWidth,
 				colDate,
 				prototypeCaptionDate,
-				HAlign.kLeft,
-				HAlign.kLeft));			// 1
+				HAlign.Left,
+				HAlign.Left));			// 1
 
 			// Only the caption key and the width come from the subclass; the id stays Customer (1)
 			// in both forms, even where the column holds a part code.
@@ -121,56 +121,56 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 				GetCustomerPartCodeColumnWidth(),
 				colName,
 				prototypeCaptionName,
-				HAlign.kLeft,
-				HAlign.kLeft));		// 5
+				HAlign.Left,
+				HAlign.Left));		// 5
 
             AllColumns.Add(new SimplyReportColumn(Source,
                 Source,
                 Salesperson_SourceWidth,
                 colDesc,
                 prototypeCaptionDesc,
-                HAlign.kLeft,
-                HAlign.kLeft));           // 30
+                HAlign.Left,
+                HAlign.Left));           // 30
 
             AllColumns.Add(new SimplyReportColumn(Quantity,
                 Quantity,
                 QuantityWidth,
                 colQty,
                 prototypeCaptionQty,
-                HAlign.kLeft,
-                HAlign.kRight));        // 13
+                HAlign.Left,
+                HAlign.Right));        // 13
 
 			AllColumns.Add(new SimplyReportColumn(Unit,
 				Unit,
 				UnitWidth,
 				colUnit,
 				prototypeCaptionUnit,
-				HAlign.kLeft,
-				HAlign.kLeft));		// 16
+				HAlign.Left,
+				HAlign.Left));		// 16
 
 			AllColumns.Add(new SimplyReportColumn(Sales,
 				Sales,
 				SalesWidth,
 				colSales,
 				prototypeCaptionSales,
-				HAlign.kLeft,
-				HAlign.kRight));	        // 6
+				HAlign.Left,
+				HAlign.Right));	        // 6
 
             AllColumns.Add(new SimplyReportColumn(COGS,
                 COGS,
                 COGSWidth,
                 colCOGS,
                 prototypeCaptionCOGS,
-                HAlign.kLeft,
-                HAlign.kRight));		// 28
+                HAlign.Left,
+                HAlign.Right));		// 28
 
             AllColumns.Add(new SimplyReportColumn(Profit,
                 Profit,
                 ProfitWidth,
                 colProfit,
                 prototypeCaptionProfit,
-                HAlign.kLeft,
-                HAlign.kRight));		// 28
+                HAlign.Left,
+                HAlign.Right));		// 28
 		}
 		#endregion default column setup
     }

@@ -55,16 +55,16 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			string cogsID = cogsTitle;
 			string profitID = profitTitle;
 
-			AllColumns.Add(new SimplyReportColumn(PartCode, PartCode, 14, partCodeTitle, partCodeID, HAlign.HAlignDefault, HAlign.HAlignDefault));
-			AllColumns.Add(new SimplyReportColumn(Description, Description, 20, descTitle, descID, HAlign.HAlignDefault, HAlign.HAlignDefault));
+			AllColumns.Add(new SimplyReportColumn(PartCode, PartCode, 14, partCodeTitle, partCodeID, HAlign.Default, HAlign.Default));
+			AllColumns.Add(new SimplyReportColumn(Description, Description, 20, descTitle, descID, HAlign.Default, HAlign.Default));
 			// The count column uses the shared NumTransWidth so it has the same width as other
 			// reports.
-			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.HAlignDefault, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Quantity, Quantity, 15, qtyTitle, qtyID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Unit, Unit, 15, unitTitle, unitID, HAlign.HAlignDefault, HAlign.HAlignDefault));
-			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(COGS, COGS, 15, cogsTitle, cogsID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Profit, Profit, 15, profitTitle, profitID, HAlign.HAlignRight, HAlign.HAlignRight));
+			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.Default, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Quantity, Quantity, 15, qtyTitle, qtyID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Unit, Unit, 15, unitTitle, unitID, HAlign.Default, HAlign.Default));
+			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(COGS, COGS, 15, cogsTitle, cogsID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Profit, Profit, 15, profitTitle, profitID, HAlign.Right, HAlign.Right));
 		}
 
 		public override object Clone() {
@@ -119,9 +119,9 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			string numTransID = numTransTitle;
 			string salesID = salesTitle;
 
-			AllColumns.Add(new SimplyReportColumn(Customer, Customer, 30, custTitle, custID, HAlign.HAlignDefault, HAlign.HAlignDefault));
-			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.HAlignRight, HAlign.HAlignRight));
+			AllColumns.Add(new SimplyReportColumn(Customer, Customer, 30, custTitle, custID, HAlign.Default, HAlign.Default));
+			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.Right, HAlign.Right));
 		}
 
 		public override object Clone() {

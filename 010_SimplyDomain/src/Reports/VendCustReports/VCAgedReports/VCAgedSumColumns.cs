@@ -72,8 +72,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 					35,								// Width - only 30 available (1 space betw cols)
 					colTitle,						// Title
 					indent,							// Indented Title
-					HAlign.ALIGN_LEFT,				// Reports set data indent
-					HAlign.ALIGN_LEFT));			// Indented data align
+					HAlign.Left,				// Reports set data indent
+					HAlign.Left));			// Indented data align
 
             // From here on colTitle and indent are reused for each column, so every block must set
             // both before it adds its column.
@@ -96,8 +96,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 					6,                              // Width
 					colTitle,						// Title
 					indent,						    // Indented Title
-					HAlign.ALIGN_RIGHT,			    // Text indent
-					HAlign.ALIGN_RIGHT));	        // Indented indent
+					HAlign.Right,			    // Text indent
+					HAlign.Right));	        // Indented indent
 
             // Total column
             indent = Environment.NewLine + SimplyLanguage.Instance.GetString("Vencenag", "VENCENTOTAL");
@@ -112,8 +112,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 					MoneyWidth,				    // Width
 					colTitle,					// Title
 					indent,						// Indented Title
-					HAlign.ALIGN_RIGHT,			// Text indent
-					HAlign.ALIGN_RIGHT));		// Indented indent
+					HAlign.Right,			// Text indent
+					HAlign.Right));		// Indented indent
 
             // Current column
             colTitle = SimplyLanguage.Instance.GetString("Vencenag", "VENCENCURRENT");
@@ -128,8 +128,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
                     MoneyWidth,					// Width
                     colTitle,	                // Title
                     indent,		                // Indented Title
-                    HAlign.ALIGN_RIGHT,			// Text indent
-                    HAlign.ALIGN_RIGHT));		// Indented indent
+                    HAlign.Right,			// Text indent
+                    HAlign.Right));		// Indented indent
 
             // Age 1 
             string fromto = SimplyLanguage.Instance.GetString("Vencenag", "VENCENFROMTO");
@@ -147,8 +147,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
                     MoneyWidth,					// Width
                     colTitle,					// Title
                     indent,						// Indented Title
-                    HAlign.ALIGN_RIGHT,			// Text indent
-                    HAlign.ALIGN_RIGHT));		// Indented indent
+                    HAlign.Right,			// Text indent
+                    HAlign.Right));		// Indented indent
 
             // Age 2
             colTitle = string.Format(fromto, (this.m_VCDiff.AgePeriod2 + 1).ToString(),
@@ -163,8 +163,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
                     MoneyWidth,					// Width
                     colTitle,					// Title
                     indent,						// Indented Title
-                    HAlign.ALIGN_RIGHT,			// Text indent
-                    HAlign.ALIGN_RIGHT));		// Indented indent
+                    HAlign.Right,			// Text indent
+                    HAlign.Right));		// Indented indent
 
             // Age 3
             colTitle = (this.m_VCDiff.AgePeriod3 + 1).ToString() + "+";
@@ -178,8 +178,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
                     MoneyWidth,					// Width
                     colTitle,					// Title
                     indent,						// Indented Title
-                    HAlign.ALIGN_RIGHT,			// Text indent
-                    HAlign.ALIGN_RIGHT));		// Indented indent
+                    HAlign.Right,			// Text indent
+                    HAlign.Right));		// Indented indent
 
         }
 

@@ -73,8 +73,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     40,                                 // Width
                     colTitle,                           // Title
                     colTitle,                           // Indented Title
-                    HAlign.ALIGN_LEFT,                  // Reports set data indent
-                    HAlign.ALIGN_LEFT));                // Indented data align
+                    HAlign.Left,                  // Reports set data indent
+                    HAlign.Left));                // Indented data align
             
             colTitle =
                 SimplyLanguage.Instance.GetString(
@@ -94,8 +94,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     6,                              // Width
                     colTitle,                       // Title
                     indent,                         // Indented Title
-                    HAlign.ALIGN_RIGHT,             // Text indent
-                    HAlign.ALIGN_RIGHT));           // Indented indent
+                    HAlign.Right,             // Text indent
+                    HAlign.Right));           // Indented indent
 
             // The total and current columns get two-line indented headings made of the word total
             // plus a qualifier.
@@ -111,8 +111,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     MoneyWidth,                 // Width
                     colTitle,                   // Title
                     indent,                     // Indented Title
-                    HAlign.ALIGN_RIGHT,         // Text indent
-                    HAlign.ALIGN_RIGHT));       // Indented indent
+                    HAlign.Right,         // Text indent
+                    HAlign.Right));       // Indented indent
 
             // Current column
             indent = SimplyLanguage.Instance.GetString("Vencenag", "VENCENTOTAL") 
@@ -127,8 +127,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     MoneyWidth,                 // Width
                     colTitle,                   // Title
                     indent,                     // Indented Title
-                    HAlign.ALIGN_RIGHT,         // Text indent
-                    HAlign.ALIGN_RIGHT));       // Indented indent
+                    HAlign.Right,         // Text indent
+                    HAlign.Right));       // Indented indent
 
             // Total Overdue column
             indent = SimplyLanguage.Instance.GetString("Vencenag", "VENCENTOTAL")
@@ -143,8 +143,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     MoneyWidth,                 // Width
                     colTitle,                   // Title
                     indent,                     // Indented Title
-                    HAlign.ALIGN_RIGHT,         // Text indent
-                    HAlign.ALIGN_RIGHT));       // Indented indent
+                    HAlign.Right,         // Text indent
+                    HAlign.Right));       // Indented indent
 
             // Age 1 
             string overdueStr = SimplyLanguage.Instance.GetString("Vencenag", "VENCENOVERDUE");
@@ -164,8 +164,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     MoneyWidth,                 // Width
                     colTitle,                   // Title
                     indent,                     // Indented Title
-                    HAlign.ALIGN_RIGHT,         // Text indent
-                    HAlign.ALIGN_RIGHT));       // Indented indent
+                    HAlign.Right,         // Text indent
+                    HAlign.Right));       // Indented indent
 
             // Age 2
             colTitle = string.Format(fromto, (this.m_VCDiff.AgePeriod1 + 1).ToString(),
@@ -182,8 +182,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     MoneyWidth,                 // Width
                     colTitle,                   // Title
                     indent,                     // Indented Title
-                    HAlign.ALIGN_RIGHT,         // Text indent
-                    HAlign.ALIGN_RIGHT));       // Indented indent
+                    HAlign.Right,         // Text indent
+                    HAlign.Right));       // Indented indent
 
             // Age 3
             colTitle = (this.m_VCDiff.AgePeriod2 + 1).ToString() + "+";
@@ -200,8 +200,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
                     MoneyWidth,                 // Width
                     colTitle,                   // Title
                     indent,                     // Indented Title
-                    HAlign.ALIGN_RIGHT,         // Text indent
-                    HAlign.ALIGN_RIGHT));       // Indented indent
+                    HAlign.Right,         // Text indent
+                    HAlign.Right));       // Indented indent
 			
 		}
 

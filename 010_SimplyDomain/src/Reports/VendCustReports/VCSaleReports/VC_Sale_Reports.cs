@@ -4,6 +4,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Support;
 using Sage.Simply.DataTypes;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;

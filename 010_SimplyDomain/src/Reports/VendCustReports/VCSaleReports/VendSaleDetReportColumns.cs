@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using System.Text;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;

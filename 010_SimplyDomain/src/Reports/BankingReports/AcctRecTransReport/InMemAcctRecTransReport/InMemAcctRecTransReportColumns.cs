@@ -48,31 +48,31 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
             string strColHeader;
             string strPropertyField = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, eStrKeyId.RPTCOL_ACCTRECDETAIL_DATE);
             strColHeader = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, eStrKeyId.RPTCOL_ACCTRECDETAIL_DATE);
-            AllColumns.Add(new DateColumnInfo((int)ColumnID.Date, (int)ColumnID.Date, DateWidth, strColHeader, strPropertyField, HAlign.workingcol_Left, HAlign.workingcol_Left, true, "Date"));
+            AllColumns.Add(new DateColumnInfo((int)ColumnID.Date, (int)ColumnID.Date, DateWidth, strColHeader, strPropertyField, HAlign.Left, HAlign.Left, true, "Date"));
 
             // Journal Number / Transaction Number Column. Use different key IDs based on the accounting terms preference.
             strColHeader = SimplyLanguage.Instance.GetString(eStrFileHandles.brec, (Sage.Simply.Domain.Entities.UserPreference.Instance.AcctTerms ? eStrKeyId.BR_RPTJOURNUM : eStrKeyId.BR_RPTTRANSNUM));
             strPropertyField = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, (Sage.Simply.Domain.Entities.UserPreference.Instance.AcctTerms ? eStrKeyId.RPTCOL_ACCTRECOUTSTAND_JE : eStrKeyId.RPTCOL_ACCTRECTRANS_TRANSNUM));
             // The property name "JourNumString" must match a case in RptData.GetPropertyValue or
             // the lookup falls through to reflection.
-            AllColumns.Add(new TextColumnInfo((int)ColumnID.JournalNumber, (int)ColumnID.JournalNumber, JourNumWidth, strPropertyField, strColHeader, HAlign.workingcol_Left, HAlign.workingcol_Left, true, "JourNumString"));
+            AllColumns.Add(new TextColumnInfo((int)ColumnID.JournalNumber, (int)ColumnID.JournalNumber, JourNumWidth, strPropertyField, strColHeader, HAlign.Left, HAlign.Left, true, "JourNumString"));
 
 
             // Comment is added before Source, so the on-screen order differs from the enum order.
             strColHeader = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, eStrKeyId.RPTCOL_ACCTRECDETAIL_CMT);
             strPropertyField = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, eStrKeyId.RPTCOL_ACCTRECDETAIL_CMT);
-            AllColumns.Add(new TextColumnInfo((int)ColumnID.Comment, (int)ColumnID.Comment, ARCommentWidth, strPropertyField, strColHeader, HAlign.workingcol_Left, HAlign.workingcol_Left, true, "Comment"));
+            AllColumns.Add(new TextColumnInfo((int)ColumnID.Comment, (int)ColumnID.Comment, ARCommentWidth, strPropertyField, strColHeader, HAlign.Left, HAlign.Left, true, "Comment"));
 
             strColHeader = SimplyLanguage.Instance.GetString(eStrFileHandles.NET_rpt_options, eStrKeyId.RPTCOL_ACCTRECTRANS_HEAD_SRC);
             strPropertyField = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, eStrKeyId.RPTCOL_ACCTRECDETAIL_SRC);
-            AllColumns.Add(new TextColumnInfo((int)ColumnID.SourceNum, (int)ColumnID.SourceNum, ARSourceWidth, strPropertyField, strColHeader, HAlign.workingcol_Left, HAlign.workingcol_Left, true, "Source"));
+            AllColumns.Add(new TextColumnInfo((int)ColumnID.SourceNum, (int)ColumnID.SourceNum, ARSourceWidth, strPropertyField, strColHeader, HAlign.Left, HAlign.Left, true, "Source"));
 
             MoneyColumnInfo foreignColumn = null;
             strColHeader = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, eStrKeyId.RPTCOL_JE_FORAMT);
             strPropertyField = SimplyLanguage.Instance.GetString(eStrFileHandles.rpt_options, eStrKeyId.RPTCOL_JE_FORAMT);
             // ShowSymbol shows the currency symbol, because foreign amounts can be in a currency
             // other than home.
-            foreignColumn = new MoneyColumnInfo((int)ColumnID.ForeignAmount, (int)ColumnID.ForeignAmount, BigMoneyWidth, strPropertyField, strColHeader, HAlign.workingcol_Right, HAlign.workingcol_Right, true, "ForeignAmt") {ShowSymbol = true};
+            foreignColumn = new MoneyColumnInfo((int)ColumnID.ForeignAmount, (int)ColumnID.ForeignAmount, BigMoneyWidth, strPropertyField, strColHeader, HAlign.Right, HAlign.Right, true, "ForeignAmt") {ShowSymbol = true};
             AllColumns.Add(foreignColumn);
 
             DoubleColumnInfo homeColumn = null;
@@ -80,12 +80,12 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
             strPropertyField = SimplyLanguage.Instance.GetString(eStrFileHandles.Brec, eStrKeyId.BR_WITHDRAWALS);
             // The Deposits column is given the withdrawals strings and the Withdrawals column the
             // deposits strings; changing one side without the other swaps the captions.
-            homeColumn = new DoubleColumnInfo((int)ColumnID.Deposits, (int)ColumnID.Deposits, BigMoneyWidth, strPropertyField, strColHeader, HAlign.workingcol_Right, HAlign.workingcol_Right, true, "Deposits", true){DiffZeroForTotal = true};            
+            homeColumn = new DoubleColumnInfo((int)ColumnID.Deposits, (int)ColumnID.Deposits, BigMoneyWidth, strPropertyField, strColHeader, HAlign.Right, HAlign.Right, true, "Deposits", true){DiffZeroForTotal = true};            
             AllColumns.Add(homeColumn);
 
             strColHeader = SimplyLanguage.Instance.GetString(eStrFileHandles.Brec, eStrKeyId.BR_DEPOSITS);
             strPropertyField = SimplyLanguage.Instance.GetString(eStrFileHandles.Brec, eStrKeyId.BR_DEPOSITS);
-            homeColumn = new DoubleColumnInfo((int)ColumnID.Withdrawals, (int)ColumnID.Withdrawals, BigMoneyWidth, strPropertyField, strColHeader, HAlign.workingcol_Right, HAlign.workingcol_Right, true, "Withdrawals", true){DiffZeroForTotal = true};
+            homeColumn = new DoubleColumnInfo((int)ColumnID.Withdrawals, (int)ColumnID.Withdrawals, BigMoneyWidth, strPropertyField, strColHeader, HAlign.Right, HAlign.Right, true, "Withdrawals", true){DiffZeroForTotal = true};
             AllColumns.Add(homeColumn);
         }
 
