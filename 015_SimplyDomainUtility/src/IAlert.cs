@@ -453,6 +453,21 @@ namespace Simply.Domain.Utility
         E273 = 273,
 
         #endregion
+
+        #region Log-on and SDK message ids
+        // Named ids of the log-on path; numbered after the En block so no En value moves.
+        MsgError_ShowMessage = 274,
+        BadPassword = 275,
+        NoRightsLoginThirdParty = 276,
+        NoRightsAccountantDBMultiUser = 277,
+        ERROR_DBLOCKED = 278,
+        ERROR_DBEXCL = 279,
+        ERROR_SAMEUSER = 280,
+        ERROR_BADSERIAL = 281,
+        ERROR_USERREG = 282,
+        ALRT_INSUF_INFO = 283,
+        ALRT_ERR_GEN = 284,
+        #endregion
     }
 
     /// <summary>

@@ -1,28 +1,15 @@
 using System;
-using Sage.Simply.Domain.Organization;
 using Simply.Domain.Journals;
 using Simply.Domain.Journals.APARJournals;
 
 using Simply.Domain;
-using Sage.Simply.Domain.Entities.Journals;
 using SimplySDK;
-using Simply.Domain.LedgersUtil.APAR;
 using Simply.Domain.LedgersUtil;
-using Simply.Domain.TaxUtil.Filters.APAR;
-using Simply.Domain.AccountUtil;
-using Simply.Domain.Entities;
-using Simply.Domain.Entities.Journals;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Security;
-using Sage.Simply.Domain.Enums;
-using Simply.Domain.Journals.Util;
 
-using Simply.Domain.TaxUtil;
-using Simply.Framework.Domain.Journals;
-using Simply.Domain.Exceptions;
 
 namespace SimplySDK.Support
 {

@@ -7,7 +7,6 @@ namespace SimplySDK.Support
     using Simply.ConnectionManagerService;
     using Simply.Domain.Journals;
     using Simply.Domain.Utility;
-    using Sage.Simply.Domain.Entities.Journal;
     using System;
 
     /// <summary>

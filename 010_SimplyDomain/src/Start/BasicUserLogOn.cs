@@ -1,6 +1,5 @@
 using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;

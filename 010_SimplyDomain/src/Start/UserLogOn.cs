@@ -1,6 +1,5 @@
 using System;
 using Sage.Simply.Common;
-using Simply.Domain.Entities;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.DataTypes;

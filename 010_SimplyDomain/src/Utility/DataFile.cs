@@ -1,0 +1,135 @@
+using System;
+using System.Data.Odbc;
+using Sage.Simply.Common;
+using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Collections;
+using Simply.ConnectionManagerService;
+
+namespace Simply.Domain.Utility
+{
+    /// <summary>
+    /// The company file being opened. Its database server has been found through the connection
+    /// manager (SimplySystem.MySqlServer/MySqlPort); OpenAndCheckData connects to the company
+    /// database, checks that the data is a supported company database and that the user name and
+    /// password are those of one of its users.
+    /// </summary>
+    public class DataFile
+    {
+        /// <summary>
+        /// The key of the company's file version record (tFileVer.lId).
+        /// </summary>
+        private const int COMPANY_ID = 1;
+
+        private string m_fileName;
+        private bool m_sharedMode;
+
+        public DataFile(string fileName, bool sharedMode)
+        {
+            m_fileName = fileName;
+            m_sharedMode = sharedMode;
+        }
+
+        public string FileName
+        {
+            get { return m_fileName; }
+        }
+
+        /// <summary>
+        /// True to open the file for several users at once, false to open it alone.
+        /// </summary>
+        public bool SharedMode
+        {
+            get { return m_sharedMode; }
+            set { m_sharedMode = value; }
+        }
+
+        /// <summary>
+        /// Connects to the company database and checks it and the user's credentials. On any
+        /// failure the connection is closed again and false is returned.
+        /// </summary>
+        public bool OpenAndCheckData(string username, string password)
+        {
+            string server = SimplySystem.Instance.MySqlServer;
+            string port = SimplySystem.Instance.MySqlPort;
+            if (string.IsNullOrEmpty(port))
+            {
+                return false;
+            }
+            if (SimplyDALInfo.SuperPassword == null)
+            {
+                SimplyDALInfo.SuperPassword = ServerPassword(port);
+            }
+
+            ConnectionManager.Instance.IsInSharedMode = m_sharedMode;
+            if (!ConnectionManager.Instance.Connect(server, SimplySystem.Instance.MySqlDatabase,
+                SimplyDALInfo.SuperUserName, SimplyDALInfo.SuperPassword, port))
+            {
+                CloseData(true);
+                return false;
+            }
+
+            bool is85Beta = false;
+            if (!ConnectionManager.Instance.IsValidDatabase(COMPANY_ID, ref is85Beta)
+                || !IsUserCredentials(username, password))
+            {
+                CloseData(true);
+                return false;
+            }
+
+            SimplySystem.Instance.FileName = m_fileName;
+            return true;
+        }
+
+        /// <summary>
+        /// Closes the company database; disconnect also drops the connection to its server.
+        /// </summary>
+        public static void CloseData(bool disconnect)
+        {
+            SimplySystem.Instance.FileName = null;
+            if (disconnect)
+            {
+                ConnectionManager.Instance.Disconnect();
+                ConnectionManager.Instance.IsInSharedMode = false;
+            }
+        }
+
+        /// <summary>
+        /// True when a user of that exact name exists and the password encrypts to the one stored
+        /// for that user.
+        /// </summary>
+        private static bool IsUserCredentials(string username, string password)
+        {
+            UserList users = new UserList();
+            users.LoadAll();
+            foreach (User user in users)
+            {
+                if (username == user.Username)
+                {
+                    string tryPassword = password ?? string.Empty;
+                    string stored = user.Password ?? string.Empty;
+                    if (stored.Length == 0)
+                    {
+                        return tryPassword.Length == 0;
+                    }
+                    bool valid;
+                    PasswordUtil.ValidPassword(ref tryPassword, ref stored, out valid);
+                    return valid;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The super user's password: the one the connection manager service logs in to the
+        /// company's database server with.
+        /// </summary>
+        private static string ServerPassword(string port)
+        {
+            OdbcConnectionStringBuilder builder = new OdbcConnectionStringBuilder(
+                MySqlInfo.Instance.GetConnectionString(string.Empty, port));
+            object value;
+            return builder.TryGetValue("PWD", out value) ? value as string : null;
+        }
+    }
+}
