@@ -20,6 +20,8 @@ namespace Sage.Simply.DataTypes
 		RC_QUARTERLY =	7,
 		RC_SEMIANNUALLY = 8,
 		RC_ANNUALLY	=	9,
-		RC_RANDOM	=	10
+		RC_RANDOM	=	10,
+		// no frequency chosen (a name that matches none of the above)
+		RCFT_NONE	=	-1
 	}
 }
