@@ -320,7 +320,7 @@ namespace SimplySDK.InventoryModule
                         // The value is first matched against the account list for this field; if
                         // that finds nothing, the whole account list is searched by display
                         // string.
-                        IAcctListItem acctListItem = m_inventoryModel.AssetAccountListModel.FindListItemByString(value, out found, true) as IAcctListItem;
+                        IAcctListItem acctListItem = m_inventoryModel.AssetAccountListModel.FindListItemByString(value, ref found, true) as IAcctListItem;
                         if (acctListItem == null)
                         {
                             //since there isn't an number with a spcified string, try and find an account who's display matches
@@ -360,7 +360,7 @@ namespace SimplySDK.InventoryModule
                         bool found = false;
                         // Same two-step lookup as AssetAccount: the revenue list first, then a
                         // search of all accounts by display string.
-                        IAcctListItem acctListItem = m_inventoryModel.RevenueAccountListModel.FindListItemByString(value, out found, true) as IAcctListItem;
+                        IAcctListItem acctListItem = m_inventoryModel.RevenueAccountListModel.FindListItemByString(value, ref found, true) as IAcctListItem;
                         if (acctListItem == null)
                         {
                             acctListItem = (new AccountListModel()).FindItemByDisplayString(value) as IAcctListItem;
@@ -395,7 +395,7 @@ namespace SimplySDK.InventoryModule
 
                         bool found = false;
                         // Same two-step lookup as AssetAccount, using the expense account list.
-                        IAcctListItem acctListItem = m_inventoryModel.ExpenseAccountListModel.FindListItemByString(value, out found, true) as IAcctListItem;
+                        IAcctListItem acctListItem = m_inventoryModel.ExpenseAccountListModel.FindListItemByString(value, ref found, true) as IAcctListItem;
                         if (acctListItem == null)
                         {
                             acctListItem = (new AccountListModel()).FindItemByDisplayString(value) as IAcctListItem;
@@ -430,7 +430,7 @@ namespace SimplySDK.InventoryModule
 
                         bool found = false;
                         // Same two-step lookup as AssetAccount, using the variance account list.
-                        IAcctListItem acctListItem = m_inventoryModel.VarianceAccountListModel.FindListItemByString(value, out found, true) as IAcctListItem;
+                        IAcctListItem acctListItem = m_inventoryModel.VarianceAccountListModel.FindListItemByString(value, ref found, true) as IAcctListItem;
                         if (acctListItem == null)
                         {
                             acctListItem = (new AccountListModel()).FindItemByDisplayString(value) as IAcctListItem;

@@ -153,11 +153,11 @@ namespace SimplySDK.PayableModule
         public override string GetCurrentTransType()
         {
             // Any type that is neither a quote nor an order is reported as an invoice.
-            if (TransactionType == (int)APARInvoiceModel.TransactionType.Quote)
+            if (TransactionType == InvoiceModel.TRANSQUOTE)
             {
                 return APARInvoiceModel.QuoteTransactionTypeString;
             }
-            if (TransactionType == (int)APARInvoiceModel.TransactionType.Order)
+            if (TransactionType == InvoiceModel.TRANSORDER)
             {
                 return APARInvoiceModel.OrderTransactionTypeString;
             }

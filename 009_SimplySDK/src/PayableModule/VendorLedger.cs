@@ -71,7 +71,7 @@ namespace SimplySDK.PayableModule
                 Int32 ndx = -1;
                 // ndx stays at -1 when no name matches. Indexes are zero-based, so 0 is a valid
                 // hit.
-                Sage.Simply.Domain.Entities.VendorListRecMgr.Instance.FindNdxByName(name, ref ndx);
+                Sage.Simply.Domain.Entities.VendorListRecMgr.Instance.FindNdxByName(name, out ndx);
 
                 if (ndx >= 0)
                 {

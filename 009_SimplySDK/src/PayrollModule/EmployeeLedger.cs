@@ -384,7 +384,7 @@ namespace SimplySDK.PayrollModule
             {
                 Int32 ndx = -1;
                 // ndx stays at -1 when no name matches. Index 0 is a valid record.
-                Sage.Simply.Domain.Entities.EmployeeListRecMgr.Instance.FindNdxByName(name, ref ndx);
+                Sage.Simply.Domain.Entities.EmployeeListRecMgr.Instance.FindNdxByName(name, out ndx);
 
                 if (ndx >= 0)
                 {

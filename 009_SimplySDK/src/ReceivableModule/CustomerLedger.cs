@@ -95,7 +95,7 @@ namespace SimplySDK.ReceivableModule
             {
                 Int32 ndx = -1;
                 // ndx stays at -1 when no name matches. Index 0 is a valid record.
-                Sage.Simply.Domain.Entities.CustomerListRecMgr.Instance.FindNdxByName(name, ref ndx);
+                Sage.Simply.Domain.Entities.CustomerListRecMgr.Instance.FindNdxByName(name, out ndx);
 
                 if (ndx >= 0)
                 {

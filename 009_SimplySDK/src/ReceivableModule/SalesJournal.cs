@@ -137,11 +137,11 @@ namespace SimplySDK.ReceivableModule
         //*****************************************************************
         public override string GetCurrentTransType()
         {
-            if (TransactionType == (int)APARInvoiceModel.TransactionType.Quote)
+            if (TransactionType == InvoiceModel.TRANSQUOTE)
             {
                 return APARInvoiceModel.QuoteTransactionTypeString;
             }
-            if (TransactionType == (int)APARInvoiceModel.TransactionType.Order)
+            if (TransactionType == InvoiceModel.TRANSORDER)
             {
                 return APARInvoiceModel.OrderTransactionTypeString;
             }

@@ -213,11 +213,11 @@ namespace SimplySDK.Support
                 MiscStuff.VerifyStringLength(ledgerName, 52);
                 int ledgerValue = T_IDs.APAR_LEDGER_UNKNOWN;
 
-                bool exact;
+                bool exact = false;
                 // An exact match picks that existing ledger record. Otherwise the name becomes a
                 // one-time entry, unless it is the one-time label itself, in which case the ID
                 // stays unknown.
-                IListItem aparLedger = APARModel.LedgerChoose.ListModel.FindListItemByString(ledgerName, out exact,true);
+                IListItem aparLedger = APARModel.LedgerChoose.ListModel.FindListItemByString(ledgerName, ref exact,true);
 
                 if (exact)
                 {

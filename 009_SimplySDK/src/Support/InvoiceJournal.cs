@@ -312,8 +312,8 @@ namespace SimplySDK.Support
                 {
                     throw new SimplyNoAccessException();
                 }
-                bool isDate;
-                DateTime? tempDate = DateFormat.IsValidDate(dateString, out isDate);
+                bool isDate = false;
+                DateTime? tempDate = DateFormat.IsValidDate(dateString, ref isDate);
                 // The new ship date starts as a clone of the journal date, so it keeps that date's
                 // settings and the journal date itself is not changed.
                 SimplyDate newDate = (SimplyDate)(Model.Date.Clone());
@@ -694,7 +694,7 @@ namespace SimplySDK.Support
                 InventListRec selectedInvent = null;
                 bool found = false;
                 IListItem inventItem =
-                    APARInvoiceModel.InventoryList.FindListItemByString(itemNumber, out found);
+                    APARInvoiceModel.InventoryList.FindListItemByString(itemNumber, ref found, false);
                 // An item number that is not in the inventory list is still passed on as free
                 // text. Only a match with no list item behind it is rejected.
                 if (found)
@@ -979,7 +979,7 @@ namespace SimplySDK.Support
                 APARInvoiceModel.APARInvoiceUtil.AccountColumnList.Filter = APARInvoiceModel.APARInvoiceUtil.AllAcountsFilter;
                 bool found = false;
                 IAcctListItem selectedAccount = null;
-                IListItem genericAccount = APARInvoiceModel.APARInvoiceUtil.AccountColumnList.FindListItemByString(account, out found);
+                IListItem genericAccount = APARInvoiceModel.APARInvoiceUtil.AccountColumnList.FindListItemByString(account, ref found, false);
                 // A match that is missing, null, or not an account list item is rejected as an
                 // invalid entry.
                 if (found && (genericAccount != null))
@@ -1311,7 +1311,7 @@ namespace SimplySDK.Support
             {
                 // Any failure to load, including a load that is not supported, is reported as
                 // false instead of being passed to the SDK exception handler.
-                result = (this.Model as InvoiceModel).OrderQuoteUtility.LoadOrderQuote(num, out newOrder);
+                result = (this.Model as InvoiceModel).OrderQuoteUtility.LoadOrderQuote(num, ref newOrder);
             }
             catch (NotImplementedException)
             {

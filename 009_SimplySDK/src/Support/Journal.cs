@@ -102,8 +102,8 @@ namespace SimplySDK.Support
                 if (!CanModifyJournal)
                     throw (new SimplyNoAccessException());
 
-                bool hasSlash;
-                DateTime? date = DateFormat.IsValidDate(dateString, out hasSlash);
+                bool hasSlash = false;
+                DateTime? date = DateFormat.IsValidDate(dateString, ref hasSlash);
                 // Works on a clone of the date, so the model's date changes only through the
                 // setter assignment below.
                 SimplyDate journalDate = (SimplyDate)Model.Date.Clone();
