@@ -454,19 +454,47 @@ namespace Simply.Domain.Utility
 
         #endregion
 
-        #region Log-on and SDK message ids
-        // Named ids of the log-on path; numbered after the En block so no En value moves.
-        MsgError_ShowMessage = 274,
-        BadPassword = 275,
-        NoRightsLoginThirdParty = 276,
-        NoRightsAccountantDBMultiUser = 277,
-        ERROR_DBLOCKED = 278,
-        ERROR_DBEXCL = 279,
-        ERROR_SAMEUSER = 280,
-        ERROR_BADSERIAL = 281,
-        ERROR_USERREG = 282,
-        ALRT_INSUF_INFO = 283,
-        ALRT_ERR_GEN = 284,
+        /// <summary>
+        /// "No id" under the names the entities use.
+        /// </summary>
+        None = Undefined,
+        NONE = Undefined,
+
+        #region Named message ids
+        // Numbered on from the last Ennn id, so none takes an Ennn number.
+
+        AccessDeniedCantModify = 274,
+        AccessDeniedInactive = 275,
+        AccessDeniedInternal = 276,
+        AlertMessagePlaceHolder = 277,
+        ERROR = 278,
+        ID_BLANK = 279,
+        IO_ERROR_MESSAGE = 280,
+        JournalBalanceZeroInHome = 281,
+        LanguageStringAlert = 282,
+        Message_Limit = 283,
+        MsgIdAlert = 284,
+        MsgIdReminder = 285,
+        RELOADREQUIRED = 286,
+        SMAlert1 = 287,
+        SMAlert3 = 288,
+        SYSERROR = 289,
+        SimplyApp = 290,
+        SimplyError = 291,
+        WrongFentryDlgText = 292,
+
+        // the log-on path and the SDK
+        MsgError_ShowMessage = 293,
+        BadPassword = 294,
+        NoRightsLoginThirdParty = 295,
+        NoRightsAccountantDBMultiUser = 296,
+        ERROR_DBLOCKED = 297,
+        ERROR_DBEXCL = 298,
+        ERROR_SAMEUSER = 299,
+        ERROR_BADSERIAL = 300,
+        ERROR_USERREG = 301,
+        ALRT_INSUF_INFO = 302,
+        ALRT_ERR_GEN = 303,
         #endregion
     }
 
