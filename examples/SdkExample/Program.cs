@@ -1,0 +1,130 @@
+using System;
+using SimplySDK;
+using SimplySDK.GeneralModule;
+using SimplySDK.InventoryModule;
+using SimplySDK.PayableModule;
+using SimplySDK.ReceivableModule;
+using SimplySDK.Support;
+
+namespace SdkExample
+{
+    /// <summary>
+    /// Opens a company file as a user, adds a vendor, a customer, a GL account and a service item
+    /// (or finds them when a run before added them), prints what it did and closes the file.
+    /// Usage: SdkExample COMPANY.SAI USER PASSWORD
+    /// </summary>
+    internal static class Program
+    {
+        private static int Main(string[] args)
+        {
+            if (args.Length != 3)
+            {
+                Console.Error.WriteLine("usage: SdkExample COMPANY.SAI USER PASSWORD");
+                return 2;
+            }
+            SDKInstanceManager sdk = SDKInstanceManager.Instance;
+            try
+            {
+                if (!sdk.OpenDatabase(args[0], args[1], args[2], false, "SDK example", "SDKEXA", 1))
+                {
+                    Console.Error.WriteLine("The company file could not be opened (file, connection, user name or password).");
+                    return 1;
+                }
+                Console.WriteLine("Opened " + args[0] + " as " + args[1]);
+                try
+                {
+                    AddVendor(sdk);
+                    AddCustomer(sdk);
+                    AddAccount(sdk);
+                    AddItem(sdk);
+                }
+                finally
+                {
+                    sdk.CloseDatabase();
+                    Console.WriteLine("Closed " + args[0]);
+                }
+                return 0;
+            }
+            catch (SDKAlertException e)
+            {
+                Console.Error.WriteLine("Refused: " + e.Message + " (" + e.MessageId + ")");
+                return 1;
+            }
+        }
+
+        private static void AddVendor(SDKInstanceManager sdk)
+        {
+            VendorLedger vendors = sdk.OpenVendorLedger();
+            if (vendors.LoadByName("Northwind Paper"))
+            {
+                Console.WriteLine("Vendor Northwind Paper is there already");
+            }
+            else
+            {
+                vendors.InitializeNew();
+                vendors.Name = "Northwind Paper";
+                vendors.Contact = "Ann Lee";
+                vendors.City = "Vancouver";
+                vendors.Save();
+                Console.WriteLine("Added vendor Northwind Paper");
+            }
+            sdk.CloseVendorLedger(ref vendors);
+        }
+
+        private static void AddCustomer(SDKInstanceManager sdk)
+        {
+            CustomerLedger customers = sdk.OpenCustomerLedger();
+            if (customers.LoadByName("Harbour Cafe"))
+            {
+                Console.WriteLine("Customer Harbour Cafe is there already");
+            }
+            else
+            {
+                customers.InitializeNew();
+                customers.Name = "Harbour Cafe";
+                customers.Phone1 = "604 555 0100";
+                customers.Save();
+                Console.WriteLine("Added customer Harbour Cafe");
+            }
+            sdk.CloseCustomerLedger(ref customers);
+        }
+
+        private static void AddAccount(SDKInstanceManager sdk)
+        {
+            AccountLedger accounts = sdk.OpenAccountLedger();
+            if (accounts.LoadByAccountNumber(5300))
+            {
+                Console.WriteLine("Account 5300 is there already: " + accounts.Name);
+            }
+            else
+            {
+                accounts.InitializeNew();
+                accounts.Number = 5300;
+                accounts.Name = "Office Supplies";
+                accounts.Save();
+                Console.WriteLine("Added account 5300 Office Supplies");
+            }
+            sdk.CloseAccountLedger(ref accounts);
+        }
+
+        private static void AddItem(SDKInstanceManager sdk)
+        {
+            InventoryLedger items = sdk.OpenInventoryLedger();
+            if (items.LoadByPartCode("S100"))
+            {
+                Console.WriteLine("Item S100 is there already: " + items.Name);
+            }
+            else
+            {
+                items.InitializeNew();
+                items.IsServiceType = true;
+                items.Number = "S100";
+                items.Name = "Delivery";
+                items.RegularPrice = 25.0;
+                items.Save();
+                Console.WriteLine("Added service item S100 Delivery");
+            }
+            sdk.CloseInventoryLedger(ref items);
+        }
+    }
+}
