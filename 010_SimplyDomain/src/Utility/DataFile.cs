@@ -12,7 +12,8 @@ namespace Simply.Domain.Utility
     /// The company file being opened. Its database server has been found through the connection
     /// manager (SimplySystem.MySqlServer/MySqlPort); OpenAndCheckData connects to the company
     /// database, checks that the data is a supported company database and that the user name and
-    /// password are those of one of its users.
+    /// password are those of one of its users, and makes that user the logged-in user
+    /// (User.Instance, SimplyDALInfo.LoggedInUser).
     /// </summary>
     public class DataFile
     {
@@ -70,13 +71,16 @@ namespace Simply.Domain.Utility
             }
 
             bool is85Beta = false;
+            User user = null;
             if (!ConnectionManager.Instance.IsValidDatabase(COMPANY_ID, ref is85Beta)
-                || !IsUserCredentials(username, password))
+                || (user = FindUser(username, password)) == null
+                || !User.Instance.Load(user.ID))
             {
                 CloseData(true);
                 return false;
             }
 
+            SimplyDALInfo.LoggedInUser = user.Username;
             SimplySystem.Instance.FileName = m_fileName;
             return true;
         }
@@ -87,6 +91,7 @@ namespace Simply.Domain.Utility
         public static void CloseData(bool disconnect)
         {
             SimplySystem.Instance.FileName = null;
+            SimplyDALInfo.LoggedInUser = SimplyDALInfo.SuperUserName;
             if (disconnect)
             {
                 ConnectionManager.Instance.Disconnect();
@@ -95,10 +100,10 @@ namespace Simply.Domain.Utility
         }
 
         /// <summary>
-        /// True when a user of that exact name exists and the password encrypts to the one stored
-        /// for that user.
+        /// The user of that exact name when the password encrypts to the one stored for that
+        /// user; otherwise null.
         /// </summary>
-        private static bool IsUserCredentials(string username, string password)
+        private static User FindUser(string username, string password)
         {
             UserList users = new UserList();
             users.LoadAll();
@@ -108,16 +113,15 @@ namespace Simply.Domain.Utility
                 {
                     string tryPassword = password ?? string.Empty;
                     string stored = user.Password ?? string.Empty;
-                    if (stored.Length == 0)
+                    bool valid = tryPassword.Length == 0;
+                    if (stored.Length != 0)
                     {
-                        return tryPassword.Length == 0;
+                        PasswordUtil.ValidPassword(ref tryPassword, ref stored, out valid);
                     }
-                    bool valid;
-                    PasswordUtil.ValidPassword(ref tryPassword, ref stored, out valid);
-                    return valid;
+                    return valid ? user : null;
                 }
             }
-            return false;
+            return null;
         }
 
         /// <summary>
