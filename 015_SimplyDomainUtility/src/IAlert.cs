@@ -745,6 +745,18 @@ namespace Simply.Domain.Utility
         SimplyError = 291,
         WrongFentryDlgText = 292,
 
+        // the log-on path and the SDK
+        MsgError_ShowMessage = 293,
+        BadPassword = 294,
+        NoRightsLoginThirdParty = 295,
+        NoRightsAccountantDBMultiUser = 296,
+        ERROR_DBLOCKED = 297,
+        ERROR_DBEXCL = 298,
+        ERROR_SAMEUSER = 299,
+        ERROR_BADSERIAL = 300,
+        ERROR_USERREG = 301,
+        ALRT_INSUF_INFO = 302,
+        ALRT_ERR_GEN = 303,
         #endregion
     }
 
