@@ -1,0 +1,165 @@
+namespace Sage.Simply.Common
+{
+	/// <summary>
+	/// The journal an inventory transaction (IT) record comes from. Each name its callers use is its own value.
+	/// </summary>
+	public enum IT_JOURTYPES
+	{
+		ADJENT = 0,
+		ADJLEDG = 1,
+		ADJLOT = 2,
+		ADJO = 3,
+		ADJUSTMENT = 4,
+		ASSEMBLY = 5,
+		BOM = 6,
+		BUILD = 7,
+		CREDITMEMO = 8,
+		CUSTOMERINVOICE = 9,
+		CUSTOMERRETURN = 10,
+		GOODS_ORDER = 11,
+		INTERNAL_INVOICE = 12,
+		INVOICE = 13,
+		ITJEXINVTRF = 14,
+		ITJEXPADJST = 15,
+		ITJEXSALES = 16,
+		ITJEXSRETN = 17,
+		ITJEXVALUE = 18,
+		ITJOURAS = 19,
+		ITJOURDS = 20,
+		IT_ADJ_JOURNAL = 21,
+		IT_ASSMBL_JOURNAL = 22,
+		IT_INVOICE_TRANSACTIONS = 23,
+		IT_JOURTYPE_SALES = 24,
+		IT_JOUR_REMIT = 25,
+		IT_JT_ADJUST = 26,
+		IT_JT_CRCHECK = 27,
+		IT_JT_CREDITMEMO = 28,
+		IT_JT_PURCHINV = 29,
+		IT_JT_SALESINV = 30,
+		IT_JT_WITHDRAWAL = 31,
+		IncludeAll = 32,
+		JOURNAL_CASHREM = 33,
+		PI = 34,
+		PURCHASE = 35,
+		PurchaseInvoiceJournal = 36,
+		REBO = 37,
+		RECEIPT = 38,
+		SALES = 39,
+		SERVICEORDER = 40,
+		SalesInvoiceJournal = 41,
+		TRANSFER = 42,
+		UNDETERMINED = 43,
+		VARIANCE = 44,
+		kIT_JOURTYPE_SALESORDER = 45,
+	}
+
+	/// <summary>
+	/// The kind of a payroll income (salary, hourly, benefits, reimbursement, ...). Each name its callers use is its own value.
+	/// </summary>
+	public enum INCOME_CLASS
+	{
+		AUTOMATIC = 0,
+		BENEFITS = 1,
+		CLASS_DIFF_RATE = 2,
+		CLASS_HOURLY = 3,
+		CLASS_OTHER = 4,
+		CLASS_REIMB = 5,
+		CLASS_SALARY = 6,
+		COMMISSION_INCOME = 7,
+		EARNINGSRATE = 8,
+		HOURLY = 9,
+		HOURLY_UNITS = 10,
+		INCOME_DESIGNATED_HOUR = 11,
+		INCOME_DESIGNATED_PAY = 12,
+		INCOME_HOURLY = 13,
+		INCOME_SALARY = 14,
+		ONEPERIOD = 15,
+		REIMBURSEMENT = 16,
+		SALARIED = 17,
+		UNIT_OF_SALES_INCOME = 18,
+		WAGES = 19,
+	}
+
+	/// <summary>
+	/// How a payment is made (cheque, direct deposit, wire, paid). Each name its callers use is its own value.
+	/// </summary>
+	public enum PMNT_CLASS
+	{
+		CLASS1 = 0,
+		PMNT_CHEQUE = 1,
+		PMNT_CLASS_NULL = 2,
+		PMNT_DIRECT = 3,
+		PMNT_OTHER = 4,
+		PMNT_PAID = 5,
+		PMNT_PAYROLL = 6,
+		PMNT_WIRE = 7,
+		PmntClassNone = 8,
+	}
+
+	/// <summary>
+	/// The transaction type of an imported online-banking (OFX) statement line. Each name its callers use is its own value.
+	/// </summary>
+	public enum OFXTRNTYPE_CLASS
+	{
+		OFXTRNTYPE_ATM = 0,
+		OFXTRNTYPE_CASH = 1,
+		OFXTRNTYPE_CHECK = 2,
+		OFXTRNTYPE_CHEQUE = 3,
+		OFXTRNTYPE_CREDIT = 4,
+		OFXTRNTYPE_DEBIT = 5,
+		OFXTRNTYPE_DEP = 6,
+		OFXTRNTYPE_DIRECTDEBIT = 7,
+		OFXTRNTYPE_DIRECTDEP = 8,
+		OFXTRNTYPE_DIV = 9,
+		OFXTRNTYPE_FEE = 10,
+		OFXTRNTYPE_INT = 11,
+		OFXTRNTYPE_OTHER = 12,
+		OFXTRNTYPE_PAYMENT = 13,
+		OFXTRNTYPE_POS = 14,
+		OFXTRNTYPE_REPEATPMT = 15,
+		OFXTRNTYPE_SRVCHG = 16,
+		OFXTRNTYPE_XFER = 17,
+	}
+
+	/// <summary>
+	/// The journal a recurring entry belongs to. Each name its callers use is its own value.
+	/// </summary>
+	public enum RcJournalType
+	{
+		ALL = 0,
+		Adjustment = 1,
+		BOM = 2,
+		CASH_DISBURSEMENTS = 3,
+		CASH_RECEIPTS = 4,
+		CSTMR_RECEIPTS = 5,
+		CashPayroll = 6,
+		EMPLOYEE_EXPENSE = 7,
+		GENERAL = 8,
+		GeneralJournalEntry = 9,
+		JEADJ = 10,
+		JEGEN = 11,
+		JEPRL = 12,
+		JEPUR = 13,
+		JERCV = 14,
+		JESAL = 15,
+		Job = 16,
+		PAYROLL = 17,
+		PURCHASES = 18,
+		Payment = 19,
+		Purchase = 20,
+		RTADJUSTMENT = 21,
+		RTBILLOFMATERIALS = 22,
+		RTGENERAL = 23,
+		RTPAYMENT = 24,
+		RTPAYROLL = 25,
+		RTPURCHASE = 26,
+		RTSALES = 27,
+		RTTIMESLIP = 28,
+		RTTRANSFER = 29,
+		SALES = 30,
+		Sales = 31,
+		TIMEBILLING = 32,
+		TimeSlip = 33,
+		Transfer = 34,
+	}
+}
