@@ -717,15 +717,15 @@ namespace Simply.Domain
             get
             {
                 var user = User.Instance;
-                return (user.IncludeModule(MODULES.GENERAL)
+                return (user.IncludeModule(MODULES.GEN)
                         && (user.CanReportAccountLedger() || user.CanReportGeneralJournals()))
-                    || (user.IncludeModule(MODULES.PAYABLES)
+                    || (user.IncludeModule(MODULES.VEN)
                         && (user.CanReportVendorLedger() || user.CanReportPurchaseJournal() || user.CanReportPaymentJournal()))
-                    || (user.IncludeModule(MODULES.RECEIVABLES)
+                    || (user.IncludeModule(MODULES.CEN)
                         && (user.CanReportCustomerLedger() || user.CanReportSalesJournal() || user.CanReportReceiptsJournal()))
-                    || (user.IncludeModule(MODULES.INVENTORY)
+                    || (user.IncludeModule(MODULES.INVENT)
                         && (user.CanReportInventoryLedger() || user.CanReportPaymentJournal()))
-                    || (user.IncludeModule(MODULES.PROJECT)
+                    || (user.IncludeModule(MODULES.JEN)
                         && user.CanReportProjectLedger());
             }
         }
@@ -1209,7 +1209,7 @@ namespace Simply.Domain
                 get
                 {
                     return base.EnableReportToolbarIcon ||
-                            (User.Instance.IncludeModule(MODULES.PAYROLL)
+                            (User.Instance.IncludeModule(MODULES.MEN)
                             && (User.Instance.CanReportEmployeeLedger() || User.Instance.CanReportPayrollJournals()));
                 }
             }

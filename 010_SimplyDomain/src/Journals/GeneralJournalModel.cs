@@ -85,7 +85,7 @@ namespace	Simply.Domain.Journals {
 		#region Properties GJ specific
 
 		public override SIMPLY_BOOK_ID BookID { get { return SIMPLY_BOOK_ID.GENERAL_JOURNALS; } }
-		public override MODULES ModuleID { get { return MODULES.GENERAL_JOURNAL; } }
+		public override MODULES ModuleID { get { return MODULES.GEN; } }
 
 		public override bool IsDirty {
 			get {
@@ -627,7 +627,7 @@ namespace	Simply.Domain.Journals {
 			// The number is read before conversion and posting, and later steps record their rows
 			// under it.
 			int jourEntID = GetNextJourEntNumber();
-			if (!ConvertJourEditToEntry(MODULES.GENERAL_JOURNAL, JOURNALTYPES.NORMAL , m_source, m_comment, 0, PMNT_CLASS.PMNT_CLASS_NULL)) {
+			if (!ConvertJourEditToEntry(MODULES.GEN, JOURNALTYPES.NORMAL , m_source, m_comment, 0, PMNT_CLASS.PMNT_CLASS_NULL)) {
 				return false;
 			}
 

@@ -1467,7 +1467,7 @@ namespace Simply.Domain.Journals
             foreach (JournalEntry entry in journalEntries)
             {
                 //There is no need to store the bank recon history for ABR from AE3
-                if (entry.Type == JOURNALTYPES.JT_ADJUST_BANK_REC && entry.Module == MODULES.MAIN)
+                if (entry.Type == JOURNALTYPES.JT_ADJUST_BANK_REC && entry.Module == MODULES.GEN)
                 {
                     continue;
                 }
@@ -1509,7 +1509,7 @@ namespace Simply.Domain.Journals
 
             if (entry != null && CompOther.Instance.UseMultiCurr)
             {
-                if (entry.Module == MODULES.CHECKS)
+                if (entry.Module == MODULES.MEN)
                 {
                     // For cheques, a nonzero foreign amount also marks the line as foreign. In
                     // every case the account must also be a foreign account.
@@ -1532,7 +1532,7 @@ namespace Simply.Domain.Journals
             {
                 pBRTran.ByModule = (short)entry.Module;
                 pBRTran.Source = entry.Source;
-                if (entry.Module == MODULES.CHECKS)
+                if (entry.Module == MODULES.MEN)
                 {
                     pBRTran.AddSource = entry.Source;
                 }
@@ -1550,7 +1550,7 @@ namespace Simply.Domain.Journals
             // dereferenced here.
             if (acctLine != null)
             {
-                if (entry.Module == MODULES.CHECKS && acctLine.Comment.Length > 0)
+                if (entry.Module == MODULES.MEN && acctLine.Comment.Length > 0)
                 {
                     pBRTran.Comment = acctLine.Comment;
                 }

@@ -90,7 +90,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 
 		public override MODULES Module
 		{
-			get { return MODULES.NET; }
+			get { return MODULES.MYBUS; }
 		}
 
 		public override SIMPLY_BOOK_ID BookId

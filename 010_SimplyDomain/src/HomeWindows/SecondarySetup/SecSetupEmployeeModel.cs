@@ -52,7 +52,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 
         public override MODULES Module
         {
-            get { return MODULES.MODULE_MEN; }
+            get { return MODULES.MEN; }
         }
 
         public override SIMPLY_BOOK_ID BookId

@@ -58,7 +58,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 
 		public override MODULES Module
 		{            
-			get { return MODULES.IDS_VEN; }
+			get { return MODULES.VEN; }
 		}
 
 		public override Sage.Simply.Common.SIMPLY_BOOK_ID BookId

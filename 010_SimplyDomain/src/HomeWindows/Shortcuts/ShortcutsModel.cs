@@ -178,7 +178,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 		/// </summary>
 		private void AddPayableLinks()
 		{
-			if(User.Instance.IncludeModule(MODULES.Payables))
+			if(User.Instance.IncludeModule(MODULES.VEN))
 			{
                 ListItemNodes payables = new ListItemNodes(TerminologyBridge.Create().Shortcuts_APEntryText, 0, (int)ShortcutGroup.Payables);
 				if(User.Instance.CanViewVendorLedger())
@@ -237,7 +237,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 		/// </summary>
 		private void AddReceivableLinks()
 		{
-			if (User.Instance.IncludeModule(MODULES.Receivables))
+			if (User.Instance.IncludeModule(MODULES.CEN))
 			{ 
                 ListItemNodes receivables = new ListItemNodes(TerminologyBridge.Create().Shortcuts_AREntryText, 0, (int)ShortcutGroup.Receivables);
 				if (User.Instance.CanViewCustomerLedger())
@@ -290,7 +290,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
         /// </summary>
         private void AddEmployeeLinks()
 		{
-			if(User.Instance.IncludeModule(MODULES.Payroll))
+			if(User.Instance.IncludeModule(MODULES.MEN))
 			{
 				ListItemNodes employees = new ListItemNodes(SimplyLanguage.Instance.GetString("net_Shortcuts","SC_EMP"), 0, (int)ShortcutGroup.Employees);
 				if(User.Instance.CanViewEmployeeLedger())
@@ -317,7 +317,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 		/// </summary>
 		private void AddInventoryLinks()
 		{
-			if(User.Instance.IncludeModule(MODULES.Inventory))
+			if(User.Instance.IncludeModule(MODULES.INVENT))
 			{
 				ListItemNodes inventory = new ListItemNodes(SimplyLanguage.Instance.GetString("RptCenter","RPTCENTERNAMEGRP_INVENTORY"), 0, (int)ShortcutGroup.Inventory);
 				if(User.Instance.CanViewInventoryLedger())
@@ -349,7 +349,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 		/// </summary>
 		private void AddProjectLinks()
 		{
-			if(User.Instance.IncludeModule(MODULES.Projects))
+			if(User.Instance.IncludeModule(MODULES.JEN))
 			{
 				ListItemNodes projects = new ListItemNodes(SimplyLanguage.Instance.GetString("net_Shortcuts","SC_JEN"), 0, (int)ShortcutGroup.Projects);
 				if(User.Instance.CanViewProjectLedger())
@@ -429,18 +429,18 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 		/// </summary>
 		private void AddTimeBillingLinks()
 		{
-			if(User.Instance.IncludeModule(MODULES.TimeBilling))
+			if(User.Instance.IncludeModule(MODULES.TIM))
 			{
-				if (User.Instance.IncludeModule(MODULES.Receivables) || User.Instance.IncludeModule(MODULES.Payroll))
+				if (User.Instance.IncludeModule(MODULES.CEN) || User.Instance.IncludeModule(MODULES.MEN))
 				{
                     ListItemNodes timebilling = new ListItemNodes(SimplyLanguage.Instance.GetString("net_Shortcuts", "SC_TIM"), 0, (int)ShortcutGroup.TimeBilling);
 					if (User.Instance.CanViewTimeBillingJournal())
 						timebilling.ChildItems.AddOneItem(new ListItemNodes(SimplyLanguage.Instance.GetString("net_Shortcuts","TIMESLP"), (int)SCItems.TimeSlips, (int)ShortcutGroup.TimeBilling));
 					if (User.Instance.CanEditTimeBillingJournal())
 					{
-						if(User.Instance.IncludeModule(MODULES.Receivables))
+						if(User.Instance.IncludeModule(MODULES.CEN))
 							timebilling.ChildItems.AddOneItem(new ListItemNodes(SimplyLanguage.Instance.GetString("net_Shortcuts","INV_TIM"), (int)SCItems.CreateInvoiceTime, (int)ShortcutGroup.TimeBilling));
-						if(User.Instance.IncludeModule(MODULES.Payroll))
+						if(User.Instance.IncludeModule(MODULES.MEN))
 							timebilling.ChildItems.AddOneItem(new ListItemNodes(SimplyLanguage.Instance.GetString("net_Shortcuts","EMP_TIM"), (int)SCItems.CreatePayrollTime, (int)ShortcutGroup.TimeBilling));
                         timebilling.ChildItems.AddOneItem(new ListItemNodes(SimplyLanguage.Instance.GetString("net_Shortcuts", "CRT_TIM"), (int)SCItems.CreateTime, (int)ShortcutGroup.TimeBilling));
 					}
@@ -687,7 +687,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				 m_reportNode.ChildItems.AddOneItem(accounts);
 
 
-            if (User.Instance.IncludeModule(MODULES.Receivables))
+            if (User.Instance.IncludeModule(MODULES.CEN))
 			{
 				// The Receivables group is created only when at least one of its three visibility
 				// flags is set, so it is never empty.
@@ -742,7 +742,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				}
 			}
 
-			if (User.Instance.IncludeModule(MODULES.Payables))
+			if (User.Instance.IncludeModule(MODULES.VEN))
 			{
 				if (	ReportSecurityUtil.ReportCenterVendorListVisible 
 						|| ReportSecurityUtil.ReportCenterPayablesVisible 
@@ -783,7 +783,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 					m_reportNode.ChildItems.AddOneItem(vendors);
 				}
 			}
-			if (User.Instance.IncludeModule(MODULES.Inventory))
+			if (User.Instance.IncludeModule(MODULES.INVENT))
 			{
 				if (ReportSecurityUtil.ReportCenterInventoryReportVisible || ReportSecurityUtil.ReportCenterInventoryListVisible)
 				{
@@ -822,7 +822,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 					m_reportNode.ChildItems.AddOneItem(inventory);
 				}
 			}
-			if (User.Instance.IncludeModule(MODULES.Payroll))
+			if (User.Instance.IncludeModule(MODULES.MEN))
 			{
 				if (ReportSecurityUtil.ReportCenterPayrollReportVisible || ReportSecurityUtil.ReportCenterEmployeeListVisible)
 				{
@@ -888,7 +888,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 			{
 				// Time and billing reports need Receivables or Payroll, as the time-billing task
 				// links also do.
-				if (User.Instance.IncludeModule(MODULES.Receivables) || User.Instance.IncludeModule(MODULES.Payroll))
+				if (User.Instance.IncludeModule(MODULES.CEN) || User.Instance.IncludeModule(MODULES.MEN))
 				{
                     ListItemNodes timeAndBilling = new ListItemNodes(SimplyLanguage.Instance.GetString("RptCenter", "RPTCENTERNAMEGRP_TIMEBILL"), 0, (int)ShortcutGroup.Reports);
 					//'Billing
@@ -959,7 +959,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				}
 				if (ReportSecurityUtil.ReportCenterRCTimeBillingeportVisible)
 				{
-					if (User.Instance.IncludeModule(MODULES.Receivables) || User.Instance.IncludeModule(MODULES.Payroll))
+					if (User.Instance.IncludeModule(MODULES.CEN) || User.Instance.IncludeModule(MODULES.MEN))
 					{
 						recurring.ChildItems.AddOneItem(new ListItemNodes(SimplyLanguage.Instance.GetString("RptCenter", "RPTCENTERNAME_RCENT_TIMESLIPS"), 437, (int)ShortcutGroup.Reports));
 					}

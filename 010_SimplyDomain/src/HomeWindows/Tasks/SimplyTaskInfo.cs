@@ -110,7 +110,7 @@ namespace Simply.Domain.HomeWindows.Tasks
         public SimplyJournalTaskInfo()
             : base("", "", SIMPLY_BOOK_ID.SIMPLY_UNKNOWN, -1)
         {
-            m_moduleId = MODULES.UNDEFINED;
+            m_moduleId = MODULES.MYBUS;
         }
 
         public SimplyJournalTaskInfo(string fileName, string strId, SIMPLY_BOOK_ID bookId, MODULES moduleId, int lId)

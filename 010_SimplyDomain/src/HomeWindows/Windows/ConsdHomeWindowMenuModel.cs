@@ -99,7 +99,7 @@ namespace Simply.Domain.HomeWindows.Windows
         /// </summary>
         public bool MgmtReportVisible
         {
-            get { return User.Instance.IncludeModule(MODULES.AccountingModule); }
+            get { return User.Instance.IncludeModule(MODULES.GEN); }
         }
         public bool GeneralMgmtEnabled
         {

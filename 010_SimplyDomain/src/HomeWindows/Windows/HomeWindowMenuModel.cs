@@ -90,7 +90,7 @@ namespace Simply.Domain.HomeWindows.Windows
         {
             // Visible only when the accounting module is installed; the Entre model overrides this
             // to always be true.
-            get { return User.Instance.IncludeModule(MODULES.AccountingModule); }
+            get { return User.Instance.IncludeModule(MODULES.GEN); }
             set { }
         }
 
@@ -120,9 +120,9 @@ namespace Simply.Domain.HomeWindows.Windows
             {
                 // Shown if the user can edit the ledger of at least one installed module; the
                 // account ledger check stands alone without a module test.
-                return (User.Instance.IncludeModule(MODULES.PayablesModule) && User.Instance.CanEditVendorLedger()) ||
-                            (User.Instance.IncludeModule(MODULES.ReceivablesModule) && User.Instance.CanEditCustomerLedger()) ||
-                            (User.Instance.IncludeModule(MODULES.PayrollModule) && User.Instance.CanEditEmployeeLedger()) ||
+                return (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanEditVendorLedger()) ||
+                            (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanEditCustomerLedger()) ||
+                            (User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanEditEmployeeLedger()) ||
                             User.Instance.CanEditAccountLedger(); // Account ledger editable if any module that uses the account ledger is on
             }
             set { }
@@ -157,20 +157,20 @@ namespace Simply.Domain.HomeWindows.Windows
 						!SAHomeWindow.IsBookOpened((int)BOOKS_OPENED.PRIOR_YEAR_SALES_JRNL)) ||
 						(!SAHomeWindow.IsBookOpened((int)BOOKS_OPENED.RECEIPTS_JRNL) &&
 						!SAHomeWindow.IsBookOpened((int)BOOKS_OPENED.PRIOR_YEAR_RECEIPTS_JRNL))) &&
-						(User.Instance.IncludeModule(MODULES.AccountingModule) && User.Instance.CanEditGeneralJournals() ||
-						User.Instance.IncludeModule(MODULES.PayablesModule) && User.Instance.CanEditPurchaseJournal() ||
-						User.Instance.IncludeModule(MODULES.PayablesModule) && User.Instance.CanEditPaymentJournal() ||
-						User.Instance.IncludeModule(MODULES.ReceivablesModule) && User.Instance.CanEditSalesJournal() ||
-						User.Instance.IncludeModule(MODULES.ReceivablesModule) && User.Instance.CanEditReceiptsJournal() ||
-						User.Instance.IncludeModule(MODULES.InventoryModule) && User.Instance.CanEditInventoryJournals() ||
-						User.Instance.IncludeModule(MODULES.PayrollModule) && User.Instance.CanEditPayrollJournals());
+						(User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanEditGeneralJournals() ||
+						User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanEditPurchaseJournal() ||
+						User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanEditPaymentJournal() ||
+						User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanEditSalesJournal() ||
+						User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanEditReceiptsJournal() ||
+						User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanEditInventoryJournals() ||
+						User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanEditPayrollJournals());
             }
             set { }
         }
 
         public bool ModifyAcctWizardVisible
         {
-            get { return User.Instance.IncludeModule(MODULES.AccountingModule); }
+            get { return User.Instance.IncludeModule(MODULES.GEN); }
             set { }
         }
 

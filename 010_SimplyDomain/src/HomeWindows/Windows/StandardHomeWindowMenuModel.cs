@@ -42,7 +42,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool UploadDDVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -106,14 +106,14 @@ namespace Simply.Domain.HomeWindows.Windows
 		{
 			// This overrides the base visibility. General or payroll alone is enough to show
 			// e-filing.
-			get { return User.Instance.IncludeModule(MODULES.GENERAL) || User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.GEN) || User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
 		//-ExpT4Visible
 		public bool ExpT4Visible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -134,7 +134,7 @@ namespace Simply.Domain.HomeWindows.Windows
 		//-ExpRL1Visible
 		public bool ExpRL1Visible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -230,25 +230,25 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool AdviceVenVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
 			set { }
 		}
 
 		public bool AdviceCenVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
 		public bool AdviceMenVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
 		public bool AdviceInvVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.INVENTORY); }
+			get { return User.Instance.IncludeModule(MODULES.INVENT); }
 			set { }
 		}
 
@@ -266,7 +266,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ClearDDVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -280,7 +280,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ClearPaychequeVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -296,7 +296,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			{
 				// This lookup is shown only when the purchase module is included and invoice
 				// lookup is turned on in company settings.
-				return User.Instance.IncludeModule(MODULES.PURCHASE)
+				return User.Instance.IncludeModule(MODULES.VEN)
 					&& CompOther.Instance.EnableInvoiceLookup;
 			}
 			set { }
@@ -315,7 +315,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ClearRemittanceLUVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
             set { }
 		}
 
@@ -336,7 +336,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			{
 				// The time-slip module alone is not enough; the edition must also expose the
 				// time-slip menu.
-				return User.Instance.IncludeModule(MODULES.TIME_SLIPS)
+				return User.Instance.IncludeModule(MODULES.TIM)
 					&& VersionFactoryDomain.Instance.TimeSlipMenuVisible;
     		}
 			set { }
@@ -372,7 +372,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ClearITLUVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.INVENTORY); }
+			get { return User.Instance.IncludeModule(MODULES.INVENT); }
 			set { }
 		}
 
@@ -418,7 +418,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ClearPurInvLUVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
 			set { }
 		}
 
@@ -435,7 +435,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ClearSalesInvLUVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -517,8 +517,8 @@ namespace Simply.Domain.HomeWindows.Windows
 			{
                 // The tax report and paid-transaction parents appear with either purchase or
                 // sales. Each vendor or customer child item then needs its own module.
-                return User.Instance.IncludeModule(MODULES.PURCHASE)
-                    || User.Instance.IncludeModule(MODULES.SALE);
+                return User.Instance.IncludeModule(MODULES.VEN)
+                    || User.Instance.IncludeModule(MODULES.CEN);
 			}
 			set { }
 		}
@@ -538,15 +538,15 @@ namespace Simply.Domain.HomeWindows.Windows
 		{
 			get
 			{
-                return User.Instance.IncludeModule(MODULES.PURCHASE)
-                    || User.Instance.IncludeModule(MODULES.SALE);
+                return User.Instance.IncludeModule(MODULES.VEN)
+                    || User.Instance.IncludeModule(MODULES.CEN);
 			}
 			set { }	
 		}
 
 		public bool ClearPaidVendTransVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
 			set { }
 	
 		}
@@ -564,7 +564,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ClearPaidCustTransVisible
 		{
-            get { return User.Instance.IncludeModule(MODULES.SALE); }
+            get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 			
 		}
@@ -617,8 +617,8 @@ namespace Simply.Domain.HomeWindows.Windows
 				return User.Instance.IsFullAccessAndExclusive()
 					&& !SAMisc.IsWindowOpen()
 					&& ((VersionFactoryDomain.Instance.VendorAndCustomerMergeEnabled
-						 && (User.Instance.IncludeModule(MODULES.PURCHASE) || User.Instance.IncludeModule(MODULES.SALE)))
-						|| (AccountantEdFactoryDomain.Instance.AccountantEdition && (User.Instance.IncludeModule(MODULES.GENERAL) || User.Instance.IncludeModule(MODULES.PURCHASE) || User.Instance.IncludeModule(MODULES.SALE))));
+						 && (User.Instance.IncludeModule(MODULES.VEN) || User.Instance.IncludeModule(MODULES.CEN)))
+						|| (AccountantEdFactoryDomain.Instance.AccountantEdition && (User.Instance.IncludeModule(MODULES.GEN) || User.Instance.IncludeModule(MODULES.VEN) || User.Instance.IncludeModule(MODULES.CEN))));
 			}
 			set { }
 		}
@@ -626,7 +626,7 @@ namespace Simply.Domain.HomeWindows.Windows
 		public bool UpdateEmpClaimVisible
 		{
 			get
-				{ return User.Instance.IncludeModule(MODULES.PAYROLL); }
+				{ return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -682,7 +682,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
         public bool UnpaidPurByAgeVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
 			set { }
 		}
 
@@ -700,7 +700,7 @@ namespace Simply.Domain.HomeWindows.Windows
 		{
 			get
 			{
-                return User.Instance.IncludeModule(MODULES.PURCHASE);
+                return User.Instance.IncludeModule(MODULES.VEN);
 			}
 			set { }
 		}
@@ -717,7 +717,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool UnpaidSalsByAgeVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -729,7 +729,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool UnpaidSalesByCustVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -741,7 +741,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool SalesSalesDueVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -757,8 +757,8 @@ namespace Simply.Domain.HomeWindows.Windows
 			{
 				// The combined sales-due versus purchases graph needs both modules, and when shown
 				// it also needs both report rights to be enabled.
-				return User.Instance.IncludeModule(MODULES.PURCHASE)
-					&& User.Instance.IncludeModule(MODULES.SALE);
+				return User.Instance.IncludeModule(MODULES.VEN)
+					&& User.Instance.IncludeModule(MODULES.CEN);
 			}
 			set { }
 		}	
@@ -780,7 +780,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			{
                 // Budget graphs need the general module and GL budgeting. Project budgeting alone
                 // does not show them.
-                return User.Instance.IncludeModule(MODULES.GENERAL)
+                return User.Instance.IncludeModule(MODULES.GEN)
 					&& CompOther.Instance.BudgetGL;
 			}
 			set { }
@@ -802,7 +802,7 @@ namespace Simply.Domain.HomeWindows.Windows
 		{
 			get
 			{
-                return User.Instance.IncludeModule(MODULES.GENERAL)
+                return User.Instance.IncludeModule(MODULES.GEN)
                     && CompOther.Instance.BudgetGL;
 			}
 			set { }
@@ -822,7 +822,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool RevAccountVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.GENERAL); }
+			get { return User.Instance.IncludeModule(MODULES.GEN); }
 			set { }
 		}
 
@@ -840,7 +840,7 @@ namespace Simply.Domain.HomeWindows.Windows
 		{
 			get
 			{
-                return User.Instance.IncludeModule(MODULES.GENERAL);
+                return User.Instance.IncludeModule(MODULES.GEN);
 			}
 			set { }
 		}
@@ -859,7 +859,7 @@ namespace Simply.Domain.HomeWindows.Windows
 		{
 			get
 			{
-                return User.Instance.IncludeModule(MODULES.GENERAL);
+                return User.Instance.IncludeModule(MODULES.GEN);
 			}
 			set { }
 		}
@@ -879,7 +879,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
                 // The comparison graph needs last year's fiscal data to exist in the company.
-                return User.Instance.IncludeModule(MODULES.GENERAL)
+                return User.Instance.IncludeModule(MODULES.GEN)
 					&& CompOther.Instance.HaveLYFiscal;
 			}
 			set { }
@@ -1675,14 +1675,14 @@ namespace Simply.Domain.HomeWindows.Windows
 				// Unpaid-entry reports exist only under cash accounting, and they need purchase or
 				// sales. Each child item then also checks its own module.
 				return CompOther.Instance.IsCashAccounting
-					&& (User.Instance.IncludeModule(MODULES.PURCHASE) || User.Instance.IncludeModule(MODULES.SALE));
+					&& (User.Instance.IncludeModule(MODULES.VEN) || User.Instance.IncludeModule(MODULES.CEN));
 			}
 			set { }
 		}
 
 		public bool UnpaidPurchaseVisible
 		{
-			get { return UnpaidEntriesVisible && User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return UnpaidEntriesVisible && User.Instance.IncludeModule(MODULES.VEN); }
 			set{ }
 		}
 
@@ -1694,7 +1694,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool UnpaidSalesVisible
 		{
-			get{ return UnpaidEntriesVisible && User.Instance.IncludeModule(MODULES.SALE); }
+			get{ return UnpaidEntriesVisible && User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -1734,7 +1734,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return User.Instance.CanEditPurchaseJournal()
-					&& User.Instance.IncludeModule(MODULES.PURCHASE)
+					&& User.Instance.IncludeModule(MODULES.VEN)
 					&& CompVC.Instance.BatchPurOrders;
 			}
 		}
@@ -1751,7 +1751,7 @@ namespace Simply.Domain.HomeWindows.Windows
 				// Payment cheque batches share the BatchCheques setting with the payroll cheque
 				// and direct-deposit stub batches. Turning it off hides all of them together.
 				return User.Instance.CanEditPaymentJournal()
-					&& User.Instance.IncludeModule(MODULES.PURCHASE)
+					&& User.Instance.IncludeModule(MODULES.VEN)
 					&& CompVC.Instance.BatchCheques;
 			}
 		}
@@ -1766,7 +1766,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return User.Instance.CanEditSalesJournal()
-					&& User.Instance.IncludeModule(MODULES.SALE)
+					&& User.Instance.IncludeModule(MODULES.CEN)
 					&& CompVC.Instance.BatchSalesInvcs;
 			}
 		}
@@ -1783,7 +1783,7 @@ namespace Simply.Domain.HomeWindows.Windows
 				// Packing-slip batches need batch printing on and the packing-slip hide setting
 				// off.
 				return User.Instance.CanEditSalesJournal()
-					&& User.Instance.IncludeModule(MODULES.SALE)
+					&& User.Instance.IncludeModule(MODULES.CEN)
 					&& CompVC.Instance.BatchPSlp
 					&& !CompVC.Instance.HidePSlpC;
 			}
@@ -1799,7 +1799,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return User.Instance.CanEditSalesJournal()
-					&& User.Instance.IncludeModule(MODULES.SALE)
+					&& User.Instance.IncludeModule(MODULES.CEN)
 					&& CompVC.Instance.BatchSalesOrders;
 			}
 		}
@@ -1814,7 +1814,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return User.Instance.CanEditSalesJournal()
-					&& User.Instance.IncludeModule(MODULES.SALE)
+					&& User.Instance.IncludeModule(MODULES.CEN)
 					&& CompVC.Instance.BatchSalesQuotes;
 			}
 		}
@@ -1829,7 +1829,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return User.Instance.CanEditReceiptsJournal()
-					&& User.Instance.IncludeModule(MODULES.SALE)
+					&& User.Instance.IncludeModule(MODULES.CEN)
                     && CompVC.Instance.BatchReceipts;
 			}
 		}
@@ -1844,7 +1844,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return User.Instance.CanEditPayrollJournals()
-					&& User.Instance.IncludeModule(MODULES.PAYROLL)
+					&& User.Instance.IncludeModule(MODULES.MEN)
 					&& CompVC.Instance.BatchCheques;
 			}
 		}
@@ -1862,8 +1862,8 @@ namespace Simply.Domain.HomeWindows.Windows
 				// payroll.
 				return User.Instance.CanEditPaymentJournal()
 					&& User.Instance.CanEditPayrollJournals()
-					&& User.Instance.IncludeModule(MODULES.PURCHASE)
-					&& User.Instance.IncludeModule(MODULES.PAYROLL)
+					&& User.Instance.IncludeModule(MODULES.VEN)
+					&& User.Instance.IncludeModule(MODULES.MEN)
 					&& CompVC.Instance.BatchCheques;
 			}
 		}
@@ -1878,7 +1878,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return User.Instance.CanEditPayrollJournals()
-					&& User.Instance.IncludeModule(MODULES.PAYROLL)
+					&& User.Instance.IncludeModule(MODULES.MEN)
 					&& CompVC.Instance.BatchCheques;
 			}
 		}
@@ -1908,16 +1908,16 @@ namespace Simply.Domain.HomeWindows.Windows
 			{
 				// Mailing labels appear when any of purchase, sales or payroll is included. Each
 				// label item is then enabled by the matching ledger report right.
-				return User.Instance.IncludeModule(MODULES.PURCHASE)
-					|| User.Instance.IncludeModule(MODULES.SALE)
-					|| User.Instance.IncludeModule(MODULES.PAYROLL);
+				return User.Instance.IncludeModule(MODULES.VEN)
+					|| User.Instance.IncludeModule(MODULES.CEN)
+					|| User.Instance.IncludeModule(MODULES.MEN);
 			}
 			set { }
 		}
 
 		public bool VendLabelVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
 			set { }
 		}
 
@@ -1926,7 +1926,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return VendLabelVisible
-					&& User.Instance.IncludeModule(MODULES.PURCHASE)
+					&& User.Instance.IncludeModule(MODULES.VEN)
 					&& User.Instance.CanReportVendorLedger();
 			}
 			set { }
@@ -1934,7 +1934,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool CustLabelVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -1943,7 +1943,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return CustLabelVisible
-					&& User.Instance.IncludeModule(MODULES.SALE)
+					&& User.Instance.IncludeModule(MODULES.CEN)
 					&& User.Instance.CanReportCustomerLedger();
 			}
 			set { }
@@ -1951,7 +1951,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool EmpLabelVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -1960,7 +1960,7 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
 				return EmpLabelVisible
-					&& User.Instance.IncludeModule(MODULES.PAYROLL)
+					&& User.Instance.IncludeModule(MODULES.MEN)
 					&& User.Instance.CanReportEmployeeLedger();
 			}
 			set { }
@@ -1973,12 +1973,12 @@ namespace Simply.Domain.HomeWindows.Windows
 			get
 			{
                 // Management reports appear when any of the six modules is included.
-                return User.Instance.IncludeModule(MODULES.GENERAL)
-					|| User.Instance.IncludeModule(MODULES.PURCHASE)
-					|| User.Instance.IncludeModule(MODULES.SALE)
-					|| User.Instance.IncludeModule(MODULES.PAYROLL)
-					|| User.Instance.IncludeModule(MODULES.INVENTORY)
-					|| User.Instance.IncludeModule(MODULES.PROJECTS);
+                return User.Instance.IncludeModule(MODULES.GEN)
+					|| User.Instance.IncludeModule(MODULES.VEN)
+					|| User.Instance.IncludeModule(MODULES.CEN)
+					|| User.Instance.IncludeModule(MODULES.MEN)
+					|| User.Instance.IncludeModule(MODULES.INVENT)
+					|| User.Instance.IncludeModule(MODULES.JEN);
 			}
 			set { }
 		}
@@ -1994,11 +1994,11 @@ namespace Simply.Domain.HomeWindows.Windows
 				if (MgmtReportVisible)
 				{
 					if (User.Instance.CanReportGeneralJournals() ||
-						(User.Instance.IncludeModule(MODULES.PURCHASE) && User.Instance.CanReportVendorLedger())
-					|| (User.Instance.IncludeModule(MODULES.SALE) && User.Instance.CanReportCustomerLedger())
-					|| (User.Instance.IncludeModule(MODULES.PAYROLL) && User.Instance.CanReportEmployeeLedger())
-					|| (User.Instance.IncludeModule(MODULES.INVENTORY) && User.Instance.CanReportInventoryLedger())
-					|| (User.Instance.IncludeModule(MODULES.PROJECTS) && User.Instance.CanReportProjectLedger()))
+						(User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportVendorLedger())
+					|| (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportCustomerLedger())
+					|| (User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanReportEmployeeLedger())
+					|| (User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanReportInventoryLedger())
+					|| (User.Instance.IncludeModule(MODULES.JEN) && User.Instance.CanReportProjectLedger()))
 						return true;
 				}
 				return false;
@@ -2008,7 +2008,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool GeneralMgmtVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.GENERAL); }
+			get { return User.Instance.IncludeModule(MODULES.GEN); }
 			set { }
 		}
 
@@ -2020,7 +2020,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool PayableMgmtVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
 			set { }
 		}
 
@@ -2032,7 +2032,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool RecMgmtVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -2044,7 +2044,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool PayrollMgmtVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -2056,7 +2056,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool InventMgmtVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.INVENTORY); }
+			get { return User.Instance.IncludeModule(MODULES.INVENT); }
 			set { }
 		}
 
@@ -2068,7 +2068,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool ProjectMgmtVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PROJECTS); }
+			get { return User.Instance.IncludeModule(MODULES.JEN); }
 			set { }
 		}
 
@@ -2165,11 +2165,11 @@ namespace Simply.Domain.HomeWindows.Windows
 				// History stays visible while any included module is not yet marked ready. A
 				// module the user lacks never keeps it visible, even when that module's Ready flag
 				// is false.
-				return (User.Instance.IncludeModule(MODULES.GENERAL) && !Company.Instance.ReadyGEN)
-					|| (User.Instance.IncludeModule(MODULES.PURCHASE) && !Company.Instance.ReadyVEN)
-					|| (User.Instance.IncludeModule(MODULES.SALE) && !Company.Instance.ReadyCEN)
-					|| (User.Instance.IncludeModule(MODULES.PAYROLL) && !Company.Instance.ReadyMEN)
-					|| (User.Instance.IncludeModule(MODULES.INVENTORY) && !Company.Instance.ReadyINV);
+				return (User.Instance.IncludeModule(MODULES.GEN) && !Company.Instance.ReadyGEN)
+					|| (User.Instance.IncludeModule(MODULES.VEN) && !Company.Instance.ReadyVEN)
+					|| (User.Instance.IncludeModule(MODULES.CEN) && !Company.Instance.ReadyCEN)
+					|| (User.Instance.IncludeModule(MODULES.MEN) && !Company.Instance.ReadyMEN)
+					|| (User.Instance.IncludeModule(MODULES.INVENT) && !Company.Instance.ReadyINV);
 			}
 			set { }
 		}
@@ -2205,7 +2205,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool EnterGenHistoryVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.GENERAL); }
+			get { return User.Instance.IncludeModule(MODULES.GEN); }
 			set { }
 		}
 
@@ -2227,7 +2227,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool EnterPayHistoryVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PURCHASE); }
+			get { return User.Instance.IncludeModule(MODULES.VEN); }
 			set { }
 		}
 
@@ -2246,7 +2246,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool EnterRecHistoryVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.SALE); }
+			get { return User.Instance.IncludeModule(MODULES.CEN); }
 			set { }
 		}
 
@@ -2265,7 +2265,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool EnterPrlHistoryVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.PAYROLL); }
+			get { return User.Instance.IncludeModule(MODULES.MEN); }
 			set { }
 		}
 
@@ -2284,7 +2284,7 @@ namespace Simply.Domain.HomeWindows.Windows
 
 		public bool EnterInvHistoryVisible
 		{
-			get { return User.Instance.IncludeModule(MODULES.INVENTORY); }
+			get { return User.Instance.IncludeModule(MODULES.INVENT); }
 			set { }
 		}
 

@@ -45,7 +45,7 @@ namespace Simply.Domain.Journals.APARJournals
 		/// </summary>
 		public override MODULES ModuleID
 		{
-			get { return MODULES.AP; }
+			get { return MODULES.VEN; }
 		}
 		#endregion
 

@@ -40,7 +40,7 @@ namespace Simply.Domain.Journals.APARJournals
 		/// </summary>
 		public override MODULES ModuleID
 		{
-			get { return MODULES.AR; }
+			get { return MODULES.CEN; }
 		}
 		#endregion
 

@@ -4446,7 +4446,7 @@ namespace Simply.Domain.Journals.APARJournals
                 string comment = SimplyLanguage.Instance.GetString("Adjust", "ADJ_ADJINVCOMM");
                 editAsse.DateComment2 = JourEditRec.DateComment2;
                 editAsse.Comment2 = JourEditRec.Comment2;
-                if (!ConvertJourEditToEntry(editAsse, MODULES.INVTMODULE, JOURNALTYPES.SALESJOURNAL,
+                if (!ConvertJourEditToEntry(editAsse, MODULES.INVENT, JOURNALTYPES.SALESJOURNAL,
                     this.StringSourceForPost, comment, -1, PMNT_CLASS.PMNT_PAID, false))
                 {
                     return false;

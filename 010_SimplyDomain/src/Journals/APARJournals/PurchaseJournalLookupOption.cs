@@ -106,7 +106,7 @@ namespace Simply.Domain.Journals.APARJournals
         /// </summary>
         public override MODULES Module
         {
-            get { return MODULES.PJ; }
+            get { return MODULES.JEN; }
         }
         #endregion
 

@@ -78,7 +78,7 @@ namespace Simply.Domain.Journals.APARJournals
 			get { return SimplyLanguage.Instance.GetString("Invtrack", "ITLK_VIEW_ARINV"); }
 		}
 
-        public override MODULES Module { get { return MODULES.M_AR; } }
+        public override MODULES Module { get { return MODULES.CEN; } }
 
 		protected override bool DefaultSortDescending
 		{

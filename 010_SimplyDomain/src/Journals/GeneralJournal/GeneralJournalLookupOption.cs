@@ -90,7 +90,7 @@ namespace Simply.Domain.Journals.GeneralJournal
 
         public override MODULES Module
         {
-            get { return MODULES.MODULE_GJ; }
+            get { return MODULES.GEN; }
         }
 
         public override string GroupTitle

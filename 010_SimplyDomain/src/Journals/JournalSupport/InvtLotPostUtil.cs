@@ -359,7 +359,7 @@ namespace Simply.Domain.Journals.JournalSupport
 				// because no conversion applies.
 				journalEdit.ExchRate    = 0;
 				comment                 = SimplyLanguage.Instance.GetString("Adjust", "ADJ_ADJINVCOMM");
-				if (!m_journal.ConvertJourEditToEntry(journalEdit, MODULES.INVENTORY,
+				if (!m_journal.ConvertJourEditToEntry(journalEdit, MODULES.INVENT,
 					JOURNALTYPES.GENERAL, source, comment, -1, PMNT_CLASS.CLASS1, false))
 					return false;
 

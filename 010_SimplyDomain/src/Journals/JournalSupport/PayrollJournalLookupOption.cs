@@ -38,7 +38,7 @@ namespace Simply.Domain.Journals.JournalSupport
             get
             {
                 // The account list is filtered to employees.
-                return MODULES.EMPLOYEE_MODULE;
+                return MODULES.MEN;
             }
         }
 

@@ -239,7 +239,7 @@ namespace Simply.Domain.Ledgers.VendorLedger
 
 		protected override int GetModule
 		{
-			get { return (int)MODULES.IDS_VEN; }
+			get { return (int)MODULES.VEN; }
 		}
 
 		protected VendorLedRec CurrentVendorLedRec
@@ -396,7 +396,7 @@ namespace Simply.Domain.Ledgers.VendorLedger
 				// only.
 				bool clrOK = ((VCDataService)LedgerDataService).ClearMarkITByDates(
 					CurrentVendorLedRec.ID,
-					MODULES.IDS_VEN,
+					MODULES.VEN,
 					Company.Instance.ITLstClr,  // the earliest date last cleared
 					SimplyBaseDate.EDATE, // Dates to clear are unknown. (It depends how old the last clear date is).
 					(int)TransactionType.ttVenInvoice); // only apply to invocies because we also use payment to match.

@@ -285,7 +285,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			SIMPLY_BOOK_ID rptBookId;
 			switch (module)
 			{
-				case MODULES.GenJour: //General Journal
+				case MODULES.GEN: //General Journal
 					if (jourType == JOURNALTYPES.REGULAR)
 					{
 						// Q3890: because we are using CEntryReport :: EntryReportSort, we need to use IT_Recorded book type
@@ -296,10 +296,10 @@ namespace Simply.Domain.Reports.JourEntriesReports
 						rptBookId = SIMPLY_BOOK_ID.R_SYS_ENTYS;
 					}
 					break;
-				case MODULES.Timeslip: //Time and Billing
+				case MODULES.TIM: //Time and Billing
 					rptBookId = SIMPLY_BOOK_ID.R_VI_RECORD;
 					break;
-				case MODULES.Receivables:
+				case MODULES.CEN:
 					if (jourType == JOURNALTYPES.SALES)
 					{
 						rptBookId = SIMPLY_BOOK_ID.R_SALS_INVS;
@@ -309,7 +309,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 						rptBookId = SIMPLY_BOOK_ID.R_POST_RCPTS;
 					}
 					break;
-				case MODULES.Payables:
+				case MODULES.VEN:
 					if (jourType == JOURNALTYPES.PURCHASE)
 					{
 						rptBookId = SIMPLY_BOOK_ID.R_PURC_INVS;
@@ -319,10 +319,10 @@ namespace Simply.Domain.Reports.JourEntriesReports
 						rptBookId = SIMPLY_BOOK_ID.R_BILL_PMTS;
 					}
 					break;
-				case MODULES.Checkbook:
+				case MODULES.JOURN:
 					rptBookId = SIMPLY_BOOK_ID.R_DAIL_RECO;
 					break;
-				case MODULES.Payroll:
+				case MODULES.MEN:
 					if (jourType == JOURNALTYPES.PAYROLL)
 					{
 						rptBookId = SIMPLY_BOOK_ID.R_PAY_RUN;

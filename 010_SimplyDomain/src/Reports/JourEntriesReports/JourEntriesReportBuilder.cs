@@ -349,7 +349,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			DrillDownInfo retVal = null;
 			// Payroll drill-down asks for history whenever the entry year differs from the current
 			// calendar year. JEDate must have a value here.
-			if (rptRecord.JEModule == (int)MODULES.Payroll)
+			if (rptRecord.JEModule == (int)MODULES.MEN)
 			{
 				retVal = new DrillDownToEmployeeDetail(rptRecord.RecId, (rptRecord.JEDate.Value.Year != CompOther.Instance.CurrentCalendarYear));
 			}
@@ -583,7 +583,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 
 		private DrillDownInfo CreateJourHeaderLineDrillDownInfo(JourEntriesRptRecord rptRecord)
 		{
-			if (rptRecord.JEModule == (int)MODULES.Payroll)
+			if (rptRecord.JEModule == (int)MODULES.MEN)
 			{
 				return new DrillDownToEmployeeDetail(rptRecord.RecId, (rptRecord.JEDate.Value.Year != CompOther.Instance.CurrentCalendarYear));
 			}

@@ -187,7 +187,7 @@ namespace Simply.Domain.Reports.ProjectReports
                                 payType = (int)ARReportType.ARPayment;
                             }
                             //don't yet support drilldown to sale reports
-                            else if (line.Module == (int)MODULES.ACC_REC || line.Module == (int)MODULES.INVENT)
+                            else if (line.Module == (int)MODULES.CEN || line.Module == (int)MODULES.INVENT)
                             {
                                 return null;
                             }

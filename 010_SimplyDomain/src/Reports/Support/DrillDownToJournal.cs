@@ -102,34 +102,34 @@ namespace Simply.Domain.Reports.Support
             // The module is cast through short before being compared with the MODULES values.
             switch ((MODULES)((short)this.Module))
             {
-                case MODULES.GENERAL:
+                case MODULES.GEN:
                     if (!CheckViewJournal(SIMPLY_BOOK_ID.LEDGER))
                         return false;
                     break;
-                case MODULES.ACCTPAY:
+                case MODULES.VEN:
                     // Journal type 0 is checked against the payables book; any other type is
                     // checked against the purchase invoice book. Receivables follows the same
                     // pattern.
                     if (!CheckViewJournal((JournalType == 0) ? SIMPLY_BOOK_ID.ACCTPAY : SIMPLY_BOOK_ID.PURCH_INVC))
                         return false;
                     break;
-                case MODULES.ACCTREC:
+                case MODULES.CEN:
                     if (!CheckViewJournal((JournalType == 0) ? SIMPLY_BOOK_ID.ACCTREC : SIMPLY_BOOK_ID.SALE_INVC))
                         return false;
                     break;
-                case MODULES.PAYROLL:
+                case MODULES.MEN:
                     if (!CheckViewJournal(SIMPLY_BOOK_ID.PR_CHECK))
                         return false;
                     break;
-                case MODULES.INVENTORY:
+                case MODULES.INVENT:
                     if (!CheckViewJournal(SIMPLY_BOOK_ID.INV_TRANSFER))
                         return false;
                     break;
-                case MODULES.PURCHASE_ORDER:
+                case MODULES.JOURN:
                     if (!CheckViewJournal(SIMPLY_BOOK_ID.PO_PURCHASE_ORDER))
                         return false;
                     break;
-                case MODULES.CASH_DEPOSIT:
+                case MODULES.DSLIP:
                     if (!CheckViewJournal(SIMPLY_BOOK_ID.REG_DEPOSIT_SLIP))
                         return false;
                     break;

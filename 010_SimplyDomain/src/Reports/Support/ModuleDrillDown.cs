@@ -12,16 +12,16 @@ namespace Simply.Domain.Reports.Support
         {
             switch (module)
             {
-                case MODULES.ACCTPAY:
+                case MODULES.VEN:
                     return new VendorDrillDown();
-                case MODULES.ACCTREC:
+                case MODULES.CEN:
                     return new CustomerDrillDown();
-                case MODULES.INVENTORY:
+                case MODULES.INVENT:
                     return new InventoryDrillDown();
                 // The checking module maps to the employee drill-down.
-                case MODULES.CHECKING:
+                case MODULES.MEN:
                     return new EmployeeDrillDown();
-                case MODULES.CASH_DEPOSIT:
+                case MODULES.DSLIP:
                     return new DepositSlipDrillDown();
                 default:
                     return new AccountDrillDown();

@@ -20,7 +20,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GL);
+                bool temp = User.Instance.IncludeModule(MODULES.GEN);
                 return temp;
             }
             set
@@ -37,7 +37,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GL) && User.Instance.CanReportGeneralJournals();
+                bool temp = User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals();
                 return temp;
             }
             set
@@ -50,7 +50,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.GL) && User.Instance.CanReportGeneralJournals();
+                return User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals();
             }
             set
             {
@@ -62,7 +62,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.GL) && User.Instance.CanReportAccountLedger();
+                return User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportAccountLedger();
             }
             set
             {
@@ -158,12 +158,12 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GL) ||
-                        User.Instance.IncludeModule(MODULES.AP) ||
-                        User.Instance.IncludeModule(MODULES.AR) ||
-                        User.Instance.IncludeModule(MODULES.PR) ||
-                        User.Instance.IncludeModule(MODULES.INV) ||
-                        User.Instance.IncludeModule(MODULES.PJ);
+                bool temp = User.Instance.IncludeModule(MODULES.GEN) ||
+                        User.Instance.IncludeModule(MODULES.VEN) ||
+                        User.Instance.IncludeModule(MODULES.CEN) ||
+                        User.Instance.IncludeModule(MODULES.MEN) ||
+                        User.Instance.IncludeModule(MODULES.INVENT) ||
+                        User.Instance.IncludeModule(MODULES.JEN);
                         
                 return temp;
             }
@@ -181,11 +181,11 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GL) ||
-                        User.Instance.IncludeModule(MODULES.AP) ||
-                        User.Instance.IncludeModule(MODULES.AR) ||
-                        User.Instance.IncludeModule(MODULES.PR) ||
-                        User.Instance.IncludeModule(MODULES.INV);
+                bool temp = User.Instance.IncludeModule(MODULES.GEN) ||
+                        User.Instance.IncludeModule(MODULES.VEN) ||
+                        User.Instance.IncludeModule(MODULES.CEN) ||
+                        User.Instance.IncludeModule(MODULES.MEN) ||
+                        User.Instance.IncludeModule(MODULES.INVENT);
                         
                 return temp;
             }
@@ -220,11 +220,11 @@ namespace Simply.Domain.Reports.Support
             get
             {
                 return VersionFactoryDomain.Instance.GroupedListMenuVisible && 
-                                    (User.Instance.IncludeModule(MODULES.AP) ||
-                                     User.Instance.IncludeModule(MODULES.AR) || 
-                                     User.Instance.IncludeModule(MODULES.PR) || 
-                                     User.Instance.IncludeModule(MODULES.INV) ||
-                                     User.Instance.IncludeModule(MODULES.PJ));
+                                    (User.Instance.IncludeModule(MODULES.VEN) ||
+                                     User.Instance.IncludeModule(MODULES.CEN) || 
+                                     User.Instance.IncludeModule(MODULES.MEN) || 
+                                     User.Instance.IncludeModule(MODULES.INVENT) ||
+                                     User.Instance.IncludeModule(MODULES.JEN));
             }
             set
             {
@@ -236,7 +236,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GL);
+                bool temp = User.Instance.IncludeModule(MODULES.GEN);
                 return temp;
             }
             set
@@ -266,7 +266,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GL);
+                bool temp = User.Instance.IncludeModule(MODULES.GEN);
                 return temp;
             }
             set
@@ -291,7 +291,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.AP);
+                bool temp = User.Instance.IncludeModule(MODULES.VEN);
                 return temp;
             }
             set
@@ -319,7 +319,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.AR);
+                bool temp = User.Instance.IncludeModule(MODULES.CEN);
 
                 return temp;
             }
@@ -345,7 +345,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.PR);
+                bool temp = User.Instance.IncludeModule(MODULES.MEN);
                 return temp;
             }
             set
@@ -369,7 +369,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.INV);
+                bool temp = User.Instance.IncludeModule(MODULES.INVENT);
                 return temp;
             }
             set
@@ -393,7 +393,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.PJ);
+                bool temp = User.Instance.IncludeModule(MODULES.JEN);
                 return temp;
             }
             set
@@ -429,7 +429,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.AR);
+                bool temp = User.Instance.IncludeModule(MODULES.CEN);
                 return temp;
             }
             set
@@ -584,7 +584,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.AP);
+                bool temp = User.Instance.IncludeModule(MODULES.VEN);
 
                 return temp;
             }
@@ -598,7 +598,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPaymentJournal();
+                return User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPaymentJournal();
             }
             set
             {
@@ -765,8 +765,8 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return VersionFactoryDomain.Instance.ForecastAnalVisible && (User.Instance.IncludeModule(MODULES.GL) ||
-                            User.Instance.IncludeModule(MODULES.AR) || User.Instance.IncludeModule(MODULES.INV));
+                return VersionFactoryDomain.Instance.ForecastAnalVisible && (User.Instance.IncludeModule(MODULES.GEN) ||
+                            User.Instance.IncludeModule(MODULES.CEN) || User.Instance.IncludeModule(MODULES.INVENT));
             }
             set
             {
@@ -782,7 +782,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return ForecastAnalVisible && User.Instance.IncludeModule(MODULES.GL);
+                return ForecastAnalVisible && User.Instance.IncludeModule(MODULES.GEN);
             }
             set
             {
@@ -808,8 +808,8 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return ForecastAnalVisible && (User.Instance.IncludeModule(MODULES.INV) ||
-            User.Instance.IncludeModule(MODULES.AR));
+                return ForecastAnalVisible && (User.Instance.IncludeModule(MODULES.INVENT) ||
+            User.Instance.IncludeModule(MODULES.CEN));
             }
             set
             {
@@ -820,7 +820,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return AnalysisVisible && User.Instance.IncludeModule(MODULES.AR);
+                return AnalysisVisible && User.Instance.IncludeModule(MODULES.CEN);
             }
             set
             {
@@ -859,7 +859,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return AnalysisVisible && User.Instance.IncludeModule(MODULES.INV);
+                return AnalysisVisible && User.Instance.IncludeModule(MODULES.INVENT);
             }
             set
             {
@@ -881,7 +881,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return AnalysisVisible && User.Instance.IncludeModule(MODULES.AR);
+                return AnalysisVisible && User.Instance.IncludeModule(MODULES.CEN);
             }
             set
             {
@@ -903,7 +903,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return AnalysisVisible && User.Instance.IncludeModule(MODULES.AR);
+                return AnalysisVisible && User.Instance.IncludeModule(MODULES.CEN);
             }
             set
             {
@@ -1070,12 +1070,12 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.GL) && User.Instance.CanReportGeneralJournals() &&
-                       User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPurchaseJournal() &&
-                       User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPaymentJournal() &&
-                       User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportSalesJournal() &&
-                       User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportReceiptsJournal() &&
-                       User.Instance.IncludeModule(MODULES.INV) && User.Instance.CanReportInventoryJournals();
+                return User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals() &&
+                       User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPurchaseJournal() &&
+                       User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPaymentJournal() &&
+                       User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportSalesJournal() &&
+                       User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportReceiptsJournal() &&
+                       User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -1143,7 +1143,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.GL);
+                return User.Instance.IncludeModule(MODULES.GEN);
             }
             set
             {
@@ -1443,7 +1443,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.PJ) && User.Instance.CanReportProjectLedger();
+                bool temp = User.Instance.IncludeModule(MODULES.JEN) && User.Instance.CanReportProjectLedger();
                 return temp;
             }
             set
@@ -1491,7 +1491,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.TS) && VersionFactoryDomain.Instance.TimeAndBillingMenuVisible && User.Instance.CanReportTimeBillingJournal();
+                return User.Instance.IncludeModule(MODULES.TIM) && VersionFactoryDomain.Instance.TimeAndBillingMenuVisible && User.Instance.CanReportTimeBillingJournal();
             }
             set
             {
@@ -1506,7 +1506,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.PJ) ;
+                return User.Instance.IncludeModule(MODULES.JEN) ;
             }
             set
             {
@@ -1524,14 +1524,14 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = ((User.Instance.IncludeModule(MODULES.GL) && User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals()) ||
-                    (User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal()) ||
-                    (User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportReceiptsJournal() && User.Instance.CanEditReceiptsJournal()) ||
-                    (User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal()) ||
-                    (User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal()) ||
-                    (User.Instance.IncludeModule(MODULES.INV) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals()) ||
-                    (User.Instance.IncludeModule(MODULES.PR) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals()) ||
-                    (User.Instance.IncludeModule(MODULES.TS) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal()));
+                bool temp = ((User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals()) ||
+                    (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal()) ||
+                    (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportReceiptsJournal() && User.Instance.CanEditReceiptsJournal()) ||
+                    (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal()) ||
+                    (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal()) ||
+                    (User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals()) ||
+                    (User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals()) ||
+                    (User.Instance.IncludeModule(MODULES.TIM) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal()));
 
                 return temp;
             }
@@ -1562,36 +1562,36 @@ namespace Simply.Domain.Reports.Support
         {
             int temp = 0;
 
-            if(User.Instance.IncludeModule(MODULES.GL) && User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals())
+            if(User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals())
             {
                 temp++;
             }
-            if (User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal())
+            if (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal())
             {
                 temp++;
             }
-            if (User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal())
+            if (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal())
             {
                 temp++;
             }
-            if (User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal())
+            if (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal())
             {
                 temp++;
             }
-            if (User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportReceiptsJournal() && User.Instance.CanEditReceiptsJournal())
+            if (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportReceiptsJournal() && User.Instance.CanEditReceiptsJournal())
             {
                 temp++;
             }
 
-            if (User.Instance.IncludeModule(MODULES.PR) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals())
+            if (User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals())
             {
                 temp++;
             }
-            if (User.Instance.IncludeModule(MODULES.INV) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals())
+            if (User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals())
             {
                 temp++;
             }
-            if (User.Instance.IncludeModule(MODULES.TS) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal())
+            if (User.Instance.IncludeModule(MODULES.TIM) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal())
             {
                 temp++;
             }
@@ -1613,7 +1613,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-               return User.Instance.IncludeModule(MODULES.GL) && VersionFactoryDomainData.Instance.CanReportRTGeneral() && User.Instance.CanEditGeneralJournals();
+               return User.Instance.IncludeModule(MODULES.GEN) && VersionFactoryDomainData.Instance.CanReportRTGeneral() && User.Instance.CanEditGeneralJournals();
             }
             set
             {
@@ -1625,7 +1625,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-               return User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal();
+               return User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal();
             }
                 
             set
@@ -1637,7 +1637,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal();
+                return User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal();
             }
             set
             {
@@ -1648,7 +1648,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal();
+                return User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal();
             }
             set
             {
@@ -1659,7 +1659,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.INV) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals();                    
+                return User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals();                    
             }
             set
             {
@@ -1670,7 +1670,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.PR) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals();
+                return User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals();
             }
             set
             {
@@ -1685,7 +1685,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.TS) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal();
+                return User.Instance.IncludeModule(MODULES.TIM) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal();
             }
             set
             {
@@ -1751,7 +1751,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.PR);
+                bool temp = User.Instance.IncludeModule(MODULES.MEN);
                 return temp;
             }
             set
@@ -1828,7 +1828,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.GL);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.GEN);
                 return temp;
             }
             set
@@ -1903,7 +1903,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.AP);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.VEN);
 
                 return temp;
             }
@@ -1928,7 +1928,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.AP);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.VEN);
                 return temp;
             }
             set
@@ -1952,7 +1952,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.AR);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.CEN);
                 return temp;
             }
             set
@@ -1976,7 +1976,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.AR);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.CEN);
                 return temp;
             }
             set
@@ -2000,7 +2000,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.PR);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.MEN);
                 return temp;
             }
             set
@@ -2024,7 +2024,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INV);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INVENT);
                 return temp;
             }
             set
@@ -2048,7 +2048,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INV);
+                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INVENT);
                 return temp;
             }
             set
@@ -2088,7 +2088,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.INV);
+                bool temp = User.Instance.IncludeModule(MODULES.INVENT);
                 return temp;
             }
             set
@@ -2232,7 +2232,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.PJ);
+                bool temp = User.Instance.IncludeModule(MODULES.JEN);
                 return temp;
             }
             set
@@ -2305,7 +2305,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.TS) && VersionFactoryDomain.Instance.TimeAndBillingMenuVisible; 
+                bool temp = User.Instance.IncludeModule(MODULES.TIM) && VersionFactoryDomain.Instance.TimeAndBillingMenuVisible; 
                 return temp;
             }
             set
@@ -2363,12 +2363,12 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GL) || 
-                            User.Instance.IncludeModule(MODULES.AP) || 
-                            User.Instance.IncludeModule(MODULES.AR) || 
-                            User.Instance.IncludeModule(MODULES.PR) ||
-                            User.Instance.IncludeModule(MODULES.INV) ||
-                            User.Instance.IncludeModule(MODULES.TS);
+                bool temp = User.Instance.IncludeModule(MODULES.GEN) || 
+                            User.Instance.IncludeModule(MODULES.VEN) || 
+                            User.Instance.IncludeModule(MODULES.CEN) || 
+                            User.Instance.IncludeModule(MODULES.MEN) ||
+                            User.Instance.IncludeModule(MODULES.INVENT) ||
+                            User.Instance.IncludeModule(MODULES.TIM);
 
                 return temp;
             }
@@ -2410,7 +2410,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.GL) && !Company.Instance.ReadyGEN;
+                return User.Instance.IncludeModule(MODULES.GEN) && !Company.Instance.ReadyGEN;
             }
             set
             {
@@ -2432,7 +2432,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.GL);
+                return User.Instance.IncludeModule(MODULES.GEN);
             }
             set
             {
@@ -2459,7 +2459,7 @@ namespace Simply.Domain.Reports.Support
             get
             {
                 bool temp = CompOther.Instance.IsCashAccounting && 
-                    (User.Instance.IncludeModule(MODULES.AP) || User.Instance.IncludeModule(MODULES.AR));
+                    (User.Instance.IncludeModule(MODULES.VEN) || User.Instance.IncludeModule(MODULES.CEN));
                 return temp;
             }
             set
@@ -2471,7 +2471,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return CompOther.Instance.IsCashAccounting && User.Instance.IncludeModule(MODULES.AP) && User.Instance.CanReportPurchaseJournal();
+                return CompOther.Instance.IsCashAccounting && User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPurchaseJournal();
             }
             set
             {
@@ -2482,7 +2482,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return CompOther.Instance.IsCashAccounting && User.Instance.IncludeModule(MODULES.AR) && User.Instance.CanReportSalesJournal();
+                return CompOther.Instance.IsCashAccounting && User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportSalesJournal();
             }
             set
             {

@@ -769,7 +769,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                             brecId = newObject.JourId;
                             // Sales and purchases rows in the reconciliation column do not drill
                             // down.
-                            if (newObject.ByModule == MODULES.Purchases || newObject.ByModule == MODULES.Sales)
+                            if (newObject.ByModule == MODULES.VEN || newObject.ByModule == MODULES.CEN)
                                 return null;
                             int copySrcBrId = -1;
                             AcctRecTransReportBuilder.GetRecordId(newObject.ByModule, newObject.FiscalYear, newObject.JourId, newObject.Comment, ref brecId);

@@ -835,7 +835,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                             comScotID = record.JourId;
 
                             // DATA_IO and GLBATCH entries give no source drill-down.
-                            if (record.ByModule == MODULES.DATA_IO || record.ByModule == MODULES.GLBATCH)
+                            if (record.ByModule == MODULES.MYBUS || record.ByModule == MODULES.GEN)
                             {
                                 return null;
                             }

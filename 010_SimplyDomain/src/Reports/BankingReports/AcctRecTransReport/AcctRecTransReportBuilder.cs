@@ -41,7 +41,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
         public static void GetRecordId(MODULES module, int fiscalYear, int jourId, string name, ref int recId)
         {
             recId = 0;
-            if ((module == MODULES.GENERAL) || (module == MODULES.ACCTPAY) || (module == MODULES.ACCTREC))
+            if ((module == MODULES.GEN) || (module == MODULES.VEN) || (module == MODULES.CEN))
             {
                 if (jourId > 0)
                 {
@@ -257,7 +257,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
                             // Payroll and checking rows return no drill-down from these columns.
                             drillToID = z.JourId;
                             // Payroll Source and Deposits not handled
-                            if ((z.ModuleType == MODULES.PAYROLL) || (z.ModuleType == MODULES.CHECKING))
+                            if ((z.ModuleType == MODULES.MEN) || (z.ModuleType == MODULES.MEN))
                                 return null;
                             int bankAcctId = -1;
                             // Get Record Id

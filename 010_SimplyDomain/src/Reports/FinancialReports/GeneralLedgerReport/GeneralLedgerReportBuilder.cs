@@ -462,7 +462,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
 
             public void Add(Int16 module, Money amt, Money forAmt)
             {
-                if (module == (Int16) MODULES.BANKING)
+                if (module == (Int16) MODULES.JOURN)
                 {
                     m_transAmt += amt;
                     m_balance += amt;
@@ -489,7 +489,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
                 // FirstLineInRep stays true until the first SetNewDepositSlipLine, which clears
                 // it. So the first change of journal id writes nothing, because there is no
                 // earlier slip to flush. Slips seeded from a non-banking line are never written.
-                if (!m_firstLineinRep && (m_depositSlipLine.Module == (Int16) MODULES.BANKING))
+                if (!m_firstLineinRep && (m_depositSlipLine.Module == (Int16) MODULES.JOURN))
                 {
                     builder.AddJournalEntryRowCells(m_depositSlipLine, acctData, m_transAmt, m_balance, m_forTransAmt, m_forBalance, 0);
                     nNumDataLines =(Int16)(nNumDataLines + 1);
@@ -951,7 +951,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
                     // Banking lines are left out here when deposit slips are folded, because
                     // DepositSum writes them as one combined row. Every other module is written
                     // line by line either way.
-                    if (GLReportOptions.ShowDepositSlipDetails || jourEntry.Module != (int)MODULES.BANKING)
+                    if (GLReportOptions.ShowDepositSlipDetails || jourEntry.Module != (int)MODULES.JOURN)
                     {
                         var entryType = SetAEFootnoteFlags(jourEntry, ref hasAEPosted, ref hasAEImported);
 
@@ -1222,8 +1222,8 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
                     else
                         // PX-8351: Drill down issues on Batch Num Column in Voucher based Journal entries report
                     {
-                        var isModuleAP = (row.Module == MODULES.ACCOUNTSPAYABLE);
-                        var isModuleAR = (row.Module == MODULES.ACCOUNTSRECEIVABLE);
+                        var isModuleAP = (row.Module == MODULES.VEN);
+                        var isModuleAR = (row.Module == MODULES.CEN);
                         // Payables and receivables rows do not drill down from the source column.
                         if (isModuleAP || isModuleAR)
                             return null;

@@ -23,7 +23,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         GeneralLedgerRptData data = e.Data as GeneralLedgerRptData;
         // Entries with a module use the normal drill-down. Only module NONE entries get the aged
         // or journal drill-downs below.
-        if (data.Module != MODULES.NONE)
+        if (data.Module != MODULES.MYBUS)
           return base.GetDrillDownInfoForArgs(e);
 
         if (e.Column == (int)BaseGeneralLedgerReportColumns.GeneralLedgerReportColumnID.SourceNum)

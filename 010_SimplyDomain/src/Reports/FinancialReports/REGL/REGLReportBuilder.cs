@@ -170,9 +170,9 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
                     {
                         if (line.GroupID == 0)
                         {
-                            return new DrillDownToJournal(MODULES.RECEIVABLES, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
+                            return new DrillDownToJournal(MODULES.CEN, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
                         }
-                        return new DrillDownToJournal(MODULES.PAYABLES, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
+                        return new DrillDownToJournal(MODULES.VEN, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
                     }
 
                     DrillDownToJourEntriesReports jourDrillDown;
@@ -243,9 +243,9 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             BasicList<REGLRptLine> lines = new BasicList<REGLRptLine>();
 
             REGLReportDataList customerData = new REGLReportDataList();
-            customerData.Load(MODULES.RECEIVABLES, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
+            customerData.Load(MODULES.CEN, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
             REGLReportDataList vendorData = new REGLReportDataList();
-            vendorData.Load(MODULES.PAYABLES, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
+            vendorData.Load(MODULES.VEN, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
 
             // Progress covers both lists; on abort the lines built so far are returned.
             RecCount = customerData.Count + vendorData.Count;

@@ -316,7 +316,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 			//Drill to purchases sourced items.   
 			if (rptData.Module == UnallocatedProjectAmountsReportData.MODULE_PURCHASE)
 			{
-				return new DrillDownToJournal(MODULES.AccountsPayable,
+				return new DrillDownToJournal(MODULES.VEN,
 										  JOURNALTYPES.INADJUST,
 										  rptData.RecNum,
 										  rptData.JourDate,
@@ -334,7 +334,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				// for the OnlineBusiness book and -1 otherwise.
 				if (rptData.Class == 2)
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.INADJUST,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -345,7 +345,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				}
 				else if (rptData.Class == 4)
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.INADJUST,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -356,7 +356,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				}
 				else if (ReportOptions.BookID == SIMPLY_BOOK_ID.OnlineBusiness)
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.PURCHN,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -367,7 +367,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				}
 				else
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.PURCHN,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -381,7 +381,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 			//Drill to Sales sourced items.
 			if (rptData.Module == UnallocatedProjectAmountsReportData.MODULE_SALES)
 			{
-				return new DrillDownToJournal(MODULES.AccountsReceivable,
+				return new DrillDownToJournal(MODULES.CEN,
 										  JOURNALTYPES.INADJUST,
 										  rptData.RecNum,
 										  rptData.JourDate,

@@ -272,33 +272,33 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 
 			// Only the listed pairs are mapped; any other module and type pair gives
 			// MODULE_INVALID and the row is dropped from the report.
-			if (module == (short) MODULES.GeneralLedger && type == (short)JOURNALTYPES.PURCHN)
+			if (module == (short) MODULES.GEN && type == (short)JOURNALTYPES.PURCHN)
 			{
 				return (short) MODULE_GENERAL;
 			}
 
-			if (module == (short) MODULES.AccountsPayable && type == (short) JOURNALTYPES.INADJUST)
+			if (module == (short) MODULES.VEN && type == (short) JOURNALTYPES.INADJUST)
 			{
 				return MODULE_PURCHASE;
 			}
 
-			if (module == (short) MODULES.AccountsPayable && type == (short) JOURNALTYPES.PURCHN)
+			if (module == (short) MODULES.VEN && type == (short) JOURNALTYPES.PURCHN)
 			{
 				return MODULE_PAYMENT;
 			}
 
-			if (module == (short) MODULES.AccountsReceivable && type == (short) JOURNALTYPES.INADJUST)
+			if (module == (short) MODULES.CEN && type == (short) JOURNALTYPES.INADJUST)
 			{
 				return MODULE_SALES;
 			}
 
 			//Payroll Module does not have any Types.
-			if (module == (short) MODULES.Payroll)
+			if (module == (short) MODULES.MEN)
 			{
 				return MODULE_PAYROLL;
 			}
 
-			if (module == (short) MODULES.ProjectCosting && type == (short) JOURNALTYPES.INADJUST)
+			if (module == (short) MODULES.JEN && type == (short) JOURNALTYPES.INADJUST)
 			{
 				return MODULE_INVADJUST;
 			}

@@ -208,7 +208,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 				rawDataList.Load(VendCustList, inventSelList,
 					InvtSelectWithLocUnit.ShowLocationInfo ? InvtSelectWithLocUnit.LocationCategory.SelectedItemIdList : null,
 					ReportSortFilter.GetFilterCriteria(), CompOther.Instance.UseMarkup,
-					IncludeCatNonInv && !IncludeCatFreight, VCDiff.GetModuleID == MODULES.ACCOUNTS_PAYABLE,
+					IncludeCatNonInv && !IncludeCatFreight, VCDiff.GetModuleID == MODULES.VEN,
 					DateRange.StartDate, DateRange.EndDate, VersionFactoryDomain.Instance.HasItemDescription());
 			}
 

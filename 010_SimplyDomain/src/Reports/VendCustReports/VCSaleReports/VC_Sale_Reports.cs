@@ -885,7 +885,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
         {
             get
             {
-                return MODULES.AccountsPayable;
+                return MODULES.VEN;
             }
         }
 

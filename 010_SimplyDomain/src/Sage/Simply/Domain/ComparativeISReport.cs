@@ -35,7 +35,7 @@ namespace Sage.Simply.Domain
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.BASE) &&
+                return User.Instance.IncludeModule(MODULES.GEN) &&
                     VersionFactoryDomainData.Instance.CanReportIncomeStatement();
             }
         }

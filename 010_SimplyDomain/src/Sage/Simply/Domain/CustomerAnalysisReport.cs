@@ -47,7 +47,7 @@ namespace Sage.Simply.Domain
         {
             get 
             {
-                return User.Instance.IncludeModule(MODULES.SALES) &&
+                return User.Instance.IncludeModule(MODULES.CEN) &&
                     User.Instance.CanReportSalesJournal() &&
                     User.Instance.CanReportInventoryJournals();
             }

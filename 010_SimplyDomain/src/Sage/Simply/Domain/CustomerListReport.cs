@@ -27,7 +27,7 @@ namespace Sage.Simply.Domain
 		{
 			get
 			{
-				return User.Instance.IncludeModule(MODULES.CUSTOMERS) &&
+				return User.Instance.IncludeModule(MODULES.CEN) &&
 					User.Instance.CanReportCustomerLedger();
 			}
 		}

@@ -39,7 +39,7 @@ namespace Sage.Simply.Domain
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.SALES) &&
+                return User.Instance.IncludeModule(MODULES.CEN) &&
                     User.Instance.CanReportSalesJournal();
             }
         }

@@ -37,7 +37,7 @@ namespace Sage.Simply.Domain
         {
             get
             {
-                return User.Instance.IncludeModule(MODULES.SALES) &&
+                return User.Instance.IncludeModule(MODULES.CEN) &&
                     User.Instance.CanReportSalesJournal() &&
                     User.Instance.CanReportInventoryJournals();
             }

@@ -46,7 +46,7 @@ namespace Sage.Simply.Domain
         {
             get 
             { 
-                return User.Instance.IncludeModule(MODULES.TIME_BILLING) &&
+                return User.Instance.IncludeModule(MODULES.TIM) &&
                     User.Instance.CanReportTimeBillingJournal();
             }
         }

@@ -49,7 +49,7 @@ namespace Sage.Simply.Domain
             get
             {
                 return !CompVC.Instance.HidePurchaseOrder &&
-                    User.Instance.IncludeModule(MODULES.PURCHASE) &&
+                    User.Instance.IncludeModule(MODULES.VEN) &&
                     User.Instance.CanReportPurchaseJournal();
             }
         }

@@ -49,7 +49,7 @@ namespace Sage.Simply.Domain
             get
             {
                 return !CompVC.Instance.HideSalesOrder &&
-                    User.Instance.IncludeModule(MODULES.SALES) &&
+                    User.Instance.IncludeModule(MODULES.CEN) &&
                     User.Instance.CanReportSalesJournal();
             }
         }

@@ -39,7 +39,7 @@ namespace Sage.Simply.Domain
         {
             get
             {
-                return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENTORY) &&
+                return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENT) &&
                         Sage.Simply.Domain.Entities.User.Instance.CanReportSalesJournal() &&
                         Sage.Simply.Domain.Entities.User.Instance.CanReportInventoryJournals();
             }

@@ -28,7 +28,7 @@ namespace Sage.Simply.Domain
 			get
 			{
 				return CompOther.Instance.HideProject == false &&
-					User.Instance.IncludeModule(MODULES.PROJECTS) &&
+					User.Instance.IncludeModule(MODULES.JEN) &&
 					User.Instance.CanReportProjectLedger();
 			}
 		}

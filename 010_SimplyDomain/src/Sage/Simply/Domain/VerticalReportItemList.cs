@@ -88,10 +88,10 @@ namespace Sage.Simply.Domain
         {
             // This check is separate from the per-report Visible filter. It can be true while
             // VerticalReports is empty, so callers may need to test both.
-            get { return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CUSTOMERS)
-                || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.VENDORS)
-                || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENTORY)
-                || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.LEDGERS);
+            get { return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CEN)
+                || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.VEN)
+                || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENT)
+                || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.GEN);
             }
         }
         public BasicList<VerticalReportItem> VerticalReports
@@ -139,10 +139,10 @@ namespace Sage.Simply.Domain
              {
                  get
                  {
-                     return  Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CUSTOMERS)
-                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PROJECTS)
-                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENTORY)
-                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.LEDGERS);
+                     return  Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CEN)
+                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.JEN)
+                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENT)
+                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.GEN);
                  }
              }
         }
@@ -175,8 +175,8 @@ namespace Sage.Simply.Domain
              {
                  get
                  {
-                     return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PROJECTS)
-                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CUSTOMERS);
+                     return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.JEN)
+                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CEN);
                  }
              }
         } 
@@ -212,7 +212,7 @@ namespace Sage.Simply.Domain
             {
                 get
                 {
-                    return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                    return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                 }
             }
         }
@@ -312,7 +312,7 @@ namespace Sage.Simply.Domain
              {
                  get
                  {
-                     return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                     return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                  }
              }
         }
@@ -342,10 +342,10 @@ namespace Sage.Simply.Domain
              {
                  get
                  {
-                     return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CUSTOMERS)
-                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENTORY)
-                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.LEDGERS)
-                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                     return Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CEN)
+                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENT)
+                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.GEN)
+                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                  }
              }
         }
@@ -372,9 +372,9 @@ namespace Sage.Simply.Domain
              {
                  get
                  {
-                     return  Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CUSTOMERS) 
-                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.LEDGERS)
-                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                     return  Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CEN) 
+                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.GEN)
+                         || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                  }
              }
         }
@@ -407,7 +407,7 @@ namespace Sage.Simply.Domain
             {
                 get
                 {
-                    return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                    return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                 }
             }
         }
@@ -449,10 +449,10 @@ namespace Sage.Simply.Domain
              {
                  get
                  {
-                     return  Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CUSTOMERS)
-                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENTORY)
-                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.LEDGERS)
-                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                     return  Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.CEN)
+                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.INVENT)
+                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.GEN)
+                          || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                  }
              }
         }
@@ -502,7 +502,7 @@ namespace Sage.Simply.Domain
                 get
                 {
                     return base.HasVerticalReportVisible ||
-                        Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                        Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                 }
             }
         }
@@ -533,7 +533,7 @@ namespace Sage.Simply.Domain
             {
                 get
                 {
-                    return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.PAYROLL);
+                    return base.HasVerticalReportVisible || Sage.Simply.Domain.Entities.User.Instance.IncludeModule(MODULES.MEN);
                 }
             }
         } 

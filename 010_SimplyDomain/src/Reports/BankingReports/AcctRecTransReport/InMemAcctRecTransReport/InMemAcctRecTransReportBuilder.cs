@@ -256,7 +256,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
                     case (int) InMemAcctRecTransReportColumns.ColumnID.Comment:
                         // Payroll and pay-liability entries do not drill to a journal from the
                         // source or comment columns.
-                        if ((moduleType != MODULES.MOD_PR) && (moduleType != MODULES.MOD_PAY_LIABILITY))
+                        if ((moduleType != MODULES.MEN) && (moduleType != MODULES.MEN))
                         {
                             info = new DrillDownToJournal(moduleType, jTypes, 0,
                                                           data.Date, data.JourNum,
