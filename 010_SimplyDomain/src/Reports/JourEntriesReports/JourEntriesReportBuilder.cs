@@ -237,14 +237,14 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			bool assignedJENum = false;
 			List<DataGrouping> groups = new List<DataGrouping>();
 			JourEntriesReportSortFilter sortMgr = opts.ReportSortFilter as JourEntriesReportSortFilter;
-			DataSort.SORT_DIRECTION dir = DataSort.SORT_DIRECTION.Ascending;
+			DataSort.SORT_DIRECTION dir = DataSort.SORT_DIRECTION.ASCENDING;
 			IBasicList criteria = opts.ReportSortFilter.GetSortCriteria();
 			foreach (SortCriteria sCritera in criteria)
 			{
 				TabularReportGrouping group = null;
 				if (sCritera.ID == sortMgr.JENum)
 				{
-					dir = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					dir = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 					group = new TabularReportGrouping("JEId","",0);
 					group.Direction = dir;
 					assignedJENum = true;
@@ -252,23 +252,23 @@ namespace Simply.Domain.Reports.JourEntriesReports
 				else if (sCritera.ID == sortMgr.JEDate)
 				{
 					group = new TabularReportGrouping("JEDate","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 				}
 				else if (sCritera.ID == sortMgr.Source)
 				{
 					group = new TabularReportGrouping("SourceDispString","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 
 				}
 				else if (sCritera.ID == sortMgr.Comment)
 				{
 					group = new TabularReportGrouping("RecordName","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 				}
 				else if (sCritera.ID == sortMgr.User) 
 				{
 					group = new TabularReportGrouping("UserId","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 				}
 				if (null != group) groups.Add(group);
 			}
@@ -284,14 +284,14 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			TabularReportGrouping companyGroup = new TabularReportGrouping("CompId");
 			List<TableColumn> compGroupColumns = new List<TableColumn>(4);
 			compGroupColumns.Add(new DateColumn(-1, "", "JEDate", CalcColWidthInPts(JourEntriesReportColumnsLite.JEDateColWidth))
-				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 			if (!opts.Unpaid)
 				compGroupColumns.Add(new TextColumn(-1, "", "JENumString", CalcColWidthInPts(JourEntriesReportColumnsLite.JENumColWidth))
-					{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+					{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 			compGroupColumns.Add(new  TextColumn(-1,"","SourceDispString",CalcColWidthInPts(JourEntriesReportColumnsLite.JESourceColWidth))
-				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 			compGroupColumns.Add(new  TextColumn(-1,"","RecordName",CalcColWidthInPts(JourEntriesReportColumnsLite.JERecordNameColWidth))
-				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 
 			companyGroup.GroupColumns = compGroupColumns;
 			companyGroup.Style = OptionsModel.CreateTextualStyle(RowType.Subtitle);

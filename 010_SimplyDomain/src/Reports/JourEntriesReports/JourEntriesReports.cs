@@ -138,7 +138,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
             companyNameColumn.HeaderAlign = HAlign.Left;
             companyNameColumn.DataAlign = HAlign.Left;
             companyNameColumn.Hidden = false;
-            companyNameColumn.SortState = SortState.None;
+            companyNameColumn.SortState = SortState.Unsorted;
             companyNameColumn.IsPrimarySort = false;
 
             // company name column should be before all the amount columns

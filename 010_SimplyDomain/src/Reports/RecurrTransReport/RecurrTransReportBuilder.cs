@@ -97,7 +97,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
 		{
 			List<DataSort> sorts = new List<DataSort>(1);
 			
-			DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+			DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 
 			switch (sortID)
 			{

@@ -86,7 +86,7 @@ namespace Simply.Domain.Reports.TaxReports
         protected override List<DataSort> CreateNonColumnSort(short sortID, bool descending)
         {
             List<DataSort> sorts = new List<DataSort>();
-            DataSort.SORT_DIRECTION sortdir = descending ? DataSort.SORT_DIRECTION.DESC : DataSort.SORT_DIRECTION.ASC;
+            DataSort.SORT_DIRECTION sortdir = descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
             switch (sortID)
             {
                 case -1:

@@ -633,10 +633,10 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             if (sortID == -1)
             {
                 // Sort by Date.
-                sorts.Add(new DataSort(new PropertySort("JourDate"), DataSort.SORT_DIRECTION.Ascending));
+                sorts.Add(new DataSort(new PropertySort("JourDate"), DataSort.SORT_DIRECTION.ASCENDING));
 
                 // Sort by ID.
-                sorts.Add(new DataSort(new PropertySort("JourId"), DataSort.SORT_DIRECTION.Ascending));
+                sorts.Add(new DataSort(new PropertySort("JourId"), DataSort.SORT_DIRECTION.ASCENDING));
             }
 
             return sorts;

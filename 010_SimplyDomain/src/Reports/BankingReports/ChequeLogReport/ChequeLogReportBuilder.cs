@@ -42,7 +42,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     protected override List<DataSort> CreateNonColumnSort(short sortID, bool descending)
     {
       List<DataSort> nonColumnSort = new List<DataSort>(2);
-      DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.DESC : DataSort.SORT_DIRECTION.ASC;
+      DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
       if (sortID == (short) -1)
       {
         nonColumnSort.Add(new DataSort((ISortable) new PropertySort("JournalNum"), direction));

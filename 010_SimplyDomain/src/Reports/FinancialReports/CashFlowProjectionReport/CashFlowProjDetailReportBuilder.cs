@@ -184,7 +184,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
             rptGroup.GroupColumns.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.DateColumn(-1, "", "Date", 200));
             rptGroup.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.HEADER);
             rptGroup.RepeatHorizontal = true;
-            rptGroup.Direction = Sage.Simply.DataViewerFramework.Data.DataSort.SORT_DIRECTION.ASC;
+            rptGroup.Direction = Sage.Simply.DataViewerFramework.Data.DataSort.SORT_DIRECTION.ASCENDING;
             rptGroups.Add(rptGroup);
             return rptGroups;
         }

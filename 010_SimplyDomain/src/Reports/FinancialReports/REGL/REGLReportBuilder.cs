@@ -199,7 +199,7 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             TabularReportGrouping grouping = new TabularReportGrouping("GroupID", "GroupName", 0);
             grouping.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
             grouping.RepeatHorizontal = true;
-            grouping.Direction = DataSort.SORT_DIRECTION.Ascending;
+            grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             ReportSummary summary = CreateSummary(false);
             grouping.AddSummary(summary);
             groups.Add(grouping);
@@ -211,7 +211,7 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
                 grouping = new TabularReportGrouping("DeptID", "AcctDeptName", 0);
                 grouping.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
                 grouping.RepeatHorizontal = true;
-                grouping.Direction = DataSort.SORT_DIRECTION.Ascending;
+                grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 grouping.Indent = 10;
                 summary = CreateSummary(false);
                 grouping.AddSummary(summary);

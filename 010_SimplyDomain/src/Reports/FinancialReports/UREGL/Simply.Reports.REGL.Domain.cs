@@ -506,7 +506,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             TabularReportGrouping grp = new TabularReportGrouping("GroupID", "GroupName", 0);
             grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
             grp.RepeatHorizontal = true;
-            grp.Direction = DataSort.SORT_DIRECTION.ASC;
+            grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             ReportSummary grpSummary = CreateSummary(false);
             grp.AddSummary(grpSummary);
             groups.Add(grp);
@@ -517,7 +517,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
                 grp = new TabularReportGrouping("DeptID", "AcctDeptName", 0);
                 grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
                 grp.RepeatHorizontal = true;
-                grp.Direction = DataSort.SORT_DIRECTION.ASC;
+                grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 grp.Indent = 10;
                 grpSummary = CreateSummary(false);
                 grp.AddSummary(grpSummary);

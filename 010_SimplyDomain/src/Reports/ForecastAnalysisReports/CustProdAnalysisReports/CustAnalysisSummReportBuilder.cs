@@ -131,9 +131,9 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             TabularReportGrouping grouping = new TabularReportGrouping("CustNameComparable", "CustName", 0);
             
             if (CustProdOptions.ShowTop)
-                grouping.Direction = DataSort.SORT_DIRECTION.ASC;
+                grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             else
-                grouping.Direction = DataSort.SORT_DIRECTION.DESC;
+                grouping.Direction = DataSort.SORT_DIRECTION.DESCENDING;
 
             return grouping;
         }
@@ -147,9 +147,9 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 TabularReportGrouping grouping2 = new TabularReportGrouping("CustNameComparable", "", 0);
 
                 if (CustProdOptions.ShowTop)
-                    grouping2.Direction = DataSort.SORT_DIRECTION.ASC;
+                    grouping2.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 else
-                    grouping2.Direction = DataSort.SORT_DIRECTION.DESC;
+                    grouping2.Direction = DataSort.SORT_DIRECTION.DESCENDING;
 
                 // Create the style
                 grouping2.Style = CustProdOptions.CreateTextualStyle(RowType.SUBTOTAL);

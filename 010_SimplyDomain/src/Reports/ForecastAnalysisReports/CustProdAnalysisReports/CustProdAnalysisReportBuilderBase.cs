@@ -496,11 +496,11 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 
             if ((CustProdOptions as CustProdAnalysisReportOptions).ShowTop)
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Descending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }
             else
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Ascending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             }
 
             return rankGroup;
@@ -533,11 +533,11 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             
             if ((CustProdOptions as CustProdAnalysisReportOptions).ShowTop)
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Descending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }
             else
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Ascending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             }
 
             return rankGroup;

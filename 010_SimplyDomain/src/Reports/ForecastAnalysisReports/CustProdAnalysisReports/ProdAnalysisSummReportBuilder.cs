@@ -125,11 +125,11 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             TabularReportGrouping group = new TabularReportGrouping("ItemNoComparable", "ItemNoDescString", 0);
             if (CustProdOptions.ShowTop)
             {
-                group.Direction = DataSort.SORT_DIRECTION.DESC;
+                group.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }
             else
             {
-                group.Direction = DataSort.SORT_DIRECTION.ASC;
+                group.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             }
             return group;
         }
@@ -158,11 +158,11 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 TabularReportGrouping productGrp = new TabularReportGrouping("ItemNoComparable", "");
                 if (CustProdOptions.ShowTop)
                 {
-                    productGrp.Direction = DataSort.SORT_DIRECTION.DESC;
+                    productGrp.Direction = DataSort.SORT_DIRECTION.DESCENDING;
                 }
                 else
                 {
-                    productGrp.Direction = DataSort.SORT_DIRECTION.ASC;
+                    productGrp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 }
                 productGrp.Style = CustProdOptions.CreateTextualStyle(RowType.P);        // Need this to make ReportViewer use style of the group instead of default
                 ReportSummary summary = new ReportSummary(GetSummaryList());

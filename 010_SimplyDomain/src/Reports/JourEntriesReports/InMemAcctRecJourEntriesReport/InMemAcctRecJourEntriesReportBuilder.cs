@@ -82,21 +82,21 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport
             JEDateCol.HeaderAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             JEDateCol.DataAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             JEDateCol.Hidden = false;
-            JEDateCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.UnSorted;
+            JEDateCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.Unsorted;
             JEDateCol.IsPrimarySort = false;
             TableColumn sourceCol = new TextColumn(-1, "", "SourceDispString",
                 CalcColWidthInPts(JourEntriesReportColumnsLite.JESourceColWidth));
             sourceCol.HeaderAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             sourceCol.DataAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             sourceCol.Hidden = false;
-            sourceCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.UnSorted;
+            sourceCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.Unsorted;
             sourceCol.IsPrimarySort = false;
             TableColumn commentCol = new TextColumn(-1, "", "RecordName",
                 CalcColWidthInPts(JourEntriesReportColumnsLite.JERecordNameColWidth));
             commentCol.HeaderAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             commentCol.DataAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             commentCol.Hidden = false;
-            commentCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.UnSorted;
+            commentCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.Unsorted;
             commentCol.IsPrimarySort = false;
 
             // Column order in the group header is date, source, then comment.

@@ -257,7 +257,7 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
             TabularReportGrouping grp = new TabularReportGrouping("lItemId", "ItemName", 0);
             grp.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.SectionHeader);
             grp.RepeatHorizontal = true;//We must repeat this, since it is the first grouping
-            grp.Direction = DataSort.SORT_DIRECTION.Descending;//Reverse the order of the records in each of the section.
+            grp.Direction = DataSort.SORT_DIRECTION.DESCENDING;//Reverse the order of the records in each of the section.
                                                     result.Add(grp);
             // Date sub-group labelled by the report date format and carrying its own date column.
             grp = new TabularReportGrouping("dtDate", "DateFormatString", 10);

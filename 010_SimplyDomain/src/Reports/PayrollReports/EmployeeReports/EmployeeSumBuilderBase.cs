@@ -378,7 +378,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             tableColumn.HeaderAlign = align;
             tableColumn.DataAlign = align;
             tableColumn.Hidden = false;
-            tableColumn.SortState = SortState.NotSorted;
+            tableColumn.SortState = SortState.Unsorted;
             tableColumn.IsPrimarySort = false;
         }
 

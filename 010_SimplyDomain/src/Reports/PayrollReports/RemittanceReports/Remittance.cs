@@ -452,7 +452,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
             ListData rawData = new ListData(objList);
             // Group order comes from RemittanceComparable, since the grouping below turns off its
             // own sorting.
-            rawData.Sort.Add(new DataSort(new PropertySort("RemittanceComparable"), DataSort.SORT_DIRECTION.ASC));
+            rawData.Sort.Add(new DataSort(new PropertySort("RemittanceComparable"), DataSort.SORT_DIRECTION.ASCENDING));
 
             return rawData;
         }

@@ -331,7 +331,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
     {
       // Only IsRevenue is sorted here, ascending, so false sorts before true; project order comes
       // from the sorted id list and the ProjectName grouping.
-      listData.Sort.Add(new DataSort(new PropertySort("IsRevenue"), DataSort.SORT_DIRECTION.ASCEND));
+      listData.Sort.Add(new DataSort(new PropertySort("IsRevenue"), DataSort.SORT_DIRECTION.ASCENDING));
     }
 
     protected override RawData CreateRawData()

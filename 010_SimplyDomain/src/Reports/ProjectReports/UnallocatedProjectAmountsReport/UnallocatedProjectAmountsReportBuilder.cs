@@ -248,7 +248,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
                 }
                 if (grouping != null)
                 {
-                    grouping.Direction = s.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+                    grouping.Direction = s.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
                     groupingList.Add(grouping);
                 }
             }
@@ -267,28 +267,28 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
             dateColumn.HeaderAlign = HAlign.Left;
             dateColumn.DataAlign = HAlign.Left;
             dateColumn.Hidden = false;
-            dateColumn.SortState = SortState.None;
+            dateColumn.SortState = SortState.Unsorted;
             dateColumn.IsPrimarySort = false;
 
             TableColumn entryColumn = new TextColumn(-1, "", "EntryNumberString", CalcColWidthInPts(UnallocatedProjectAmountsReportColumns.EntryNumberColWidth));
             entryColumn.HeaderAlign = HAlign.Left;
             entryColumn.DataAlign = HAlign.Left;
             entryColumn.Hidden = false;
-            entryColumn.SortState = SortState.None;
+            entryColumn.SortState = SortState.Unsorted;
             entryColumn.IsPrimarySort = false;
 
             TableColumn sourceColumn = new TextColumn(-1, "", "SourceDispString", CalcColWidthInPts(UnallocatedProjectAmountsReportColumns.EntrySourceColWidth));
             sourceColumn.HeaderAlign = HAlign.Left;
             sourceColumn.DataAlign = HAlign.Left;
             sourceColumn.Hidden = false;
-            sourceColumn.SortState = SortState.None;
+            sourceColumn.SortState = SortState.Unsorted;
             sourceColumn.IsPrimarySort = false;
 
             TableColumn commentColumn = new TextColumn(-1, "", "Comment", CalcColWidthInPts(UnallocatedProjectAmountsReportColumns.CommentColWidth));
             commentColumn.HeaderAlign = HAlign.Left;
             commentColumn.DataAlign = HAlign.Left;
             commentColumn.Hidden = false;
-            commentColumn.SortState = SortState.None;
+            commentColumn.SortState = SortState.Unsorted;
             commentColumn.IsPrimarySort = false;
 
             grouping.GroupColumns = new List<TableColumn>(4);

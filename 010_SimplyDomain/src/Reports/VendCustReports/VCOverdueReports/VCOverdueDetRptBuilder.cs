@@ -172,7 +172,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
 
             //group by vendor/customer
             TabularReportGrouping grpVC = new TabularReportGrouping("VCName", "VCName", 0);//refs to RawData
-            grpVC.Direction = DataSort.SORT_DIRECTION.ASC;
+            grpVC.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             grpVC.Style = opts.CreateTextualStyle(RowType.DataTotal);
 			
 			if (opts.GroupByDepartments)
@@ -209,7 +209,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
             {
                 if (row.ID == 1)
                 {
-                    grpVC.Direction = row.Descending ? DataSort.SORT_DIRECTION.DESC : DataSort.SORT_DIRECTION.ASC;
+                    grpVC.Direction = row.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
                     grouped = true;
                     groups.Add(grpVC);
                 }
@@ -217,7 +217,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
 				if (row.ID == 2)
 				{
 					TabularReportGrouping grpCurr = new TabularReportGrouping("TotalDue", "",0);
-					grpCurr.Direction = row.Descending ? DataSort.SORT_DIRECTION.DESC : DataSort.SORT_DIRECTION.ASC;
+					grpCurr.Direction = row.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 					groups.Add(grpCurr);
 				}
             }
