@@ -1173,7 +1173,7 @@ namespace Simply.Domain.Ledgers
             // FindNdxByName sets i to the slot the name would take in the sorted list. This
             // assumes the list manager is sorted by name.
             int i = 0;
-            ((SortByNameListRecMgr)this.ListRecMgr).FindNdxByName(((Ledger)this.CommitLedgerRec).Name, ref i);
+            ((SortByNameListRecMgr)this.ListRecMgr).FindNdxByName(((Ledger)this.CommitLedgerRec).Name, out i);
 		    
             return i;
 		}         

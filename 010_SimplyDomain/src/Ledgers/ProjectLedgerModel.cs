@@ -642,7 +642,7 @@ namespace Simply.Domain.Ledgers
         {
             int listIndex = 0;
             string bilingualName = BilingualUtil.BilingualString(((ProjectLedRec)CommitLedgerRec).Name, ((ProjectLedRec)CommitLedgerRec).NameF);
-            ((NonInventListRecMgr)(SortByNameListRecMgr)ListRecMgr).FindNdxByName(bilingualName, ref listIndex);
+            ((NonInventListRecMgr)(SortByNameListRecMgr)ListRecMgr).FindNdxByName(bilingualName, out listIndex);
             return listIndex;
         }
         #endregion

@@ -118,7 +118,7 @@ namespace Simply.Domain.Support
 		public bool SetTaxExempt(string ledgerName,string taxAuthName, bool exempt) 
 		{
 			int ndx = 0;
-			if (! this.ListRecManager.FindNdxByName(ledgerName, ref ndx))
+			if (! this.ListRecManager.FindNdxByName(ledgerName, out ndx))
 				return false;
 
 			int recordId = this.ListRecManager.GetIdByNdx( ndx );

@@ -521,7 +521,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
         /// </summary>
         public bool BalanceAndCheckAccountOrderBeforeSave(ref int acctNumber)
 		{
-            double diff;
+            double diff = default(double);
 
             if (!Company.Instance.ReadyGEN && !ValidateDrCrModel.CheckDebitsEqualToCredits(out diff))
             {

@@ -1888,7 +1888,7 @@ namespace Simply.Domain.Journals.APARJournals
             int index = 0;
             if ((IsCurrentAPARLedOnFile &&
                     !((this.LedgerChoose.LedgerFactory.GetListRecManager()
-                        as SortByNameListRecMgr).FindNdxByName(this.APARLedgerName, ref index))))
+                        as SortByNameListRecMgr).FindNdxByName(this.APARLedgerName, out index))))
             {
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.APAR_PAYMENT_BADLEDGER, APARDiff.UnknownAPARLedgerMessage));
                 return false;

@@ -109,7 +109,7 @@ namespace Simply.Domain.Journals.APARJournals
                 {
                     searchSucceeded = ITLookupDataService.FindITRecordByInvoice(StartDate.Date, EndDate.Date,
                                         Module, source, journalNumber, JournalType, true,
-                                        IsAmountBlank, Amount, out lRecID);
+                                        IsAmountBlank, Amount, ref lRecID);
                     this.ITRecordID = lRecID;
 
                 }

@@ -374,7 +374,7 @@ namespace Simply.Domain.Journals.JournalSupport
 			SimplyAssert.IsTrue(ListRecManager is SortByNameListRecMgr, "Override the method to be more efficient");
 			SortByNameListRecMgr lstRecMgr = ListRecManager as SortByNameListRecMgr;
 			int index = 0;
-			lstRecMgr.FindNdxByName(led.Name, ref index);
+			lstRecMgr.FindNdxByName(led.Name, out index);
 
 			return (ListRec)lstRecMgr.ListCollection[index];
 		}

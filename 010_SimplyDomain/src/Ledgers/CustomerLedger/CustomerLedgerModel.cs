@@ -96,8 +96,8 @@ namespace Simply.Domain.Ledgers.CustomerLedger
 
             // Only the success of the lookup matters here; a customer absent from the list manager
             // makes the read fail before anything loads.
-            int i; //Not needed, just need record id is not negative.
-            if (!CustomerListRecMgr.Instance.FindNdxById(ledRec.ID, out i))
+            int i = default(int); //Not needed, just need record id is not negative.
+            if (!CustomerListRecMgr.Instance.FindNdxById(ledRec.ID, ref i))
                 return false;
             custLedRec.Load();
             List<int> ids = new List<int>(1);
@@ -359,7 +359,7 @@ namespace Simply.Domain.Ledgers.CustomerLedger
                 // The duplicate lookup ignores case, so names that differ only in letter case
                 // count as the same name.
                 if (checkForDups == true &&
-                    (new CustomerDataService() as LedgerDataService).FindNameNoCase(Name, true, out ndx))
+                    (new CustomerDataService() as LedgerDataService).FindNameNoCase(Name, true, ref ndx))
                 {
                     LedgerErrorMessage(SimplyMessageId.TextMustBeUnique, 
 

@@ -1234,7 +1234,7 @@ namespace Simply.Domain.Ledgers.InventLedger
             int index=0;
             // If the ID is missing from the list manager, the method fails before anything is
             // loaded.
-            if (!InventListRecMgr.Instance.FindNdxById(ledRec.ID, out index))
+            if (!InventListRecMgr.Instance.FindNdxById(ledRec.ID, ref index))
             {
                 return false;
             }
@@ -1469,8 +1469,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 			if (CurrentInventoryLedRec.IsNewRecord() || 
 				(CurrentInventoryLedRec.PartCode != OriginalInventoryLedRec.PartCode))
 			{
-				int fldNo;
-				if (InventListRecDataService.FindInvPartCode(CurrentInventoryLedRec.PartCode,out fldNo))
+				int fldNo = default(int);
+				if (InventListRecDataService.FindInvPartCode(CurrentInventoryLedRec.PartCode,ref fldNo))
 				{
 					LedgerErrorMessage(SimplyMessageId.OJIdAlreadyUsed,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTUSEDID"), 

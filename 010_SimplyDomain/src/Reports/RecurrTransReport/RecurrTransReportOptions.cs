@@ -26,8 +26,8 @@ namespace Simply.Domain.Reports.RecurrTransReport
 			{
 				if ((OptionsModel as RecurrTransReportOptions).LimitByDate)
 				{
-					bool ok;
-					DateTime? date = DateFormat.IsValidDate(AsAtDateUI.DateString, out ok);
+					bool ok = default(bool);
+					DateTime? date = DateFormat.IsValidDate(AsAtDateUI.DateString, ref ok);
 					if (!ok || date == null)
 					{
 						string strMsg = SimplyLanguage.Instance.GetString("Alert", "ALRTBADDATE");

@@ -76,11 +76,11 @@ namespace Simply.Domain.HomeWindows.SecondarySetup.VendorCustomer
             AccountLedgerModel retainedEarningAcctLedModel = new AccountLedgerModel();
 			// The same id variable is reused for both lookups, so each lookup must finish loading
 			// its ledger before the next one overwrites it.
-			AccountListRecMgr.Instance.FindAcctIdByAcctNum(retainedEarningAcctNum, out id);
+			AccountListRecMgr.Instance.FindAcctIdByAcctNum(retainedEarningAcctNum, ref id);
             retainedEarningAcctLedModel.LoadLedgerRecByID(id);
             
 			AccountLedgerModel arapAcctLedModel = new AccountLedgerModel();			
-			AccountListRecMgr.Instance.FindAcctIdByAcctNum(arapAcctNum, out id);
+			AccountListRecMgr.Instance.FindAcctIdByAcctNum(arapAcctNum, ref id);
 			arapAcctLedModel.LoadLedgerRecByID(id);
 
 			// Get the minimum amount that has to be set

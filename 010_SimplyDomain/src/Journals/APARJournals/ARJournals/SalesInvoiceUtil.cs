@@ -390,7 +390,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
                 if (employee.Load(empID))
                 {
                     //This employee was found in the DB, so make sure our in memory list is refreshed
-                    if (!EmployeeListRecMgr.Instance.FindNdxById(empID, out salesmanIndex))
+                    if (!EmployeeListRecMgr.Instance.FindNdxById(empID, ref salesmanIndex))
                         employeeRecallUtil.AddRefreshOneLstRec(employee);
                 }
             }

@@ -90,7 +90,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
 
             //Get Currency of selected Account from Options
             CurrencyInfo currency = new CurrencyInfo();
-            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, out currency);
+            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, ref currency);
 
             //Get all Foreign Currencies with Receipt and Payment Default Accts
             List<int> frgnCurrReceiptList = new List<int>();
@@ -375,7 +375,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
         protected CurrencyInfo GetAccountCurrency()
         {
             CurrencyInfo currency = new CurrencyInfo();
-            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, out currency);
+            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, ref currency);
 
             return currency;
         }

@@ -68,8 +68,8 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 		{
 			if (e.Type == ReportDateUIChangedEventArgs.ChangeType.Update && DoExchRateUpdate)
 			{
-				bool hasInvalidDate;
-				DateTime? dateValue = Sage.Simply.Domain.Entities.Support.DateFormat.IsValidDate(FiscalAsAtDate.AsAtDateUI.DateString, out hasInvalidDate);
+				bool hasInvalidDate = default(bool);
+				DateTime? dateValue = Sage.Simply.Domain.Entities.Support.DateFormat.IsValidDate(FiscalAsAtDate.AsAtDateUI.DateString, ref hasInvalidDate);
 				if (!hasInvalidDate)
 				{
 					UpdateExchangeRates(dateValue);

@@ -79,7 +79,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
 			// Years 1000 and 1001 use the live account list. Any other year searches the history
 			// list loaded for that year.
 			if (fiscYear == 1000 || fiscYear == 1001)
-				AccountListRecMgr.Instance.FindAcctIdByAcctNum(acctNum, out id);
+				AccountListRecMgr.Instance.FindAcctIdByAcctNum(acctNum, ref id);
 			else
 			{
 				AcctListRecList acctListRecList = new AcctListRecList();

@@ -373,9 +373,9 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
       // The title delegate is cleared so the report title does not include the dates.
       this.BuildReportTitleDelegate = null;   //so that the report title will not include the dates
       
-        DateTime? maxdate;
-        DateTime? mindate;
-        this.GetMaxMinDates(out maxdate, out mindate);
+        DateTime? maxdate = default(DateTime?);
+        DateTime? mindate = default(DateTime?);
+        this.GetMaxMinDates(ref maxdate, ref mindate);
        
        //maximal & minimal limit of report
         this.m_dateRange.MinDate = mindate;

@@ -183,8 +183,8 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
         {
             if (e.Type == ReportDateUIChangedEventArgs.ChangeType.AsAtDate)
             {
-                bool isValiDate;
-                DateTime? uiDate = DateFormat.IsValidDate(AsAtDate.AsAtDateUI.DateString, out isValiDate);
+                bool isValiDate = default(bool);
+                DateTime? uiDate = DateFormat.IsValidDate(AsAtDate.AsAtDateUI.DateString, ref isValiDate);
                 // An invalid typed date leaves the rate as it was; only a valid date replaces it
                 // with the closest stored rate.
                 if (isValiDate)

@@ -119,7 +119,7 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport
             CurrencyInfo currencyInfo = null;
             // Only the out currency is used; it stays null for a non-foreign account, which breaks
             // ShowForeign amounts.
-            AccountListRecMgr.Instance.IsForeignAccount(summaryInfo.AcctNum, out currencyInfo);
+            AccountListRecMgr.Instance.IsForeignAccount(summaryInfo.AcctNum, ref currencyInfo);
             IBasicList incomeLines = summaryInfo.IncomeJEs;
             IBasicList expenseLines = summaryInfo.ExpenseJEs;
             // save last rec line of group - need to update with additional info on certain rec lines

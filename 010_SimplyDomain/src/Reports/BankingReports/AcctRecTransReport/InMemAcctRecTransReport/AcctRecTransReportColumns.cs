@@ -163,7 +163,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
       {
         m_brSummaryInfo = value;
         Sage.Simply.Domain.Entities.CurrencyInfo cur = null;
-        Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(m_brSummaryInfo.AcctNum, out cur);
+        Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(m_brSummaryInfo.AcctNum, ref cur);
         // The foreign column is shown only when multicurrency is on and the account's currency is
         // not the home currency. This line reads cur.IsHome, so it relies on IsForeignAccount
         // having set cur.

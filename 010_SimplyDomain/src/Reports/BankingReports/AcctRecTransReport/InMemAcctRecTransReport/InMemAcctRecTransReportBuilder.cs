@@ -186,7 +186,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
 
             // cInfo receives the account's currency and is used only for foreign amounts; the
             // return value is ignored.
-            AccountListRecMgr.Instance.IsForeignAccount(InMemAcctRecTransReportOptions.SummaryInfo.AcctNum, out cInfo);
+            AccountListRecMgr.Instance.IsForeignAccount(InMemAcctRecTransReportOptions.SummaryInfo.AcctNum, ref cInfo);
 
             int lineNum = 0;
             RptData data;
