@@ -54,33 +54,6 @@ namespace Sage.Simply.Common
 	}
 
 	/// <summary>
-	/// The kind of a payroll income (salary, hourly, benefits, reimbursement, ...). Each name its callers use is its own value.
-	/// </summary>
-	public enum INCOME_CLASS
-	{
-		AUTOMATIC = 0,
-		BENEFITS = 1,
-		CLASS_DIFF_RATE = 2,
-		CLASS_HOURLY = 3,
-		CLASS_OTHER = 4,
-		CLASS_REIMB = 5,
-		CLASS_SALARY = 6,
-		COMMISSION_INCOME = 7,
-		EARNINGSRATE = 8,
-		HOURLY = 9,
-		HOURLY_UNITS = 10,
-		INCOME_DESIGNATED_HOUR = 11,
-		INCOME_DESIGNATED_PAY = 12,
-		INCOME_HOURLY = 13,
-		INCOME_SALARY = 14,
-		ONEPERIOD = 15,
-		REIMBURSEMENT = 16,
-		SALARIED = 17,
-		UNIT_OF_SALES_INCOME = 18,
-		WAGES = 19,
-	}
-
-	/// <summary>
 	/// How a payment is made (cheque, direct deposit, wire, paid). Each name its callers use is its own value.
 	/// </summary>
 	public enum PMNT_CLASS

@@ -102,7 +102,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 			newReg.Name = SimplyLanguageEnglish.Instance.GetString("NET_Misc","MISC_NEW_INC");
 			newReg.NameF = SimplyLanguageFrench.Instance.GetString("NET_Misc","MISC_NEW_INC");
 			newReg.LinkedAcctNum = FindFirstLinkedAccountNum();
-			newReg.IncomeType = Sage.Simply.Common.INCOME_CLASS.WAGES;
+			newReg.IncomeType = Sage.Simply.InteropToLegacy.INCOME_CLASS.WAGES;
 			
 			return newReg;
 		}

@@ -295,7 +295,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             // line would then throw.
             IncomePrlSetting setting = IncomePrlSettings.Instance.
                 GetPayrollSettingByID(payrollSettingID) as IncomePrlSetting;
-            if (setting.IncomeType == Sage.Simply.Common.INCOME_CLASS.HOURLY_UNITS)
+            if (setting.IncomeType == Sage.Simply.InteropToLegacy.INCOME_CLASS.HOURLY_UNITS)
             {
                 return setting.NameToUse + " " + setting.UnitDisplayable;
             }

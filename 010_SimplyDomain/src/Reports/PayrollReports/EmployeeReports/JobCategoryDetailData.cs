@@ -287,11 +287,11 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 				}
 				// Amounts for unit-of-sales incomes are taken off net pay and commission amounts
 				// are added back, each as rate times units.
-				if ((IncomePrlSettings.Instance.GetPayrollSettingByID(incomes[incomeNdx].IncId) as IncomePrlSetting).IncomeType == Sage.Simply.Common.INCOME_CLASS.UNIT_OF_SALES_INCOME)
+				if ((IncomePrlSettings.Instance.GetPayrollSettingByID(incomes[incomeNdx].IncId) as IncomePrlSetting).IncomeType == Sage.Simply.InteropToLegacy.INCOME_CLASS.UNIT_OF_SALES_INCOME)
 				{
 					this.NetPay -= incomes[incomeNdx].AmtPrUnit * incomes[incomeNdx].UnitsPrPd;
 				}
-				if ((IncomePrlSettings.Instance.GetPayrollSettingByID(incomes[incomeNdx].IncId) as IncomePrlSetting).IncomeType == Sage.Simply.Common.INCOME_CLASS.COMMISSION_INCOME)
+				if ((IncomePrlSettings.Instance.GetPayrollSettingByID(incomes[incomeNdx].IncId) as IncomePrlSetting).IncomeType == Sage.Simply.InteropToLegacy.INCOME_CLASS.COMMISSION_INCOME)
 				{
 					this.NetPay += incomes[incomeNdx].AmtPrUnit * incomes[incomeNdx].UnitsPrPd;
 				}
