@@ -1936,19 +1936,19 @@ namespace Sage.Simply.Domain.Entities
             {
                 switch (rowType)
                 {
-                    case RowType.Header:
+                    case RowType.CompanyNameRow:
                         return new ReportTextStyle(HDColor, HDFont, HDPoint, HDBold, HDItalic);
-                    case RowType.Title:
+                    case RowType.TitleRow:
                         return new ReportTextStyle(TTColor, TTFont, TTPoint, TTBold, TTItalic); 
-                    case RowType.Column:
+                    case RowType.ColumnHeaderRow:
                         return new ReportTextStyle(CTColor, CTFont, CTPoint, CTBold, CTItalic); 
-                    case RowType.Data:
+                    case RowType.DetailRow:
                         return new ReportTextStyle(DLColor, DLFont, DLPoint, DLBold, DLItalic); 
-                    case RowType.Subtotal:
+                    case RowType.LabelRow:
                     // Total deliberately falls through to the subtotal style.
-                    case RowType.Total:
+                    case RowType.TotalRow:
                         return new ReportTextStyle(STColor, STFont, STPoint, STBold, STItalic); 
-                    case RowType.Footer:
+                    case RowType.FooterRow:
                         return new ReportTextStyle(FTColor, FTFont, FTPoint, FTBold, FTItalic); 
                     default:
                         return null;
@@ -1960,43 +1960,43 @@ namespace Sage.Simply.Domain.Entities
             {
                 switch (rowType)
                 {
-                    case RowType.Header:
+                    case RowType.CompanyNameRow:
                         HDColor = value.Color;
                         HDFont = value.FontFace;
                         HDPoint = value.FontSize;
                         HDBold = value.IsBold;
                         HDItalic = value.IsItalic;
                         break;
-                    case RowType.Title:
+                    case RowType.TitleRow:
                         TTColor = value.Color;
                         TTFont = value.FontFace;
                         TTPoint = value.FontSize;
                         TTBold = value.IsBold;
                         TTItalic = value.IsItalic;
                         break;
-                    case RowType.Column:
+                    case RowType.ColumnHeaderRow:
                         CTColor = value.Color;
                         CTFont = value.FontFace;
                         CTPoint = value.FontSize;
                         CTBold = value.IsBold;
                         CTItalic = value.IsItalic;
                         break;
-                    case RowType.Data:
+                    case RowType.DetailRow:
                         DLColor = value.Color;
                         DLFont = value.FontFace;
                         DLPoint = value.FontSize;
                         DLBold = value.IsBold;
                         DLItalic = value.IsItalic;
                         break;
-                    case RowType.Subtotal:
-                    case RowType.Total:
+                    case RowType.LabelRow:
+                    case RowType.TotalRow:
                         STColor = value.Color;
                         STFont = value.FontFace;
                         STPoint = value.FontSize;
                         STBold = value.IsBold;
                         STItalic = value.IsItalic;
                         break;
-                    case RowType.Footer:
+                    case RowType.FooterRow:
                         FTColor = value.Color;
                         FTFont = value.FontFace;
                         FTPoint = value.FontSize;
@@ -2131,13 +2131,13 @@ namespace Sage.Simply.Domain.Entities
             switch (align)
             {
                 case 0:
-                    return HAlign.haLEFT ;
+                    return HAlign.Left ;
 
                 case 1:
-                    return HAlign.haCENTER ;
+                    return HAlign.Center ;
 
                 case 2:
-                    return HAlign.haRIGHT ;
+                    return HAlign.Right ;
 
                 default:
                     return (HAlign)(-1);
@@ -2152,13 +2152,13 @@ namespace Sage.Simply.Domain.Entities
         {
             switch (align)
             {
-                case Sage.Simply.DataTypes.HAlign.haLEFT:
+                case Sage.Simply.DataTypes.HAlign.Left:
                     return 0;
 
-                case Sage.Simply.DataTypes.HAlign.haCENTER:
+                case Sage.Simply.DataTypes.HAlign.Center:
                     return 1;
 
-                case Sage.Simply.DataTypes.HAlign.haRIGHT:
+                case Sage.Simply.DataTypes.HAlign.Right:
                     return 2;
 
                 default:

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using Sage.Simply.InteropToLegacy;
 using System.Text;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;

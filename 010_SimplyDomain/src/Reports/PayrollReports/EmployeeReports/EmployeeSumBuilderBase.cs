@@ -1,4 +1,5 @@
 using System;
+using Sage.Simply.InteropToLegacy;
 using System.Collections;
 using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -1,4 +1,5 @@
 using Sage.Simply.DataViewerFramework.Data;
+using Sage.Simply.InteropToLegacy;
 using Sage.Simply.Domain.Entities;
 using System;
 using System.Collections.Generic;
