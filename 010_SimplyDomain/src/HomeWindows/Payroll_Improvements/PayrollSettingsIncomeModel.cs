@@ -2,6 +2,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 {
     using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
     using Sage.Simply.Common;
+    using Sage.Simply.InteropToLegacy;
     using Sage.Simply.DataTypes.Interfaces;
     using Sage.Simply.Domain.Entities;
     using Simply.Domain.LedgersUtil;
