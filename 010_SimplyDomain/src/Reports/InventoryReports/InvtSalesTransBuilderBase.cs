@@ -32,7 +32,7 @@ namespace Simply.Domain.Reports.InventoryReports
         {
 
             TabularReportGrouping group = new TabularReportGrouping(property, displayProperty , 0);
-            group.Style = OptionsModel.CreateTextualStyle(RowType.alttotal);
+            group.Style = OptionsModel.CreateTextualStyle(RowType.TotalRow);
 
             // Set for every group, whether or not it has a summary.
             group.RepeatHorizontal = true;
@@ -60,7 +60,7 @@ namespace Simply.Domain.Reports.InventoryReports
             return new ReportSummary(GetSummaryList())
             {
                 SummaryText = SimplyLanguage.Instance.GetString("Misc", "MISCTOTAL2"),
-                SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.alttotal),
+                SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow),
                 BlankRowBefore = true
             };
         }

@@ -76,7 +76,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 
 		protected override void AddReportFooter(ReportDataViewer viewer)
 		{
-			OptionsModel.CreateTextualStyle(RowType.ColumnFooter);
+			OptionsModel.CreateTextualStyle(RowType.FooterRow);
 			base.AddReportFooter(viewer);
 			// A blank row separates the footer from the footnotes only when at least one
 			// automatic-entry footnote follows.
@@ -294,7 +294,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 
 			companyGroup.GroupColumns = compGroupColumns;
-			companyGroup.Style = OptionsModel.CreateTextualStyle(RowType.Subtitle);
+			companyGroup.Style = OptionsModel.CreateTextualStyle(RowType.TitleRow);
 
 			// The company group must be added last, because its index is stored and used for the
 			// subtitle drill-down.

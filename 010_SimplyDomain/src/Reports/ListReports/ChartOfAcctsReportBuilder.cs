@@ -192,7 +192,7 @@ namespace Simply.Domain.Reports.ListReports
             ChartOfAcctsReportOptions options = OptionsModel as ChartOfAcctsReportOptions;
 
             // Initialize a year header
-            TextualStyle yearStyle = options.CreateTextualStyle(RowType.ReportHeading);
+            TextualStyle yearStyle = options.CreateTextualStyle(RowType.CompanyNameRow);
 
             TabularReportGrouping yearGrouping = new TabularReportGrouping("YearIdx", "YearStr", 0);
             yearGrouping.Style = yearStyle;

@@ -34,7 +34,7 @@ namespace Simply.Domain.Reports.ListReports
             string itemString = RecordCountItemString;
             recordCountString = string.Format(recordCountString, itemString, Viewer.RawData.Count());
             Viewer.AddReportRow("");
-            Viewer.AddReportRow(recordCountString, OptionsModel.CreateTextualStyle(RowType.earlyPrintBoldRow));
+            Viewer.AddReportRow(recordCountString, OptionsModel.CreateTextualStyle(RowType.DetailRow));
         }
         protected abstract string RecordCountItemString
         {
@@ -144,7 +144,7 @@ namespace Simply.Domain.Reports.ListReports
             // Only one grouping level is used, repeated across horizontal pages.
             List<DataGrouping> ret = new List<DataGrouping>(1);
             TabularReportGrouping grp = new TabularReportGrouping(opts.GroupByOption.GroupProperty, opts.GroupByOption.GroupDisplayProperty, (int)GroupType.LedgerListGroup);
-            grp.Style = opts.CreateTextualStyle(RowType.earlyPrintBoldRow);
+            grp.Style = opts.CreateTextualStyle(RowType.DetailRow);
             grp.Indent = 0;
             grp.RepeatHorizontal = true;
             ret.Add(grp);

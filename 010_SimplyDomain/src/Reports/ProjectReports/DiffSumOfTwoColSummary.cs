@@ -59,7 +59,7 @@ namespace Simply.Domain.Reports.ProjectReports
 				subFormulas.Add(firstFormula);
 				// Both sums cover the same row range and the second is subtracted from the first,
 				// e.g. revenue 1200 and expense 450 give 750.
-				return new OperatorCompositeFormula(viewer.FormulaCellMap, OperatorCompositeFormula.OperatorType.Subtract, subFormulas);
+				return new OperatorCompositeFormula(viewer.FormulaCellMap, OperatorCompositeFormula.OperatorType.Substract, subFormulas);
 			}
 			else return null;
 		}

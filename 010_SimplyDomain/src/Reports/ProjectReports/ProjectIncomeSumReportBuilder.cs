@@ -299,7 +299,7 @@ namespace Simply.Domain.Reports.ProjectReports
 			// Group by Project
 			TabularReportGrouping oneProjectGroup = new TabularReportGrouping("ProjectName",
 				"ProjectName", 0);
-			oneProjectGroup.Style = Options.CreateTextualStyle(RowType.GroupHeader1);
+			oneProjectGroup.Style = Options.CreateTextualStyle(RowType.LabelRow);
 			oneProjectGroup.RepeatHorizontal = true;
 
 			ReportSummary acctTotals = CreateRevExpSummary();
@@ -321,7 +321,7 @@ namespace Simply.Domain.Reports.ProjectReports
 					(CompOther.Instance.AcctInRpt) ? "AccountNumStr" :
 					"AccountName",
 					5);
-				oneProjectGroup.Style = Options.CreateTextualStyle(RowType.GroupHeader2);
+				oneProjectGroup.Style = Options.CreateTextualStyle(RowType.LabelRow);
 				oneProjectGroup.GroupColumns = new List<TableColumn>();
 
 				if (CompOther.Instance.AcctInRpt)
@@ -351,7 +351,7 @@ namespace Simply.Domain.Reports.ProjectReports
 				SingleLineBefore = false,
 				BlankRowBefore = true,
 				SummaryText = SimplyLanguage.Instance.GetString("Projrep", "PRJRREVMINEXP"),
-				SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GroupHeader1)
+				SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow)
 			};
 		}
 

@@ -53,7 +53,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
                 dataDescriptor.Groupings = new List<DataGrouping>(1);
 
 			    TabularReportGrouping groupter = new TabularReportGrouping("RCType");
-				groupter.Style = opt.CreateTextualStyle(RowType.TOTAL_ROW);
+				groupter.Style = opt.CreateTextualStyle(RowType.TotalRow);
                 dataDescriptor.Groupings.Add(groupter);
 			}
 			return (DataViewerDescriptor) dataDescriptor;

@@ -146,13 +146,13 @@ namespace Simply.Domain.Reports.TaxReports
 
             TabularReportGrouping rate = new TabularReportGrouping("Rate", "RateLabel", 15);
             rate.GroupColumns[0].Width = 400;
-            rate.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+            rate.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             rate.RepeatHorizontal = true;
             List<ColSummary> colSummaries = CreateColSummaries();
             // The rate total uses TaxDtlReportSummaryProperty so its total row can show the "not
             // last paid" text for older-format rows.
             ReportSummary rateTotal = new TaxDtlReportSummaryProperty("{0}", colSummaries, "RateTotalLabel");
-            rateTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+            rateTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             rateTotal.BlankRowBefore = true;
 
             rate.AddSummary(rateTotal);
@@ -163,13 +163,13 @@ namespace Simply.Domain.Reports.TaxReports
             {
                 TabularReportGrouping taxCode = new TabularReportGrouping("TaxCodeId", "TaxCodeLabel", 20);
                 taxCode.GroupColumns[0].Width = 400;
-                taxCode.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+                taxCode.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
                 taxCode.RepeatHorizontal = true;
                 List<ColSummary> taxCodeSummaries = CreateColSummaries();
                 // The tax-code total uses the plain summary property and does not mark
                 // older-format rows.
                 ReportSummary taxCodeTotal = new ReportSummaryProperty("{0}", taxCodeSummaries, "TaxCodeTotalLabel");
-                taxCodeTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+                taxCodeTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
                 taxCodeTotal.BlankRowBefore = true;
 
                 taxCode.AddSummary(taxCodeTotal);

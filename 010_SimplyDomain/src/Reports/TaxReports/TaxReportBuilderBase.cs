@@ -157,7 +157,7 @@ namespace Simply.Domain.Reports.TaxReports
             // Make all columns appear in the tax auth row
             moduleGroup.GroupColumns[0].Width = 400;
             // Set heading_structure for row.
-            moduleGroup.Style = Opts.CreateTextualStyle(RowType.TABULAR_HEADER);
+            moduleGroup.Style = Opts.CreateTextualStyle(RowType.ColumnHeaderRow);
             // Module headings sort descending, so the order of modules depends on their values and
             // not on the row sort.
             moduleGroup.RepeatHorizontal = true;
@@ -170,7 +170,7 @@ namespace Simply.Domain.Reports.TaxReports
             // Make all columns appear in the tax auth row
             taxGroup.GroupColumns[0].Width = 400;
             // Set heading_structure for row.
-            taxGroup.Style = Opts.CreateTextualStyle(RowType.TABULAR_HEADER);
+            taxGroup.Style = Opts.CreateTextualStyle(RowType.ColumnHeaderRow);
             taxGroup.RepeatHorizontal = true;
 
             // Create separate column summaries for this grouping
@@ -179,7 +179,7 @@ namespace Simply.Domain.Reports.TaxReports
             // Every grouping gets its own list from CreateColSummaries so totals at one level are
             // kept apart from totals at another.
             ReportSummary taxAuthSummary = new ReportSummaryProperty("{0}", columnSummaries, "TaxAuthTotalLabel");
-            taxAuthSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TABULAR_HEADER);
+            taxAuthSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.ColumnHeaderRow);
             taxAuthSummary.BlankRowBefore = true;
             taxAuthSummary.BlankRowAfter = true;
             // Only the authority total gets a blank row after it and a double line, which sets
@@ -196,14 +196,14 @@ namespace Simply.Domain.Reports.TaxReports
             // Make all columns appear in the tax auth row
             taxGroupingGroup.GroupColumns[0].Width = 400;
             // Set heading_structure for row.
-            taxGroupingGroup.Style = Opts.CreateTextualStyle(RowType.TABULAR_HEADER);
+            taxGroupingGroup.Style = Opts.CreateTextualStyle(RowType.ColumnHeaderRow);
             taxGroupingGroup.RepeatHorizontal = true;
 
             // Create separate column summaries for this grouping
             List<ColSummary> taxGroupingColSummaries = CreateColSummaries();
 
             ReportSummary taxGroupingSummary = new ReportSummaryProperty("{0}", taxGroupingColSummaries, "TaxGroupingTotalLabel");
-            taxGroupingSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TABULAR_HEADER);
+            taxGroupingSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.ColumnHeaderRow);
             taxGroupingSummary.BlankRowBefore = true;
 
             taxGroupingGroup.AddSummary(taxGroupingSummary);
@@ -285,7 +285,7 @@ namespace Simply.Domain.Reports.TaxReports
                     string netRefundableTaxesMsg = string.Format(SimplyLanguage.Instance.GetString("NET_taxdef", "TAXNETREF"), taxAuthName, col.DisplayString);
 
                     // Print result in format "Tax Rebate|on Taxing Auth:  $xxx.xx"
-                    viewer.AddReportRow(netRefundableTaxesMsg, Opts.CreateTextualStyle(RowType.TABULAR_HEADER));
+                    viewer.AddReportRow(netRefundableTaxesMsg, Opts.CreateTextualStyle(RowType.ColumnHeaderRow));
                     viewer.AddReportRow(string.Empty);
                 }
                 // The general footnote appears once, after all authority lines, and only when the

@@ -156,7 +156,7 @@ namespace Simply.Domain.Reports.TaxReports
                 // Make all columns appear in the tax auth row
                 taxCodeGroup.GroupColumns[0].Width = 400;
                 // Set heading_structure for row.
-                taxCodeGroup.Style = Opts.CreateTextualStyle(RowType.TABULAR_HEADER);
+                taxCodeGroup.Style = Opts.CreateTextualStyle(RowType.ColumnHeaderRow);
                 taxCodeGroup.RepeatHorizontal = true;
 
                 // Create group summaries.
@@ -164,7 +164,7 @@ namespace Simply.Domain.Reports.TaxReports
 
                 // Add Totals label
                 ReportSummary totalSummary = new ReportSummaryProperty("{0}", columnSummaries, "RateTotalLabel");
-                totalSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TABULAR_HEADER);
+                totalSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.ColumnHeaderRow);
                 totalSummary.BlankRowBefore = true;
 
                 taxCodeGroup.AddSummary(totalSummary);

@@ -181,7 +181,7 @@ namespace Simply.Domain.Reports.TimeBilling
 		  TabularDescriptor descriptor = rawDesc as TabularDescriptor;
 		  TabularDescriptor tabDesc = descriptor;
       Simply.Framework.Domain.Reports.ReportOptionsModel tOptions = this.OptionsModel;
-		  TextualStyle styleToUse = tOptions.CreateTextualStyle(RowType.header);
+		  TextualStyle styleToUse = tOptions.CreateTextualStyle(RowType.CompanyNameRow);
 
 		  //total summary
       List<ColSummary> summaryCols = this.CreateSummaryCols(descriptor, -1);
@@ -387,7 +387,7 @@ namespace Simply.Domain.Reports.TimeBilling
         {
             if (i == 0)
             {
-              TextualStyle styleToUse = this.OptionsModel.CreateTextualStyle(RowType.header);
+              TextualStyle styleToUse = this.OptionsModel.CreateTextualStyle(RowType.CompanyNameRow);
               TabGroup.Style = styleToUse;
               TabGroup.Indent = 0;
             

@@ -289,7 +289,7 @@ namespace Simply.Domain.Reports.TimeBilling
          // grand totals.
          List<ColSummary> colSummaries = CreateSummaryCols(descriptor);
          descriptor.Groupings = CreateGroups(colSummaries, descriptor, options.IsSummary);
-         ReportSummary rptSummary = new ReportSummary(SimplyLanguage.Instance.GetString(LangSimplyNW.FILE_TIMERPTS, LangSimplyNW.ID_TBR_GRANDTOT), options.CreateTextualStyle(RowType.FooterActiveRow), colSummaries);
+         ReportSummary rptSummary = new ReportSummary(SimplyLanguage.Instance.GetString(LangSimplyNW.FILE_TIMERPTS, LangSimplyNW.ID_TBR_GRANDTOT), options.CreateTextualStyle(RowType.FooterRow), colSummaries);
          rptSummary.DoubleLineAfter = true;
          // The grand total is left out when there is only one item.
          rptSummary.SuppressForSingleItem = true;
@@ -383,7 +383,7 @@ namespace Simply.Domain.Reports.TimeBilling
          List<DataGrouping> groupings = new List<DataGrouping>();
          //Displays the name group and summaries the entire list
          TabularReportGrouping empGroup = new TabularReportGrouping(TimeSheetHelper.PROP_EMPNAME);
-         empGroup.Style = options.CreateTextualStyle(RowType.FooterActiveRow);
+         empGroup.Style = options.CreateTextualStyle(RowType.FooterRow);
          ReportSummary overallSum = new ReportSummary(SimplyLanguage.Instance.GetString(LangSimplyNW.FILE_TIMERPTS, LangSimplyNW.ID_TBR_TOTAL), empGroup.Style, colSummaries);
          empGroup.AddSummary(overallSum);
          groupings.Add(empGroup);

@@ -123,7 +123,7 @@ namespace Simply.Domain.Reports.TimeBilling
 
             #region report summary
 
-            ReportSummary reportSummary = new ReportSummary(SimplyLanguage.Instance.GetString("TimeRep", "TBR_GRANDTOT"), opts.CreateTextualStyle(RowType.DETAIL_ROW), summaryCols);
+            ReportSummary reportSummary = new ReportSummary(SimplyLanguage.Instance.GetString("TimeRep", "TBR_GRANDTOT"), opts.CreateTextualStyle(RowType.DetailRow), summaryCols);
 
             reportSummary.BlankRowBefore = true;
             reportSummary.DoubleLineAfter = true;
@@ -147,7 +147,7 @@ namespace Simply.Domain.Reports.TimeBilling
 
             TabularReportGrouping firstGrp = new TabularReportGrouping(opts.FirstGroupProperty);
             firstGrp.ReportSpacing = Sage.Simply.DataViewerFramework.Domain.DataViewers.ReportSpacing.NO_SPACE;
-            firstGrp.Style = opts.CreateTextualStyle(RowType.DETAIL_ROW);
+            firstGrp.Style = opts.CreateTextualStyle(RowType.DetailRow);
             ReportSummary firstGrpSum = new ReportSummary(SimplyLanguage.Instance.GetString("TimeRep", "TBR_TOTAL"), firstGrp.Style, colSummaries);
             firstGrpSum.BlankRowBefore = true;
             firstGrp.AddSummary(firstGrpSum);

@@ -510,7 +510,7 @@ namespace Simply.Domain.Reports.VendCustReports
 			cols.Add(gt);
 
 			TabularReportGrouping grping = new TabularReportGrouping("DepartmentId", "DepartmentName", 0);
-			grping.Style = optionsModel.CreateTextualStyle(RowType.Total1);
+			grping.Style = optionsModel.CreateTextualStyle(RowType.TotalRow);
 			grping.Indent = INDENT;
 
 			bool firstPass = false;
@@ -559,7 +559,7 @@ namespace Simply.Domain.Reports.VendCustReports
             // every currency.
             ReportSummary regSumm = new ReportSummary(this.CreateSummaryCols(-1));
             regSumm.SummaryText = textLabel;
-            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.Total1);
+            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             regSumm.BlankRowBefore = true;
             regSumm.SingleLineBefore = true;
 
@@ -575,7 +575,7 @@ namespace Simply.Domain.Reports.VendCustReports
             // rows.
             ReportSummary regSumm = new ReportSummary(new List<ColSummary>());
             regSumm.SummaryText = textLabel;
-            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.Total1);
+            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             regSumm.BlankRowBefore = true;
             reportSummaries.Add(regSumm);
 
@@ -585,7 +585,7 @@ namespace Simply.Domain.Reports.VendCustReports
             {
                 CurrencyReportSummary currSumm = new CurrencyReportSummary(this.CreateSummaryCols(currInfo.ID), this, currInfo.ID);
                 currSumm.SummaryText = currInfo.Description;
-                currSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.Total1);
+                currSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
                 currSumm.SingleLineBefore = false;
                 reportSummaries.Add(currSumm);
             }

@@ -672,28 +672,28 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 
             sortingNonColumnGroup1.GroupColumns[0].Width = 400; //Bank Acct Name
             sortingNonColumnGroup1.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup1).Style = Opts.CreateTextualStyle(RowType.GroupHeading);
+            ((ReportDataGrouping)sortingNonColumnGroup1).Style = Opts.CreateTextualStyle(RowType.LabelRow);
             grouping.Add(sortingNonColumnGroup1);
 
             TabularReportGrouping sortingNonColumnGroup2 = new TabularReportGrouping("AcctType", "AcctTypeHeading", 0); //Summary Acct Type
 
             sortingNonColumnGroup2.GroupColumns[0].Width = 400; //Heading
             sortingNonColumnGroup2.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup2).Style = Opts.CreateTextualStyle(RowType.GroupHeading);
+            ((ReportDataGrouping)sortingNonColumnGroup2).Style = Opts.CreateTextualStyle(RowType.LabelRow);
             grouping.Add(sortingNonColumnGroup2);
 
             TabularReportGrouping sortingNonColumnGroup3 = new TabularReportGrouping("SectionType", "SectionTypeHeading", 5); //Section Heading
 
             sortingNonColumnGroup3.GroupColumns[0].Width = 400; //Section Heading
             sortingNonColumnGroup3.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup3).Style = Opts.CreateTextualStyle(RowType.GroupHeading);
+            ((ReportDataGrouping)sortingNonColumnGroup3).Style = Opts.CreateTextualStyle(RowType.LabelRow);
 
             List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary> colSummaries1 = new List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary>();
             // The section total starts from the balance forward and adds the amounts, so it shows
             // the section's closing balance rather than just the sum of its rows.
             colSummaries1.Add(new InitializedMoneySummary((short)10, SubSectAmtCol, BalFwdCol));
             Sage.Simply.DataViewerFramework.Domain.DataSummary.ReportSummary newSummary1 = new ReportSummaryProperty("{0}", colSummaries1, "SectionTypeTotalLabel");
-            newSummary1.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GroupHeading);
+            newSummary1.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             ((ReportDataGrouping)sortingNonColumnGroup3).AddSummary(newSummary1);
             grouping.Add(sortingNonColumnGroup3);
 
@@ -701,12 +701,12 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 
             sortingNonColumnGroup4.GroupColumns[0].Width = 400; //Heading
             sortingNonColumnGroup4.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup4).Style = Opts.CreateTextualStyle(RowType.TextBold);
+            ((ReportDataGrouping)sortingNonColumnGroup4).Style = Opts.CreateTextualStyle(RowType.DetailRow);
 
             List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary> colSummaries2 = new List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary>();
             colSummaries2.Add(new MoneySummary((short)10, (short)8, SubSectAmtCol));
             Sage.Simply.DataViewerFramework.Domain.DataSummary.ReportSummary newSummary2 = new ReportSummaryProperty("{0}", colSummaries2, "EntryTypeTotalLabel");
-            newSummary2.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TextBold);
+            newSummary2.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
             ((ReportDataGrouping)sortingNonColumnGroup4).AddSummary(newSummary2);
             grouping.Add(sortingNonColumnGroup4);
 
@@ -714,12 +714,12 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 
             sortingNonColumnGroup5.GroupColumns[0].Width = 400; //Heading
             sortingNonColumnGroup5.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup5).Style = Opts.CreateTextualStyle(RowType.TextBold);
+            ((ReportDataGrouping)sortingNonColumnGroup5).Style = Opts.CreateTextualStyle(RowType.DetailRow);
 
             List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary> colSummaries3 = new List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary>();
             colSummaries3.Add(new MoneySummary((short)8, (short)6, SubSectAmtCol));
             Sage.Simply.DataViewerFramework.Domain.DataSummary.ReportSummary newSummary3 = new ReportSummaryProperty("{0}", colSummaries3, "AmtTypeTotalLabel");
-            newSummary3.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TextBold);
+            newSummary3.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
             ((ReportDataGrouping)sortingNonColumnGroup5).AddSummary(newSummary3);
             grouping.Add(sortingNonColumnGroup5);
 

@@ -251,7 +251,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                viewer.AddReportRow(String.Empty);
                String indicatorStr = SimplyLanguage.Instance.GetString("Statemen", "STMTFORAMT");
                indicatorStr = String.Format(indicatorStr, info.Description);
-               viewer.AddReportRow(indicatorStr, Opts.CreateTextualStyle(RowType.Details));
+               viewer.AddReportRow(indicatorStr, Opts.CreateTextualStyle(RowType.DetailRow));
             }
 
             // Display Post Recon Note
@@ -259,7 +259,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             {
                viewer.AddReportRow(String.Empty);
                string idicatorStr = "*" + SimplyLanguage.Instance.GetString("Brec", summary ? "BR_POSTRECONAMOUNTSSUM" : "BR_POSTRECONAMOUNTS");
-               viewer.AddReportRow(idicatorStr, Opts.CreateTextualStyle(RowType.Details));
+               viewer.AddReportRow(idicatorStr, Opts.CreateTextualStyle(RowType.DetailRow));
             }
 
             // If Converted data then we add the Gl@Reconcilation to the Report.
@@ -267,7 +267,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             {
                viewer.AddReportRow(String.Empty);
                string idicatorStr = "**" + SimplyLanguage.Instance.GetString("Brec", "BR_GLATRECONCILIATION");
-               viewer.AddReportRow(idicatorStr, Opts.CreateTextualStyle(RowType.Details));
+               viewer.AddReportRow(idicatorStr, Opts.CreateTextualStyle(RowType.DetailRow));
             }
          }
       }

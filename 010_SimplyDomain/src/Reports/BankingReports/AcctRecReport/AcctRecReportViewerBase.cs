@@ -70,13 +70,13 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             String postedOrNo = SimplyLanguage.Instance.GetString("Brec",
                 posted ? "BR_RPTRECONCILED" : "BR_RPTNOTRECONCILED");
 
-            this.AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(statSta, statStart, Opts.CreateTextualStyle(RowType.Additional), 0));
-            this.AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(statEn, statEnd, Opts.CreateTextualStyle(RowType.Additional), 0));
-            this.AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(dateP, datePosted, Opts.CreateTextualStyle(RowType.Additional), 0));
+            this.AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(statSta, statStart, Opts.CreateTextualStyle(RowType.DetailRow), 0));
+            this.AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(statEn, statEnd, Opts.CreateTextualStyle(RowType.DetailRow), 0));
+            this.AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(dateP, datePosted, Opts.CreateTextualStyle(RowType.DetailRow), 0));
 
 
-            this.AddGeneratedRowInfo(new AdditionalRowInfo(comment, Opts.CreateTextualStyle(RowType.Additional), 0));
-            this.AddGeneratedRowInfo(new AdditionalRowInfo(postedOrNo, Opts.CreateTextualStyle(RowType.SectionHeader), 0));
+            this.AddGeneratedRowInfo(new AdditionalRowInfo(comment, Opts.CreateTextualStyle(RowType.DetailRow), 0));
+            this.AddGeneratedRowInfo(new AdditionalRowInfo(postedOrNo, Opts.CreateTextualStyle(RowType.LabelRow), 0));
 
             AddBlankRows(1);
         }

@@ -729,19 +729,19 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             TabularReportGrouping adrGrouping = new TabularReportGrouping("SortedBrId", "AcctNameHeading", 0);
             adrGrouping.GroupColumns[0].Width = 400;
             adrGrouping.RepeatHorizontal = true;
-            adrGrouping.Style = this.Opts.CreateTextualStyle(RowType.SectionHeader);
+            adrGrouping.Style = this.Opts.CreateTextualStyle(RowType.LabelRow);
             groupings.Add(adrGrouping);
 
             TabularReportGrouping sectGrouping = new TabularReportGrouping("SectionType", "SectionTypeHeading", 5);
             sectGrouping.GroupColumns[0].Width = 400;
             sectGrouping.RepeatHorizontal = true;
-            sectGrouping.Style = this.Opts.CreateTextualStyle(RowType.SectionHeader);
+            sectGrouping.Style = this.Opts.CreateTextualStyle(RowType.LabelRow);
             List<ColSummary> sectSummList = new List<ColSummary>();
             // Section totals are written in column 9. Entry-type totals read column 7 and write
             // into column 9.
             sectSummList.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.MoneySummary(9, this.SubSectAmtCol as ISummaryValue));
             ReportSummary sectSummary = new ReportSummaryProperty("{0}", sectSummList, "SectionTypeTotalLabel");
-            sectSummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.SectionHeader);
+            sectSummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.LabelRow);
             (sectSummary as ReportSummaryProperty).DoubleLineAfter = true;
             sectGrouping.AddSummary(sectSummary);
             groupings.Add(sectGrouping);
@@ -749,11 +749,11 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             TabularReportGrouping entryGrouping = new TabularReportGrouping("EntryType", "EntryTypeHeading", 10);
             entryGrouping.GroupColumns[0].Width = 400;
             entryGrouping.RepeatHorizontal = true;
-            entryGrouping.Style = this.Opts.CreateTextualStyle(RowType.SubSectionHeader);
+            entryGrouping.Style = this.Opts.CreateTextualStyle(RowType.LabelRow);
             List<ColSummary> entrySummList = new List<ColSummary>();
             entrySummList.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.MoneySummary(9, 7, this.SubSectAmtCol as ISummaryValue));
             ReportSummary entrySummary = new ReportSummaryProperty("{0}", entrySummList, "EntryTypeTotalLabel");
-            entrySummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.SubSectionHeader);
+            entrySummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.LabelRow);
             entryGrouping.AddSummary(entrySummary);
             groupings.Add(entryGrouping);
 
@@ -784,7 +784,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                 viewer.AddReportRow(string.Empty);
 
                 string discStr = SimplyLanguage.Instance.GetString("Brec", "BR_CLEARDISCREP");
-                viewer.AddReportRow(discStr, this.Opts.CreateTextualStyle(RowType.SubSectionHeader));
+                viewer.AddReportRow(discStr, this.Opts.CreateTextualStyle(RowType.LabelRow));
             }
 
             return viewer;

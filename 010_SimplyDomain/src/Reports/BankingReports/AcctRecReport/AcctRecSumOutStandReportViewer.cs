@@ -248,8 +248,8 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             {
                 string startdate = Utility.SimplyLanguage.Instance.GetString("Brec", "BR_RPTPREVSTARTDATE");
                 string enddate = Utility.SimplyLanguage.Instance.GetString("Brec", "BR_RPTPREVENDDATE");
-                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(startdate, rec.PrevStatStart, Opts.CreateTextualStyle(RowType.ReportHeading), 0));
-                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(enddate, rec.PrevStatEnd, Opts.CreateTextualStyle(RowType.ReportHeading), 0));
+                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(startdate, rec.PrevStatStart, Opts.CreateTextualStyle(RowType.CompanyNameRow), 0));
+                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(enddate, rec.PrevStatEnd, Opts.CreateTextualStyle(RowType.CompanyNameRow), 0));
                 AddBankRecHeading(rec.StatStart, rec.StatEnd, rec.DatePosted, rec.BrSummComment, rec.Posted);
             }
             else if (detgrp.Property == "SectionType")

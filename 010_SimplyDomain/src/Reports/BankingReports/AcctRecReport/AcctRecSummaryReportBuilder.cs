@@ -432,27 +432,27 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 			TabularReportGrouping accountGrouping = new TabularReportGrouping("SortedBrId", "AcctNameHeading", 0);
 			accountGrouping.GroupColumns[0].Width = 400;
 			accountGrouping.RepeatHorizontal = true;
-			accountGrouping.Style = Opts.CreateTextualStyle(RowType.IdentificationRow);
+			accountGrouping.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 			groupings.Add(accountGrouping);
 
 			// Type grouping
 			TabularReportGrouping typeGrouping = new TabularReportGrouping("AcctType", "AcctTypeHeading", 0);
 			typeGrouping.GroupColumns[0].Width = 400;
 			typeGrouping.RepeatHorizontal = true;
-			typeGrouping.Style = Opts.CreateTextualStyle(RowType.IdentificationRow);
+			typeGrouping.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 			groupings.Add(typeGrouping);
 
 			// Section grouping
 			TabularReportGrouping sectionGrouping = new TabularReportGrouping("SectionType", "SectionTypeHeading", 5);
 			sectionGrouping.GroupColumns[0].Width = 400;
 			sectionGrouping.RepeatHorizontal = true;
-			sectionGrouping.Style = Opts.CreateTextualStyle(RowType.IdentificationRow);
+			sectionGrouping.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 
 			// Section summary
 			List<ColSummary> summaryColumns = new List<ColSummary>();
 			summaryColumns.Add(new InitializedMoneySummary(3, SubSectAmtCol, BalFwdCol));
 			ReportSummary summary = new ReportSummaryProperty("{0}", summaryColumns, "SectionTypeTotalLabel");
-			summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.IdentificationRow);
+			summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 			sectionGrouping.AddSummary(summary);
 			groupings.Add(sectionGrouping);
 

@@ -71,7 +71,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
         {
             string acctHeader = SimplyLanguage.Instance.GetString("Brec", "BR_ACCOUNT");
             acctHeader = string.Format(acctHeader, Options.AccountDateRange.Account.GetDisplayString());
-            TextualStyle style = CreateTextualStyle(RowType.LINE);
+            TextualStyle style = CreateTextualStyle(RowType.DetailRow);
 
             base.InitDataViewer(viewer);
 
@@ -296,14 +296,14 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
                 viewer.AddReportRow("");
                 string strFormat = SimplyLanguage.Instance.GetString("Statemen", "STMTFORAMT");
                 strFormat = string.Format(strFormat, currencyInfo.Description);
-                viewer.AddReportRow(strFormat, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.LINE));
+                viewer.AddReportRow(strFormat, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.DetailRow));
             }
 
             if (m_bShowFootNote)
             {
                 viewer.AddReportRow("");
                 string strFootNote = SimplyLanguage.Instance.GetString("brec", "BRFOOTNOTE");
-                viewer.AddReportRow(strFootNote, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.LINE));
+                viewer.AddReportRow(strFootNote, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.DetailRow));
             }
         }
         #endregion [Data]

@@ -267,7 +267,7 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
 										new SumSummary(DepositSlipSummaryReportColumnsID.DSSUM_AMT_ID, m_totalCol)
 									});
 			summ.SummaryText = SimplyLanguage.Instance.GetString("Misc", "MISCRPTTOTALYTD");
-			summ.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.eRTOffset);
+			summ.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 			summ.BlankRowBefore = true;
 			summ.SingleLineBefore = true;
 			descriptor.AddReportSummary(summ);
@@ -428,25 +428,25 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
 			// group by date and num.
 			TabularReportGrouping group = new TabularReportGrouping("Source", "DSHeader", 0);
 			group.GroupColumns[0].Width = 400;
-			group.Style = Opts.CreateTextualStyle(RowType.eRTOffset);
+			group.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 			groups.Add(group);
 
 			// BankInfo
 			TabularReportGrouping BankInfo = new TabularReportGrouping("BankInfo", "BankInfo", 0);
 			BankInfo.GroupColumns[0].Width = 400;
-			BankInfo.Style = Opts.CreateTextualStyle(RowType.eRTOffset);
+			BankInfo.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 			groups.Add(BankInfo);
 
 			// Comment
 			TabularReportGrouping comment = new TabularReportGrouping("Comment", "Comment", 0);
 			comment.GroupColumns[0].Width = 400;
-			comment.Style = Opts.CreateTextualStyle(RowType.eRTOffset);
+			comment.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 			groups.Add(comment);
 
 			// cash/chq grp.
 			TabularReportGrouping cashChqGroup = new TabularReportGrouping("isCash", "isCashStr", 10); // type is irrelevant
 			cashChqGroup.GroupColumns[0].Width = 400;
-			cashChqGroup.Style = Opts.CreateTextualStyle(RowType.eRTOffset);
+			cashChqGroup.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 
 			// The foreign amount column uses a mixed-money summary because rows under one
 			// cash/cheque group can be in different currencies; the exchange and home amounts are
@@ -456,7 +456,7 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
 				new SumSummary(DepositSlipReportColumnsID.DSDET_EXCHAMT_ID, m_exchamtCol),
 				new SumSummary(DepositSlipReportColumnsID.DSDET_HOMEAMT_ID, m_homeamtCol)
 			});
-			cashChqSumAll.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.eRTOffset);
+			cashChqSumAll.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 			cashChqSumAll.SummaryText = SimplyLanguage.Instance.GetString("depositslip", "DSDETRPTTOTCASH");
 			cashChqSumAll.BlankRowBefore = true;
 			cashChqSumAll.SingleLineBefore = true;
@@ -470,7 +470,7 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
 			// currency group.
 			TabularReportGrouping currGroup = new TabularReportGrouping("CashId", "CashCurrCode", 10); //Type is irrelevant 
 			currGroup.GroupColumns[0].Width = 400;
-			currGroup.Style = Opts.CreateTextualStyle(RowType.eRTOffset);
+			currGroup.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 			
 			List<ColSummary> summaryCols = new List<ColSummary>();
 			summaryCols.Add(new MixedMoneySummary(DepositSlipReportColumnsID.DSDET_FORAMT_ID, m_foramtCol));
@@ -480,7 +480,7 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
 			// The summary text comes from the CashCurrCodeSummary property of the record,
 			// formatted through "{0}".
 			ReportSummary currSumAll = new ReportSummaryProperty("{0}", summaryCols, "CashCurrCodeSummary");
-			currSumAll.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.eRTOffset);
+			currSumAll.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 			currSumAll.BlankRowBefore = true;
 			currSumAll.SingleLineBefore = true;
 			// A subtotal is suppressed when its group holds a single item, so a currency with one

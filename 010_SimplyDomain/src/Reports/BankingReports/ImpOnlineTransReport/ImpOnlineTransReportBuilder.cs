@@ -86,7 +86,7 @@ namespace Simply.Domain.Reports.BankingReports.ImpOnlineTransReport
             string acctNumber = SimplyLanguage.Instance.GetString("ofx", "OFXTITLE_ACCOUNTNUM");
             acctNumber = String.Format(acctNumber, account.BankAcctNumber.BankAccountNumber);
 
-            TextualStyle dateText = this.CreateTextualStyle(Sage.Simply.DataTypes.RowType.SINGLE);
+            TextualStyle dateText = this.CreateTextualStyle(Sage.Simply.DataTypes.RowType.DetailRow);
 
             // The base set-up runs first, so the account lines are added after whatever headers it
             // has already set.

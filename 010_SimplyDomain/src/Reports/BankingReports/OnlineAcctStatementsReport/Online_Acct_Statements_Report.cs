@@ -161,7 +161,7 @@ namespace Simply.Domain.Reports.BankingReports.OnlineAcctStatementsReport
         {
             if (this.Viewer != null && Options.FileReader.IsImpRpt)
             {
-                TextualStyle style = CreateTextualStyle(RowType.SectionLabel);
+                TextualStyle style = CreateTextualStyle(RowType.LabelRow);
                 Viewer.AddReportNote("", style);
                 long sum = Options.FileReader.Transactions.Count;
                 string strLine = "          " + sum.ToString();
@@ -200,7 +200,7 @@ namespace Simply.Domain.Reports.BankingReports.OnlineAcctStatementsReport
             string strLine2 = "";
             string strLine3 = "";
             base.InitDataViewer(viewer);
-            TextualStyle pageHeaderStyle = CreateTextualStyle(RowType.PageHeader);
+            TextualStyle pageHeaderStyle = CreateTextualStyle(RowType.CompanyNameRow);
             // Import mode assumes Account and its bank number objects are set, and no null check
             // guards them.
             if (Options.FileReader.IsImpRpt)

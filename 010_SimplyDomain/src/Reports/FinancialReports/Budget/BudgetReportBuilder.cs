@@ -330,7 +330,7 @@ namespace Simply.Domain.Reports.FinancialReports.Budget
             deptGroup.GroupColumns.Add(new TextColumn(-1, "", "AccountNumStr", 50));
             deptGroup.GroupColumns.Add(new TextColumn(-1, "", "AccountName", 150));
 
-            deptGroup.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+            deptGroup.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             deptGroup.RepeatHorizontal = true;
 
             deptGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;

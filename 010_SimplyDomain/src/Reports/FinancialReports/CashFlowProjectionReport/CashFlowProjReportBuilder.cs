@@ -225,7 +225,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
             {
                 string statement = SimplyLanguage.Instance.GetString("Statemen", "STMTFORAMT");
                 statement = string.Format(statement, currency.Description);
-                this.Viewer.AddReportFooter(statement, CreateTextualStyle(RowType.Hanging));
+                this.Viewer.AddReportFooter(statement, CreateTextualStyle(RowType.DetailRow));
             }
         }
         

@@ -155,7 +155,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         /// </summary>
         public Formula CreateFormula(List<int> rows, FinancialStateDataViewer viewer)
         {
-            return new OperatorCompositeFormula(viewer.FormulaCellMap, OperatorCompositeFormula.OperatorType.Addition, rows, ID);
+            return new OperatorCompositeFormula(viewer.FormulaCellMap, OperatorCompositeFormula.OperatorType.Add, rows, ID);
         }
 
         #endregion

@@ -38,9 +38,9 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                 string exchRateDesc = SimplyFormat.FormatFloat(exchRate.ExchRate, 7, 4u);
                 
                 reportLine = string.Format(reportLine, curr, exchRateDesc);
-                viewer.AddReportRow(reportLine, optionModel.CreateTextualStyle(RowType.ReportFooter));
+                viewer.AddReportRow(reportLine, optionModel.CreateTextualStyle(RowType.FooterRow));
                 // Double spacing
-                viewer.AddReportRow("", optionModel.CreateTextualStyle(RowType.ReportFooter));
+                viewer.AddReportRow("", optionModel.CreateTextualStyle(RowType.FooterRow));
             }
         }
 	}

@@ -102,7 +102,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         {
             if (this.AccountNotes != null)
             {
-                this.ViewBuilder.AddReportNote(this.AccountNotes, CreateTextualStyle(RowType.ReportNoteTitleLabel));
+                this.ViewBuilder.AddReportNote(this.AccountNotes, CreateTextualStyle(RowType.TitleRow));
             }
         }
 

@@ -67,7 +67,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 		{
 			// One header style is shared by the group caption, the group total and the grand
 			// total.
-			TextualStyle hEADER = ReportOptions.CreateTextualStyle(RowType.Header);
+			TextualStyle hEADER = ReportOptions.CreateTextualStyle(RowType.CompanyNameRow);
 			List<TableColumn> columns = CreateColumns();
 			TabularDescriptor descriptor = new TabularDescriptor(columns);
 			List<ColSummary> colSummaries = CreateColumnSummaries(descriptor);

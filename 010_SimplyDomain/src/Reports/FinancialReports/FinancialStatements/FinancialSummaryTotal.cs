@@ -175,7 +175,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         {
             // The exported formula follows the same add or subtract rule used when accumulating.
             OperatorCompositeFormula.OperatorType type = (m_addTotals) 
-                ? OperatorCompositeFormula.OperatorType.Addition : OperatorCompositeFormula.OperatorType.Subtraction;
+                ? OperatorCompositeFormula.OperatorType.Add : OperatorCompositeFormula.OperatorType.Substract;
             return new OperatorCompositeFormula(viewer.FormulaCellMap, type, ExportRows, columnId);
         }
 

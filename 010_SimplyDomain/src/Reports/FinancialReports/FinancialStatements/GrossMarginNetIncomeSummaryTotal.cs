@@ -84,7 +84,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                 exportRows.Add(ExportRows[0]);
                 formula = new OperatorCompositeFormula(
                         viewer.FormulaCellMap,
-                        OperatorCompositeFormula.OperatorType.Sub,
+                        OperatorCompositeFormula.OperatorType.Substract,
                         exportRows,
                         resultColumn);
                 formula.FormulaList.Add(subFormula);
@@ -96,7 +96,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                 exportRows.Add(ExportRows[1]);
                 formula = new OperatorCompositeFormula(
                         viewer.FormulaCellMap,
-                        OperatorCompositeFormula.OperatorType.Sub,
+                        OperatorCompositeFormula.OperatorType.Substract,
                         exportRows,
                         resultColumn);
             }
@@ -128,7 +128,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                 exportRows.Add(ExportRows[0]);
                 formula = new OperatorCompositeFormula(
                         viewer.FormulaCellMap,
-                        OperatorCompositeFormula.OperatorType.Sub,
+                        OperatorCompositeFormula.OperatorType.Substract,
                         exportRows,
                         resultColumn);
             }

@@ -51,12 +51,12 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 				List<int> range = new List<int>(2);
 				range.Add(numeratorDebitColumn);
 				range.Add(numeratorCreditColumn);
-				m_numerator = new OperatorCompositeFormula(cellMap, OperatorCompositeFormula.OperatorType.Addition, rowIndex, range);
+				m_numerator = new OperatorCompositeFormula(cellMap, OperatorCompositeFormula.OperatorType.Add, rowIndex, range);
 
 				range.Clear();
 				range.Add(denominatorDebitColumn);
 				range.Add(denominatorCreditColumn);
-				m_denominator = new OperatorCompositeFormula(cellMap, OperatorCompositeFormula.OperatorType.Addition, rowIndex, range);
+				m_denominator = new OperatorCompositeFormula(cellMap, OperatorCompositeFormula.OperatorType.Add, rowIndex, range);
             }
 
             public override bool IsFormulaValid

@@ -585,7 +585,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
             var rep = new TabularReportGrouping("AcctNumId");
             rep.DisplayProperty = "AcctNumStr";
 
-            rep.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+            rep.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             // Add the Columns in the order they are to be seen.
             var cols = new List<TableColumn>();
 
@@ -784,7 +784,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         {
             int width = CalcColWidthInPts(col);
             var newCol = new GLCurrCodeColumn(col.ID, col.Header, propertyName, width,
-                                              OptionsModel.CreateTextualStyle(RowType.GroupHeader));
+                                              OptionsModel.CreateTextualStyle(RowType.LabelRow));
             AddAdditionalHeaderInfo(col, newCol);
             return newCol;
         }
@@ -792,7 +792,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         protected override void AddReportFooter(ReportDataViewer viewer)
         {
             // The returned style is not used here.
-            OptionsModel.CreateTextualStyle(RowType.Percentile);
+            OptionsModel.CreateTextualStyle(RowType.DetailRow);
 
             // add the standard footer
             base.AddReportFooter(viewer);

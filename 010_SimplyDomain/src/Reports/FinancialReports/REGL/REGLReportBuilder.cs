@@ -197,7 +197,7 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             List<DataGrouping> groups = new List<DataGrouping>();
 
             TabularReportGrouping grouping = new TabularReportGrouping("GroupID", "GroupName", 0);
-            grouping.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+            grouping.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             grouping.RepeatHorizontal = true;
             grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             ReportSummary summary = CreateSummary(false);
@@ -209,7 +209,7 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             if (CompOther.Instance.UseDepartments)
             {
                 grouping = new TabularReportGrouping("DeptID", "AcctDeptName", 0);
-                grouping.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+                grouping.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 grouping.RepeatHorizontal = true;
                 grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 grouping.Indent = 10;
@@ -233,7 +233,7 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             if (grandTotal)
             {
                 summary.SummaryText = SimplyLanguage.Instance.GetString("regl", "REGLTOTSTR");
-                summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+                summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             }
             return summary;
         }

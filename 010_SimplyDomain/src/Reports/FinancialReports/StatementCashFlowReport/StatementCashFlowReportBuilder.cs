@@ -229,7 +229,7 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
             // The grand total sums the Balance column and is labelled ending cash, so every line,
             // including beginning cash, must be in the data for it to add up.
             ReportSummary summary = new ReportSummary(CreateSummaryCols());
-            summary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            summary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             summary.SummaryText = SimplyLanguage.Instance.GetString("ScfRep", "SCF_CASHEND");
             summary.BlankRowBefore = true;
             summary.SingleLineBefore = true;
@@ -299,7 +299,7 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
         protected override void AddReportNote()
         {
             if (AccountNotes != null)
-            { FinancialStateViewBuilderBase.AddReportAccountNote(AccountNotes, CreateTextualStyle(RowType.ReportNoteRow), Viewer); }
+            { FinancialStateViewBuilderBase.AddReportAccountNote(AccountNotes, CreateTextualStyle(RowType.DetailRow), Viewer); }
         }
         #endregion
 
@@ -312,7 +312,7 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
         {
             ReportSummary retval = new ReportSummary(SimplyLanguage.Instance.GetString("ScfRep", "SCF_CASHDIFF"), CreateSummaryCols());
 
-            retval.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            retval.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
             retval.BlankRowBefore = true;
             retval.SingleLineAfter = true;
 
@@ -332,9 +332,9 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
             List<DataGrouping> groups = new List<DataGrouping>();
 
             TabularReportGrouping accountTypeGroup = new TabularReportGrouping("AccountGroup", "AccountGroupName", 0);
-            accountTypeGroup.Style = this.OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            accountTypeGroup.Style = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             StatementCFReportSummary accountTypeSummary = new StatementCFReportSummary(CreateSummaryCols());
-            accountTypeSummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            accountTypeSummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             accountTypeSummary.SingleLineBefore = true;
             accountTypeSummary.SingleLineAfter = true;
             accountTypeGroup.Summaries.Add(accountTypeSummary);

@@ -504,7 +504,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             List<DataGrouping> groups = new List<DataGrouping>();
 
             TabularReportGrouping grp = new TabularReportGrouping("GroupID", "GroupName", 0);
-            grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
+            grp.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             grp.RepeatHorizontal = true;
             grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             ReportSummary grpSummary = CreateSummary(false);
@@ -515,7 +515,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             if (UREGLOptions.CanShowDepartments)
             {
                 grp = new TabularReportGrouping("DeptID", "AcctDeptName", 0);
-                grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
+                grp.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 grp.RepeatHorizontal = true;
                 grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 grp.Indent = 10;
@@ -554,7 +554,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             if (grandTotal)
             {
                 rptSummary.SummaryText = SimplyLanguage.Instance.GetString("regl", "UREGLTOTSTR");
-                rptSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
+                rptSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 rptSummary.DoubleLineAfter = true;
                 rptSummary.SingleLineBefore = false;
             }

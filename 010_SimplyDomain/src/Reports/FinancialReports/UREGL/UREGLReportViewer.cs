@@ -54,7 +54,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
                         string label = SimplyLanguage.Instance.GetString("regl", isCustomer ? "REGLDEPTLABLECEN" : "REGLDEPTLABLEVEN");
                         // The label row and a blank row are generated before the base group
                         // header, so they appear above it.
-                        AddGeneratedRowInfo(new AdditionalRowInfo(label, m_options.CreateTextualStyle(RowType.GroupHeader), 5));
+                        AddGeneratedRowInfo(new AdditionalRowInfo(label, m_options.CreateTextualStyle(RowType.LabelRow), 5));
                         AddGeneratedRowInfo(new ReportDataViewer.BlankRowInfo(DefaultStyle));
                         if (line.GroupID == CustomerGroupID)
                         {

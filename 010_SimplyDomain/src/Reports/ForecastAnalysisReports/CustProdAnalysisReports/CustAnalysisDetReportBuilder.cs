@@ -83,7 +83,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             // The customer base group comes after the inherited groups, and its position is stored
             // so drill-down can tell a click on a customer line.
             TabularReportGrouping detailRankingGrp = CreateRptBaseGroup();
-            detailRankingGrp.Style = CustProdOptions.CreateTextualStyle(RowType.P);        // Need this to make ReportViewer use style of the group instead of default
+            detailRankingGrp.Style = CustProdOptions.CreateTextualStyle(RowType.DetailRow);        // Need this to make ReportViewer use style of the group instead of default
             detailRankingGrp.Indent = GetCurrentGroupIndent();
             ReportSummary totalSummary = new ReportSummary(GetSummaryList());
             // The customer total is kept even when a customer has a single line, so every customer

@@ -152,7 +152,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                     grouping2.Direction = DataSort.SORT_DIRECTION.DESCENDING;
 
                 // Create the style
-                grouping2.Style = CustProdOptions.CreateTextualStyle(RowType.SUBTOTAL);
+                grouping2.Style = CustProdOptions.CreateTextualStyle(RowType.TotalRow);
 
                 // Add the summary rows
                 ReportSummary reportSumm1 = new ReportSummary(GetSummaryList());

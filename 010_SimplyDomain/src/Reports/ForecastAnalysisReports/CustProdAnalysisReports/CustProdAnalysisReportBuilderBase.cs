@@ -451,7 +451,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             if (CustProdOptions.IncludeOnLedgerList == true && CustProdOptions.GroupByLocation == true)
             {
                 TabularReportGrouping tabLocGroup = new TabularReportGrouping("LocId", "LocationName", 0);
-                tabLocGroup.Style = CustProdOptions.CreateTextualStyle(RowType.TotalLine);
+                tabLocGroup.Style = CustProdOptions.CreateTextualStyle(RowType.TotalRow);
                 tabLocGroup.Indent = GetCurrentGroupIndent();
 
                 ReportSummary repLocSummary = new ReportSummary(GetSummaryList());

@@ -80,7 +80,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
          // product gets a total row.
          TabularReportGrouping productGroup = CreateRptBaseGroup();
 
-         productGroup.Style = CustProdOptions.CreateTextualStyle(RowType.Rank);
+         productGroup.Style = CustProdOptions.CreateTextualStyle(RowType.DetailRow);
          productGroup.Indent = GetCurrentGroupIndent();
 
          ReportSummary productSummary = new ReportSummary(GetSummaryList());

@@ -164,7 +164,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 {
                     productGrp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 }
-                productGrp.Style = CustProdOptions.CreateTextualStyle(RowType.P);        // Need this to make ReportViewer use style of the group instead of default
+                productGrp.Style = CustProdOptions.CreateTextualStyle(RowType.DetailRow);        // Need this to make ReportViewer use style of the group instead of default
                 ReportSummary summary = new ReportSummary(GetSummaryList());
                 summary.SuppressForSingleItem = true;
                 summary.BlankRowAfter = true;

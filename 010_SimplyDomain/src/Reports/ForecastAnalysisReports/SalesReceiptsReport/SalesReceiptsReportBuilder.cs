@@ -232,14 +232,14 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesReceiptsReport
             // totals amounts only.
             TabularReportGrouping tdData = new TabularReportGrouping("GroupId", "GroupName", 0);
             tdData.GroupColumns[0].Width = 400;
-            tdData.Style = Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.ITRptSummary);
+            tdData.Style = Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
 
             ReportSummary totalsDataSummary = new ReportSummary(new List<ColSummary>(
                 new ColSummary[]{
                     new SumSummary(SalesReceiptsReportColumns.NumTrans, m_numtransCol),
                     new SumSummary(SalesReceiptsReportColumns.Amount, m_amountCol)
                 }));
-            totalsDataSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.ITRptSummary);
+            totalsDataSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             totalsDataSummary.BlankRowBefore = true;
             totalsDataSummary.SingleLineBefore = true;
             tdData.AddSummary(totalsDataSummary);
@@ -251,7 +251,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesReceiptsReport
             ReportSummary totalOnlyReportSummary = new ReportSummary(new List<ColSummary>(
                 new ColSummary[]{new SumSummary(SalesReceiptsReportColumns.Amount, m_amountCol)}));
             totalOnlyReportSummary.SummaryText = SimplyLanguage.Instance.GetString("SalesSynopsis", "SALESSYNOPSIS_TOTALSALESREC");
-            totalOnlyReportSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.ITRptSummary);
+            totalOnlyReportSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             totalOnlyReportSummary.BlankRowBefore = true;
             totalOnlyReportSummary.SingleLineBefore = true;
             totalOnlyReportSummary.DoubleLineAfter = true;

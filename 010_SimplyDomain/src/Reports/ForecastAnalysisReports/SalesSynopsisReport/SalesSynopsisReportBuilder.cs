@@ -248,7 +248,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport
             // amount.
             TabularReportGrouping jGroup = new TabularReportGrouping("Journal", "GroupName", 0);
             jGroup.GroupColumns[0].Width = 400;
-            jGroup.Style = Opts.CreateTextualStyle(RowType.alttotal);
+            jGroup.Style = Opts.CreateTextualStyle(RowType.TotalRow);
 
             ReportSummary trSummary = new ReportSummary(
                     new List<ColSummary>(
@@ -258,7 +258,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport
                         })
                     );
 
-            trSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.alttotal);
+            trSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
             trSummary.BlankRowBefore = true;
             trSummary.SingleLineBefore = true;
 
@@ -277,7 +277,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport
                     );
 
             rSummary.SummaryText = SimplyLanguage.Instance.GetString("SalesSynopsis", "SALESSYNOPSIS_TOTALSALESREC");
-            rSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.alttotal);
+            rSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
             rSummary.BlankRowBefore = true;
             rSummary.SingleLineBefore = true;
             rSummary.DoubleLineAfter = true;

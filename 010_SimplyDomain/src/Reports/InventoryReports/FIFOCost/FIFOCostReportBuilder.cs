@@ -136,7 +136,7 @@ namespace Simply.Domain.Reports.InventoryReports.FIFOCost
 				TabularReportGrouping group = CreateGroup("InvLocId", "Location", false);
 				ReportSummary summary = new ReportSummary(summarys);
 				summary.SummaryText = SimplyLanguage.Instance.GetString("InvFifoCost", "INVFIFOLOCTOTAL");
-				summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.Total);
+				summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
 				summary.BlankRowBefore = true;
 				summary.BlankRowAfter = true;
 				group.AddSummary(summary);
@@ -157,7 +157,7 @@ namespace Simply.Domain.Reports.InventoryReports.FIFOCost
 
 			ReportSummary valueSummary = new ReportSummary(summarys);
 			valueSummary.SummaryText = SimplyLanguage.Instance.GetString("InvFifoCost", "INVFIFOTOTALVALUE");
-			valueSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.Total);
+			valueSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
 			valueSummary.BlankRowBefore = true;
 			valueSummary.DoubleLineAfter = true;
 			descriptor.AddReportSummary(valueSummary);

@@ -85,14 +85,14 @@ namespace Simply.Domain.Reports.InventoryReports.Sales
         {
             TabularReportGrouping ret = new TabularReportGrouping( property, "", 0 );
 
-            ret.Style = OptionsModel.CreateTextualStyle( RowType.Total );
+            ret.Style = OptionsModel.CreateTextualStyle( RowType.TotalRow );
 			ret.RepeatHorizontal = true;
             ret.ReportSpacing = ReportSpacing.Tight;
             ret.AddSummary( CreateGroupSummary() );
             ret.Summaries[0 ].SummaryText = SimplyLanguage.Instance.GetString( "TimeRep", "TBR_SUBTOT" );
             ret.Summaries[0].BlankRowBefore = false;
             ret.Summaries[0].BlankRowAfter = true;
-            ret.Summaries[0].SummaryTextStyle = OptionsModel.CreateTextualStyle( RowType.Total );
+            ret.Summaries[0].SummaryTextStyle = OptionsModel.CreateTextualStyle( RowType.TotalRow );
             // A group with a single item shows no subtotal, which would only repeat its row.
             ret.Summaries[0].SuppressForSingleItem = true;
 

@@ -313,7 +313,7 @@ namespace Simply.Domain.Reports.InventoryReports.SerialNumbers
             // Rows are grouped by the InventHeader property, one header per item. The header shows
             // the Item text.
             TabularReportGrouping group = new TabularReportGrouping("InventHeader", "Item", 0);
-            group.Style = OptionsModel.CreateTextualStyle(RowType.Header);
+            group.Style = OptionsModel.CreateTextualStyle(RowType.CompanyNameRow);
             group.RepeatHorizontal = true;
             groups.Add(group);
             return groups;

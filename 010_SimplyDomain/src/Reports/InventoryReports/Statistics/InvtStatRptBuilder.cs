@@ -378,7 +378,7 @@ namespace Simply.Domain.Reports.InventoryReports.Statistics
 			// The list has a single grouping level, by location code.
 			List<DataGrouping> groupings = new List<DataGrouping>(1);
 			TabularReportGrouping grouping = new TabularReportGrouping("GroupCode");
-			grouping.Style = OptionsModel.CreateTextualStyle(RowType.Normal);
+			grouping.Style = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 			grouping.RepeatHorizontal = true;
 			grouping.ReportSpacing = ReportSpacing.RepeatHorizontal | ReportSpacing.SummariseCaptions;
 			groupings.Add(grouping);

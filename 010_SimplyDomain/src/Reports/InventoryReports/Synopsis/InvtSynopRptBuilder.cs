@@ -462,7 +462,7 @@ namespace Simply.Domain.Reports.InventoryReports.Synopsis
         {
             List<DataGrouping> groupings = new List<DataGrouping>(1);
             TabularReportGrouping locGrp = new TabularReportGrouping("GroupCode");
-            locGrp.Style = OptionsModel.CreateTextualStyle(RowType.SingleItemDetail);
+            locGrp.Style = OptionsModel.CreateTextualStyle(RowType.DetailRow);
             locGrp.RepeatHorizontal = true;
             ReportSummary sum = CreateMainSummary();
             if(sum != null) {

@@ -381,7 +381,7 @@ namespace Simply.Domain.Reports.InventoryReports.Transactions
             if (TransOptions.InvtSelectWithLocUnit.ShowLocationInfo && TransOptions.InvtSelectWithLocUnit.GroupByLocation)
             {
                 TabularReportGrouping locationGroup = new TabularReportGrouping("Location");
-                locationGroup.Style = OptionsModel.CreateTextualStyle(RowType.NormalRow);
+                locationGroup.Style = OptionsModel.CreateTextualStyle(RowType.DetailRow);
                 locationGroup.RepeatHorizontal = true;
                 
                 List<ColSummary> totals = new List<ColSummary>();
@@ -392,7 +392,7 @@ namespace Simply.Domain.Reports.InventoryReports.Transactions
                 }
                 ReportSummary locationTotal = new ReportSummary(totals);
                 locationTotal.SummaryText = SimplyLanguage.Instance.GetString("TimeRep", "TBR_GRANDTOT");
-                locationTotal.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.NormalRow);
+                locationTotal.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
                 locationTotal.BlankRowBefore = true;
                 locationTotal.DoubleLineAfter = true;
                 locationTotal.SuppressForSingleItem = true;

@@ -185,14 +185,14 @@ namespace Simply.Domain.Reports.InventoryReports.Transactions
             if (TransOptions.InvtSelectWithLocUnit.ShowLocationInfo && !TransOptions.InvtSelectWithLocUnit.GroupByLocation)
             {
                 var locGroup = new TabularReportGrouping("SumSortOrder", "", 0);
-                locGroup.Style = OptionsModel.CreateTextualStyle(RowType.Group);
+                locGroup.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 locGroup.Indent = 5;
                 locGroup.RepeatHorizontal = true;
                 locGroup.ReportSpacing = ReportSpacing.Before;
                 locGroup.AddSummary(CreateGroupSummary());
                 locGroup.Summaries[0].SummaryText = SimplyLanguage.Instance.GetString("TimeRep",
                                                                                       "TBR_SUBTOT");
-                locGroup.Summaries[0].SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.Total);
+                locGroup.Summaries[0].SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
                 locGroup.Summaries[0].BlankRowBefore = false;
                 locGroup.Summaries[0].BlankRowAfter = true;
                 locGroup.Summaries[0].SuppressForSingleItem = true;

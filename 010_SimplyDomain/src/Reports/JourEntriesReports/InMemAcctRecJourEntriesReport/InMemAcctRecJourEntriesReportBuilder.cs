@@ -105,7 +105,7 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport
             group.GroupColumns.Add(sourceCol);
             group.GroupColumns.Add(commentCol);
 
-            group.Style = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.ReportSummary);
+            group.Style = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             groups.Add(group);
 
             return groups;

@@ -145,7 +145,7 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemJourEntriesReports
 			recSum.SuppressForSingleItem = false;
 			recGrouping.AddSummary(recSum);
 
-			recGrouping.Style = OptionsModel.CreateTextualStyle(RowType.LABEL);
+			recGrouping.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
 			retVal.Add(recGrouping);
 
 			return retVal;

@@ -45,7 +45,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
                 foreach (string str in addedStrings)
                 {
                     // One footnote row per string returned, in the order given.
-                    Viewer.AddReportFooter(str, CreateTextualStyle(RowType.Footnote));
+                    Viewer.AddReportFooter(str, CreateTextualStyle(RowType.FooterRow));
                 }
             }
         }

@@ -193,7 +193,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 		{
 			List<DataGrouping> list = new List<DataGrouping>(1);
 			TabularReportGrouping tabularReportGrouping = new TabularReportGrouping("RecordName", 10);
-			tabularReportGrouping.Style = base.OptionsModel.CreateTextualStyle(RowType.BannerData);
+			tabularReportGrouping.Style = base.OptionsModel.CreateTextualStyle(RowType.ColumnHeaderRow);
 			tabularReportGrouping.Indent = 0;
 			tabularReportGrouping.RepeatHorizontal = true;
 			tabularReportGrouping.AddSummary(this.CreateGroupSummary());
@@ -205,7 +205,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 		{
 			ReportSummary reportSummary = new EmployeeDetBuilderBase.EmployeeDetSummary(this.GetSummaryList());
 			reportSummary.SummaryText = SimplyLanguage.Instance.GetString("Misc", "MISCTOTAL2");
-			reportSummary.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.BannerData);
+			reportSummary.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.ColumnHeaderRow);
 			reportSummary.BlankRowBefore = true;
 			return reportSummary;
 		}
@@ -213,7 +213,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 		{
 			ReportSummary reportSummary = new EmployeeDetBuilderBase.EmployeeDetSummary(this.GetSummaryList());
 			reportSummary.SummaryText = SimplyLanguage.Instance.GetString("TimeRep", "TBR_GRANDTOT");
-			reportSummary.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.BannerData);
+			reportSummary.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.ColumnHeaderRow);
 			reportSummary.BlankRowBefore = true;
 			reportSummary.DoubleLineAfter = true;
 			return reportSummary;

@@ -42,7 +42,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
                 viewer.AddReportRow("");
                 String reportNote = SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_WARNPAYMENTS");
                 viewer.AddReportRow(reportNote,
-                                    Options.CreateTextualStyle(RowType.OTHER_NOTE));
+                                    Options.CreateTextualStyle(RowType.DetailRow));
 
                 // The second note is added only when payroll detail inside the report date range
                 // predates version 9.0.
@@ -51,7 +51,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
                 {
                     reportNote = SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_WARNPRE90");
                     viewer.AddReportRow(reportNote,
-                                        Options.CreateTextualStyle(RowType.OTHER_NOTE));
+                                        Options.CreateTextualStyle(RowType.DetailRow));
                 }
             }
         }
@@ -527,7 +527,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
 
             //sort text is handled manually -- not by sorting the layers by column
             TabularReportGrouping group = new TabularReportGrouping("PayAuthName", 0);
-            group.Style = Options.CreateTextualStyle(RowType.OTHER_NON_PRINT_HEADING);
+            group.Style = Options.CreateTextualStyle(RowType.LabelRow);
             // The heading repeats across horizontal pages so each printed page shows its
             // authority.
             group.RepeatHorizontal = true;
@@ -579,7 +579,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
                     string customMessage = SimplyLanguage.Instance.GetString("NET_Cdmenrep", "REMIT_GROSSINCOMENOTE");
                     customMessage += this.m_grossIncomeAmt.ToString();
                     ReportSummary rs = new ReportSummaryLabel(customMessage, null);
-                    rs.SummaryTextStyle = m_opts.CreateTextualStyle(RowType.OTHER_NOTE);
+                    rs.SummaryTextStyle = m_opts.CreateTextualStyle(RowType.DetailRow);
 
                     this.AddGeneratedRowInfo(rs.CreateRowInfo(this, new Dictionary<int, object>()));
                 }

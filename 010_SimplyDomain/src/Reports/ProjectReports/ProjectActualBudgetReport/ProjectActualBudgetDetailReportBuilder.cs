@@ -45,7 +45,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
 		protected override void AddGroupsAndSummaries( TabularDescriptor descriptor )
 		{
 			base.AddGroupsAndSummaries( descriptor );
-			TextualStyle section1Style = OptionsModel.CreateTextualStyle( RowType.SectionHeader );
+			TextualStyle section1Style = OptionsModel.CreateTextualStyle( RowType.LabelRow );
 			TabularReportGrouping rg = new TabularReportGrouping( "IsRevenue" );
 			rg.Direction = DataSort.SORT_DIRECTION.DESCENDING;
 			rg.DisplayProperty = "GroupDescription";

@@ -121,7 +121,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
     protected virtual void AddGroupsAndSummaries(TabularDescriptor descriptor)
     {
       //create a textual style for the report lines
-      TextualStyle reportLineText = OptionsModel.CreateTextualStyle(RowType.ReportLine);
+      TextualStyle reportLineText = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 
       // The single grouping exists only to indent the detail lines and to carry the per-project
       // net income summary.

@@ -205,7 +205,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
             TabularReportGrouping group = new TabularReportGrouping("ProjectName", "ProjectName", 0);
 
             //set the style (header uses same style as column headings)
-            group.Style = Options.CreateTextualStyle(RowType.PropertyDataValue);
+            group.Style = Options.CreateTextualStyle(RowType.DetailRow);
             //repeat on every page
             group.RepeatHorizontal = true;
 
@@ -222,7 +222,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
             //add double line after totals
             summary.DoubleLineAfter = true;
             //inline
-            summary.SummaryTextStyle = Options.CreateTextualStyle(RowType.PropertyDataValue);
+            summary.SummaryTextStyle = Options.CreateTextualStyle(RowType.DetailRow);
 
             //add total
             group.AddSummary(summary);
@@ -239,7 +239,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
             group.ReportSpacing = ReportSpacing.AfterSummary;
 
             //set the style (header uses same style as column headings)
-            group.Style = Options.CreateTextualStyle(RowType.Help);
+            group.Style = Options.CreateTextualStyle(RowType.DetailRow);
 
             //group columns with the account number and name
             group.GroupColumns = new List<TableColumn>();
@@ -274,7 +274,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
                 group.ReportSpacing = ReportSpacing.AfterSummary;
 
                 //set the style (header uses same style as column headings)
-                group.Style = Options.CreateTextualStyle(RowType.Help);
+                group.Style = Options.CreateTextualStyle(RowType.DetailRow);
                 //repeat on every page
                 group.RepeatHorizontal = true;
 

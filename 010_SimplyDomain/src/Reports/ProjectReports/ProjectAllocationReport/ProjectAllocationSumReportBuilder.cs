@@ -178,7 +178,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
         {
             List<DataGrouping> groups = new List<DataGrouping>();
             TabularReportGrouping projectGroup = new TabularReportGrouping("ProjectName", "ProjectName", (int)RPTProjAllocTypes.Proj_Prip);
-            projectGroup.Style = Options.CreateTextualStyle(RowType.Group0);
+            projectGroup.Style = Options.CreateTextualStyle(RowType.LabelRow);
             // Both groups sum Amount. SuppressForSingleItem hides a footer that would only repeat
             // a single row.
             projectGroup.RepeatHorizontal = true;
@@ -198,7 +198,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
                 projectGroup = new TabularReportGrouping("AccountNum",
                     (CompOther.Instance.AcctInRpt) ? "AccountNumStr" : "AccountName",
                     (int)RPTProjAllocTypes.PrDAcct);
-                projectGroup.Style = Options.CreateTextualStyle(RowType.Group2);
+                projectGroup.Style = Options.CreateTextualStyle(RowType.LabelRow);
                 projectGroup.GroupColumns = new List<TableColumn>();
 
                 if (CompOther.Instance.AcctInRpt)

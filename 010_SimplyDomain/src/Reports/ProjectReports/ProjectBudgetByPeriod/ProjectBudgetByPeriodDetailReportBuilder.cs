@@ -30,7 +30,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectBudgetByPeriod
     {
       base.AddGroupsAndSummaries(descriptor);
 
-      TextualStyle grouptyle1 = OptionsModel.CreateTextualStyle(RowType.RT_BGTLASTPERIODDATEHEADER);
+      TextualStyle grouptyle1 = OptionsModel.CreateTextualStyle(RowType.LabelRow);
 
       TabularReportGrouping grouping = new TabularReportGrouping("IsRevenue");
       grouping.Direction = DataSort.SORT_DIRECTION.DESCENDING;

@@ -65,7 +65,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectBudgetByPeriod
     /// </summary>
     protected virtual void AddGroupsAndSummaries(TabularDescriptor descriptor)
     {
-      TextualStyle projectStyle = OptionsModel.CreateTextualStyle(RowType.RT_DADATAKEY);
+      TextualStyle projectStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 
       descriptor.Groupings = new List<DataGrouping>(1);
 

@@ -123,14 +123,14 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
         {
             base.AddReportNotes(viewer);
             string noteText = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_SUM_NONHRALLOCATIONS");
-            viewer.AddReportRow(noteText, Options.CreateTextualStyle(RowType.Regular));
+            viewer.AddReportRow(noteText, Options.CreateTextualStyle(RowType.DetailRow));
         }
 
         private List<DataGrouping> CreateGroups(List<ColSummary> colSummaries)
         {
             List<DataGrouping> list = new List<DataGrouping>();
             TabularReportGrouping grouping = new TabularReportGrouping("ProjectName", "ProjectName", 0);
-            grouping.Style = Options.CreateTextualStyle(RowType.GroupHeader);
+            grouping.Style = Options.CreateTextualStyle(RowType.LabelRow);
             // The project header repeats on horizontal page continuations.
             grouping.RepeatHorizontal = true;
             string totalString = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_TOTAL");

@@ -207,7 +207,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 			// Shows the entry count worked out in CreateRawData, styled like the grand total.
 			Viewer.AddReportRow(
 				String.Format(text, NumberOfTransactions),
-				OptionsModel.CreateTextualStyle(RowType.Total));	//Use Total Text Style, same as Grand Total
+				OptionsModel.CreateTextualStyle(RowType.TotalRow));	//Use Total Text Style, same as Grand Total
         }
 
         private List<DataGrouping> CreateGroups()
@@ -216,7 +216,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 
             //Add Module Grouping
             var grouping = new TabularReportGrouping("Module", "ModuleName", 0);
-            grouping.Style = ReportOptions.CreateTextualStyle(RowType.Total);
+            grouping.Style = ReportOptions.CreateTextualStyle(RowType.TotalRow);
             grouping.RepeatHorizontal = true;
 
             groupingList.Add(grouping);
@@ -297,7 +297,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
             grouping.GroupColumns.Add(sourceColumn);
             grouping.GroupColumns.Add(commentColumn);
 
-            grouping.Style = ReportOptions.CreateTextualStyle(RowType.Group2);
+            grouping.Style = ReportOptions.CreateTextualStyle(RowType.LabelRow);
             grouping.Indent = 20;
             grouping.ReportSpacing = ReportSpacing.Blank;
             groupingList.Add(grouping);

@@ -111,14 +111,14 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
             TabularReportGrouping jobCatGrouping = new TabularReportGrouping("JobCatName",
                 "JobCatName",
                 (int)ReportSection.kHeader);
-            jobCatGrouping.Style = opts.CreateTextualStyle(RowType.kReportGroupName);
+            jobCatGrouping.Style = opts.CreateTextualStyle(RowType.LabelRow);
 
             List<ColSummary> cols = CreateSummaryCol();
             // A null list from CreateSummaryCol means the job category group gets no total row.
             if (cols != null)
             {
                 ReportSummary jobCatSummary = new ReportSummary(cols);
-                jobCatSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.kReportGroupName);
+                jobCatSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 jobCatSummary.SummaryText = SimplyLanguage.Instance.GetString("Vencenag", "VENCENTOTALCOL");
                 jobCatSummary.BlankRowBefore = true;
 
@@ -332,7 +332,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
             TabularReportGrouping empGrouping = new TabularReportGrouping("EmpName",
                 "EmpName",
                 (int)ReportSection.kHeader);
-            empGrouping.Style = opts.CreateTextualStyle(RowType.kReportDetail);
+            empGrouping.Style = opts.CreateTextualStyle(RowType.DetailRow);
 
             List<ColSummary> cols = CreateSummaryCol();
             if (cols != null)

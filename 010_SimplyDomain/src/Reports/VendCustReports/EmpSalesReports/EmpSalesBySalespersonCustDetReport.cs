@@ -84,7 +84,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
             List<DataGrouping> dataGroups = base.CreateGroups();
 
             TabularReportGrouping custGroup = new TabularReportGrouping("CustName", "CustName", 0);
-            custGroup.Style = opts.CreateTextualStyle(RowType.CategoryHeader);
+            custGroup.Style = opts.CreateTextualStyle(RowType.LabelRow);
 
             List<ColSummary> infoSummaries = CreateSummaryCol();
 
@@ -96,7 +96,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 
             // The item type group has no heading text; its style marks it as a subheading.
             TabularReportGrouping inventTypeGroup = new TabularReportGrouping("InventType", "", 0);
-            inventTypeGroup.Style = opts.CreateTextualStyle(RowType.SubHeading);
+            inventTypeGroup.Style = opts.CreateTextualStyle(RowType.LabelRow);
 
             if (infoSummaries != null)
             {

@@ -225,13 +225,13 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 		protected override List<DataGrouping> CreateGroups() {
 			List<DataGrouping> groups = new List<DataGrouping>();
 			TabularReportGrouping group1 = new TabularReportGrouping("EmpName", "EmpName", 0);
-			group1.Style = this.opts.CreateTextualStyle(RowType.ReportGroupTotal);
+			group1.Style = this.opts.CreateTextualStyle(RowType.TotalRow);
 
 			List<ColSummary> summaryCol1 = CreateSummaryCol();
 			// if we have a summary table.
 			if (summaryCol1 != null) {
 				ReportSummary summary1 = new ReportSummary(summaryCol1);
-				summary1.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.ReportGroupTotal);
+				summary1.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.TotalRow);
 				summary1.SummaryText = SimplyLanguage.Instance.GetString("Vencenag", "VENCENTOTALCOL");
 				summary1.BlankRowBefore = true;
 				group1.AddSummary(summary1);
@@ -329,7 +329,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 		protected override List<DataGrouping> CreateGroups() {
 			List<DataGrouping> groups = base.CreateGroups();
 			TabularReportGrouping group1 = new TabularReportGrouping("InventOrOthers", "", 0);
-			group1.Style = this.opts.CreateTextualStyle(RowType.ReportGroupTotal);
+			group1.Style = this.opts.CreateTextualStyle(RowType.TotalRow);
 
 			List<ColSummary> summaryCol1 = CreateSummaryCol();
 			// if we have a summary table.
@@ -352,7 +352,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 		protected override List<object> CombineDataWithGroup(List<object> rptRecordList) {
 			List<DataGrouping> groups = CreateGroups();
 			TabularReportGrouping InventGroup = new TabularReportGrouping("InventPartCode", "", 0);
-			InventGroup.Style = this.opts.CreateTextualStyle(RowType.ReportGroupTotal);
+			InventGroup.Style = this.opts.CreateTextualStyle(RowType.TotalRow);
 			groups.Add(InventGroup);
 			return CombineData(rptRecordList, groups, CombineDataHelper, true);
 		}
@@ -454,7 +454,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			List<DataGrouping> groups = base.CreateGroups();
 			TabularReportGrouping group1 = new TabularReportGrouping("InventType", "", 0);
             TabularReportGrouping group2 = new TabularReportGrouping(InventSortProperty, "InventGroupHeader", 0);
-            group2.Style = this.opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.ReportGroupHeader);
+            group2.Style = this.opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.LabelRow);
 
 			List<ColSummary> summaryCol1 = CreateSummaryCol();
 			// if we have a summary table.

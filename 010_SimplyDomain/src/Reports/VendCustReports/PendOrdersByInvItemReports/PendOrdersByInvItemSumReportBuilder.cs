@@ -53,7 +53,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
             ref ColSummary countSummary)
         {
             PendOrdersByInvItemReportOptions options = this.OptionsModel as PendOrdersByInvItemReportOptions;
-			TextualStyle boldStyle = options.CreateTextualStyle(RowType.BoldTotal); 
+			TextualStyle boldStyle = options.CreateTextualStyle(RowType.TotalRow); 
 			
 			foreach(TableColumn col in descriptor.Columns)
 			{
@@ -120,7 +120,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
             List<ReportSummaryByItem> itemCurrencySummaries, List<ReportSummary> currencySummaries, ColSummary qtySummary, ColSummary amtSummary, ColSummary countSummary)
         {
             PendOrdersByInvItemReportOptions options = this.OptionsModel as PendOrdersByInvItemReportOptions;
-			TextualStyle boldStyle = options.CreateTextualStyle(RowType.BoldTotal);
+			TextualStyle boldStyle = options.CreateTextualStyle(RowType.TotalRow);
 
             List<ColSummary> summaries = null;
 			ReportSummary summary = null;
@@ -242,7 +242,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
 			if (options == null) {return null;} 
 
             TabularDescriptor descriptor = base.CreateDescriptor() as TabularDescriptor;
-            TextualStyle boldStyle = options.CreateTextualStyle(RowType.BoldTotal);
+            TextualStyle boldStyle = options.CreateTextualStyle(RowType.TotalRow);
 
             TabularReportGrouping itemGroup = new TabularReportGrouping("ItemName");                        
 			itemGroup.Style = boldStyle; 

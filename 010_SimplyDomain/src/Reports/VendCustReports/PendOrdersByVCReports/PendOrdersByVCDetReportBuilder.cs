@@ -182,7 +182,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 
             TabularReportGrouping trg = new TabularReportGrouping("lId", "SONum", PendOrdersByVCSumColumns.OrderNumber);
 
-            trg.Style = opts.CreateTextualStyle(RowType.Blue);
+            trg.Style = opts.CreateTextualStyle(RowType.DetailRow);
             trg.Indent = (10 * groups.Count) + 10;
 
             groups.Add(trg);
@@ -216,7 +216,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
                 }
             }
 
-            trg.Style = OptionsModel.CreateTextualStyle(RowType.Red);
+            trg.Style = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 
             return desc;
         }

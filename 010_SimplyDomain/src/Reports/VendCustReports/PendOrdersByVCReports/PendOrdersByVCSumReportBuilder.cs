@@ -175,7 +175,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 			// The name group sits under any base groups. Its indent is 10 for each group already
 			// in the list, plus 10; for example, with one department group it is 20.
 			group.GroupColumns[0].Width = 400;
-			group.Style = OptionsModel.CreateTextualStyle( RowType.VendCust );
+			group.Style = OptionsModel.CreateTextualStyle( RowType.DetailRow );
 			group.Indent = 10 * list.Count + 10;
 			
 			ReportSummary summary = new ReportSummary( CreateSummaryCols( -1 ) );

@@ -69,7 +69,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
         {
             ReportSummary grandTotalSum = new ReportSummary(CreateSummaryCols(-1));
             grandTotalSum.SummaryText = TotalRowLabel;
-            grandTotalSum.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GrandTotal);
+            grandTotalSum.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
             grandTotalSum.SingleLineBefore = true;
             grandTotalSum.BlankRowBefore = true;
             grandTotalSum.DoubleLineAfter = false;
@@ -193,7 +193,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 
             TabularReportGrouping vcGroup = new TabularReportGrouping("VCName", "VCName", 0);
             vcGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
-            vcGroup.Style = opts.CreateTextualStyle(RowType.GrandTotal);
+            vcGroup.Style = opts.CreateTextualStyle(RowType.TotalRow);
 
             /* For this report indent is different as the DetailIndent(= 30) for department:VC and &
             * DetailIndent - 10(= 20) for department ALL/no grouping:VC
@@ -512,7 +512,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
         {
             if (Viewer != null)
             {
-                TextualStyle textDataStyle = CreateTextualStyle(RowType.ReportFooter);
+                TextualStyle textDataStyle = CreateTextualStyle(RowType.FooterRow);
                 // The note explaining asterisked placeholder invoices is added only when at least
                 // one such row was built.
                 if (m_asteriskInv)

@@ -25,7 +25,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
             // With no viewer, no note is added.
             if (Viewer != null)
             {
-                TextualStyle ts = CreateTextualStyle(RowType.UnusedString6);
+                TextualStyle ts = CreateTextualStyle(RowType.DetailRow);
                 string s = HistDiffSectionString(opts);
                 // An empty string means there is no difference to report, so no note is added.
                 if (s != "") {

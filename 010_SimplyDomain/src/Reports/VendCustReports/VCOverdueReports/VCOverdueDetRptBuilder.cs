@@ -173,7 +173,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
             //group by vendor/customer
             TabularReportGrouping grpVC = new TabularReportGrouping("VCName", "VCName", 0);//refs to RawData
             grpVC.Direction = DataSort.SORT_DIRECTION.ASCENDING;
-            grpVC.Style = opts.CreateTextualStyle(RowType.DataTotal);
+            grpVC.Style = opts.CreateTextualStyle(RowType.TotalRow);
 			
 			if (opts.GroupByDepartments)
 			{
@@ -192,7 +192,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
 			summary.SuppressForSingleItem = true;
 
 			summary.SummaryText = TotalRowLabel;
-            summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DataTotal);
+            summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
             summary.SingleLineBefore = true;
             summary.BlankRowBefore = true;
             summary.DoubleLineAfter = false;
