@@ -90,7 +90,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 
 		public override MODULES Module
 		{
-			get { return MODULES.NET; }
+			get { return MODULES.MYBUS; }
 		}
 
 		public override SIMPLY_BOOK_ID BookId
@@ -521,7 +521,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
         /// </summary>
         public bool BalanceAndCheckAccountOrderBeforeSave(ref int acctNumber)
 		{
-            double diff;
+            double diff = default(double);
 
             if (!Company.Instance.ReadyGEN && !ValidateDrCrModel.CheckDebitsEqualToCredits(out diff))
             {

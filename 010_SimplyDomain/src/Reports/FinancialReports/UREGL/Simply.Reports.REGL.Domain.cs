@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using System.Collections.Generic;
 using System.Text;
 
@@ -182,8 +183,8 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
         {
             if (e.Type == ReportDateUIChangedEventArgs.ChangeType.AsAtDate)
             {
-                bool isValiDate;
-                DateTime? uiDate = DateFormat.IsValidDate(AsAtDate.AsAtDateUI.DateString, out isValiDate);
+                bool isValiDate = default(bool);
+                DateTime? uiDate = DateFormat.IsValidDate(AsAtDate.AsAtDateUI.DateString, ref isValiDate);
                 // An invalid typed date leaves the rate as it was; only a valid date replaces it
                 // with the closest stored rate.
                 if (isValiDate)
@@ -505,7 +506,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             TabularReportGrouping grp = new TabularReportGrouping("GroupID", "GroupName", 0);
             grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
             grp.RepeatHorizontal = true;
-            grp.Direction = DataSort.SORT_DIRECTION.ASC;
+            grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             ReportSummary grpSummary = CreateSummary(false);
             grp.AddSummary(grpSummary);
             groups.Add(grp);
@@ -516,7 +517,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
                 grp = new TabularReportGrouping("DeptID", "AcctDeptName", 0);
                 grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
                 grp.RepeatHorizontal = true;
-                grp.Direction = DataSort.SORT_DIRECTION.ASC;
+                grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 grp.Indent = 10;
                 grpSummary = CreateSummary(false);
                 grp.AddSummary(grpSummary);

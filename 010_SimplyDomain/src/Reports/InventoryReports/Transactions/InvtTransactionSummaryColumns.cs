@@ -1,8 +1,9 @@
 using System.Text;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;

@@ -1,4 +1,5 @@
 using System;
+using Sage.Simply.InteropToLegacy;
 using System.Collections;
 using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
@@ -378,7 +379,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             tableColumn.HeaderAlign = align;
             tableColumn.DataAlign = align;
             tableColumn.Hidden = false;
-            tableColumn.SortState = SortState.NotSorted;
+            tableColumn.SortState = SortState.Unsorted;
             tableColumn.IsPrimarySort = false;
         }
 

@@ -4,10 +4,11 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Support;
 using Sage.Simply.DataTypes;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Framework.Domain.Reports;
@@ -884,7 +885,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
         {
             get
             {
-                return MODULES.AccountsPayable;
+                return MODULES.VEN;
             }
         }
 
