@@ -225,15 +225,24 @@ namespace Simply.Framework.Domain.Reports
         #endregion
 
         #region display options and text styles
-        /// <summary>The display options saved for this report, else the company's.</summary>
+        /// <summary>The display options saved for this report, else a copy of the company's.</summary>
         public ReportDisplayOptions CustomizedDisplayOptions
         {
             get
             {
                 if (m_customizedDisplayOptions == null)
                 {
-                    m_customizedDisplayOptions = new ReportDisplayOptions(CompShared.Instance.CompId,
-                        ReportOptions.ReportOptionsID, ReportOptions.ReportID);
+                    int compId = CompShared.Instance.CompId;
+                    if (ReportDisplayOptions.DoesExist(compId, ReportOptions.ReportOptionsID, ReportOptions.ReportID))
+                    {
+                        m_customizedDisplayOptions = new ReportDisplayOptions(compId,
+                            ReportOptions.ReportOptionsID, ReportOptions.ReportID);
+                        m_customizedDisplayOptions.Load();
+                    }
+                    else
+                    {
+                        m_customizedDisplayOptions = (ReportDisplayOptions)ReportDisplayOptions.Instance.Clone();
+                    }
                 }
                 return m_customizedDisplayOptions;
             }
