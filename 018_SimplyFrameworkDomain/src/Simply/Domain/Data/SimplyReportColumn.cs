@@ -71,6 +71,12 @@ namespace Simply.Domain.Data
 		}
 
         /// <summary>
+        /// Creates a new report column dataobject aligned to the report's default alignment.
+        /// </summary>
+		public SimplyReportColumn(int ID, int order, int width, string name, string header)
+            : this(ID, order, width, name, header, DataTypes.HAlign.Default, DataTypes.HAlign.Default)
+		{}
+        /// <summary>
         /// Creates a new report column dataobject, using DataTypes.HAlign instead of struct Alignment.
         /// </summary>
 		public SimplyReportColumn(int ID, int order, int width, string name, string header,
