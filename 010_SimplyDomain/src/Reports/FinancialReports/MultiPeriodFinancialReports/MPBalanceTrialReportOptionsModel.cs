@@ -53,7 +53,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
             //the ReportOn combobox, we reinitiate this collection beforehand.
             dates.Clear();
             DateTime? date = null;
-            if (PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.Latest)
+            if (PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.LatestToEarliest)
             {
                 date = SimplyBaseDate.SetEndOfMonth(startDate);
                 while (SimplyBaseDate.IsLesserThan(date, endDate))

@@ -143,7 +143,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
                 string message;
                 // Latest order wants the extra period at the end and the other order at the start,
                 // so each uses its own prompt text.
-                if (MPFinancialStmtReportOptions.PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.Latest)
+                if (MPFinancialStmtReportOptions.PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.LatestToEarliest)
                 {
                     message = SimplyLanguage.Instance.GetString("Alert", "ALRT_MPINCEXTRALTST");
                 }

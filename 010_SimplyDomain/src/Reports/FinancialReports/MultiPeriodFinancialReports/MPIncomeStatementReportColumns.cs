@@ -24,7 +24,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
             DateTime? endDate = null;
             //One of the start or end dates is already inside the options model, 
             //we get the second one from the other one.
-            if (incomeOptions.PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.Latest)
+            if (incomeOptions.PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.LatestToEarliest)
             {
                 startDate = incomeOptions.PeriodsToReport[periodIndex];
                 endDate = incomeOptions.GetEndDateFromStartDate(startDate, true);

@@ -54,7 +54,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
             DateTime? endDate = null;
             //One of the start or end dates is already inside the options model, 
             //we get the second one from the other one.
-            if (mpOptions.PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.Latest)
+            if (mpOptions.PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.LatestToEarliest)
             {
                 startDate = MPFinancialStmtReportOptions.PeriodsToReport[index];
                 endDate = mpOptions.GetEndDateFromStartDate(startDate, true);

@@ -163,7 +163,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
             dates.Clear();
             DateTime? periodEndDate = null;
             DateTime? periodStartDate = null;
-            if (PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.Latest)
+            if (PeriodOrder == MPFinancialStmtReportOptions.PeriodOrderEnum.LatestToEarliest)
             {
                 periodStartDate = startDate;
                 periodEndDate = startDate;
