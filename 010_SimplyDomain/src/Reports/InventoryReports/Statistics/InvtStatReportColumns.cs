@@ -30,6 +30,25 @@ namespace Simply.Domain.Reports.InventoryReports.Statistics
         public const int RPTCOL_INVSTAT_LYUNITTYPE = 12;
         public const int RPTCOL_INVSTAT_LOCN = 13;
 
+        /// <summary>The columns by what they show; each is the column ID above.</summary>
+        public enum ColumnTypes
+        {
+            LocationItem = RPTCOL_INVSTAT_ITEMNO,
+            Description = RPTCOL_INVSTAT_DESC,
+            SumYTDNumTx = RPTCOL_INVSTAT_YTDNUM,
+            SumYTDUntSld = RPTCOL_INVSTAT_YTDUNIT,
+            SumYTDAmtSld = RPTCOL_INVSTAT_YTDAMT,
+            SumYTDCOGS = RPTCOL_INVSTAT_YTDCOGS,
+            SumPrNumTx = RPTCOL_INVSTAT_LYNUM,
+            SumPrUntSld = RPTCOL_INVSTAT_LYUNIT,
+            SumPrAmtSld = RPTCOL_INVSTAT_LYAMT,
+            SumPriorCOGS = RPTCOL_INVSTAT_LYCOGS,
+            MaxLastSold = RPTCOL_INVSTAT_REVDATE,
+            SumYTDQtySld = RPTCOL_INVSTAT_YTDUNITTYPE,
+            SumPrQtySld = RPTCOL_INVSTAT_LYUNITTYPE,
+            LocationGroup = RPTCOL_INVSTAT_LOCN,
+        }
+
         public override void InitDefault()
         {
             AllColumns.Clear();
