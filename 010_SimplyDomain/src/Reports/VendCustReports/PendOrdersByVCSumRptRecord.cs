@@ -399,6 +399,21 @@ namespace Simply.Domain.Reports.VendCustReports
 			}
 		}
 
+		private OnFlyFiltering m_onFlyFilter;
+
+		/// <summary>
+		/// True when a vendor or customer row passes the report's filter criteria; subclasses add
+		/// their own conditions.
+		/// </summary>
+		protected virtual bool IncludeVendCustData(object data)
+		{
+			if (m_onFlyFilter == null)
+			{
+				m_onFlyFilter = new OnFlyFiltering(OptionsModel);
+			}
+			return m_onFlyFilter.IncludeData(data);
+		}
+
 		protected bool ShowForeign
 		{
 			get
