@@ -18,5 +18,31 @@ namespace Sage.Simply.DataTypes
 		RPTOPTTYPE_INVLOC = 9,
 		RPTOPTTYPE_COLLAPSE = 10,
 
+		// The names the report models (010) use for these lists, and the lists only they name.
+		None = RPTOPTTYPE_OTHER,
+		Ledger = RPTOPTTYPE_ACCT,
+		AssetAccount = RPTOPTTYPE_ACCT,
+		CashFlow = RPTOPTTYPE_ACCT,
+		VendorID = RPTOPTTYPE_VEND,
+		VENDORID = RPTOPTTYPE_VEND,
+		Customer = RPTOPTTYPE_CUST,
+		CUSTOMER = RPTOPTTYPE_CUST,
+		Employee = RPTOPTTYPE_EMP,
+		Inventory = RPTOPTTYPE_INV,
+		Department = RPTOPTTYPE_DEPT,
+		Companies = RPTOPTTYPE_COMP,
+		PRICE_LIST = RPTOPTTYPE_PRICELIST,
+		Locations = RPTOPTTYPE_INVLOC,
+		JobCategory = 11,
+		TAXAUTH = 12,
+		SelectUnallocModules = 13,
+		ReportOptions_1 = 14,
+		RecTransCategory = 15,
+		ProjectTransListOptions = 16,
+		INVENTORYCATEGORYLIST = 17,
+		CURRENCY = 18,
+		BudgetMaintReportOpts = 19,
+		ItemAccountIDList = 20,
+
 	}
 }
