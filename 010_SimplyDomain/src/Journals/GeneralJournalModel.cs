@@ -14,10 +14,8 @@ using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
-using Simply.Domain.Journals.ProjectAlloc.EntryPersistHelpers;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Journals.JournalSupport;
-using Simply.Domain.Journals.JournalSupport.GridValidateHelpers;
 
 namespace	Simply.Domain.Journals {
 	public partial class GeneralJournalModel : JournalToAllocModel, IRecurringJournal, IJourEditReportSource, ILookUpJournal, IJournalWithCurrency {
@@ -87,7 +85,7 @@ namespace	Simply.Domain.Journals {
 		#region Properties GJ specific
 
 		public override SIMPLY_BOOK_ID BookID { get { return SIMPLY_BOOK_ID.GENERAL_JOURNALS; } }
-		public override MODULES ModuleID { get { return MODULES.GENERAL_JOURNAL; } }
+		public override MODULES ModuleID { get { return MODULES.GEN; } }
 
 		public override bool IsDirty {
 			get {
@@ -629,7 +627,7 @@ namespace	Simply.Domain.Journals {
 			// The number is read before conversion and posting, and later steps record their rows
 			// under it.
 			int jourEntID = GetNextJourEntNumber();
-			if (!ConvertJourEditToEntry(MODULES.GENERAL_JOURNAL, JOURNALTYPES.NORMAL , m_source, m_comment, 0, PMNT_CLASS.PMNT_CLASS_NULL)) {
+			if (!ConvertJourEditToEntry(MODULES.GEN, JOURNALTYPES.NORMAL , m_source, m_comment, 0, PMNT_CLASS.PMNT_CLASS_NULL)) {
 				return false;
 			}
 

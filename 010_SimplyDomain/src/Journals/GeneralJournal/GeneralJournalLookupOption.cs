@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Simply.Domain.MiscFeatures.SearchModel;
+using Simply.Domain.MiscFeatures;
 using Simply.Domain.Journals.JournalSupport;
 using Simply.Domain.Utility;
 
@@ -90,7 +90,7 @@ namespace Simply.Domain.Journals.GeneralJournal
 
         public override MODULES Module
         {
-            get { return MODULES.MODULE_GJ; }
+            get { return MODULES.GEN; }
         }
 
         public override string GroupTitle

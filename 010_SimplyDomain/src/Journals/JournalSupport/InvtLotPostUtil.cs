@@ -3,16 +3,12 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.MathUtil;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess.EntityFilters;
-using Sage.Simply.DataAccess.ReportsData;
-using Sage.Simply.DataAccess.EntityServices;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.UI;
 using Simply.Domain.Utility;
 using JOURNALTYPES = Sage.Simply.DataTypes.JOURNALTYPES;
 using MODULES = Sage.Simply.DataTypes.MODULES;
@@ -363,7 +359,7 @@ namespace Simply.Domain.Journals.JournalSupport
 				// because no conversion applies.
 				journalEdit.ExchRate    = 0;
 				comment                 = SimplyLanguage.Instance.GetString("Adjust", "ADJ_ADJINVCOMM");
-				if (!m_journal.ConvertJourEditToEntry(journalEdit, MODULES.INVENTORY,
+				if (!m_journal.ConvertJourEditToEntry(journalEdit, MODULES.INVENT,
 					JOURNALTYPES.GENERAL, source, comment, -1, PMNT_CLASS.CLASS1, false))
 					return false;
 

@@ -1,5 +1,5 @@
 using Sage.Simply.Domain.Entities;
-using Simply.Domain.MiscFeatures.SearchModel;
+using Simply.Domain.MiscFeatures;
 using Simply.Domain.Support;
 using Simply.Domain.Utility;
 using Sage.Simply.DataTypes;
@@ -38,7 +38,7 @@ namespace Simply.Domain.Journals.JournalSupport
             get
             {
                 // The account list is filtered to employees.
-                return MODULES.EMPLOYEE_MODULE;
+                return MODULES.MEN;
             }
         }
 

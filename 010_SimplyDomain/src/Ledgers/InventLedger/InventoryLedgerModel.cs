@@ -11,24 +11,17 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.DALRONO.RALNONO.Import;
 
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.BankFeed;
 using Sage.Simply.Domain.Entities.Collections;
-using Sage.Simply.Domain.Entities.Events;
-using Sage.Simply.Domain.Entities.Payments;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Entities.Statistic;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.DataAccess.Common;
 
 using Sage.Simply.DataTypes;
 
-using Simply.Domain.Links;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Utility;
 using Simply.Domain.Support;
-using Simply.Domain.DataValidation;
 using Sage.Simply.Common;
 
 namespace Simply.Domain.Ledgers.InventLedger
@@ -1241,7 +1234,7 @@ namespace Simply.Domain.Ledgers.InventLedger
             int index=0;
             // If the ID is missing from the list manager, the method fails before anything is
             // loaded.
-            if (!InventListRecMgr.Instance.FindNdxById(ledRec.ID, out index))
+            if (!InventListRecMgr.Instance.FindNdxById(ledRec.ID, ref index))
             {
                 return false;
             }
@@ -1476,8 +1469,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 			if (CurrentInventoryLedRec.IsNewRecord() || 
 				(CurrentInventoryLedRec.PartCode != OriginalInventoryLedRec.PartCode))
 			{
-				int fldNo;
-				if (InventListRecDataService.FindInvPartCode(CurrentInventoryLedRec.PartCode,out fldNo))
+				int fldNo = default(int);
+				if (InventListRecDataService.FindInvPartCode(CurrentInventoryLedRec.PartCode,ref fldNo))
 				{
 					LedgerErrorMessage(SimplyMessageId.OJIdAlreadyUsed,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTUSEDID"), 

@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using System.Collections.Generic;
 using System.Text;
 using Sage.Simply.DataTypes;
@@ -7,7 +8,6 @@ using Simply.Domain.Reports;
 using Simply.Domain.Reports.InventoryReports.Support;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
-using Sage.Simply.WebService.Framework;
 using Sage.Simply.Domain.Entities.Reports.Framework;
 using Sage.Simply.Domain.Entities;
 

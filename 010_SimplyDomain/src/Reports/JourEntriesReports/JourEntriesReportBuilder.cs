@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataViewerFramework.Domain.HAlign;
 using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
@@ -75,7 +76,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 
 		protected override void AddReportFooter(ReportDataViewer viewer)
 		{
-			OptionsModel.CreateTextualStyle(RowType.ColumnFooter);
+			OptionsModel.CreateTextualStyle(RowType.FooterRow);
 			base.AddReportFooter(viewer);
 			// A blank row separates the footer from the footnotes only when at least one
 			// automatic-entry footnote follows.
@@ -236,14 +237,14 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			bool assignedJENum = false;
 			List<DataGrouping> groups = new List<DataGrouping>();
 			JourEntriesReportSortFilter sortMgr = opts.ReportSortFilter as JourEntriesReportSortFilter;
-			DataSort.SORT_DIRECTION dir = DataSort.SORT_DIRECTION.Ascending;
+			DataSort.SORT_DIRECTION dir = DataSort.SORT_DIRECTION.ASCENDING;
 			IBasicList criteria = opts.ReportSortFilter.GetSortCriteria();
 			foreach (SortCriteria sCritera in criteria)
 			{
 				TabularReportGrouping group = null;
 				if (sCritera.ID == sortMgr.JENum)
 				{
-					dir = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					dir = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 					group = new TabularReportGrouping("JEId","",0);
 					group.Direction = dir;
 					assignedJENum = true;
@@ -251,23 +252,23 @@ namespace Simply.Domain.Reports.JourEntriesReports
 				else if (sCritera.ID == sortMgr.JEDate)
 				{
 					group = new TabularReportGrouping("JEDate","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 				}
 				else if (sCritera.ID == sortMgr.Source)
 				{
 					group = new TabularReportGrouping("SourceDispString","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 
 				}
 				else if (sCritera.ID == sortMgr.Comment)
 				{
 					group = new TabularReportGrouping("RecordName","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 				}
 				else if (sCritera.ID == sortMgr.User) 
 				{
 					group = new TabularReportGrouping("UserId","",0);
-					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+					group.Direction = sCritera.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 				}
 				if (null != group) groups.Add(group);
 			}
@@ -283,17 +284,17 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			TabularReportGrouping companyGroup = new TabularReportGrouping("CompId");
 			List<TableColumn> compGroupColumns = new List<TableColumn>(4);
 			compGroupColumns.Add(new DateColumn(-1, "", "JEDate", CalcColWidthInPts(JourEntriesReportColumnsLite.JEDateColWidth))
-				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 			if (!opts.Unpaid)
 				compGroupColumns.Add(new TextColumn(-1, "", "JENumString", CalcColWidthInPts(JourEntriesReportColumnsLite.JENumColWidth))
-					{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+					{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 			compGroupColumns.Add(new  TextColumn(-1,"","SourceDispString",CalcColWidthInPts(JourEntriesReportColumnsLite.JESourceColWidth))
-				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 			compGroupColumns.Add(new  TextColumn(-1,"","RecordName",CalcColWidthInPts(JourEntriesReportColumnsLite.JERecordNameColWidth))
-				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.None, IsPrimarySort = false });
+				{ HeaderAlign = HAlign.Left, DataAlign = HAlign.Left, Hidden = false, SortState = SortState.Unsorted, IsPrimarySort = false });
 
 			companyGroup.GroupColumns = compGroupColumns;
-			companyGroup.Style = OptionsModel.CreateTextualStyle(RowType.Subtitle);
+			companyGroup.Style = OptionsModel.CreateTextualStyle(RowType.TitleRow);
 
 			// The company group must be added last, because its index is stored and used for the
 			// subtitle drill-down.
@@ -348,7 +349,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			DrillDownInfo retVal = null;
 			// Payroll drill-down asks for history whenever the entry year differs from the current
 			// calendar year. JEDate must have a value here.
-			if (rptRecord.JEModule == (int)MODULES.Payroll)
+			if (rptRecord.JEModule == (int)MODULES.MEN)
 			{
 				retVal = new DrillDownToEmployeeDetail(rptRecord.RecId, (rptRecord.JEDate.Value.Year != CompOther.Instance.CurrentCalendarYear));
 			}
@@ -582,7 +583,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 
 		private DrillDownInfo CreateJourHeaderLineDrillDownInfo(JourEntriesRptRecord rptRecord)
 		{
-			if (rptRecord.JEModule == (int)MODULES.Payroll)
+			if (rptRecord.JEModule == (int)MODULES.MEN)
 			{
 				return new DrillDownToEmployeeDetail(rptRecord.RecId, (rptRecord.JEDate.Value.Year != CompOther.Instance.CurrentCalendarYear));
 			}

@@ -11,7 +11,6 @@ using System;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.DALRONO.RALNONO.Framework.Domain;
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Reports.RecurrTransReport
@@ -54,7 +53,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
                 dataDescriptor.Groupings = new List<DataGrouping>(1);
 
 			    TabularReportGrouping groupter = new TabularReportGrouping("RCType");
-				groupter.Style = opt.CreateTextualStyle(RowType.TOTAL_ROW);
+				groupter.Style = opt.CreateTextualStyle(RowType.TotalRow);
                 dataDescriptor.Groupings.Add(groupter);
 			}
 			return (DataViewerDescriptor) dataDescriptor;
@@ -98,7 +97,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
 		{
 			List<DataSort> sorts = new List<DataSort>(1);
 			
-			DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+			DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
 
 			switch (sortID)
 			{

@@ -5,7 +5,6 @@ using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.DALRONO.RALNONO.Framework.Domain;
 using Sage.Simply.Domain.Entities.Reports;
 
 namespace Simply.Domain.Reports.RecurrTransReport
@@ -27,8 +26,8 @@ namespace Simply.Domain.Reports.RecurrTransReport
 			{
 				if ((OptionsModel as RecurrTransReportOptions).LimitByDate)
 				{
-					bool ok;
-					DateTime? date = DateFormat.IsValidDate(AsAtDateUI.DateString, out ok);
+					bool ok = default(bool);
+					DateTime? date = DateFormat.IsValidDate(AsAtDateUI.DateString, ref ok);
 					if (!ok || date == null)
 					{
 						string strMsg = SimplyLanguage.Instance.GetString("Alert", "ALRTBADDATE");

@@ -7,7 +7,6 @@ using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
-using Simply.Framework.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Simply.Domain.Utility;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
@@ -87,7 +86,7 @@ namespace Simply.Domain.Reports.TaxReports
         protected override List<DataSort> CreateNonColumnSort(short sortID, bool descending)
         {
             List<DataSort> sorts = new List<DataSort>();
-            DataSort.SORT_DIRECTION sortdir = descending ? DataSort.SORT_DIRECTION.DESC : DataSort.SORT_DIRECTION.ASC;
+            DataSort.SORT_DIRECTION sortdir = descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
             switch (sortID)
             {
                 case -1:
@@ -147,13 +146,13 @@ namespace Simply.Domain.Reports.TaxReports
 
             TabularReportGrouping rate = new TabularReportGrouping("Rate", "RateLabel", 15);
             rate.GroupColumns[0].Width = 400;
-            rate.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+            rate.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             rate.RepeatHorizontal = true;
             List<ColSummary> colSummaries = CreateColSummaries();
             // The rate total uses TaxDtlReportSummaryProperty so its total row can show the "not
             // last paid" text for older-format rows.
             ReportSummary rateTotal = new TaxDtlReportSummaryProperty("{0}", colSummaries, "RateTotalLabel");
-            rateTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+            rateTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             rateTotal.BlankRowBefore = true;
 
             rate.AddSummary(rateTotal);
@@ -164,13 +163,13 @@ namespace Simply.Domain.Reports.TaxReports
             {
                 TabularReportGrouping taxCode = new TabularReportGrouping("TaxCodeId", "TaxCodeLabel", 20);
                 taxCode.GroupColumns[0].Width = 400;
-                taxCode.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+                taxCode.Style = this.Opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
                 taxCode.RepeatHorizontal = true;
                 List<ColSummary> taxCodeSummaries = CreateColSummaries();
                 // The tax-code total uses the plain summary property and does not mark
                 // older-format rows.
                 ReportSummary taxCodeTotal = new ReportSummaryProperty("{0}", taxCodeSummaries, "TaxCodeTotalLabel");
-                taxCodeTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.Summary);
+                taxCodeTotal.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
                 taxCodeTotal.BlankRowBefore = true;
 
                 taxCode.AddSummary(taxCodeTotal);

@@ -9,14 +9,10 @@ namespace Simply.Domain.Reports.VendCustReports
 	using Sage.Simply.Domain.Entities;
 	using Simply.Framework.Domain.Reports.CustomSummaries;
 	using Simply.Domain.Reports.Support;
-    using Simply.Domain.Entities.Reports;
     using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-    using Sage.Simply.Service.Collections;
     using Simply.Domain.Utility;
     using Simply.Framework.Domain.Reports;
-    using Sage.Simply.DataViewerFramework.Common;
     using Sage.Simply.DataViewerFramework.Domain;
-    using Sage.Simply.DataViewerFramework.Domain.MathSupport.DecimalSupport;
     using Sage.Simply.DataViewerFramework.Domain.DataSummary;
     using Simply.Domain.Support;
     using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
@@ -403,6 +399,21 @@ namespace Simply.Domain.Reports.VendCustReports
 			}
 		}
 
+		private OnFlyFiltering m_onFlyFilter;
+
+		/// <summary>
+		/// True when a vendor or customer row passes the report's filter criteria; subclasses add
+		/// their own conditions.
+		/// </summary>
+		protected virtual bool IncludeVendCustData(object data)
+		{
+			if (m_onFlyFilter == null)
+			{
+				m_onFlyFilter = new OnFlyFiltering(OptionsModel);
+			}
+			return m_onFlyFilter.IncludeData(data);
+		}
+
 		protected bool ShowForeign
 		{
 			get
@@ -514,7 +525,7 @@ namespace Simply.Domain.Reports.VendCustReports
 			cols.Add(gt);
 
 			TabularReportGrouping grping = new TabularReportGrouping("DepartmentId", "DepartmentName", 0);
-			grping.Style = optionsModel.CreateTextualStyle(RowType.Total1);
+			grping.Style = optionsModel.CreateTextualStyle(RowType.TotalRow);
 			grping.Indent = INDENT;
 
 			bool firstPass = false;
@@ -563,7 +574,7 @@ namespace Simply.Domain.Reports.VendCustReports
             // every currency.
             ReportSummary regSumm = new ReportSummary(this.CreateSummaryCols(-1));
             regSumm.SummaryText = textLabel;
-            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.Total1);
+            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             regSumm.BlankRowBefore = true;
             regSumm.SingleLineBefore = true;
 
@@ -579,7 +590,7 @@ namespace Simply.Domain.Reports.VendCustReports
             // rows.
             ReportSummary regSumm = new ReportSummary(new List<ColSummary>());
             regSumm.SummaryText = textLabel;
-            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.Total1);
+            regSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             regSumm.BlankRowBefore = true;
             reportSummaries.Add(regSumm);
 
@@ -589,7 +600,7 @@ namespace Simply.Domain.Reports.VendCustReports
             {
                 CurrencyReportSummary currSumm = new CurrencyReportSummary(this.CreateSummaryCols(currInfo.ID), this, currInfo.ID);
                 currSumm.SummaryText = currInfo.Description;
-                currSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.Total1);
+                currSumm.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
                 currSumm.SingleLineBefore = false;
                 reportSummaries.Add(currSumm);
             }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataViewerFramework.Domain.Common;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Data;
 
@@ -249,8 +248,8 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             {
                 string startdate = Utility.SimplyLanguage.Instance.GetString("Brec", "BR_RPTPREVSTARTDATE");
                 string enddate = Utility.SimplyLanguage.Instance.GetString("Brec", "BR_RPTPREVENDDATE");
-                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(startdate, rec.PrevStatStart, Opts.CreateTextualStyle(RowType.ReportHeading), 0));
-                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(enddate, rec.PrevStatEnd, Opts.CreateTextualStyle(RowType.ReportHeading), 0));
+                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(startdate, rec.PrevStatStart, Opts.CreateTextualStyle(RowType.CompanyNameRow), 0));
+                AddGeneratedRowInfo(new BankRecDatesHdrRowInfo(enddate, rec.PrevStatEnd, Opts.CreateTextualStyle(RowType.CompanyNameRow), 0));
                 AddBankRecHeading(rec.StatStart, rec.StatEnd, rec.DatePosted, rec.BrSummComment, rec.Posted);
             }
             else if (detgrp.Property == "SectionType")

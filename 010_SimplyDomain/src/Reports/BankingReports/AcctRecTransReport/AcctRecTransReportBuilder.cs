@@ -41,7 +41,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
         public static void GetRecordId(MODULES module, int fiscalYear, int jourId, string name, ref int recId)
         {
             recId = 0;
-            if ((module == MODULES.GENERAL) || (module == MODULES.ACCTPAY) || (module == MODULES.ACCTREC))
+            if ((module == MODULES.GEN) || (module == MODULES.VEN) || (module == MODULES.CEN))
             {
                 if (jourId > 0)
                 {
@@ -71,7 +71,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
         {
             string acctHeader = SimplyLanguage.Instance.GetString("Brec", "BR_ACCOUNT");
             acctHeader = string.Format(acctHeader, Options.AccountDateRange.Account.GetDisplayString());
-            TextualStyle style = CreateTextualStyle(RowType.LINE);
+            TextualStyle style = CreateTextualStyle(RowType.DetailRow);
 
             base.InitDataViewer(viewer);
 
@@ -257,7 +257,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
                             // Payroll and checking rows return no drill-down from these columns.
                             drillToID = z.JourId;
                             // Payroll Source and Deposits not handled
-                            if ((z.ModuleType == MODULES.PAYROLL) || (z.ModuleType == MODULES.CHECKING))
+                            if ((z.ModuleType == MODULES.MEN) || (z.ModuleType == MODULES.MEN))
                                 return null;
                             int bankAcctId = -1;
                             // Get Record Id
@@ -296,14 +296,14 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
                 viewer.AddReportRow("");
                 string strFormat = SimplyLanguage.Instance.GetString("Statemen", "STMTFORAMT");
                 strFormat = string.Format(strFormat, currencyInfo.Description);
-                viewer.AddReportRow(strFormat, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.LINE));
+                viewer.AddReportRow(strFormat, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.DetailRow));
             }
 
             if (m_bShowFootNote)
             {
                 viewer.AddReportRow("");
                 string strFootNote = SimplyLanguage.Instance.GetString("brec", "BRFOOTNOTE");
-                viewer.AddReportRow(strFootNote, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.LINE));
+                viewer.AddReportRow(strFootNote, Options.CreateTextualStyle(Sage.Simply.DataTypes.RowType.DetailRow));
             }
         }
         #endregion [Data]

@@ -11,10 +11,8 @@ using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.InteropToLegacy;
-using Sage.Simply.DataAccess.Custom.HistoricalDistDB;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
-using Sage.Simply.DataAccess.Custom.RecurTransDB;
 using Simply.Framework.Domain.Reports;
 
 
@@ -184,9 +182,9 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
             TabularReportGrouping rptGroup = new TabularReportGrouping("Date", "DateFormatString", 0);
             rptGroup.GroupColumns = new List<Sage.Simply.DataViewerFramework.Domain.DataViewers.TableColumn>();
             rptGroup.GroupColumns.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.DateColumn(-1, "", "Date", 200));
-            rptGroup.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.HEADER);
+            rptGroup.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.CompanyNameRow);
             rptGroup.RepeatHorizontal = true;
-            rptGroup.Direction = Sage.Simply.DataViewerFramework.Data.DataSort.SORT_DIRECTION.ASC;
+            rptGroup.Direction = Sage.Simply.DataViewerFramework.Data.DataSort.SORT_DIRECTION.ASCENDING;
             rptGroups.Add(rptGroup);
             return rptGroups;
         }

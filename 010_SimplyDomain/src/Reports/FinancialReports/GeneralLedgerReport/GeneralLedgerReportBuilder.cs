@@ -5,7 +5,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Data;
-using Simply.Domain.Reports.FinancialReports.CsvExtracts.GeneralLedger;
 using Simply.Domain.Reports.JourEntriesReports;
 using Simply.Domain.Reports.Support;
 using Sage.Simply.DataTypes;
@@ -17,7 +16,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.CustomReportViewerColumns;
-using Simply.Framework.Domain.Reports.DataSummary;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Simply.Framework.Domain.ReportsForms;
 
@@ -464,7 +462,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
 
             public void Add(Int16 module, Money amt, Money forAmt)
             {
-                if (module == (Int16) MODULES.BANKING)
+                if (module == (Int16) MODULES.JOURN)
                 {
                     m_transAmt += amt;
                     m_balance += amt;
@@ -491,7 +489,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
                 // FirstLineInRep stays true until the first SetNewDepositSlipLine, which clears
                 // it. So the first change of journal id writes nothing, because there is no
                 // earlier slip to flush. Slips seeded from a non-banking line are never written.
-                if (!m_firstLineinRep && (m_depositSlipLine.Module == (Int16) MODULES.BANKING))
+                if (!m_firstLineinRep && (m_depositSlipLine.Module == (Int16) MODULES.JOURN))
                 {
                     builder.AddJournalEntryRowCells(m_depositSlipLine, acctData, m_transAmt, m_balance, m_forTransAmt, m_forBalance, 0);
                     nNumDataLines =(Int16)(nNumDataLines + 1);
@@ -587,7 +585,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
             var rep = new TabularReportGrouping("AcctNumId");
             rep.DisplayProperty = "AcctNumStr";
 
-            rep.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+            rep.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             // Add the Columns in the order they are to be seen.
             var cols = new List<TableColumn>();
 
@@ -786,7 +784,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         {
             int width = CalcColWidthInPts(col);
             var newCol = new GLCurrCodeColumn(col.ID, col.Header, propertyName, width,
-                                              OptionsModel.CreateTextualStyle(RowType.GroupHeader));
+                                              OptionsModel.CreateTextualStyle(RowType.LabelRow));
             AddAdditionalHeaderInfo(col, newCol);
             return newCol;
         }
@@ -794,7 +792,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         protected override void AddReportFooter(ReportDataViewer viewer)
         {
             // The returned style is not used here.
-            OptionsModel.CreateTextualStyle(RowType.Percentile);
+            OptionsModel.CreateTextualStyle(RowType.DetailRow);
 
             // add the standard footer
             base.AddReportFooter(viewer);
@@ -953,7 +951,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
                     // Banking lines are left out here when deposit slips are folded, because
                     // DepositSum writes them as one combined row. Every other module is written
                     // line by line either way.
-                    if (GLReportOptions.ShowDepositSlipDetails || jourEntry.Module != (int)MODULES.BANKING)
+                    if (GLReportOptions.ShowDepositSlipDetails || jourEntry.Module != (int)MODULES.JOURN)
                     {
                         var entryType = SetAEFootnoteFlags(jourEntry, ref hasAEPosted, ref hasAEImported);
 
@@ -1224,8 +1222,8 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
                     else
                         // PX-8351: Drill down issues on Batch Num Column in Voucher based Journal entries report
                     {
-                        var isModuleAP = (row.Module == MODULES.ACCOUNTSPAYABLE);
-                        var isModuleAR = (row.Module == MODULES.ACCOUNTSRECEIVABLE);
+                        var isModuleAP = (row.Module == MODULES.VEN);
+                        var isModuleAR = (row.Module == MODULES.CEN);
                         // Payables and receivables rows do not drill down from the source column.
                         if (isModuleAP || isModuleAR)
                             return null;

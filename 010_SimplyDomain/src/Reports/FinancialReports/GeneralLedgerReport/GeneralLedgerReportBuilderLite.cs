@@ -5,9 +5,7 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.FinancialStatements;
 using Simply.Domain.Reports.JourEntriesReports;
-using Simply.Domain.Logging;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 
@@ -25,7 +23,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         GeneralLedgerRptData data = e.Data as GeneralLedgerRptData;
         // Entries with a module use the normal drill-down. Only module NONE entries get the aged
         // or journal drill-downs below.
-        if (data.Module != MODULES.NONE)
+        if (data.Module != MODULES.MYBUS)
           return base.GetDrillDownInfoForArgs(e);
 
         if (e.Column == (int)BaseGeneralLedgerReportColumns.GeneralLedgerReportColumnID.SourceNum)

@@ -170,9 +170,9 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
                     {
                         if (line.GroupID == 0)
                         {
-                            return new DrillDownToJournal(MODULES.RECEIVABLES, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
+                            return new DrillDownToJournal(MODULES.CEN, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
                         }
-                        return new DrillDownToJournal(MODULES.PAYABLES, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
+                        return new DrillDownToJournal(MODULES.VEN, JOURNALTYPES.INVOICE, line.CustomerID, line.InvoiceDate, 0, line.InvoiceSource, 0, 0);
                     }
 
                     DrillDownToJourEntriesReports jourDrillDown;
@@ -197,9 +197,9 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             List<DataGrouping> groups = new List<DataGrouping>();
 
             TabularReportGrouping grouping = new TabularReportGrouping("GroupID", "GroupName", 0);
-            grouping.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+            grouping.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             grouping.RepeatHorizontal = true;
-            grouping.Direction = DataSort.SORT_DIRECTION.Ascending;
+            grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             ReportSummary summary = CreateSummary(false);
             grouping.AddSummary(summary);
             groups.Add(grouping);
@@ -209,9 +209,9 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             if (CompOther.Instance.UseDepartments)
             {
                 grouping = new TabularReportGrouping("DeptID", "AcctDeptName", 0);
-                grouping.Style = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+                grouping.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 grouping.RepeatHorizontal = true;
-                grouping.Direction = DataSort.SORT_DIRECTION.Ascending;
+                grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 grouping.Indent = 10;
                 summary = CreateSummary(false);
                 grouping.AddSummary(summary);
@@ -233,7 +233,7 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             if (grandTotal)
             {
                 summary.SummaryText = SimplyLanguage.Instance.GetString("regl", "REGLTOTSTR");
-                summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GroupHeader);
+                summary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             }
             return summary;
         }
@@ -243,9 +243,9 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
             BasicList<REGLRptLine> lines = new BasicList<REGLRptLine>();
 
             REGLReportDataList customerData = new REGLReportDataList();
-            customerData.Load(MODULES.RECEIVABLES, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
+            customerData.Load(MODULES.CEN, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
             REGLReportDataList vendorData = new REGLReportDataList();
-            vendorData.Load(MODULES.PAYABLES, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
+            vendorData.Load(MODULES.VEN, REGLOptions.DateRange.IsCurrentYear, REGLOptions.DateRange.StartDate, REGLOptions.DateRange.EndDate);
 
             // Progress covers both lists; on abort the lines built so far are returned.
             RecCount = customerData.Count + vendorData.Count;

@@ -1,20 +1,16 @@
 using System;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using System.Collections.Generic;
 using System.Text;
 
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.ReportsWeb;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Report.Generation;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Utilities;
 using Simply.Domain.Reports.Support;
-using Sage.Simply.Report.Generation.Displayers;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Domain.Utility;
-using Sage.Simply.DataViewerFramework.SimplyObjects.Doubles;
 using Simply.Domain.CurrencyUtils;
 using Simply.Domain.Reports.FinancialReports.REGL;
 using Simply.Domain.Data;
@@ -187,8 +183,8 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
         {
             if (e.Type == ReportDateUIChangedEventArgs.ChangeType.AsAtDate)
             {
-                bool isValiDate;
-                DateTime? uiDate = DateFormat.IsValidDate(AsAtDate.AsAtDateUI.DateString, out isValiDate);
+                bool isValiDate = default(bool);
+                DateTime? uiDate = DateFormat.IsValidDate(AsAtDate.AsAtDateUI.DateString, ref isValiDate);
                 // An invalid typed date leaves the rate as it was; only a valid date replaces it
                 // with the closest stored rate.
                 if (isValiDate)
@@ -508,9 +504,9 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             List<DataGrouping> groups = new List<DataGrouping>();
 
             TabularReportGrouping grp = new TabularReportGrouping("GroupID", "GroupName", 0);
-            grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
+            grp.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
             grp.RepeatHorizontal = true;
-            grp.Direction = DataSort.SORT_DIRECTION.ASC;
+            grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             ReportSummary grpSummary = CreateSummary(false);
             grp.AddSummary(grpSummary);
             groups.Add(grp);
@@ -519,9 +515,9 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             if (UREGLOptions.CanShowDepartments)
             {
                 grp = new TabularReportGrouping("DeptID", "AcctDeptName", 0);
-                grp.Style = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
+                grp.Style = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 grp.RepeatHorizontal = true;
-                grp.Direction = DataSort.SORT_DIRECTION.ASC;
+                grp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 grp.Indent = 10;
                 grpSummary = CreateSummary(false);
                 grp.AddSummary(grpSummary);
@@ -558,7 +554,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
             if (grandTotal)
             {
                 rptSummary.SummaryText = SimplyLanguage.Instance.GetString("regl", "UREGLTOTSTR");
-                rptSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GroupInfo);
+                rptSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 rptSummary.DoubleLineAfter = true;
                 rptSummary.SingleLineBefore = false;
             }

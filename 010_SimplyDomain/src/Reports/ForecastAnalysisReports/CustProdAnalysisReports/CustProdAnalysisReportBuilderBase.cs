@@ -5,7 +5,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Common;
-using Sage.Simply.Common.Data;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Simply.Domain.Reports.InventoryReports;
 using Simply.Domain.Reports.Support;
@@ -452,7 +451,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             if (CustProdOptions.IncludeOnLedgerList == true && CustProdOptions.GroupByLocation == true)
             {
                 TabularReportGrouping tabLocGroup = new TabularReportGrouping("LocId", "LocationName", 0);
-                tabLocGroup.Style = CustProdOptions.CreateTextualStyle(RowType.TotalLine);
+                tabLocGroup.Style = CustProdOptions.CreateTextualStyle(RowType.TotalRow);
                 tabLocGroup.Indent = GetCurrentGroupIndent();
 
                 ReportSummary repLocSummary = new ReportSummary(GetSummaryList());
@@ -497,11 +496,11 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 
             if ((CustProdOptions as CustProdAnalysisReportOptions).ShowTop)
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Descending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }
             else
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Ascending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             }
 
             return rankGroup;
@@ -534,11 +533,11 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             
             if ((CustProdOptions as CustProdAnalysisReportOptions).ShowTop)
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Descending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }
             else
             {
-                rankGroup.Direction = DataSort.SORT_DIRECTION.Ascending;
+                rankGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             }
 
             return rankGroup;

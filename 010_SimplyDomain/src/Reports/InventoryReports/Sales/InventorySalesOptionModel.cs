@@ -1,5 +1,6 @@
 #region Using directives
 using System.Collections.Generic;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Simply.Framework.Domain;
@@ -7,7 +8,6 @@ using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.JobDashboard;
 using System.Collections;
 using Sage.Simply.WebService;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;

@@ -8,7 +8,6 @@ using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
-using Sage.Simply.DataViewerFramework.Domain.Graphing;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Data;
@@ -256,16 +255,16 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
         {
             List<DataGrouping> result = new List<DataGrouping>();
             TabularReportGrouping grp = new TabularReportGrouping("lItemId", "ItemName", 0);
-            grp.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.SectionHeader);
+            grp.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.LabelRow);
             grp.RepeatHorizontal = true;//We must repeat this, since it is the first grouping
-            grp.Direction = DataSort.SORT_DIRECTION.Descending;//Reverse the order of the records in each of the section.
+            grp.Direction = DataSort.SORT_DIRECTION.DESCENDING;//Reverse the order of the records in each of the section.
                                                     result.Add(grp);
             // Date sub-group labelled by the report date format and carrying its own date column.
             grp = new TabularReportGrouping("dtDate", "DateFormatString", 10);
 
             grp.GroupColumns = new List<TableColumn>();
             grp.GroupColumns.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.DateColumn(-1, "", "dtDate", 200));
-            grp.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.SectionHeader);
+            grp.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.LabelRow);
             grp.RepeatHorizontal = true;
             result.Add(grp);
             return result;

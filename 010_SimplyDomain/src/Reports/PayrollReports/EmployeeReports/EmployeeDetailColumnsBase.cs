@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using Sage.Simply.InteropToLegacy;
 using System.Text;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
@@ -34,7 +35,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             string headerString = SimplyLanguage.Instance.GetString("CdMenRep", "CDMDDATE");
             this.AllColumns.Add(new Simply.Framework.Domain.Reports.DateColumnInfo(
                 columnID, order, ReportColumns.DateWidth, headerString, headerString
-                , HAlign.Centre, HAlign.Centre, true, "Date"));
+                , HAlign.Center, HAlign.Center, true, "Date"));
         }
 
         protected void CreatePenEarningsColumn(int columnID, int order, bool selected)
@@ -295,7 +296,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             // line would then throw.
             IncomePrlSetting setting = IncomePrlSettings.Instance.
                 GetPayrollSettingByID(payrollSettingID) as IncomePrlSetting;
-            if (setting.IncomeType == Sage.Simply.Common.INCOME_CLASS.HOURLY_UNITS)
+            if (setting.IncomeType == Sage.Simply.InteropToLegacy.INCOME_CLASS.HOURLY_UNITS)
             {
                 return setting.NameToUse + " " + setting.UnitDisplayable;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Sage.Simply.Common.Collections.HelperTypes;
 using Sage.Simply.Common.Interfaces;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Domain.Entities;
@@ -16,7 +15,6 @@ using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.DataViewers;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataTypes;
-using Sage.Simply.DataTypes.Reports;
 using Simply.Domain.Reports.Support;
 
 namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
@@ -44,7 +42,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
                 viewer.AddReportRow("");
                 String reportNote = SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_WARNPAYMENTS");
                 viewer.AddReportRow(reportNote,
-                                    Options.CreateTextualStyle(RowType.OTHER_NOTE));
+                                    Options.CreateTextualStyle(RowType.DetailRow));
 
                 // The second note is added only when payroll detail inside the report date range
                 // predates version 9.0.
@@ -53,7 +51,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
                 {
                     reportNote = SimplyLanguage.Instance.GetString("Cdmenrep", "REMIT_WARNPRE90");
                     viewer.AddReportRow(reportNote,
-                                        Options.CreateTextualStyle(RowType.OTHER_NOTE));
+                                        Options.CreateTextualStyle(RowType.DetailRow));
                 }
             }
         }
@@ -454,7 +452,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
             ListData rawData = new ListData(objList);
             // Group order comes from RemittanceComparable, since the grouping below turns off its
             // own sorting.
-            rawData.Sort.Add(new DataSort(new PropertySort("RemittanceComparable"), DataSort.SORT_DIRECTION.ASC));
+            rawData.Sort.Add(new DataSort(new PropertySort("RemittanceComparable"), DataSort.SORT_DIRECTION.ASCENDING));
 
             return rawData;
         }
@@ -529,7 +527,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
 
             //sort text is handled manually -- not by sorting the layers by column
             TabularReportGrouping group = new TabularReportGrouping("PayAuthName", 0);
-            group.Style = Options.CreateTextualStyle(RowType.OTHER_NON_PRINT_HEADING);
+            group.Style = Options.CreateTextualStyle(RowType.LabelRow);
             // The heading repeats across horizontal pages so each printed page shows its
             // authority.
             group.RepeatHorizontal = true;
@@ -581,7 +579,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
                     string customMessage = SimplyLanguage.Instance.GetString("NET_Cdmenrep", "REMIT_GROSSINCOMENOTE");
                     customMessage += this.m_grossIncomeAmt.ToString();
                     ReportSummary rs = new ReportSummaryLabel(customMessage, null);
-                    rs.SummaryTextStyle = m_opts.CreateTextualStyle(RowType.OTHER_NOTE);
+                    rs.SummaryTextStyle = m_opts.CreateTextualStyle(RowType.DetailRow);
 
                     this.AddGeneratedRowInfo(rs.CreateRowInfo(this, new Dictionary<int, object>()));
                 }

@@ -1,4 +1,5 @@
 using System;
+using HAlign = Sage.Simply.DataViewerFramework.Domain.HAlign;
 using System.Collections.Generic;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
@@ -206,7 +207,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 			// Shows the entry count worked out in CreateRawData, styled like the grand total.
 			Viewer.AddReportRow(
 				String.Format(text, NumberOfTransactions),
-				OptionsModel.CreateTextualStyle(RowType.Total));	//Use Total Text Style, same as Grand Total
+				OptionsModel.CreateTextualStyle(RowType.TotalRow));	//Use Total Text Style, same as Grand Total
         }
 
         private List<DataGrouping> CreateGroups()
@@ -215,7 +216,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 
             //Add Module Grouping
             var grouping = new TabularReportGrouping("Module", "ModuleName", 0);
-            grouping.Style = ReportOptions.CreateTextualStyle(RowType.Total);
+            grouping.Style = ReportOptions.CreateTextualStyle(RowType.TotalRow);
             grouping.RepeatHorizontal = true;
 
             groupingList.Add(grouping);
@@ -247,7 +248,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
                 }
                 if (grouping != null)
                 {
-                    grouping.Direction = s.Descending ? DataSort.SORT_DIRECTION.Descending : DataSort.SORT_DIRECTION.Ascending;
+                    grouping.Direction = s.Descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
                     groupingList.Add(grouping);
                 }
             }
@@ -266,28 +267,28 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
             dateColumn.HeaderAlign = HAlign.Left;
             dateColumn.DataAlign = HAlign.Left;
             dateColumn.Hidden = false;
-            dateColumn.SortState = SortState.None;
+            dateColumn.SortState = SortState.Unsorted;
             dateColumn.IsPrimarySort = false;
 
             TableColumn entryColumn = new TextColumn(-1, "", "EntryNumberString", CalcColWidthInPts(UnallocatedProjectAmountsReportColumns.EntryNumberColWidth));
             entryColumn.HeaderAlign = HAlign.Left;
             entryColumn.DataAlign = HAlign.Left;
             entryColumn.Hidden = false;
-            entryColumn.SortState = SortState.None;
+            entryColumn.SortState = SortState.Unsorted;
             entryColumn.IsPrimarySort = false;
 
             TableColumn sourceColumn = new TextColumn(-1, "", "SourceDispString", CalcColWidthInPts(UnallocatedProjectAmountsReportColumns.EntrySourceColWidth));
             sourceColumn.HeaderAlign = HAlign.Left;
             sourceColumn.DataAlign = HAlign.Left;
             sourceColumn.Hidden = false;
-            sourceColumn.SortState = SortState.None;
+            sourceColumn.SortState = SortState.Unsorted;
             sourceColumn.IsPrimarySort = false;
 
             TableColumn commentColumn = new TextColumn(-1, "", "Comment", CalcColWidthInPts(UnallocatedProjectAmountsReportColumns.CommentColWidth));
             commentColumn.HeaderAlign = HAlign.Left;
             commentColumn.DataAlign = HAlign.Left;
             commentColumn.Hidden = false;
-            commentColumn.SortState = SortState.None;
+            commentColumn.SortState = SortState.Unsorted;
             commentColumn.IsPrimarySort = false;
 
             grouping.GroupColumns = new List<TableColumn>(4);
@@ -296,7 +297,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
             grouping.GroupColumns.Add(sourceColumn);
             grouping.GroupColumns.Add(commentColumn);
 
-            grouping.Style = ReportOptions.CreateTextualStyle(RowType.Group2);
+            grouping.Style = ReportOptions.CreateTextualStyle(RowType.LabelRow);
             grouping.Indent = 20;
             grouping.ReportSpacing = ReportSpacing.Blank;
             groupingList.Add(grouping);
@@ -315,7 +316,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 			//Drill to purchases sourced items.   
 			if (rptData.Module == UnallocatedProjectAmountsReportData.MODULE_PURCHASE)
 			{
-				return new DrillDownToJournal(MODULES.AccountsPayable,
+				return new DrillDownToJournal(MODULES.VEN,
 										  JOURNALTYPES.INADJUST,
 										  rptData.RecNum,
 										  rptData.JourDate,
@@ -333,7 +334,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				// for the OnlineBusiness book and -1 otherwise.
 				if (rptData.Class == 2)
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.INADJUST,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -344,7 +345,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				}
 				else if (rptData.Class == 4)
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.INADJUST,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -355,7 +356,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				}
 				else if (ReportOptions.BookID == SIMPLY_BOOK_ID.OnlineBusiness)
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.PURCHN,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -366,7 +367,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 				}
 				else
 				{
-					return new DrillDownToJournal(MODULES.AccountsPayable,
+					return new DrillDownToJournal(MODULES.VEN,
 											  JOURNALTYPES.PURCHN,
 											  rptData.RecNum,
 											  rptData.JourDate,
@@ -380,7 +381,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 			//Drill to Sales sourced items.
 			if (rptData.Module == UnallocatedProjectAmountsReportData.MODULE_SALES)
 			{
-				return new DrillDownToJournal(MODULES.AccountsReceivable,
+				return new DrillDownToJournal(MODULES.CEN,
 										  JOURNALTYPES.INADJUST,
 										  rptData.RecNum,
 										  rptData.JourDate,

@@ -15,7 +15,6 @@ using Simply.Domain.Data;
 using Sage.Simply.WebService;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.Support;
-using Simply.Framework.Domain.Reports.ReportBuilder;
 using Simply.Domain.Utility;
 
 #endregion
@@ -56,16 +55,16 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			string cogsID = cogsTitle;
 			string profitID = profitTitle;
 
-			AllColumns.Add(new SimplyReportColumn(PartCode, PartCode, 14, partCodeTitle, partCodeID, HAlign.HAlignDefault, HAlign.HAlignDefault));
-			AllColumns.Add(new SimplyReportColumn(Description, Description, 20, descTitle, descID, HAlign.HAlignDefault, HAlign.HAlignDefault));
+			AllColumns.Add(new SimplyReportColumn(PartCode, PartCode, 14, partCodeTitle, partCodeID, HAlign.Default, HAlign.Default));
+			AllColumns.Add(new SimplyReportColumn(Description, Description, 20, descTitle, descID, HAlign.Default, HAlign.Default));
 			// The count column uses the shared NumTransWidth so it has the same width as other
 			// reports.
-			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.HAlignDefault, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Quantity, Quantity, 15, qtyTitle, qtyID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Unit, Unit, 15, unitTitle, unitID, HAlign.HAlignDefault, HAlign.HAlignDefault));
-			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(COGS, COGS, 15, cogsTitle, cogsID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Profit, Profit, 15, profitTitle, profitID, HAlign.HAlignRight, HAlign.HAlignRight));
+			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.Default, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Quantity, Quantity, 15, qtyTitle, qtyID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Unit, Unit, 15, unitTitle, unitID, HAlign.Default, HAlign.Default));
+			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(COGS, COGS, 15, cogsTitle, cogsID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Profit, Profit, 15, profitTitle, profitID, HAlign.Right, HAlign.Right));
 		}
 
 		public override object Clone() {
@@ -120,9 +119,9 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			string numTransID = numTransTitle;
 			string salesID = salesTitle;
 
-			AllColumns.Add(new SimplyReportColumn(Customer, Customer, 30, custTitle, custID, HAlign.HAlignDefault, HAlign.HAlignDefault));
-			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.HAlignRight, HAlign.HAlignRight));
-			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.HAlignRight, HAlign.HAlignRight));
+			AllColumns.Add(new SimplyReportColumn(Customer, Customer, 30, custTitle, custID, HAlign.Default, HAlign.Default));
+			AllColumns.Add(new SimplyReportColumn(NumTrans, NumTrans, Simply.Framework.Domain.Reports.ReportColumns.NumTransWidth, numTransTitle, numTransID, HAlign.Right, HAlign.Right));
+			AllColumns.Add(new SimplyReportColumn(Sales, Sales, 20, salesTitle, salesID, HAlign.Right, HAlign.Right));
 		}
 
 		public override object Clone() {
@@ -226,13 +225,13 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 		protected override List<DataGrouping> CreateGroups() {
 			List<DataGrouping> groups = new List<DataGrouping>();
 			TabularReportGrouping group1 = new TabularReportGrouping("EmpName", "EmpName", 0);
-			group1.Style = this.opts.CreateTextualStyle(RowType.ReportGroupTotal);
+			group1.Style = this.opts.CreateTextualStyle(RowType.TotalRow);
 
 			List<ColSummary> summaryCol1 = CreateSummaryCol();
 			// if we have a summary table.
 			if (summaryCol1 != null) {
 				ReportSummary summary1 = new ReportSummary(summaryCol1);
-				summary1.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.ReportGroupTotal);
+				summary1.SummaryTextStyle = base.OptionsModel.CreateTextualStyle(RowType.TotalRow);
 				summary1.SummaryText = SimplyLanguage.Instance.GetString("Vencenag", "VENCENTOTALCOL");
 				summary1.BlankRowBefore = true;
 				group1.AddSummary(summary1);
@@ -330,7 +329,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 		protected override List<DataGrouping> CreateGroups() {
 			List<DataGrouping> groups = base.CreateGroups();
 			TabularReportGrouping group1 = new TabularReportGrouping("InventOrOthers", "", 0);
-			group1.Style = this.opts.CreateTextualStyle(RowType.ReportGroupTotal);
+			group1.Style = this.opts.CreateTextualStyle(RowType.TotalRow);
 
 			List<ColSummary> summaryCol1 = CreateSummaryCol();
 			// if we have a summary table.
@@ -353,7 +352,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 		protected override List<object> CombineDataWithGroup(List<object> rptRecordList) {
 			List<DataGrouping> groups = CreateGroups();
 			TabularReportGrouping InventGroup = new TabularReportGrouping("InventPartCode", "", 0);
-			InventGroup.Style = this.opts.CreateTextualStyle(RowType.ReportGroupTotal);
+			InventGroup.Style = this.opts.CreateTextualStyle(RowType.TotalRow);
 			groups.Add(InventGroup);
 			return CombineData(rptRecordList, groups, CombineDataHelper, true);
 		}
@@ -455,7 +454,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			List<DataGrouping> groups = base.CreateGroups();
 			TabularReportGrouping group1 = new TabularReportGrouping("InventType", "", 0);
             TabularReportGrouping group2 = new TabularReportGrouping(InventSortProperty, "InventGroupHeader", 0);
-            group2.Style = this.opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.ReportGroupHeader);
+            group2.Style = this.opts.CreateTextualStyle(Sage.Simply.DataTypes.RowType.LabelRow);
 
 			List<ColSummary> summaryCol1 = CreateSummaryCol();
 			// if we have a summary table.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Rules;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
@@ -10,21 +9,16 @@ using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.RawData;
-using Sage.Simply.Domain.Data;
+using Simply.Domain.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.Domain.Reports;
-using Sage.Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Utility;
-using Simply.Framework.Data;
 using Simply.Framework.Domain;
 using Simply.Framework.Domain.Reports;
 using Simply.Framework.Domain.Reports.DataViewers;
-using Simply.Framework.Domain.Reports.RawData;
 
 namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 {
@@ -75,7 +69,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
         {
             ReportSummary grandTotalSum = new ReportSummary(CreateSummaryCols(-1));
             grandTotalSum.SummaryText = TotalRowLabel;
-            grandTotalSum.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.GrandTotal);
+            grandTotalSum.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
             grandTotalSum.SingleLineBefore = true;
             grandTotalSum.BlankRowBefore = true;
             grandTotalSum.DoubleLineAfter = false;
@@ -199,7 +193,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 
             TabularReportGrouping vcGroup = new TabularReportGrouping("VCName", "VCName", 0);
             vcGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
-            vcGroup.Style = opts.CreateTextualStyle(RowType.GrandTotal);
+            vcGroup.Style = opts.CreateTextualStyle(RowType.TotalRow);
 
             /* For this report indent is different as the DetailIndent(= 30) for department:VC and &
             * DetailIndent - 10(= 20) for department ALL/no grouping:VC
@@ -518,7 +512,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
         {
             if (Viewer != null)
             {
-                TextualStyle textDataStyle = CreateTextualStyle(RowType.ReportFooter);
+                TextualStyle textDataStyle = CreateTextualStyle(RowType.FooterRow);
                 // The note explaining asterisked placeholder invoices is added only when at least
                 // one such row was built.
                 if (m_asteriskInv)
