@@ -1,17 +1,12 @@
 using System;
 using Simply.Domain.Utility;
-using Simply.Seam.Domain;
 using Simply.Framework.Domain;
 using Simply.Domain.General;
 using System.ComponentModel;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.ListValues;
 using Sage.DALRONO.RALNONO.Framework.Common;
-using Sage.DALRONO.RALNONO.Framework.Common.Paradigms;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.DataViewerFramework.Domain.CustomFilterConditions;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.CustomSorts;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities.Collections;
@@ -43,7 +38,7 @@ namespace Simply.Framework.Domain.Reports
             if (m_options.ReportOptionsID == -1 ||
                 m_options.IsDrillDown ||
                 m_options.LastUsed ||
-                m_options.TmplType == TemplateType.System)
+                m_options.TmplType == TemplateType.TMPL_VERREPORT)
             {
                 m_enableOverwrite = false;
                 m_overwrite = false;
@@ -211,7 +206,7 @@ namespace Simply.Framework.Domain.Reports
                  {
                      // A new name saves as a fresh user template.
                      ReportOptions.ResetAsAdded();
-                     ReportOptions.TmplType = TemplateType.User;
+                     ReportOptions.TmplType = TemplateType.TMPL_MYREPORT;
                  }
                  ReportOptions.Name = SaveAsName;
                  // Cleared so the saved template is later offered for overwrite.

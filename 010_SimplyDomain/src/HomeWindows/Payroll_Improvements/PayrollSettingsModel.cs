@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Entities.LicProductAreas;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
@@ -103,7 +102,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 			newReg.Name = SimplyLanguageEnglish.Instance.GetString("NET_Misc","MISC_NEW_INC");
 			newReg.NameF = SimplyLanguageFrench.Instance.GetString("NET_Misc","MISC_NEW_INC");
 			newReg.LinkedAcctNum = FindFirstLinkedAccountNum();
-			newReg.IncomeType = Sage.Simply.Common.INCOME_CLASS.WAGES;
+			newReg.IncomeType = Sage.Simply.InteropToLegacy.INCOME_CLASS.WAGES;
 			
 			return newReg;
 		}

@@ -1,5 +1,5 @@
 using Simply.Domain.Journals.APARJournals.ARJournals;
-using Simply.Domain.MiscFeatures.SearchModel;
+using Simply.Domain.MiscFeatures;
 using Simply.Domain.Utility;
 using Simply.Domain.LedgersUtil;
 
@@ -78,7 +78,7 @@ namespace Simply.Domain.Journals.APARJournals
 			get { return SimplyLanguage.Instance.GetString("Invtrack", "ITLK_VIEW_ARINV"); }
 		}
 
-        public override MODULES Module { get { return MODULES.M_AR; } }
+        public override MODULES Module { get { return MODULES.CEN; } }
 
 		protected override bool DefaultSortDescending
 		{

@@ -12,8 +12,6 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Reports;
-using Sage.Simply.Domain.Entities.Common;
-using Sage.Simply.Domain.Entities.Companies;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain;
 
@@ -36,7 +34,7 @@ namespace Simply.Domain.Reports.ListReports
             string itemString = RecordCountItemString;
             recordCountString = string.Format(recordCountString, itemString, Viewer.RawData.Count());
             Viewer.AddReportRow("");
-            Viewer.AddReportRow(recordCountString, OptionsModel.CreateTextualStyle(RowType.earlyPrintBoldRow));
+            Viewer.AddReportRow(recordCountString, OptionsModel.CreateTextualStyle(RowType.DetailRow));
         }
         protected abstract string RecordCountItemString
         {
@@ -146,7 +144,7 @@ namespace Simply.Domain.Reports.ListReports
             // Only one grouping level is used, repeated across horizontal pages.
             List<DataGrouping> ret = new List<DataGrouping>(1);
             TabularReportGrouping grp = new TabularReportGrouping(opts.GroupByOption.GroupProperty, opts.GroupByOption.GroupDisplayProperty, (int)GroupType.LedgerListGroup);
-            grp.Style = opts.CreateTextualStyle(RowType.earlyPrintBoldRow);
+            grp.Style = opts.CreateTextualStyle(RowType.DetailRow);
             grp.Indent = 0;
             grp.RepeatHorizontal = true;
             ret.Add(grp);

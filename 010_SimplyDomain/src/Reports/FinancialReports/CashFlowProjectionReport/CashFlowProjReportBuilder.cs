@@ -4,15 +4,13 @@ using System.Linq;
 using System.Text;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Sage.Simply.DataViewerFramework.Domain.Entities;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.Custom;
-using Sage.Simply.Domain.CompanySettings;
-using Sage.Simply.Domain.Utility;
+using Simply.Domain.Utility;
 
 
 namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
@@ -92,7 +90,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
 
             //Get Currency of selected Account from Options
             CurrencyInfo currency = new CurrencyInfo();
-            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, out currency);
+            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, ref currency);
 
             //Get all Foreign Currencies with Receipt and Payment Default Accts
             List<int> frgnCurrReceiptList = new List<int>();
@@ -227,7 +225,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
             {
                 string statement = SimplyLanguage.Instance.GetString("Statemen", "STMTFORAMT");
                 statement = string.Format(statement, currency.Description);
-                this.Viewer.AddReportFooter(statement, CreateTextualStyle(RowType.Hanging));
+                this.Viewer.AddReportFooter(statement, CreateTextualStyle(RowType.DetailRow));
             }
         }
         
@@ -377,7 +375,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
         protected CurrencyInfo GetAccountCurrency()
         {
             CurrencyInfo currency = new CurrencyInfo();
-            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, out currency);
+            Sage.Simply.Domain.Entities.AccountListRecMgr.Instance.IsForeignAccount(Options.AcctNum, ref currency);
 
             return currency;
         }

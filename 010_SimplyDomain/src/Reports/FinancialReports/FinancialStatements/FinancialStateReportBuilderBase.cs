@@ -16,7 +16,6 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.Domain.Entities.Collections.Reports;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Sage.Simply.DataTypes;
 
@@ -103,7 +102,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         {
             if (this.AccountNotes != null)
             {
-                this.ViewBuilder.AddReportNote(this.AccountNotes, CreateTextualStyle(RowType.ReportNoteTitleLabel));
+                this.ViewBuilder.AddReportNote(this.AccountNotes, CreateTextualStyle(RowType.TitleRow));
             }
         }
 

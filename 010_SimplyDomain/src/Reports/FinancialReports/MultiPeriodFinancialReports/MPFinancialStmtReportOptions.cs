@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using Sage.DALRONO.RALNONO.Framework.Common.AOP;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
@@ -14,7 +13,6 @@ using Simply.Domain.Data;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.FinancialStatements;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using ReportDate = Sage.Simply.Domain.Entities.Support.SimplyDate;
 
@@ -375,9 +373,9 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
       // The title delegate is cleared so the report title does not include the dates.
       this.BuildReportTitleDelegate = null;   //so that the report title will not include the dates
       
-        DateTime? maxdate;
-        DateTime? mindate;
-        this.GetMaxMinDates(out maxdate, out mindate);
+        DateTime? maxdate = default(DateTime?);
+        DateTime? mindate = default(DateTime?);
+        this.GetMaxMinDates(ref maxdate, ref mindate);
        
        //maximal & minimal limit of report
         this.m_dateRange.MinDate = mindate;

@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Simply.Domain.Data;
-using Simply.Domain.Data.Support;
-using Simply.Domain.FinancialReports.Data;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
@@ -13,14 +11,9 @@ using Simply.Framework.Domain.Reports;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.WebService.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Simply.Domain.Utility;
-using Sage.Simply.DataViewer.RawData;
-using Sage.Simply.DataViewerFramework.Domain.DataFormatting.Styles;
-using Sage.Simply.DataViewerFramework.Domain.DataSorting;
-using Simply.Framework.Domain.ObjectSupport;
 
 namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
 {
@@ -236,7 +229,7 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
             // The grand total sums the Balance column and is labelled ending cash, so every line,
             // including beginning cash, must be in the data for it to add up.
             ReportSummary summary = new ReportSummary(CreateSummaryCols());
-            summary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            summary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             summary.SummaryText = SimplyLanguage.Instance.GetString("ScfRep", "SCF_CASHEND");
             summary.BlankRowBefore = true;
             summary.SingleLineBefore = true;
@@ -306,7 +299,7 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
         protected override void AddReportNote()
         {
             if (AccountNotes != null)
-            { FinancialStateViewBuilderBase.AddReportAccountNote(AccountNotes, CreateTextualStyle(RowType.ReportNoteRow), Viewer); }
+            { FinancialStateViewBuilderBase.AddReportAccountNote(AccountNotes, CreateTextualStyle(RowType.DetailRow), Viewer); }
         }
         #endregion
 
@@ -319,7 +312,7 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
         {
             ReportSummary retval = new ReportSummary(SimplyLanguage.Instance.GetString("ScfRep", "SCF_CASHDIFF"), CreateSummaryCols());
 
-            retval.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            retval.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.TotalRow);
             retval.BlankRowBefore = true;
             retval.SingleLineAfter = true;
 
@@ -339,9 +332,9 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
             List<DataGrouping> groups = new List<DataGrouping>();
 
             TabularReportGrouping accountTypeGroup = new TabularReportGrouping("AccountGroup", "AccountGroupName", 0);
-            accountTypeGroup.Style = this.OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            accountTypeGroup.Style = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             StatementCFReportSummary accountTypeSummary = new StatementCFReportSummary(CreateSummaryCols());
-            accountTypeSummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.ReportSummaryRow);
+            accountTypeSummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.TotalRow);
             accountTypeSummary.SingleLineBefore = true;
             accountTypeSummary.SingleLineAfter = true;
             accountTypeGroup.Summaries.Add(accountTypeSummary);

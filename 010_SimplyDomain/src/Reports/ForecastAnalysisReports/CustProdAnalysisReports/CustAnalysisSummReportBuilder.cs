@@ -6,7 +6,7 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Utility;
-using Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 
@@ -131,9 +131,9 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             TabularReportGrouping grouping = new TabularReportGrouping("CustNameComparable", "CustName", 0);
             
             if (CustProdOptions.ShowTop)
-                grouping.Direction = DataSort.SORT_DIRECTION.ASC;
+                grouping.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             else
-                grouping.Direction = DataSort.SORT_DIRECTION.DESC;
+                grouping.Direction = DataSort.SORT_DIRECTION.DESCENDING;
 
             return grouping;
         }
@@ -147,12 +147,12 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 TabularReportGrouping grouping2 = new TabularReportGrouping("CustNameComparable", "", 0);
 
                 if (CustProdOptions.ShowTop)
-                    grouping2.Direction = DataSort.SORT_DIRECTION.ASC;
+                    grouping2.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 else
-                    grouping2.Direction = DataSort.SORT_DIRECTION.DESC;
+                    grouping2.Direction = DataSort.SORT_DIRECTION.DESCENDING;
 
                 // Create the style
-                grouping2.Style = CustProdOptions.CreateTextualStyle(RowType.SUBTOTAL);
+                grouping2.Style = CustProdOptions.CreateTextualStyle(RowType.TotalRow);
 
                 // Add the summary rows
                 ReportSummary reportSumm1 = new ReportSummary(GetSummaryList());

@@ -10,7 +10,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Reports.VendCustReports.VCSaleReports;
 using Simply.Framework.Domain.Reports;
-using Simply.Framework.Domain.Reports.ReportBuilder;
 
 namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 {
@@ -126,11 +125,11 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
             TabularReportGrouping group = new TabularReportGrouping("ItemNoComparable", "ItemNoDescString", 0);
             if (CustProdOptions.ShowTop)
             {
-                group.Direction = DataSort.SORT_DIRECTION.DESC;
+                group.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }
             else
             {
-                group.Direction = DataSort.SORT_DIRECTION.ASC;
+                group.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             }
             return group;
         }
@@ -159,13 +158,13 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 TabularReportGrouping productGrp = new TabularReportGrouping("ItemNoComparable", "");
                 if (CustProdOptions.ShowTop)
                 {
-                    productGrp.Direction = DataSort.SORT_DIRECTION.DESC;
+                    productGrp.Direction = DataSort.SORT_DIRECTION.DESCENDING;
                 }
                 else
                 {
-                    productGrp.Direction = DataSort.SORT_DIRECTION.ASC;
+                    productGrp.Direction = DataSort.SORT_DIRECTION.ASCENDING;
                 }
-                productGrp.Style = CustProdOptions.CreateTextualStyle(RowType.P);        // Need this to make ReportViewer use style of the group instead of default
+                productGrp.Style = CustProdOptions.CreateTextualStyle(RowType.DetailRow);        // Need this to make ReportViewer use style of the group instead of default
                 ReportSummary summary = new ReportSummary(GetSummaryList());
                 summary.SuppressForSingleItem = true;
                 summary.BlankRowAfter = true;

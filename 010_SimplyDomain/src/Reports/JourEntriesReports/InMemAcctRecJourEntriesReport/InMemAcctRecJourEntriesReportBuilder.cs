@@ -82,21 +82,21 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport
             JEDateCol.HeaderAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             JEDateCol.DataAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             JEDateCol.Hidden = false;
-            JEDateCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.UnSorted;
+            JEDateCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.Unsorted;
             JEDateCol.IsPrimarySort = false;
             TableColumn sourceCol = new TextColumn(-1, "", "SourceDispString",
                 CalcColWidthInPts(JourEntriesReportColumnsLite.JESourceColWidth));
             sourceCol.HeaderAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             sourceCol.DataAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             sourceCol.Hidden = false;
-            sourceCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.UnSorted;
+            sourceCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.Unsorted;
             sourceCol.IsPrimarySort = false;
             TableColumn commentCol = new TextColumn(-1, "", "RecordName",
                 CalcColWidthInPts(JourEntriesReportColumnsLite.JERecordNameColWidth));
             commentCol.HeaderAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             commentCol.DataAlign = Sage.Simply.DataViewerFramework.Domain.HAlign.Left;
             commentCol.Hidden = false;
-            commentCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.UnSorted;
+            commentCol.SortState = Sage.Simply.DataViewerFramework.Domain.SortState.Unsorted;
             commentCol.IsPrimarySort = false;
 
             // Column order in the group header is date, source, then comment.
@@ -105,7 +105,7 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport
             group.GroupColumns.Add(sourceCol);
             group.GroupColumns.Add(commentCol);
 
-            group.Style = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.ReportSummary);
+            group.Style = OptionsModel.CreateTextualStyle(Sage.Simply.DataTypes.RowType.TotalRow);
             groups.Add(group);
 
             return groups;
@@ -119,7 +119,7 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport
             CurrencyInfo currencyInfo = null;
             // Only the out currency is used; it stays null for a non-foreign account, which breaks
             // ShowForeign amounts.
-            AccountListRecMgr.Instance.IsForeignAccount(summaryInfo.AcctNum, out currencyInfo);
+            AccountListRecMgr.Instance.IsForeignAccount(summaryInfo.AcctNum, ref currencyInfo);
             IBasicList incomeLines = summaryInfo.IncomeJEs;
             IBasicList expenseLines = summaryInfo.ExpenseJEs;
             // save last rec line of group - need to update with additional info on certain rec lines

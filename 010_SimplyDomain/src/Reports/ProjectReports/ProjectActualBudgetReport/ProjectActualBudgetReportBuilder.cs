@@ -121,7 +121,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
     protected virtual void AddGroupsAndSummaries(TabularDescriptor descriptor)
     {
       //create a textual style for the report lines
-      TextualStyle reportLineText = OptionsModel.CreateTextualStyle(RowType.ReportLine);
+      TextualStyle reportLineText = OptionsModel.CreateTextualStyle(RowType.DetailRow);
 
       // The single grouping exists only to indent the detail lines and to carry the per-project
       // net income summary.
@@ -331,7 +331,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
     {
       // Only IsRevenue is sorted here, ascending, so false sorts before true; project order comes
       // from the sorted id list and the ProjectName grouping.
-      listData.Sort.Add(new DataSort(new PropertySort("IsRevenue"), DataSort.SORT_DIRECTION.ASCEND));
+      listData.Sort.Add(new DataSort(new PropertySort("IsRevenue"), DataSort.SORT_DIRECTION.ASCENDING));
     }
 
     protected override RawData CreateRawData()

@@ -6,8 +6,7 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Data;
 using Simply.Domain.Reports.JourEntriesReports;
-using Sage.Simply.Domain.Reports.Support;
-using Simply.Domain.Entities.Options;
+using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
@@ -123,7 +122,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
             // AnyNonHourlyAllocatedData was set.
             string label = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_DTL_NONHRALLOCATIONS");
             viewer.AddReportRow(label,
-                                ((ProjHoursByEmpReportOptions) Options).CreateTextualStyle(RowType.Footer));
+                                ((ProjHoursByEmpReportOptions) Options).CreateTextualStyle(RowType.FooterRow));
         }
 
         /// <summary>
@@ -135,7 +134,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
 			var result = new List<DataGrouping>();
 
 		    var reportGrouping = new TabularReportGrouping("ProjectName", "ProjectName", (int)DetailReportOption.ProjectName);
-			reportGrouping.Style = ((ProjHoursByEmpReportOptions)Options).CreateTextualStyle(RowType.GroupHeader);
+			reportGrouping.Style = ((ProjHoursByEmpReportOptions)Options).CreateTextualStyle(RowType.LabelRow);
 			reportGrouping.RepeatHorizontal = true;
 			string grouptotal = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_TOTAL");
 			ReportSummary reportTotal = new ReportSummary(grouptotal, reportGrouping.Style, colSummaries);
@@ -146,7 +145,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
 			result.Add(reportGrouping);
 
 			reportGrouping = new TabularReportGrouping("EmployeeName", "EmployeeName", (int)DetailReportOption.EmployeeName);
-			reportGrouping.Style = ((ProjHoursByEmpReportOptions)Options).CreateTextualStyle(RowType.GroupHeader);
+			reportGrouping.Style = ((ProjHoursByEmpReportOptions)Options).CreateTextualStyle(RowType.LabelRow);
 			reportGrouping.RepeatHorizontal = true;
 			grouptotal = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_SUBTOTAL");
 			reportTotal = new ReportSummary(grouptotal, reportGrouping.Style, colSummaries);

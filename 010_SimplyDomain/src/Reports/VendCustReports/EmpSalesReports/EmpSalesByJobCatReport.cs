@@ -6,7 +6,7 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
-using Sage.Simply.Domain.Data;
+using Simply.Domain.Data;
 using Sage.Simply.Domain.Entities;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
@@ -14,9 +14,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.Support;
-using Simply.Domain.Utility.Description;
 
-using Sage.Simply.Domain.Entities.Descriptions;
 using Sage.Simply.Common;
 using Simply.Domain.LedgersUtil;
 
@@ -113,14 +111,14 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
             TabularReportGrouping jobCatGrouping = new TabularReportGrouping("JobCatName",
                 "JobCatName",
                 (int)ReportSection.kHeader);
-            jobCatGrouping.Style = opts.CreateTextualStyle(RowType.kReportGroupName);
+            jobCatGrouping.Style = opts.CreateTextualStyle(RowType.LabelRow);
 
             List<ColSummary> cols = CreateSummaryCol();
             // A null list from CreateSummaryCol means the job category group gets no total row.
             if (cols != null)
             {
                 ReportSummary jobCatSummary = new ReportSummary(cols);
-                jobCatSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.kReportGroupName);
+                jobCatSummary.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
                 jobCatSummary.SummaryText = SimplyLanguage.Instance.GetString("Vencenag", "VENCENTOTALCOL");
                 jobCatSummary.BlankRowBefore = true;
 
@@ -334,7 +332,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
             TabularReportGrouping empGrouping = new TabularReportGrouping("EmpName",
                 "EmpName",
                 (int)ReportSection.kHeader);
-            empGrouping.Style = opts.CreateTextualStyle(RowType.kReportDetail);
+            empGrouping.Style = opts.CreateTextualStyle(RowType.DetailRow);
 
             List<ColSummary> cols = CreateSummaryCol();
             if (cols != null)
@@ -510,16 +508,16 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
                 LabelWidth * 3,
                 colName,
                 prototypeCaptionName,
-                HAlign.kLeft,
-                HAlign.kLeft));        // 0
+                HAlign.Left,
+                HAlign.Left));        // 0
 
             AllColumns.Add(new SimplyReportColumn(Sales,
                 Sales,
                 MoneyWidth,
                 colAbbrev,
                 prototypeCaptionAbbrev,
-                HAlign.kCenter,
-                HAlign.kRight));	        // 5.
+                HAlign.Center,
+                HAlign.Right));	        // 5.
         }
 
         #endregion default column setup
@@ -642,32 +640,32 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
                 SalesJobCat_DateWidth,
                 colDate,
                 prototypeCaptionDate,
-                HAlign.kLeft,
-                HAlign.kLeft));			// 1
+                HAlign.Left,
+                HAlign.Left));			// 1
 
             AllColumns.Add(new SimplyReportColumn(Customer,
                 Customer,
                 SaleJobCat_NameWidth,
                 colName,
                 prototypeCaptionName,
-                HAlign.kLeft,
-                HAlign.kLeft));		// 5
+                HAlign.Left,
+                HAlign.Left));		// 5
 
             AllColumns.Add(new SimplyReportColumn(Source,
                 Source,
                 SaleJobCat_SourceWidth ,
                 colDesc,
                 prototypeCaptionDesc,
-                HAlign.kLeft,
-                HAlign.kLeft));           // 30
+                HAlign.Left,
+                HAlign.Left));           // 30
 
             AllColumns.Add(new SimplyReportColumn(Sales,
                 Sales,
                 MoneyWidth,
                 colSales,
                 prototypeCaptionSales,
-                HAlign.kRight,
-                HAlign.kRight));	        // 5.  
+                HAlign.Right,
+                HAlign.Right));	        // 5.  
         }
 
         #endregion default column setup

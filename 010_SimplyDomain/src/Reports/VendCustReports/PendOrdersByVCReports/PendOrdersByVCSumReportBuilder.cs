@@ -11,9 +11,7 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Exceptions;
 using Simply.Domain.Data;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.VendCustReports;
@@ -177,7 +175,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 			// The name group sits under any base groups. Its indent is 10 for each group already
 			// in the list, plus 10; for example, with one department group it is 20.
 			group.GroupColumns[0].Width = 400;
-			group.Style = OptionsModel.CreateTextualStyle( RowType.VendCust );
+			group.Style = OptionsModel.CreateTextualStyle( RowType.DetailRow );
 			group.Indent = 10 * list.Count + 10;
 			
 			ReportSummary summary = new ReportSummary( CreateSummaryCols( -1 ) );

@@ -1,12 +1,9 @@
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-using Simply.Domain.List;
 using Simply.Domain.MiscFeatures;
-using Simply.Domain.Reports.VendCustReports.VCDetailedHistoryReports;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Utility;
-using Simply.Domain.Utility.NumberFormat;
 
 namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 {
@@ -28,7 +25,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
             // With no viewer, no note is added.
             if (Viewer != null)
             {
-                TextualStyle ts = CreateTextualStyle(RowType.UnusedString6);
+                TextualStyle ts = CreateTextualStyle(RowType.DetailRow);
                 string s = HistDiffSectionString(opts);
                 // An empty string means there is no difference to report, so no note is added.
                 if (s != "") {

@@ -3,23 +3,16 @@ using System.Collections.Generic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Support;
-using Sage.Simply.DataAccess.Support.Ledgers;
 using Sage.Simply.DataTypes;
+using HAlign = Sage.Simply.DataTypes.HAlign;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.WebService.LogonService;
-using Simply.Domain.Entities.Reporting;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
-using Sage.Simply.DataViewer.Domain;
+using Sage.Simply.DataViewerFramework.Domain;
 using Sage.Simply.DataViewerFramework.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Framework.Domain.Reports;
-using Sage.Simply.DataAccess.Support.Payroll;
 using Sage.Simply.Common.Interfaces;
-using Sage.Simply.Domain.Entities.Shared;
-using Sage.Simply.DataAccess.Support.CCSetup;
-using Simply.Framework.Domain.Marketing;
-using Simply.Framework.Domain.Setup;
 using Simply.Domain.Reports.InventoryReports;
 using Simply.Domain.Reports.InventoryReports.Sales;
 
@@ -892,7 +885,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
         {
             get
             {
-                return MODULES.AccountsPayable;
+                return MODULES.VEN;
             }
         }
 

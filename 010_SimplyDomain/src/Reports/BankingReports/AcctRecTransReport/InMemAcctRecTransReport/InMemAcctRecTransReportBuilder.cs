@@ -186,7 +186,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
 
             // cInfo receives the account's currency and is used only for foreign amounts; the
             // return value is ignored.
-            AccountListRecMgr.Instance.IsForeignAccount(InMemAcctRecTransReportOptions.SummaryInfo.AcctNum, out cInfo);
+            AccountListRecMgr.Instance.IsForeignAccount(InMemAcctRecTransReportOptions.SummaryInfo.AcctNum, ref cInfo);
 
             int lineNum = 0;
             RptData data;
@@ -256,7 +256,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
                     case (int) InMemAcctRecTransReportColumns.ColumnID.Comment:
                         // Payroll and pay-liability entries do not drill to a journal from the
                         // source or comment columns.
-                        if ((moduleType != MODULES.MOD_PR) && (moduleType != MODULES.MOD_PAY_LIABILITY))
+                        if ((moduleType != MODULES.MEN) && (moduleType != MODULES.MEN))
                         {
                             info = new DrillDownToJournal(moduleType, jTypes, 0,
                                                           data.Date, data.JourNum,
