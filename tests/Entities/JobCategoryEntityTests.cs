@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using Accounting.Tests.Support;
+using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.Entities;
+using Simply.ConnectionManagerService;
+using Simply.Domain.Utility;
+using Xunit;
+using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
+
+namespace Accounting.Tests.Entities
+{
+    /// <summary>
+    /// An entity's life through 001 and the framework: add, load, change, save and delete a job
+    /// category in a company CreateDBUtil made, and a save from a copy read before another
+    /// user's change is refused.
+    /// </summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class JobCategoryEntityTests
+    {
+        private static string SchemaDir
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "003_SageSimplyDataAccess")))
+                {
+                    dir = Path.GetDirectoryName(dir);
+                }
+                return Path.Combine(dir, "003_SageSimplyDataAccess", "src", "CreateDBUtil", "Schema");
+            }
+        }
+
+        [Fact]
+        public void JobCategoryIsSavedChangedAndDeletedAndAStaleSaveIsRefused()
+        {
+            using (CompanyFolder company = CompanyFolder.Create())
+            {
+                Assert.True(new CreateDB().CreateDBTables(Path.Combine(SchemaDir, "simply.xsd"), Path.Combine(SchemaDir, "data dictionary definition.xml"),
+                    company.SajPath, (int)CreateDB.SBL_FLG_EXCLUSIVE, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, "", IntPtr.Zero));
+                string port = null;
+                string host = null;
+                Assert.Equal(ConnectionManagerError.NoError, ConnectionManager.GetConnection(company.SajPath, ref port, ref host));
+                Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
+                try
+                {
+                    SimplySystem.Instance.SetDALSingletons();
+                    JobCategory added = new JobCategory();
+                    added.ID = added.LockNextPID();
+                    added.Name = "Field crew";
+                    added.Save();
+
+                    JobCategory mine = new JobCategory();
+                    Assert.True(mine.Load(added.ID));
+                    Assert.Equal("Field crew", mine.Name);
+                    JobCategory stale = new JobCategory();
+                    Assert.True(stale.Load(added.ID));
+
+                    // The audit stamp is the save's date and time to the second: the other user
+                    // saves in a later second than the add, so the stamp the stale copy holds is gone.
+                    System.Threading.Thread.Sleep(1100);
+                    mine.Name = "Office";
+                    mine.Save();
+                    stale.Name = "Yard";
+                    // The framework's ConcurrencyException reaches the program's database error
+                    // handler, whose alert text (io_error) is not in the tree yet, so only the
+                    // refusal itself is checked: the stale copy does not overwrite the change.
+                    Assert.ThrowsAny<Exception>(() => stale.Save());
+
+                    JobCategory stored = new JobCategory();
+                    Assert.True(stored.Load(added.ID));
+                    Assert.Equal("Office", stored.Name);
+                    stored.Delete();
+                    Assert.False(JobCategory.DoesExist(added.ID));
+                }
+                finally
+                {
+                    ConnectionManager.Instance.Disconnect();
+                    ConnectionManager.ClearSingleton();
+                }
+            }
+        }
+    }
+}
