@@ -16,7 +16,7 @@ namespace Sage.Simply.Domain.Entities
             VendorListRecDLO vendorListDLO = new VendorListRecDLO();
             // Rows are limited by the company fiscal start and the current session date. Both must
             // have values, or .Value throws.
-            VendorListRecDHO[] dhos = vendorListDLO.Load(ConnectionManager.Instance.GlobalOperation, 
+            System.Collections.Generic.List<TransientDHO> dhos = vendorListDLO.Load(ConnectionManager.Instance.GlobalOperation, 
                 Company.Instance.FiscalStart.Value, CompShared.Instance.SessionDate.Value);
 			
 			// Each row is converted to a VendorListRec through TransformDHO below.

@@ -12,6 +12,7 @@ namespace Sage.Simply.DataTypes
 		DISTAMT	=	0,		//Distribute by amount
 		DISTPER	=	1,		//Distribute by percentage
 		DISTHRS	=	2,		//Distribute by hours
-		DISTTS	=	3		//Distribute by time and service
+		DISTTS	=	3,		//Distribute by time and service
+		Ignore	=	4		//No allocation (returned, never stored: see CompOther.GetGJProjAllocMethod)
 	}
 }
