@@ -1,6 +1,6 @@
-// Stands in for the Windows API calls the code made through Win32Invoke (Sage.Simply.Common.Win32Invoke).
-// This machine has no Windows profile (win.ini), so a profile read finds no key and gives the default,
-// as the Windows call does for a missing key.
+// The Windows API calls the code makes through Win32Invoke. On Linux there is no Windows profile
+// (win.ini), so a profile read finds no key and gives the default, as the Windows call does for a
+// missing key.
 namespace Sage.Simply.Common
 {
 	using System.Text;
