@@ -97,7 +97,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			foreach (CompName compName in Settings)
 			{
-				if (compName.Language == language.LanguageCode())
+				if (compName.Language == (short) language.LanguageCode())
 					return (compName);
 			}
 			return (null);

@@ -395,57 +395,57 @@ namespace Sage.Simply.Domain.Entities
 			// class exposes no properties for them.
 			hasOldValue = this.GetOriginalFieldValue("PopInfo1", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo1;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo1))
+				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1;
+			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo1, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo1))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo1", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo1, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo1);
+				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo1", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo1 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo1;
+					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo2", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo2;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo2))
+				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2;
+			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo2, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo2))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo2", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo2, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo2);
+				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo2", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo2 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo2;
+					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo3", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo3;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo3))
+				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3;
+			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo3, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo3))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo3", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo3, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo3);
+				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo3", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo3 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo3;
+					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo4", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo4;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo4))
+				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4;
+			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo4, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo4))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo4", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo4, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo4);
+				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo4", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo4 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo4;
+					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo5", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo5;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo5))
+				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5;
+			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo5, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo5))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo5", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo5, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo5);
+				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo5", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).PopInfo5 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).PopInfo5;
+					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5;
 			}
 		
 			// This runs last, after every field above has been reconciled without a conflict. It

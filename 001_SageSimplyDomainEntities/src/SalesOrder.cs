@@ -89,7 +89,7 @@ namespace Sage.Simply.Domain.Entities {
 		public Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int> Key
 		{
 			[System.Diagnostics.DebuggerStepThrough()]
-			get{return MyDHO.@Key;}
+			get{return (Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>)MyDHO.@Key;}
 		}
 
 		protected override Sage.DALRONO.RALNONO.Framework.DataAccess.EntityDLO DLO {

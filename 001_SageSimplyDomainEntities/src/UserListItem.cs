@@ -57,7 +57,7 @@ namespace Sage.Simply.Domain.Entities
         public void Load()
         {
             UserListItemDLO dlo = new UserListItemDLO();
-            IList<UserListItemDHO> list = dlo.Load(ConnectionManager.Instance.GlobalOperation);
+            List<TransientDHO> list = dlo.Load(ConnectionManager.Instance.GlobalOperation);
             TransformDHOList(list);
         }
         

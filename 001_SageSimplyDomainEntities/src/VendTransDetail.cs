@@ -85,7 +85,7 @@ namespace Sage.Simply.Domain.Entities
       public KeyInfo<int> Key 
       {
               [DebuggerStepThrough]
-        get { return MyDHO.Key; }
+        get { return (KeyInfo<int>)MyDHO.Key; }
       }
 
       // ---------------------------------------------------------------------

@@ -17,6 +17,9 @@ namespace Sage.Simply.DataTypes
 		REVERSED	= 	64,
 		REVERSAL	= 	32,
 		REV_EXCH	= 	16,
-		REV_DISC	= 	128
+		REV_DISC	= 	128,
+
+		Reversal = REVERSAL,
+		Reversed = REVERSED
 	}
 }

@@ -22,6 +22,9 @@ namespace Sage.Simply.DataTypes
 		RC_ANNUALLY	=	9,
 		RC_RANDOM	=	10,
 		// no frequency chosen (a name that matches none of the above)
-		RCFT_NONE	=	-1
+		RCFT_NONE	=	-1,
+
+		RC_ONE_TIME = RC_RANDOM,
+		Index_out_of_range = RCFT_NONE
 	}
 }

@@ -7,6 +7,10 @@ namespace Sage.Simply.DataTypes
 		/// </summary>
 		TAX_USEDIN_ALL = 0x0001,
 		TAX_USEDIN_AP  = 0x0002,
-		TAX_USEDIN_AR  = 0x0004
+		TAX_USEDIN_AR  = 0x0004,
+
+		Both = TAX_USEDIN_ALL,
+		Purchases = TAX_USEDIN_AP,
+		Sales = TAX_USEDIN_AR
 	}
 }

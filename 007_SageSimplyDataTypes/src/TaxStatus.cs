@@ -7,6 +7,8 @@ namespace Sage.Simply.DataTypes
 		/// </summary>
 		TAX_TAXABLE = 0,
 		TAX_NONTAXABLE = 1,
-		TAX_EXEMPT = 2
+		TAX_EXEMPT = 2,
+
+		Act = TAX_TAXABLE
 	}
 }

@@ -162,6 +162,7 @@ namespace Simply.Domain.Utility
         ALRTYES = YES,
         ALERT_YES = YES,
         ResultYes = YES,
+        R_YES = YES,
         No = NO,
         no = NO,
         AlertNo = NO,
@@ -432,6 +433,8 @@ namespace Simply.Domain.Utility
         lIUSER_ERROR = 1240,
         undefined = 1241,
         yNC = 1242,
+        BALZEROINHOME = 1243,
+        ProjErrSkipIncomplete = 1244,
         #endregion
         // If's to try and preserve the numbering of ids and offsetting off 1 for use of the -1=Undefined as warranted
         #region SimacctMessageIdEnumerations
@@ -769,4 +772,15 @@ namespace Simply.Domain.Utility
     /// Handler for grid validation, where the details come in GridValidEventArgs.
     /// </summary>
     public delegate void GridValidEventHandler(object sender, GridValidEventArgs e);
+
+    /// <summary>
+    /// The message ids the entities name as SageMessageId: the alert kind (AdviceInfo), and the
+    /// ids of their own alerts, also passed where a help id is taken.
+    /// </summary>
+    public static class SageMessageId
+    {
+        public const SimplyMessageId AdviceInfo = SimplyMessageId.ADVICEALERT;
+        public const SimplyMessageId BALZEROINHOME = SimplyMessageId.BALZEROINHOME;
+        public const int ProjErrSkipIncomplete = (int)SimplyMessageId.ProjErrSkipIncomplete;
+    }
 }

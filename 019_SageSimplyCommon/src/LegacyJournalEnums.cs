@@ -1,7 +1,9 @@
 namespace Sage.Simply.Common
 {
 	/// <summary>
-	/// The journal an inventory transaction (IT) record comes from. Each name its callers use is its own value.
+	/// The journal an inventory transaction (IT) record comes from. Each name its callers use is its own value; the numbers
+	/// ITJourUtil writes into its SQL (sales invoice 7, adjustment 8, purchase invoice 10, credit memo 12, withdrawal 14,
+	/// customer cheque 22, -1 for all types) are those values.
 	/// </summary>
 	public enum IT_JOURTYPES
 	{
@@ -12,14 +14,14 @@ namespace Sage.Simply.Common
 		ADJUSTMENT = 4,
 		ASSEMBLY = 5,
 		BOM = 6,
-		BUILD = 7,
-		CREDITMEMO = 8,
+		BUILD = 46,
+		CREDITMEMO = 47,
 		CUSTOMERINVOICE = 9,
-		CUSTOMERRETURN = 10,
+		CUSTOMERRETURN = 48,
 		GOODS_ORDER = 11,
-		INTERNAL_INVOICE = 12,
+		INTERNAL_INVOICE = 49,
 		INVOICE = 13,
-		ITJEXINVTRF = 14,
+		ITJEXINVTRF = 50,
 		ITJEXPADJST = 15,
 		ITJEXSALES = 16,
 		ITJEXSRETN = 17,
@@ -27,17 +29,17 @@ namespace Sage.Simply.Common
 		ITJOURAS = 19,
 		ITJOURDS = 20,
 		IT_ADJ_JOURNAL = 21,
-		IT_ASSMBL_JOURNAL = 22,
+		IT_ASSMBL_JOURNAL = 51,
 		IT_INVOICE_TRANSACTIONS = 23,
 		IT_JOURTYPE_SALES = 24,
 		IT_JOUR_REMIT = 25,
-		IT_JT_ADJUST = 26,
-		IT_JT_CRCHECK = 27,
-		IT_JT_CREDITMEMO = 28,
-		IT_JT_PURCHINV = 29,
-		IT_JT_SALESINV = 30,
-		IT_JT_WITHDRAWAL = 31,
-		IncludeAll = 32,
+		IT_JT_ADJUST = 8,
+		IT_JT_CRCHECK = 22,
+		IT_JT_CREDITMEMO = 12,
+		IT_JT_PURCHINV = 10,
+		IT_JT_SALESINV = 7,
+		IT_JT_WITHDRAWAL = 14,
+		IncludeAll = -1,
 		JOURNAL_CASHREM = 33,
 		PI = 34,
 		PURCHASE = 35,

@@ -576,6 +576,13 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 
 		#region IList
 
+		/// <summary>The item at a position, as the IList indexer gives it.</summary>
+		public object this[int index]
+		{
+			get { return ((IList)this)[index]; }
+			set { ((IList)this)[index] = value; }
+		}
+
 		object IList.this[int index]
 		{
 			get { return GetValue(index); }
