@@ -33,7 +33,9 @@ namespace Sage.Simply.WebService
         Unspecified,
         English = 1,
         French = 2,
-        Spanish = 3
+        Spanish = 3,
+        // Content meant for every language.
+        All = 4
     }
     
     public enum Country

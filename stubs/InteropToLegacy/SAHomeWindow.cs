@@ -14,5 +14,16 @@ namespace Sage.Simply.InteropToLegacy
 		{
 			s_supressAllMsgs = true;
 		}
+
+		/// <summary>The text of the last offline help search the host was asked for.</summary>
+		private static string s_lastHelpSearch;
+
+		/// <summary>
+		/// Asks the host to search its offline help for searchText (the host has no help here).
+		/// </summary>
+		public static void DoSearchHelpExt(System.IntPtr window, string searchText)
+		{
+			s_lastHelpSearch = searchText;
+		}
 	}
 }

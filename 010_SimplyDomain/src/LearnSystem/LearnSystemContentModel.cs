@@ -13,6 +13,7 @@ using Sage.Simply.WebService;
 
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.WebService.VersionsWebUtils;
+using Sage.Simply.WebService.CoursesWebUtils;
 
 namespace Simply.Domain.LearnSystem
 {
@@ -41,7 +42,7 @@ namespace Simply.Domain.LearnSystem
             // tutorials and banners, the two utilities built with a SKU.
             if (AccountantEdFactoryDomain.Instance.AccountantEdition == true)
             {
-                skuType = SimplySKUs.AccountantEdition;
+                skuType = SimplySKUs.Accountants;
             }
         
             // Every web utility gets the same language. RSS, courses and FAQ are built without a

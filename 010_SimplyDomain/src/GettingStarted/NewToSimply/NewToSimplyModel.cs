@@ -1,5 +1,6 @@
 using System;
 using Simply.Domain.LearnSystem.Tutorials;
+using Sage.Simply.WebService;
 
 namespace Simply.Domain.GettingStarted.NewToSimply {
     /// <summary>

@@ -40,7 +40,7 @@ namespace Simply.Domain.HomeWindows.GettingStarted {
             // Accountant edition overrides whatever SKU the factory reported, so the tutorial
             // request is made for the accountant SKU.
             if (AccountantEdFactoryDomain.Instance.AccountantEdition) {
-                skuType = SimplySKUs.ACCOUNTANT;
+                skuType = SimplySKUs.Accountants;
             }
 
             m_newToSimplyModel = new NewToSimplyModel(new NewToSimplyWebUtils(langType, skuType));

@@ -2,6 +2,7 @@ namespace Simply.Domain.LearnSystem.Banner
 {
 	using System;
     using Simply.Domain.LearnSystem.Common;
+    using Sage.Simply.WebService;
 
 	/// <summary>
 	/// Banner Model

@@ -9,7 +9,7 @@ namespace Simply.Domain.LearnSystem.Common
     {
         public override SimplySKUs SimplySKU
         {
-            get { return SimplySKUs.EnterpriseEdition; }
+            get { return SimplySKUs.Enterprise; }
         }
     }
 
@@ -17,7 +17,7 @@ namespace Simply.Domain.LearnSystem.Common
     {
         public override SimplySKUs SimplySKU
         {
-            get { return SimplySKUs.PremiumEdition; }
+            get { return SimplySKUs.Premium; }
         }
     }
 
@@ -25,7 +25,7 @@ namespace Simply.Domain.LearnSystem.Common
     {
         public override SimplySKUs SimplySKU
         {
-            get { return SimplySKUs.LiteEdition; }
+            get { return SimplySKUs.Lite; }
         }
     }
 
@@ -36,7 +36,7 @@ namespace Simply.Domain.LearnSystem.Common
     {
         public override SimplySKUs SimplySKU
         {
-            get { return SimplySKUs.BasicEdition; }
+            get { return SimplySKUs.Basic; }
         }
     }
 }

@@ -5,6 +5,8 @@ using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.WebService;
 using Sage.Simply.Domain.Entities.Support;
+using Sage.Simply.WebService.CoursesWebUtils;
+using Simply.Domain.LearnSystem.Common;
 
 namespace Simply.Domain.LearnSystem.Courses
 {

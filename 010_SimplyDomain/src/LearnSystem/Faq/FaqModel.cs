@@ -3,6 +3,7 @@ using Sage.Simply.WebService.RSSWebUtils;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.WebService;
+using Simply.Domain.LearnSystem.Common;
 
 namespace Simply.Domain.LearnSystem.Faq
 {

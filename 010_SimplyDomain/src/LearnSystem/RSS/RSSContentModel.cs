@@ -4,6 +4,8 @@ using Sage.Simply.Common;
 using Sage.Simply.WebService;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Simply.Domain.Utility;
+using Simply.Domain.LearnSystem.Common;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 
 namespace Simply.Domain.LearnSystem.RSS
 {

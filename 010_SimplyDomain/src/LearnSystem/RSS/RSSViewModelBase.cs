@@ -1,6 +1,7 @@
 using System;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.WebService.RSSWebUtils;
+using Simply.Domain.LearnSystem.Common;
 
 namespace Simply.Domain.LearnSystem.RSS
 {    

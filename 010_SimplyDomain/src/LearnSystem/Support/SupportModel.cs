@@ -1,5 +1,6 @@
 using Sage.Simply.WebService;
 using Simply.Domain.Utility;
+using Simply.Domain.LearnSystem.Common;
 
 namespace Simply.Domain.LearnSystem.Support
 {
