@@ -143,5 +143,46 @@ namespace Accounting.Tests.WebContent
                 Assert.True(widget.CanRemoveLinks);
             });
         }
+
+        [Fact]
+        public void UserFeedsAreAddedReorderedAndRemovedButSharedFeedsStay()
+        {
+            Rss web = new Rss();
+            WithServer(new[] { web.Shared("rssfeeds.xml"), web.Shared(Path.Combine("rss", "7.xml")), web.User("rssfeeds.xml"),
+                               web.User(Path.Combine("rss", "1.xml")), web.Pref("rssfeedspref.xml") }, server =>
+            {
+                server.Files["/learn/rssfeeds"] = "<?xml version=\"1.0\"?><ArrayOfRSSFeed><RSSFeed>" +
+                    "<Id><Id>7</Id><IsSimplyFeed>true</IsSimplyFeed></Id><Url>" + server.Url + "news.xml</Url></RSSFeed></ArrayOfRSSFeed>";
+                server.Files["/news.xml"] = server.Files["/blog.xml"] =
+                    "<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><link>http://127.0.0.1/</link></channel></rss>";
+                RSSWidgetModel widget = new RSSWidgetModel(web);
+                widget.LoadRSSFeeds(false);
+                Func<RSSWidgetModel, int[]> ids = w => w.RSSFeedsModel.DisplayRSSFeeds.Select(f => f.Id.Id).ToArray();
+
+                widget.ViewMode = RSSWidgetModel.ViewModeEnum.Add;
+                widget.RSSFeedsAddModel.FeedUrl = server.Url + "missing.xml";
+                Assert.False(widget.RSSFeedsAddModel.AddFeed());
+                Assert.Equal(RSSWidgetModel.ViewModeEnum.Add, widget.ViewMode);
+                widget.RSSFeedsAddModel.FeedUrl = server.Url + "blog.xml";
+                Assert.True(widget.RSSFeedsAddModel.AddFeed());
+                Assert.Equal(RSSWidgetModel.ViewModeEnum.Normal, widget.ViewMode);
+                Assert.False(widget.RSSFeedsModel.SelectedRSSFeed.Id.IsSimplyFeed);
+                Assert.Equal(new[] { 7, 1 }, ids(widget));
+
+                Assert.True(widget.RSSFeedsSortModel.MoveSelectedFeed(RSSFeedsSortModel.MoveDirection.MoveTop));
+                Assert.Equal(new[] { 1, 7 }, ids(widget));
+
+                // Another session reads the added feed and the order back from the user's files.
+                RSSWidgetModel again = new RSSWidgetModel(new Rss());
+                again.LoadRSSFeeds(false);
+                Assert.Equal(new[] { 1, 7 }, ids(again));
+                again.RSSFeedsModel.SelectedRSSFeed = again.RSSFeedsModel.DisplayRSSFeeds[1];
+                Assert.False(again.RSSFeedsRemoveModel.RemoveSelectedFeed());
+                again.RSSFeedsModel.SelectedRSSFeed = again.RSSFeedsModel.DisplayRSSFeeds[0];
+                Assert.True(again.RSSFeedsRemoveModel.RemoveSelectedFeed());
+                Assert.Equal(new[] { 7 }, ids(again));
+                Assert.Null(again.RSSFeedsModel.SelectedRSSFeed);
+            });
+        }
     }
 }
