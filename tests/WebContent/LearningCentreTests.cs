@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Sage.Simply.WebService;
 using Sage.Simply.WebService.CoursesWebUtils;
 using Sage.Simply.WebService.RSSWebUtils;
 using Simply.Domain.GettingStarted.NewToSimply;
+using Simply.Domain.LearnSystem.Banner;
 using Simply.Domain.LearnSystem.RSS;
 using Simply.Domain.LearnSystem.Tutorials;
 using Xunit;
@@ -27,6 +29,12 @@ namespace Accounting.Tests.WebContent
             public Courses() : base(LanguageType.English) { }
             public string Shared(string name) { return Path.Combine(GetSharedDataPath(), name); }
             public string Pref(string name) { return Path.Combine(GetUserPreferenceFolder(Environment.UserName), name); }
+        }
+
+        private class Banner : BannerWebUtils
+        {
+            public Banner() : base(LanguageType.English, SimplySKUs.Basic) { }
+            public string Shared(string name) { return Path.Combine(GetSharedDataPath(), name); }
         }
 
         private class Rss : RSSWebUtils
@@ -182,6 +190,27 @@ namespace Accounting.Tests.WebContent
                 Assert.True(again.RSSFeedsRemoveModel.RemoveSelectedFeed());
                 Assert.Equal(new[] { 7 }, ids(again));
                 Assert.Null(again.RSSFeedsModel.SelectedRSSFeed);
+            });
+        }
+
+        [Fact]
+        public void BannerIsCompleteOnceItsThreePartsAreDownloaded()
+        {
+            Banner web = new Banner();
+            WithServer(new[] { web.Shared("bannerad.xml"), web.Shared("banner.htm"), web.Shared("bannerad.gif") }, server =>
+            {
+                server.Files["/learn/bannerad"] = "<ads/>";
+                server.Files["/learn/banner_htm"] = "<html>Banner</html>";
+                server.Files["/learn/bannerad_gif"] = "GIF89a";
+                BannerModel banner = new BannerModel(web);
+                ManualResetEvent completed = new ManualResetEvent(false);
+                banner.DownloadCompleted += delegate { completed.Set(); };
+
+                banner.LoadBanner();
+                Assert.True(completed.WaitOne(10000));
+                Assert.Equal(web.Shared("banner.htm"), banner.HtmlFile);
+                Assert.Equal("<html>Banner</html>", File.ReadAllText(banner.HtmlFile));
+                Assert.Equal(1, server.HitCount("/learn/bannerad_gif"));
             });
         }
     }
