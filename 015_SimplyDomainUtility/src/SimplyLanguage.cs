@@ -280,6 +280,35 @@ namespace Simply.Domain.Utility
         }
 
         /// <summary>
+        /// The texts that name entities (e.g. in merge errors), read from the resource file
+        /// "EntityText" through GetString.
+        /// </summary>
+        public LanguageTable EntityText
+        {
+            get { return new LanguageTable(this, "EntityText"); }
+        }
+
+        /// <summary>
+        /// One resource file of a language: GetString(key) reads the key from that file.
+        /// </summary>
+        public class LanguageTable
+        {
+            private readonly SimplyLanguage m_language;
+            private readonly string m_file;
+
+            public LanguageTable(SimplyLanguage language, string file)
+            {
+                m_language = language;
+                m_file = file;
+            }
+
+            public string GetString(string sStringKey)
+            {
+                return m_language.GetString(m_file, sStringKey);
+            }
+        }
+
+        /// <summary>
         /// Reads in a translation string from the resources of the given language. Strings are
         /// organized by subject matter, so to get a specific string use the file name and the key
         /// to the file.

@@ -176,7 +176,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// <summary>Gets a UserPreference2 enumerator for the IMultiEntityCollection pattern.</summary>
         /// <returns>IEnumerator.</returns>
         /// <history>Generated 5/28/2009 2:30:04 PM</history>
-        protected override System.Collections.IEnumerator InnerList_GetEnumerator()
+        protected System.Collections.IEnumerator InnerList_GetEnumerator()
         {
             // Routing the base enumeration through GetEnumerator means every enumeration path
             // yields the typed enumerator.
