@@ -11,7 +11,7 @@ namespace Sage.Simply.DataAccess
     /// <summary>
     /// A DLO that maps the <see cref="CusMemoDHO"/> class to table tCusMemo: inserts, updates,
     /// loads and deletes its rows.
-    /// One memo per customer (key lCusId), laid out like tVenMemo and tEmpMemo.
+    /// One memo per customer (key lCusId), laid out like tVenMemo.
     /// </summary>
     public class CusMemoDLO : SimplyDLO
     {
@@ -97,7 +97,7 @@ namespace Sage.Simply.DataAccess
                     columnName = "sMemo";
                     break;
                 case CusMemoProperty.DateToDo:
-                    columnName = "dtDateTodo";
+                    columnName = "dtDateToDo";
                     break;
                 case CusMemoProperty.AuditStamp_Date:
                     columnName = "dtASDate";
@@ -225,7 +225,7 @@ namespace Sage.Simply.DataAccess
             switch (groupNumber)
             {
                 case 0:
-                    sql += "lCusId, sMemo, dtDateTodo, dtASDate, tmASTime, sASUserId, sASOrgId";
+                    sql += "lCusId, sMemo, dtDateToDo, dtASDate, tmASTime, sASUserId, sASOrgId";
                     break;
                 default:
                     throw new ApplicationException(string.Format("Group {0} is not supported by {1}.",
@@ -246,8 +246,8 @@ namespace Sage.Simply.DataAccess
                 columnNames.Append(", ");
                 paramStr.Append(", ");
             }
-            columnNames.Append("lCusId, sMemo, dtDateTodo, dtASDate, tmASTime, sASUserId, sASOrgId");
-            paramStr.Append("?lCusId, ?sMemo, ?dtDateTodo, ?dtASDate, ?tmASTime, ?sASUserId, ?sASOrgId");
+            columnNames.Append("lCusId, sMemo, dtDateToDo, dtASDate, tmASTime, sASUserId, sASOrgId");
+            paramStr.Append("?lCusId, ?sMemo, ?dtDateToDo, ?dtASDate, ?tmASTime, ?sASUserId, ?sASOrgId");
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Sage.Simply.DataAccess
 
             AddParameter(command, isReusingCmd, "?lCusId", DbType.Int32, dho.CusId);
             AddParameter(command, isReusingCmd, "?sMemo", DbType.String, dho.Memo);
-            AddParameter(command, isReusingCmd, "?dtDateTodo", DbType.DateTime, dho.DateToDo);
+            AddParameter(command, isReusingCmd, "?dtDateToDo", DbType.DateTime, dho.DateToDo);
             AddParameter(command, isReusingCmd, "?dtASDate", DbType.DateTime, dho.AuditStamp.Date);
             AddParameter(command, isReusingCmd, "?tmASTime", DbType.DateTime, dho.AuditStamp.Time);
             AddParameter(command, isReusingCmd, "?sASUserId", DbType.String, dho.AuditStamp.UserId);
@@ -291,7 +291,7 @@ namespace Sage.Simply.DataAccess
                 case 0:
                     AddParameter(command, isReusingCmd, "?lCusId", DbType.Int32, dho.CusId);
                     AddParameter(command, isReusingCmd, "?sMemo", DbType.String, dho.Memo);
-                    AddParameter(command, isReusingCmd, "?dtDateTodo", DbType.DateTime, dho.DateToDo);
+                    AddParameter(command, isReusingCmd, "?dtDateToDo", DbType.DateTime, dho.DateToDo);
                     AddParameter(command, isReusingCmd, "?dtASDate", DbType.DateTime, dho.AuditStamp.Date);
                     AddParameter(command, isReusingCmd, "?tmASTime", DbType.DateTime, dho.AuditStamp.Time);
                     AddParameter(command, isReusingCmd, "?sASUserId", DbType.String, dho.AuditStamp.UserId);
@@ -330,7 +330,7 @@ namespace Sage.Simply.DataAccess
             switch (groupNumber)
             {
                 case 0:
-                    sql += "lCusId = ?lCusId, sMemo = ?sMemo, dtDateTodo = ?dtDateTodo, dtASDate = ?dtASDate, tmASTime = ?tmASTime, sASUserId = ?sASUserId, sASOrgId = ?sASOrgId";
+                    sql += "lCusId = ?lCusId, sMemo = ?sMemo, dtDateToDo = ?dtDateToDo, dtASDate = ?dtASDate, tmASTime = ?tmASTime, sASUserId = ?sASUserId, sASOrgId = ?sASOrgId";
                     break;
                 default:
                     throw new ApplicationException(string.Format("Group {0} is not supported by {1}.",
