@@ -353,6 +353,15 @@ namespace Sage.Simply.DataAccess
             return clause;
         }
         #endregion
+        #region Next PID
+        /// <summary>
+        /// A new row takes its id from the table's counter in tNxtPIds.
+        /// </summary>
+        protected override void AssignNextPID(EntityDHO dho, int nextID)
+        {
+            ((ShipperDHO)dho).Id = nextID;
+        }
+        #endregion
         #region Instance
         /// <summary>
         /// Gets the instance of this DLO (it is a singleton).
