@@ -21,7 +21,11 @@ namespace Sage.Simply.DataTypes
 		RC_SEMIANNUALLY = 8,
 		RC_ANNUALLY	=	9,
 		RC_RANDOM	=	10,
+		// a one-time entry: no schedule, its next due date is none (as RcRandom's)
+		RC_ONE_TIME	=	RC_RANDOM,
 		// no frequency chosen (a name that matches none of the above)
-		RCFT_NONE	=	-1
+		RCFT_NONE	=	-1,
+		// what RcFrequency.DescriptionToEnum returns for a name that matches none
+		Index_out_of_range	=	RCFT_NONE
 	}
 }

@@ -94,7 +94,7 @@ namespace Sage.Simply.Domain.Entities.Collections {
 
         protected override EntityDLO DLO {
             get { 
-                return RcEntryInvtAdjDLO.Instance;
+                return Sage.Simply.DataAccess.RcEntryInvtAdjDLO.Instance;
             }
         } // DLO
     } // RcEntryInvtAdjList
