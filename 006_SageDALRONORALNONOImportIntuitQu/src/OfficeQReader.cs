@@ -9,14 +9,14 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
   /// </summary>
   public class OfficeQReader : IReader
   {
-    private Interop.OfficeQ6.IReader m_reader;
+    private global::Interop.OfficeQ6.IReader m_reader;
 
     /// <summary>
     /// Opens a reading session for the named application on the file the library has checked
     /// </summary>
     public OfficeQReader(string appName)
     {
-      m_reader = new Interop.OfficeQ6.ReaderClass();
+      m_reader = new global::Interop.OfficeQ6.ReaderClass();
       int result = m_reader.Open(ref appName);
       if (result != 0)
       {

@@ -86,7 +86,7 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
     protected string GetVersion(string filename)
     {
       string command = "qbw_file_year;" + filename;
-      Interop.OfficeQ6.IReader officeQ6Reader = new Interop.OfficeQ6.ReaderClass();
+      global::Interop.OfficeQ6.IReader officeQ6Reader = new global::Interop.OfficeQ6.ReaderClass();
       // Diag takes a "qbw_file_year;<path>" command and returns either a year string or a status
       // word such as NORECOG, NOEXIST or NOSHARE.
       string version = officeQ6Reader.Diag(ref command);

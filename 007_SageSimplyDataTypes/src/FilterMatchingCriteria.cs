@@ -3,7 +3,7 @@ namespace Sage.Simply.DataTypes
 	public enum FilterMatchingCriteria : short
 	{
 		/// <summary>
-		/// Typed as short; stored or compared values must stay within 0 to 8.
+		/// Typed as short; stored or compared values must stay within 0 to 10.
 		/// </summary>
 		Blank =0,
 		Equal =1,
@@ -14,6 +14,11 @@ namespace Sage.Simply.DataTypes
 		LessOrEqual=6,
 		Starts=7,
 		Contains=8,
+		// the value is another field of the same row, not a constant
+		EqualToField=9,
+		NotEqualToField=10,
+		EqualTo = Equal,
+		NotEqualTo = NotEqual,
 		GreaterThan = Greater,
 		GreaterThanOrEqual = GreaterOrEqual,
 		LessThan = Less,

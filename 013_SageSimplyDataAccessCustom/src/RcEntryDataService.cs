@@ -9,7 +9,7 @@ namespace Sage.Simply.DataAccess.Custom
     /// <summary>
     /// Recurring entry detail DAL base class
     /// </summary>
-    public abstract class RcEntryDataService
+    public abstract class RcEntryDataService : IRcEntryData
     {
         /// <summary>
         /// Detail tables to be removed when removing a record.

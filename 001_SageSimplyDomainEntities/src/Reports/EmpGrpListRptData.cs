@@ -297,7 +297,7 @@ namespace Sage.Simply.Domain.Entities.Reports
         /// </summary>
         public void Load(IBasicList sortCriteria, IBasicList filterCriteria)
         {
-            IList<EmpGrpListRptDataDHO> dataList = new EmpGrpListRptDataDLO().Load(
+            var dataList = new EmpGrpListRptDataDLO().Load(
             ConnectionManager.Instance.GlobalOperation, sortCriteria, filterCriteria);
 
             // Converts the loaded holders into entities in query order.

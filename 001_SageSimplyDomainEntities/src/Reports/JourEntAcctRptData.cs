@@ -142,7 +142,7 @@ namespace Sage.Simply.Domain.Entities.Reports
         public void SelectJourEntAcctByJourNumCompId(int yearIndex, int jourNum, int compId, bool isConsd)
         {
             JourEntAcctRptDataDLO dlo = new JourEntAcctRptDataDLO();
-            IList<JourEntAcctRptDataDHO> list = dlo.SelectJourEntAcctByJourNumCompId(ConnectionManager.Instance.GlobalOperation, yearIndex,
+            var list = dlo.SelectJourEntAcctByJourNumCompId(ConnectionManager.Instance.GlobalOperation, yearIndex,
                 jourNum, compId, isConsd);
             // Replaces the raw holders with entities in the order the query returns them.
             TransformDHOList(list);

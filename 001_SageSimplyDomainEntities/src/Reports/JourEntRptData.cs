@@ -227,7 +227,7 @@ namespace Sage.Simply.Domain.Entities.Reports
             bool includeAllJE, IBasicList sortCriteria, IBasicList filterCriteria)
         {
             JourEntRptDataDLO dlo = new JourEntRptDataDLO();
-            IList<JourEntRptDataDHO> list = dlo.SelectJourEntByDate(ConnectionManager.Instance.GlobalOperation, yearIndex,
+            var list = dlo.SelectJourEntByDate(ConnectionManager.Instance.GlobalOperation, yearIndex,
                 moduleId, startDate, endDate, includeAllJE, sortCriteria, filterCriteria);
             TransformDHOList(list);
         }
@@ -240,7 +240,7 @@ namespace Sage.Simply.Domain.Entities.Reports
             bool includeAllJE, IBasicList sortCriteria, IBasicList filterCriteria)
         {
             JourEntRptDataDLO dlo = new JourEntRptDataDLO();
-            IList<JourEntRptDataDHO> list = dlo.SelectJourEntByDateAftYrEnd(ConnectionManager.Instance.GlobalOperation, yearIndex,
+            var list = dlo.SelectJourEntByDateAftYrEnd(ConnectionManager.Instance.GlobalOperation, yearIndex,
                 moduleId, startDate, endDate, includeAllJE, sortCriteria, filterCriteria);
             TransformDHOList(list);
         }
@@ -253,7 +253,7 @@ namespace Sage.Simply.Domain.Entities.Reports
             bool includeAllJE, IBasicList sortCriteria, IBasicList filterCriteria)
         {
             JourEntRptDataDLO dlo = new JourEntRptDataDLO();
-            IList<JourEntRptDataDHO> list = dlo.SelectJourEntByJourNum(ConnectionManager.Instance.GlobalOperation, yearIndex,
+            var list = dlo.SelectJourEntByJourNum(ConnectionManager.Instance.GlobalOperation, yearIndex,
                 moduleId, startJNum, endJNum, includeAllJE, sortCriteria, filterCriteria);
             TransformDHOList(list);
         }
@@ -263,7 +263,7 @@ namespace Sage.Simply.Domain.Entities.Reports
             bool includeAllJE, int compId, IBasicList sortCriteria, IBasicList filterCriteria)
         {
             JourEntRptDataDLO dlo = new JourEntRptDataDLO();
-            IList<JourEntRptDataDHO> list = dlo.SelectJourEntByDateConsd(ConnectionManager.Instance.GlobalOperation, yearIndex,
+            var list = dlo.SelectJourEntByDateConsd(ConnectionManager.Instance.GlobalOperation, yearIndex,
                 moduleId, startDate, endDate, includeAllJE, compId, sortCriteria, filterCriteria);
             TransformDHOList(list);
         }
@@ -275,7 +275,7 @@ namespace Sage.Simply.Domain.Entities.Reports
             bool includeAllJE, int compId, IBasicList sortCriteria, IBasicList filterCriteria)
         {
             JourEntRptDataDLO dlo = new JourEntRptDataDLO();
-            IList<JourEntRptDataDHO> list = dlo.SelectJourEntByDateConsdAftYrEnd(ConnectionManager.Instance.GlobalOperation, yearIndex,
+            var list = dlo.SelectJourEntByDateConsdAftYrEnd(ConnectionManager.Instance.GlobalOperation, yearIndex,
                 moduleId, startDate, endDate, includeAllJE, compId, sortCriteria, filterCriteria);
             TransformDHOList(list);
         }
@@ -287,7 +287,7 @@ namespace Sage.Simply.Domain.Entities.Reports
             bool includeAllJE, int compId, IBasicList sortCriteria, IBasicList filterCriteria)
         {
             JourEntRptDataDLO dlo = new JourEntRptDataDLO();
-            IList<JourEntRptDataDHO> list = dlo.SelectJourEntByJourNumConsd(ConnectionManager.Instance.GlobalOperation, yearIndex,
+            var list = dlo.SelectJourEntByJourNumConsd(ConnectionManager.Instance.GlobalOperation, yearIndex,
                 moduleId, startJNum, endJNum, includeAllJE, compId, sortCriteria, filterCriteria);
             TransformDHOList(list);
         }

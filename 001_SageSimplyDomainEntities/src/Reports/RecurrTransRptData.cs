@@ -159,7 +159,7 @@ namespace Sage.Simply.Domain.Entities.Reports
                 whereList.Add(dataService.GetReportSQLString(iter));
             }
 
-            IList<RecurrTransRptDataDHO> dataList = new RecurrTransRptDataDLO().Load(ConnectionManager.Instance.GlobalOperation,
+            var dataList = new RecurrTransRptDataDLO().Load(ConnectionManager.Instance.GlobalOperation,
             whereList, limitDate, dueDate, inclRand, groupByTrans, randRcFreqType, endDate, sortCriteria, filterCriteria);
             // Replaces the raw holders with entities; the order of the query result is kept.
             TransformDHOList(dataList);

@@ -13,6 +13,7 @@ using Sage.DALRONO.RALNONO.Framework.Common;
 using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Common;
+using Sage.Interop; 
  
 namespace Sage.Simply.DataAccess.Reports 
 {

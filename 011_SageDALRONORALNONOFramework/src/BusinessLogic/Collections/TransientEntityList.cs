@@ -22,7 +22,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
     /// <summary>
     /// Replaces the contents, so an empty dhoList leaves the list empty.
     /// </summary>
-    protected void TransformDHOList( List<DataAccess.TransientDHO> dhoList )
+    protected void TransformDHOList( System.Collections.IEnumerable dhoList )
 		{
 			this.Clear( );
       foreach(DataAccess.TransientDHO dho in dhoList)
