@@ -1,0 +1,110 @@
+using System;
+using System.Data.Odbc;
+using System.IO;
+using Accounting.Tests.Support;
+using Sage.Simply.DataAccess;
+using Sage.Simply.DataTypes;
+using Sage.Simply.Domain.Entities.Reports;
+using Simply.ConnectionManagerService;
+using Xunit;
+using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
+
+namespace Accounting.Tests.Reports
+{
+    /// <summary>
+    /// A report-data load through 001 and 003: the balance-forward totals of one account over a
+    /// date range, read from journal entries posted into a company CreateDBUtil made.
+    /// </summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class JourEntryBalForwardReportDataTests
+    {
+        private static string SchemaDir
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "003_SageSimplyDataAccess")))
+                {
+                    dir = Path.GetDirectoryName(dir);
+                }
+                return Path.Combine(dir, "003_SageSimplyDataAccess", "src", "CreateDBUtil", "Schema");
+            }
+        }
+
+        /// <summary>The account number the report asks for.</summary>
+        private sealed class Acct : IAcctNum
+        {
+            public Acct(int id) { AcctNumAsID = id; }
+            public int AcctNumAsID { get; set; }
+            public string GetDisplayString() { return AcctNumAsID.ToString(); }
+            public string GetNumberString() { return AcctNumAsID.ToString(); }
+            public string GetDescriptionString() { return string.Empty; }
+            public object Clone() { return new Acct(AcctNumAsID); }
+            public bool IsValid() { return true; }
+            public bool Equals(IAcctNum other) { return other != null && other.AcctNumAsID == AcctNumAsID; }
+            public bool EqualsNumAsID(IAcctNum other) { return Equals(other); }
+        }
+
+        private static void Run(string port, string sql, params object[] values)
+        {
+            using (var connection = new OdbcConnection(CompanyFolder.OdbcConnectionString(port)))
+            using (var command = new OdbcCommand(sql, connection))
+            {
+                foreach (object value in values)
+                {
+                    command.Parameters.AddWithValue("?", value);
+                }
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static void Post(string port, int entryId, DateTime date, int acctId, double amount, double amountFor)
+        {
+            Run(port, "INSERT INTO tJourEnt (lId, dtJourDate, nModule, sSource, sComment, lCompId) VALUES (?, ?, 1, ?, ?, 0)",
+                entryId, date, "J" + entryId, "posted");
+            Run(port, "INSERT INTO tJEntAct (lJEntId, nLineNum, lAcctId, dAmount, dAmountFor, lCompId) VALUES (?, 1, ?, ?, ?, 0)",
+                entryId, acctId, amount, amountFor);
+            Run(port, "INSERT INTO tJEntAct (lJEntId, nLineNum, lAcctId, dAmount, dAmountFor, lCompId) VALUES (?, 2, ?, ?, ?, 0)",
+                entryId, 40100000, -amount, -amountFor);
+        }
+
+        [Fact]
+        public void BalanceForwardSumsTheAccountsPostedLinesInTheRange()
+        {
+            using (CompanyFolder company = CompanyFolder.Create())
+            {
+                Assert.True(new CreateDB().CreateDBTables(Path.Combine(SchemaDir, "simply.xsd"), Path.Combine(SchemaDir, "data dictionary definition.xml"),
+                    company.SajPath, (int)CreateDB.SBL_FLG_EXCLUSIVE, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, "", IntPtr.Zero));
+                string port = null;
+                string host = null;
+                Assert.Equal(ConnectionManagerError.NoError, ConnectionManager.GetConnection(company.SajPath, ref port, ref host));
+                Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
+                try
+                {
+                    Post(port, 1, new DateTime(2026, 3, 2), 10600000, 250.5, 0);
+                    Post(port, 2, new DateTime(2026, 3, 31), 10600000, 100, 80);
+                    Post(port, 3, new DateTime(2026, 4, 1), 10600000, 7, 0);
+
+                    var list = new JourEntryBalForwardRptDataList();
+                    list.SumJourEntryAmountsByIdDate("tJourEnt", "tJEntAct", new Acct(10600000),
+                        new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+
+                    JourEntryBalForwardRptData row = Assert.Single(list);
+                    Assert.Equal(350.5, row.Amt, 6);
+                    Assert.Equal(80, row.AmtFor, 6);
+
+                    list.SumJourEntryAmountsByIdDate("tJourEnt", "tJEntAct", new Acct(20000000),
+                        new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+                    row = Assert.Single(list);
+                    Assert.Equal(0, row.Amt);
+                }
+                finally
+                {
+                    ConnectionManager.Instance.Disconnect();
+                    ConnectionManager.ClearSingleton();
+                }
+            }
+        }
+    }
+}
