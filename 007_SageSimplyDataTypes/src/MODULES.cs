@@ -18,6 +18,10 @@ namespace Sage.Simply.DataTypes
 		COMP  = 9,
 		PRICELIST = 10,
 		DSLIP = 11,
-		INVLOCLIST = 12
+		INVLOCLIST = 12,
+		// the sales, purchases and point-of-sale sides of the inventory journals
+		M_SALES = CEN,
+		M_PURCHASES = VEN,
+		M_POS = 13
 	}
 }

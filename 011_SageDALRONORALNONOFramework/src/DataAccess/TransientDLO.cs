@@ -23,19 +23,27 @@ namespace Sage.DALRONO.RALNONO.Framework.DataAccess
 		/// </summary>
 		protected List<TransientDHO> LoadRange(string sql, DbOperationContext operation)
 		{
+			using (IDbCommand command = operation.CreateCommand(sql))
+			{
+				return LoadRange(command);
+			}
+		}
+
+		/// <summary>
+		/// Runs a query whose values are the command's parameters and returns one holder per row.
+		/// </summary>
+		protected List<TransientDHO> LoadRange(IDbCommand command)
+		{
 			List<TransientDHO> dhos = new List<TransientDHO>();
 			try
 			{
-				using (IDbCommand command = operation.CreateCommand(sql))
+				using (IDataReader reader = ExecuteReader(command))
 				{
-					using (IDataReader reader = ExecuteReader(command))
+					while (reader.Read())
 					{
-						while (reader.Read())
-						{
-							TransientDHO dho = CreateDHO();
-							FillDHOFromReader(reader, dho);
-							dhos.Add(dho);
-						}
+						TransientDHO dho = CreateDHO();
+						FillDHOFromReader(reader, dho);
+						dhos.Add(dho);
 					}
 				}
 			}
