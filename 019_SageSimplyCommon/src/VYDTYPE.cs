@@ -18,7 +18,11 @@ namespace Sage.Simply.Common
         VYD_DEPOSIT = 4,
         VYD_CHALLAN = 5,
         VYD_REMIT = 6,
-        VYD_CLICREV = 7
+        VYD_CLICREV = 7,
+        // used by the aged/overdue summary queries: the undisputed foreign amount of a
+        // transaction, and the sales order transaction type the queries leave out
+        FORTYPE_UNDIAGTAMT = 8,
+        CTYP_SALEORDER = 9
     }
 
     #endregion
