@@ -443,7 +443,7 @@ namespace Sage.Simply.Domain.Entities.Reports
 				string s = SimplyLanguage.Instance.GetString("Misc", "CENEARLYPAYMENT");
 				// The discount is formatted with two decimals before insertion, so the resource
 				// does not control its precision.
-				string pay = SimplyFormat.FormatNegFloat(DiscPay, 2);
+				string pay = SimplyFormat.FormatNegFloat(DiscPay, 2, 4u);
 				return string.Format(s, pay, DiscDay, NetDay);
 			}
 		}
