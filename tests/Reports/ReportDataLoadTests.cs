@@ -4,6 +4,7 @@ using System.IO;
 using Accounting.Tests.Support;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
+using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.ConnectionManagerService;
 using Xunit;
@@ -12,11 +13,11 @@ using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
 namespace Accounting.Tests.Reports
 {
     /// <summary>
-    /// A report-data load through 001 and 003: the balance-forward totals of one account over a
-    /// date range, read from journal entries posted into a company CreateDBUtil made.
+    /// Report-data loads through 001 and 003 from rows posted into a company CreateDBUtil made:
+    /// journal-entry balance-forward totals and payroll cheque counts.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
-    public class JourEntryBalForwardReportDataTests
+    public class ReportDataLoadTests
     {
         private static string SchemaDir
         {
@@ -69,8 +70,8 @@ namespace Accounting.Tests.Reports
                 entryId, 40100000, -amount, -amountFor);
         }
 
-        [Fact]
-        public void BalanceForwardSumsTheAccountsPostedLinesInTheRange()
+        /// <summary>Runs the body against a new company opened as the program opens it; the body gets the server's port.</summary>
+        private static void WithCompany(Action<string> body)
         {
             using (CompanyFolder company = CompanyFolder.Create())
             {
@@ -82,22 +83,7 @@ namespace Accounting.Tests.Reports
                 Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
                 try
                 {
-                    Post(port, 1, new DateTime(2026, 3, 2), 10600000, 250.5, 0);
-                    Post(port, 2, new DateTime(2026, 3, 31), 10600000, 100, 80);
-                    Post(port, 3, new DateTime(2026, 4, 1), 10600000, 7, 0);
-
-                    var list = new JourEntryBalForwardRptDataList();
-                    list.SumJourEntryAmountsByIdDate("tJourEnt", "tJEntAct", new Acct(10600000),
-                        new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
-
-                    JourEntryBalForwardRptData row = Assert.Single(list);
-                    Assert.Equal(350.5, row.Amt, 6);
-                    Assert.Equal(80, row.AmtFor, 6);
-
-                    list.SumJourEntryAmountsByIdDate("tJourEnt", "tJEntAct", new Acct(20000000),
-                        new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
-                    row = Assert.Single(list);
-                    Assert.Equal(0, row.Amt);
+                    body(port);
                 }
                 finally
                 {
@@ -105,6 +91,63 @@ namespace Accounting.Tests.Reports
                     ConnectionManager.ClearSingleton();
                 }
             }
+        }
+
+        [Fact]
+        public void BalanceForwardSumsTheAccountsPostedLinesInTheRange()
+        {
+            WithCompany(port =>
+            {
+                Post(port, 1, new DateTime(2026, 3, 2), 10600000, 250.5, 0);
+                Post(port, 2, new DateTime(2026, 3, 31), 10600000, 100, 80);
+                Post(port, 3, new DateTime(2026, 4, 1), 10600000, 7, 0);
+
+                var list = new JourEntryBalForwardRptDataList();
+                list.SumJourEntryAmountsByIdDate("tJourEnt", "tJEntAct", new Acct(10600000),
+                    new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+
+                JourEntryBalForwardRptData row = Assert.Single(list);
+                Assert.Equal(350.5, row.Amt, 6);
+                Assert.Equal(80, row.AmtFor, 6);
+
+                list.SumJourEntryAmountsByIdDate("tJourEnt", "tJEntAct", new Acct(20000000),
+                    new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+                row = Assert.Single(list);
+                Assert.Equal(0, row.Amt);
+            });
+        }
+
+        /// <summary>
+        /// The pensionable/insurable earnings report counts each chosen employee's paycheques in
+        /// the range; reversed cheques and their reversing entries do not count, an open end does
+        /// not limit, and an employee not chosen is left out.
+        /// </summary>
+        [Fact]
+        public void PierChequeCountsLeaveOutReversalsAndOtherEmployees()
+        {
+            WithCompany(port =>
+            {
+                int chq = 0;
+                Action<int, DateTime, int, int> pay = (emp, date, reversed, reversal) =>
+                    Run(port, "INSERT INTO tPrlHdr (lChqId, lEmpId, dtDate, bReversed, bReversal) VALUES (?, ?, ?, ?, ?)",
+                        ++chq, emp, date, reversed, reversal);
+                pay(1, new DateTime(2026, 1, 15), 0, 0);
+                pay(1, new DateTime(2026, 1, 31), 0, 0);
+                pay(1, new DateTime(2026, 2, 15), 1, 0);
+                pay(1, new DateTime(2026, 2, 16), 0, 1);
+                pay(1, new DateTime(2025, 12, 31), 0, 0);
+                pay(2, new DateTime(2026, 1, 15), 0, 0);
+                pay(3, new DateTime(2026, 1, 15), 0, 0);
+
+                var counts = new PIERChqCountsRptDataList();
+                counts.Load(new System.Collections.ArrayList { 1, 2 }, new DateTime(2026, 1, 1), null);
+
+                Assert.Equal(2, counts.Count);
+                Assert.Equal(1, counts[0].EmpId);
+                Assert.Equal(2L, counts[0].PayChqCount);
+                Assert.Equal(2, counts[1].EmpId);
+                Assert.Equal(1L, counts[1].PayChqCount);
+            });
         }
     }
 }
