@@ -149,5 +149,47 @@ namespace Accounting.Tests.Reports
                 Assert.Equal(1L, counts[1].PayChqCount);
             });
         }
+        /// <summary>
+        /// The customer/product analysis report reads the chosen customers with their price list
+        /// and salesperson, and the chosen items at the chosen locations; an item with no row
+        /// there (a service) still gives one row.
+        /// </summary>
+        [Fact]
+        public void CustomerProductAnalysisReadsTheChosenCustomersAndItemsAtTheChosenLocations()
+        {
+            WithCompany(port =>
+            {
+                Run(port, "INSERT INTO tEmp (lId, sName) VALUES (7, ?)", "Rep Seven");
+                Run(port, "INSERT INTO tPrcList (lId, sDesc, sDescF) VALUES (2, ?, ?)", "Preferred", "Privilégié");
+                Run(port, "INSERT INTO tCustomr (lId, sName, lPrcListId, lSalManID, dCrLimit) VALUES (1, ?, 2, 7, 500)", "Beta Ltd");
+                Run(port, "INSERT INTO tCustomr (lId, sName, lPrcListId, lSalManID) VALUES (2, ?, 0, 0)", "Alpha Inc");
+                Run(port, "INSERT INTO tCustomr (lId, sName) VALUES (3, ?)", "Not chosen");
+                Run(port, "INSERT INTO tCusUDF (lCusId, sUsrDfnd1) VALUES (1, ?)", "gold");
+
+                var customers = new CustProdAnalysisCustomerRptDataList();
+                customers.Load(new System.Collections.ArrayList { 1, 2 });
+                Assert.Equal(2, customers.Count);
+                Assert.Equal(2, customers[0].Id);
+                Assert.Equal(1, customers[1].Id);
+                Assert.Equal("Preferred", customers[1].PricelistDesc);
+                Assert.Equal("Rep Seven", customers[1].Name1);
+                Assert.Equal("gold", customers[1].UsrDfnd1);
+                Assert.Equal(string.Empty, customers[0].PricelistDesc);
+
+                Run(port, "INSERT INTO tInvent (lId, sPartCode, sName, bService) VALUES (10, ?, ?, 0)", "A100", "Widget");
+                Run(port, "INSERT INTO tInvent (lId, sPartCode, sName, bService) VALUES (11, ?, ?, 1)", "S200", "Install");
+                Run(port, "INSERT INTO tInvByLn (lInventId, lInvLocId, dHInStock, dHCostStk) VALUES (10, 1, 4, 40)");
+                Run(port, "INSERT INTO tInvByLn (lInventId, lInvLocId, dHInStock, dHCostStk) VALUES (10, 2, 6, 66)");
+                Run(port, "INSERT INTO tInvByLn (lInventId, lInvLocId, dHInStock, dHCostStk) VALUES (10, 3, 9, 99)");
+
+                var items = new CustProdAnalysisInventRptDataList();
+                items.Load(new System.Collections.ArrayList { 10, 11 }, new System.Collections.ArrayList { 1, 2 });
+                Assert.Equal(3, items.Count);
+                Assert.Equal(new[] { 1, 2 }, new[] { items[0].InvLocId, items[1].InvLocId });
+                Assert.Equal(66, items[1].MyTransientDHO.dValAtClr);
+                Assert.Equal("S200", items[2].PartCode);
+                Assert.Equal(0, items[2].InvLocId);
+            });
+        }
     }
 }
