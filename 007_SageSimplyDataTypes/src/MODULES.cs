@@ -25,6 +25,10 @@ namespace Sage.Simply.DataTypes
 		MODULE_PURCHASE = VEN,
 		ACS_MODULE_INVENTORY = INVENT,
 		ACS_MODULE_RECEIVABLES = CEN,
-		ACS_MODULE_PAYABLES = VEN
+		ACS_MODULE_PAYABLES = VEN,
+		// the sales, purchases and point-of-sale sides of the inventory journals
+		M_SALES = CEN,
+		M_PURCHASES = VEN,
+		M_POS = 13
 	}
 }
