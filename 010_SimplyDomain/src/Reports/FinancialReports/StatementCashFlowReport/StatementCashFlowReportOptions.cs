@@ -1,0 +1,18 @@
+namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
+{
+    /// <summary>
+    /// The cash-flow statement's options as each edition's factory (VersionFactoryDomain) creates them.
+    /// Every edition takes the base options as they are.
+    /// </summary>
+    public class StatementCashFlowReportOptionsBasic : StatementCashFlowReportOptionsBase
+    {
+    }
+
+    public class StatementCashFlowReportOptionsPrem : StatementCashFlowReportOptionsBase
+    {
+    }
+
+    public class StatementCashFlowReportOptionsPro : StatementCashFlowReportOptionsBase
+    {
+    }
+}
