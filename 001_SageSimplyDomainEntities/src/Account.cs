@@ -6,6 +6,7 @@ using Sage.DALRONO.RALNONO.Framework.DataTypes;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.DataTypes;
+using Sage.Simply.Common;
 using Simply.Domain.Utility;
 using KeyInfoWrapper = Sage.Simply.DataAccess.KeyInfoWrapper;
 
@@ -248,6 +249,93 @@ namespace Sage.Simply.Domain.Entities
             set { if (WageExp != value) { PrePropertySet("WageExp", WageExp, value); try { MyDHO.WageExp = value; } finally { PostPropertySet("WageExp", value); } } }
         }
 
+        public virtual short BankAccountType
+        {
+            get { return MyDHO.BankAccountType; }
+            set { if (BankAccountType != value) { PrePropertySet("BankAccountType", BankAccountType, value); try { MyDHO.BankAccountType = value; } finally { PostPropertySet("BankAccountType", value); } } }
+        }
+
+        public virtual short BankSelect
+        {
+            get { return MyDHO.BankSelect; }
+            set { if (BankSelect != value) { PrePropertySet("BankSelect", BankSelect, value); try { MyDHO.BankSelect = value; } finally { PostPropertySet("BankSelect", value); } } }
+        }
+
+        /// <summary>
+        /// The bank account number (online banking); stored as its text.
+        /// </summary>
+        public virtual BankAccount BankAcctNumber
+        {
+            get { return new BankAccount(MyDHO.BankAcctNumber); }
+            set { if (MyDHO.BankAcctNumber != value.BankAccountNumber) { PrePropertySet("BankAcctNumber", MyDHO.BankAcctNumber, value.BankAccountNumber); try { MyDHO.BankAcctNumber = value.BankAccountNumber; } finally { PostPropertySet("BankAcctNumber", value.BankAccountNumber); } } }
+        }
+
+        /// <summary>
+        /// The bank's transit number (online banking); stored as its text.
+        /// </summary>
+        public virtual BankID BankTransitNumber
+        {
+            get { return new BankID(MyDHO.BankTransitNumber); }
+            set { if (MyDHO.BankTransitNumber != value.BankTransitNumber) { PrePropertySet("BankTransitNumber", MyDHO.BankTransitNumber, value.BankTransitNumber); try { MyDHO.BankTransitNumber = value.BankTransitNumber; } finally { PostPropertySet("BankTransitNumber", value.BankTransitNumber); } } }
+        }
+
+        public virtual bool DoBudget
+        {
+            get { return MyDHO.DoBudget; }
+            set { if (DoBudget != value) { PrePropertySet("DoBudget", DoBudget, value); try { MyDHO.DoBudget = value; } finally { PostPropertySet("DoBudget", value); } } }
+        }
+
+        /// <summary>
+        /// The next cheque number for payments (and payroll when SamePmtPrlCheque is set).
+        /// </summary>
+        public virtual int NextChequeNum
+        {
+            get { return MyDHO.NextChequeNum; }
+            set { if (NextChequeNum != value) { PrePropertySet("NextChequeNum", NextChequeNum, value); try { MyDHO.NextChequeNum = value; } finally { PostPropertySet("NextChequeNum", value); } } }
+        }
+
+        /// <summary>
+        /// The next payroll cheque number, when payroll has its own series.
+        /// </summary>
+        public virtual int NxtPrlChk
+        {
+            get { return MyDHO.NxtPrlChk; }
+            set { if (NxtPrlChk != value) { PrePropertySet("NxtPrlChk", NxtPrlChk, value); try { MyDHO.NxtPrlChk = value; } finally { PostPropertySet("NxtPrlChk", value); } } }
+        }
+
+        public virtual int CompId
+        {
+            get { return MyDHO.CompId; }
+            set { if (CompId != value) { PrePropertySet("CompId", CompId, value); try { MyDHO.CompId = value; } finally { PostPropertySet("CompId", value); } } }
+        }
+
+        /// <summary>
+        /// The next deposit slip number of a bank account.
+        /// </summary>
+        public virtual int NextDSNum
+        {
+            get { return MyDHO.NextDSNum; }
+            set { if (NextDSNum != value) { PrePropertySet("NextDSNum", NextDSNum, value); try { MyDHO.NextDSNum = value; } finally { PostPropertySet("NextDSNum", value); } } }
+        }
+
+        public virtual short ChequeDateFormatPayment
+        {
+            get { return MyDHO.ChequeDateFormatPayment; }
+            set { if (ChequeDateFormatPayment != value) { PrePropertySet("ChequeDateFormatPayment", ChequeDateFormatPayment, value); try { MyDHO.ChequeDateFormatPayment = value; } finally { PostPropertySet("ChequeDateFormatPayment", value); } } }
+        }
+
+        public virtual short ChequeDateFormatPayroll
+        {
+            get { return MyDHO.ChequeDateFormatPayroll; }
+            set { if (ChequeDateFormatPayroll != value) { PrePropertySet("ChequeDateFormatPayroll", ChequeDateFormatPayroll, value); try { MyDHO.ChequeDateFormatPayroll = value; } finally { PostPropertySet("ChequeDateFormatPayroll", value); } } }
+        }
+
+        public virtual bool SamePmtPrlCheque
+        {
+            get { return MyDHO.SamePmtPrlCheque; }
+            set { if (SamePmtPrlCheque != value) { PrePropertySet("SamePmtPrlCheque", SamePmtPrlCheque, value); try { MyDHO.SamePmtPrlCheque = value; } finally { PostPropertySet("SamePmtPrlCheque", value); } } }
+        }
+
         #endregion
 
         #region Methods
@@ -277,6 +365,14 @@ namespace Sage.Simply.Domain.Entities
             return success;
         }
 
+        /// <summary>
+        /// Reads the account with the given number; false if there is none.
+        /// </summary>
+        public bool Load(IAcctNum acctNum)
+        {
+            return ReadAccountByAcctNum(acctNum);
+        }
+
         protected override Entity NewBasedOnCurrent()
         {
             // The new instance reads its data from the database by this account's key.
@@ -304,7 +400,7 @@ namespace Sage.Simply.Domain.Entities
         /// <summary>
         /// The departments this account is linked to.
         /// </summary>
-        public IBasicList GetDepartmentNodes()
+        public virtual IBasicList GetDepartmentNodes()
         {
             BasicList<AccountDept> nodes = new BasicList<AccountDept>();
             if (!CompOther.Instance.HasDepartments)
@@ -331,6 +427,170 @@ namespace Sage.Simply.Domain.Entities
         public string GetAcctNumAndDesc()
         {
             return GetAcctNumAndDesc(CompOther.Instance.AcctInTrn);
+        }
+
+        public bool IsInventAccount()
+        {
+            return Invent;
+        }
+
+        /// <summary>
+        /// Posted to this year or last year.
+        /// </summary>
+        public bool IsAccountUsed()
+        {
+            return Used || UsedLY;
+        }
+
+        public bool IsLinkedAccount()
+        {
+            return LinkedAccounts.Instance.IsLinkedAccount(AcctNum);
+        }
+
+        public bool IsForeignAccount()
+        {
+            return !Currency.IsHome;
+        }
+
+        /// <summary>
+        /// A postable account of a bank or cash class.
+        /// </summary>
+        public bool IsBankCashClassType()
+        {
+            return AccountRanges.Instance.IsAcctBankCashType(AcctNum, AccountType, AcctClass);
+        }
+
+        /// <summary>
+        /// A start or current balance, in home or foreign currency, this year.
+        /// </summary>
+        public bool HasAnyBalanceThisYear()
+        {
+            return StartBalance.NotZero() || CurrentBalance.NotZero()
+                || FrgnStartBalance.NotZero() || FrgnCurrentBalance.NotZero();
+        }
+
+        public bool HasAnyBalanceLastYear()
+        {
+            return StartBalanceLY.NotZero() || CurrentBalanceLY.NotZero()
+                || FrgnStartBalanceLY.NotZero() || FrgnCurrentBalanceLY.NotZero();
+        }
+
+        public bool HasAnyBalance()
+        {
+            return HasAnyBalanceThisYear() || HasAnyBalanceLastYear();
+        }
+
+        public bool IsAnyVendorUsingAcct()
+        {
+            return Sage.Simply.DataAccess.Custom.AccountDataService.AnyVendorUsingAcct(AcctNum);
+        }
+
+        public bool IsAnyCustomerUsingAcct()
+        {
+            return Sage.Simply.DataAccess.Custom.AccountDataService.AnyCustomerUsingAcct(AcctNum);
+        }
+
+        public bool IsAnyEmployeeUsingAcct()
+        {
+            return Support.CountryFactoryDomainData.Instance.CreateEmployeeDataService().IsAnyEmployeeUsingAcct(AcctNum);
+        }
+
+        /// <summary>
+        /// Sets a new start balance; the current balance, which includes it, moves by the same
+        /// difference.
+        /// </summary>
+        public void AdjustStartBalance(Money newStartBalance)
+        {
+            Money difference = new Money(newStartBalance.Amount - StartBalance.Amount, CurrentBalance.Currency);
+            StartBalance = newStartBalance;
+            CurrentBalance = CurrentBalance + difference;
+        }
+
+        /// <summary>
+        /// Sets a new foreign start balance; the foreign current balance moves by the same
+        /// difference.
+        /// </summary>
+        public void AdjustFrgnStartBalance(Money newStartBalance)
+        {
+            Money difference = new Money(newStartBalance.Amount - FrgnStartBalance.Amount, Currency);
+            FrgnStartBalance = newStartBalance;
+            FrgnCurrentBalance = FrgnCurrentBalance + difference;
+        }
+
+        /// <summary>
+        /// Marks the account with the given number as posted to; false if it cannot be read or
+        /// locked.
+        /// </summary>
+        public bool MarkAccountAsUsed(IAcctNum acctNum)
+        {
+            if (!ReadAccountByAcctNum(acctNum))
+                return false;
+            if (Used)
+                return true;
+            if (!Lock())
+                return false;
+            Account original = Clone() as Account;
+            Used = true;
+            UpdateLedgerAndList(original);
+            return true;
+        }
+
+        /// <summary>
+        /// The next payment cheque number of the account with the given number; 0 if there is
+        /// no such account.
+        /// </summary>
+        public int GetNextChequeNum(IAcctNum acctNum)
+        {
+            if (!ReadAccountByAcctNum(acctNum))
+                return 0;
+            return NextChequeNum;
+        }
+
+        public Money GetCurrentBalance()
+        {
+            return CurrentBalance;
+        }
+
+        public Money GetCurrentBalanceLY()
+        {
+            return CurrentBalanceLY;
+        }
+
+        /// <summary>
+        /// The classes an account of this number's group can take.
+        /// </summary>
+        public ListItemCollection GetAccountClassList()
+        {
+            return AccountRanges.Instance.GetAccountGroup(AcctNum).GetClassesDataSource();
+        }
+
+        /// <summary>
+        /// The number is a valid account number within the company's account ranges.
+        /// </summary>
+        public bool CheckAcctNum(IAcctNum acctNum)
+        {
+            return acctNum.IsValid() && AccountRanges.Instance.IsAcctInValidRange(acctNum);
+        }
+
+        /// <summary>
+        /// A linked account keeps its class: the user is told so, and true is returned.
+        /// </summary>
+        public bool IsLinkAcctNoClassChgWarn()
+        {
+            if (!IsLinkedAccount())
+                return false;
+            SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ALRT_ALERT_ID,
+                SimplyLanguage.Instance.GetString("Alert", "ALRTNOTACCTCLSCHANGE")));
+            return true;
+        }
+
+        /// <summary>
+        /// A used foreign-currency bank or cash account keeps its class once multiple currencies
+        /// are on.
+        /// </summary>
+        public bool PreventChange()
+        {
+            return CompOther.Instance.UseMultiCurr && IsAccountUsed() && !Currency.IsHome && IsBankCashClassType();
         }
 
         #endregion

@@ -759,6 +759,17 @@ namespace Sage.Simply.Domain.Entities
 		}
 		#endregion
 		
+		#region LinkCurAcct
+		/// <summary>
+		/// Whether accounts are linked to currencies (a bank account in a foreign currency): so
+		/// once the company uses multiple currencies. No column of its own.
+		/// </summary>
+		public bool LinkCurAcct
+		{
+			get { return CompOther.Instance.UseMultiCurr; }
+		}
+		#endregion
+
 		#region ReadyGEN
 		public virtual bool ReadyGEN
 		{

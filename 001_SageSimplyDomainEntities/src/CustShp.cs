@@ -11,7 +11,7 @@ namespace Sage.Simply.Domain.Entities
     /// <summary>
     /// Domain entity for CustShp, a customer's ship-to address (table tCustShp).
     /// </summary>
-    public class CustShp : SimplyEntity
+    public partial class CustShp : SimplyEntity
     {
         #region Initialization and construction
 
@@ -159,6 +159,14 @@ namespace Sage.Simply.Domain.Entities
         }
 
         #endregion
+
+        /// <summary>
+        /// The ship-to name in the language the program runs in.
+        /// </summary>
+        public string NameInCurrentLang
+        {
+            get { return SimplyLanguage.Instance.UseEnglish() ? AddrName : AddrNameF; }
+        }
 
         public override SimplyEntity CreateInstance()
         {

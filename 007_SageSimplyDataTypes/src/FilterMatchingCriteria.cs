@@ -18,6 +18,13 @@ namespace Sage.Simply.DataTypes
 		GreaterThanOrEqual = GreaterOrEqual,
 		LessThan = Less,
 		LessThanOrEqual = LessOrEqual,
-		StartsWith = Starts	
+		StartsWith = Starts,
+		SIM_EQUAL_TO = Equal,
+		SIM_NOT_EQUAL = NotEqual,
+		SIM_GREATER_THAN = Greater,
+		SIM_GREATER_THAN_EQUAL = GreaterOrEqual,
+		SIM_LESS_THAN = Less,
+		SIM_LESS_THAN_EQUAL = LessOrEqual,
+		SIM_START_WITH = Starts
 	}
 }

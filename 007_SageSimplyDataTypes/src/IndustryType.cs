@@ -20,6 +20,21 @@ namespace Sage.Simply.DataTypes
 		COMP_REAL_ESTATE		= 12,
 		COMP_RETAIL				= 13,
 		COMP_SERVICE			= 14,
-		COMP_TRANSPORT			= 15
+		COMP_TRANSPORT			= 15,
+		Accommdation = COMP_ACCOMMODATION,
+		Agriculture = COMP_AGRICULTURE,
+		Constructor = COMP_CONSTR_CONTRACT,
+		Education = COMP_EDUCATION,
+		Entertainment = COMP_ENTERTAIN,
+		Food = COMP_FOOD,
+		Manufacture = COMP_MANF_INDUST,
+		Medical = COMP_MED_DENT,
+		NonProfit = COMP_NON_PROFIT,
+		PersonalService = COMP_PERS_SERVICE,
+		Professional = COMP_PRO_SERVICE,
+		RealEstate = COMP_REAL_ESTATE,
+		Retail = COMP_RETAIL,
+		Service = COMP_SERVICE,
+		Transportation = COMP_TRANSPORT
 	}
 }

@@ -17,6 +17,17 @@ namespace Sage.Simply.DataTypes
 		REVERSED	= 	64,
 		REVERSAL	= 	32,
 		REV_EXCH	= 	16,
-		REV_DISC	= 	128
+		REV_DISC	= 	128,
+		// names the journals use for the same values
+		NORMAL		=	GENERAL,		// an original entry (neither reversed nor reversing)
+		TYPE_ORIGINAL	=	GENERAL,
+		GeneralJournal	=	GENERAL,
+		SALESJOURNAL	=	INVOICE,		// the entry of an invoice (sales or purchases)
+		CustomerCreditMemo	=	INVOICE,	// an invoice-side adjustment (credit memo)
+		JT_ADJUST_BANK_REC	=	BRPOSTED,
+		JT_VOID		=	REVERSED,		// bit set on the entry being reversed
+		JT_ADJ_JE_YES	=	REVERSAL,		// bit set on the adjusting (reversing) entry
+		Reversed	=	REVERSED,
+		Reversal	=	REVERSAL
 	}
 }

@@ -18,6 +18,9 @@ namespace Sage.Simply.DataTypes
 		COMP  = 9,
 		PRICELIST = 10,
 		DSLIP = 11,
-		INVLOCLIST = 12
+		INVLOCLIST = 12,
+		// a general journal tax line's type: sales taxes belong to receivables (purchase taxes are VEN)
+		SALES = CEN,
+		MOD_SALESTAX = CEN
 	}
 }

@@ -13,6 +13,14 @@ namespace Sage.Simply.DataTypes
 		DISTPER	=	1,		//Distribute by percentage
 		DISTHRS	=	2,		//Distribute by hours
 		DISTTS	=	3,		//Distribute by time and service
-		Ignore	=	4		//No allocation (returned, never stored: see CompOther.GetGJProjAllocMethod)
+		Ignore	=	4,		//No allocation (returned, never stored: see CompOther.GetGJProjAllocMethod)
+		ByJournalEntry	=	5,	//Allocation by journal entry: no stored value is known for it
+		// names the journals use for the same methods
+		AMOUNT	=	DISTAMT,
+		Amount	=	DISTAMT,
+		WORKSHEETS_ACCT_PROJ_ALLOC_BY_AMT	=	DISTAMT,
+		EXCHANGE_RATE	=	DISTAMT,	//amounts entered (home amounts follow the exchange rate)
+		PERCENTAGE	=	DISTPER,
+		Percent	=	DISTPER
 	}
 }

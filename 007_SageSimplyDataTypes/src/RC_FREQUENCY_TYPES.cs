@@ -22,6 +22,19 @@ namespace Sage.Simply.DataTypes
 		RC_ANNUALLY	=	9,
 		RC_RANDOM	=	10,
 		// no frequency chosen (a name that matches none of the above)
-		RCFT_NONE	=	-1
+		RCFT_NONE	=	-1,
+		Index_out_of_range = RCFT_NONE,
+		// names the store-recurring-entry dialog uses; its list holds all eleven frequencies
+		Once		=	RC_RANDOM,	// no next date (RcRandom)
+		Daily		=	RC_DAILY,
+		SemiWeekly	=	RC_13MONTH,	// the one frequency left in the dialog's eleven: every 28 days
+		Weekly		=	RC_WEEKLY,
+		Biweekly	=	RC_BIWEEKLY,
+		Semimonthly	=	RC_SEMIMONTHLY,
+		Monthly		=	RC_MONTHLY,
+		Bimonthly	=	RC_BIMONTHLY,
+		Quarterly	=	RC_QUARTERLY,
+		Semiannually =	RC_SEMIANNUALLY,
+		Annually	=	RC_ANNUALLY
 	}
 }

@@ -12,5 +12,9 @@ namespace Sage.Simply.DataTypes
 		RC_SORTBYFREQ = 1,
 		RC_SORTBYDATEPROCESSED = 2,
 		RC_SORTBYDATEDUE = 3,
+		TransactionName = RC_SORTBYNAME,
+		Frequency = RC_SORTBYFREQ,
+		DateProcessed = RC_SORTBYDATEPROCESSED,
+		DueDate = RC_SORTBYDATEDUE,
 	}
 }

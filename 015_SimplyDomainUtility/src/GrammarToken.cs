@@ -41,7 +41,9 @@ namespace Simply.Domain.Utility
         public enum WORD_GENDER
         {
             WORD_GENDER_MASC = 0,
-            WORD_GENDER_FEM
+            WORD_GENDER_FEM,
+            MASCULINE = WORD_GENDER_MASC,
+            FEMININE = WORD_GENDER_FEM
         }
 
         public enum WORD_TENSE_GENDER

@@ -166,6 +166,7 @@ namespace Simply.Domain.Utility
         no = NO,
         AlertNo = NO,
         ALRTNO = NO,
+        UserChoice2 = NO,   // the second button of a yes/no question
         Cancel = CANCEL,
         ALRTCANCEL = CANCEL,
         RESULT_CANCEL = CANCEL,

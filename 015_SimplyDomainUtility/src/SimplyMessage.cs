@@ -100,6 +100,14 @@ namespace Simply.Domain.Utility
             this.m_message = message;
         }
 
+        /// <summary>
+        /// The same, with the message id given as its number.
+        /// </summary>
+        public SimplyMessage(int messageId, string resourceFile, string resourceID)
+            : this((SimplyMessageId)messageId, resourceFile, resourceID)
+        {
+        }
+
         public SimplyMessage(SimplyMessageId messageId, string resourceFile, string resourceID)
             : this()
         {

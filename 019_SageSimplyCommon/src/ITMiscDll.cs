@@ -66,5 +66,29 @@ namespace Sage.Simply.Common
 					return (int)SIMPLY_BOOK_ID.UNDEFINED;
 			}
 		}
+
+		/// <summary>
+		/// The inventory-transaction journal type stored for an entry posted from a journal (a
+		/// SIMPLY_BOOK_ID value): the reverse of GetJourFromIT. Any other value is already an IT
+		/// journal type (e.g. VARIANCE) and is kept. No caller sets the flag.
+		/// </summary>
+		public static int GetJourForIT(int bookId, bool flag)
+		{
+			switch ((SIMPLY_BOOK_ID)bookId)
+			{
+				case SIMPLY_BOOK_ID.SALES_JOURNAL:
+					return (int)IT_JOURTYPES.SALES;
+				case SIMPLY_BOOK_ID.PURCHASES_JOURNAL:
+					return (int)IT_JOURTYPES.PURCHASE;
+				case SIMPLY_BOOK_ID.PAYMENTS_JOURNAL:
+					return (int)IT_JOURTYPES.IT_JT_CRCHECK;
+				case SIMPLY_BOOK_ID.ADJUSTMENTS_JOURNAL:
+					return (int)IT_JOURTYPES.ADJUSTMENT;
+				case SIMPLY_BOOK_ID.ITEM_ASSEMBLY_JOURNAL:
+					return (int)IT_JOURTYPES.ASSEMBLY;
+				default:
+					return bookId;
+			}
+		}
 	}
 }

@@ -18,7 +18,22 @@ namespace Sage.Simply.Common
         VYD_DEPOSIT = 4,
         VYD_CHALLAN = 5,
         VYD_REMIT = 6,
-        VYD_CLICREV = 7
+        VYD_CLICREV = 7,
+        // names the journals use for the same types (detail lines: 0 invoice, 1 payment,
+        // 2 discount, as APARInvoiceUtil writes them)
+        VYINV = VYD_INVOICE,
+        VYDAPAR1 = VYD_INVOICE,
+        VYDTYPE_CRDT = VYD_INVOICE,
+        PostInvoice = VYD_INVOICE,
+        PostPinvoice = VYD_INVOICE,
+        VYPRE = VYD_PAYMENT,
+        PAYMENT = VYD_PAYMENT,
+        PayAdjust = VYD_PAYMENT,
+        VYDAPARPAID = VYD_PAYMENT,
+        VYDAPARJINVCREDPAID = VYD_PAYMENT,
+        VYDTYPE_PAID = VYD_PAYMENT,
+        VYDIS = VYD_DISCOUNT,
+        PostDiscount = VYD_DISCOUNT
     }
 
     #endregion

@@ -314,7 +314,7 @@ namespace Simply.Domain.Ledgers
             if (  ((string)value == String.Empty) && (!Simply.Domain.Support.BilingualUtil.CheckBlankBilingualString(
                 bilName, (string)value, ledModel.CurrentProjLedRec.NameF)))
             {
-                problem = new ValidationProblem(ValidationResult.Info, target, propertyName);
+                problem = new ValidationProblem(ValidationResult.Info, target, propertyName, "");
             }
 
             return problem;
@@ -333,7 +333,7 @@ namespace Simply.Domain.Ledgers
             if (((string)value == String.Empty) && (!Simply.Domain.Support.BilingualUtil.CheckBlankBilingualString(
                  bilName, ledModel.CurrentProjLedRec.Name, (string)value)))
             {
-                problem = new ValidationProblem(ValidationResult.Info, target, propertyName);
+                problem = new ValidationProblem(ValidationResult.Info, target, propertyName, "");
             }
 
                 return problem;

@@ -45,14 +45,14 @@ namespace Simply.Domain.Setup
 			{
 				// We know there is an error in pre-8.0 that might have caused the CurrPlur value to be the same as Curr (e.g. "Property(s") causing the Curr empty("(")
 				// So we fix it by implictly checking the english Curr value "Property(s)"
-				if (m_language == SimplyLanguage.LANGUAGE.REGULAR && Curr.ToLower() == "properties")
+				if (m_language == SimplyLanguage.LANGUAGE.ENGLISH && Curr.ToLower() == "properties")
 				{
 					m_curr_plur = Curr;
 					m_curr = Curr[0] == 'P' ? "Property" : "property" ;
 					return;
 				}
 
-				if (m_language == SimplyLanguage.LANGUAGE.REGULAR &&  Curr.ToLower() == "property")
+				if (m_language == SimplyLanguage.LANGUAGE.ENGLISH &&  Curr.ToLower() == "property")
 				{
 					m_curr = Curr;
 					m_curr_plur = Curr[0] == 'P' ? "Properties" : "properties";

@@ -7,7 +7,7 @@ namespace Simply.Domain.Support {
             : base() {
 
             // Overrides the text column type set by the base constructor.
-            GridColumnType = Utility.ColumnType.DropdownTextColumn;
+            GridColumnType = ColumnType.DropdownTextColumn;
             this.DataAlign = GridColumnAlign.Left;
         }
     }

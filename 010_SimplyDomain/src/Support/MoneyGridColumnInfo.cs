@@ -14,7 +14,7 @@ namespace Simply.Domain.Support {
             : base() {
 
                 // Replaces the decimal column type set by the base constructor.
-                GridColumnType = Simply.Domain.Utility.ColumnType.MoneyColumn;
+                GridColumnType = ColumnType.MoneyColumn;
 
         }
 

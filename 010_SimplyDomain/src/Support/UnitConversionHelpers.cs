@@ -54,7 +54,7 @@ namespace Simply.Domain.Support
 
         public override string GetUnitNameByLanguage(SimplyLanguage.LANGUAGE language)
         {
-            if (SimplyLanguage.LANGUAGE.REGULAR == language)
+            if (SimplyLanguage.LANGUAGE.ENGLISH == language)
             {
                 // The cast requires the record to be an Invent, not just an IInventUnitData.
                 return ((Invent)m_inventRec).BuyUnit;
@@ -97,7 +97,7 @@ namespace Simply.Domain.Support
 
         public override string GetUnitNameByLanguage(SimplyLanguage.LANGUAGE language)
         {
-            if (SimplyLanguage.LANGUAGE.REGULAR == language)
+            if (SimplyLanguage.LANGUAGE.ENGLISH == language)
             {
                 return ((Invent)m_inventRec).StockUnit;
             }

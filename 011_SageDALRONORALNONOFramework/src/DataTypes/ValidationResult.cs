@@ -17,6 +17,13 @@ namespace Sage.DALRONO.RALNONO.Framework.DataTypes
       /// <summary>
       /// Used when the object has incorrect data and is in an unstable state.
       /// </summary>
-      Error = 1
+      Error = 1,
+
+      // names the ledgers and journals use: a value that must not be accepted is an error, a
+      // remark on an acceptable one a warning
+      Must = Error,
+      STOP = Error,
+      Invalid = Error,
+      Info = Warning
    }
 }

@@ -1528,10 +1528,10 @@ namespace Simply.Domain.Journals.APARJournals
 
 				foreach (OrderQuoteLineDetail info in orderQuoteLine.TaxLines)
 				{
-					TaxDetails.LineTaxCalcResult[i].IsExempt = info.Exempt;
-					TaxDetails.LineTaxCalcResult[i].IsTaxAmtDef = info.TaxAmtDef;
-					TaxDetails.LineTaxCalcResult[i].TaxAuthId = info.taxAuth;
-					TaxDetails.LineTaxCalcResult[i].SetTaxDetail(info.TaxAmount, TaxCodeID, info.taxAuth, TaxRevision);
+					((LineTaxCalcResult)TaxDetails.LineTaxCalcResult[i]).IsExempt = info.Exempt;
+					((LineTaxCalcResult)TaxDetails.LineTaxCalcResult[i]).IsTaxAmtDef = info.TaxAmtDef;
+					((LineTaxCalcResult)TaxDetails.LineTaxCalcResult[i]).TaxAuthId = info.taxAuth;
+					((LineTaxCalcResult)TaxDetails.LineTaxCalcResult[i]).SetTaxDetail(info.TaxAmount, TaxCodeID, info.taxAuth, TaxRevision);
 
 					TaxLineAmount += info.TaxAmount;
 

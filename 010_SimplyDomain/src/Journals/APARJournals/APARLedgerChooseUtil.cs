@@ -1,7 +1,7 @@
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Journals.APARJournals {
-    public abstract class APARLedgerChooseUtil : Simply.Domain.Journals.LedgerChooseUtil {
+    public abstract class APARLedgerChooseUtil : LedgerChooseUtil {
         
         protected override void InitializeCurrentLedger() {
                 base.InitializeCurrentLedger ();

@@ -692,7 +692,7 @@ namespace Simply.Domain.Journals.APARJournals
 
             // The calculator returns the net amount in amount and the tax total in parTaxAmt. Up
             // to two separate tax amounts are also filled in.
-            LineTaxCalcResult lineTax = taxCalculator.CalculateTaxes(ref amount, TaxCodeID,
+            Sage.DALRONO.RALNONO.Framework.Common.Collections.IBasicList lineTax = taxCalculator.CalculateTaxes(ref amount, TaxCodeID,
                 inventID, TaxRevision, JournalBelong.CurrencyUsed.DecPlace,
                 ref taxAmount1, ref taxAmount2, ref parTaxAmt);
 

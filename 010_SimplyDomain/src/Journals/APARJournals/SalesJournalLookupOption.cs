@@ -20,9 +20,9 @@ namespace Simply.Domain.Journals.APARJournals
 		{
 		}
 
-		public override SearchType SearchType
+		public override SearchModel.SearchType SearchType
 		{
-			get { return SearchType.SFL_SJFLDS; }
+			get { return SearchModel.SearchType.SFL_SJFLDS; }
 		}
 
 		public override string AmountTitle

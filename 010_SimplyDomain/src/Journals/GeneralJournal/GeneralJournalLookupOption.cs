@@ -57,8 +57,8 @@ namespace Simply.Domain.Journals.GeneralJournal
             get { return TerminologyBridge.Create().GJLookupDialogTitle; }
         }
 
-        public override SearchType SearchType {
-            get { return SearchType.SFL_GJFLDS; }
+        public override SearchModel.SearchType SearchType {
+            get { return SearchModel.SearchType.SFL_GJFLDS; }
         }
 
         public override string SourceTitle

@@ -10,7 +10,7 @@ namespace Simply.Domain.Journals.ProjectAlloc
   /// <summary>
   /// This is our data grid binding class for project allocations
   /// </summary>
-  public class ProjectAllocLineGrid : DataGridLine, IObjectWithID, IAllocate
+  public class ProjectAllocLineGrid : DataGridLine, IObjectWithID, Sage.Simply.Domain.Entities.Support.IAllocate
   {
     /// <summary>
     /// Project Allocation Line (input from the data Model)

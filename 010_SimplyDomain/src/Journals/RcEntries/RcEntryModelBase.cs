@@ -516,6 +516,12 @@ namespace Simply.Domain.Journals.RcEntries
             protected abstract int CompareHeaders(
                 RcEntryHeader first, RcEntryHeader second);
 
+            // The list sorts plain objects; each one is a header.
+            protected override int CompareInAscending(object x, object y)
+            {
+                return CompareHeaders((RcEntryHeader)x, (RcEntryHeader)y);
+            }
+
             public static RcEntryComparerBase CreateRcEntryComparer(
                 RC_SORT_METHOD method, bool descending)
             {

@@ -1382,7 +1382,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 			}
 		}
 
-		[DependsOn("PaidByType", "TransactionType")]
+		[DependsOn("PaidByType"), DependsOn("TransactionType")]
 		public override bool CanProcessCreditCard
 		{
 			get
@@ -1392,7 +1392,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 			}
 		}
 
-		[DependsOn("TransactionType", "APARLedgerID")]
+		[DependsOn("TransactionType"), DependsOn("APARLedgerID")]
 		public override bool IsAddressEnabled
 		{
 			// In adjust mode, invoices allow address edits even when the base class would lock

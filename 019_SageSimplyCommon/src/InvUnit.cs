@@ -1,0 +1,21 @@
+namespace Sage.Simply.Common
+{
+	/// <summary>
+	/// The unit an inventory quantity is in, as journal lines store it (UnitType) and
+	/// InventUnitsSupport reads it: 1 stocking, 2 buying, 3 selling unit.
+	/// </summary>
+	public enum InvUnit : short
+	{
+		/// <summary>No unit of the item (InventUnitsSupport.InvUnitType finds none: -1).</summary>
+		iuNone = -1,
+		iuStock = 1,
+		iuPurchase = 2,
+		iuSales = 3,
+		// names the journal lines use for the same units
+		StockUnit = iuStock,
+		ioLargeUnits = iuStock,
+		ioCases = iuPurchase,
+		Sell = iuSales,
+		ioSellUnits = iuSales
+	}
+}
