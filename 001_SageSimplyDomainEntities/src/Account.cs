@@ -42,6 +42,13 @@ namespace Sage.Simply.Domain.Entities
             MergeRule = TableMergeRule.Abort;
         }
 
+        public Account(IAcctNum acctNum)
+        {
+            // Only the account number is set; Load reads the account by it.
+            MyDHO.AcctNum = acctNum.AcctNumAsID;
+            MergeRule = TableMergeRule.Abort;
+        }
+
         #endregion
 
         #region Data Object Helper properties
@@ -350,8 +357,13 @@ namespace Sage.Simply.Domain.Entities
             return new AccountDHO();
         }
 
+        /// <summary>
+        /// Reads the account by its internal id or, when only its number is known, by number.
+        /// </summary>
         public override bool Load()
         {
+            if (MyDHO.ID == 0 && MyDHO.AcctNum != 0)
+                return ReadAccountByAcctNum(AcctNum);
             return Load(MyDHO.ID);
         }
 

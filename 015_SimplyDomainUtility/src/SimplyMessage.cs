@@ -93,6 +93,14 @@ namespace Simply.Domain.Utility
             this.m_helpID = helpID;
         }
 
+        /// <summary>
+        /// The same, with the message id given as its number.
+        /// </summary>
+        public SimplyMessage(int messageId, string message)
+            : this((SimplyMessageId)messageId, message)
+        {
+        }
+
         public SimplyMessage(SimplyMessageId messageId, string message)
             : this()
         {

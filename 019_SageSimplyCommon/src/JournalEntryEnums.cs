@@ -85,4 +85,14 @@ namespace Sage.Simply.Common
 	{
 		Rounding = 4
 	}
+
+	/// <summary>
+	/// Special tax code ids of an invoice line: no tax code (0, as the journals test TaxCodeID),
+	/// and below it a code that could not be found.
+	/// </summary>
+	public enum TaxCodeInvoice
+	{
+		EmptyData = -1,
+		NoneTax = 0
+	}
 }

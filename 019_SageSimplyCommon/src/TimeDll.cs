@@ -23,5 +23,14 @@ namespace Sage.Simply.Common
 				return string.Format(CultureInfo.InvariantCulture, "{0}{1}:{2:00}:{3:00}", sign, hours, minutes, secs);
 			return string.Format(CultureInfo.InvariantCulture, "{0}{1}:{2:00}", sign, hours, minutes);
 		}
+
+		/// <summary>
+		/// A number of seconds as a time slip line keeps its times: time slips store their times
+		/// in seconds (the time slip selection copies them unchanged), so the count is kept.
+		/// </summary>
+		public static int SecondsToTime(int seconds)
+		{
+			return seconds;
+		}
 	}
 }

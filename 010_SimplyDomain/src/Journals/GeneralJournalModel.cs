@@ -1067,7 +1067,7 @@ namespace	Simply.Domain.Journals {
 						accountClone.Save();
 					}
 					if (!isValid) {
-						accountClone.PlayLedgerErrorMessage(68, errMsg, accountClone.GetAcctNumAndDesc());
+						accountClone.PlayLedgerErrorMessage((SimplyMessageId)68, errMsg, accountClone.GetAcctNumAndDesc());
 						return false;
 					}
 				}

@@ -267,6 +267,19 @@ namespace Simply.Domain.Ledgers
 			SimplySystem.Instance.AlertInstance.StopAlert(
 				new SimplyMessage(messageId, str, new SimplyTitleString(titleID)));
 		}
+		/// <summary>
+		/// Puts up a modal error message read from the resources, with parts 1 and 2 (also read
+		/// from the resources) filled in, under a title read from the resources.
+		/// </summary>
+		public static void LedgerErrorMessage(SimplyMessageId messageId, string messageFile, string messageID,
+			string part1File, string part1ID, string part2File, string part2ID, string titleFile, string titleID)
+		{
+			string str = string.Format(SimplyLanguage.Instance.GetString(messageFile, messageID),
+				SimplyLanguage.Instance.GetString(part1File, part1ID), SimplyLanguage.Instance.GetString(part2File, part2ID));
+
+			SimplySystem.Instance.AlertInstance.StopAlert(
+				new SimplyMessage(messageId, str, new SimplyString(titleFile, titleID)));
+		}
 		#endregion
 
 		#region Public Methods

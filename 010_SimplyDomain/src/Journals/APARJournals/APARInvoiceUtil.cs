@@ -1281,7 +1281,7 @@ namespace Simply.Domain.Journals.APARJournals
 
             // Reversed is a flag bit in the entry Type, so the type is masked rather than compared
             // for equality.
-            return (short)(jourEntryRec1.Type & JournalEntry.JournalTypes.Reversed) != 0;//whether prepay is being unpaid
+            return (short)(jourEntryRec1.Type & JOURNALTYPES.Reversed) != 0;//whether prepay is being unpaid
         }
         #endregion
 
@@ -2065,7 +2065,7 @@ namespace Simply.Domain.Journals.APARJournals
             int cntr = 0;
             foreach (APARInvoiceRow aparRow in JournalLines)
             {
-                OrderQuoteLine completeLine = orderQuote.DetailLines[cntr] as OrderQuoteLine;
+                OrderQuoteLine completeLine = ((Sage.DALRONO.RALNONO.Framework.Common.Collections.IBasicList)orderQuote.DetailLines)[cntr] as OrderQuoteLine;
                 UnitConversionHelperBase unitTransHelper = InventUnitsSupport.CreateToUnitHelper(aparRow.ItemRecord, aparRow.UnitType);
                 if (updateBO)
                 {

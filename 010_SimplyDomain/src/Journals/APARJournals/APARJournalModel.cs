@@ -1057,7 +1057,7 @@ namespace Simply.Domain.Journals.APARJournals
             {
                 if (APARDiff.CreateAPARDataService().NumOfInvoiceTransBySource(header.APARLedgerID, header.Source, (short)this.TransDetailType) > 1)
                 {
-                    SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.APAR_INVOICE_DUPLICATE, (object)this.APARDiff.GetDuplicateInvNumMesage()));
+                    SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.APAR_INVOICE_DUPLICATE, this.APARDiff.GetDuplicateInvNumMesage()));
                     return false;
                 }
             }

@@ -19,6 +19,16 @@ namespace Simply.Domain.Journals.APARJournals
     /// </summary>
     public abstract class InvoiceRow : JourLineToAllocBase
     {
+        /// <summary>
+        /// Whether a tax detail goes on the tax report (tTaxDtl.nReport: 1 yes, as the general
+        /// journal writes it).
+        /// </summary>
+        public enum TaxReport : short
+        {
+            No = 0,
+            Yes = 1
+        }
+
         #region Constructor
         /// <summary>
         /// A protected Constructor

@@ -1185,7 +1185,7 @@ namespace Simply.Domain.Journals.APARJournals
         {
             bool prevActive = false;
             Model.GetAPARLedgerRecord(dataRecord.LedgerId, ref prevActive);
-            AccountRecallUtil apaArRecallUtil = Model.APARDiff.APARRecallUtil;
+            LedgerRecallUtil apaArRecallUtil = Model.APARDiff.APARRecallUtil;
 
             if (!HandleLedgerStatusAtLoading(dataRecord))
             {

@@ -3347,7 +3347,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
                     }
 
                     // Foreign sales are converted to home currency for year-to-date values.
-                    UpdateITYTDVals(row.InventID, LocationID, JournalDate, row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity), field1Amount, IsForeignEntry ? (row.RealAmount.Amount * ExchRate) : row.RealAmount.Amount, isVariance: false);
+                    UpdateITYTDVals(row.InventID, LocationID, JournalDate, row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity), field1Amount, IsForeignEntry ? (row.RealAmount.Amount * ExchRate) : row.RealAmount.Amount, isReversed: false);
                 }
             }
 

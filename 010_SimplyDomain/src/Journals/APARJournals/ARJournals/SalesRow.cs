@@ -788,7 +788,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 						// Quantity converted to stock units is reserved as in limbo for this item.
 						InLimbo = unitHelper.ConvertToStockQuantity(InventID, Quantity);
 						InventListRecMgr.Instance.UpdateInLimbo(InventID,
-							unitHelper.ConvertToStockQuantity(InventID, Quantity));
+							unitHelper.ConvertToStockQuantity(InventID, Quantity), true);
 					}
 				} else { // Fail to find the invt id from INV
 					// An item that can no longer be found is cleared from the line.
