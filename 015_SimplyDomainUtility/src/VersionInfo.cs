@@ -180,6 +180,14 @@ namespace Simply.Domain.Utility
                 return AppNameWithFlavorStringId();
         }
 
+        /// <summary>
+        /// The application name with its edition, as the file dialogs title it.
+        /// </summary>
+        public string ApplicationString()
+        {
+            return SimplyLanguage.Instance.GetString("misc", ApplicationNameStringId(true));
+        }
+
         public virtual string GetYearVersion(int version)
         {
             return MiscDll.GetYearVersion(version, false);

@@ -86,6 +86,14 @@ namespace Sage.Simply.InteropToLegacy
 			return true;
 		}
 
+		/// <summary>
+		/// Asks the host to search its local help for the text. There is no local help here:
+		/// nothing is shown.
+		/// </summary>
+		public static void DoSearchHelpExt(System.IntPtr window, string searchText)
+		{
+		}
+
 		/// <summary>Asks the host to refresh whether its renew-payroll menu shows (no menu here).</summary>
 		public static void DoRenewAutoPayrollMenuVisible()
 		{

@@ -48,7 +48,7 @@ namespace Simply.Domain.LedgersUtil
                 {
                     // Removes index 0 only if it is still the blank entry with id 0, so a real
                     // employee moved to the top is never dropped.
-                    if (m_hasEmptyOne && ! value && ListCollection[0].ID == 0)
+                    if (m_hasEmptyOne && ! value && ((Sage.Simply.Common.IListItem)ListCollection[0]).ID == 0)
                     {
                         ListCollection.RemoveAt(0);
                     }
