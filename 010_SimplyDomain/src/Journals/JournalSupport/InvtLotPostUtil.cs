@@ -162,6 +162,34 @@ namespace Simply.Domain.Journals.JournalSupport
 		{
 			m_reversalLotList.InsertALot(lot);
 		}
+		/// <summary>
+		/// The lots of the item and location that a reversal in this posting put quantity back
+		/// into (AddLotToReversalLotList) move to the front of the lots just read, in the order
+		/// they were reversed, so they are consumed first.
+		/// </summary>
+		private void FixLotOrderUsingReversalLotList(InventLotListCollection lotLists, int inventID, int locationID)
+		{
+			InventLotList lots = lotLists.GetALotList(inventID, locationID);
+			if (lots == null)
+				return;
+			int front = 0;
+			for (int r = 0; r < m_reversalLotList.DataList.Count; r++)
+			{
+				InvLot reversed = m_reversalLotList.GetALotByNdx(r);
+				if (reversed.InventId != inventID || reversed.InvLocId != locationID)
+					continue;
+				for (int i = front; i < lots.DataList.Count; i++)
+				{
+					InvLot lot = lots.GetALotByNdx(i);
+					if (lot.Id == reversed.Id)
+					{
+						lots.DataList.Remove(lot);
+						lots.InsertALot(front++, lot);
+						break;
+					}
+				}
+			}
+		}
 		public bool CheckFIFOVariance(string source,int locationID)
 		{
 			bool            journalize  = false;
