@@ -71,6 +71,7 @@ namespace Simply.Domain.Journals.GeneralJournal
 		private GeneralJournalModel m_journal;
 		private int m_taxRevision;
 		private bool m_redoLines;
+		private bool m_entering;
 
 		public GJSalesTaxModel(GeneralJournalModel journal)
 		{
@@ -100,8 +101,9 @@ namespace Simply.Domain.Journals.GeneralJournal
 		}
 
 		/// <summary>
-		/// Sales taxes (true) or purchase taxes. Changing the side builds the lines again from
-		/// that side's tax account lines.
+		/// Sales taxes (true) or purchase taxes. Changing the side while the tax lines are being
+		/// entered builds them again from that side's tax account lines; otherwise (a recalled
+		/// entry brings its own lines) the lines are left to the caller.
 		/// </summary>
 		public bool IsSales
 		{
@@ -111,7 +113,8 @@ namespace Simply.Domain.Journals.GeneralJournal
 				if (m_journal.IsSalesTax != value)
 				{
 					m_journal.IsSalesTax = value;
-					BuildLines();
+					if (m_entering)
+						BuildLines();
 				}
 			}
 		}
@@ -142,6 +145,17 @@ namespace Simply.Domain.Journals.GeneralJournal
 			}
 			if (m_redoLines || TaxLines.Count == 0)
 				BuildLines();
+			m_entering = true;
+		}
+
+		public override void OnOKClicked(object sender, CancelEventArgs e)
+		{
+			m_entering = false;
+		}
+
+		public override void OnCancelClicked()
+		{
+			m_entering = false;
 		}
 
 		/// <summary>
