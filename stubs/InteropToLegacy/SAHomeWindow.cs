@@ -94,9 +94,13 @@ namespace Sage.Simply.InteropToLegacy
 		{
 		}
 
-		/// <summary>Asks the host to refresh whether its renew-payroll menu shows (no menu here).</summary>
-		public static void DoRenewAutoPayrollMenuVisible()
+		/// <summary>
+		/// Whether the host shows its renew-payroll-service menu. No payroll service subscription
+		/// is known here, so it does not.
+		/// </summary>
+		public static bool DoRenewAutoPayrollMenuVisible()
 		{
+			return false;
 		}
 	}
 }
