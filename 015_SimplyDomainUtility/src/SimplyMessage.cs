@@ -93,11 +93,27 @@ namespace Simply.Domain.Utility
             this.m_helpID = helpID;
         }
 
+        /// <summary>
+        /// The same, with the message id given as its number.
+        /// </summary>
+        public SimplyMessage(int messageId, string message)
+            : this((SimplyMessageId)messageId, message)
+        {
+        }
+
         public SimplyMessage(SimplyMessageId messageId, string message)
             : this()
         {
             this.m_messageId = messageId;
             this.m_message = message;
+        }
+
+        /// <summary>
+        /// The same, with the message id given as its number.
+        /// </summary>
+        public SimplyMessage(int messageId, string resourceFile, string resourceID)
+            : this((SimplyMessageId)messageId, resourceFile, resourceID)
+        {
         }
 
         public SimplyMessage(SimplyMessageId messageId, string resourceFile, string resourceID)

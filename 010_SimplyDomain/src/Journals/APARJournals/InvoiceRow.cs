@@ -19,6 +19,16 @@ namespace Simply.Domain.Journals.APARJournals
     /// </summary>
     public abstract class InvoiceRow : JourLineToAllocBase
     {
+        /// <summary>
+        /// Whether a tax detail goes on the tax report (tTaxDtl.nReport: 1 yes, as the general
+        /// journal writes it).
+        /// </summary>
+        public enum TaxReport : short
+        {
+            No = 0,
+            Yes = 1
+        }
+
         #region Constructor
         /// <summary>
         /// A protected Constructor
@@ -692,7 +702,7 @@ namespace Simply.Domain.Journals.APARJournals
 
             // The calculator returns the net amount in amount and the tax total in parTaxAmt. Up
             // to two separate tax amounts are also filled in.
-            LineTaxCalcResult lineTax = taxCalculator.CalculateTaxes(ref amount, TaxCodeID,
+            Sage.DALRONO.RALNONO.Framework.Common.Collections.IBasicList lineTax = taxCalculator.CalculateTaxes(ref amount, TaxCodeID,
                 inventID, TaxRevision, JournalBelong.CurrencyUsed.DecPlace,
                 ref taxAmount1, ref taxAmount2, ref parTaxAmt);
 

@@ -1382,7 +1382,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 			}
 		}
 
-		[DependsOn("PaidByType", "TransactionType")]
+		[DependsOn("PaidByType"), DependsOn("TransactionType")]
 		public override bool CanProcessCreditCard
 		{
 			get
@@ -1392,7 +1392,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 			}
 		}
 
-		[DependsOn("TransactionType", "APARLedgerID")]
+		[DependsOn("TransactionType"), DependsOn("APARLedgerID")]
 		public override bool IsAddressEnabled
 		{
 			// In adjust mode, invoices allow address edits even when the base class would lock
@@ -3347,7 +3347,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
                     }
 
                     // Foreign sales are converted to home currency for year-to-date values.
-                    UpdateITYTDVals(row.InventID, LocationID, JournalDate, row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity), field1Amount, IsForeignEntry ? (row.RealAmount.Amount * ExchRate) : row.RealAmount.Amount, isVariance: false);
+                    UpdateITYTDVals(row.InventID, LocationID, JournalDate, row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity), field1Amount, IsForeignEntry ? (row.RealAmount.Amount * ExchRate) : row.RealAmount.Amount, isReversed: false);
                 }
             }
 
