@@ -7,6 +7,10 @@ namespace Sage.Simply.DataViewerFramework.Domain
 		/// </summary>
 		None = 0,
 		Single = 1,
-		Double = 2
+		Double = 2,
+		// The names the report viewers use for the same underlines.
+		SingleUnderline = Single,
+		Thin = Single,
+		DoubleUnderline = Double
 	};
 }

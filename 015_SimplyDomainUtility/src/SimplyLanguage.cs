@@ -16,7 +16,7 @@ namespace Simply.Domain.Utility
     /// Corresponds to the Language registry set in SimplySystem. This Language class loads all images, cursors, and grammar category words, etc
     /// for the app to use.
     /// </summary>
-    public abstract class SimplyLanguage : CountryFactoryBase
+    public abstract partial class SimplyLanguage : CountryFactoryBase
     {
         /// <summary>
         /// The numeric values are used as keys into the terminology lookup, so reordering the

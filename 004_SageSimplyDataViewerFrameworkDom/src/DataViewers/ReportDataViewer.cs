@@ -47,6 +47,8 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		private List<AdditionalRowInfo> m_reportFooters = new List<AdditionalRowInfo>();
 		private List<AdditionalRowInfo> m_additionalRows = new List<AdditionalRowInfo>();
 		private List<AdditionalRowInfo> m_notes = new List<AdditionalRowInfo>();
+		// Generated row indexes after which a printed page ends.
+		private List<int> m_pageBreakRows = new List<int>();
 
 		// Row ID -> export row number of the last unpaginated display; hidden rows have none.
 		private Dictionary<int, int> m_exportRowNumbers = new Dictionary<int, int>();
@@ -176,6 +178,23 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		}
 
 		/// <summary>
+		/// Adds a line to the notes, printed on the page after the report.
+		/// </summary>
+		public void AddReportNote(string text, TextualStyle style)
+		{
+			m_notes.Add(new AdditionalRowInfo(text, style, 0));
+		}
+
+		/// <summary>
+		/// Adds empty generated rows in the default style.
+		/// </summary>
+		protected void AddBlankRows(int count)
+		{
+			for (int i = 0; i < count; i++)
+				AddGeneratedRowInfo(new BlankRowInfo(DefaultStyle));
+		}
+
+		/// <summary>
 		/// The table of body rows drawn by the last display.
 		/// </summary>
 		public TableComponent GetLastDisplayedTable()
@@ -269,10 +288,6 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 				IReportRow reportRow = data as IReportRow;
 				if (reportRow == null || !reportRow.IsGroupHeaderOnly)
 				{
-					int before = m_generatedRowInfos.Count;
-					AddDetailRowInfo(i);
-					if (m_generatedRowInfos.Count > before)
-						m_generatedRowInfos[before].FirstDetInGroup = (groupCount == 0 ? i == 0 : groupStartIdx[groupCount - 1] == i);
 					if (groupCount > 0)
 						groupSubItems[groupCount - 1]++;
 					else
@@ -286,6 +301,8 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 			{
 				for (int g = groupCount - 1; g >= 0; g--)
 					CloseGroup(g, count, groupStartIdx, groupStartRowID, groupSubItems, groupNodes);
+				if (groupCount == 0)
+					AddDetailRowInfo(0, count);
 
 				AddSummaryRowInfo(-1, 0, count, reportStartRowID, reportSubItems);
 			}
@@ -293,6 +310,9 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 
 		private void CloseGroup(int groupIdx, int endIdx, int[] groupStartIdx, int[] groupStartRowID, int[] groupSubItems, CollapseGroupNode[] groupNodes)
 		{
+			// The innermost group's data rows get their detail lines before its summaries.
+			if (groupIdx == groupStartIdx.Length - 1)
+				AddDetailRowInfo(groupStartIdx[groupIdx], endIdx - groupStartIdx[groupIdx]);
 			int before = m_generatedRowInfos.Count;
 			AddSummaryRowInfo(groupIdx, groupStartIdx[groupIdx], endIdx - groupStartIdx[groupIdx], groupStartRowID[groupIdx], groupSubItems[groupIdx]);
 			CollapseGroupNode node = groupNodes[groupIdx];
@@ -344,6 +364,27 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		/// </summary>
 		protected virtual void AddGroupHeaderRowInfo(int rawDataIdx, int groupIdx)
 		{
+		}
+
+		/// <summary>
+		/// Adds the detail lines of count data rows from startIdx (the rows of one innermost group,
+		/// or of the whole report when it has no groups); rows that only carry a group heading give
+		/// none. Returns the number of rows added.
+		/// </summary>
+		protected virtual int AddDetailRowInfo(int startIdx, int count)
+		{
+			int start = m_generatedRowInfos.Count;
+			for (int i = startIdx; i < startIdx + count; i++)
+			{
+				IReportRow reportRow = RawData.GetData(i) as IReportRow;
+				if (reportRow != null && reportRow.IsGroupHeaderOnly)
+					continue;
+				int before = m_generatedRowInfos.Count;
+				AddDetailRowInfo(i);
+				if (m_generatedRowInfos.Count > before)
+					m_generatedRowInfos[before].FirstDetInGroup = (i == startIdx);
+			}
+			return m_generatedRowInfos.Count - start;
 		}
 
 		/// <summary>
@@ -401,6 +442,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 				{
 					int footerHeight = CreatePageFooter(footer, displayInfo, drawState.CurrExportRow);
 					footer.Bounds.Y = displayInfo.VisibleRect.Height - footerHeight;
+					CalculateHorizontalPageBreaks(null);
 					List<int> pageStarts = SplitIntoVertPages(flowRows, displayInfo.VisibleRect.Height - drawState.CurrY - footerHeight);
 					int vertIdx = (displayInfo.PaginateInfo.PageNum - 1) % pageStarts.Count;
 					first = pageStarts[vertIdx];
@@ -472,6 +514,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 			footer.Style = DefaultStyle;
 			int footerHeight = CreatePageFooter(footer, displayInfo, 0);
 			List<RowComponent> rows = CreateFlowRows(body, displayInfo, new List<RowInfo>());
+			CalculateHorizontalPageBreaks(null);
 			return SplitIntoVertPages(rows, displayInfo.VisibleRect.Height - drawState.CurrY - footerHeight).Count;
 		}
 
@@ -591,6 +634,15 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 			return y;
 		}
 
+		/// <summary>
+		/// Sets the generated rows after which a printed page ends (null: none); a viewer that
+		/// keeps such rows passes its own list.
+		/// </summary>
+		protected virtual void CalculateHorizontalPageBreaks(List<int> pageBreaksOn)
+		{
+			m_pageBreakRows = pageBreaksOn ?? new List<int>();
+		}
+
 		// The index of the first row of each vertical page; every page holds at least one row.
 		private List<int> SplitIntoVertPages(List<RowComponent> rows, int available)
 		{
@@ -606,6 +658,11 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 					used = 0;
 				}
 				used += height + RowGap;
+				if (i + 1 < rows.Count && m_pageBreakRows.Contains(rows[i].RowID - RowsBeforeData()))
+				{
+					starts.Add(i + 1);
+					used = 0;
+				}
 			}
 			return starts;
 		}

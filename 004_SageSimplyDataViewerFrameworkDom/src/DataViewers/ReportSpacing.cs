@@ -24,6 +24,31 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		/// <summary>
 		/// No space
 		/// </summary>
-		None
+		None,
+
+		// The names the report builders use for the spacings above.
+		Single = SingleBetween,
+		singleSpace = SingleBetween,
+		Blank = SingleBetween,
+		Skip1Lines = SingleBetween,
+		Double = DoubleBetween,
+		doubleSpace = DoubleBetween,
+		DoubleSpaceLine = DoubleBetween,
+		Before = SingleBefore,
+		NoSpacing = None,
+		NO_SPACE = None,
+		NoBlankRows = None,
+
+		// Spacings of their own; distinct bits, as RepeatHorizontal and SummariseCaptions are
+		// combined.
+		Tight = 8,
+		Narrow4 = 16,
+		Group = 32,
+		GroupBottom = 64,
+		AfterSummary = 128,
+		BeforeOnPrint = 256,
+		BlankAndUnderline = 512,
+		RepeatHorizontal = 1024,
+		SummariseCaptions = 2048
 	}
 }

@@ -20,7 +20,11 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
             STDEVP = 8,
             SUM = 9,
             VAR = 10,
-            VARP = 11
+            VARP = 11,
+            // The names the report columns use for the sum.
+            Sum = SUM,
+            SumRows = SUM,
+            Total = SUM
         }
         SubTotals m_type;
         public SubTotalFormula(FormulaCellMap cellMap, SubTotals type, int start, int end, int col)

@@ -28,7 +28,20 @@ namespace Simply.Framework.Domain.Reports
 			LASTFISCALQTR,
 			LASTCALQTR,
 			LASTFISCALYEAR,
-			LASTCALYEAR
+			LASTCALYEAR,
+
+			// The names the report options use for the ranges above.
+			Today = TODAY,
+			ThisMonth = THISMONTH,
+			ThisYear = THISFISCALYEAR,
+			THIS_YEAR = THISCALYEAR,
+			LAST_YEAR = LASTCALYEAR,
+
+			/// <summary>
+			/// The fiscal as-at date's next-year choice. The list offers no such range, so the ID
+			/// reads back as CUSTOM and the report keeps its own dates.
+			/// </summary>
+			NextYear = LASTCALYEAR + 1
 		}
 
 		#region Member Variable Area

@@ -586,6 +586,11 @@ namespace Simply.Framework.Domain.Reports
 
 		#region Code that translates from Simply Report Columns to the new DataViewer columns.
 
+		protected TotalColumn ConvertToTotalColumn(SimplyReportColumn col)
+		{
+			return ConvertToTotalColumn(col, null);
+		}
+
 		protected TotalColumn ConvertToTotalColumn(SimplyReportColumn col, string zeroString)
 		{
 			TotalColumn result = new TotalColumn(col.ID, col.Header, CalcColWidthInPts(col));
@@ -1310,6 +1315,11 @@ namespace Simply.Framework.Domain.Reports
 		}
 
 
+		public void AddAdditionalDoubleInfo(SimplyReportColumn tableColumn, DoubleColumn doubleColumn)
+		{
+			AddAdditionalDoubleInfo(tableColumn, doubleColumn, null);
+		}
+
 		public void AddAdditionalDoubleInfo(SimplyReportColumn tableColumn, DoubleColumn doubleColumn, string zeroString)
 		{
 			doubleColumn.DecFormat		= CreateHomeCurrencyDecFormat(doubleColumn.DecFormat, zeroString);
@@ -1343,6 +1353,11 @@ namespace Simply.Framework.Domain.Reports
 		/// </summary>
 		/// <param name="oldFormat"></param>
 		/// <returns></returns>
+		public SimplyDecFormat CreateHomeCurrencyDecFormat(DecFormat oldFormat)
+		{
+		    return CreateHomeCurrencyDecFormat(oldFormat, null);
+		}
+
 		public SimplyDecFormat CreateHomeCurrencyDecFormat(DecFormat oldFormat, string zeroString)
 		{
 		    return CreateCurrencyDecFormat(oldFormat, zeroString, Currencies.Instance.GetHomeCurrency());

@@ -7,6 +7,7 @@ using Simply.Domain.Reports.PayrollReports.EmployeeReports;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Sage.Simply.Common;
+using DateRange = Simply.Framework.Domain.Reports.CommonLanguageDate.DateRange;
 
 namespace Simply.Domain.Reports.Support
 {

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.DataTypes;
+using Sage.Simply.Common;
 #region Using Directives
 
 using Simply.Domain.Utility;

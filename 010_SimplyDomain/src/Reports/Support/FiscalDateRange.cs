@@ -59,11 +59,11 @@ namespace Simply.Domain.Reports.Support {
                             base.OptionsModel.CommonLanguage.CreateCommonLanguageList();
                             //set the reportdate enum here to resolve last fiscal year or this fiscal year to appropriate dates
                             if(value == 1000) {
-                                base.OptionsModel.CommonLanguage.DateRangeID = (short)DateRangeNames.ThisFiscalYear;
+                                base.OptionsModel.CommonLanguage.DateRangeID = (short)CommonLanguageDate.DateRange.THISFISCALYEAR;
                             } else if(value == 1001) {
-                                base.OptionsModel.CommonLanguage.DateRangeID = (short)DateRangeNames.LastFiscalYear;
+                                base.OptionsModel.CommonLanguage.DateRangeID = (short)CommonLanguageDate.DateRange.LASTFISCALYEAR;
                             } else {
-                                base.OptionsModel.CommonLanguage.DateRangeID = (short)DateRangeNames.Custom;
+                                base.OptionsModel.CommonLanguage.DateRangeID = (short)CommonLanguageDate.DateRange.CUSTOM;
                             }
                         }
                     }

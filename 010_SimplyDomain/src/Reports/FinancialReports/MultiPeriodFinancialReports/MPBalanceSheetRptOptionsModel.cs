@@ -1,3 +1,4 @@
+using ReportID = Sage.Simply.DataTypes.ReportID;
 using System;
 
 using System.Text;

@@ -1,3 +1,4 @@
+using ReportID = Sage.Simply.DataTypes.ReportID;
 using System.Text;
 using Simply.Framework.Domain.Reports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

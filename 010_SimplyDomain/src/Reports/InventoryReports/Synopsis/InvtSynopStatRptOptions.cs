@@ -197,7 +197,7 @@ namespace Simply.Domain.Reports.InventoryReports.Synopsis
             InvtSelectWithLocUnit.ReportQuantitiesInUnit = 1;
 
             RptOnAsAt.AsAtSelection = (int)AsAtSelectionType.DateAsAt;
-            RptOnAsAt.CommonLanguageDate.DateRangeID = (int)DateRange.Today;
+            RptOnAsAt.CommonLanguageDate.DateRangeID = (int)CommonLanguageDate.DateRange.Today;
             // The default as-at date is the session date.
             RptOnAsAt.ReportAsAtDate.AsAtDate = CompShared.Instance.SessionDate;
         }
