@@ -13,6 +13,7 @@ namespace Sage.Simply.DataTypes
 		DISTPER	=	1,		//Distribute by percentage
 		DISTHRS	=	2,		//Distribute by hours
 		DISTTS	=	3,		//Distribute by time and service
-		Ignore	=	4		//No allocation (returned, never stored: see CompOther.GetGJProjAllocMethod)
+		Ignore	=	4,		//No allocation (returned, never stored: see CompOther.GetGJProjAllocMethod)
+		Emp	=	DISTHRS		//The reports' name: payroll distributed by the employees' hours
 	}
 }

@@ -26,7 +26,11 @@ namespace Simply.Domain.Utility
         {
             ENGLISH = 0,
             SPANISH,
-            FRENCH
+            FRENCH,
+            // The names the report models use for the same languages.
+            English = ENGLISH,
+            _ENGLISH = ENGLISH,
+            _FRENCH = FRENCH
         }
 
         /// <summary>

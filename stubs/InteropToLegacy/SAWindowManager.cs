@@ -42,7 +42,7 @@ namespace Sage.Simply.InteropToLegacy
 		}
 
 		public static void DrillToRCEntry(IntPtr reportHandle, int bookId, int rcJournalType, int drillToId,
-			DateTime updateDate, DateTime updateTime, int userId, int orgId)
+			DateTime updateDate, DateTime updateTime, string userId, string orgId)
 		{
 			LastRequest = "DrillToRCEntry";
 		}

@@ -27,6 +27,7 @@ namespace Simply.Framework.Domain.Reports
         { get; }
 
         ListItemCollection CreateList();
+        void SelectAll();
         void OnSelectAllClicked(object sender, EventArgs e);
     }
 }

@@ -11,7 +11,10 @@ namespace Simply.Framework.Domain.Reports
         public enum ChangeType
         {
             UserSelectionChange,
-            RefreshUI
+            RefreshUI,
+            // The names the report options use for a date the user changed.
+            Update = UserSelectionChange,
+            AsAtDate = UserSelectionChange
         }
 
         private ChangeType m_type;

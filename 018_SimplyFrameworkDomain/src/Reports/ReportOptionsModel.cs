@@ -453,7 +453,7 @@ namespace Simply.Framework.Domain.Reports
                     list = new BasicList<int>();
                     m_idLists[detail.IDType] = list;
                 }
-                list.Add(detail.ID);
+                list.Add(IsAccountListType((ReportOptionsIDType)detail.IDType) ? ConvertAcctNumToAcctInternalId(detail.ID) : detail.ID);
             }
             m_exchRates.Clear();
             ReportOptionsExchRateList rates = new ReportOptionsExchRateList();
@@ -472,6 +472,31 @@ namespace Simply.Framework.Domain.Reports
             return true;
         }
 
+        /// <summary>
+        /// True for an ID list of accounts, which is saved by account number (see
+        /// ConvertAcctInternalIdToAcctNum) rather than by internal ID.
+        /// </summary>
+        protected virtual bool IsAccountListType(ReportOptionsIDType type)
+        {
+            return type == ReportOptionsIDType.RPTOPTTYPE_ACCT;
+        }
+
+        /// <summary>
+        /// The number an account of an account list is saved under; the base keeps the ID as it is.
+        /// </summary>
+        protected virtual int ConvertAcctInternalIdToAcctNum(int internalId)
+        {
+            return internalId;
+        }
+
+        /// <summary>
+        /// The account ID a saved account number reads back as; the base keeps the number as it is.
+        /// </summary>
+        protected virtual int ConvertAcctNumToAcctInternalId(int AcctNumAsId)
+        {
+            return AcctNumAsId;
+        }
+
         /// <summary>Saves the options record with its ID lists and rates, for this user or for all users.</summary>
         public bool SaveOptions(bool applyToAllUsers)
         {
@@ -482,9 +507,10 @@ namespace Simply.Framework.Domain.Reports
             ReportOptionsDetail.Delete(new Sage.Simply.DataAccess.EntityFilters.ReportOptionsByRptOptIdFilter(rptOptId));
             foreach (DictionaryEntry entry in m_idLists)
             {
+                bool accounts = IsAccountListType((ReportOptionsIDType)(short)entry.Key);
                 foreach (int id in (IList)entry.Value)
                 {
-                    new ReportOptionsDetail(rptOptId, (short)entry.Key, id).Save();
+                    new ReportOptionsDetail(rptOptId, (short)entry.Key, accounts ? ConvertAcctInternalIdToAcctNum(id) : id).Save();
                 }
             }
             ReportOptionsExchRate.Delete(new Sage.Simply.DataAccess.EntityFilters.ReportOptionsByRptOptIdFilter(rptOptId));

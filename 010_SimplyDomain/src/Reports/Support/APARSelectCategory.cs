@@ -81,7 +81,7 @@ namespace Simply.Domain.Reports.Support
             // queries never see -1.
             if (HasOneTimeItem == true)
             {
-                ListItemBase rec = list.ListCollection[0] as ListRec;
+                ListRec rec = list.ListCollection[0] as ListRec;
                 rec.ID = 0;
             }
         }

@@ -81,5 +81,19 @@ namespace Simply.Domain.Reports.Support {
             }
         }
         #endregion
+
+        /// <summary>
+        /// The incomes a time slip can pay, by pay rate as IncTBGrouping groups them: 0 for the
+        /// non-payroll slips, then each payroll income that has a pay rate.
+        /// </summary>
+        public override Sage.Simply.Common.ListItemCollection CreateList() {
+            Sage.Simply.Common.ListItemCollection list = new Sage.Simply.Common.ListItemCollection();
+            list.AddOneDataLine(SimplyLanguage.Instance.GetString("Misc", "TBNONPAYROLL"), 0);
+            foreach (IncomePrlSetting setting in IncomePrlSettings.Instance.Settings) {
+                if (setting.PayRate != 0 && IncomePrlSettings.Instance.GetByPayRate(setting.PayRate) == setting)
+                    list.AddOneDataLine(setting.EditableNameToUse, setting.PayRate);
+            }
+            return list;
+        }
     }
 }

@@ -483,10 +483,10 @@ namespace Simply.Domain.Reports.Support
         /// </summary>
         public int GetJourEntEntryType(int jourEntId, short jourEntryModule, Boolean jourEntryAEImport)
         {
-            if(jourEntryModule == (short)JournalModuleId.JourEntGL && IsPostedInAcctantCopy(jourEntId))
+            if(jourEntryModule == (short)MODULES.GEN && IsPostedInAcctantCopy(jourEntId))
                 return  (int)JournalEntryType.JourEntAcctCopy;
 
-            if (jourEntryModule == (short)JournalModuleId.JourEntGL)
+            if (jourEntryModule == (short)MODULES.GEN)
                 if (jourEntryAEImport)
                     return (int)JournalEntryType.JourEntExcel;
             return (int)JournalEntryType.JourEntNormal;

@@ -25,7 +25,7 @@ namespace Simply.Domain.Reports.BankingReports.BankAcctTransReport
         {
             get
             {
-                return (int)EtchedActTypes.AIBANK;
+                return AccountGroup.qBANKCASH;
             }
         }
 
@@ -131,7 +131,7 @@ namespace Simply.Domain.Reports.BankingReports.BankAcctTransReport
         #region create report info
         protected override int CreateReportTypeID()
         {
-            return (int)SIMPLY_RPT_OPT_ID.BANK_ACCT_TRANS;
+            return ReportTypeIDs.BankAcctTransReport;
         }
 
         protected override ReportInfo CreateDefaultReportInfo()

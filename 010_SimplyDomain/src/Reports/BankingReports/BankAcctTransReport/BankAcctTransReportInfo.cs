@@ -42,7 +42,7 @@ namespace Simply.Domain.Reports.BankingReports.BankAcctTransReport
         /// </summary>
         public override int CreateReportID()
         {
-            return (int)SIMPLY_RPT_OPT_ID.BANK_ACCT_TRANS;
+            return ReportTypeIDs.BankAcctTransReport;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
         /// link for this report.
         /// </summary>
         public DirectDepositLogReportInfo(ReportOptionsModel option)
-            : base(option, "Expfiles", "EFTLOG_FILE", "ElecTran", "EFT_DIRECT_DEPOSIT_LOG_RES", eHelpLinks.ehlPOACS_ACS_reports_DDwithdrawallog)
+            : base(option, "Expfiles", "EFTLOG_FILE", "ElecTran", "EFT_DIRECT_DEPOSIT_LOG_RES", ReportTypeIDs.DirectDepositLog)
         {
         }
 

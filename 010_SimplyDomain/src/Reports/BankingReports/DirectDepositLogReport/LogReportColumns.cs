@@ -162,7 +162,7 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
       this.AllColumns.Add(new SimplyReportColumn(2, 2, this.PayeeWidth, this.Payee_Name, this.Payee_Header));
       // The amount column is right-aligned in both its header and its data so that the figures
       // line up.
-      this.AllColumns.Add(new SimplyReportColumn(3, 3, ReportColumns.MoneyWidth, this.Amount_Name, this.Amount_Header, hHeadAlign: Sage.Simply.DataTypes.HAlign.Right, hDataAlign: Sage.Simply.DataTypes.HAlign.Right));
+      this.AllColumns.Add(new SimplyReportColumn(3, 3, ReportColumns.MoneyWidth, this.Amount_Name, this.Amount_Header, hHeaderAlign: Sage.Simply.DataTypes.HAlign.Right, hDataAlign: Sage.Simply.DataTypes.HAlign.Right));
       this.AllColumns.Add(new SimplyReportColumn(4, 4, ReportColumns.DateWidth, this.ChequeDate_Name, this.ChequeDate_Header));
     }
   }

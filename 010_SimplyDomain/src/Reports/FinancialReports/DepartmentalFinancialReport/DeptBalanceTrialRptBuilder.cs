@@ -21,7 +21,7 @@ namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
             // department 0, the overall balance.
             DateTime? startDate = SimplyBaseDate.NEWBDATE;
             DateTime? endDate = ((OptionsModel as DeptBalanceTrialRptOptionsModel).AsAtDate.AsAtDate);
-            int fiscalYear = (int)FinancialStateReportOptionsModel.ThisLastYearEnum.ThisYear;
+            int fiscalYear = (int)SimplyConstants.FinStates.ThisYear;
             return new DeptFinancialStmtDataBuilderOptions(0, fiscalYear, startDate, endDate);
         }
 
@@ -30,7 +30,7 @@ namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
             // Drill-down uses the fiscal start rather than the base date used for the data.
             startDate = (DateTime?)Company.Instance.FiscalStart;
             endDate = (DateTime?)(OptionsModel as DeptBalanceTrialRptOptionsModel).AsAtDate.AsAtDate;
-            fiscalYear = (int)FinancialStateReportOptionsModel.ThisLastYearEnum.ThisYear;
+            fiscalYear = (int)SimplyConstants.FinStates.ThisYear;
 
             return true;
         }

@@ -144,9 +144,9 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             {
                 line = lines[i];
 
-                if( line.AccountGroup != (short)AccountTypeFlags.Asset && 
-                    line.AccountGroup != (short)AccountTypeFlags.Liability && 
-                    line.AccountGroup != (short)AccountTypeFlags.Equity )
+                if( line.AccountGroup != (short)AccountGroup.qASSET && 
+                    line.AccountGroup != (short)AccountGroup.qLIAB && 
+                    line.AccountGroup != (short)AccountGroup.qEQUITY )
                 {
                     // The post-decrement steps the index back so the line that moves into the
                     // removed slot is still checked.
@@ -187,7 +187,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                 line.AccountNum = -1;
                 line.AccountName = SimplyLanguage.Instance.GetString("Balance", "BALUNREAL");
                 line.AccountType = AccountType.GroupHeader.CovertBackToString();
-                AccountGroup accountGroup = AccountGroup.CreateAccountGroupByID((short)TypeAccountGroup.Equity);
+                AccountGroup accountGroup = AccountGroup.CreateAccountGroupByID((short)AccountGroup.SimplyAcctGroup.AcctGroupEquity);
                 line.AccountGroup = accountGroup.GetAcctClassFlag();
                 line.AccountGroupName = accountGroup.ToString().ToUpper();
                 line.CurrencyID = Currencies.Instance.GetHomeCurrency().ID;
@@ -267,9 +267,9 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 
         protected override void AddNotesToAcctLine(FinancialStateRptLine line, GLAccountRptData data)
         {
-            if( line.AccountGroup ==  (short)AccountTypeFlags.Asset || 
-                line.AccountGroup ==  (short)AccountTypeFlags.Liability || 
-                line.AccountGroup == (short)AccountTypeFlags.Equity )
+            if( line.AccountGroup ==  (short)AccountGroup.qASSET || 
+                line.AccountGroup ==  (short)AccountGroup.qLIAB || 
+                line.AccountGroup == (short)AccountGroup.qEQUITY )
             {
                 base.AddNotesToAcctLine(line, data);
             }

@@ -420,6 +420,10 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             /// Comparative report, four years' data.
             /// </summary>
             Comparative4 = 4,
+            /// <summary>
+            /// A single statement: the normal report.
+            /// </summary>
+            Statement = Normal,
         }
         /// <summary>
         /// Provides data to define report 'ReportOn' options' definition.
@@ -437,7 +441,13 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             /// <summary>
             /// Difference
             /// </summary>
-            ShowDifference = 2
+            ShowDifference = 2,
+
+            // The multi-period and departmental statements offer their own second and third
+            // choices in the same combo; their columns read them by these values.
+            Budgets = ShowPercent,
+            AmountsAndBudget = ShowPercent,
+            amtsNbdgts = ShowDifference
         }
 
 		#endregion End Enumerators

@@ -8,5 +8,9 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         Actual = 0,
         BudgetTY,
         BudgetLY,
+
+        // The names the income statement builder and columns use for actual figures over dates.
+        ActuTY = Actual,
+        Dates = Actual,
     }
 }

@@ -4,6 +4,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 	using Sage.Simply.DataAccess;
 	using Sage.Simply.DataAccess.EntityFilters;
 	using Sage.Simply.DataTypes;
+	using Sage.Simply.DataTypes.PropertyEnums;
 	using Sage.Simply.Domain.Entities;
 	using Sage.Simply.Domain.Entities.Collections;
 	using Sage.Simply.Domain.Entities.Support;

@@ -23,6 +23,17 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 		/// </summary>
 		readonly int FOREIGNWIDTH = ReportColumns.MoneyWidth;
 
+		/// <summary>
+		/// Column IDs of the trial balance's own columns.
+		/// </summary>
+		public enum EnumReportColumns
+		{
+			/// <summary>
+			/// The foreign balance column InitDefault adds (ID 3).
+			/// </summary>
+			LocalBalanceColumn = 3
+		}
+
 		///<summary> Default Constructor </summary>
 		public TrialBalanceReportColumns()
 		{

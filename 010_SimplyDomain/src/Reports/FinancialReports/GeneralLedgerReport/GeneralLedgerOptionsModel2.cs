@@ -30,6 +30,48 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
 
         public const short SHOWTRANSCOMMENT = 1; // Show transaction comment
         public const short SHOWLINECOMMENT = 2; // Show line item comment in report
+
+        /// <summary>
+        /// The currency choices (ShowForeign) by the names the report builders use: home amounts
+        /// only; home and foreign amounts, with totals; or each amount in its own currency.
+        /// </summary>
+        public enum ShowForeignType
+        {
+            DontShow = SHOWLOCAL,
+            ShowWithTotals = SHOWFOR,
+            ShowSource = SHOWSRC
+        }
+
+        /// <summary>
+        /// The sort choices (SortBy) by the names the report builders use.
+        /// </summary>
+        public enum SortByType : short
+        {
+            DATE = SORTBYDATE
+        }
+
+        public enum SortByValue : short
+        {
+            JournalNumber = SORTBYTRANSNUM
+        }
+
+        /// <summary>
+        /// The comment choices (CommentType): ENTRYLINE shows each line item's comment.
+        /// </summary>
+        public enum CommentTypes : short
+        {
+            ENTRYLINE = SHOWLINECOMMENT
+        }
+
+        /// <summary>
+        /// The kinds of journal entry ReportHistoryUtil.GetJourEntEntryType gives, footnoted in the
+        /// report: posted in the accountant's copy, or imported.
+        /// </summary>
+        public enum GLJourEntryTypes
+        {
+            AEPOSTED = Simply.Domain.Reports.Support.JournalEntryType.JourEntAcctCopy,
+            AEIMPORT = Simply.Domain.Reports.Support.JournalEntryType.JourEntExcel
+        }
         
         #region ResetAccountsWhenInsToCorr
 

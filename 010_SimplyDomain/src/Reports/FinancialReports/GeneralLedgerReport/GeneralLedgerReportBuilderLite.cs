@@ -26,13 +26,13 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         if (data.Module != MODULES.MYBUS)
           return base.GetDrillDownInfoForArgs(e);
 
-        if (e.Column == (int)BaseGeneralLedgerReportColumns.GeneralLedgerReportColumnID.SourceNum)
+        if (e.Column == (int)GeneralLedgerReportColumns.ColumnID.SourceNum)
         {
           DrillDownInfo agedDrillInfo = ModuleDrillDown.Create(data.Module).GetAgedDetailReportDrillDown();
           if (agedDrillInfo != null)
           {
             agedDrillInfo.DrillToID = data.JourEntRecId;
-            agedDrillInfo.ColumnIDs.Add((int)BaseGeneralLedgerReportColumns.GeneralLedgerReportColumnID.SourceNum);
+            agedDrillInfo.ColumnIDs.Add((int)GeneralLedgerReportColumns.ColumnID.SourceNum);
             return agedDrillInfo;
           }
         }

@@ -75,6 +75,20 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
       return lst;
     }
 
+    /// <summary>
+    /// The start balance of one department of the account, from the rows SelectAcctDeptForReport
+    /// gives.
+    /// </summary>
+    public virtual Money GetDeptStartBalance(IAcctDeptRel acctDeptRel)
+    {
+      return ((AcctDeptRel)acctDeptRel).StartBalance;
+    }
+
+    public virtual double GetDeptForStartBalance(IAcctDeptRel acctDeptRel)
+    {
+      return ((AcctDeptRel)acctDeptRel).ForYts;
+    }
+
     public virtual IBasicList SelectYtsOfEachCompForReport(int acctIntrnalId)
     {
       CompYtsDataRptDataList lst = new CompYtsDataRptDataList();

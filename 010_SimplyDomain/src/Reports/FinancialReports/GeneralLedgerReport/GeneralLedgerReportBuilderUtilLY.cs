@@ -33,6 +33,16 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
             return acctData.ForeignStartBalanceLY;
         }
 
+        public override Money GetDeptStartBalance(IAcctDeptRel acctDeptRel)
+        {
+            return ((AcctDeptRel)acctDeptRel).StartBalanceLY;
+        }
+
+        public override double GetDeptForStartBalance(IAcctDeptRel acctDeptRel)
+        {
+            return ((AcctDeptRel)acctDeptRel).ForYtsLY;
+        }
+
         public override IBasicList SelectYtsOfEachCompForReport(int acctIntrnalId)
         {
             CompYtsDataRptDataList compDataList = new CompYtsDataRptDataList();

@@ -19,7 +19,7 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
     public class GeneralLedgerReportInfo : ReportInfoConcrete
     {
         public GeneralLedgerReportInfo(GeneralLedgerOptionsModel option)
-            : base(option, "Expfiles", "LEDGER_FILE", "", "", (int)SIMPLY_RPT_OPT_ID.GENLED)
+            : base(option, "Expfiles", "LEDGER_FILE", "", "", ReportTypeIDs.GLReport)
         {
 
         }

@@ -27,7 +27,14 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
   {
     #region parameter types 
     public enum PeriodOrderEnum { EarliestToLatest = 0, LatestToEarliest }
-    public enum CompareTypeEnum { FirstVsSubsequent = 0, EachVsSubsequent = 1 }
+    public enum CompareTypeEnum { FirstVsSubsequent = 0, EachVsSubsequent = 1,
+      // The columns' name for the first choice: every period set against the first (column 1000).
+      Department = FirstVsSubsequent }
+
+    /// <summary>
+    /// Check boxes of the multi-period options.
+    /// </summary>
+    public enum MP_OPTS { SHOW_DEPT = 1 }
     #endregion
 
     #region public methods 
