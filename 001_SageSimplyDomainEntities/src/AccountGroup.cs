@@ -21,7 +21,13 @@ namespace Sage.Simply.Domain.Entities
             AcctGroupLiab   = 2,
             AcctGroupEquity = 3,
             AcctGroupRev    = 4,
-            AcctGroupExp    = 5
+            AcctGroupExp    = 5,
+            // The names the statement of cash flows uses for the same groups.
+            Asset = AcctGroupAsset,
+            Liability = AcctGroupLiab,
+            CapitalEquity = AcctGroupEquity,
+            Income = AcctGroupRev,
+            Expense = AcctGroupExp
         } ;
 
         /// <summary>

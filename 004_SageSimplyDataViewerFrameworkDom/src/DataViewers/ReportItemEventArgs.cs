@@ -22,6 +22,11 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
         public const int NOCOLUMN = -1;
 
         /// <summary>
+        /// The report builders' name for NOCOLUMN.
+        /// </summary>
+        public const int NoColumn = NOCOLUMN;
+
+        /// <summary>
         /// Constant representing no group associated to drill
         /// </summary>
         public const int NOGROUP = -1;

@@ -45,6 +45,14 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 
         //
         // Summary:
+        //     A grouping with no indent.
+        public TabularReportGrouping(string property, string displayProperty)
+            : this(property, displayProperty, 0)
+        {
+        }
+
+        //
+        // Summary:
         //     Initializes a new instance of the Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping
         //     class.
         //

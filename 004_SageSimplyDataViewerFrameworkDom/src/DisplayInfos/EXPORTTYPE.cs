@@ -13,6 +13,12 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
 		CSV,
 		Text,
 		Html,
-		PDF
+		PDF,
+
+		// The names the report builders use for the same exports (TAB: the text export).
+		EXCEL = Excel,
+		TEXT = Text,
+		TAB = Text,
+		HTML = Html
 	};
 }

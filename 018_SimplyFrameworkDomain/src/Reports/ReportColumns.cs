@@ -28,6 +28,14 @@ namespace Simply.Framework.Domain.Reports
 		/// 999.
 		/// </summary>
 		public const int SysEmptyCol			= 1000;
+
+		/// <summary>
+		/// Indexes of a report's column sets in its ReportColumnsColl; the layout is the first.
+		/// </summary>
+		public enum TheColumns
+		{
+			ReportLayout = 0
+		}
 		public const int LeftCol				= 2000;
 		protected static readonly int	DateWidth				= 16;
 		public static readonly int		MoneyWidth				= 15;

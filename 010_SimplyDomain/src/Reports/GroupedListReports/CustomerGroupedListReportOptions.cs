@@ -43,7 +43,7 @@ namespace Simply.Domain.Reports.GroupedListReports
 
 		protected override int CreateReportTypeID()
 		{
-			return (int)TAB_REPORTS.GRP_CUST_LIST;
+			return ReportTypeIDs.GroupedListCust;
 		}
 
 		protected override Simply.Framework.Domain.Reports.ReportInfo CreateDefaultReportInfo()

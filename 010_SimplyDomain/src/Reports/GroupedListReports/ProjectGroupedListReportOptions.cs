@@ -31,7 +31,7 @@ namespace Simply.Domain.Reports.GroupedListReports
 
 		protected override int CreateReportTypeID()
 		{
-			return (int)TAB_REPORTS.GRP_PRJ_STATUS;
+			return ReportTypeIDs.GroupedListProj;
 		}
 
 		protected override Simply.Framework.Domain.Reports.ReportInfo CreateDefaultReportInfo()

@@ -20,7 +20,7 @@ namespace Simply.Domain.Reports.ListReports
     public class InventoryGroupedListReportInfo : InventoryAllListReportInfo
     {
         public InventoryGroupedListReportInfo(ReportOptionsModel option)
-            : base(option, "Expfiles", "GRPINVLIST_FILE", "Bookrep", "GRPINVLIST", (int)ReportTypeID.FileSpecReportTypes.ID_GRPINVLIST)
+            : base(option, "Expfiles", "GRPINVLIST_FILE", "Bookrep", "GRPINVLIST", ReportTypeIDs.GroupedListInvt)
         {
         }
 
@@ -44,7 +44,7 @@ namespace Simply.Domain.Reports.ListReports
     public class InventoryListReportInfo : InventoryAllListReportInfo
     {
         public InventoryListReportInfo(ReportOptionsModel option)
-            : base(option, "Expfiles", "INVLIST_FILE", "Bookrep", "INVLIST", (int)ReportTypeID.FileSpecReportTypes.ID_INVLIST)
+            : base(option, "Expfiles", "INVLIST_FILE", "Bookrep", "INVLIST", ReportTypeIDs.InventoryListReport)
         {
         }
 

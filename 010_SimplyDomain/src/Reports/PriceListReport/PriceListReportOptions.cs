@@ -153,12 +153,12 @@ namespace Simply.Domain.Reports.PriceListReport
             return new ReportInfoConcreteGeneric<PriceListReportBuilder, PriceListColumns>(
                 this, "Expfiles",
                 "PRICELIST_FILE", "Invrep", "INVPRICELISTTITLE",
-                (int)REPORT_TYPE.PRICELIST_REPORT, SIMPLY_BOOK_ID.REPORTS);
+                ReportTypeIDs.PriceListsReport, SIMPLY_BOOK_ID.REPORTS);
         }
 
         protected override int CreateReportTypeID()
         {
-            return (int)REPORT_TYPE.PRICELIST_REPORT;
+            return ReportTypeIDs.PriceListsReport;
         }
 
         private InventoryCategory m_inventoryCategory;

@@ -16,7 +16,7 @@ using Sage.Simply.Common.Interfaces;
 
 namespace Simply.Domain.Reports.TaxReports
 {
-    public class TaxDetailReportSortFilter : ReportSortFilter
+    public partial class TaxDetailReportSortFilter : ReportSortFilter
     {
         public TaxDetailReportSortFilter()
         { }

@@ -14,6 +14,20 @@ namespace Simply.Domain.Reports.TaxReports
     public class TaxSummaryReportRecord : IPropValLookup
     {
         /// <summary>
+        /// The summary columns by ID (TaxSummaryReportColumns): the description column shows the
+        /// rate, then the amounts.
+        /// </summary>
+        public enum TaxSummaryReportColumnOrderType
+        {
+            RATE = TaxSummaryReportColumns.Description,
+            TAXABLEAMTEXCLTAX = TaxSummaryReportColumns.TaxableAmtExclTaxes,
+            TAXES = TaxSummaryReportColumns.TaxesPaid,
+            TAXABLEAMTINCTAX = TaxSummaryReportColumns.TaxableAmtInclTaxes,
+            TAXESOTHER = TaxSummaryReportColumns.OtherTaxesPaid,
+            TOTALAMTINCTAX = TaxSummaryReportColumns.TotalAmtInclTaxes
+        }
+
+        /// <summary>
         /// Group codes stored in TaxGrouping and used to pick headings and total labels.
         /// </summary>
         public const short REFUNDABLE = 0;

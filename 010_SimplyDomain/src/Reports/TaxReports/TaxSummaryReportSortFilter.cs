@@ -16,7 +16,7 @@ using Sage.Simply.Common.Interfaces;
 
 namespace Simply.Domain.Reports.TaxReports
 {
-    public class TaxSummaryReportSortFilter : ReportSortFilter
+    public partial class TaxSummaryReportSortFilter : ReportSortFilter
     {
         public TaxSummaryReportSortFilter()
         { }

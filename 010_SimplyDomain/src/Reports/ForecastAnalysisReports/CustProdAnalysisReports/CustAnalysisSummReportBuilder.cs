@@ -35,7 +35,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                     numMaxItems = CustomerRecords.Count - NumItemsWithNoTrans;
                 }
 
-                return (int) Math.Ceiling(numMaxItems * CustProdOptions.ByPercent / 100);
+                return (int) Math.Ceiling(numMaxItems * CustProdOptions.ByPercent / 100.0);
             }
         }
 

@@ -21,6 +21,17 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
     public const int RPTCOL_DIFFERENCE = 5;
 
     /// <summary>
+    /// The column IDs above by the names the report infos and detail columns use.
+    /// </summary>
+    public enum ColumnTypes
+    {
+      AccountNum = RPTCOL_ACCOUNTNUMBER,
+      Narrative = RPTCOL_ACCOUNTNAME,
+      PercentDiff = RPTCOL_PERCENT,
+      Difference = RPTCOL_DIFFERENCE
+    }
+
+    /// <summary>
     /// Width of the description column, in the same units as BigMoneyWidth and PercentWidth.
     /// </summary>
     protected const int FIRSTCOLUMNWIDTH = 64;

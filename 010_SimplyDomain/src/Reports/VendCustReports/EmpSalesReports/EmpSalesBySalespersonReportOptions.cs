@@ -260,7 +260,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 
 		protected override int CreateReportTypeID()
 		{
-			return (int)TAB_REPORTS.RPT_CUST_SALES_SALESTYPE;
+			return ReportTypeIDs.SaleSalespersonReport;
 		}
 
 		public override object Clone()
