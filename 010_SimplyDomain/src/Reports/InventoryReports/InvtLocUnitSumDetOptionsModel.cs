@@ -19,6 +19,24 @@ namespace Simply.Domain.Reports.InventoryReports
 	/// </summary>
 	public abstract class InvtLocUnitSumDetOptionsModel : OptionsModelSummaryDetail, IInvtSelectFromWithLocUnit
 	{
+        /// <summary>
+        /// Values of the inventory type radio button (RadioBtn2): the stored service choice, and
+        /// the type it reads back as (services including activities).
+        /// </summary>
+        public static class RadioBtns
+        {
+            public const short ItemAndService = InvtSelectFrom.INVENTTYPE_SERVICE;
+            public const short Service = InvtSelectFrom.INVENTTYPE_SERVICE_INCLUDING_ACTIVITY;
+        }
+
+        /// <summary>
+        /// Check boxes of the options.
+        /// </summary>
+        public static class Checks
+        {
+            public const int IncludeInactiveItem = (int)ChkIndex.ShowIncInactiveInvts;
+        }
+
 		private const short STOCKING_UNIT = 1;
 		private const short SELLING_UNIT = 2;
 		private const short BUYING_UNIT = 3;
@@ -129,7 +147,7 @@ namespace Simply.Domain.Reports.InventoryReports
 				// Type 7 is stored as the plain Service radio value, and the getter maps a stored
 				// 3 back to 7. A plain type 3 therefore cannot be stored.
 				if(value == InvtSelectFrom.INVENTTYPE_SERVICE_INCLUDING_ACTIVITY)
-					this.ReportOptions.RadioBtn2 = (short)InvAndSrvType.Service;
+					this.ReportOptions.RadioBtn2 = RadioBtns.ItemAndService;
 				else
 					this.ReportOptions.RadioBtn2 = value;
 			}

@@ -26,6 +26,16 @@ namespace Simply.Domain.Reports.InventoryReports.Sales
         public const int RPTCOL_INVSALEDET_PROFIT = 8;
         public const int RPTCOL_INVSALEDET_MARGIN = 9;
 
+        /// <summary>
+        /// The column IDs above by the names the report info uses.
+        /// </summary>
+        public enum Columns
+        {
+            COGS = RPTCOL_INVSALEDET_COGS,
+            Profit = RPTCOL_INVSALEDET_PROFIT,
+            ProfitRatio = RPTCOL_INVSALEDET_MARGIN
+        }
+
         #region ColumnsBase
 
         public override void InitDefault()

@@ -46,7 +46,7 @@ namespace Simply.Domain.Reports.InventoryReports.Sales {
 			base.ShowHideColumns();
 
 			ReportColumns reportColumns = ReportColumnsColl[0] as ReportColumns;
-			bool hidProfit = (OptionsModel as InventorySalesOptionModel).InvtSelectWithLocUnit.InventoryType == InvtLocUnitSumDetOptions.RadioBtns.Service;
+			bool hidProfit = (OptionsModel as InventorySalesOptionModel).InvtSelectWithLocUnit.InventoryType == InvtLocUnitSumDetOptionsModel.RadioBtns.Service;
 
 			if (reportColumns != null) {
 				reportColumns.HideColumn((int)InventorySalesDetailColumns.Columns.COGS, hidProfit);

@@ -23,6 +23,17 @@ namespace Simply.Domain.Reports.InventoryReports.Sales
         public const int RPTCOL_INVSALESUM_MARGIN = 8;
         public const int RPTCOL_INVSALESUM_LOCATION = 9;
 
+        /// <summary>
+        /// The column IDs above by the names the report info uses.
+        /// </summary>
+        public enum Columns
+        {
+            COGS = RPTCOL_INVSALESUM_COGS,
+            Profit = RPTCOL_INVSALESUM_PROFIT,
+            ProfitRatio = RPTCOL_INVSALESUM_MARGIN,
+            LocationCode = RPTCOL_INVSALESUM_LOCATION
+        }
+
         #region ColumnsBase
 
         public override void InitDefault()

@@ -44,7 +44,7 @@ namespace Simply.Domain.Reports.InventoryReports.Sales {
 
 			ReportColumns reportColumns = ReportColumnsColl[0] as ReportColumns;
 			// Assumes the options model is an InventorySalesOptionModel; the cast is not checked.
-			bool hidProfit = (OptionsModel as InventorySalesOptionModel).InvtSelectWithLocUnit.InventoryType == InvtLocUnitSumDetOptions.RadioBtns.Service;
+			bool hidProfit = (OptionsModel as InventorySalesOptionModel).InvtSelectWithLocUnit.InventoryType == InvtLocUnitSumDetOptionsModel.RadioBtns.Service;
 			if (reportColumns != null) {
 				reportColumns.HideColumn((int)InventorySalesSummaryColumns.Columns.COGS, hidProfit);
 				reportColumns.HideColumn((int)InventorySalesSummaryColumns.Columns.Profit, hidProfit);

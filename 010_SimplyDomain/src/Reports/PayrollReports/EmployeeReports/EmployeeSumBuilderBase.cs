@@ -297,7 +297,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
                 expData.WithHeld = Employee.CalcHeldYtd(useDeductList, LastYear ? lastDeductNdx :
                     curDeductNdx, empID);
                 // Net pay is gross paid minus withheld, passed through MiscDll.DiscardDecs.
-                expData.NetPay = MiscDll.DiscardDecs(expData.GrossPaid - expData.WithHeld);                
+                expData.NetPay = MiscDll.DiscardDecs(expData.GrossPaid - expData.WithHeld, Currencies.Instance.GetHomeCurrency().DecPlace);                
                 CopyOverPayrollSumData(expData, thisSum);
 
                 // This-year income and deductions are copied even for a last-year report, since

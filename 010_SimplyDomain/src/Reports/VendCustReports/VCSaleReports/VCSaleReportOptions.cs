@@ -60,15 +60,15 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 		/// </summary>
 		public override short InventoryTypeRdBtn {
 			get {
-				if (ReportOptions.RadioBtn2 == (short)InvtLocUnitSumDetOptions.RadioBtns.ItemAndService) {
-					return (short)InvtLocUnitSumDetOptions.RadioBtns.Service;
+				if (ReportOptions.RadioBtn2 == (short)InvtLocUnitSumDetOptionsModel.RadioBtns.ItemAndService) {
+					return (short)InvtLocUnitSumDetOptionsModel.RadioBtns.Service;
 				}
 
 				return ReportOptions.RadioBtn2;
 			}
 			set {
-				if (value == (short)InvtLocUnitSumDetOptions.RadioBtns.Service) {
-					ReportOptions.RadioBtn2 = (short)InvtLocUnitSumDetOptions.RadioBtns.ItemAndService;
+				if (value == (short)InvtLocUnitSumDetOptionsModel.RadioBtns.Service) {
+					ReportOptions.RadioBtn2 = (short)InvtLocUnitSumDetOptionsModel.RadioBtns.ItemAndService;
 				}
 				else {
 					ReportOptions.RadioBtn2 = value;
@@ -77,7 +77,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 		}
 
 		public override int IncludeInactiveChkId {
-			get { return (int)InvtLocUnitSumDetOptions.Checks.IncludeInactiveItem; }
+			get { return (int)InvtLocUnitSumDetOptionsModel.Checks.IncludeInactiveItem; }
 		}
 
 		public bool IncludeCatInventory {
