@@ -48,7 +48,7 @@ namespace Simply.Domain.Reports.ListReports
             AddSortOption("NAME", "NAME", order++, new ReportFilterStringType(), 1);
             AddSortOption("GIFI", "GIFI", order++, new ReportFilterStringType(), 5);
             
-            CompNames cn = CompNames.Instance.GetByLanguage(SimplyLanguage.Instance);
+            CompName cn = CompNames.Instance.GetByLanguage(SimplyLanguage.Instance);
             AddUserDefinedSortOptions(ref order, cn.AccountTitles, 6);
 
             // The French-language session sorts by a separate name field with an _FR suffix.

@@ -143,7 +143,7 @@ namespace Simply.Domain.Reports.ListReports
         {
             // Only one grouping level is used, repeated across horizontal pages.
             List<DataGrouping> ret = new List<DataGrouping>(1);
-            TabularReportGrouping grp = new TabularReportGrouping(opts.GroupByOption.GroupProperty, opts.GroupByOption.GroupDisplayProperty, (int)GroupType.LedgerListGroup);
+            TabularReportGrouping grp = new TabularReportGrouping(opts.GroupByOption.GroupProperty, opts.GroupByOption.GroupDisplayProperty);
             grp.Style = opts.CreateTextualStyle(RowType.DetailRow);
             grp.Indent = 0;
             grp.RepeatHorizontal = true;

@@ -14,6 +14,7 @@ using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
@@ -139,7 +140,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 			// JobCategoryId.None and inactive categories are left out.
 			foreach(JobCategory jobCategory in JobCategories.Instance.Settings)
 			{
-				if ( jobCategory.ID != (int)JobCategoryId.None && jobCategory.Active)
+				if ( jobCategory.ID != JobCategories.JOB_CATEGORY_NONE_ID && jobCategory.Active)
 					result.AddOneDataLine(jobCategory.Name, jobCategory.ID);
 			}
 			// Sorting happens before "all jobs" is inserted, so that entry always stays first.
@@ -163,7 +164,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 		/// <returns>local report type id.</returns>
 		protected override int CreateReportTypeID()
 		{
-			return (int)ReportIDs.Employees;
+			return ReportTypeIDs.CdnEmployee;
 		}
 
 		/// <summary>

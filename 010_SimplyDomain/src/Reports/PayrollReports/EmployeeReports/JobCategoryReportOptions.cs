@@ -68,7 +68,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
         /// </summary>
         public bool ValidJobCategory( JobCategory job )
         {
-            return (job.ID != Sage.Simply.Domain.Entities.JobCategories.DEFAULT_JOBCATEGORY_ID);
+            return (job.ID != Sage.Simply.Domain.Entities.JobCategories.JOB_CATEGORY_NONE_ID);
         }
         protected override bool HaveDataOnFile()
         {
@@ -81,14 +81,14 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             }
             else
             {
-                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage((int)SimplyMessageId.JOBCAT_NODATA, SimplyLanguage.ALERT_STRING_SET, SimplyLanguage.ALRTNOJOB));
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.JOBCAT_NODATA, SimplyLanguage.ALERT_STRING_SET, SimplyLanguage.ALRTNOJOB));
                 return false;
             }
         }
 
         protected override int CreateReportTypeID()
         {
- 	        return ReportTypeDescriptor.JOBCAT_REPORT_REPORT_ID;
+ 	        return ReportTypeIDs.JobCategory;
         }
 
         protected override ReportInfo CreateSummaryReportInfo()

@@ -36,7 +36,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 
         public override int CreateReportID()
         {
-            return ReportTypeDescriptor.JOBCAT_REPORT_REPORT_ID;
+            return ReportTypeIDs.JobCategory;
         }
 
         public override ReportBuilder CreateReportBuilder()
