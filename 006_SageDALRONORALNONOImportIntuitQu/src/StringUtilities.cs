@@ -12,5 +12,15 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
     {
       return text.Length <= length ? text : text.Substring(0, length);
     }
+
+    /// <summary>
+    /// The text with the separator and number after it, the text shortened so the whole is at most
+    /// <paramref name="maxLength"/> characters: ("INV1", "-", 2, 20) gives "INV1-2".
+    /// </summary>
+    public static string AddSuffix(string text, string separator, int number, int maxLength)
+    {
+      string suffix = separator + number.ToString();
+      return text.Head(System.Math.Max(0, maxLength - suffix.Length)) + suffix;
+    }
   }
 }
