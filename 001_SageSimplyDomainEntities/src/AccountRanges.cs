@@ -21,6 +21,20 @@ namespace Sage.Simply.Domain.Entities
     /// </summary>
     public class AccountRanges : CompanySettingCollection
     {
+        /// <summary>
+        /// The account groups of the gross margin income statement, as its data builder tags the
+        /// report lines (GMIncomeStatementDataBuilder.GMISSectionsEnum): operating revenue, cost of
+        /// goods sold, operating expenses, non-operating revenue and non-operating expenses.
+        /// </summary>
+        public enum GlAcctGroupEnum
+        {
+            RENVs = 0,
+            COGS = 1,
+            OPEs = 2,
+            NOREVs = 3,
+            NOEXPs = 4
+        }
+
         public AccountRanges() // For Clone only!
         {
         }

@@ -8,6 +8,7 @@ namespace Sage.Simply.DataTypes
 		BalanceSheet = 240,
 		MP_BalanceSheet = 297,
 		MP_IncomeStatement = 298,
-		BalanceSheetCompared = 416
+		BalanceSheetCompared = 416,
+		GMIncomeStatement2Column = 418
 	}
 }

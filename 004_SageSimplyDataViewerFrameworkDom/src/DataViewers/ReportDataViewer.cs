@@ -220,7 +220,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		public override void CreateStructureInternal()
 		{
 			base.CreateStructureInternal();
-			GenerateRowInfos();
+			CreateBodyRowInfos();
 		}
 
 		/// <summary>
@@ -228,7 +228,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		/// innermost up to that one are closed with their summaries and opened again with their
 		/// headers; each data row adds a detail row. The report summary comes last.
 		/// </summary>
-		protected virtual void GenerateRowInfos()
+		protected virtual void CreateBodyRowInfos()
 		{
 			m_generatedRowInfos.Clear();
 			m_collapseGroupNodes.Clear();

@@ -19,7 +19,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             base.InitAsReportCenterTemplate(reportID);
 
             // Only the two-column report center template turns on Comparative.
-            if (reportID == (int)ReportTypeEnums.GMIncomeStatement2Column)
+            if (reportID == (int)Sage.Simply.DataTypes.ReportID.GMIncomeStatement2Column)
             {
                 Comparative = true;
             }
