@@ -26,6 +26,14 @@ namespace Simply.Domain.Reports.Support
         int m_bankAcctId;
 
         /// <summary>
+        /// A drill to an entry of no bank account and no transaction type.
+        /// </summary>
+        public DrillDownToJournal(MODULES module, JOURNALTYPES jourType, int id, DateTime? journalDate, int journalNum, string source)
+            : this(module, jourType, id, journalDate, journalNum, source, 0, 0)
+        {
+        }
+
+        /// <summary>
         /// Parameter order is (..., source, bankAcctId, jourTransType); callers must pass the last
         /// two in this order.
         /// </summary>

@@ -275,7 +275,7 @@ namespace Simply.Domain.Reports.JourEntriesReports.InMemAcctRecJourEntriesReport
 
             // this will turn amount from one side to two sides weither positive or negative
             AccountRanges.Instance.AccumulateCreditDebit(acctNum, amount,
-                out debit, out credit);
+                ref debit, ref credit);
             rptRecord.Debits = debit;
             rptRecord.Credits = credit;
             // If this is a credit line, indent ... otherwise not.
