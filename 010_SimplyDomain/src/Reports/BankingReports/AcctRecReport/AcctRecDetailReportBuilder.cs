@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using PropertySort = Sage.Simply.DataViewerFramework.Data.PropertySort;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.Domain.Entities.Support;
