@@ -11,7 +11,11 @@ namespace Sage.Simply.DataViewerFramework.Data
 		public enum SORT_DIRECTION
 		{
 			ASCENDING, 
-			DESCENDING
+			DESCENDING,
+			/// <summary>
+			/// The key does not order the rows (a grouping whose order the data already has).
+			/// </summary>
+			NONE
 		}
 
 		private SORT_DIRECTION m_ascDsc;

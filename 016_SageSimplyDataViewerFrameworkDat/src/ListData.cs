@@ -54,6 +54,9 @@ namespace Sage.Simply.DataViewerFramework.Data
 					IComparable left;
 					IComparable right;
 
+					if (m_dataSorts[i].Direction == DataSort.SORT_DIRECTION.NONE)
+						continue;
+
 					left = m_dataSorts[i].GetCompareValue(x);
 					right = m_dataSorts[i].GetCompareValue(y);
 

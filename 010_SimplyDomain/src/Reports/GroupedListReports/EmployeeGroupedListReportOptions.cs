@@ -1,5 +1,6 @@
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
+using Simply.Domain.Data;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.ListReports;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

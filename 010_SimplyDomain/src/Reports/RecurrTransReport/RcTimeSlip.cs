@@ -1,5 +1,6 @@
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
+using Simply.Domain.Utility;
 
 namespace Simply.Domain.Reports.RecurrTransReport
 {

@@ -13,6 +13,7 @@ using Simply.Framework.Domain.Reports;
 using ReportSummary = Sage.Simply.DataViewerFramework.Domain.DataSummary.ReportSummary;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.TimeBilling;
+using Simply.Domain.Data;
 
 namespace Simply.Domain.Reports.TimeBilling
 {

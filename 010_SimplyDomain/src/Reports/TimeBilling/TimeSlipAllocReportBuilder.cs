@@ -4,6 +4,7 @@ using Sage.Simply.DataViewerFramework;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities.Reports;
 using Sage.Simply.DataViewerFramework.Data;
+using Sage.Simply.DataTypes;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;

@@ -7,6 +7,7 @@ using Sage.Simply.DataViewerFramework.Domain.DataSummary;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.Support;
+using Simply.Domain.Data;
 
 namespace Simply.Domain.Reports.TimeBilling
 {
