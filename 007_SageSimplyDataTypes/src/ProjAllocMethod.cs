@@ -21,6 +21,7 @@ namespace Sage.Simply.DataTypes
 		WORKSHEETS_ACCT_PROJ_ALLOC_BY_AMT	=	DISTAMT,
 		EXCHANGE_RATE	=	DISTAMT,	//amounts entered (home amounts follow the exchange rate)
 		PERCENTAGE	=	DISTPER,
-		Percent	=	DISTPER
+		Percent	=	DISTPER,
+		Emp	=	DISTHRS		//The reports' name: payroll distributed by the employees' hours
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using Sage.Simply.InteropToLegacy;
 using Sage.Simply.DataTypes;
+using Sage.Simply.Common;
 #region Using Directives
 
 using Simply.Domain.Utility;
@@ -23,6 +24,14 @@ namespace Simply.Domain.Reports.Support
         int m_transType;
         string m_source;
         int m_bankAcctId;
+
+        /// <summary>
+        /// A drill to an entry of no bank account and no transaction type.
+        /// </summary>
+        public DrillDownToJournal(MODULES module, JOURNALTYPES jourType, int id, DateTime? journalDate, int journalNum, string source)
+            : this(module, jourType, id, journalDate, journalNum, source, 0, 0)
+        {
+        }
 
         /// <summary>
         /// Parameter order is (..., source, bankAcctId, jourTransType); callers must pass the last
