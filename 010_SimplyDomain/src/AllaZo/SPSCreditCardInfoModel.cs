@@ -39,7 +39,7 @@ namespace Simply.Domain.AllaZo
         private string m_expirationDateYY = string.Empty;
         private string m_verificationNumber = string.Empty;
         private string m_whatIsThisHelpLink = string.Empty;
-        private Money m_amount = null;
+        private Money m_amount;
 
         private string m_authorizationCode = string.Empty;
         private string m_referenceNum = string.Empty;

@@ -10,6 +10,7 @@ using Simply.Domain.Utility;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.InteropToLegacy;
 using System.Globalization;
+using SPSTransType = Sage.DALRONO.RALNONO.AllaZo.SPSTransactionType;
 
 namespace Simply.Domain.AllaZo
 {

@@ -3,7 +3,7 @@ using System.Text;
 using System.ComponentModel;
 using Simply.Domain.Utility;
 using ACS = Sage.DALRONO.RALNONO.AllaZo;
-using SimplyException = Simply.Domain.Utility.SimplyException;
+using SimplyException = Sage.Simply.Domain.Entities.SimplyException;
 using SimMessage = Simply.Domain.Utility.SimplyMessage;
 
 namespace Simply.Domain.AllaZo
