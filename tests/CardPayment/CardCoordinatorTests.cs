@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.AllaZo;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.InteropToLegacy;
