@@ -18,6 +18,17 @@ namespace Sage.Simply.DataTypes
 		COMP  = 9,
 		PRICELIST = 10,
 		DSLIP = 11,
-		INVLOCLIST = 12
+		INVLOCLIST = 12,
+
+		SALES = CEN,
+		MOD_SALESTAX = CEN,
+		MODULE_PURCHASE = VEN,
+		ACS_MODULE_INVENTORY = INVENT,
+		ACS_MODULE_RECEIVABLES = CEN,
+		ACS_MODULE_PAYABLES = VEN,
+		// the sales, purchases and point-of-sale sides of the inventory journals
+		M_SALES = CEN,
+		M_PURCHASES = VEN,
+		M_POS = 13
 	}
 }
