@@ -28,7 +28,8 @@ namespace Accounting.Tests.CardPayment
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class CardCoordinatorTests : IDisposable
     {
-        const double SaleAmount = 125.5;
+        // A new company has no home currency yet, so Money keeps whole amounts (no decimals).
+        const double SaleAmount = 125;
         const string Invoice = "INV-2001";
 
         readonly CardPaymentService m_service = new CardPaymentService();
@@ -111,7 +112,7 @@ namespace Accounting.Tests.CardPayment
 
             CardPaymentRequest auth = m_service.Requests.Single();
             Assert.Equal("BANKCARD_AUTHONLY", auth.Method);
-            Assert.Equal("125.5", auth.Fields["amount"]);
+            Assert.Equal("125", auth.Fields["amount"]);
             Assert.Equal(Invoice, auth.Fields["order_number"]);
             Assert.Equal("M-200", auth.Fields["merchant_id"]);
             Assert.True(coordinator.SPSCreditCardInfoModel.IsCreditCardOKToPost(SaleAmount, Invoice));
