@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.AllaZo;
 using Sage.Simply.DataAccess;
@@ -35,6 +36,7 @@ namespace Accounting.Tests.CardPayment
         readonly CardPaymentService m_service = new CardPaymentService();
         readonly CompanyFolder m_company = CompanyFolder.Create();
         readonly RecordingAlert m_alert = new RecordingAlert();
+        readonly IAlert m_previousAlert;
 
         public CardCoordinatorTests()
         {
@@ -56,6 +58,7 @@ namespace Accounting.Tests.CardPayment
             // The host program has the company open too; it records the card transaction of a posted sale.
             Assert.True(SADatabaseAccess.OpenDatabase(m_company.SajPath, 0, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, host, "", port));
             SimplySystem.Instance.SetDALSingletons();
+            m_previousAlert = SimplySystem.Instance.AlertInstance;
             SimplySystem.Instance.AlertInstance = m_alert;
             Company.Instance.MerchantId = "M-200";
             Company.Instance.MerchantKey = "KEY-200";
@@ -66,6 +69,8 @@ namespace Accounting.Tests.CardPayment
             try
             {
                 Company.Instance.PurgeSetting();
+                // The other tests run without an alert window (its setter takes no null).
+                typeof(SimplySystem).GetField("m_alertInstance", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(SimplySystem.Instance, m_previousAlert);
                 SADatabaseAccess.CloseDatabase();
                 ConnectionManager.Instance.Disconnect();
                 ConnectionManager.ClearSingleton();

@@ -1,12 +1,16 @@
 using System;
 using System.Configuration;
 using System.Linq;
+using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.AllaZo;
 using Stubs.CardPayment;
 using Xunit;
 
 namespace Accounting.Tests.CardPayment
 {
+    // The proxies' address is one process-wide setting, which CardCoordinatorTests points at its own
+    // stand-in: the two classes share a collection so they never run at the same time.
+    [Collection(ConnectionManagerServiceCollection.Name)]
     public class CardPaymentTests : IDisposable
     {
         readonly CardPaymentService m_service = new CardPaymentService();
