@@ -37,7 +37,16 @@ namespace Sage.Simply.Common
         VYDAPARJINVCREDPAID = VYD_PAYMENT,
         VYDTYPE_PAID = VYD_PAYMENT,
         VYDIS = VYD_DISCOUNT,
-        PostDiscount = VYD_DISCOUNT
+        PostDiscount = VYD_DISCOUNT,
+        // the kinds of transaction header TransactionUtil.IsValidTransHeader accepts: the invoice
+        // and the sales order are the types above; the others have no number in the tree, so they
+        // take their own after them
+        INVOICES = VYD_INVOICE,
+        SALESORD = CTYP_SALEORDER,
+        PURCHASE = 10,
+        PURCHORD = 11,
+        INVTQUOTES = 12,
+        PURCHQUOTES = 13
     }
 
     #endregion
