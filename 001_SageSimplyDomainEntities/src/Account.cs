@@ -230,6 +230,24 @@ namespace Sage.Simply.Domain.Entities
             set { if (UseOnLineBanking != value) { PrePropertySet("UseOnLineBanking", UseOnLineBanking, value); try { MyDHO.UseOnLineBanking = value; } finally { PostPropertySet("UseOnLineBanking", value); } } }
         }
 
+        /// <summary>
+        /// The bank account number online banking matches a statement's ACCTID against (sBankAcct).
+        /// </summary>
+        public virtual BankAccount BankAcctNumber
+        {
+            get { return new BankAccount(MyDHO.BankAcctNumber); }
+            set { if (MyDHO.BankAcctNumber != value.BankAccountNumber) { PrePropertySet("BankAcctNumber", MyDHO.BankAcctNumber, value.BankAccountNumber); try { MyDHO.BankAcctNumber = value.BankAccountNumber; } finally { PostPropertySet("BankAcctNumber", value.BankAccountNumber); } } }
+        }
+
+        /// <summary>
+        /// The bank's transit number online banking matches a statement's BANKID against.
+        /// </summary>
+        public virtual BankID BankTransitNumber
+        {
+            get { return new BankID(MyDHO.BankTransitNumber); }
+            set { if (MyDHO.BankTransitNumber != value.BankTransitNumber) { PrePropertySet("BankTransitNumber", MyDHO.BankTransitNumber, value.BankTransitNumber); try { MyDHO.BankTransitNumber = value.BankTransitNumber; } finally { PostPropertySet("BankTransitNumber", value.BankTransitNumber); } } }
+        }
+
         public virtual bool Used
         {
             get { return MyDHO.Used; }
@@ -286,6 +304,14 @@ namespace Sage.Simply.Domain.Entities
         }
 
         /// <summary>
+        /// Reads the account with the given number; false if there is none.
+        /// </summary>
+        public bool Load(IAcctNum acctNum)
+        {
+            return ReadAccountByAcctNum(acctNum);
+        }
+
+        /// <summary>
         /// Reads the account with the given number (the lId unique key); false if there is none.
         /// </summary>
         public bool ReadAccountByAcctNum(IAcctNum acctNum)
@@ -331,6 +357,14 @@ namespace Sage.Simply.Domain.Entities
         public string GetAcctNumAndDesc()
         {
             return GetAcctNumAndDesc(CompOther.Instance.AcctInTrn);
+        }
+
+        /// <summary>
+        /// The account as reports name it: its number (when reports show account numbers) and description.
+        /// </summary>
+        public string DisplayStringInReport
+        {
+            get { return GetAcctNumAndDesc(CompOther.Instance.AcctInRpt); }
         }
 
         #endregion

@@ -70,28 +70,37 @@ namespace Sage.Simply.Common
 	}
 
 	/// <summary>
-	/// The transaction type of an imported online-banking (OFX) statement line. Each name its callers use is its own value.
+	/// The transaction type of an imported online-banking (OFX) statement line, as the downloaded lines
+	/// store it (nTrnType): the host's statement detail type codes (010 Support TRNTYPE), in the same order.
 	/// </summary>
 	public enum OFXTRNTYPE_CLASS
 	{
-		OFXTRNTYPE_ATM = 0,
-		OFXTRNTYPE_CASH = 1,
-		OFXTRNTYPE_CHECK = 2,
-		OFXTRNTYPE_CHEQUE = 3,
-		OFXTRNTYPE_CREDIT = 4,
-		OFXTRNTYPE_DEBIT = 5,
+		OFXTRNTYPE_CREDIT = 0,
+		OFXTRNTYPE_DEBIT = 1,
+		OFXTRNTYPE_INT = 2,
+		OFXTRNTYPE_DIV = 3,
+		OFXTRNTYPE_FEE = 4,
+		OFXTRNTYPE_SRVCHG = 5,
 		OFXTRNTYPE_DEP = 6,
-		OFXTRNTYPE_DIRECTDEBIT = 7,
-		OFXTRNTYPE_DIRECTDEP = 8,
-		OFXTRNTYPE_DIV = 9,
-		OFXTRNTYPE_FEE = 10,
-		OFXTRNTYPE_INT = 11,
-		OFXTRNTYPE_OTHER = 12,
-		OFXTRNTYPE_PAYMENT = 13,
-		OFXTRNTYPE_POS = 14,
+		OFXTRNTYPE_ATM = 7,
+		OFXTRNTYPE_POS = 8,
+		OFXTRNTYPE_XFER = 9,
+		OFXTRNTYPE_CHECK = 10,
+		OFXTRNTYPE_PAYMENT = 11,
+		OFXTRNTYPE_CASH = 12,
+		OFXTRNTYPE_DIRECTDEP = 13,
+		OFXTRNTYPE_DIRECTDEBIT = 14,
 		OFXTRNTYPE_REPEATPMT = 15,
-		OFXTRNTYPE_SRVCHG = 16,
-		OFXTRNTYPE_XFER = 17,
+		OFXTRNTYPE_OTHER = 16,
+		OFXTRNTYPE_CHEQUE = 17,
+	}
+
+	/// <summary>
+	/// The transaction type code of a statement line before its type is read (OfxTransaction.TrnType).
+	/// </summary>
+	public static class OFXTRNTYPE
+	{
+		public const short NONE = -1;
 	}
 
 	/// <summary>

@@ -220,7 +220,7 @@ namespace Simply.Domain.Support {
 		}
 		public Account Account {
 			get {
-				Account a = null;
+				Account a = new Account();
                 if (AcctNum > 0)
                 {
                     a.Load(new Sage.Simply.Domain.Entities.AcctNum(AcctNum));
