@@ -277,11 +277,11 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 		}
 
 		/// <summary>
-		/// Reads every item the list's filter selects, with its value.
+		/// Reads every item, with its value (no filter: the lists' own default filter matches nothing).
 		/// </summary>
 		public void LoadAll()
 		{
-			LoadAll(m_filter);
+			LoadAll((EntityFilter)null);
 		}
 
 		/// <summary>Reads the items the filter selects (as LoadAll).</summary>
