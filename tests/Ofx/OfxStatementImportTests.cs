@@ -188,6 +188,11 @@ namespace Accounting.Tests.Ofx
                 try
                 {
                     SimplySystem.Instance.SetDALSingletons();
+                    // No host program: lists and settings are read from the database (as the SDK does).
+                    ListRecMgr.SetLoadFromDatabaseFlag(true);
+                    CompanySetting.SetLoadFromDatabaseFlag(true);
+                    CompanySettingCollection.SetLoadFromDatabaseFlag(true);
+                    CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
                     SimplySystem.Instance.AlertInstance = alert;
                     short group = 1;
                     foreach (int start in new[] { 10000000, 20000000, 30000000, 40000000, 50000000 })
@@ -213,6 +218,11 @@ namespace Accounting.Tests.Ofx
                 }
                 finally
                 {
+                    // The lists and settings read for this company go with it.
+                    SimplySystem.Instance.FireCompanyClosedEvent();
+                    ListRecMgr.SetLoadFromDatabaseFlag(false);
+                    CompanySetting.SetLoadFromDatabaseFlag(false);
+                    CompanySettingCollection.SetLoadFromDatabaseFlag(false);
                     if (before != null)
                         SimplySystem.Instance.AlertInstance = before;
                     ConnectionManager.Instance.Disconnect();
