@@ -605,6 +605,14 @@ namespace Sage.Simply.Domain.Entities
             return CompOther.Instance.UseMultiCurr && IsAccountUsed() && !Currency.IsHome && IsBankCashClassType();
         }
 
+        /// <summary>
+        /// The account as reports name it: its number (when reports show account numbers) and description.
+        /// </summary>
+        public string DisplayStringInReport
+        {
+            get { return GetAcctNumAndDesc(CompOther.Instance.AcctInRpt); }
+        }
+
         #endregion
     }
 }
