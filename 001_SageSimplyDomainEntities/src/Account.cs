@@ -248,6 +248,42 @@ namespace Sage.Simply.Domain.Entities
             set { if (WageExp != value) { PrePropertySet("WageExp", WageExp, value); try { MyDHO.WageExp = value; } finally { PostPropertySet("WageExp", value); } } }
         }
 
+        public virtual short BankSelect
+        {
+            get { return MyDHO.BankSelect; }
+            set { if (BankSelect != value) { PrePropertySet("BankSelect", BankSelect, value); try { MyDHO.BankSelect = value; } finally { PostPropertySet("BankSelect", value); } } }
+        }
+
+        /// <summary>
+        /// The bank account number (online banking); stored as its text.
+        /// </summary>
+        public virtual BankAccount BankAcctNumber
+        {
+            get { return new BankAccount(MyDHO.BankAcctNumber); }
+            set { if (MyDHO.BankAcctNumber != value.BankAccountNumber) { PrePropertySet("BankAcctNumber", MyDHO.BankAcctNumber, value.BankAccountNumber); try { MyDHO.BankAcctNumber = value.BankAccountNumber; } finally { PostPropertySet("BankAcctNumber", value.BankAccountNumber); } } }
+        }
+
+        public virtual bool DoBudget
+        {
+            get { return MyDHO.DoBudget; }
+            set { if (DoBudget != value) { PrePropertySet("DoBudget", DoBudget, value); try { MyDHO.DoBudget = value; } finally { PostPropertySet("DoBudget", value); } } }
+        }
+
+        public virtual int CompId
+        {
+            get { return MyDHO.CompId; }
+            set { if (CompId != value) { PrePropertySet("CompId", CompId, value); try { MyDHO.CompId = value; } finally { PostPropertySet("CompId", value); } } }
+        }
+
+        /// <summary>
+        /// The account's notes.
+        /// </summary>
+        public virtual string AcctNotes
+        {
+            get { return MyDHO.AcctNotes; }
+            set { if (AcctNotes != value) { PrePropertySet("AcctNotes", AcctNotes, value); try { MyDHO.AcctNotes = value; } finally { PostPropertySet("AcctNotes", value); } } }
+        }
+
         #endregion
 
         #region Methods
@@ -275,6 +311,14 @@ namespace Sage.Simply.Domain.Entities
                 PostPropertySet("", null);
             }
             return success;
+        }
+
+        /// <summary>
+        /// Reads the account with the given number; false if there is none.
+        /// </summary>
+        public bool Load(IAcctNum acctNum)
+        {
+            return ReadAccountByAcctNum(acctNum);
         }
 
         protected override Entity NewBasedOnCurrent()
@@ -331,6 +375,14 @@ namespace Sage.Simply.Domain.Entities
         public string GetAcctNumAndDesc()
         {
             return GetAcctNumAndDesc(CompOther.Instance.AcctInTrn);
+        }
+
+        /// <summary>
+        /// The group (asset, liability, ...) the account's number falls in.
+        /// </summary>
+        public AccountGroup GetAccountGroup()
+        {
+            return AccountRanges.Instance.GetAccountGroup(AcctNum);
         }
 
         #endregion

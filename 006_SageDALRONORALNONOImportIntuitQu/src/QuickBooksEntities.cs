@@ -192,5 +192,12 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
 		/// Unpaid AR Invoice
 		/// </summary>
 		UnpaidARInvoices = 43,
+
+		// lists the conversion names that the reader has no table of
+		Currency = 44,
+		GeneralLedger = 45,
+		APARAccount = 46,
+		TaxAuthority = 47,
+		ExchangeRate = 48,
 	}
 }

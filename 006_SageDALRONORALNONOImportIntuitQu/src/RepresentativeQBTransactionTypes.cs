@@ -33,5 +33,14 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks {
 		VendChrg = 25,
 		VendCard = 26,
 		CustCard = 27,
+		// kinds the conversion names that the reader gives no records of
+		DebitCard = 28,
+		InventoryReceipt = 29,
+		RefundAR = 30,
+		LTDebtPayment = 31,
+		ExchangeGainLoss = 32,
+		CreditCardPayment = 33,
+		CheckRefund = 34,
+		BillPayment = 35,
 	}
 }

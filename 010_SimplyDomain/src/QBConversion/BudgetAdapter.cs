@@ -46,7 +46,7 @@ namespace Simply.Domain.QBConversion
         if (m_dependencies == null)
         {
           m_dependencies = new List<QuickBooksEntities>();
-          m_dependencies.Add(QuickBooksEntities.Accounts);
+          m_dependencies.Add(QuickBooksEntities.ChartOfAccount);
 
         }
 

@@ -8,6 +8,7 @@ using Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using QuickBooks = Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks;
+using Sage.Simply.Domain.DataTypes;
 
 namespace Simply.Domain.QBConversion
 {
@@ -75,7 +76,7 @@ namespace Simply.Domain.QBConversion
                 if (m_dependencies == null) 
                 {	
                     m_dependencies = new List<QuickBooksEntities>();
-                    m_dependencies.Add(QuickBooksEntities.NET_QBConv_ChartAccount) ;	
+                    m_dependencies.Add(QuickBooksEntities.ChartOfAccount) ;	
                 }	
                 return m_dependencies; 
             }

@@ -92,7 +92,7 @@ namespace Simply.Domain.QBConversion
 				if (m_dependencies == null)
 				{
 					m_dependencies = new List<QuickBooksEntities>();
-					m_dependencies.Add(QuickBooksEntities.Account);
+					m_dependencies.Add(QuickBooksEntities.ChartOfAccount);
 
 					// dependendent on the payroll items - in order to determine payroll accounts
 					m_dependencies.Add(QuickBooksEntities.PayrollItem);

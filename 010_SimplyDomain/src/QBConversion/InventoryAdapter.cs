@@ -72,7 +72,7 @@ namespace Simply.Domain.QBConversion
 				if (base.m_dependencies == null)
 				{
 					base.m_dependencies = new List<QuickBooksEntities>();
-					base.m_dependencies.Add(QuickBooksEntities.Preferences);
+					base.m_dependencies.Add(QuickBooksEntities.Settings);
 					base.m_dependencies.Add(QuickBooksEntities.GeneralLedger);
 				}
 				return base.m_dependencies;

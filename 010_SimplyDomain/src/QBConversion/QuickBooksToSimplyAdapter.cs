@@ -169,7 +169,7 @@ namespace Simply.Domain.QBConversion
             m_iifAdapter.Read();
             // Starts the chain with the Account entity; each Complete callback in
             // adapter_CachingProgressWrapper starts the next entity.
-            QuickBooksEntityAdapter adapter = m_qbAdapter.GetEntityAdapter(QuickBooksEntities.Account);
+            QuickBooksEntityAdapter adapter = m_qbAdapter.GetEntityAdapter(QuickBooksEntities.ChartOfAccount);
             if (!adapter.IsCaching)
             {
                 adapter.CachingProgress += new CachingProgressHandler(adapter_CachingProgressWrapper);

@@ -720,7 +720,7 @@ namespace Simply.Domain.QBConversion
                 (string.Compare(transType, RepresentativeQBTransactionTypes.CreditCardPayment.ToString(), true) == 0) ||
                 (string.Compare(transType, RepresentativeQBTransactionTypes.CheckRefund.ToString(), true) == 0) ||
                 (string.Compare(transType, RepresentativeQBTransactionTypes.BillPayment.ToString(), true) == 0) ||
-                (string.Compare(transType, RepresentativeQBTransactionTypes.Payroll.ToString(), true) == 0);
+                (string.Compare(transType, RepresentativeQBTransactionTypes.Paycheck.ToString(), true) == 0);
         }
 
         /// <summary>

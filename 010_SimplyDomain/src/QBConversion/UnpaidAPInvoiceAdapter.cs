@@ -294,7 +294,7 @@ namespace Simply.Domain.QBConversion
                         //, we need to divide the balance by two, for these transactions.
                         if ((currentLinesRow.Amount > 0)
                             && (String.Compare(currentLinesRow.TransactionType
-                                , RepresentativeQBTransactionTypes.ItemReceipt.ToString(), true) == 0))
+                                , RepresentativeQBTransactionTypes.ItemRcpt.ToString(), true) == 0))
                         {
                             // Item receipts with a positive amount are counted twice in the link
                             // table, so both tax totals are halved. Example: linked totals of 40
@@ -336,11 +336,11 @@ namespace Simply.Domain.QBConversion
                             if (exchRate != 0.0)
                             {
                                 if ((String.Compare(currentLinesRow.TransactionType,
-                                            RepresentativeQBTransactionTypes.BillPaymentCheck.ToString(), true) == 0)
+                                            RepresentativeQBTransactionTypes.VendPymt.ToString(), true) == 0)
                                     || (String.Compare(currentLinesRow.TransactionType,
-                                            RepresentativeQBTransactionTypes.ReceivePayment.ToString(), true) == 0)
+                                            RepresentativeQBTransactionTypes.CustPymt.ToString(), true) == 0)
                                     || ((String.Compare(currentLinesRow.TransactionType,
-                                            RepresentativeQBTransactionTypes.ItemReceipt.ToString(), true) == 0)
+                                            RepresentativeQBTransactionTypes.ItemRcpt.ToString(), true) == 0)
                                         && ((docAmount * taxAmount) < 0.0)))
                                     docAmount = MiscDll.DiscardDecs(docAmount + ((taxAmount * exchRate) + taxDocAmount),
                                         Currencies.Instance.GetHomeCurrencyDec());
@@ -674,7 +674,7 @@ namespace Simply.Domain.QBConversion
                         {
                             #region Get most Recent Due Date.
                             if ((String.Compare(transLine.TransactionType,
-                                RepresentativeQBTransactionTypes.Bill.ToString(), true) == 0)
+                                RepresentativeQBTransactionTypes.VendBill.ToString(), true) == 0)
                                 || (String.Compare(transLine.TransactionType,
                                     RepresentativeQBTransactionTypes.DebitCard.ToString(), true) == 0))
                             {
@@ -886,7 +886,7 @@ namespace Simply.Domain.QBConversion
                     //Because of the nature of the QuickBooks data, deposits in the tranLinks
                     //tables have multiple occurances, we have to compensate for this.
                     if (String.Compare(tranLinkRow.TransactionType,
-                    RepresentativeQBTransactionTypes.BillPaymentCheck.ToString(), true) == 0)
+                    RepresentativeQBTransactionTypes.VendPymt.ToString(), true) == 0)
                     {
                         depositPaid = depositPaid + (double)tranLinkRow.Amount;
                     }
@@ -903,7 +903,7 @@ namespace Simply.Domain.QBConversion
                         RepresentativeQBTransactionTypes.DebitCard.ToString(), true) != 0)
                             && (tranLinkRow.DocumentFrom == tranLinkRow.DocumentTo))
                         || ((String.Compare(tranLinkRow.TransactionType,
-                        RepresentativeQBTransactionTypes.ItemReceipt.ToString(), true) == 0) 
+                        RepresentativeQBTransactionTypes.ItemRcpt.ToString(), true) == 0) 
                             && (!IsTransLinePayType(transLine))))
                     {
                         // Linked amounts matching these type and document conditions are taken at
@@ -929,10 +929,10 @@ namespace Simply.Domain.QBConversion
                 || String.Compare(transLine.TransactionType,
                             RepresentativeQBTransactionTypes.ExchangeGainLoss.ToString(), true) == 0
                 || ((String.Compare(transLine.TransactionType,
-                            RepresentativeQBTransactionTypes.ItemReceipt.ToString(), true) == 0)
+                            RepresentativeQBTransactionTypes.ItemRcpt.ToString(), true) == 0)
                     && (transLine.Amount > 0))
                 || ((String.Compare(transLine.TransactionType,
-                            RepresentativeQBTransactionTypes.BillPaymentCheck.ToString(), true) == 0)
+                            RepresentativeQBTransactionTypes.VendPymt.ToString(), true) == 0)
                     && (transLine.Amount > 0)))
             {
                 return true;
@@ -1020,7 +1020,7 @@ namespace Simply.Domain.QBConversion
             {
                 // Without a terms record, only bills and debit cards get net days, taken from the
                 // due date.
-                if ((String.Compare(transType, RepresentativeQBTransactionTypes.Bill.ToString(), true) == 0)
+                if ((String.Compare(transType, RepresentativeQBTransactionTypes.VendBill.ToString(), true) == 0)
                     || (String.Compare(transType,
                             RepresentativeQBTransactionTypes.DebitCard.ToString(), true) == 0))
                     vendorTrans.NetDay = netDays;

@@ -101,9 +101,9 @@ namespace Simply.Domain.QBConversion
 				if (m_dependencies == null)
 				{
 					m_dependencies = new List<QuickBooksEntities>();
-					m_dependencies.Add(QuickBooksEntities.Terms); // Payment Terms table: for AR
-					m_dependencies.Add(QuickBooksEntities.Account); // For knowing Account type
-					m_dependencies.Add(QuickBooksEntities.Customer); // For updating AR account
+					m_dependencies.Add(QuickBooksEntities.PaymentTerms); // Payment Terms table: for AR
+					m_dependencies.Add(QuickBooksEntities.ChartOfAccount); // For knowing Account type
+					m_dependencies.Add(QuickBooksEntities.CustomerJob); // For updating AR account
 				}
 
 				return m_dependencies;
@@ -262,7 +262,7 @@ namespace Simply.Domain.QBConversion
 							// Checking by amount or transType are not enough to identify a memo.
 							// We need to use the combination of both
 							if (tranLinesRow.Amount < 0 &&
-								string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.Memo.ToString(), true) == 0)
+								string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustCred.ToString(), true) == 0)
 							{
 								// Halved here too so a memo's linked amounts do not cancel against
 								// the same amounts on the linked document.
@@ -295,9 +295,9 @@ namespace Simply.Domain.QBConversion
 									// Payments, refunds and memos where home amount times other
 									// paid is positive have the linked amounts taken off; other
 									// types have them added.
-									if ((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.Payment.ToString(), true) == 0) ||
+									if ((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustPymt.ToString(), true) == 0) ||
 										(string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.RefundAR.ToString(), true) == 0) ||
-										((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.Memo.ToString(), true) == 0) && ((customerHomeAmt * otherPaid) > 0)))
+										((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustCred.ToString(), true) == 0) && ((customerHomeAmt * otherPaid) > 0)))
 									{
 										customerHomeAmt = MiscDll.DiscardDecs(customerHomeAmt - ((otherPaid * exchangeRate) + depositPaid), Currencies.Instance.GetHomeCurrencyDec());
 									}
@@ -578,8 +578,8 @@ namespace Simply.Domain.QBConversion
 							else
 							{
 								// Check DocTerms for DueDate
-								if ((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.StatementCharge.ToString(), true) == 0)
-									|| (string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) == 0))
+								if ((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustChrg.ToString(), true) == 0)
+									|| (string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) == 0))
 								{
 									// The first due date found on a later line wins; later lines
 									// do not overwrite it.
@@ -614,9 +614,9 @@ namespace Simply.Domain.QBConversion
 								{
 									// Skip lines whose sign is opposite to the document, except discount lines
 									if ((string.Compare(tranLinesRow.ItemType, "Discount", true) != 0)
-										&& ((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.StatementCharge.ToString(), true) == 0
+										&& ((string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustChrg.ToString(), true) == 0
 										&& tranLinesRow.NetAmount > 0)
-										|| (string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) == 0
+										|| (string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) == 0
 										&& tranLinesRow.NetAmount < 0)))
 									{
 										continue;
@@ -639,7 +639,7 @@ namespace Simply.Domain.QBConversion
 									{
 										GetNetAmount(tranLinesRow, tranLinksDataTable, ref depositPaid, ref otherPaid);
 										exchRateSet = true;
-										if (string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) == 0)
+										if (string.Compare(tranLinesRow.TransactionType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) == 0)
 										{
 											// set such that it does not cancel itself out
 											depositPaid = depositPaid / 2;
@@ -713,7 +713,7 @@ namespace Simply.Domain.QBConversion
 				if (exchangeRate != 0)
 				{
 					if ((string.Compare(currentDocsRow.TransactionType, RepresentativeQBTransactionTypes.CashSale.ToString(), true) == 0)
-						|| (string.Compare(currentDocsRow.TransactionType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) == 0))
+						|| (string.Compare(currentDocsRow.TransactionType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) == 0))
 					{
 						// Invoices and cash sales subtract the payments converted at the first
 						// rate; other types add them, because their amounts carry the opposite
@@ -809,13 +809,13 @@ namespace Simply.Domain.QBConversion
 
 					// A Payment link adds its full amount to depositPaid; every other link adds to
 					// otherPaid.
-					if (string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.Payment.ToString(), true) == 0)
+					if (string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.CustPymt.ToString(), true) == 0)
 					{ depositPaid = (depositPaid + (double)tranLink.Amount); }
-					else if (((string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) == 0) &&
+					else if (((string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) == 0) &&
 						(tranLink.DocumentFrom != tranLink.DocumentTo)) || // Apply payment sign is positive
-						((string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) != 0) &&
+						((string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) != 0) &&
 						(tranLink.DocumentFrom == tranLink.DocumentTo)) || // In the reverse direction the sign is negative
-						((string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.Memo.ToString(), true) == 0) && // Credit memo sign
+						((string.Compare(tranLink.TransactionType, RepresentativeQBTransactionTypes.CustCred.ToString(), true) == 0) && // Credit memo sign
 						!IsTransLinePayType(transLine))) // don't move two credit memo records 07/19/06
 					{ otherPaid = (otherPaid + (double)tranLink.Amount / 2); }
 					else { otherPaid = (otherPaid + (double)tranLink.Amount); }
@@ -834,12 +834,12 @@ namespace Simply.Domain.QBConversion
 		/// <returns>value indicating success</returns>
 		private bool IsTransLinePayType(UnpaidARInvoicesDataSet.TranLinesRow transLine)
 		{
-			if ((((string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) == 0) ||
+			if ((((string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) == 0) ||
 				(string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.CashSale.ToString(), true) == 0) ||
 				(string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.RefundAR.ToString(), true) == 0)) ||
-				((string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.Memo.ToString(), true) == 0) &&
+				((string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.CustCred.ToString(), true) == 0) &&
 				(transLine.Amount < 0)) || // Credit memo positive sign in table
-				((string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.Payment.ToString(), true) == 0) &&
+				((string.Compare(transLine.TransactionType, RepresentativeQBTransactionTypes.CustPymt.ToString(), true) == 0) &&
 				(transLine.Amount < 0))))
 			{ return true; }
 
@@ -950,8 +950,8 @@ namespace Simply.Domain.QBConversion
 					customerTrans.DiscPercent = discPct;
 				}
 			}
-			else if ((string.Compare(transType, RepresentativeQBTransactionTypes.StatementCharge.ToString(), true) == 0)
-			|| (string.Compare(transType, RepresentativeQBTransactionTypes.Invoice.ToString(), true) == 0))
+			else if ((string.Compare(transType, RepresentativeQBTransactionTypes.CustChrg.ToString(), true) == 0)
+			|| (string.Compare(transType, RepresentativeQBTransactionTypes.CustInvc.ToString(), true) == 0))
 			{
 				customerTrans.NetDay = netDay;
 			}

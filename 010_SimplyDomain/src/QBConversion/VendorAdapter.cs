@@ -97,7 +97,7 @@ namespace Simply.Domain.QBConversion
                 if (m_dependencies == null)
                 {
                     m_dependencies = new List<QuickBooksEntities>();
-                    m_dependencies.Add(QuickBooksEntities.Terms);
+                    m_dependencies.Add(QuickBooksEntities.PaymentTerms);
                     m_dependencies.Add(QuickBooksEntities.VendorType);
                     m_dependencies.Add(QuickBooksEntities.Currency);                    
                 }
@@ -415,7 +415,7 @@ namespace Simply.Domain.QBConversion
             vendor.WebSite = "";
             vendor.Contact = StringUtilities.Head(currentRow.Contact.Trim(), 30).Trim();
 
-            CurrencyDataSet.CurrencyRow currencyRow = GetCurrencyFromKey(currentRow.Currency);
+            CurrencyInfo currencyRow = GetCurrencyFromKey(currentRow.Currency);
             // The currency row is used without a null check, so every vendor's currency key must
             // exist in the imported currencies.
             vendor.CurrencyID = currencyRow.ID;
