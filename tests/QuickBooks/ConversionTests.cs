@@ -26,6 +26,9 @@ namespace Accounting.Tests.QuickBooks
             "!TERMS\tNAME\tDUEDAYS\tDISCPER\tDISCDAYS\tTERMSTYPE\n" +
             "TERMS\tNet 30\t30\t2%\t10\t0\n" +
             "!VTYPE\tNAME\n" + "VTYPE\tSupplies\n" +
+            "!CUST\tNAME\tBADDR1\tBADDR2\tBADDR3\tPHONE1\tLIMIT\tTERMS\tJOBSTATUS\n" +
+            "CUST\tAcme Ltd\tAcme Ltd\t12 Elm St\tVictoria BC V8V 1A1\t250-555-0100\t2500\tNet 30\t\n" +
+            "CUST\tAcme Ltd:Office Fit-out\t\t\t\t\t\t\tClosed\n" +
             "!VEND\tNAME\tADDR1\tADDR2\tADDR3\tPHONE1\tTAXID\tTERMS\tVTYPE\tHIDDEN\n" +
             "VEND\tPaper Supply Co\tPaper Supply Co\t5 Mill Rd\tVancouver BC V6B 1A1\t604-555-0199\t123456789\tNet 30\tSupplies\tN\n" +
             "VEND\tToner Direct\tToner Direct\t9 Dock St\t\t\t\t\t\tY\n";
@@ -64,17 +67,18 @@ namespace Accounting.Tests.QuickBooks
         }
 
         [Fact]
-        public void VendorsOfTheExportBecomeVendorsOfTheNewCompany()
+        public void VendorsAndCustomersOfTheExportBecomeRecordsOfTheNewCompany()
         {
             string file = Path.Combine(m_folder, "company.iif");
             File.WriteAllText(file, Export);
             var qb = new QuickBooksAdapter(file);
-            DataSet vendors, types, terms;
+            DataSet vendors, types, terms, customers;
             try
             {
                 vendors = qb.GetEntityAdapter(QuickBooksEntities.Vendor).RetrieveRecords(true);
                 types = qb.GetEntityAdapter(QuickBooksEntities.VendorType).RetrieveRecords(true);
                 terms = qb.GetEntityAdapter(QuickBooksEntities.PaymentTerms).RetrieveRecords(true);
+                customers = qb.GetEntityAdapter(QuickBooksEntities.CustomerJob).RetrieveRecords(true);
             }
             finally
             {
@@ -103,6 +107,13 @@ namespace Accounting.Tests.QuickBooks
                         .Select(c => Convert.ToString(Scalar(port, "SELECT " + c + " FROM tVendor WHERE sName = ?", "Paper Supply Co"))));
                     Assert.Equal("5 Mill Rd|Vancouver|BC|V6B 1A1|(604) 555-0199|123456789|30|10|2|0", paper);
                     Assert.Equal("1", Convert.ToString(Scalar(port, "SELECT bInactive FROM tVendor WHERE sName = ?", "Toner Direct")));
+                    new Simply.Domain.QBConversion.CustomerJobAdapter().ImportRecords(customers, null, terms.Tables[0]);
+                    // a job becomes a customer of its own under its full name, cut to the name's length
+                    Assert.Equal(2L, Convert.ToInt64(Scalar(port, "SELECT COUNT(*) FROM tCustomr")));
+                    string acme = string.Join("|", new[] { "sStreet2", "sCity", "sProvState", "sPostalZip", "dCrLimit", "nNetDay" }
+                        .Select(c => Convert.ToString(Scalar(port, "SELECT " + c + " FROM tCustomr WHERE sName = ?", "Acme Ltd"))));
+                    Assert.Equal("12 Elm St|Victoria|BC|V8V 1A1|2500|30", acme);
+                    Assert.Equal(1L, Convert.ToInt64(Scalar(port, "SELECT COUNT(*) FROM tCustomr WHERE sName = ?", "Acme Ltd:Office Fit-")));
                     Assert.Contains("Vendor Toner Direct converted", File.ReadAllText(ConversionLog.Instance().FilePath.Replace('\\', '/')));
                 }
                 finally
