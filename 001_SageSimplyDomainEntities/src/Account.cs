@@ -269,6 +269,15 @@ namespace Sage.Simply.Domain.Entities
         }
 
         /// <summary>
+        /// The account's notes.
+        /// </summary>
+        public virtual string AcctNotes
+        {
+            get { return MyDHO.AcctNotes; }
+            set { if (AcctNotes != value) { PrePropertySet("AcctNotes", AcctNotes, value); try { MyDHO.AcctNotes = value; } finally { PostPropertySet("AcctNotes", value); } } }
+        }
+
+        /// <summary>
         /// The bank account number (online banking); stored as its text.
         /// </summary>
         public virtual BankAccount BankAcctNumber
@@ -603,6 +612,14 @@ namespace Sage.Simply.Domain.Entities
         public bool PreventChange()
         {
             return CompOther.Instance.UseMultiCurr && IsAccountUsed() && !Currency.IsHome && IsBankCashClassType();
+        }
+
+        /// <summary>
+        /// The group (asset, liability, ...) the account's number falls in.
+        /// </summary>
+        public AccountGroup GetAccountGroup()
+        {
+            return AccountRanges.Instance.GetAccountGroup(AcctNum);
         }
 
         /// <summary>
