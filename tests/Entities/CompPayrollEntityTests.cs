@@ -77,6 +77,8 @@ namespace Accounting.Tests.Entities
                 }
                 finally
                 {
+                    // the company's lists and settings go with it, as when the program closes it
+                    SimplySystem.Instance.FireCompanyClosedEvent();
                     ConnectionManager.Instance.Disconnect();
                     ConnectionManager.ClearSingleton();
                 }

@@ -75,6 +75,11 @@ namespace Accounting.Tests.Entities
                 }
                 finally
                 {
+                    // the company's lists and settings go with it, as when the program closes it
+                    SimplySystem.Instance.FireCompanyClosedEvent();
+                    // the refused save leaves the thread's transaction manager on this company's
+                    // connection (the program shuts down after it); the next company needs it free
+                    Sage.DALRONO.RALNONO.Framework.BusinessLogic.TransactionManagerFactory.TransactionManager.Close();
                     ConnectionManager.Instance.Disconnect();
                     ConnectionManager.ClearSingleton();
                 }

@@ -1,3 +1,6 @@
+// Stands in for the legacy interop layer's resource-type attribute and enums (Sage.Interop), which tie report
+// data properties to the host's localised resource entries. Only the names the report DHOs use; the
+// numbers are this stand-in's own (0, 1, 2, ...): the host's are not in the tree.
 using System;
 
 namespace Sage.Interop
