@@ -182,6 +182,12 @@ namespace Sage.Simply.DataAccess.Custom
         }
 
 
+		// Without a year: the current year's budget table.
+		public static AuditStamp GetAcctBgtDeptAStamp(IAcctNum acctNum)
+		{
+			return GetAcctBgtDeptAStamp(acctNum, 1);
+		}
+
 		public static AuditStamp GetAcctBgtDeptAStamp(IAcctNum acctNum, short whichYear)
 		{
 			string query = DALResourceManager.GetSQLString(@"sbl_sql", "SBL_SQLSELECT_ACCTBGTASTAMP");
@@ -272,6 +278,12 @@ namespace Sage.Simply.DataAccess.Custom
 			SQLDeleteBgt = string.Format(CultureInfo.InvariantCulture, SQLDeleteBgt, AccountBgtTableName(whichYear), deptID, insternalID);
 
 			GenericDLO.Instance.RunNonQuery(SQLDeleteBgt, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+		}
+
+		// Without a year: the current year's budget table.
+		public static void DeleteAllAcctBgtDeptByAcctId(IAcctNum acctNum)
+		{
+			DeleteAllAcctBgtDeptByAcctId(acctNum, 1);
 		}
 
 		public static void DeleteAllAcctBgtDeptByAcctId(IAcctNum acctNum, short whichYear)

@@ -1262,8 +1262,7 @@ namespace Simply.Domain.Ledgers
         {
             AccountDataService.DeleteAllAcctDeptRelByAcctId(CurrentAcctLedRec.ID);
             AccountDataService.DeleteAllAcctBgtDeptByAcctId(CurrentAcctLedRec.AcctNum);
-            // The second call, with 0, removes the budget rows stored under department 0 in
-            // addition to the rows removed by the call above.
+            // The second call, with 0, removes the last year's budget rows as well.
             AccountDataService.DeleteAllAcctBgtDeptByAcctId(CurrentAcctLedRec.AcctNum, 0);
         }
 

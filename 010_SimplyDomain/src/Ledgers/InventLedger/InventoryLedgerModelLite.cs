@@ -88,7 +88,7 @@ namespace Simply.Domain.Ledgers.InventLedger
 			if ( AccountListRecMgr.Instance.GetRecByAcctNum( defaultRevenueAccount ) != null )
 				return defaultRevenueAccount;
 
-			AccountListModel acctModel = new AccountListModel( new AcctEnterListFilter( (long)EnterSources.Journal ) );
+			AccountListModel acctModel = new AccountListModel( new AcctEnterListFilter( (int)EnterSources.Journal ) );
  
 			foreach( AccountListRec acctListRec in acctModel.ListCollection )
 			{
@@ -109,7 +109,7 @@ namespace Simply.Domain.Ledgers.InventLedger
 			if ( AccountListRecMgr.Instance.GetRecByAcctNum( defaultExpAccount ) != null )
 				return defaultExpAccount;
 
-			AccountListModel acctModel = new AccountListModel( new AcctEnterListFilter( (long)EnterSources.Journal ) );
+			AccountListModel acctModel = new AccountListModel( new AcctEnterListFilter( (int)EnterSources.Journal ) );
  
 			foreach( AccountListRec acctListRec in acctModel.ListCollection )
 			{
