@@ -5,7 +5,6 @@ using Sage.Simply.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 
-using Simply.Domain.HomeWindows.Tasks;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;

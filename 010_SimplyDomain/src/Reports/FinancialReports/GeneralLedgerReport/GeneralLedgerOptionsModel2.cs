@@ -6,7 +6,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic.DataTypes;
 
-using Simply.Domain.HomeWindows.Tasks;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.Support;
 

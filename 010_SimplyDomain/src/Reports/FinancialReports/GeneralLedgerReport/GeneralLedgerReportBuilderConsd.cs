@@ -8,8 +8,6 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
     using Sage.Simply.Domain.Entities.Reports;
     using Sage.Simply.DataViewerFramework.Data;
     using Sage.Simply.DataViewerFramework.Domain.DataViewers;
-    using Crit = Sage.Simply.DataViewerFramework.Domain.DataViewers.Criteria;
-    using Val = Sage.Simply.DataViewerFramework.Domain.DataViewers.Value;
     using ColumnID = Simply.Domain.Reports.FinancialReports.GeneralLedgerReport.GeneralLedgerReportColumns.ColumnID;
     using Simply.Domain.Data;
     using Sage.Simply.Common;

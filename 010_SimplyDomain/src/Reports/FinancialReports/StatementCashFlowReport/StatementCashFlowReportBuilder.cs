@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
+using Sage.Simply.DataTypes;
 using PropertySort = Sage.Simply.DataViewerFramework.Data.PropertySort;
 
 using Simply.Domain.Data;

@@ -15,4 +15,9 @@ namespace Simply.Domain.Reports.FinancialReports.StatementCashFlowReport
     public class StatementCashFlowReportOptionsPro : StatementCashFlowReportOptionsBase
     {
     }
+
+    /// <summary>The consolidated edition's factory (VersionFactoryBridge) creates these; it takes the base options too.</summary>
+    public class StatementCashFlowReportOptionsConsd : StatementCashFlowReportOptionsBase
+    {
+    }
 }

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
+using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Reports.FinancialReports.UREGL
 {
@@ -28,6 +30,28 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
         public FiscalAsAtDate AsAtDate
         {
             get { return m_asAtDate; }
+        }
+
+        /// <summary>True when the company tracks departments, so balances can be shown by department.</summary>
+        public virtual bool CanShowDepartments
+        {
+            get { return CompOther.Instance.UseDepartments; }
+        }
+
+        /// <summary>The rate entered for each currency, by currency id (a new dictionary on each read).</summary>
+        public Dictionary<int, double> ExchangeRates
+        {
+            get
+            {
+                Dictionary<int, double> rateDict = new Dictionary<int, double>(this.ExchRates.Count);
+
+                foreach (ReportOptionsExchRate opt in this.ExchRates)
+                {
+                    rateDict.Add(opt.CurrId, opt.ExchRate);
+                }
+
+                return rateDict;
+            }
         }
 
         public override string ReportOptionsTitle
