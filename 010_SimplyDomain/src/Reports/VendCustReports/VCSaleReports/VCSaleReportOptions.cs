@@ -22,6 +22,18 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 		protected APARLedgerSelectCategory m_selectedVendCustList;
 		protected VCSaleReportDiff m_VCDiff;
 
+		/// <summary>
+		/// Check boxes of these options; the inactive-item box keeps the inventory options' index.
+		/// </summary>
+		public new static class Checks {
+			public const int IncludeInactiveItem = InvtLocUnitSumDetOptionsModel.Checks.IncludeInactiveItem;
+			public const int IncludeCatInventory = 2;
+			public const int IncludeCatFreight = 3;
+			public const int IncludeCatNonInv = 4;
+			public const int ShowForeignAmount = 5;
+			public const int ShowLocation = 6;
+		}
+
 		public VCSaleReportOptions(VCSaleReportDiff vcDiff) {
 			m_VCDiff = vcDiff;
 			m_selectedVendCustList = m_VCDiff.CreateSelectCategory(this, 1);
@@ -270,12 +282,12 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 			// example 10.00 at rate 1.25 gives 12.50, with extra decimals beyond the home
 			// currency's places discarded.
 			if (CompOther.Instance.UseMultiCurr && rawData.CurIdUsed != CompOther.Instance.HomeCurrencyID && !ShowForeignAmt) {
-				freightData.Revenue = MiscDll.DiscardDecs(freightData.Revenue * ((InvtSalesRawData)vcRawData).ExchRate, (int)Currencies.Instance.GetHomeCurrencyDec());
+				freightData.Revenue = MiscDll.DiscardDecs(freightData.Revenue * ((InvtSalesRawData)vcRawData).ExchRate, Currencies.Instance.GetHomeCurrencyDec());
 			}
 
 			freightData.COGS = 0;
 			// Freight carries no cost, so profit equals revenue.
-			freightData.Profit = MiscDll.DiscardDecs(freightData.Revenue - freightData.COGS, (int)Currencies.Instance.GetHomeCurrencyDec());
+			freightData.Profit = MiscDll.DiscardDecs(freightData.Revenue - freightData.COGS, Currencies.Instance.GetHomeCurrencyDec());
 			rptEntries.Add(freightData);
 		}
 

@@ -25,7 +25,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
 
         public override SIMPLY_BOOK_ID BookID
         {
-            get { return VCDiff.GetModuleID; }
+            // The customer reports belong to the receivables book, the vendor reports to payables.
+            get { return VCDiff.GetModuleID == Sage.Simply.DataTypes.MODULES.CEN ? SIMPLY_BOOK_ID.ACCOUNTS_RECEIVABLE_LEDGER : SIMPLY_BOOK_ID.ACCOUNTS_PAYABLE_LEDGER; }
         }
 
         public VCSaleReportDiff VCDiff
