@@ -7,6 +7,7 @@ using Sage.Simply.WebService.CoursesWebUtils;
 using Sage.Simply.WebService.RSSWebUtils;
 using Simply.Domain.GettingStarted.NewToSimply;
 using Simply.Domain.LearnSystem.Banner;
+using Simply.Domain.LearnSystem.Courses;
 using Simply.Domain.LearnSystem.RSS;
 using Simply.Domain.LearnSystem.Tutorials;
 using Xunit;
@@ -109,19 +110,25 @@ namespace Accounting.Tests.WebContent
                 server.Files["/learn/locations"] = "<?xml version=\"1.0\"?><ArrayOfLocationInfo>" +
                     "<LocationInfo><LocationId>4</LocationId><City>Toronto</City></LocationInfo>" +
                     "<LocationInfo><LocationId>9</LocationId><City>Calgary</City></LocationInfo></ArrayOfLocationInfo>";
+                string start = DateTime.Now.Date.AddDays(7).ToString("yyyy-MM-dd");
                 server.Files["/learn/courses"] = "<?xml version=\"1.0\"?><ArrayOfCourseInfo>" +
                     "<CourseInfo><LId>31</LId><ScheduleId>2</ScheduleId><Location>9</Location>" +
-                    "<StartDate>2026-12-20T00:00:00</StartDate><Language>All</Language></CourseInfo></ArrayOfCourseInfo>";
-
-                Assert.Equal(new[] { "Toronto", "Calgary" }, web.GetCourseLocations().Select(l => l.City));
-                CourseInfo course = web.GetAvailableCourses().Single();
-                Assert.Equal(9, course.Location);
-                Assert.Equal(new DateTime(2026, 12, 20), course.StartDate);
-                Assert.Equal(LanguageType.All, course.Language);
+                    "<StartDate>" + start + "T00:00:00</StartDate><Language>All</Language></CourseInfo>" +
+                    "<CourseInfo><LId>32</LId><ScheduleId>2</ScheduleId><Location>4</Location>" +
+                    "<StartDate>" + start + "T00:00:00</StartDate><Language>All</Language></CourseInfo></ArrayOfCourseInfo>";
 
                 Assert.Equal(0, web.GetSelectedLocation(Environment.UserName));
                 web.SelectLocation(9, Environment.UserName);
-                Assert.Equal(9, new Courses().GetSelectedLocation(Environment.UserName));
+
+                // the learning centre's courses model: the locations, the user's chosen one, and
+                // the courses given there in the next months
+                CoursesModel model = new CoursesModel(new Courses());
+                model.LoadLocations(false);
+                Assert.Equal(new[] { "Toronto", "Calgary" }, model.LocationList.Select(l => l.City));
+                Assert.Equal(9, model.SelectedLocation);
+                CourseInfo course = model.CourseList.Single();
+                Assert.Equal(31, course.LId);
+                Assert.Equal(LanguageType.All, course.Language);
             });
         }
 
