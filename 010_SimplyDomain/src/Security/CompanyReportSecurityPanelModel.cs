@@ -2,6 +2,7 @@ using System;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Utility;
+using Util = Sage.Simply.Domain.Utility.Util;
 using Sage.Simply.Domain.Entities;
 
 namespace Simply.Domain.Security
