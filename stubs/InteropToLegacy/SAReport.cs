@@ -4,7 +4,7 @@
 // link to find missing, so each check passes.
 namespace Sage.Simply.InteropToLegacy
 {
-	public static class SAReport
+	public static partial class SAReport
 	{
 		/// <summary>True when every account of each subsidiary company is mapped to a consolidated account.</summary>
 		public static bool AreAllSubsidiaryAccountsMapped()
