@@ -8,7 +8,7 @@ using Sage.Simply.Domain.Entities;
 namespace Simply.Domain.Security
 {
     /// <summary>
-    /// Report-permission panel for company reports, mapped to the AccountsData module.
+    /// Report-permission panel for company reports, mapped to the Financials module.
     /// </summary>
     public class CompanyReportSecurityPanelModel : ReportSecurityBasePanelModel
     {
@@ -20,7 +20,7 @@ namespace Simply.Domain.Security
         {
             get
             {
-                return ManagedRptAccessModule.AccountsData;
+                return ManagedRptAccessModule.Financials;
             }
         }
 

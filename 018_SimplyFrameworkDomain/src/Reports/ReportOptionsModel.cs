@@ -621,5 +621,15 @@ namespace Simply.Framework.Domain.Reports
             base.OnOKClicked(sender, e);
         }
         #endregion
+
+        /// <summary>
+        /// The ID lists the vendor and customer reports name: SELDor holds the selected vendors or
+        /// customers (list 1, the list the vendor tasks fill), SALSDEPT the selected departments.
+        /// </summary>
+        public enum IDLIST : short
+        {
+            SELDor = (short)ReportOptionsIDType.RPTOPTTYPE_VEND,
+            SALSDEPT = (short)ReportOptionsIDType.RPTOPTTYPE_DEPT
+        }
     }
 }

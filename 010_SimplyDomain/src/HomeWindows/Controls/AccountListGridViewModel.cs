@@ -51,7 +51,7 @@ namespace Simply.Domain.HomeWindows.Controls {
         public override int ContainerID {
             get {
                 // Layout key under which this grid's column states are saved per user.
-                return (int)UserContainer.Layout.NewToSimplyAccountListPane;
+                return ContainerIDs.IDC_CNT_HOMEWINDOW_ACCT;
             }
         }
 

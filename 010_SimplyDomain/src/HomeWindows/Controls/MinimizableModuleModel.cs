@@ -90,7 +90,7 @@ namespace Simply.Domain.HomeWindows.Controls
         {
             // Nothing is saved without an open connection, so closing the window after the
             // database is gone does not fail.
-            if (!SimplyDAO.Instance.ConnectionManager.IsConnectionOpen)
+            if (!Sage.Simply.DataAccess.ConnectionManager.Instance.IsConnectionOpen)
             {
                 return;
             }

@@ -69,7 +69,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 
 		public override int ContainerId
 		{
-			get { return (int)enumContainer.NETAccountWindowId; }
+			get { return Simply.Domain.Support.ContainerIDs.IDC_CNT_SEC_SETUP_ACCT; }
 		}
 
 		public bool BalanceEntryReadOnly
@@ -363,7 +363,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 			if (gridLine.IsPostable() == false && !NoAccountNumber(gridLine))
 			{
 				ListItemCollection classList = new ListItemCollection();
-				classList.AddOneDataLine(StringConstants.EmptyString, gridLine.AcctClass);
+				classList.AddOneDataLine(string.Empty, gridLine.AcctClass);
 
 				return classList;
 			}
@@ -375,7 +375,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 				ListItemCollection classList = accountGroup.GetClassesDataSource();
 				// The empty entry at index 0 maps to AccountClass.NONE and lets the class stay
 				// blank.
-				classList.InsertOneDataLine(0, StringConstants.EmptyString, (int)AccountClass.NONE); // Empty string at 0 position
+				classList.InsertOneDataLine(0, string.Empty, (int)AccountClass.NONE); // Empty string at 0 position
 				this.m_cacheClass.Add(accountGroup.AccountGroupNum(), classList);
 			}
 

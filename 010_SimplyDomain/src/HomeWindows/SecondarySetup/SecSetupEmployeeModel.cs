@@ -165,11 +165,11 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
             {
                 case 0:
                 case 2:
-                    Collection<string> longiln = CompOther.GetLongDateCollection(
+                    ListItemCollection longiln = CompOther.GetLongDateCollection(
                         SimplyLanguage.Instance);
-                    Collection<string> shortn = CompOther.GetShortDateCollection(
+                    ListItemCollection shortn = CompOther.GetShortDateCollection(
                         SimplyLanguage.Instance);
-                    Collection<string> sepn = CompOther.GetShortDateSepCollection(
+                    ListItemCollection sepn = CompOther.GetShortDateSepCollection(
                         SimplyLanguage.Instance);
                     // The long or short format is chosen by the company's UseLongDateOnScreen
                     // setting.

@@ -171,7 +171,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
         {
             get
             {
-                return BalanceAsAtTotal.ToString((uint)MoneyDisplayFlags.ShowSymbol, true);
+                return BalanceAsAtTotal.ToString(SimplyFormat.DOLLSIGN, true);
             }
         }
 

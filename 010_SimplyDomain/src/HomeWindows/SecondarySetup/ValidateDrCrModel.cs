@@ -164,8 +164,8 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
             AccountRange EquityAccountRange = AccountRanges.Instance.EquityAccountRange;
 
             AcctNum tmp = AssetAccountRange.StartAcctNum;
-            AccountDataService.GetTotalDbCrHist(ref  nTotalDebits,
-                                                ref  nTotalCredits,
+            AccountDataService.GetTotalDbCrHist(out nTotalCredits,
+                                                out nTotalDebits,
                                                 tmp.AcctNumAsID,
                                                 AssetAccountRange.EndAcctNum.AcctNumAsID,
                                                 LiabilityAccountRange.StartAcctNum.AcctNumAsID,

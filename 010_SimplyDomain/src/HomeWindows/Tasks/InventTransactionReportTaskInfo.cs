@@ -5,6 +5,7 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
+using InvList = Sage.Simply.Domain.Entities.InventListRec;
 using Simply.Domain.Reports.InventoryReports.Transactions;
 
 namespace Simply.Domain.HomeWindows.Tasks

@@ -4,6 +4,8 @@ using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 
 using Sage.Simply.Domain.Entities;
+using VendList = Sage.Simply.Domain.Entities.VendorListRec;
+using AcctList = Sage.Simply.Domain.Entities.AccountListRec;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;

@@ -230,7 +230,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup.VendorCustomer
         protected virtual AcctListRecFilter CreateAcctListFilter()
         {
             // Only general ledger detail accounts are offered.
-            return new AcctEnterListFilter((short)AcctDetailType.GenLedger);
+            return new AcctEnterListFilter(AcctEnterListFilter.qPOSTABLE);
         }
     }
 }

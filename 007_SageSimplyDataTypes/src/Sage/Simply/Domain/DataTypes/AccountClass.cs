@@ -40,7 +40,21 @@ namespace Sage.Simply.Domain.DataTypes
 		COGS = 1,
 		EXPENSE = 2,
 		DEPRECIATION_EXPENSE = 3,
-		NON_OPERATING_EXPENSE = 26
+		NON_OPERATING_EXPENSE = 26,
+
+		// The names the opening-balance setup (010 SecSetupAccountModel) uses. Assets, Equity,
+		// Revenues and CostSales are account group numbers (AccountGroup.SimplyAcctGroup: asset 1,
+		// equity 3, revenue 4, expense 5, the group cost of sales is in); Cost is the expense
+		// group's cost-of-goods class; RE and PL are the equity group's retained and current
+		// earnings classes. BS has no known class, so no account has it.
+		Assets = 1,
+		Equity = 3,
+		Revenues = 4,
+		CostSales = 5,
+		Cost = 1,
+		RE = 7,
+		PL = 8,
+		BS = -1
 	}
 
 	/// <summary>
