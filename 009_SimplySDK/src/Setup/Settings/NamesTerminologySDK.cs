@@ -1,6 +1,5 @@
 using Simply.Domain.Setup.Settings.Customer;
 using Simply.Domain.Setup;
-using Sage.DALRONO.RALNONO.Framework.Common.Reflection.Collections;
 using Sage.Simply.Domain.Entities;
 
 namespace SimplySDK.Setup.Settings

@@ -5,8 +5,6 @@ using SimplySDK.Setup.Settings.Vendor;
 using SimplySDK.Setup.Settings.Inventory;
 using SimplySDK.Setup.Settings.Payroll;
 using SimplySDK.Setup.Settings.Projects;
-using SimplySDK.Setup.Simple;
-using SimplySDK.Setup.Simple.Chart;
 using System.ComponentModel;
 
 namespace SimplySDK.Setup.Settings

@@ -1,5 +1,4 @@
 using Sage.Simply.Domain.Entities;
-using Sage.DALRONO.RALNONO.Framework.Common.Reflection.Collections;
 
 namespace SimplySDK.Setup.Settings.Payroll
 {
