@@ -229,7 +229,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
             Money? balance = GetARAPBalance();
             if (balance != null)
             {
-                return ((Money)balance).ToString((uint)MoneyDisplayFlags.ShowSymbol, true);
+                return ((Money)balance).ToString(SimplyFormat.DOLLSIGN, true);
             }
             else
             {
