@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Accounting.Tests.Support;
 using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.Entities;
 using Simply.ConnectionManagerService;
 using Simply.Domain.Utility;
 using Xunit;
@@ -40,6 +41,16 @@ namespace Accounting.Tests.Home
             company.Port = port;
             SimplySystem.Instance.SetDALSingletons();
             return company;
+        }
+
+        /// <summary>The company's names and terminology rows (tCompNam, tCompTrm), one per language.</summary>
+        public void AddNamesAndTerminology()
+        {
+            foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+            {
+                new CompName(1, language).Save();
+                new CompTerm(1, language).Save();
+            }
         }
 
         /// <summary>Drops the company's loaded lists and settings, so the next use reads them from the database.</summary>

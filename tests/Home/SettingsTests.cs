@@ -29,9 +29,7 @@ namespace Accounting.Tests.Home
                 new Company(1).Save();
                 new CompOther(1).Save();
                 new CompVC(1).Save();
-                short lang = (short)SimplyLanguage.Instance.LanguageCode();
-                new CompName(1, lang).Save();
-                new CompTerm(1, lang).Save();
+                company.AddNamesAndTerminology();
 
                 SettingsModel settings = new SettingsModel();
                 settings.CompanySystemModel.UseCashBasisAccounting = true;
