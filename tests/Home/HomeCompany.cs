@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Accounting.Tests.Support;
+using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
 using Simply.ConnectionManagerService;
@@ -43,6 +44,21 @@ namespace Accounting.Tests.Home
             return company;
         }
 
+        public string SaiPath { get { return m_folder.SaiPath; } }
+
+        /// <summary>Saves a user with its password encrypted the program's way; returns its id.</summary>
+        public int AddUser(string name, string password)
+        {
+            string encrypted = string.Empty;
+            PasswordUtil.Encrypt(ref password, ref encrypted);
+            User user = new User();
+            user.ID = user.LockNextPID();
+            user.Username = name;
+            user.Password = encrypted;
+            user.Save();
+            return user.ID;
+        }
+
         /// <summary>The company's names and terminology rows (tCompNam, tCompTrm), one per language.</summary>
         public void AddNamesAndTerminology()
         {
@@ -51,6 +67,18 @@ namespace Accounting.Tests.Home
                 new CompName(1, language).Save();
                 new CompTerm(1, language).Save();
             }
+        }
+
+        /// <summary>
+        /// Closes the tests' connection, leaving the company's database server running (as before a
+        /// program opens the file), and points the program at that server.
+        /// </summary>
+        public void CloseConnection()
+        {
+            SimplySystem.Instance.FireCompanyClosedEvent();
+            ConnectionManager.Instance.Disconnect();
+            SimplySystem.Instance.MySqlServer = Host;
+            SimplySystem.Instance.MySqlPort = Port;
         }
 
         /// <summary>Drops the company's loaded lists and settings, so the next use reads them from the database.</summary>

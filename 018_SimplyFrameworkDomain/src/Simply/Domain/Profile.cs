@@ -38,21 +38,112 @@ namespace Simply.Domain
 		/// <summary>
 		/// Invoke represnts the WIN32 GetPrivateProfileInt funciton. Gets and int
 		/// </summary>
-		[DllImport( "kernel32.dll" )]
-		static extern uint GetPrivateProfileInt( string lpAppName, string lpKeyName, int nDefault, string lpFileName );
+		[DllImport( "kernel32.dll", EntryPoint = "GetPrivateProfileInt" )]
+		static extern uint Win32GetPrivateProfileInt( string lpAppName, string lpKeyName, int nDefault, string lpFileName );
 
 		/// <summary>
 		/// Invoke represnts the WIN32 GetPrivateProfileString funciton. Gets a string
 		/// </summary>
-		[DllImport( "kernel32.dll" )]
-		static extern uint GetPrivateProfileString( string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString,
+		[DllImport( "kernel32.dll", EntryPoint = "GetPrivateProfileString" )]
+		static extern uint Win32GetPrivateProfileString( string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString,
 			uint nSize, string lpFileName );
 
 		/// <summary>
 		/// Invoke represnts the WIN32 WritePrivateProfileString funciton. Sets a string
 		/// </summary>
-		[DllImport( "kernel32.dll" )]
-		static extern bool WritePrivateProfileString( string lpAppName, string lpKeyName, string lpString, string lpFileName );
+		[DllImport( "kernel32.dll", EntryPoint = "WritePrivateProfileString" )]
+		static extern bool Win32WritePrivateProfileString( string lpAppName, string lpKeyName, string lpString, string lpFileName );
+
+		// The Windows profile calls are not on Linux; there the .ini file is read and written here,
+		// in the same format ([section] lines, then key=value lines; names compared without case).
+		private static bool IsWindows
+		{
+			get { return System.Environment.OSVersion.Platform == System.PlatformID.Win32NT; }
+		}
+
+		static uint GetPrivateProfileInt( string lpAppName, string lpKeyName, int nDefault, string lpFileName )
+		{
+			if( IsWindows )
+				return Win32GetPrivateProfileInt( lpAppName, lpKeyName, nDefault, lpFileName );
+			string value = ReadProfileValue( lpAppName, lpKeyName, lpFileName );
+			int digits = 0;
+			while( value != null && digits < value.Length && char.IsDigit( value[digits] ) )
+				digits++;
+			return digits == 0 ? (uint)nDefault : uint.Parse( value.Substring( 0, digits ) );
+		}
+
+		static uint GetPrivateProfileString( string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString,
+			uint nSize, string lpFileName )
+		{
+			if( IsWindows )
+				return Win32GetPrivateProfileString( lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName );
+			string value = ReadProfileValue( lpAppName, lpKeyName, lpFileName ) ?? lpDefault ?? string.Empty;
+			if( value.Length > nSize - 1 )
+				value = value.Substring( 0, (int)nSize - 1 );
+			lpReturnedString.Length = 0;
+			lpReturnedString.Append( value );
+			return (uint)value.Length;
+		}
+
+		static bool WritePrivateProfileString( string lpAppName, string lpKeyName, string lpString, string lpFileName )
+		{
+			if( IsWindows )
+				return Win32WritePrivateProfileString( lpAppName, lpKeyName, lpString, lpFileName );
+			System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>(
+				File.Exists( lpFileName ) ? File.ReadAllLines( lpFileName ) : new string[0] );
+			int section = FindProfileSection( lines, lpAppName );
+			if( section < 0 )
+			{
+				lines.Add( "[" + lpAppName + "]" );
+				section = lines.Count - 1;
+			}
+			int end = section + 1;
+			while( end < lines.Count && !lines[end].TrimStart().StartsWith( "[" ) )
+				end++;
+			int key = FindProfileKey( lines, section, end, lpKeyName );
+			if( key >= 0 )
+				lines[key] = lpKeyName + "=" + lpString;
+			else
+				lines.Insert( end, lpKeyName + "=" + lpString );
+			File.WriteAllLines( lpFileName, lines.ToArray() );
+			return true;
+		}
+
+		private static string ReadProfileValue( string section, string keyName, string fileName )
+		{
+			if( !File.Exists( fileName ) )
+				return null;
+			System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>( File.ReadAllLines( fileName ) );
+			int start = FindProfileSection( lines, section );
+			if( start < 0 )
+				return null;
+			int end = start + 1;
+			while( end < lines.Count && !lines[end].TrimStart().StartsWith( "[" ) )
+				end++;
+			int key = FindProfileKey( lines, start, end, keyName );
+			return key < 0 ? null : lines[key].Substring( lines[key].IndexOf( '=' ) + 1 ).Trim();
+		}
+
+		private static int FindProfileSection( System.Collections.Generic.List<string> lines, string section )
+		{
+			for( int i = 0; i < lines.Count; i++ )
+			{
+				if( string.Compare( lines[i].Trim(), "[" + section + "]", System.StringComparison.OrdinalIgnoreCase ) == 0 )
+					return i;
+			}
+			return -1;
+		}
+
+		private static int FindProfileKey( System.Collections.Generic.List<string> lines, int section, int end, string keyName )
+		{
+			for( int i = section + 1; i < end; i++ )
+			{
+				int equals = lines[i].IndexOf( '=' );
+				if( equals > 0 && string.Compare( lines[i].Substring( 0, equals ).Trim(), keyName, System.StringComparison.OrdinalIgnoreCase ) == 0 )
+					return i;
+			}
+			return -1;
+		}
 		#endregion 
 
 		#region Create/Init

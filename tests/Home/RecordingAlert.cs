@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using Simply.Domain.Utility;
+
+namespace Accounting.Tests.Home
+{
+    /// <summary>Records the message ids of stop alerts; answers nothing else.</summary>
+    internal sealed class RecordingAlert : AlertBase
+    {
+        public readonly List<SimplyMessageId> Stops = new List<SimplyMessageId>();
+        public override void StopAlert(SimplyMessage message) { Stops.Add(message.MessageId); }
+        public override void InfoAlert(SimplyMessage message) { }
+        public override bool StopAlertNotShow(SimplyMessage message) { Stops.Add(message.MessageId); return false; }
+        public override void AdviceAlert(SimplyMessage message) { }
+        public override AlertResult WarnAlert(SimplyMessage message) { return AlertResult.OK; }
+        public override AlertResult AskAlert(SimplyMessage message) { return AlertResult.NOTHING; }
+        public override AlertResult AskAlertAdvice(SimplyMessage message) { return AlertResult.NOTHING; }
+        public override AlertResult YNCAlert(SimplyMessage message) { return AlertResult.CANCEL; }
+        public override AlertResult AskSaveAlert() { return AlertResult.CANCEL; }
+        public override int CustomAlert(SimplyCustomMessage message) { return 0; }
+        public override AlertResult YesAllNoAlert(SimplyMessage message) { return AlertResult.NOTHING; }
+        public override AlertResult IgnoreRetryAlert(SimplyMessage message) { return AlertResult.IGNORE; }
+        public override AlertResult RetryCancelAlert(SimplyMessage message) { return AlertResult.CANCEL; }
+        public override AlertResult ContinueAlert(SimplyMessage message) { return AlertResult.CANCEL; }
+        public override AlertResult BackupAlert(SimplyMessage message) { return AlertResult.CANCEL; }
+        public override AlertResult SetReadyAlert(SimplyMessage message) { return AlertResult.CANCEL; }
+        public override AlertResult TestPrintAlert(SimplyMessage message) { return AlertResult.CANCEL; }
+        public override void StopAlertWithLink(SimplyMessage message, SimplyMessage hyperLink, bool isBusinessService) { Stops.Add(message.MessageId); }
+    }
+}
