@@ -630,6 +630,33 @@ namespace Sage.Simply.Domain.Entities
             get { return GetAcctNumAndDesc(CompOther.Instance.AcctInRpt); }
         }
 
+        /// <summary>
+        /// Returns the count of all accounts
+        /// </summary>
+        /// <returns>The count if successful, or 0 if an exception was thrown and no transaction</returns>
+        public static long CountAll()
+        {
+            long returnVal = 0;
+
+            try
+            {
+                returnVal = AccountDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
+            }
+            catch (DatabaseException ex)
+            {
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
+                {
+                    throw;
+                }
+                else
+                {
+                    DomainExceptionHandler.HandleException(ex);
+                }
+            }
+
+            return returnVal;
+        }
+
         #endregion
     }
 }

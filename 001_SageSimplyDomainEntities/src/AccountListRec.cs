@@ -471,6 +471,15 @@ namespace Sage.Simply.Domain.Entities
      
         #endregion
 
+        /// <summary>
+        /// Account types numbered from 0 in the group order of AccountGroup.SimplyAcctGroup
+        /// (asset 0, liability 1, equity 2, income 3, expense 4); only income is named.
+        /// </summary>
+        public enum AcctType
+        {
+            Income = (int)AccountGroup.SimplyAcctGroup.AcctGroupRev - 1
+        }
+
     
     }
 }

@@ -633,6 +633,16 @@ namespace Sage.Simply.Domain.Entities.Reports
             SimplyAssert.IsTrue(true, "Invalid module number.");
             return manager;
         }
+
+        /// <summary>
+        /// Payment classes of a journal entry (nPymtClass) the general ledger drills from: a
+        /// cheque and an electronic funds transfer (direct deposit).
+        /// </summary>
+        public enum GLPymtClass
+        {
+            CHEQUE = PMNT_CLASS.PMNT_CHEQUE,
+            EFT = PMNT_CLASS.PMNT_DIRECT
+        }
     }
 
     #endregion

@@ -28,5 +28,9 @@ namespace Simply.Domain.LedgersUtil
         /// Checks text as it is typed.
         /// </summary>
         bool ValidatingInput(string input);
+        /// <summary>
+        /// True lets inactive records into the list.
+        /// </summary>
+        bool IncludeInactive { get; set; }
     }
 }

@@ -11,6 +11,7 @@ using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataTypes;
 using Sage.Simply.DataAccess.Custom;
 using Simply.Domain.Utility;
+using Simply.Domain.CompanySettings;
 
 
 namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using Simply.Domain.HomeWindows.Tasks;
-using Simply.Domain.Directory;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;

@@ -32,7 +32,7 @@ namespace Sage.Simply.Domain
 
         public override ReportOptionsModel CreateReportOptionsModel()
         {
-            ReportOptionsModel repModel = new Simply.Domain.Reports.TimeBilling.TBReports.TBBillingEmpOptions();
+            ReportOptionsModel repModel = new global::Simply.Domain.Reports.TimeBilling.TBReports.TBBillingEmpOptions();
             return repModel;	
         }
         #endregion 

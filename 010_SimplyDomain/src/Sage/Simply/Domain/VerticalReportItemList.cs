@@ -24,7 +24,7 @@ namespace Sage.Simply.Domain
         /// </summary>
         public static VerticalReportItemList CreateList()
         {
-            switch (Sage.Simply.Domain.Entities.Company.Instance.CompType)
+            switch ((IndustryType)Sage.Simply.Domain.Entities.Company.Instance.CompType)
             {
                 case IndustryType.Agriculture:
                     return new AgricultureVerticalList();                    
