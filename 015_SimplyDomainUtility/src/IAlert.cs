@@ -762,6 +762,9 @@ namespace Simply.Domain.Utility
         ALRT_INSUF_INFO = 302,
         ALRT_ERR_GEN = 303,
         #endregion
+
+        // the recurring-transactions report's date checks
+        Warning = 1300,
     }
 
     /// <summary>

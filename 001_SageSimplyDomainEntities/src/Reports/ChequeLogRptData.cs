@@ -10,6 +10,7 @@ using Sage.Simply.DataAccess.Reports;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
+using Sage.Simply.DataTypes;
 
 
 namespace Sage.Simply.Domain.Entities.Reports

@@ -246,7 +246,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
             protected abstract CellComponent CreateCellForColumnIdx(RawData data, TableColumn col, int colIndex, int x, int y, DisplayInfo displayInfo);
             protected override RowComponent CreateRowComponents(DisplayComponent parent, RawData data, DisplayInfo displayInfo)
             {
-                RawDataRecord record = data.GetData(base.OrigRowIdx);
+                object record = data.GetData(base.OrigRowIdx);
                 RowComponent comp = new RowComponent(parent, new Bounds(0, 0, 0, 0), 0);
                 int rowHeight = comp.Bounds.Height;
                 int xpos = 0;

@@ -25,6 +25,13 @@ namespace Simply.Domain.Reports.RecurrTransReport
 			LastProcessDate,
 			DueDate
 		}
+
+		// the column each sort/filter field belongs to
+		public const int TYPE_INDEX = (int)ColumnID.RecurrTransType;
+		public const int DESCRIPTION_INDEX = (int)ColumnID.Description;
+		public const int FREQUENCY_INDEX = (int)ColumnID.Frequency;
+		public const int LASTPROCESSED_INDEX = (int)ColumnID.LastProcessDate;
+		public const int DUEDATE_INDEX = (int)ColumnID.DueDate;
 		#endregion
 
 		#region Column widths

@@ -33,7 +33,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
 						string strMsg = SimplyLanguage.Instance.GetString("Alert", "ALRTBADDATE");
 						strMsg = string.Format(strMsg, DateType);
 
-						SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.Type.Warning, strMsg, 8460));
+						SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.Warning, strMsg, 8460));
 						return false;
 					}
 
@@ -44,7 +44,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
 						string strMsg = SimplyLanguage.Instance.GetString("Alert", "ALRTLTRDATE2");
 						string formatRecurrTrans = SimplyLanguage.Instance.GetString("Rcentry", "RECURRENTRIES_ERRDATE");
 						strMsg = string.Format(strMsg, DateType, format.FormatDate(AsAtDateUI.StartDate), formatRecurrTrans);
-						SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.Type.Warning, strMsg));
+						SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.Warning, strMsg));
 						return false;
 					}
 					AsAtDateUI.Date = date;

@@ -620,7 +620,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                     // summary later on. CreateDescriptor reads BalFwdCol and SubSectAmtCol, so
                     // column 6 has to be created before the descriptor.
                     BalFwdCol = ConvertToMoneyColumn(col, "BalFwd", String.Empty);
-                    SubSectAmtCol = newColumn = ConvertToMoneyColumn(col, "Amount", formatZeroString);
+                    newColumn = SubSectAmtCol = ConvertToMoneyColumn(col, "Amount", formatZeroString);
                     ((MoneyColumn)newColumn).ShowOnlyForeign = false;
                     ((MoneyColumn)newColumn).ShowSymbol = false;
                     ((MoneyColumn)newColumn).ExportZeroString = true;

@@ -32,6 +32,9 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
         public const int Asterisk1 = 8;
         public const int Total = 9;
         public const int Asterisk2 = 10;
+        // the columns a section balance row writes into: its heading (the first column) and its asterisk
+        public const int COLIDX_SECTION = DepNum;
+        public const int COLIDX_ASTERISK = Asterisk1;
 
 
         public override void InitDefault()

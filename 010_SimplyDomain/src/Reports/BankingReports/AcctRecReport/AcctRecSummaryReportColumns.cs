@@ -15,6 +15,10 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
         public const int Asterisk1 = 2;
         public const int Total = 3;
         public const int Asterisk2 = 4;
+        // the columns a balance row writes into: its label (the first column) and, for a converted
+        // old-GL row, its amount
+        public const int COLIDX_DATE = Description;
+        public const int COLIDX_REFNUMBER = Amount;
 
         #endregion
 

@@ -71,7 +71,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
         {
             string acctHeader = SimplyLanguage.Instance.GetString("Brec", "BR_ACCOUNT");
             acctHeader = string.Format(acctHeader, Options.AccountDateRange.Account.GetDisplayString());
-            TextualStyle style = CreateTextualStyle(RowType.DetailRow);
+            Sage.Simply.DataViewerFramework.Domain.TextualStyle style = CreateTextualStyle(RowType.DetailRow);
 
             base.InitDataViewer(viewer);
 

@@ -392,11 +392,11 @@ namespace Simply.Domain.Reports.BankingReports.OnlineAcctStatementsReport
             return true;
         }
 
-        protected override void SaveRecentViewReports(int rptType)
+        protected void SaveRecentViewReports(int rptType)
         {
         }
 
-        protected override void ReloadSNUserPref()
+        protected void ReloadSNUserPref()
         {
 
         }
