@@ -225,7 +225,7 @@ namespace Simply.Framework.Domain.Reports
         #endregion
 
         #region display options and text styles
-        /// <summary>The display options saved for this report, else a copy of the company's.</summary>
+        /// <summary>The display options saved for this report, else the company's.</summary>
         public ReportDisplayOptions CustomizedDisplayOptions
         {
             get
@@ -241,7 +241,8 @@ namespace Simply.Framework.Domain.Reports
                     }
                     else
                     {
-                        m_customizedDisplayOptions = (ReportDisplayOptions)ReportDisplayOptions.Instance.Clone();
+                        // the company's own (its global settings refuse to be cloned)
+                        m_customizedDisplayOptions = ReportDisplayOptions.Instance;
                     }
                 }
                 return m_customizedDisplayOptions;
