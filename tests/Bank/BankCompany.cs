@@ -18,11 +18,12 @@ namespace Accounting.Tests.Bank
     /// <summary>
     /// A new company opened as the program opens it (lists and settings read from the database), with
     /// the chart's account ranges, a chequing account 1060 (id 10600000) set up for online banking
-    /// (transit 00123, account 4455667) and a revenue account 4100; alerts are recorded.
+    /// (transit 00123, account 4455667), a savings account 1070 and a revenue account 4100; alerts are recorded.
     /// </summary>
     internal sealed class BankCompany
     {
         public const int Chequing = 10600000;
+        public const int Savings = 10700000;
         public const int Revenue = 41000000;
         public const string Transit = "00123";
         public const string BankAcct = "4455667";
@@ -89,6 +90,11 @@ namespace Accounting.Tests.Bank
                     account.UseOnLineBanking = true;
                     account.BankTransitNumber = new BankID(Transit);
                     account.BankAcctNumber = new BankAccount(BankAcct);
+                    account.Save();
+                    account = new Account();
+                    account.ID = Savings;
+                    account.AcctNum = new AcctNum(Savings);
+                    account.Name = "Savings";
                     account.Save();
                     account = new Account();
                     account.ID = Revenue;
