@@ -19,3 +19,17 @@ namespace Sage.Simply.Common
 		ioSellUnits = iuSales
 	}
 }
+
+namespace Sage.Simply.Common
+{
+	/// <summary>
+	/// The unit a quantity is converted to (InventUnitsSupport.CreateToUnitHelper: 1 stocking,
+	/// 2 buying, 3 selling unit), the numbers of InvUnit.
+	/// </summary>
+	public enum ToUnitType : short
+	{
+		STOCK_UNIT = InvUnit.iuStock,
+		BUYING_UNIT = InvUnit.iuPurchase,
+		SELLING_UNIT = InvUnit.iuSales
+	}
+}

@@ -46,7 +46,12 @@ namespace Sage.Simply.Common
         PURCHASE = 10,
         PURCHORD = 11,
         INVTQUOTES = 12,
-        PURCHQUOTES = 13
+        PURCHQUOTES = 13,
+        // the header kinds the aged/overdue detail reports name (same numbers as TRANTYPES)
+        INVOICE = VYD_INVOICE,
+        MISCELLANEOUS = VYD_MISCBILL,
+        PREPAYMENT = VYD_DEPOSIT,
+        REMITTANCE = VYD_REMIT
     }
 
     #endregion

@@ -381,7 +381,7 @@ namespace Simply.Domain.Reports.VendCustReports
 				case INCLUDE_OTHER_DEPT:
 					return SimplyLanguage.Instance.GetString("Vencenag", "VENCENOTHERDEPT");
 				default:
-					CompanyDepartment dept = Departments.Instance.GetDeptInfoByDeptId( deptId);
+					AccountDept dept = Departments.Instance.GetDeptInfoByDeptId( deptId);
 					return dept.DeptDescInCurrentLang;
 			}
 		}

@@ -3,6 +3,7 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Data;
 using Sage.Simply.DataViewerFramework.Domain.DataSummary;
+using Sage.Simply.DataTypes;
 
 namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 {

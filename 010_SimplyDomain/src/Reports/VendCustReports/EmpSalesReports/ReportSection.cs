@@ -13,13 +13,14 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
     }
 
     /// <summary>
-    /// Row keys of a drill-down hit (ReportItemEventArgs.Row).
+    /// Row keys of a drill-down hit (ReportItemEventArgs.Row, an int, which the builders compare
+    /// with these keys).
     /// </summary>
-    public enum Row
+    public static class Row
     {
         /// <summary>
         /// No row was hit.
         /// </summary>
-        kLastInvisibleRowKey = ReportItemEventArgs.NOROW
+        public const int kLastInvisibleRowKey = ReportItemEventArgs.NOROW;
     }
 }

@@ -4,6 +4,7 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Domain.Utility;
+using Simply.Framework.Domain.Reports;
 
 namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 {

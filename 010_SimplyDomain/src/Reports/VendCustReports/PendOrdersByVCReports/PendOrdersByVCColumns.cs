@@ -1,0 +1,19 @@
+namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
+{
+    /// <summary>
+    /// Column IDs the pending-orders summary builder switches on; they are the IDs
+    /// PendOrdersByVCSumColumns gives its columns. Terms is no column of this report: the builder
+    /// passes it as the starting indent of the name group (and then sets the indent itself), so it
+    /// takes the first ID after the columns'.
+    /// </summary>
+    public enum PendOrdersByVCColumns
+    {
+        OrderNum = PendOrdersByVCSumColumns.OrderNumber,
+        Location = PendOrdersByVCSumColumns.Location,
+        OrderDate = PendOrdersByVCSumColumns.OrderDate,
+        ShipDate = PendOrdersByVCSumColumns.ShipDate,
+        TotalAmt = PendOrdersByVCSumColumns.OriginalAmt,
+        CurrencyCode = PendOrdersByVCSumColumns.CurrCode,
+        Terms = 11
+    }
+}
