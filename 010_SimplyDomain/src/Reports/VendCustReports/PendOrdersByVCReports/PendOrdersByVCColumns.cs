@@ -8,12 +8,12 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
     /// </summary>
     public enum PendOrdersByVCColumns
     {
-        OrderNum = PendOrdersByVCSumColumns.OrderNumber,
-        Location = PendOrdersByVCSumColumns.Location,
-        OrderDate = PendOrdersByVCSumColumns.OrderDate,
-        ShipDate = PendOrdersByVCSumColumns.ShipDate,
-        TotalAmt = PendOrdersByVCSumColumns.OriginalAmt,
-        CurrencyCode = PendOrdersByVCSumColumns.CurrCode,
+        OrderNum = 0,
+        Location = 1,
+        OrderDate = 2,
+        ShipDate = 3,
+        TotalAmt = 4,
+        CurrencyCode = 9,
         Terms = 11
     }
 }
