@@ -134,6 +134,16 @@ namespace Sage.Simply.Domain.Entities {
 			get { return MyTransientDHO.dHeldAsAt; }
 			set { MyTransientDHO.dHeldAsAt = value; }
 		}
+		/// <summary>Year-to-date gross pay (Gross), under the name the grouped employee list reads.</summary>
+		public double GrossYtd {
+			get { return Gross; }
+			set { Gross = value; }
+		}
+		/// <summary>Year-to-date deductions withheld (Held), under the name the grouped employee list reads.</summary>
+		public double HeldYtd {
+			get { return Held; }
+			set { Held = value; }
+		}
 		public double NetYtd {
 			get { return MyTransientDHO.dNetYtd; }
 			set { MyTransientDHO.dNetYtd = value; }

@@ -88,6 +88,12 @@ namespace Sage.Simply.Domain.Entities
         {
             m_columnID = colID;
         }
+        /// <summary>The default sort given by its SQL string alone, ascending.</summary>
+        public SortCriteria(short ID, ISimplyString SQLString) :
+            this(ID, SQLString, false)
+        {
+        }
+
         public SortCriteria(short ID, ISimplyString SQLString, bool descending) :
             base(ID, SQLString)
         {

@@ -1448,5 +1448,13 @@ namespace Simply.Domain
             public override LearnWebUtilParameters CreateLearnWebUtilParameters() => new LearnWebUtilParametersEnterprise();
         }
         #endregion
+
+        #region company names (vendcust)
+        /// <summary>The company's user-defined names (ledger titles), as the grouped list reports read them.</summary>
+        public virtual CompNames CompNames
+        {
+            get { return CompNames.Instance; }
+        }
+        #endregion
     }
 }

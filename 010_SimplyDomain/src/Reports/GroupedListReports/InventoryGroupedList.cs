@@ -10,6 +10,8 @@ using Simply.Domain.Utility;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Reports.Framework;
 using Sage.Simply.Domain.Entities;
+using Sage.Simply.Common.Interfaces;
+using Simply.Framework.Domain.Reports;
 
 namespace Simply.Domain.Reports.GroupedListReports
 {
@@ -48,7 +50,21 @@ namespace Simply.Domain.Reports.GroupedListReports
             SellUnit             = 17,
             BuyUnit              = 18,
             LongDesc             = 19,
-            Category             = 20
+            Category             = 20,
+            // the names the report builder gives the same columns
+            PartCode             = Item,
+            Name                 = Desc,
+            ServiceType          = Type,
+            QtyInStock           = Quantity,
+            ValueStk             = Value,
+            AvgCost              = AVG,
+            AssetAccount         = LinkAcctAsset,
+            SalesAccount         = LinkAcctRev,
+            ExpAccount           = LinkAcctCogs,
+            VarAccount           = LinkAcctVar,
+            LongDescription      = LongDesc,
+            // the location (group) code of the row, shown in the location column
+            Group                = InvLoc
         };
 
         /// <summary>
@@ -69,7 +85,7 @@ namespace Simply.Domain.Reports.GroupedListReports
             string headerLongDescription = SimplyLanguage.Instance.GetString(SimplyLanguage.RPT_OPTIONS, "RPTOPTN_INVLIST_LONGDISCRIPTION");
             string headerCategory = SimplyLanguage.Instance.GetString(SimplyLanguage.CATEGORY, "CNTINVCATEGORY");
 
-            Language lang = SimplyLanguage.Instance;
+            SimplyLanguage lang = SimplyLanguage.Instance;
             string lkAsset = lang.GetString(SimplyLanguage.LEDGER, "ACASSET"); 
             string lkRev = lang.GetString("Charts", "CH_REV");
             string lkCOGS = lang.GetString(SimplyLanguage.MISC, "MISCCOGS");
