@@ -33,3 +33,19 @@ namespace Sage.Simply.Common
 		SELLING_UNIT = InvUnit.iuSales
 	}
 }
+
+namespace Sage.Simply.Common
+{
+	/// <summary>The unit a report shows quantities in: InventoryUnit is the stocking unit (1), the default of the inventory reports.</summary>
+	public enum ReportQuantitiesInUnit : short
+	{
+		InventoryUnit = InvUnit.iuStock
+	}
+
+	/// <summary>The unit a transaction quantity is converted to (the short InventUnitsSupport.CreateToUnitHelper takes).</summary>
+	public static class ItemUnitOperation
+	{
+		/// <summary>The selling unit of a sale.</summary>
+		public const short TransactionSelling = (short)InvUnit.iuSales;
+	}
+}

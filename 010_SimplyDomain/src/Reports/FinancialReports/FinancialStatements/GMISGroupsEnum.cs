@@ -16,5 +16,18 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         GM_GAINS,
         GM_OTH_EXP,
         GM_LOSS,
+        // the last of the groups above: the non-operating expenses (other expenses, losses) close the
+        // income statement, so the forecast walks the groups up to it
+        GM_NON_OP_EXP = GM_LOSS,
+        // the manufacturing margin groups the forecast summary adds (revenue recognition adjustment,
+        // production costs, adjustments and variances), after the groups above in the order it lists them
+        GM_REVENUEADJ,
+        GM_DIRECTLABOR,
+        GM_DIRECTMATERIALS,
+        GM_INDIRECTLABOR,
+        GM_INTERNALMATERIALSADJ,
+        GM_NONINVENTORYADJ,
+        GM_NONINVENTORYVAR,
+        GM_INTERNALMATERIALSVAR,
     }
 }

@@ -158,7 +158,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 }
                 else
                 {
-                    UnitsHelper stockToDefaultSellingUnitsHelper =
+                    UnitConversionHelperBase stockToDefaultSellingUnitsHelper =
                         InventUnitsSupport.CreateToUnitHelper(inventRecord,
                                                               ItemUnitOperation.TransactionSelling);
 
