@@ -124,6 +124,16 @@ namespace Sage.Simply.Domain.Entities
         }
 
         /// <summary>
+        /// The column a default sort orders by (the item or description column of the inventory
+        /// reports); the same value as ColumnID, settable after construction.
+        /// </summary>
+        public int SortOrder
+        {
+            get { return m_columnID; }
+            set { m_columnID = value; }
+        }
+
+        /// <summary>
         /// Overrides the default behaviour to include descending
         /// </summary>
         /// <param name="obj">The object to copy to</param>

@@ -636,5 +636,16 @@ namespace Simply.Framework.Domain.Reports
 
 			#endregion
 		}
-    }    
+    
+		/// <summary>
+		/// Indents of the detail rows under the report's groupings: none, or 10 per grouping level
+		/// (the indent the report builders give their groupings).
+		/// </summary>
+		public enum Indent
+		{
+			None = 0,
+			IndentFirstLevel = 10,
+			IndentSecondLevel = 20
+		}
+}    
 }

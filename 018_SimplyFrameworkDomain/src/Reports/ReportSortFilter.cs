@@ -324,6 +324,20 @@ namespace Simply.Framework.Domain.Reports
 			AddField(order, dispStrId, SQLId, filterType, colID);
 		}
 
+		/// <summary>The same, for field IDs a report counts in an int.</summary>
+		protected void AddField(int order, string dispStrId, string SQLId, IReportFilterType filterType,
+			int colID, bool hasBilingual)
+		{
+			AddField((short)order, dispStrId, SQLId, filterType, colID, hasBilingual);
+		}
+
+		/// <summary>The same, for field IDs a report counts in an int.</summary>
+		protected void AddField(int ID, string displayString, ISimplyString SQLString,
+			IReportFilterType valueType, int colID, bool hasBilingual)
+		{
+			AddField((short)ID, displayString, SQLString, valueType, colID, hasBilingual);
+		}
+
 		protected void AddField(short order, string dispStrFile, string dispStrId, string SQLFile, string SQLId,
 			IReportFilterType filterType, int colID)
 		{
