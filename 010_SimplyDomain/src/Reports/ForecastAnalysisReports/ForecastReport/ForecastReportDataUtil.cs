@@ -64,19 +64,19 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                 // account number inside the revenue range.
                 switch (data.AcctClass)
                 {
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOperatingRevenue:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOperatingRevenue_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOperatingRevenue:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOperatingRevenue_Invisible:
                         acctGroup = GMISGroupsEnum.GM_REVENUE;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassFarmRevenue:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassFarmRevenue:
                         acctGroup = GMISGroupsEnum.GM_FARM_REV;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOtherRevenue:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOtherRevenue_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOtherRevenue:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOtherRevenue_Invisible:
                         acctGroup = GMISGroupsEnum.GM_OTH_REV;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassGain:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassGain_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassGain:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassGain_Invisible:
                         acctGroup = GMISGroupsEnum.GM_GAINS;
                         break;
                     default:
@@ -88,32 +88,32 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                 // UNKNOWN_BUFFER.
                 switch (data.AcctClass)
                 {
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassCostOfGoodsSold:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassCostOfGoodsSold:
                         acctGroup = GMISGroupsEnum.GM_GOODS_SOLD;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOperatingExpense:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOperatingExpense_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOperatingExpense:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOperatingExpense_Invisible:
                         acctGroup = GMISGroupsEnum.GM_EXPENSES;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassGeneralAndAdminExpense:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassGeneralAndAdminExpense_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassGeneralAndAdminExpense:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassGeneralAndAdminExpense_Invisible:
                     // The invisible farm-expense class is grouped with general and admin expenses,
                     // not with a farm group of its own.
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassFarmExpense_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassFarmExpense_Invisible:
                         acctGroup = GMISGroupsEnum.GM_GEN_ADMIN;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassPayroll:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassPayroll_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassPayroll:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassPayroll_Invisible:
                         acctGroup = GMISGroupsEnum.GM_PAYROLL;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOtherExpense:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassOtherExpense_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOtherExpense:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassOtherExpense_Invisible:
                     // The invisible income-tax class falls under other expenses.
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassIncomeTax_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassIncomeTax_Invisible:
                         acctGroup = GMISGroupsEnum.GM_OTH_EXP;
                         break;
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassLoss:
-                    case (short)Sage.Simply.Domain.Entities.AccountClass.AccountClassLoss_Invisible:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassLoss:
+                    case (short)Sage.Simply.Domain.DataTypes.AccountClass.AccountClassLoss_Invisible:
                         acctGroup = GMISGroupsEnum.GM_LOSS;
                         break;
                     default:

@@ -40,7 +40,36 @@ namespace Sage.Simply.Domain.DataTypes
 		COGS = 1,
 		EXPENSE = 2,
 		DEPRECIATION_EXPENSE = 3,
-		NON_OPERATING_EXPENSE = 26
+		NON_OPERATING_EXPENSE = 26,
+
+		// the revenue and expense classes under the names the forecast report groups them by: the
+		// class codes of the revenue and expense account groups (RevenueAcctGroup(Pro): 0 revenue,
+		// 1 other revenue, 20 operating, 21 non-operating, 22 farming, 23 gain, 24 extraordinary
+		// gain; ExpenseAcctGroup(Pro): 0 expense, 1 cost of goods sold, 2 payroll, 3 general and
+		// administrative, 20 operating, 21 amortization, 22 bad debt, 23 employee benefits,
+		// 24 interest, 25 income tax, 26 non-operating, 27 loss, 28 extraordinary loss). The
+		// *_Invisible names are the classes the professional chart adds that have no name of their
+		// own here; each takes the class of the same kind the report files it with.
+		AccountClassOperatingRevenue = 20,
+		AccountClassOperatingRevenue_Invisible = 0,
+		AccountClassFarmRevenue = 22,
+		AccountClassOtherRevenue = 21,
+		AccountClassOtherRevenue_Invisible = 1,
+		AccountClassGain = 23,
+		AccountClassGain_Invisible = 24,
+		AccountClassCostOfGoodsSold = 1,
+		AccountClassOperatingExpense = 20,
+		AccountClassOperatingExpense_Invisible = 0,
+		AccountClassGeneralAndAdminExpense = 3,
+		AccountClassGeneralAndAdminExpense_Invisible = 21,
+		AccountClassFarmExpense_Invisible = 22,
+		AccountClassPayroll = 2,
+		AccountClassPayroll_Invisible = 23,
+		AccountClassOtherExpense = 26,
+		AccountClassOtherExpense_Invisible = 24,
+		AccountClassIncomeTax_Invisible = 25,
+		AccountClassLoss = 27,
+		AccountClassLoss_Invisible = 28
 	}
 
 	/// <summary>
