@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using Accounting.Tests.Support;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Reports;
+using Xunit;
+
+namespace Accounting.Tests.VendCust
+{
+    /// <summary>
+    /// The customer aged report's data: each customer's balance as at a date, and the transactions of
+    /// a customer the detail report ages (open ones, and paid ones whose last payment falls on or after
+    /// the paid-invoice date).
+    /// </summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class AgedReportDataTests
+    {
+        /// <summary>
+        /// Invoice 1 (500, 200 paid on 2/10) is open; invoice 2 (300) was paid in full on 1/20; a
+        /// payment dated after the as-at date does not count.
+        /// </summary>
+        private static void PostCustomerAccount(VendCustCompany books)
+        {
+            books.Customer(1, "Acme");
+            books.Customer(2, "Bolt");
+            books.CustTrans(10, 1, new DateTime(2026, 1, 5), "INV-1", 0, 30);
+            books.CustLine(100, 10, new DateTime(2026, 1, 5), "INV-1", 0, 500);
+            books.CustLine(101, 10, new DateTime(2026, 2, 10), "CHQ-7", 1, -200);
+            books.CustLine(102, 10, new DateTime(2026, 3, 5), "CHQ-9", 1, -100);
+            books.CustTrans(11, 1, new DateTime(2026, 1, 8), "INV-2", 0, 30);
+            books.CustLine(110, 11, new DateTime(2026, 1, 8), "INV-2", 0, 300);
+            books.CustLine(111, 11, new DateTime(2026, 1, 20), "CHQ-8", 1, -300);
+        }
+
+        [Fact]
+        public void CustomerBalancesAsAtADate()
+        {
+            VendCustCompany.With(books =>
+            {
+                PostCustomerAccount(books);
+
+                var customers = new VendCustRptDataList();
+                customers.SelectCustAged(new DateTime(2026, 2, 28), null, null);
+
+                Assert.Equal(new[] { 1, 2 }, customers.Select(c => c.ID).OrderBy(i => i).ToArray());
+                Assert.Equal(300, customers.Single(c => c.ID == 1).TotalDue, 6);
+                Assert.Equal(0, customers.Single(c => c.ID == 2).TotalDue, 6);
+            });
+        }
+
+        [Fact]
+        public void DetailReadsOpenInvoicesAndPaidOnesFromThePaidDate()
+        {
+            VendCustCompany.With(books =>
+            {
+                PostCustomerAccount(books);
+                DateTime asAt = new DateTime(2026, 2, 28);
+
+                // paid invoices whose last payment is on or after 1/15: invoice 2 comes with invoice 1
+                var trans = new VCTranRptDataList();
+                trans.SelectCustomerAgedTrans(1, asAt, new DateTime(2026, 1, 15));
+                Assert.Equal(new[] { 10, 10, 10, 11, 11 }, trans.Select(t => t.CusTr_lId).ToArray());
+                Assert.Equal(500 - 200 - 100 + 300 - 300, trans.Sum(t => t.Amount), 6);
+
+                // from 2/1 on, the invoice paid on 1/20 is left out
+                trans = new VCTranRptDataList();
+                trans.SelectCustomerAgedTrans(1, asAt, new DateTime(2026, 2, 1));
+                Assert.Equal(new short[] { 0, 1, 1 }, trans.Select(t => t.CusTrDt_nTranType).ToArray());
+                Assert.All(trans, t => Assert.Equal(10, t.CusTr_lId));
+            });
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Data.Odbc;
+using System.IO;
+using Accounting.Tests.Support;
+using Sage.Simply.DataAccess;
+using Simply.ConnectionManagerService;
+using Xunit;
+using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
+
+namespace Accounting.Tests.VendCust
+{
+    /// <summary>
+    /// A new company made by CreateDBUtil and opened as the program opens it, with helpers that post
+    /// customer/vendor transactions (header and detail lines) and sales invoices straight into its tables.
+    /// </summary>
+    internal sealed class VendCustCompany
+    {
+        public string Port { get; private set; }
+
+        public void Run(string sql, params object[] values)
+        {
+            using (var connection = new OdbcConnection(CompanyFolder.OdbcConnectionString(Port)))
+            using (var command = new OdbcCommand(sql, connection))
+            {
+                foreach (object value in values)
+                    command.Parameters.AddWithValue("?", value);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public void Customer(int id, string name)
+        {
+            Run("INSERT INTO tCustomr (lId, sName, lCurrncyId, lDfltDptId, bInactive) VALUES (?, ?, 0, 0, 0)", id, name);
+        }
+
+        /// <summary>A customer transaction header (tCusTr) of the given type.</summary>
+        public void CustTrans(int id, int customer, DateTime date, string source, short type, short netDays)
+        {
+            Run("INSERT INTO tCusTr (lId, lCusId, dtDate, sSource, nTranType, nNetDay, bHasDetail, lCurrncyId, dExchRate) VALUES (?, ?, ?, ?, ?, ?, 1, 0, 1)",
+                id, customer, date, source, type, netDays);
+        }
+
+        /// <summary>A detail line (tCusTrDt) of a customer transaction: the invoice amount, or a payment (negative).</summary>
+        public void CustLine(int id, int header, DateTime date, string source, short type, double amount)
+        {
+            Run("INSERT INTO tCusTrDt (lId, lCusTrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, bReversed) VALUES (?, ?, ?, ?, ?, ?, ?, 1, 0)",
+                id, header, date, amount, amount, source, type);
+        }
+
+        public static void With(Action<VendCustCompany> body)
+        {
+            using (CompanyFolder company = CompanyFolder.Create())
+            {
+                Assert.True(new CreateDB().CreateDBTables(Path.Combine(SchemaDir, "simply.xsd"), Path.Combine(SchemaDir, "data dictionary definition.xml"),
+                    company.SajPath, (int)CreateDB.SBL_FLG_EXCLUSIVE, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, "", IntPtr.Zero));
+                string port = null;
+                string host = null;
+                Assert.Equal(ConnectionManagerError.NoError, ConnectionManager.GetConnection(company.SajPath, ref port, ref host));
+                Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
+                try
+                {
+                    body(new VendCustCompany { Port = port });
+                }
+                finally
+                {
+                    ConnectionManager.Instance.Disconnect();
+                    ConnectionManager.ClearSingleton();
+                }
+            }
+        }
+
+        private static string SchemaDir
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "003_SageSimplyDataAccess")))
+                    dir = Path.GetDirectoryName(dir);
+                return Path.Combine(dir, "003_SageSimplyDataAccess", "src", "CreateDBUtil", "Schema");
+            }
+        }
+    }
+}
