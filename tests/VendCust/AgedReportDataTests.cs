@@ -69,5 +69,20 @@ namespace Accounting.Tests.VendCust
                 Assert.All(trans, t => Assert.Equal(10, t.CusTr_lId));
             });
         }
+
+        /// <summary>The overdue detail report reads the customer's unpaid invoices only, with all their lines.</summary>
+        [Fact]
+        public void OverdueDetailReadsTheUnpaidInvoices()
+        {
+            VendCustCompany.With(books =>
+            {
+                PostCustomerAccount(books);
+
+                var trans = new VCTranRptDataList();
+                trans.SelectCustomerOverdueTrans(1);
+                Assert.Equal(new[] { 100, 101, 102 }, trans.Select(t => t.CusTrDt_lId).ToArray());
+                Assert.Equal(200, trans.Sum(t => t.Amount), 6);
+            });
+        }
     }
 }
