@@ -10,6 +10,6 @@ namespace Simply.Domain.Reports.InventoryReports.Synopsis
     /// <summary>The item selection radio buttons: Stock is the inventory items (InvtSelectFrom.INVENTTYPE_INVENTORY).</summary>
     public enum InventSelectRdBtnOptions : short
     {
-        Stock = InvtSelectFrom.INVENTTYPE_INVENTORY
+        Stock = 2 // InvtSelectFrom.INVENTTYPE_INVENTORY
     }
 }
