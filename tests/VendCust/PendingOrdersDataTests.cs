@@ -38,3 +38,53 @@ namespace Accounting.Tests.VendCust
         }
     }
 }
+
+namespace Accounting.Tests.VendCust
+{
+    using System;
+    using System.Linq;
+    using Accounting.Tests.Support;
+    using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+    using Sage.Simply.Domain.Entities.Reports;
+    using Xunit;
+
+    /// <summary>The pending orders by item report's data: the sales order lines of the chosen items still to fill, up to the as-at date.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class PendingOrdersByItemDataTests
+    {
+        [Fact]
+        public void OpenLinesOfTheChosenItems()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Customer(1, "Acme");
+                Action<int, string, DateTime, int> order = (id, num, date, quote) =>
+                    books.Run("INSERT INTO tSalOrdr (lId, lCusId, sSONum, dtSODate, dtShipDate, dTotal, bQuote, lCurrncyId, dExchRate, lInvLocId) VALUES (?, 1, ?, ?, ?, 0, ?, 0, 1, 0)",
+                        id, num, date, date, quote);
+                Action<int, short, int, double, double, int> line = (so, n, item, remaining, price, loc) =>
+                    books.Run("INSERT INTO tSOLine (lSOId, nLineNum, lInventId, sPartCode, dQuantity, dOrdered, dRemaining, sUnits, nUnitType, dPrice, lInvLocId) VALUES (?, ?, ?, ?, ?, ?, ?, 'Each', 1, ?, ?)",
+                        so, n, item, "P" + item, remaining, remaining, remaining, price, loc);
+                order(1, "SO-1", new DateTime(2026, 1, 3), 0);
+                line(1, 1, 100, 4, 2.5, 1);
+                line(1, 2, 200, 0, 9, 1);
+                line(1, 3, 300, 6, 1, 2);
+                order(2, "SO-2", new DateTime(2026, 2, 3), 0);
+                line(2, 1, 100, 5, 2.5, 1);
+                order(3, "Q-1", new DateTime(2026, 1, 4), 1);
+                line(3, 1, 100, 7, 2.5, 1);
+
+                var items = new BasicList<int> { 100, 200 };
+                var lines = new PendOrdersByInvItemRptDataList();
+                lines.LoadSal(items, null, new DateTime(2026, 1, 31), null, null);
+                var only = Assert.Single(lines);
+                Assert.Equal("SO-1", only.SoNum);
+                Assert.Equal(4, only.Remaining, 6);
+                Assert.Equal("Acme", only.Name);
+
+                lines = new PendOrdersByInvItemRptDataList();
+                lines.LoadSal(new BasicList<int> { 100, 300 }, new BasicList<int> { 2 }, null, null, null);
+                Assert.Equal(300, Assert.Single(lines).InventId);
+            });
+        }
+    }
+}

@@ -130,5 +130,16 @@ namespace Simply.Domain.Reports.InventoryReports
 			SelectWithLocation.GroupByLocationRdBtn = GROUPBYNONE;
 			m_locationCategory.Initialize();
 		}
+
+		/// <summary>
+		/// The conditions an item-and-location selection is made under (the pending orders by item
+		/// options name the type); the code names none of them.
+		/// </summary>
+		public static class ItemLocCategoryConditionClass
+		{
+			public enum ItemLocCategoryCondition
+			{
+			}
+		}
 	}
 }
