@@ -1,0 +1,41 @@
+using System;
+using System.Collections;
+using System.Linq;
+using Accounting.Tests.Support;
+using Sage.Simply.Domain.Entities;
+using Xunit;
+
+namespace Accounting.Tests.VendCust
+{
+    /// <summary>The FIFO cost report's data: the cost layers with a quantity left of the chosen items, entered up to a date.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class FifoCostDataTests
+    {
+        [Fact]
+        public void LayersLeftAsAtTheDate()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 0, 1, 1)");
+                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1)");
+                Action<int, int, DateTime, double, double, double> lot = (id, loc, date, qty, cost, orig) =>
+                    books.Run("INSERT INTO tInvLot (lId, lInventId, lInvLocId, dOrigQty, dQty, dValue, dUnitCost, dtEntDate, nITJour, lOrigITId, lJourNum, szSource, bTrfLoc) VALUES (?, 100, ?, ?, ?, ?, ?, ?, 7, ?, ?, ?, 0)",
+                        id, loc, orig, qty, qty * cost, cost, date, id, id, "P" + id);
+                lot(1, 1, new DateTime(2026, 1, 5), 3, 10, 5);
+                lot(2, 1, new DateTime(2026, 1, 20), 4, 12, 4);
+                lot(3, 1, new DateTime(2026, 2, 2), 6, 13, 6);
+                lot(4, 1, new DateTime(2026, 1, 6), 0, 11, 2);
+
+                var layers = new FIFOCostRawDataList();
+                layers.Load(new ArrayList { 100 }, null, new DateTime(2026, 1, 31), null);
+                Assert.Equal(new[] { 1, 2 }, layers.Select(l => l.Id).ToArray());
+                Assert.Equal(78, layers.Sum(l => l.Value), 6);
+                Assert.Equal("MAIN", layers.First().Location);
+
+                layers = new FIFOCostRawDataList();
+                layers.Load(new ArrayList { 100 }, new ArrayList { 2 }, null, null);
+                Assert.Empty(layers);
+            });
+        }
+    }
+}
