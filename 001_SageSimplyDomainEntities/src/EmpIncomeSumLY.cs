@@ -491,5 +491,30 @@ namespace Sage.Simply.Domain.Entities
 				Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity.RemoveStaticDeletedEventHandler(value, typeof(EmpIncomeSumLY));
 			}
 		}
+
+		// Merge-update members the list's UpdateBasedOnMergeUpdate uses.
+
+		/// <summary>The entity of the list with this key, or null when the list holds none.</summary>
+		public static EmpIncomeSumLY Get(Sage.DALRONO.RALNONO.Framework.Common.Collections.IKeyedDataList list,
+			Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.PySLY1Key> key)
+		{
+			return (EmpIncomeSumLY)list[key];
+		}
+
+		/// <summary>Takes a newer copy of the record (a merged row) as the entity's data.</summary>
+		public void RemergeDHO(Sage.Simply.DataAccess.EmpIncomeSumLYDHO dho)
+		{
+			SetDHO(dho);
+		}
+
+		/// <summary>Puts the merged entity into the list it was made for, when it is not there yet.</summary>
+		public void ISMMergeUpdate()
+		{
+			System.Collections.IList list = Parent as System.Collections.IList;
+			if (list != null && !list.Contains(this))
+			{
+				list.Add(this);
+			}
+		}
 	}
 }

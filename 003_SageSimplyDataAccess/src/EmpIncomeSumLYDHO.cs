@@ -130,6 +130,26 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
+		/// <para>A new, empty DHO (the merge-update lists' factory).</para>
+		/// </summary>
+		public static EmpIncomeSumLYDHO CreateInstance()
+		{
+			return new EmpIncomeSumLYDHO();
+		}
+
+		/// <summary>
+		/// <para>Takes the values of a row of table tPySLY1 (its column names, as the DLO maps them).</para>
+		/// </summary>
+		/// <param name="row">The row, as a merge-changes DataSet holds it.</param>
+		public void LoadFromRow(System.Data.DataRow row)
+		{
+			m_compId = Convert.ToInt32(row["lCompId"]);
+			m_empId = Convert.ToInt32(row["lEmpId"]);
+			m_incId = Convert.ToInt32(row["lIncId"]);
+			m_amt = Convert.ToDouble(row["dAmt"]);
+		}
+
+		/// <summary>
 		/// <para>
 		/// Gets the primary key object.
 		/// </para>

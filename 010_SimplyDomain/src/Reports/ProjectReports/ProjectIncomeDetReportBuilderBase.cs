@@ -444,4 +444,25 @@ namespace Simply.Domain.Reports.ProjectReports
 
         #endregion
     }
+
+    /// <summary>One transaction line of the project income detail report.</summary>
+    [Serializable]
+    public class ProjectIncomeDetRptLine : ProjectIncomeDetRptLineBase
+    {
+        private int m_revExpGroup;
+
+        /// <summary>Which of the revenue or expense groups the line's account falls in; the running total restarts with each.</summary>
+        public int RevExpGroup
+        {
+            get { return m_revExpGroup; }
+            set { m_revExpGroup = value; }
+        }
+
+        public override object GetPropertyValue(string property)
+        {
+            if (property == "RevExpGroup")
+                return RevExpGroup;
+            return base.GetPropertyValue(property);
+        }
+    }
 }

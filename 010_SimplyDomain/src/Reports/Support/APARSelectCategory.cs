@@ -153,6 +153,8 @@ namespace Simply.Domain.Reports.Support
 		/// -1 means no job category filter, and it is the starting value.
 		/// </summary>
 		protected const int ALL_JOBS_ID = -1;   // All job categories
+		/// <summary>Include-inactive check box of an employee selection made by employee (not by job category).</summary>
+		public const int SELECT_EMPLOYEES = 1;
         #endregion
 
         

@@ -650,6 +650,18 @@ namespace Simply.Domain.Reports.TimeBilling
             return m_showExchRates;
         }
 
+        /// <summary>Takes the exchange rates of another time report's options (a drill-down source).</summary>
+        public void CopyExchRates(TBBaseOptions other)
+        {
+            ExchRates.Clear();
+            foreach (ReportOptionsExchRate rate in other.ExchRates)
+            {
+                ReportOptionsExchRate copy = new ReportOptionsExchRate(ReportOptions.ReportOptionsID, rate.CurrId);
+                copy.ExchRate = rate.ExchRate;
+                ExchRates.Add(copy);
+            }
+        }
+
         public TBExchangeRatesModel CreateTBExchangeRatesModel()
         {
             return new TBExchangeRatesModel(ExchRates, this);

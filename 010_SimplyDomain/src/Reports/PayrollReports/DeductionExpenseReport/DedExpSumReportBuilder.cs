@@ -12,6 +12,7 @@ using Simply.Domain.Reports.Support;
 using Simply.Domain.Data;
 using Simply.Domain.Reports.PayrollReports;
 using Simply.Framework.Domain.Reports;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 
 namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
 {
@@ -182,14 +183,14 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
             TableColumn theColumn = null;
             switch (col.ID)
             {
-                case (int)DedExpSumReportColumns.ColumnID.DedExpNameID:
+                case (int)DedExpSumReportColumns.DedExpName:
                     theColumn = ConvertToTextColumn(col, "ItemName");
                     break;
                 // Dollar Amount . . . XXXX.XX
-                case (int)DedExpSumReportColumns.ColumnID.AmountID:
+                case (int)DedExpSumReportColumns.Amount:
                     theColumn = m_amountCol = ConvertToDoubleColumn(col, "dAmt", null);
                     break;
-                case (int)DedExpSumReportColumns.ColumnID.EmployeeNumID:
+                case (int)DedExpSumReportColumns.NumEmp:
                     // Shows the count of distinct employees taken from the UniqueEmpList property.
                     theColumn = m_numEmployeeCol = ConvertToCountListDoubleColumn(col, "UniqueEmpList", null);
                     break;

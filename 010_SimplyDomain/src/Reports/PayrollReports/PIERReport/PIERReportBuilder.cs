@@ -349,7 +349,7 @@ namespace Simply.Domain.Reports.PayrollReports.PIERReport
 		{
             // Only the pension earnings column gets the custom column type; all others use the
             // base behaviour.
-            if (col.ID != (int)PIERReportColumns.PenEarn)
+            if (col.ID != (int)PIERReportColumns.ColumnId.PensionEarnings)
             {
                 return base.CreateColumnForID(col);
             }

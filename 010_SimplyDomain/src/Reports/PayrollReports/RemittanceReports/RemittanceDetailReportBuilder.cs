@@ -210,9 +210,9 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
 		
 		///<summary>Culminate the summaries.
 		///</summary>
-		protected override TabularDescriptor GetDescriptor()
+		protected override DataViewerDescriptor CreateDescriptor()
 		{
-			TabularDescriptor descriptor = base.GetDescriptor();
+			TabularDescriptor descriptor = (TabularDescriptor)base.CreateDescriptor();
 			
 			descriptor.Groupings = CreateGroups();
 			
