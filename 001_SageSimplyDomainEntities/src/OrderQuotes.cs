@@ -1949,5 +1949,13 @@ namespace Sage.Simply.Domain.Entities
                 TaxTotals.ResetAsAdded();
 
         }
+
+        /// <summary>
+        /// An order-quote record is an order when it is not a quote.
+        /// </summary>
+        public bool IsOrder
+        {
+            get { return !IsQuote; }
+        }
     }
 }

@@ -354,6 +354,14 @@ namespace Sage.Simply.Domain.Entities.Collections
             return ourClone;
         }
 
+        /// <summary>
+        /// The list's own entries (callers read DataList.Count as on the lot lists).
+        /// </summary>
+        public InvSerialNumberList DataList
+        {
+            get { return this; }
+        }
+
 
     }
 }

@@ -4,6 +4,7 @@ using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Domain.Utility;
+using Logger = Sage.DALRONO.RALNONO.Framework.Common.Logger;
 
 
 namespace Simply.Domain.Support

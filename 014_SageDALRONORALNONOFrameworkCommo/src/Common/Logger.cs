@@ -166,5 +166,18 @@ namespace Sage.DALRONO.RALNONO.Framework.Common
 		}
 
 		#endregion
+
+		/// <summary>
+		/// An error from domain code that names its feature area and method instead of a category.
+		/// </summary>
+		public void Error(string area, string method, string message)
+		{
+			if (LogLevel.Error < s_level)
+			{
+				return;
+			}
+			Trace.WriteLine(string.Format("{0:yyyy-MM-dd HH:mm:ss.fff} ERROR [{1}] {2}.{3}: {4}",
+				DateTime.Now, area, m_name, method, message));
+		}
 	}
 }

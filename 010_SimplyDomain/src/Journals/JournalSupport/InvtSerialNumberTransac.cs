@@ -70,12 +70,12 @@ namespace Simply.Domain.Journals.JournalSupport
             {
                 if (newExchangeRate != 0)
                 {
-                    newUnitCost = MiscDll.DiscardDecs(newUnitCost * newExchangeRate);
+                    newUnitCost = MiscDll.DiscardDecs(newUnitCost * newExchangeRate, 4);
                 }
 
                 if (origExchangeRate != 0)
                 {
-                    origUnitCost = MiscDll.DiscardDecs(origUnitCost * origExchangeRate);
+                    origUnitCost = MiscDll.DiscardDecs(origUnitCost * origExchangeRate, 4);
                 }
             }
 
@@ -1480,8 +1480,8 @@ namespace Simply.Domain.Journals.JournalSupport
             int inventId = currInvLot.InventId;
 
             // convert transaction of the formats that SQL Server can interpret to Simply Acct acceptable formats
-            paramInventID = SimplyFormat.FormatFloat(inventId);
-            paramInvLocID = SimplyFormat.FormatFloat(currInvLot.InvLocId);
+            paramInventID = SimplyFormat.FormatFloat(inventId, 0, (uint)NumericFormatOptions.NONE);
+            paramInvLocID = SimplyFormat.FormatFloat(currInvLot.InvLocId, 0, (uint)NumericFormatOptions.NONE);
 
             // getting all of the current inventlot loops for serial number being save as string
             // these string will be then send over to the sqlserver
@@ -1497,7 +1497,7 @@ namespace Simply.Domain.Journals.JournalSupport
                 for (int snlCtr = 0, cntS = currInvLot.SerialNumList.DataList.Count; snlCtr < cntS; ++snlCtr)
                 {
                     tempSerNum = currInvLot.GetSerialNumByIndex(snlCtr);
-                    string paramInvSerNumID = SimplyFormat.FormatFloat(tempSerNum.Id);
+                    string paramInvSerNumID = SimplyFormat.FormatFloat(tempSerNum.Id, 0, (uint)NumericFormatOptions.NONE);
 
                     // formatting the transaction string for sql server
                     // we are sending in the OrigLot and the UpdatedLot
@@ -1756,7 +1756,7 @@ namespace Simply.Domain.Journals.JournalSupport
                     InvSerialNumber currSerNum = new InvSerialNumber();
                     InvLot currSerNumLot = new InvLot();
 
-                    currData.ConvertToSerialNumberAndInvLotObjs(ref currSerNum, ref currSerNumLot);
+                    currData.ConvertToSerialNumberAndInvLotObjs(out currSerNum, out currSerNumLot);
                     // we need to remove and recreate the serial number
                     currSerNumLot.OrigLotId = currSerNumLot.Id;
                     InvSerialNumber origSerNum = new InvSerialNumber();

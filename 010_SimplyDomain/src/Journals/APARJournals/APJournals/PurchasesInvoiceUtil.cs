@@ -624,7 +624,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals
 			{
 				// Cash payments need a bank-type account; every other payment kind uses the base
 				// rule.
-				return AccountRanges.Instance.IsAcctBankType(this.PurchasesJournal.PaidByAccount, listRec.AccountType, listRec.AcctClass);
+				return AccountRanges.Instance.IsAcctBankType(new AcctNum(this.PurchasesJournal.PaidByAccount), listRec.AccountType, listRec.AcctClass);
 			}
 			else
 			{
