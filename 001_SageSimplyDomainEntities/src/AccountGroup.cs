@@ -192,5 +192,11 @@ namespace Sage.Simply.Domain.Entities
         {
             return false;
         }
+
+        // The group numbers (AccountGroupNum) under the names the conversion of another program's
+        // payroll accounts uses: assets, liabilities, and the expenses an item posts to directly.
+        public const short Assets = (short)SimplyAcctGroup.AcctGroupAsset;
+        public const short Liabilities = (short)SimplyAcctGroup.AcctGroupLiab;
+        public const short ExpenseDirect = (short)SimplyAcctGroup.AcctGroupExp;
     }
 }

@@ -116,6 +116,7 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         case QuickBooksEntities.ToDoNote: return new ToDoNoteAdapter();
         case QuickBooksEntities.TaxCode: return new TaxCodeAdapter();
         case QuickBooksEntities.PayrollItem: return new PayrollItemAdapter();
+        case QuickBooksEntities.PayrollYTD: return new PayrollYTDAdapter();
         case QuickBooksEntities.Journal: return new JournalAdapter();
         case QuickBooksEntities.ItemReceipts: return new ItemReceiptsAdapter();
         case QuickBooksEntities.OtherPayments: return new OtherPaymentsAdapter();

@@ -11,6 +11,8 @@ namespace Sage.Simply.DataTypes
 
 		Both = TAX_USEDIN_ALL,
 		Purchases = TAX_USEDIN_AP,
-		Sales = TAX_USEDIN_AR
+		Sales = TAX_USEDIN_AR,
+		// the name the conversion of another program's tax codes uses
+		BOTH = TAX_USEDIN_ALL
 	}
 }

@@ -16,6 +16,8 @@ namespace Sage.Simply.DataTypes
 		Exempt = TAX_EXEMPT,
 		// statuses with no older name
 		Non_Refundable = 3,	// the tax applies but is not refundable (posted with rate 0)
-		NoRemittance = 4	// tax detail of a general journal tax line (not remitted)
+		NoRemittance = 4,	// tax detail of a general journal tax line (not remitted)
+		// a converted tax code detail: no status of its own, so the plain (taxable) one
+		None = TAX_TAXABLE
 	}
 }

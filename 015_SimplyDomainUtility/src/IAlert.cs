@@ -762,6 +762,20 @@ namespace Simply.Domain.Utility
         ALRT_INSUF_INFO = 302,
         ALRT_ERR_GEN = 303,
         #endregion
+
+        #region Message ids of the conversion of another program's company (010 QBConversion)
+        // Numbered from 3700, clear of the other blocks; the order is the order the code names them.
+        FileCantOpen = 3700,
+        COMPANY_CONVERSION_FAILED = 3701,
+        COMPANY_CONVERSION_COMPRUNNING = 3702,
+        CONNECTION_MANAGER_STARTUP_FAILED = 3703,
+        CLOSE_CONNECTION_MANAGER_FAILED = 3704,
+        CLOSE_CONNECTION_MANAGER_COMMUNICATION_FAILED = 3705,
+        CLOSE_CONNECTION_FILE_MISSING = 3706,
+        CLOSE_CONNECTION_MYSQL_CONVERSION_FILE_MISSING = 3707,
+        CLOSE_CONNECTION_MANAGER_COMMUNICATION_NOT_READY = 3708,
+        CLOSE_CONNECTION_MANAGER_COMMUNICATION_TIMEOUT = 3709,
+        #endregion
     }
 
     /// <summary>

@@ -28,5 +28,19 @@ namespace  Simply.ConnectionManagerService
 		_none = No_Error,
 		cmOK = No_Error,
 		VersionMismatch = Error_ConnectionMgr_Ver,
+		// The names the conversion's new-company step (010 QBConversion SimplyAdapter) uses for the same errors.
+		NO_ERROR = No_Error,
+		FILE_NOT_FOUND_ERROR = Error_FileNotFound,
+		FOLDER_NOT_FOUND_ERROR = Error_FileNotFound_LostShare,
+		NOT_RUNNING_ERROR = Error_ConnectionMgr_None,
+		INIT_CLIENT_ERROR = Error_ConnectionMgr_Init,
+		AUTHENTICATION_ERROR = Error_ConnectionMgr_Auth,
+		SERVER_OVER_LIMIT_ERROR = Error_ConnectionMgr_TooMany,
+		NO_AVAILABLE_PORT_ERROR = Error_ConnectionMgr_NoPorts,
+		MYSQL_SERVER_INTERNAL_ERROR = Error_MySQL_Init,
+		MYSQL_SERVER_MEMORY_ERROR = Error_MySQL_Mem,
+		MYSQL_SERVER_NOT_RUNNING_ERROR = Error_MySQL_NotRunning,
+		MYSQL_SERVER_TIMEOUT_ERROR = Error_MySQL_Timeout,
+		MYSQL_OFFLINE_DATABASE_ERROR = Error_MySQL_Close,
 	}
 } 

@@ -53,6 +53,8 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
                 SchemaColumns.Add(this, "CustomField3", typeof(string), "sCustFld3");
                 SchemaColumns.Add(this, "CustomField4", typeof(string), "sCustFld4");
                 SchemaColumns.Add(this, "CustomField5", typeof(string), "sCustFld5");
+                SchemaColumns.Add(this, "UnitPrice", typeof(string), "sUnitPrice");
+                SchemaColumns.Add(this, "ForeignPrice", typeof(string), "sForeignPrice");
             }
 
             public InventoryItemRow this[int index]
@@ -254,6 +256,20 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
             {
                 get { return ((string)(this["CustomField5"])); }
                 set { this["CustomField5"] = value; }
+            }
+
+            /// <summary>The sales price as the source holds it: an amount, or a percentage ("15%") of the cost.</summary>
+            public string UnitPrice
+            {
+                get { return ((string)(this["UnitPrice"])); }
+                set { this["UnitPrice"] = value; }
+            }
+
+            /// <summary>The sales price in the one foreign currency, held like UnitPrice.</summary>
+            public string ForeignPrice
+            {
+                get { return ((string)(this["ForeignPrice"])); }
+                set { this["ForeignPrice"] = value; }
             }
         }
     }

@@ -33,15 +33,15 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
                 SchemaColumns.Add(this, "Vendor", typeof(int), "kVendor");
                 SchemaColumns.Add(this, "DefaultAmount", typeof(string), "mDefaultAmount");
                 SchemaColumns.Add(this, "AdjustGross", typeof(string), "bAdjustGross");
-                SchemaColumns.Add(this, "FederalTax", typeof(string), "bFederalTax");
-                SchemaColumns.Add(this, "QuebecTax", typeof(string), "bQuebecTax");
-                SchemaColumns.Add(this, "EI", typeof(string), "bEI");
-                SchemaColumns.Add(this, "CppQpp", typeof(string), "bCppQpp");
-                SchemaColumns.Add(this, "InsHour", typeof(string), "bInsHour");
-                SchemaColumns.Add(this, "Eht", typeof(string), "bEht");
-                SchemaColumns.Add(this, "Qhsf", typeof(string), "bQhsf");
-                SchemaColumns.Add(this, "Vac", typeof(string), "bVac");
-                SchemaColumns.Add(this, "Qpip", typeof(string), "bQpip");
+                SchemaColumns.Add(this, "FederalTax", typeof(bool), "bFederalTax");
+                SchemaColumns.Add(this, "QuebecTax", typeof(bool), "bQuebecTax");
+                SchemaColumns.Add(this, "EI", typeof(bool), "bEI");
+                SchemaColumns.Add(this, "CppQpp", typeof(bool), "bCppQpp");
+                SchemaColumns.Add(this, "InsHour", typeof(bool), "bInsHour");
+                SchemaColumns.Add(this, "Eht", typeof(bool), "bEht");
+                SchemaColumns.Add(this, "Qhsf", typeof(bool), "bQhsf");
+                SchemaColumns.Add(this, "Vac", typeof(bool), "bVac");
+                SchemaColumns.Add(this, "Qpip", typeof(bool), "bQpip");
                 SchemaColumns.Add(this, "ToBeImport", typeof(bool), "bToBeImport");
             }
 
@@ -126,57 +126,57 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema
                 set { this["AdjustGross"] = value; }
             }
 
-            public string FederalTax
+            public bool FederalTax
             {
-                get { return ((string)(this["FederalTax"])); }
+                get { return ((bool)(this["FederalTax"])); }
                 set { this["FederalTax"] = value; }
             }
 
-            public string QuebecTax
+            public bool QuebecTax
             {
-                get { return ((string)(this["QuebecTax"])); }
+                get { return ((bool)(this["QuebecTax"])); }
                 set { this["QuebecTax"] = value; }
             }
 
-            public string EI
+            public bool EI
             {
-                get { return ((string)(this["EI"])); }
+                get { return ((bool)(this["EI"])); }
                 set { this["EI"] = value; }
             }
 
-            public string CppQpp
+            public bool CppQpp
             {
-                get { return ((string)(this["CppQpp"])); }
+                get { return ((bool)(this["CppQpp"])); }
                 set { this["CppQpp"] = value; }
             }
 
-            public string InsHour
+            public bool InsHour
             {
-                get { return ((string)(this["InsHour"])); }
+                get { return ((bool)(this["InsHour"])); }
                 set { this["InsHour"] = value; }
             }
 
-            public string Eht
+            public bool Eht
             {
-                get { return ((string)(this["Eht"])); }
+                get { return ((bool)(this["Eht"])); }
                 set { this["Eht"] = value; }
             }
 
-            public string Qhsf
+            public bool Qhsf
             {
-                get { return ((string)(this["Qhsf"])); }
+                get { return ((bool)(this["Qhsf"])); }
                 set { this["Qhsf"] = value; }
             }
 
-            public string Vac
+            public bool Vac
             {
-                get { return ((string)(this["Vac"])); }
+                get { return ((bool)(this["Vac"])); }
                 set { this["Vac"] = value; }
             }
 
-            public string Qpip
+            public bool Qpip
             {
-                get { return ((string)(this["Qpip"])); }
+                get { return ((bool)(this["Qpip"])); }
                 set { this["Qpip"] = value; }
             }
 

@@ -11,6 +11,7 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Common;
+using Sage.Simply.InteropToLegacy;
 
 using Simply.Domain.Utility;
 

@@ -583,5 +583,14 @@ namespace Simply.Domain.QBConversion
 			}
 		}
 		#endregion
+
+		/// <summary>
+		/// The editions the inventory conversion tells apart by name: QB_Pro is the lowest edition the
+		/// conversion makes (Basic), which has no assemblies, price levels or service activities.
+		/// </summary>
+		public static class QuickBooksEdition
+		{
+			public const ConvertEdition QB_Pro = ConvertEdition.Basic;
+		}
 	}
 }

@@ -852,7 +852,7 @@ namespace Simply.Domain.QBConversion
             ConversionLog.Instance().WriteComplete();
 
             //Set proper file permission for all users to log file
-            ConnectionManagerServiceClient cms = new ConnectionManagerServiceClient();
+            Simply.ConnectionManagerServiceClient.ConnectionManagerServiceClient cms = new Simply.ConnectionManagerServiceClient.ConnectionManagerServiceClient();
             string error = "";
             // Grants all users access to the log file; any error text returned is not examined
             // before completion is reported.
