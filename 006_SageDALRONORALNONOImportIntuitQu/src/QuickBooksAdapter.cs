@@ -123,7 +123,13 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         case QuickBooksEntities.ReceiptsAgainstRevenues: return new ReceiptsAgainstRevenuesAdapter();
         case QuickBooksEntities.UnpaidAPInvoices: return new UnpaidAPInvoicesAdapter();
         case QuickBooksEntities.UnpaidARInvoices: return new UnpaidARInvoicesAdapter();
-        default: throw new QBAdapterNotSupportedException(entity.ToString());
+        default:
+          // a list of the source the reader has no table of loads empty; a value outside the list is refused
+          if (Enum.IsDefined(typeof(QuickBooksEntities), entity))
+          {
+            return new UnreadListAdapter(entity);
+          }
+          throw new QBAdapterNotSupportedException(entity.ToString());
       }
     }
 

@@ -491,14 +491,16 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         m_pendingRecords += rows;
       }
 
-      // With no rows the monitor is never started, so m_isRecordLoadInProgress stays true and the
-      // DataSet property keeps returning null.
+      // With no rows the monitor is never started: the empty list is complete at once.
       if (m_totalRecords == 0)
       {
+        m_cachingProgressArgs.Status = CachingStatus.Complete;
         m_cachingProgressArgs.PercentComplete = 100;
         m_cachingProgressArgs.DataSet = m_containerDataSet;
-        m_cachingProgressArgs.StatusText = GetStatusText(CachingStatus.InProgess);
+        m_cachingProgressArgs.StatusText = GetStatusText(CachingStatus.Complete);
+        m_isRecordLoadInProgress = false;
         OnCachingProgress(this, m_cachingProgressArgs);
+        IsCaching = true;
         return;
       }
 

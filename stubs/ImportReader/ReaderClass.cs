@@ -4,7 +4,8 @@
 // and name the fields of the rows below them. The export's rows are handed out as the program's
 // tables (numbered as part 006 numbers them), one XML record per row, with the field names the
 // part's typed DataSets carry as column captions. Lists it maps: ACCNT, CUST, VEND, EMP, INVITEM,
-// VTYPE, TERMS, SHIPMETH and BUD; other lists of the export are not read.
+// VTYPE, TERMS, SHIPMETH and BUD; other lists of the export are not read. The company file's own record
+// (name, addresses, phones), which an export does not carry, comes from a COMPANY row when the file has one.
 // Like the library, it works on one company file at a time: the one its "qbw_file_year" check last
 // recognised; Open starts a reading session on it.
 using System;
@@ -30,7 +31,7 @@ namespace Interop.OfficeQ6
     // table numbers of the records the export carries
     private const int ChartOfAccount = 0, TransactionHeaders = 1, TransactionDetails = 2, Budget = 5,
       InventoryItem = 7, Employee = 9, CustomerJob = 14, ShipVia = 18, Terms = 20, Vendor = 21, VendorType = 22,
-      TransactionLinks = 32;
+      Company = 28, TransactionLinks = 32;
 
     private const int OK = 0, FILE_DOESNT_EXIST = -30, FILE_CANT_BE_OPENED = -35, FILE_NOT_READ = -102,
       RECORD_BAD_INDEX = -105;
@@ -235,7 +236,7 @@ namespace Interop.OfficeQ6
     private static Dictionary<int, List<string>> BuildTables(List<IifRow> rows)
     {
       Dictionary<int, List<string>> tables = new Dictionary<int, List<string>>();
-      foreach (int table in new int[] { ChartOfAccount, TransactionHeaders, TransactionDetails, Budget, InventoryItem, Employee, CustomerJob, ShipVia, Terms, Vendor, VendorType, TransactionLinks })
+      foreach (int table in new int[] { ChartOfAccount, TransactionHeaders, TransactionDetails, Budget, InventoryItem, Employee, CustomerJob, ShipVia, Terms, Vendor, VendorType, Company, TransactionLinks })
       {
         tables[table] = new List<string>();
       }
@@ -302,13 +303,19 @@ namespace Interop.OfficeQ6
               "nKey", terms[row["NAME"]], "sName", row["NAME"], "nDueDays", row["DUEDAYS"], "nDiscDays", row["DISCDAYS"],
               "sDiscPct", row["DISCPER"], "bDateDriven", row["TERMSTYPE"].Trim() == "1" ? "T" : "F"));
             break;
+          case "COMPANY":
+            tables[Company].Add(Record(
+              "sCompanyName", row["NAME"], "sLegalName", row["LEGALNAME"], "sAddr1", row["ADDR1"], "sAddr2", row["ADDR2"],
+              "sAddr3", row["ADDR3"], "sLegalAddr1", row["LEGALADDR1"], "sLegalCity", row["CITY"], "sLegalState", row["STATE"],
+              "sLegalZip", row["ZIP"], "sLegalCountry", row["COUNTRY"], "sPhone", row["PHONE1"], "sFax", row["FAXNUM"]));
+            break;
           case "INVITEM":
             itemTypes[row["NAME"]] = Map(s_itemTypes, row["INVITEMTYPE"]);
             tables[InventoryItem].Add(Record(
               "nKey", items[row["NAME"]], "sName", row["NAME"], "kParent", Parent(items, row["NAME"]),
               "sItemType", itemTypes[row["NAME"]], "sDesc", row["DESC"], "sPurchDesc", row["PURCHASEDESC"],
               "kAcctIncome", Key(accounts, row["ACCNT"]), "kAcctAsset", Key(accounts, row["ASSETACCNT"]),
-              "kAcctCOGS", Key(accounts, row["COGSACCNT"]), "mCost", Amount(row["COST"]),
+              "kAcctCOGS", Key(accounts, row["COGSACCNT"]), "mCost", Amount(row["COST"]), "sUnitPrice", row["PRICE"],
               "nOnHand", Amount(row["QNTY"]), "nReorderPoint", Amount(row["REORDERPOINT"]),
               "bHidden", Flag(row["HIDDEN"])));
             break;

@@ -69,7 +69,24 @@ namespace Sage.Simply.InteropToLegacy
 				return false;
 			}
 			object instance = connectionManager.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);
-			return (bool)connectionManager.GetMethod("Connect").Invoke(instance, new object[] { connection[2], Database, user, password, connection[1] });
+			if (!(bool)connectionManager.GetMethod("Connect").Invoke(instance, new object[] { connection[2], Database, user, password, connection[1] }))
+			{
+				return false;
+			}
+
+			// a new company's settings: the default account number ranges of the five account groups
+			Type ranges = DataLayer("Sage.Simply.Domain.Entities.AccountRanges");
+			object defaults = ranges.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);
+			ranges.GetMethod("SetDefaultAcctClassRanges").Invoke(defaults, null);
+			int id = 0;
+			foreach (object range in (System.Collections.IEnumerable)ranges.GetProperty("Settings").GetValue(defaults, null))
+			{
+				// one row per group, numbered as the groups are (1 assets ... 5 expenses)
+				PropertyInfo rangeId = range.GetType().GetProperty("Id");
+				rangeId.SetValue(range, Convert.ChangeType(++id, rangeId.PropertyType), null);
+			}
+			ranges.GetMethod("SaveSetting").Invoke(defaults, null);
+			return true;
 		}
 
 		/// <summary>A type of the project's data layer (the library assembly loaded beside this one).</summary>

@@ -46,6 +46,7 @@ namespace Simply.Domain.QBConversion
         if (m_dependencies == null)
         {
           m_dependencies = new List<QuickBooksEntities>();
+          m_dependencies.Add(QuickBooksEntities.Budget);
           m_dependencies.Add(QuickBooksEntities.ChartOfAccount);
 
         }

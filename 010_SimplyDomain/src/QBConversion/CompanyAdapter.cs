@@ -93,24 +93,15 @@ namespace Simply.Domain.QBConversion
 				if (m_dependencies == null)
 				{
 					m_dependencies = new List<QuickBooksEntities>();
-					m_dependencies.Add(QuickBooksEntities.ChartOfAccount);
-
-					// dependendent on the payroll items - in order to determine payroll accounts
-					m_dependencies.Add(QuickBooksEntities.PayrollItem);
-
-					// dependent on the tax codes - in order to determine whether they have to create default tax code named PST and GST
+					// the company's own record first, then the tables ImportRecords reads, in its order:
+					// price levels, tax codes (also the source of the tax authorities), ship methods,
+					// to-do notes, payroll items (for the payroll accounts)
+					m_dependencies.Add(QuickBooksEntities.Company);
+					m_dependencies.Add(QuickBooksEntities.PriceLevel);
 					m_dependencies.Add(QuickBooksEntities.TaxCode);
-					
-					// dependent on the tax authorities - in order to determine whether they have to create 
-					// any additional tax authority
-					m_dependencies.Add(QuickBooksEntities.TaxAuthority);
-
-					//dependent on the exchange rates - in order to create the bank accounts linked to the A/R & A/P account will be linked to 
-					// the bank account created.
-					m_dependencies.Add(QuickBooksEntities.ExchangeRate);
-
-					// dependent on the To-do notes - in order to save list of dates
+					m_dependencies.Add(QuickBooksEntities.ShipVia);
 					m_dependencies.Add(QuickBooksEntities.ToDoNote);
+					m_dependencies.Add(QuickBooksEntities.PayrollItem);
 				}
 
 				return m_dependencies;

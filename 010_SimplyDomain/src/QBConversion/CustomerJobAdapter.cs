@@ -82,6 +82,7 @@ namespace Simply.Domain.QBConversion
 				if (m_dependencies == null)
 				{
 					m_dependencies = new List<QuickBooksEntities>();
+					m_dependencies.Add(QuickBooksEntities.CustomerJob);
 					m_dependencies.Add(QuickBooksEntities.SalesRep);
 					m_dependencies.Add(QuickBooksEntities.PaymentTerms);
 					m_dependencies.Add(QuickBooksEntities.Currency);

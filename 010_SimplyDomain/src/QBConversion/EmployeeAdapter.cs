@@ -76,6 +76,7 @@ namespace Simply.Domain.QBConversion
                 if( m_dependencies == null )
                 {
                     m_dependencies = new List<QuickBooksEntities>();
+                    m_dependencies.Add( QuickBooksEntities.Employee );
                     m_dependencies.Add( QuickBooksEntities.PayrollItem );
                 }
                 return m_dependencies;

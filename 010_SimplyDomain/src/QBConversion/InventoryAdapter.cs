@@ -72,6 +72,8 @@ namespace Simply.Domain.QBConversion
 				if (base.m_dependencies == null)
 				{
 					base.m_dependencies = new List<QuickBooksEntities>();
+					base.m_dependencies.Add(QuickBooksEntities.InventoryItem);
+					base.m_dependencies.Add(QuickBooksEntities.PriceLevel);
 					base.m_dependencies.Add(QuickBooksEntities.Settings);
 					base.m_dependencies.Add(QuickBooksEntities.GeneralLedger);
 				}

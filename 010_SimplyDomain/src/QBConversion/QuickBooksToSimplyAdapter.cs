@@ -167,9 +167,9 @@ namespace Simply.Domain.QBConversion
             // The settings file must be read first; the account, payroll and employee passes in
             // MapAllEntities look up its hashes.
             m_iifAdapter.Read();
-            // Starts the chain with the Account entity; each Complete callback in
-            // adapter_CachingProgressWrapper starts the next entity.
-            QuickBooksEntityAdapter adapter = m_qbAdapter.GetEntityAdapter(QuickBooksEntities.ChartOfAccount);
+            // Starts the chain with the first entity of the list (m_currentlyLoadingEntity's starting
+            // value); each Complete callback in adapter_CachingProgressWrapper starts the next entity.
+            QuickBooksEntityAdapter adapter = m_qbAdapter.GetEntityAdapter(m_currentlyLoadingEntity);
             if (!adapter.IsCaching)
             {
                 adapter.CachingProgress += new CachingProgressHandler(adapter_CachingProgressWrapper);

@@ -124,9 +124,11 @@ namespace Simply.Domain.QBConversion
                 if (m_dependencies == null)
                 {
                     m_dependencies = new List<QuickBooksEntities>();
+                    m_dependencies.Add(QuickBooksEntities.UnpaidAPInvoices);
+                    m_dependencies.Add(QuickBooksEntities.PaymentTerms);
+                    m_dependencies.Add(QuickBooksEntities.TaxCode);
                     m_dependencies.Add(QuickBooksEntities.Vendor);
                     m_dependencies.Add(QuickBooksEntities.APARAccount);
-                    m_dependencies.Add(QuickBooksEntities.TaxCode);
                 }
 
                 return m_dependencies; 

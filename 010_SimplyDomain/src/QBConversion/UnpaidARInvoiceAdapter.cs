@@ -101,7 +101,9 @@ namespace Simply.Domain.QBConversion
 				if (m_dependencies == null)
 				{
 					m_dependencies = new List<QuickBooksEntities>();
+					m_dependencies.Add(QuickBooksEntities.UnpaidARInvoices);
 					m_dependencies.Add(QuickBooksEntities.PaymentTerms); // Payment Terms table: for AR
+					m_dependencies.Add(QuickBooksEntities.TaxCode); // tax code table: the PST rates
 					m_dependencies.Add(QuickBooksEntities.ChartOfAccount); // For knowing Account type
 					m_dependencies.Add(QuickBooksEntities.CustomerJob); // For updating AR account
 				}

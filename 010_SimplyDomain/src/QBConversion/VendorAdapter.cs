@@ -97,8 +97,9 @@ namespace Simply.Domain.QBConversion
                 if (m_dependencies == null)
                 {
                     m_dependencies = new List<QuickBooksEntities>();
-                    m_dependencies.Add(QuickBooksEntities.PaymentTerms);
+                    m_dependencies.Add(QuickBooksEntities.Vendor);
                     m_dependencies.Add(QuickBooksEntities.VendorType);
+                    m_dependencies.Add(QuickBooksEntities.PaymentTerms);
                     m_dependencies.Add(QuickBooksEntities.Currency);                    
                 }
 
