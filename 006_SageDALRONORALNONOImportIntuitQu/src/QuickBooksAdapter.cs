@@ -116,13 +116,20 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         case QuickBooksEntities.ToDoNote: return new ToDoNoteAdapter();
         case QuickBooksEntities.TaxCode: return new TaxCodeAdapter();
         case QuickBooksEntities.PayrollItem: return new PayrollItemAdapter();
+        case QuickBooksEntities.PayrollYTD: return new PayrollYTDAdapter();
         case QuickBooksEntities.Journal: return new JournalAdapter();
         case QuickBooksEntities.ItemReceipts: return new ItemReceiptsAdapter();
         case QuickBooksEntities.OtherPayments: return new OtherPaymentsAdapter();
         case QuickBooksEntities.ReceiptsAgainstRevenues: return new ReceiptsAgainstRevenuesAdapter();
         case QuickBooksEntities.UnpaidAPInvoices: return new UnpaidAPInvoicesAdapter();
         case QuickBooksEntities.UnpaidARInvoices: return new UnpaidARInvoicesAdapter();
-        default: throw new QBAdapterNotSupportedException(entity.ToString());
+        default:
+          // a list of the source the reader has no table of loads empty; a value outside the list is refused
+          if (Enum.IsDefined(typeof(QuickBooksEntities), entity))
+          {
+            return new UnreadListAdapter(entity);
+          }
+          throw new QBAdapterNotSupportedException(entity.ToString());
       }
     }
 
