@@ -103,6 +103,15 @@ namespace Sage.Simply.Domain.Entities
         }
 
         /// <summary>
+        /// The account's GIFI code (sGifiCode).
+        /// </summary>
+        public virtual string GifiCode
+        {
+            get { return MyDHO.GifiCode; }
+            set { if (GifiCode != value) { PrePropertySet("GifiCode", GifiCode, value); try { MyDHO.GifiCode = value; } finally { PostPropertySet("GifiCode", value); } } }
+        }
+
+        /// <summary>
         /// The account type, held in cFunc in its string form.
         /// </summary>
         public virtual AccountType AccountType

@@ -8,6 +8,8 @@ namespace Sage.Simply.DataTypes
 		Default = -1,
 		Left = 0,
 		Center = 1,
-		Right = 2
+		Right = 2,
+		// The SDK's name for the default alignment.
+		Automatic = Default
 	}
 }

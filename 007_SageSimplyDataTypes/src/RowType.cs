@@ -13,5 +13,13 @@ namespace Sage.Simply.DataTypes
 		TotalRow = 5,
 		FooterRow = 6,
 		PageBreakRow = 7,
+		// The names the SDK's font settings use for the same rows.
+		RptHeader = CompanyNameRow,
+		RptTitle = TitleRow,
+		PgHeadCaption = ColumnHeaderRow,
+		Normal = DetailRow,
+		SectionHeader = LabelRow,
+		SectionTotal = TotalRow,
+		RptFooter = FooterRow,
 	}
 }

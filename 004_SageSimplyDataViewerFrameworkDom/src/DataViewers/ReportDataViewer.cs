@@ -53,6 +53,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		// Row ID -> export row number of the last unpaginated display; hidden rows have none.
 		private Dictionary<int, int> m_exportRowNumbers = new Dictionary<int, int>();
 		private TableComponent m_lastDisplayedTable;
+		private TableComponent m_lastDisplayedFooter;
 
 		#endregion
 
@@ -200,6 +201,43 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		public TableComponent GetLastDisplayedTable()
 		{
 			return m_lastDisplayedTable;
+		}
+
+		/// <summary>
+		/// The cell at a zero-based row of the last displayed body and a one-based position among
+		/// that row's cells; null when there is none.
+		/// </summary>
+		public CellComponent GetCellFromLastDisplayedReport(int rowIdx, int colIdx)
+		{
+			return CellAt(m_lastDisplayedTable, rowIdx, colIdx);
+		}
+
+		public TextCell GetTextCellFromLastDisplayedReport(int rowIdx, int colIdx)
+		{
+			return GetCellFromLastDisplayedReport(rowIdx, colIdx) as TextCell;
+		}
+
+		public DoubleCell GetDoubleCellFromLastDisplayedReport(int rowIdx, int colIdx)
+		{
+			return GetCellFromLastDisplayedReport(rowIdx, colIdx) as DoubleCell;
+		}
+
+		/// <summary>
+		/// The first cell of a zero-based row of the last displayed page footer.
+		/// </summary>
+		public CellComponent GetPageFooterCellFromRowIdx(int rowIdx)
+		{
+			return CellAt(m_lastDisplayedFooter, rowIdx, 1);
+		}
+
+		private static CellComponent CellAt(TableComponent table, int rowIdx, int colIdx)
+		{
+			if (table == null || rowIdx < 0 || rowIdx >= table.Rows.Count)
+				return null;
+			CompositeComponent row = table.Rows[rowIdx] as CompositeComponent;
+			if (row == null || colIdx < 1 || colIdx > row.Components.Count)
+				return null;
+			return row.Components[colIdx - 1] as CellComponent;
 		}
 
 		/// <summary>
@@ -479,6 +517,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 			}
 
 			m_lastDisplayedTable = body;
+			m_lastDisplayedFooter = footer;
 			SetScrollSizes(displayInfo, body, footer, drawState);
 
 			header.Display(displayInfo);

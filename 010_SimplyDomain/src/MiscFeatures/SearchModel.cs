@@ -27,7 +27,9 @@ namespace Simply.Domain.MiscFeatures
 			SFL_SOFLDS,
 			SFL_SQFLDS,
 			SFL_RJFLDS,
-			SFL_TSFLDS
+			SFL_TSFLDS,
+			// The SDK's type when a name matches no list entry; numbered after the others.
+			SelectedTransaction
 		}
 
 		SearchType m_currentType;

@@ -1,4 +1,3 @@
-using Simply.Domain.Constants;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
 
 namespace SimplySDK.Reports.Payroll

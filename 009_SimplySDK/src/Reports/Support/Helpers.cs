@@ -4,15 +4,6 @@ using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
-using Simply.Domain.AccountUtil;
-using Simply.Domain.Converters.XML;
-using Simply.Domain.Entities;
-using Simply.Domain.LedgersUtil.GL;
-using Sage.Simply.Domain.Common;
-using Simply.Domain.PrinterCalibration.PrintFormEditor;
-using Simply.Domain.Converters;
-using Simply.Domain.PrintFormat.LaserForms.Elements;
-using Simply.Domain.Entities.Contacts;
 
 
 

@@ -1,6 +1,5 @@
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
-using Sage.Simply.DataAccess.Repositories;
 using Sage.Simply.DataAccess.EntityFilters;
 using Sage.Simply.Domain.Entities.Collections;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;

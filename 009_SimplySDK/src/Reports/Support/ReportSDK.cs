@@ -1,6 +1,4 @@
 using Simply.Domain.Reports;
-using Sage.Simply.Domain.Common;
-using Sage.Simply.Domain.Reports;
 using Sage.Simply.Domain;
 using Simply.Framework.Domain.Reports;
 

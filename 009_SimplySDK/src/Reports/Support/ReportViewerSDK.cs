@@ -6,7 +6,6 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
 using Sage.Simply.DataViewerFramework.Domain;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.DataViewerFramework.Domain.Structures;
 using Simply.Domain.Data;
 using System.Collections;
 using Sage.Simply.Common;

@@ -2,7 +2,6 @@ using System;
 
 using Simply.Domain.Reports.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.Simply.Domain.Entities.BankAcctRec;
 using Sage.Simply.Common;
 using Simply.Framework.Domain.Reports;
 

@@ -1,7 +1,6 @@
 using System;
 using Simply.Domain.Reports.BankingReports.ChequeLogReport;
 using Simply.Domain.Reports.BankingReports.DirectDepositLogReport;
-using Simply.DataTypes;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities;

@@ -5,14 +5,11 @@ using Simply.Domain;
 using Simply.Domain.Reports.FinancialReports;
 using Simply.Domain.Reports.Support;
 using SimplySDK.Reports.Support;
-using Simply.Domain.ReportSupport;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Simply.Framework.Domain.Reports;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Reports.FinancialReports.FinancialStatements;
-using Simply.Domain.Converters.XML;
 
 namespace SimplySDK.Reports.Financial.BalanceSheet
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
 using Simply.Domain.Reports.Support;
-using Simply.DataTypes;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.Domain.Entities;
@@ -405,7 +404,7 @@ namespace SimplySDK.Reports.Financial.GeneralLedger
         /// </summary>
         private int ConvertNdxToID(ListItemCollection list, int index)
         {
-            int id = list.ListCollection[index - 1].ID;
+            int id = ((IListItem)list.ListCollection[index - 1]).ID;
             return id;
             
         }

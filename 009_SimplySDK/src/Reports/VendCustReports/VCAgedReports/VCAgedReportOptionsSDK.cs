@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Simply.Domain.Reports.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Simply.Domain.Reports.Options;
 using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Sage.Simply.Domain.Entities.Support;

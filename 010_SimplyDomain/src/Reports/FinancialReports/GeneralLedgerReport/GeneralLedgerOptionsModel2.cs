@@ -65,6 +65,15 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         }
 
         /// <summary>
+        /// The sort choices (SortBy) by the SDK's names.
+        /// </summary>
+        public enum SortByOptions : short
+        {
+            TransactionNumber = SORTBYTRANSNUM,
+            Date = SORTBYDATE
+        }
+
+        /// <summary>
         /// The kinds of journal entry ReportHistoryUtil.GetJourEntEntryType gives, footnoted in the
         /// report: posted in the accountant's copy, or imported.
         /// </summary>

@@ -2,39 +2,26 @@ using System;
 using System.Data;
 using System.Collections;
 
-using Sage.DALRONO.RALNONO.Framework.Common.DataServices;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common;
 
 using Sage.Simply.DataAccess;
-using Sage.Simply.Domain.Reports.IOD;
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Utility.Support;
-using Sage.Simply.Common.Utility;
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Reports.Support;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.DataAccess.EntityFilters;
 
-using Simply.Domain.Entities;
 using Simply.Domain.Reports.TimeBilling;
 using Simply.Domain.Reports.TimeBilling.TBReports;
-using Simply.Domain.Reports.TimeBilling.TBReports.Data;
-using Simply.Domain.Reports.TimeBilling.TBReports.Support;
 using Simply.Domain;
 using Simply.Domain.Reports;
 using Simply.Domain.Reports.Support;
 using Simply.Domain.Utility;
-using Simply.Domain.Utility.Support;
-using Simply.Framework.Domain.Utility;
-using Simply.Framework.Domain.Services;
-using Simply.Domain.PrintLabels;
-using Simply.Domain.Services;
 using Simply;
 
 using SimplySDK.Reports.Support;
+using Helpers = SimplySDK.Reports.Support.Helpers;
 
 namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
     {

@@ -1,30 +1,17 @@
 using System.Data.Common;
 
-using Sage.DALRONO.RALNONO.Framework.Common.DataServices;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
-using Sage.DALRONO.RALNONO.Framework.Common.Utility;
 using Sage.DALRONO.RALNONO.Framework.Common;
 
 using Sage.Simply.DataAccess;
-using Sage.Simply.Domain.Reports.IOD;
 using Sage.Simply.Domain;
 using Sage.Simply.Domain.Entities;
-using Sage.Simply.Domain.Utility.Support;
-using Sage.Simply.Common.Utility;
-using Sage.Simply.Domain.Reports.Support;
 using Sage.Simply.Domain.Entities.Support;
 
-using Simply.Domain.Entities;
 using Simply.Domain.Reports.TimeBilling;
 using Simply.Domain.Reports.TimeBilling.TBReports;
-using Simply.Domain.Reports.TimeBilling.TBReports.Data;
-using Simply.Domain.Reports.TimeBilling.TBReports.Support;
 using Simply.Domain.Reports;
 using Simply.Domain.Utility;
-using Simply.Domain.Utility.Support;
-using Simply.Framework.Domain.Utility;
-using Simply.Framework.Domain.Services;
-using Simply.Domain.Services;
 using Simply;
 using SimplySDK.Reports.Support;
 
