@@ -10,7 +10,8 @@ namespace SdkExample
 {
     /// <summary>
     /// Opens a company file as a user, adds a vendor, a customer, a GL account and a service item
-    /// (or finds them when a run before added them), prints what it did and closes the file.
+    /// (or finds them when a run before added them), posts a general journal entry, a sales invoice
+    /// and a purchase invoice, prints what it did and closes the file.
     /// Usage: SdkExample COMPANY.SAI USER PASSWORD
     /// </summary>
     internal static class Program
@@ -37,6 +38,9 @@ namespace SdkExample
                     AddCustomer(sdk);
                     AddAccount(sdk);
                     AddItem(sdk);
+                    PostGeneralJournal(sdk);
+                    PostSalesInvoice(sdk);
+                    PostPurchaseInvoice(sdk);
                 }
                 finally
                 {
@@ -125,6 +129,53 @@ namespace SdkExample
                 Console.WriteLine("Added service item S100 Delivery");
             }
             sdk.CloseInventoryLedger(ref items);
+        }
+
+        private static void PostGeneralJournal(SDKInstanceManager sdk)
+        {
+            GeneralJournal gj = sdk.OpenGeneralJournal();
+            gj.SetJournalDate(DateTime.Today.ToString("MM/dd/yyyy"));
+            gj.Source = "EX-1";
+            gj.Comment = "Office supplies paid by cheque";
+            gj.SetAccount("5300", 1);
+            gj.SetDebit(40, 1);
+            gj.SetAccount("1060", 2);
+            gj.SetCredit(40, 2);
+            if (gj.Post())
+                Console.WriteLine("Posted general journal entry " + gj.GetLastJournalNumber() + ": 5300 debit 40, 1060 credit 40");
+            else
+                Console.WriteLine("The general journal entry was not posted");
+            sdk.CloseGeneralJournal(ref gj);
+        }
+
+        private static void PostSalesInvoice(SDKInstanceManager sdk)
+        {
+            SalesJournal sales = sdk.OpenSalesJournal();
+            sales.SelectAPARLedger("Harbour Cafe");
+            sales.SetJournalDate(DateTime.Today.ToString("MM/dd/yyyy"));
+            sales.SetItemNumber("S100", 1);
+            sales.SetQuantity(2, 1);
+            if (sales.Post())
+                Console.WriteLine("Posted sales invoice " + sales.InvoiceNumber + " to Harbour Cafe: 2 x S100, total " + sales.GetTotalAmount());
+            else
+                Console.WriteLine("The sales invoice was not posted");
+            sdk.CloseSalesJournal(ref sales);
+        }
+
+        private static void PostPurchaseInvoice(SDKInstanceManager sdk)
+        {
+            PurchasesJournal purchases = sdk.OpenPurchasesJournal();
+            purchases.SelectAPARLedger("Northwind Paper");
+            purchases.SetJournalDate(DateTime.Today.ToString("MM/dd/yyyy"));
+            purchases.InvoiceNumber = "NP-" + DateTime.Now.ToString("HHmmss");
+            purchases.SetDescription("Paper", 1);
+            purchases.SetLineAccount("5300", 1);
+            purchases.SetLineAmount(60, 1);
+            if (purchases.Post())
+                Console.WriteLine("Posted purchase invoice " + purchases.InvoiceNumber + " from Northwind Paper: 60 to 5300");
+            else
+                Console.WriteLine("The purchase invoice was not posted");
+            sdk.ClosePurchasesJournal(ref purchases);
         }
     }
 }

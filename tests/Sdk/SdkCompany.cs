@@ -43,10 +43,83 @@ namespace Accounting.Tests.Sdk
         }
 
         /// <summary>
-        /// Saves a user; thirdParty is the third-party right (0: none), payables the access to the
-        /// vendor ledger (bit 1 view, bit 2 change).
+        /// A company with the books a program needs before it posts: fiscal year 2026, session
+        /// date 2026-03-31, four-digit accounts in five ranges, and the accounts of Accounts.
         /// </summary>
-        public void AddUser(string name, string password, short thirdParty, short payables = 0)
+        public static SdkCompany CreateWithBooks()
+        {
+            SdkCompany company = Create();
+            try
+            {
+                company.Connected(() =>
+                {
+                    CompOther.Instance.AcctNumLen = 4;
+                    CompOther.Instance.Save();
+                    Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
+                    Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
+                    Company.Instance.Save();
+                    CompShared.Instance.SessionDate = new DateTime(2026, 3, 31);
+                    CompShared.Instance.Save();
+                    short group = 1;
+                    foreach (int start in new[] { 10000000, 20000000, 30000000, 40000000, 50000000 })
+                    {
+                        AccountRange range = new AccountRange();
+                        range.Id = group;
+                        range.AccountGroup = AccountGroup.CreateAccountGroupByID(group++);
+                        range.StartAcctNum = new AcctNum(start);
+                        range.EndAcctNum = new AcctNum(start + 9999999);
+                        range.Save();
+                    }
+                    int id = 1;
+                    foreach (var account in Accounts)
+                    {
+                        Account row = new Account();
+                        row.ID = id++;
+                        row.AcctNum = new AcctNum(account.Item1 * 10000);
+                        row.Name = account.Item2;
+                        row.Save();
+                    }
+                });
+            }
+            catch
+            {
+                company.Dispose();
+                throw;
+            }
+            return company;
+        }
+
+        /// <summary>The accounts of CreateWithBooks (four-digit number, name).</summary>
+        public static readonly Tuple<int, string>[] Accounts =
+        {
+            Tuple.Create(1060, "Chequing"), Tuple.Create(1200, "Accounts Receivable"),
+            Tuple.Create(2200, "Accounts Payable"), Tuple.Create(3560, "Retained Earnings"),
+            Tuple.Create(4020, "Sales"), Tuple.Create(5300, "Office Supplies")
+        };
+
+        /// <summary>
+        /// Saves a user; thirdParty is the third-party right (0: none), rights the access to every
+        /// ledger and journal (bit 1 view, bit 2 change).
+        /// </summary>
+        public void AddUser(string name, string password, short thirdParty, short rights = 0)
+        {
+            Connected(() =>
+            {
+                string encrypted = string.Empty;
+                PasswordUtil.Encrypt(ref password, ref encrypted);
+                User user = new User();
+                user.ID = user.LockNextPID();
+                user.Username = name;
+                user.Password = encrypted;
+                user.ThirdParty = thirdParty;
+                user.GLAccess = user.PAAccess = user.REAccess = user.PRAccess = user.INAccess = user.PJAccess = rights;
+                user.GJAccess = user.PUJAccess = user.SJAccess = rights;
+                user.Save();
+            });
+        }
+
+        /// <summary>Runs body connected to the company's database as the data layer (not through the SDK).</summary>
+        private void Connected(Action body)
         {
             string port = string.Empty, host = string.Empty;
             if (ConnectionManager.GetConnection(FilePath, ref port, ref host) != ConnectionManagerError.NoError)
@@ -57,18 +130,11 @@ namespace Accounting.Tests.Sdk
             {
                 ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port);
                 SimplySystem.Instance.SetDALSingletons();
-                string encrypted = string.Empty;
-                PasswordUtil.Encrypt(ref password, ref encrypted);
-                User user = new User();
-                user.ID = user.LockNextPID();
-                user.Username = name;
-                user.Password = encrypted;
-                user.ThirdParty = thirdParty;
-                user.PAAccess = payables;
-                user.Save();
+                body();
             }
             finally
             {
+                SimplySystem.Instance.FireCompanyClosedEvent();
                 ConnectionManager.Instance.Disconnect();
                 ConnectionManager.SignalToCloseConnection(FilePath, port, ref host);
             }

@@ -1,0 +1,87 @@
+using Accounting.Tests.Support;
+using SimplySDK;
+using SimplySDK.GeneralModule;
+using Xunit;
+
+namespace Accounting.Tests.Sdk
+{
+    /// <summary>The general journal through the SDK: post, look up, adjust; recurring entries.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class GeneralJournalTests
+    {
+        private static void Fill(GeneralJournal gj, string source, double debit, double credit)
+        {
+            gj.SetJournalDate("03/15/2026");
+            gj.Source = source;
+            gj.Comment = "Paper";
+            gj.SetAccount("5300", 1);
+            gj.SetDebit(debit, 1);
+            gj.SetAccount("1060", 2);
+            gj.SetCredit(credit, 2);
+        }
+
+        [Fact]
+        public void BalancedEntryIsPostedLookedUpAndAdjusted()
+        {
+            using (var books = new SdkBooks())
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                Fill(gj, "T-1", 100, 100);
+                Assert.True(gj.Post());
+                int number = gj.GetLastJournalNumber();
+                Assert.Equal(1, number);
+                Assert.Equal("T-1", books.Scalar("SELECT sSource FROM tJourEnt WHERE lId = ?", number));
+                Assert.Equal(100.0, System.Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", number, 53000000)));
+                Assert.Equal(-100.0, System.Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", number, 10600000)));
+
+                Assert.True(gj.LookupJournalEntry(number, false));
+                Assert.Equal("5300", gj.GetAccount(1).Substring(0, 4));
+                Assert.Equal(100.0, gj.GetDebit(1));
+
+                Assert.True(gj.AdjustJournalEntry(number));
+                gj.SetDebit(120, 1);
+                gj.SetCredit(120, 2);
+                Assert.True(gj.Post());
+                // The adjustment reverses the first entry and posts the new one.
+                Assert.Equal(3, gj.GetLastJournalNumber());
+                Assert.Equal(120.0, System.Convert.ToDouble(books.Scalar("SELECT SUM(a.dAmount) FROM tJEntAct a WHERE a.lAcctId = ?", 53000000)));
+                books.Sdk.CloseGeneralJournal(ref gj);
+            }
+        }
+
+        [Fact]
+        public void UnbalancedEntryIsRefused()
+        {
+            using (var books = new SdkBooks())
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                Fill(gj, "T-2", 100, 90);
+                Assert.False(gj.IsPostButtonEnabled && gj.Post());
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
+                books.Sdk.CloseGeneralJournal(ref gj);
+            }
+        }
+
+        [Fact]
+        public void RecurringEntryIsStoredAndRecalled()
+        {
+            using (var books = new SdkBooks())
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                Fill(gj, "RENT", 100, 100);
+                RcStore store = gj.DoRcStore();
+                store.StoreName = "Monthly paper";
+                store.Frequency = "Monthly";
+                Assert.True(store.Save());
+                Assert.Equal("Monthly paper", books.Scalar("SELECT sName FROM tRCGen"));
+                Assert.True(gj.Undo());
+
+                RcRecall recall = gj.DoRcRecall();
+                Assert.True(recall.RecallJournalEntry("Monthly paper"));
+                Assert.Equal(100.0, gj.GetDebit(1));
+                Assert.Equal("RENT", gj.Source);
+                books.Sdk.CloseGeneralJournal(ref gj);
+            }
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using Accounting.Tests.Support;
+using Simply.Domain.Utility;
+using SimplySDK;
+using SimplySDK.ReceivableModule;
+using SimplySDK.Support;
+using Xunit;
+
+namespace Accounting.Tests.Sdk
+{
+    /// <summary>Finding posted entries and orders, the raw SQL utility and journal numbers.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class LookupTests
+    {
+        [Fact]
+        public void PostedInvoiceAndOrderAreFoundAgain()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.SetJournalDate("03/20/2026");
+                sales.InvoiceNumber = "1001";
+                sales.SetLineAccount("4020", 1);
+                sales.SetLineAmount(80, 1);
+                Assert.True(sales.Post());
+                Assert.Equal(Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt")), sales.GetLastJournalNumber());
+
+                sales.SelectTransType(SimplyLanguage.Instance.GetString("Journal", "TXTYPESALORDER"));
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.OrderQuoteNum = "O-7";
+                sales.SetLineAccount("4020", 1);
+                sales.SetLineAmount(30, 1);
+                Assert.True(sales.Post());
+
+                var lookup = new OrderQuoteLookup(sales);
+                int index = lookup.GetIndexByOrderNumber("O-7");
+                Assert.True(index >= 0);
+                lookup.LoadOrderQuoteByIndex(index);
+                Assert.Equal("O-7", sales.OrderQuoteNum);
+                Assert.Equal(30.0, sales.GetLineAmount(1));
+
+                sales.SelectTransType(SimplyLanguage.Instance.GetString("Salorder", "SALINVOICE"));
+                Assert.True(sales.LoadInvoiceForLookup("Harbour Cafe", "1001"));
+                Assert.True(sales.IsInLookup);
+                Assert.Equal(80.0, sales.GetLineAmount(1));
+                Assert.False(sales.LoadInvoiceForLookup("Harbour Cafe", "9999"));
+                books.Sdk.CloseSalesJournal(ref sales);
+            }
+        }
+
+        [Fact]
+        public void DatabaseUtilityRunsQueriesOnTheOpenCompany()
+        {
+            using (var books = new SdkBooks())
+            {
+                var db = new SDKDatabaseUtility();
+                Assert.Equal(SdkCompany.Accounts.Length, db.RunSelectQuery("SELECT lId, sName FROM tAccount ORDER BY lId"));
+                Assert.Equal("Chequing", db.GetStringFromLastSelectQuery(0, 1));
+                Assert.Equal(10600000, db.GetIntFromLastSelectQuery(0, 0));
+                Assert.Equal(1, db.RunNonQuery("UPDATE tAccount SET sName = 'Bank' WHERE lId = 10600000"));
+                Assert.Equal("Bank", db.RunScalerQuery("SELECT sName FROM tAccount WHERE lId = 10600000"));
+            }
+        }
+    }
+}
