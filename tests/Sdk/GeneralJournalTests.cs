@@ -1,6 +1,7 @@
 using Accounting.Tests.Support;
 using SimplySDK;
 using SimplySDK.GeneralModule;
+using SimplySDK.Support;
 using Xunit;
 
 namespace Accounting.Tests.Sdk
