@@ -54,7 +54,7 @@ namespace Sage.Simply.Domain.DataTypes
 		Cost = 1,
 		RE = 7,
 		PL = 8,
-		BS = -1
+		BS = -1,
 		// the revenue and expense classes under the names the forecast report groups them by: the
 		// class codes of the revenue and expense account groups (RevenueAcctGroup(Pro): 0 revenue,
 		// 1 other revenue, 20 operating, 21 non-operating, 22 farming, 23 gain, 24 extraordinary
