@@ -10,6 +10,7 @@ using Sage.Simply.DataAccess.Reports;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Utility;
 using Sage.Simply.DataAccess;
+using Sage.Simply.DataTypes;
 
 
 namespace Sage.Simply.Domain.Entities.Reports
@@ -632,6 +633,16 @@ namespace Sage.Simply.Domain.Entities.Reports
             }
             SimplyAssert.IsTrue(true, "Invalid module number.");
             return manager;
+        }
+
+        /// <summary>
+        /// Payment classes of a journal entry (nPymtClass) the general ledger drills from: a
+        /// cheque and an electronic funds transfer (direct deposit).
+        /// </summary>
+        public enum GLPymtClass
+        {
+            CHEQUE = PMNT_CLASS.PMNT_CHEQUE,
+            EFT = PMNT_CLASS.PMNT_DIRECT
         }
     }
 
