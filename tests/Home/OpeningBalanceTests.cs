@@ -24,6 +24,9 @@ namespace Accounting.Tests.Home
                 CompOther other = new CompOther(1);
                 other.AcctNumLen = 4;
                 other.Save();
+                CompShared shared = new CompShared(1);
+                shared.SessionDate = new System.DateTime(2026, 1, 1);
+                shared.Save();
                 AccountRanges.Instance.SetDefaultAcctClassRanges();
                 int rangeId = 0;
                 foreach (AccountRange range in AccountRanges.Instance.Settings)
@@ -35,11 +38,16 @@ namespace Accounting.Tests.Home
                 AddAccount(Loan, "Bank Loan", 600);
                 AddAccount(RetainedEarnings, "Retained Earnings", 0);
 
-                // Debits 1000 against credits 600: short by 400 on the credit side.
+                // Debits 1000 against credits 600: a credit of 400 is missing (a positive
+                // difference is the credit the setup posts to the chosen account).
                 double diff;
                 Assert.False(ValidateDrCrModel.CheckDebitsEqualToCredits(out diff));
-                Assert.Equal(-400, diff);
+                Assert.Equal(400, diff);
 
+                // The accounts were saved as entities, not through the ledger, so the account list
+                // the program keeps is read again.
+                AccountListRecMgr.Instance.ReloadRecords();
+                Assert.Equal(3, AccountListRecMgr.Instance.ListCollection.Count);
                 ValidateDrCrModel.ApplyDifference(new AcctNum(RetainedEarnings), diff);
                 Account stored = new Account();
                 Assert.True(stored.Load(AccountListRecMgr.Instance.FindListRecByAcctNum(new AcctNum(RetainedEarnings)).ID));

@@ -164,8 +164,8 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
             AccountRange EquityAccountRange = AccountRanges.Instance.EquityAccountRange;
 
             AcctNum tmp = AssetAccountRange.StartAcctNum;
-            AccountDataService.GetTotalDbCrHist(out nTotalCredits,
-                                                out nTotalDebits,
+            AccountDataService.GetTotalDbCrHist(out nTotalDebits,
+                                                out nTotalCredits,
                                                 tmp.AcctNumAsID,
                                                 AssetAccountRange.EndAcctNum.AcctNumAsID,
                                                 LiabilityAccountRange.StartAcctNum.AcctNumAsID,
