@@ -6,8 +6,7 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Simply.ConnectionManagerService;
-using Simply.Domain.Setup;
-using Simply.Domain.Setup.Settings.Customer;
+using SimplySDK.Setup.Settings;
 using Simply.Domain.Utility;
 using Xunit;
 using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
@@ -15,8 +14,9 @@ using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
 namespace Accounting.Tests.Home
 {
     /// <summary>
-    /// The company settings dialog's models on a company CreateDBUtil made: values changed on the
-    /// pages, saved on OK, and read back after the company's settings are loaded afresh.
+    /// The company settings through the SDK's settings pages (SettingsSDK over the settings
+    /// dialog's models) on a company CreateDBUtil made: values changed on the pages, saved, and read
+    /// back after the company's settings are loaded afresh.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class SettingsTests
@@ -31,35 +31,34 @@ namespace Accounting.Tests.Home
                 new CompVC(1).Save();
                 company.AddNamesAndTerminology();
 
-                SettingsModel settings = new SettingsModel();
-                settings.CompanySystemModel.UseCashBasisAccounting = true;
-                settings.CompanySystemModel.CashAccountingDate = new SimplyDate(new DateTime(2026, 4, 1));
-                settings.VendorOptionsModel.FirstAgingPeriod = 15;
-                settings.VendorOptionsModel.SecondAgingPeriod = 45;
-                settings.VendorOptionsModel.ThirdAgingPeriod = 75;
-                settings.VendorOptionsModel.CalcDiscountsBeforeTax = true;
-                settings.VendorDutyModel.TrackDuty = true;
-                NameTerminologyModel names = new NameTerminologyModel();
-                names.CompName.VendorTitles.SetTitleByNdx(0, "Region");
+                SettingsSDK settings = new SettingsSDK();
+                settings.CompanySystemPage.UseCashBasisAccounting = true;
+                settings.CompanySystemPage.CashAccountingDate = new SimplyDate(new DateTime(2026, 4, 1));
+                settings.VendorOptionsPage.FirstAgingPeriod = 15;
+                settings.VendorOptionsPage.SecondAgingPeriod = 45;
+                settings.VendorOptionsPage.ThirdAgingPeriod = 75;
+                settings.VendorOptionsPage.CalculateDiscountsBeforeTax = true;
+                settings.VendorDutyPage.TrackDutyOnImportedItems = true;
+                settings.VendorNamesPage.SetAdditionalInfoTitle(1, "Region");
 
-                // Nothing reaches the company before OK.
+                // Nothing reaches the company before the pages are saved.
                 Assert.False(CompOther.Instance.IsCashAccounting);
+                settings.Save();
                 CancelEventArgs ok = new CancelEventArgs();
-                settings.OnOKClicked(null, ok);
-                Assert.False(ok.Cancel);
-                names.OnOKClicked(null, ok);
+                settings.VendorNamesPage.NamesTerminologyModel.OnOKClicked(null, ok);
                 Assert.False(ok.Cancel);
 
                 company.ReloadSettings();
-                SettingsModel stored = new SettingsModel();
-                Assert.True(stored.CompanySystemModel.UseCashBasisAccounting);
-                Assert.Equal(new DateTime(2026, 4, 1), stored.CompanySystemModel.CashAccountingDate.Date);
-                Assert.Equal(15, stored.VendorOptionsModel.FirstAgingPeriod);
-                Assert.Equal(45, stored.VendorOptionsModel.SecondAgingPeriod);
-                Assert.Equal(75, stored.VendorOptionsModel.ThirdAgingPeriod);
-                Assert.True(stored.VendorOptionsModel.CalcDiscountsBeforeTax);
-                Assert.True(stored.VendorDutyModel.TrackDuty);
-                Assert.Equal("Region", new NameTerminologyModel().CompName.VendorTitles.GetTitleByNdx(0));
+                SettingsSDK stored = new SettingsSDK();
+                Assert.True(stored.CompanySystemPage.UseCashBasisAccounting);
+                Assert.Equal(new DateTime(2026, 4, 1), stored.CompanySystemPage.CashAccountingDate.Date);
+                Assert.Equal(15, stored.VendorOptionsPage.FirstAgingPeriod);
+                Assert.Equal(45, stored.VendorOptionsPage.SecondAgingPeriod);
+                Assert.Equal(75, stored.VendorOptionsPage.ThirdAgingPeriod);
+                Assert.True(stored.VendorOptionsPage.CalculateDiscountsBeforeTax);
+                Assert.True(stored.VendorDutyPage.TrackDutyOnImportedItems);
+                Assert.Equal("Region", stored.VendorNamesPage.GetAdditionalInfoTitle(1));
+                Assert.Equal(1, stored.VendorNamesPage.NumberOfAdditionalInfoTitlesInUse);
             }
         }
     }
