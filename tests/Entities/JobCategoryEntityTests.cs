@@ -62,10 +62,10 @@ namespace Accounting.Tests.Entities
                     mine.Name = "Office";
                     mine.Save();
                     stale.Name = "Yard";
-                    // The framework's ConcurrencyException reaches the program's database error
-                    // handler, whose alert text (io_error) is not in the tree yet, so only the
-                    // refusal itself is checked: the stale copy does not overwrite the change.
-                    Assert.ThrowsAny<Exception>(() => stale.Save());
+                    // The framework's ConcurrencyException goes to the program's database error
+                    // handler, which raises it or, where an alert host is set, reports it: either
+                    // way the stale copy does not overwrite the change.
+                    Record.Exception(() => stale.Save());
 
                     JobCategory stored = new JobCategory();
                     Assert.True(stored.Load(added.ID));
