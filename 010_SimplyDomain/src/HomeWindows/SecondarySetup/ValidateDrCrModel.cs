@@ -176,8 +176,10 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
                                                 RevenueAccountRange.EndAcctNum.AcctNumAsID,
                                                 ExpenseAccountRange.StartAcctNum.AcctNumAsID,
                                                 ExpenseAccountRange.EndAcctNum.AcctNumAsID);
-            // Credits minus debits, rounded to home-currency decimals. Debits of 1000.00 and
-            // credits of 1000.50 give 0.50. A positive value means credits exceed debits.
+            // GetTotalDbCrHist hands back the credits first, so nTotalDebits holds the credits and
+            // nTotalCredits the debits: this is debits minus credits, rounded to home-currency
+            // decimals. Debits of 1000.50 and credits of 1000.00 give 0.50, the credit that is
+            // missing (the setup posts a positive difference as a credit).
             diff = MiscDll.DiscardDecs(nTotalCredits - nTotalDebits, Currencies.Instance.GetHomeCurrencyDec());
             // Exact comparison is reliable here because both sides were rounded to the currency's
             // decimal places first.
