@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using Simply.Domain.HomeWindows.Tasks;
-using Simply.Domain.Directory;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
@@ -62,6 +61,15 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
         public enum CommentTypes : short
         {
             ENTRYLINE = SHOWLINECOMMENT
+        }
+
+        /// <summary>
+        /// The sort choices (SortBy) by the SDK's names.
+        /// </summary>
+        public enum SortByOptions : short
+        {
+            TransactionNumber = SORTBYTRANSNUM,
+            Date = SORTBYDATE
         }
 
         /// <summary>
