@@ -2,12 +2,8 @@ using System;
 using System.Data.Odbc;
 using System.IO;
 using Accounting.Tests.Support;
-using System.Collections.Generic;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.DataAccess;
-using Sage.Simply.Domain.Entities;
 using Simply.ConnectionManagerService;
-using Simply.Domain.Utility;
 using Xunit;
 using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
 
@@ -50,67 +46,6 @@ namespace Accounting.Tests.VendCust
         {
             Run("INSERT INTO tCusTrDt (lId, lCusTrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, bReversed) VALUES (?, ?, ?, ?, ?, ?, ?, 1, 0)",
                 id, header, date, amount, amount, source, type);
-        }
-
-        public readonly List<SimplyMessageId> Stops = new List<SimplyMessageId>();
-
-        /// <summary>
-        /// The company opened as the program opens it for its reports: lists and settings read from
-        /// the database, session date 2026-01-31, stop alerts recorded.
-        /// </summary>
-        public static void WithBooks(Action<VendCustCompany> body)
-        {
-            With(books =>
-            {
-                IAlert before = SimplySystem.Instance.AlertInstance;
-                books.Run("INSERT INTO tCompany (lId, sCompName, dtSDate, dtFDate, dtSDateLY, dtFDateLY, dtCDate, dtITLstClr, dtLULstClr, bReadyCEN, bReadyVEN, bReadyINV) VALUES (1, 'Books', ?, ?, ?, ?, ?, ?, ?, 1, 1, 1)",
-                    new DateTime(2026, 1, 1), new DateTime(2026, 12, 31), new DateTime(2025, 1, 1), new DateTime(2025, 12, 31),
-                    new DateTime(2026, 1, 1), new DateTime(2025, 1, 1), new DateTime(2025, 1, 1));
-                try
-                {
-                    SimplySystem.Instance.SetDALSingletons();
-                    ListRecMgr.SetLoadFromDatabaseFlag(true);
-                    CompanySetting.SetLoadFromDatabaseFlag(true);
-                    CompanySettingCollection.SetLoadFromDatabaseFlag(true);
-                    CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
-                    SimplySystem.Instance.AlertInstance = new RecordingAlert(books.Stops);
-                    body(books);
-                }
-                finally
-                {
-                    SimplySystem.Instance.FireCompanyClosedEvent();
-                    ListRecMgr.SetLoadFromDatabaseFlag(false);
-                    CompanySetting.SetLoadFromDatabaseFlag(false);
-                    CompanySettingCollection.SetLoadFromDatabaseFlag(false);
-                    if (before != null)
-                        SimplySystem.Instance.AlertInstance = before;
-                }
-            });
-        }
-
-        /// <summary>Records the message ids of stop alerts; answers nothing else.</summary>
-        private sealed class RecordingAlert : AlertBase
-        {
-            private readonly List<SimplyMessageId> m_stops;
-            public RecordingAlert(List<SimplyMessageId> stops) { m_stops = stops; }
-            public override void StopAlert(SimplyMessage message) { m_stops.Add(message.MessageId); }
-            public override void InfoAlert(SimplyMessage message) { }
-            public override bool StopAlertNotShow(SimplyMessage message) { m_stops.Add(message.MessageId); return false; }
-            public override void AdviceAlert(SimplyMessage message) { }
-            public override AlertResult WarnAlert(SimplyMessage message) { return AlertResult.OK; }
-            public override AlertResult AskAlert(SimplyMessage message) { return AlertResult.NOTHING; }
-            public override AlertResult AskAlertAdvice(SimplyMessage message) { return AlertResult.NOTHING; }
-            public override AlertResult YNCAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult AskSaveAlert() { return AlertResult.CANCEL; }
-            public override int CustomAlert(SimplyCustomMessage message) { return 0; }
-            public override AlertResult YesAllNoAlert(SimplyMessage message) { return AlertResult.NOTHING; }
-            public override AlertResult IgnoreRetryAlert(SimplyMessage message) { return AlertResult.IGNORE; }
-            public override AlertResult RetryCancelAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult ContinueAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult BackupAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult SetReadyAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult TestPrintAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override void StopAlertWithLink(SimplyMessage message, SimplyMessage hyperLink, bool isBusinessService) { m_stops.Add(message.MessageId); }
         }
 
         public static void With(Action<VendCustCompany> body)
