@@ -262,13 +262,27 @@ namespace Sage.DALRONO.RALNONO.Framework.DataAccess
 			{
 				source.AppendToWhereClause(command, where, where.ToString().Trim().Length == 0);
 			}
-			if (where.ToString().Trim().Length > 0)
+			// A filter's clause may end with its own ORDER BY (ByIDListFilter: the rows in the
+			// order of its column); that order comes first, before the filter's sort and the keys.
+			string whereText = where.ToString();
+			string clauseOrder = string.Empty;
+			int orderAt = whereText.ToUpperInvariant().LastIndexOf("ORDER BY");
+			if (orderAt >= 0)
 			{
-				text.Append(" WHERE ").Append(where.ToString());
+				clauseOrder = whereText.Substring(orderAt + "ORDER BY".Length).Trim();
+				whereText = whereText.Substring(0, orderAt);
+			}
+			if (whereText.Trim().Length > 0)
+			{
+				text.Append(" WHERE ").Append(whereText);
 			}
 
 			StringBuilder orderBy = new StringBuilder();
 			AppendOrderByClause(command, orderBy, filter, dho, isForEnumerator, isMovingForward);
+			if (clauseOrder.Length > 0)
+			{
+				orderBy.Insert(0, orderBy.ToString().Trim().Length > 0 ? clauseOrder + ", " : clauseOrder);
+			}
 			string direction = isMovingForward ? " ASC" : " DESC";
 			foreach (string column in KeyColumns)
 			{
