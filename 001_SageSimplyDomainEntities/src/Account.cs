@@ -103,6 +103,15 @@ namespace Sage.Simply.Domain.Entities
         }
 
         /// <summary>
+        /// The account's GIFI code (sGifiCode).
+        /// </summary>
+        public virtual string GifiCode
+        {
+            get { return MyDHO.GifiCode; }
+            set { if (GifiCode != value) { PrePropertySet("GifiCode", GifiCode, value); try { MyDHO.GifiCode = value; } finally { PostPropertySet("GifiCode", value); } } }
+        }
+
+        /// <summary>
         /// The account type, held in cFunc in its string form.
         /// </summary>
         public virtual AccountType AccountType
@@ -628,6 +637,33 @@ namespace Sage.Simply.Domain.Entities
         public string DisplayStringInReport
         {
             get { return GetAcctNumAndDesc(CompOther.Instance.AcctInRpt); }
+        }
+
+        /// <summary>
+        /// Returns the count of all accounts
+        /// </summary>
+        /// <returns>The count if successful, or 0 if an exception was thrown and no transaction</returns>
+        public static long CountAll()
+        {
+            long returnVal = 0;
+
+            try
+            {
+                returnVal = AccountDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
+            }
+            catch (DatabaseException ex)
+            {
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
+                {
+                    throw;
+                }
+                else
+                {
+                    DomainExceptionHandler.HandleException(ex);
+                }
+            }
+
+            return returnVal;
         }
 
         #endregion
