@@ -1,0 +1,118 @@
+using System;
+using System.Data.Odbc;
+using System.IO;
+using Accounting.Tests.Support;
+using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.Entities;
+using Simply.ConnectionManagerService;
+using Simply.Domain.Utility;
+using Xunit;
+using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
+
+namespace Accounting.Tests.PayProj
+{
+    /// <summary>
+    /// A company CreateDBUtil made, opened as the program opens it (connection manager, data layer
+    /// singletons), its fiscal year 2025; rows are posted into it over a connection of their own.
+    /// </summary>
+    internal static class PayProjCompany
+    {
+        private static string SchemaDir
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "003_SageSimplyDataAccess")))
+                {
+                    dir = Path.GetDirectoryName(dir);
+                }
+                return Path.Combine(dir, "003_SageSimplyDataAccess", "src", "CreateDBUtil", "Schema");
+            }
+        }
+
+        /// <summary>Runs body against the open company; body gets a way to post rows (SQL, values for its ? marks).</summary>
+        public static void With(Action<Action<string, object[]>> body)
+        {
+            using (CompanyFolder company = CompanyFolder.Create())
+            {
+                Assert.True(new CreateDB().CreateDBTables(Path.Combine(SchemaDir, "simply.xsd"), Path.Combine(SchemaDir, "data dictionary definition.xml"),
+                    company.SajPath, (int)CreateDB.SBL_FLG_EXCLUSIVE, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, "", IntPtr.Zero));
+                string port = null;
+                string host = null;
+                Assert.Equal(ConnectionManagerError.NoError, ConnectionManager.GetConnection(company.SajPath, ref port, ref host));
+                Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
+                try
+                {
+                    // the rows every company holds: its names and terms (English), payroll and T4
+                    // settings, and its report fonts
+                    Run(port, "INSERT INTO tCompNam (lCompId, nLanguage, sEnttlADef) VALUES (1, 0, ?)", new object[] { "Vacation" });
+                    Run(port, "INSERT INTO tCompPy1 (lCompId, dUICDef) VALUES (1, 1.4)", new object[0]);
+                    Run(port, "INSERT INTO tCompPy4 (lCompId, lTypeId) VALUES (1, 1)", new object[0]);
+                    Run(port, "INSERT INTO tRptFrmt (lCompId, lRptOptId, lReportId, sTTFont, nTTPoint, sCTFont, nCTPoint, sDLFont, nDLPoint, " +
+                        "sSTFont, nSTPoint, sFTFont, nFTPoint, sHDFont, nHDPoint) VALUES (1, -10, -10, ?, 12, ?, 10, ?, 8, ?, 8, ?, 8, ?, 8)",
+                        new object[] { "Arial", "Arial", "Arial", "Arial", "Arial", "Arial" });
+                    SimplySystem.Instance.SetDALSingletons();
+                    Company.Instance.FiscalStart = new DateTime(2025, 1, 1);
+                    Company.Instance.FiscalEnd = new DateTime(2025, 12, 31);
+                    Company.Instance.Save();
+                    CompShared.Instance.SessionDate = new DateTime(2025, 12, 31);
+                    CompShared.Instance.Save();
+                    CompOther.Instance.CurrCalYear = 2025;
+                    CompOther.Instance.Save();
+                    // the user who runs the reports, logged on
+                    User user = new User();
+                    user.ID = user.LockNextPID();
+                    user.Username = "sysadmin";
+                    user.Save();
+                    Assert.True(User.Instance.Load(user.ID));
+                    body((sql, values) => Run(port, sql, values));
+                }
+                finally
+                {
+                    SimplySystem.Instance.FireCompanyClosedEvent();
+                    ConnectionManager.Instance.Disconnect();
+                    ConnectionManager.ClearSingleton();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The company's payroll incomes (IDs 1-28) and deductions (IDs 1-29), as a company holds
+        /// them all: the named ones get their names, the others none.
+        /// </summary>
+        public static void PayrollSettings(Action<string, object[]> post, params string[] named)
+        {
+            var names = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (string entry in named)
+            {
+                string[] parts = entry.Split('=');
+                names[parts[0]] = parts[1];
+            }
+            for (int id = 1; id <= 29; id++)
+            {
+                string name;
+                if (id <= 28)
+                {
+                    post("INSERT INTO tCompPy5 (lCompId, lId, sName, nType) VALUES (1, ?, ?, 0)",
+                        new object[] { id, names.TryGetValue("I" + id, out name) ? name : "" });
+                }
+                post("INSERT INTO tCompPy6 (lCompId, lId, sName) VALUES (1, ?, ?)",
+                    new object[] { id, names.TryGetValue("D" + id, out name) ? name : "" });
+            }
+        }
+
+        private static void Run(string port, string sql, object[] values)
+        {
+            using (var connection = new OdbcConnection(CompanyFolder.OdbcConnectionString(port)))
+            using (var command = new OdbcCommand(sql, connection))
+            {
+                foreach (object value in values)
+                {
+                    command.Parameters.AddWithValue("?", value);
+                }
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+}

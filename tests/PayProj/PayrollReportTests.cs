@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using Accounting.Tests.Support;
+using Sage.Simply.DataViewerFramework.Data;
+using System.Linq;
+using Simply.Domain.Reports.PayrollReports.PIERReport;
+using Simply.Framework.Domain.Reports;
+using Xunit;
+
+namespace Accounting.Tests.PayProj
+{
+    /// <summary>Payroll reports built through their options models and builders from posted payroll.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class PayrollReportTests
+    {
+        /// <summary>Builds the report of the options as the program does; the rows the viewer got.</summary>
+        internal static List<object> Build(ReportOptionsModel options)
+        {
+            Report report = new Report(options);
+            ReportBuilder builder = options.CreateReportBuilder();
+            Assert.True(builder.BuildReport(report, null));
+            RawData data = builder.Viewer.RawData;
+            var rows = new List<object>();
+            for (int i = 0; i < data.Count(); i++)
+            {
+                rows.Add(data.GetData(i));
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Pensionable and insurable earnings: the year's earnings and the CPP/EI deducted for the
+        /// chosen employee, the amounts expected on those earnings at the year's rates, and the
+        /// deficiencies between them; an employee not chosen is left out.
+        /// </summary>
+        [Fact]
+        public void PierReportComparesTheDeductionsWithThoseExpectedOnTheEarnings()
+        {
+            PayProjCompany.With(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "I2=Benefits", "I5=Vac. Paid");
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (1, ?, 0, 26, 1)", new object[] { "Archer, Ann" });
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (2, ?, 0, 26, 1)", new object[] { "Baker, Bob" });
+                post("INSERT INTO tPyYTD (lEmpId, dEIEarn, dPenEarn) VALUES (1, 50000, 50000)", new object[0]);
+                post("INSERT INTO tPyYTD (lEmpId, dEIEarn, dPenEarn) VALUES (2, 10000, 10000)", new object[0]);
+                post("INSERT INTO tEmpPy1 (lCompId, lEmpId, lIncId, dAmtYtd) VALUES (1, 1, 2, 2000)", new object[0]);
+                post("INSERT INTO tEmpPy1 (lCompId, lEmpId, lIncId, dAmtYtd) VALUES (1, 1, 5, 48000)", new object[0]);
+                post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, 1, 1, 800)", new object[0]);
+                post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, 1, 2, 2700)", new object[0]);
+                for (int chq = 1; chq <= 3; chq++)
+                {
+                    post("INSERT INTO tPrlHdr (lChqId, lEmpId, dtDate, bReversed, bReversal) VALUES (?, 1, ?, 0, 0)",
+                        new object[] { chq, new DateTime(2025, chq, 15) });
+                }
+
+                var options = new PIERReportOptions();
+                options.InitAsDefaultTemplate();
+                options.IsThisYear = true;
+                options.EmployeeCategory.SelectedItemIdList.Clear();
+                options.EmployeeCategory.SelectedItemIdList.Add(1);
+
+                PIERRptRecord row = Assert.IsType<PIERRptRecord>(Assert.Single(Build(options)));
+                Assert.Equal(1, row.EmpId);
+                Assert.Equal(50000, row.GrossPay, 2);
+                Assert.Equal(3.0, row.NumPayCheques);
+                Assert.Equal(2700, row.DeductedCPPQPP, 2);
+                Assert.Equal(800, row.DeductedEI, 2);
+                // 2025: CPP 5.95% of (50000 - 3500); EI 1.64% of 50000
+                Assert.Equal(2766.75, row.ExpectedCPPQPPByEarning, 2);
+                Assert.Equal(820.00, row.ExpectedEIByEarning, 2);
+                Assert.Equal(-66.75, row.DeficiencyCPPQPP, 2);
+                Assert.Equal(-20.00, row.DeficiencyEI, 2);
+            });
+        }
+
+        /// <summary>
+        /// Employee summary: the chosen employee's year-to-date regular pay and deductions, each on
+        /// its line, and the net pay they leave; the other employee is left out.
+        /// </summary>
+        [Fact]
+        public void EmployeeSummaryShowsTheYearsIncomesDeductionsAndNetPay()
+        {
+            PayProjCompany.With(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "I6=Regular", "I2=Benefits", "I5=Vac. Paid", "D1=EI", "D3=Tax");
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (1, ?, 0, 26, 1)", new object[] { "Archer, Ann" });
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (2, ?, 0, 26, 1)", new object[] { "Baker, Bob" });
+                post("INSERT INTO tPyYTD (lEmpId, dEIEarn, dPenEarn) VALUES (1, 31000, 31000)", new object[0]);
+                post("INSERT INTO tPyYTD (lEmpId, dEIEarn, dPenEarn) VALUES (2, 9000, 9000)", new object[0]);
+                post("INSERT INTO tEmpPy1 (lCompId, lEmpId, lIncId, dAmtYtd) VALUES (1, 1, 6, 30000)", new object[0]);
+                post("INSERT INTO tEmpPy1 (lCompId, lEmpId, lIncId, dAmtYtd) VALUES (1, 1, 5, 1200)", new object[0]);
+                post("INSERT INTO tEmpPy1 (lCompId, lEmpId, lIncId, dAmtYtd) VALUES (1, 2, 6, 9000)", new object[0]);
+                post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, 1, 1, 500)", new object[0]);
+                post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, 1, 3, 4000)", new object[0]);
+
+                var options = new Simply.Domain.Reports.PayrollReports.EmployeeReports.EmployeeReportOptions();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.IsThisYear = true;
+                options.EmployeeSelect.SelectedItemIdList.Clear();
+                options.EmployeeSelect.SelectedItemIdList.Add(1);
+
+                List<IPropValLookup> rows = Build(options).ConvertAll(r => (IPropValLookup)r);
+                Func<string, string, double> amount = (labelProperty, label) =>
+                    (double)rows.Find(r => (string)r.GetPropertyValue(labelProperty) == label)
+                        .GetPropertyValue(labelProperty == "IncomeLabel" ? "IncomeData" : "DeductData");
+                Assert.Equal(30000, amount("IncomeLabel", "Regular"), 2);
+                Assert.Equal(1200, amount("IncomeLabel", "Vacation Paid"), 2);
+                Assert.Equal(500, amount("DeductLabel", "EI"), 2);
+                Assert.Equal(4000, amount("DeductLabel", "Income Tax"), 2);
+                // gross paid 31200 (regular and vacation) less the 4500 withheld
+                Assert.Equal(26700, amount("DeductLabel", "Net Pay"), 2);
+            });
+        }
+
+        /// <summary>
+        /// Job category summary: the employees of the chosen category are added up into the
+        /// category's lines (regular pay, EI, net pay); an employee of another category is left out.
+        /// </summary>
+        [Fact]
+        public void JobCategorySummaryAddsUpTheCategorysEmployees()
+        {
+            PayProjCompany.With(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "I6=Regular", "D1=EI");
+                post("INSERT INTO tJobCat (lId, sName, bActive) VALUES (1, ?, 1)", new object[] { "Sales" });
+                post("INSERT INTO tJobCat (lId, sName, bActive) VALUES (2, ?, 1)", new object[] { "Service" });
+                object[][] employees = { new object[] { 1, "Archer, Ann", 1, 1000.0, 20.0 },
+                                         new object[] { 2, "Baker, Bob", 1, 2000.0, 40.0 },
+                                         new object[] { 3, "Cole, Cy", 2, 5000.0, 99.0 } };
+                foreach (object[] e in employees)
+                {
+                    post("INSERT INTO tEmp (lId, sName, lJobCatId, nProvNum, nPayPeriod, lCompId) VALUES (?, ?, ?, 0, 26, 1)", new[] { e[0], e[1], e[2] });
+                    post("INSERT INTO tPyYTD (lEmpId, dEIEarn, dPenEarn) VALUES (?, ?, ?)", new[] { e[0], e[3], e[3] });
+                    post("INSERT INTO tEmpPy1 (lCompId, lEmpId, lIncId, dAmtYtd) VALUES (1, ?, 6, ?)", new[] { e[0], e[3] });
+                    post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, ?, 1, ?)", new[] { e[0], e[4] });
+                }
+
+                var options = new Simply.Domain.Reports.PayrollReports.EmployeeReports.JobCategoryReportOptions();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.IsThisYear = true;
+                options.JobCategoryMultiSelect.SelectedItemIdList.Clear();
+                options.JobCategoryMultiSelect.SelectedItemIdList.Add(1);
+
+                List<IPropValLookup> rows = Build(options).ConvertAll(r => (IPropValLookup)r);
+                Func<string, string, double> amount = (labelProperty, label) =>
+                    (double)rows.Find(r => (string)r.GetPropertyValue(labelProperty) == label)
+                        .GetPropertyValue(labelProperty == "IncomeLabel" ? "IncomeData" : "DeductData");
+                Assert.Equal(3000, amount("IncomeLabel", "Regular"), 2);
+                Assert.Equal(60, amount("DeductLabel", "EI"), 2);
+                Assert.Equal(2940, amount("DeductLabel", "Net Pay"), 2);
+            });
+        }
+    }
+}
