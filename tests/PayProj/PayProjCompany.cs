@@ -57,7 +57,7 @@ namespace Accounting.Tests.PayProj
                     Company.Instance.Save();
                     CompShared.Instance.SessionDate = new DateTime(2025, 12, 31);
                     CompShared.Instance.Save();
-                    CompOther.Instance.CurrCalYear = 2025;
+                    CompOther.Instance.CurrCalYear = 125; // years since 1900
                     CompOther.Instance.Save();
                     // the user who runs the reports, logged on
                     User user = new User();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Accounting.Tests.Support;
 using Sage.Simply.DataViewerFramework.Data;
 using System.Linq;
+using Simply.Domain.Reports.PayrollReports.EmployeeReports;
 using Simply.Domain.Reports.PayrollReports.PIERReport;
 using Simply.Framework.Domain.Reports;
 using Xunit;
@@ -93,23 +94,22 @@ namespace Accounting.Tests.PayProj
                 post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, 1, 1, 500)", new object[0]);
                 post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, 1, 3, 4000)", new object[0]);
 
-                var options = new Simply.Domain.Reports.PayrollReports.EmployeeReports.EmployeeReportOptions();
+                var options = new EmployeeReportOptions();
                 options.InitAsDefaultTemplate();
                 options.IsSummary = true;
                 options.IsThisYear = true;
                 options.EmployeeSelect.SelectedItemIdList.Clear();
                 options.EmployeeSelect.SelectedItemIdList.Add(1);
 
-                List<IPropValLookup> rows = Build(options).ConvertAll(r => (IPropValLookup)r);
-                Func<string, string, double> amount = (labelProperty, label) =>
-                    (double)rows.Find(r => (string)r.GetPropertyValue(labelProperty) == label)
-                        .GetPropertyValue(labelProperty == "IncomeLabel" ? "IncomeData" : "DeductData");
-                Assert.Equal(30000, amount("IncomeLabel", "Regular"), 2);
-                Assert.Equal(1200, amount("IncomeLabel", "Vacation Paid"), 2);
-                Assert.Equal(500, amount("DeductLabel", "EI"), 2);
-                Assert.Equal(4000, amount("DeductLabel", "Income Tax"), 2);
+                List<EmployeeSumDispDetailBase> lines = Build(options).OfType<EmployeeSumDispDetailBase>().ToList();
+                Func<string, double> income = label => lines.Single(l => l.IncomeLabel == label).IncomeData;
+                Func<string, double> deduction = label => lines.Single(l => l.DeductLabel == label).DeductData;
+                Assert.Equal(30000, income("Regular"), 2);
+                Assert.Equal(1200, income("Vacation Paid"), 2);
+                Assert.Equal(500, deduction("EI"), 2);
+                Assert.Equal(4000, deduction("Income Tax"), 2);
                 // gross paid 31200 (regular and vacation) less the 4500 withheld
-                Assert.Equal(26700, amount("DeductLabel", "Net Pay"), 2);
+                Assert.Equal(26700, deduction("Net Pay"), 2);
             });
         }
 
@@ -136,20 +136,19 @@ namespace Accounting.Tests.PayProj
                     post("INSERT INTO tEmpPy2 (lCompId, lEmpId, lDedId, dAmtYtd) VALUES (1, ?, 1, ?)", new[] { e[0], e[4] });
                 }
 
-                var options = new Simply.Domain.Reports.PayrollReports.EmployeeReports.JobCategoryReportOptions();
+                var options = new JobCategoryReportOptions();
                 options.InitAsDefaultTemplate();
                 options.IsSummary = true;
                 options.IsThisYear = true;
                 options.JobCategoryMultiSelect.SelectedItemIdList.Clear();
                 options.JobCategoryMultiSelect.SelectedItemIdList.Add(1);
 
-                List<IPropValLookup> rows = Build(options).ConvertAll(r => (IPropValLookup)r);
-                Func<string, string, double> amount = (labelProperty, label) =>
-                    (double)rows.Find(r => (string)r.GetPropertyValue(labelProperty) == label)
-                        .GetPropertyValue(labelProperty == "IncomeLabel" ? "IncomeData" : "DeductData");
-                Assert.Equal(3000, amount("IncomeLabel", "Regular"), 2);
-                Assert.Equal(60, amount("DeductLabel", "EI"), 2);
-                Assert.Equal(2940, amount("DeductLabel", "Net Pay"), 2);
+                List<EmployeeSumDispDetailBase> lines = Build(options).OfType<EmployeeSumDispDetailBase>().ToList();
+                Func<string, double> income = label => lines.Single(l => l.IncomeLabel == label).IncomeData;
+                Func<string, double> deduction = label => lines.Single(l => l.DeductLabel == label).DeductData;
+                Assert.Equal(3000, income("Regular"), 2);
+                Assert.Equal(60, deduction("EI"), 2);
+                Assert.Equal(2940, deduction("Net Pay"), 2);
             });
         }
     }
