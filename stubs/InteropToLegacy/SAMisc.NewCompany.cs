@@ -74,7 +74,12 @@ namespace Sage.Simply.InteropToLegacy
 				return false;
 			}
 
-			// a new company's settings: the default account number ranges of the five account groups
+			// a new company's settings: four-digit account numbers, and the default account number
+			// ranges of the five account groups
+			Type other = DataLayer("Sage.Simply.Domain.Entities.CompOther");
+			object settings = other.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);
+			other.GetProperty("AcctNumLen").SetValue(settings, (short)4, null);
+			other.GetMethod("SaveSetting").Invoke(settings, null);
 			Type ranges = DataLayer("Sage.Simply.Domain.Entities.AccountRanges");
 			object defaults = ranges.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);
 			ranges.GetMethod("SetDefaultAcctClassRanges").Invoke(defaults, null);
