@@ -88,6 +88,12 @@ namespace Sage.Simply.Domain.Entities
         {
             m_columnID = colID;
         }
+        /// <summary>The default sort given by its SQL string alone, ascending.</summary>
+        public SortCriteria(short ID, ISimplyString SQLString) :
+            this(ID, SQLString, false)
+        {
+        }
+
         public SortCriteria(short ID, ISimplyString SQLString, bool descending) :
             base(ID, SQLString)
         {
@@ -115,6 +121,16 @@ namespace Sage.Simply.Domain.Entities
         public int ColumnID
         {
             get { return m_columnID; }
+        }
+
+        /// <summary>
+        /// The column a default sort orders by (the item or description column of the inventory
+        /// reports); the same value as ColumnID, settable after construction.
+        /// </summary>
+        public int SortOrder
+        {
+            get { return m_columnID; }
+            set { m_columnID = value; }
         }
 
         /// <summary>

@@ -763,6 +763,8 @@ namespace Simply.Domain.Utility
         ALRT_ERR_GEN = 303,
         #endregion
 
+        // the recurring-transactions report's date checks
+        Warning = 1300,
         #region Message ids of the conversion of another program's company (010 QBConversion)
         // Numbered from 3700, clear of the other blocks; the order is the order the code names them.
         FileCantOpen = 3700,
