@@ -8,6 +8,8 @@ using Xunit;
 
 namespace Accounting.Tests.QuickBooks
 {
+    // The reader works on one export at a time, so the tests that read exports run one after another.
+    [Collection(Accounting.Tests.Support.ConnectionManagerServiceCollection.Name)]
     public class ImportTests : IDisposable
     {
         const string Header = "!HDR\tPROD\tVER\tREL\tIIFVER\tDATE\n" + "HDR\tAccounting export\t{0}\tR1\t1\t2007-02-01\n";
