@@ -165,6 +165,24 @@ namespace Accounting.Tests.QuickBooks
             }
         }
 
+        [Fact]
+        public void AnExportOfAnUnsupportedYearIsRefusedWhenTheWizardConnects()
+        {
+            string file = Path.Combine(m_folder, "other.iif");
+            File.WriteAllText(file, "!HDR\tPROD\tVER\nHDR\tAccounting export\t2010\n");
+            var model = new QuickBooksConversionModel();
+            model.Parameters.DataPath = file;
+            model.Parameters.IIFFilePath = file;
+            CachingStatusEventArgs result = null;
+            var done = new ManualResetEventSlim();
+            model.CachingProgress += (s, e) => { if (e.Status != CachingStatus.Started) { result = e; done.Set(); } };
+            model.ConnectToCompanyAsync();
+            Assert.True(done.Wait(30000));
+            model.QBToSimplyAdapter.CloseQBCompany();
+            Assert.Equal(CachingStatus.Error, result.Status);
+            Assert.IsType<QuickBookFileFormatException>(result.Exception);
+        }
+
         /// <summary>Records the message ids of stop alerts; answers nothing else.</summary>
         private sealed class RecordingAlert : AlertBase
         {
