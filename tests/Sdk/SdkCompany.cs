@@ -39,6 +39,23 @@ namespace Accounting.Tests.Sdk
                 company.Dispose();
                 throw new InvalidOperationException("CreateDBTables failed");
             }
+            try
+            {
+                // The company's names and terminology, one row per language.
+                company.Connected(() =>
+                {
+                    foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+                    {
+                        new CompName(1, language).Save();
+                        new CompTerm(1, language).Save();
+                    }
+                });
+            }
+            catch
+            {
+                company.Dispose();
+                throw;
+            }
             return company;
         }
 
