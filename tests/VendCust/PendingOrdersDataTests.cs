@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using Accounting.Tests.Support;
+using Sage.Simply.Domain.Entities.Reports;
+using Xunit;
+
+namespace Accounting.Tests.VendCust
+{
+    /// <summary>The pending orders by customer report's data: each customer, and a customer's open sales orders.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class PendingOrdersDataTests
+    {
+        [Fact]
+        public void CustomersAndTheirSalesOrders()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Customer(1, "Acme");
+                books.Customer(2, "Bolt");
+                Action<int, int, string, DateTime, double, int> order = (id, cust, num, date, total, quote) =>
+                    books.Run("INSERT INTO tSalOrdr (lId, lCusId, sSONum, dtSODate, dtShipDate, dTotal, bQuote, lCurrncyId, dExchRate, lInvLocId) VALUES (?, ?, ?, ?, ?, ?, ?, 0, 1, 0)",
+                        id, cust, num, date, date.AddDays(7), total, quote);
+                order(1, 1, "SO-1", new DateTime(2026, 1, 3), 120, 0);
+                order(2, 1, "SO-2", new DateTime(2026, 1, 9), 80.5, 0);
+                order(3, 1, "Q-1", new DateTime(2026, 1, 10), 999, 1);
+                order(4, 2, "SO-3", new DateTime(2026, 1, 4), 40, 0);
+
+                var customers = new VendCustRptDataList();
+                customers.SelectCustomer();
+                Assert.Equal(new[] { "Acme", "Bolt" }, customers.Select(c => c.Name).ToArray());
+
+                var orders = new PendOrdersByVCRptDataList();
+                orders.LoadCust(1, null, null);
+                Assert.Equal(new[] { "SO-1", "SO-2" }, orders.Select(o => o.SONum).OrderBy(n => n).ToArray());
+                Assert.Equal(200.5, orders.Sum(o => o.Total), 6);
+                Assert.Equal(new DateTime(2026, 1, 10), orders.Single(o => o.SONum == "SO-1").ShipDate);
+            });
+        }
+    }
+}
+
+namespace Accounting.Tests.VendCust
+{
+    using System;
+    using System.Linq;
+    using Accounting.Tests.Support;
+    using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+    using Sage.Simply.Domain.Entities.Reports;
+    using Xunit;
+
+    /// <summary>The pending orders by item report's data: the sales order lines of the chosen items still to fill, up to the as-at date.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class PendingOrdersByItemDataTests
+    {
+        [Fact]
+        public void OpenLinesOfTheChosenItems()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Customer(1, "Acme");
+                Action<int, string, DateTime, int> order = (id, num, date, quote) =>
+                    books.Run("INSERT INTO tSalOrdr (lId, lCusId, sSONum, dtSODate, dtShipDate, dTotal, bQuote, lCurrncyId, dExchRate, lInvLocId) VALUES (?, 1, ?, ?, ?, 0, ?, 0, 1, 0)",
+                        id, num, date, date, quote);
+                Action<int, short, int, double, double, int> line = (so, n, item, remaining, price, loc) =>
+                    books.Run("INSERT INTO tSOLine (lSOId, nLineNum, lInventId, sPartCode, dQuantity, dOrdered, dRemaining, sUnits, nUnitType, dPrice, lInvLocId) VALUES (?, ?, ?, ?, ?, ?, ?, 'Each', 1, ?, ?)",
+                        so, n, item, "P" + item, remaining, remaining, remaining, price, loc);
+                order(1, "SO-1", new DateTime(2026, 1, 3), 0);
+                line(1, 1, 100, 4, 2.5, 1);
+                line(1, 2, 200, 0, 9, 1);
+                line(1, 3, 300, 6, 1, 2);
+                order(2, "SO-2", new DateTime(2026, 2, 3), 0);
+                line(2, 1, 100, 5, 2.5, 1);
+                order(3, "Q-1", new DateTime(2026, 1, 4), 1);
+                line(3, 1, 100, 7, 2.5, 1);
+
+                var items = new BasicList<int> { 100, 200 };
+                var lines = new PendOrdersByInvItemRptDataList();
+                lines.LoadSal(items, null, new DateTime(2026, 1, 31), null, null);
+                var only = Assert.Single(lines);
+                Assert.Equal("SO-1", only.SoNum);
+                Assert.Equal(4, only.Remaining, 6);
+                Assert.Equal("Acme", only.Name);
+
+                lines = new PendOrdersByInvItemRptDataList();
+                lines.LoadSal(new BasicList<int> { 100, 300 }, new BasicList<int> { 2 }, null, null, null);
+                Assert.Equal(300, Assert.Single(lines).InventId);
+            });
+        }
+    }
+}
