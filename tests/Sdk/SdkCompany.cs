@@ -87,6 +87,13 @@ namespace Accounting.Tests.Sdk
                         range.EndAcctNum = new AcctNum(start + 9999999);
                         range.Save();
                     }
+                    // The linked accounts: the account line (receivables, payables, retained earnings) and the department line.
+                    LinkedAccountsLine accountLine = new LinkedAccountsLine(1, 1);
+                    accountLine.AcNaccRec = 12000000;
+                    accountLine.AcNaccPay = 22000000;
+                    accountLine.AcNretErn = 35600000;
+                    accountLine.Save();
+                    new LinkedAccountsLine(1, 2).Save();
                     int id = 1;
                     foreach (var account in Accounts)
                     {
