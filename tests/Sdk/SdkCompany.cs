@@ -39,6 +39,23 @@ namespace Accounting.Tests.Sdk
                 company.Dispose();
                 throw new InvalidOperationException("CreateDBTables failed");
             }
+            try
+            {
+                // The company's names and terminology, one row per language.
+                company.Connected(() =>
+                {
+                    foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+                    {
+                        new CompName(1, language).Save();
+                        new CompTerm(1, language).Save();
+                    }
+                });
+            }
+            catch
+            {
+                company.Dispose();
+                throw;
+            }
             return company;
         }
 
@@ -70,6 +87,13 @@ namespace Accounting.Tests.Sdk
                         range.EndAcctNum = new AcctNum(start + 9999999);
                         range.Save();
                     }
+                    // The linked accounts: the account line (receivables, payables, retained earnings) and the department line.
+                    LinkedAccountsLine accountLine = new LinkedAccountsLine(1, 1);
+                    accountLine.AcNaccRec = 12000000;
+                    accountLine.AcNaccPay = 22000000;
+                    accountLine.AcNretErn = 35600000;
+                    accountLine.Save();
+                    new LinkedAccountsLine(1, 2).Save();
                     int id = 1;
                     foreach (var account in Accounts)
                     {
