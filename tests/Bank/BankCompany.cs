@@ -110,6 +110,9 @@ namespace Accounting.Tests.Bank
                     user.Save();
                     Assert.True(User.Instance.Load(user.ID));
                     SimplyDALInfo.LoggedInUser = user.Username;
+                    // the linked accounts (account line, then department line): payables and receivables bank 1060
+                    books.Run("INSERT INTO tLinkAct (lCompId, nLineNum, lAcNcashV, lAcNcashC) VALUES (1, 0, ?, ?)", Chequing, Chequing);
+                    books.Run("INSERT INTO tLinkAct (lCompId, nLineNum, lAcNcashV, lAcNcashC) VALUES (1, 1, 0, 0)");
                     // the company's report fonts, as a new company has them
                     ReportDisplayOptions display = ReportDisplayOptions.Instance;
                     foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Accounting.Tests.Support;
+using Sage.Simply.Common;
+using Sage.Simply.Domain.Entities.Reports;
+using Simply.Domain.Reports.BankingReports.ChequeLogReport;
+using Simply.Domain.Reports.BankingReports.DepositSlipReport;
+using Simply.Domain.Reports.BankingReports.DirectDepositLogReport;
+using Simply.Framework.Domain.Reports;
+using Xunit;
+
+namespace Accounting.Tests.Bank
+{
+    /// <summary>
+    /// The cheque log, the direct deposit log and the deposit slip summary, each through its options
+    /// model and builder, on payments, payroll cheques and deposit slips stored in a company.
+    /// </summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class BankingReportTests
+    {
+        internal static List<T> Build<T>(ReportOptionsModel options)
+        {
+            Report report = new Report(options);
+            ReportBuilder builder = options.CreateReportBuilder();
+            Assert.True(builder.BuildReport(report, null));
+            return Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (T)builder.Viewer.RawData.GetData(i)).ToList();
+        }
+
+        private static void Payment(BankCompany books, string table, int id, DateTime date, PMNT_CLASS type, string chequeNum, double amount, int bankAcct)
+        {
+            books.Run("INSERT INTO " + table + " (lChqId, " + (table == "tPrlHdr" ? "lEmpId" : "lVenCusId") +
+                ", lPmtType, lCurrId, dtDate, sSource, sName, lBankAcct, dAmount, nPrinted, bEntered, bReversed, lJEntId, sUser) VALUES (?, 1, ?, 1, ?, ?, ?, ?, ?, 1, 1, 0, ?, 'sysadmin')",
+                id, (int)type, date, chequeNum, "payee " + id, bankAcct, amount, id);
+        }
+
+        [Fact]
+        public void ChequeLogListsThePaymentAndPayrollChequesOfTheAccountInThePeriod()
+        {
+            BankCompany.With(books =>
+            {
+                Payment(books, "tPmtHdr", 1, new DateTime(2026, 1, 8), PMNT_CLASS.PMNT_CHEQUE, "101", 250, BankCompany.Chequing);
+                Payment(books, "tPmtHdr", 2, new DateTime(2026, 1, 15), PMNT_CLASS.PMNT_CHEQUE, "102", 99.5, BankCompany.Chequing);
+                Payment(books, "tPmtHdr", 3, new DateTime(2026, 2, 2), PMNT_CLASS.PMNT_CHEQUE, "103", 70, BankCompany.Chequing);
+                Payment(books, "tPmtHdr", 4, new DateTime(2026, 1, 9), PMNT_CLASS.PMNT_CHEQUE, "501", 40, BankCompany.Savings);
+                Payment(books, "tPrlHdr", 5, new DateTime(2026, 1, 16), PMNT_CLASS.PMNT_CHEQUE, "104", 1200, BankCompany.Chequing);
+
+                ChequeLogOptionsModel options = new ChequeLogOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.AccountInternalID = BankCompany.Chequing;
+                options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                options.DateRange.EndDate = new DateTime(2026, 1, 31);
+
+                List<ILogRptData> rows = Build<ILogRptData>(options);
+                Assert.Equal(new[] { 1, 2, 5 }, rows.Select(r => r.ChqId).OrderBy(i => i).ToArray());
+                Assert.Equal(1549.5, rows.Sum(r => r.Amount), 6);
+                Assert.Equal(2, rows.Count(r => r.PmtType == (int)PMNT_CLASS.PMNT_CHEQUE));
+                Assert.Equal((int)PMNT_CLASS.PMNT_PAYROLL, rows.Single(r => r.ChqId == 5).PmtType);
+            });
+        }
+
+        [Fact]
+        public void DirectDepositLogListsTheDirectDepositsOfThePeriod()
+        {
+            BankCompany.With(books =>
+            {
+                Payment(books, "tPmtHdr", 1, new DateTime(2026, 1, 8), PMNT_CLASS.PMNT_DIRECT, "DD1", 310, BankCompany.Chequing);
+                Payment(books, "tPmtHdr", 2, new DateTime(2026, 1, 9), PMNT_CLASS.PMNT_CHEQUE, "105", 75, BankCompany.Chequing);
+                Payment(books, "tPrlHdr", 3, new DateTime(2026, 1, 16), PMNT_CLASS.PMNT_DIRECT, "DD2", 1500, BankCompany.Chequing);
+                Payment(books, "tPrlHdr", 4, new DateTime(2026, 2, 16), PMNT_CLASS.PMNT_DIRECT, "DD3", 1500, BankCompany.Chequing);
+
+                DirectDepositLogOptionsModel options = new DirectDepositLogOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                options.DateRange.EndDate = new DateTime(2026, 1, 31);
+
+                List<ILogRptData> rows = Build<ILogRptData>(options);
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(1810, rows.Sum(r => r.Amount), 6);
+                Assert.Equal((int)PMNT_CLASS.PMNT_PAYROLL, rows.Single(r => r.ChqId == 3).PmtType);
+            });
+        }
+
+        [Fact]
+        public void DepositSlipSummaryTotalsTheSlipsOfTheAccountInThePeriod()
+        {
+            BankCompany.With(books =>
+            {
+                Action<int, string, DateTime, int, double, double> slip = (id, source, date, acct, cheques, cash) =>
+                    books.Run("INSERT INTO tDeposit (lId, lAcctId, sSource, dtDate, lCurrId, dChqAmt, dCashAmt, dAmount, sComment, bPosted) VALUES (?, ?, ?, ?, 1, ?, ?, ?, ?, 1)",
+                        id, acct, source, date, cheques, cash, cheques + cash, "slip " + id);
+                slip(1, "DS1", new DateTime(2026, 1, 12), BankCompany.Chequing, 300, 50);
+                slip(2, "DS2", new DateTime(2026, 1, 26), BankCompany.Chequing, 125.75, 0);
+                slip(3, "DS3", new DateTime(2026, 2, 3), BankCompany.Chequing, 80, 20);
+                slip(4, "DS4", new DateTime(2026, 1, 14), BankCompany.Savings, 10, 10);
+
+                DepositSlipOptionsModel options = new DepositSlipOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.AccountInternalID = BankCompany.Chequing;
+                options.DateNumData.ByDate = true;
+                options.DateNumData.StartDate = new DateTime(2026, 1, 1);
+                options.DateNumData.EndDate = new DateTime(2026, 1, 31);
+
+                List<DepositSlipRptData> rows = Build<DepositSlipRptData>(options);
+                Assert.Equal(new[] { "DS1", "DS2" }, rows.Select(r => r.Source).ToArray());
+                Assert.Equal(425.75, rows.Sum(r => r.ChqAmt), 6);
+                Assert.Equal(50, rows.Sum(r => r.CashAmt), 6);
+                Assert.Equal(475.75, rows.Sum(r => r.Amount), 6);
+            });
+        }
+    }
+}
