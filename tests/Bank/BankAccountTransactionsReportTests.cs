@@ -29,7 +29,7 @@ namespace Accounting.Tests.Bank
                 BankAcctTransOptionsModel options = new BankAcctTransOptionsModel();
                 options.InitAsDefaultTemplate();
                 options.SelectedItemIdList.Clear();
-                options.SelectedItemIdList.Add(BankCompany.Chequing);
+                options.SelectedItemIdList.Add(BankCompany.ListId(BankCompany.Chequing));
                 options.DateRange.StartDate = new DateTime(2026, 1, 1);
                 options.DateRange.EndDate = new DateTime(2026, 1, 31);
 

@@ -32,6 +32,14 @@ namespace Accounting.Tests.Bank
         public string Folder { get; private set; }
         public readonly List<SimplyMessageId> Stops = new List<SimplyMessageId>();
 
+        /// <summary>The id the account lists know an account by (what the report options hold).</summary>
+        public static int ListId(int acctNum)
+        {
+            int id = 0;
+            Assert.True(AccountListRecMgr.Instance.FindAcctIdByAcctNum(new AcctNum(acctNum), ref id));
+            return id;
+        }
+
         public void Run(string sql, params object[] values)
         {
             using (var connection = new OdbcConnection(CompanyFolder.OdbcConnectionString(Port)))
@@ -110,6 +118,12 @@ namespace Accounting.Tests.Bank
                     user.Save();
                     Assert.True(User.Instance.Load(user.ID));
                     SimplyDALInfo.LoggedInUser = user.Username;
+                    // the company's names and terminology, one row per language
+                    foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+                    {
+                        new CompName(1, language).Save();
+                        new CompTerm(1, language).Save();
+                    }
                     // the linked accounts (account line, then department line): payables and receivables bank 1060
                     books.Run("INSERT INTO tLinkAct (lCompId, nLineNum, lAcNcashV, lAcNcashC) VALUES (1, 0, ?, ?)", Chequing, Chequing);
                     books.Run("INSERT INTO tLinkAct (lCompId, nLineNum, lAcNcashV, lAcNcashC) VALUES (1, 1, 0, 0)");

@@ -47,7 +47,7 @@ namespace Accounting.Tests.Bank
 
                 ChequeLogOptionsModel options = new ChequeLogOptionsModel();
                 options.InitAsDefaultTemplate();
-                options.AccountInternalID = BankCompany.Chequing;
+                options.AccountInternalID = BankCompany.ListId(BankCompany.Chequing);
                 options.DateRange.StartDate = new DateTime(2026, 1, 1);
                 options.DateRange.EndDate = new DateTime(2026, 1, 31);
 
@@ -97,7 +97,7 @@ namespace Accounting.Tests.Bank
                 DepositSlipOptionsModel options = new DepositSlipOptionsModel();
                 options.InitAsDefaultTemplate();
                 options.IsSummary = true;
-                options.AccountInternalID = BankCompany.Chequing;
+                options.AccountInternalID = BankCompany.ListId(BankCompany.Chequing);
                 options.DateNumData.ByDate = true;
                 options.DateNumData.StartDate = new DateTime(2026, 1, 1);
                 options.DateNumData.EndDate = new DateTime(2026, 1, 31);
