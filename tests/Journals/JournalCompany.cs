@@ -85,8 +85,10 @@ namespace Accounting.Tests.Journals
         public void Dispose()
         {
             SimplySystem.Instance.FireCompanyClosedEvent();
-            if (m_previousAlert != null)
-                SimplySystem.Instance.AlertInstance = m_previousAlert;
+            // the alert the next test finds is the one this company found, none included (the
+            // setter wires a handler's transaction events, so none is put back in its field)
+            typeof(SimplySystem).GetField("m_alertInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(SimplySystem.Instance, m_previousAlert);
             ConnectionManager.Instance.Disconnect();
             ConnectionManager.ClearSingleton();
             m_folder.Dispose();
