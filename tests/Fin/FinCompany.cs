@@ -1,0 +1,128 @@
+using System;
+using System.Data.Odbc;
+using Accounting.Tests.Sdk;
+using Accounting.Tests.Support;
+using Sage.Simply.DataAccess;
+using Simply.Domain;
+using Simply.Domain.Utility;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.Domain.Entities.Collections;
+
+namespace Accounting.Tests.Fin
+{
+    /// <summary>
+    /// A company made the program's way (SdkCompany) holding a small chart of accounts and posted
+    /// entries, then opened as the program opens a company file (DataFile) with its user.
+    /// </summary>
+    internal sealed class FinCompany : IDisposable
+    {
+        public const int Chequing = 10600000;
+        public const int Receivable = 12000000;
+        public const int Payable = 22000000;
+        public const int Sales = 41000000;
+        public const int Rent = 51000000;
+
+        private readonly SdkCompany m_company;
+        private bool m_open;
+
+        private FinCompany(SdkCompany company)
+        {
+            m_company = company;
+        }
+
+        public string FilePath { get { return m_company.FilePath; } }
+
+        /// <summary>
+        /// The account ranges of the five groups; the chart: a heading, postable accounts and a total per group; two entries posted in
+        /// January 2026 (sales of 1000 into the bank, rent of 300 paid from it).
+        /// </summary>
+        public static FinCompany Create()
+        {
+            var company = new FinCompany(SdkCompany.Create());
+            company.m_company.AddUser("acct", "Secret-1", 2, 3);
+            company.Sql("INSERT INTO tActRang (lId, nAcctClass, lStartAcct, lEndAcct) VALUES " +
+                "(1, 1, 10000000, 19990000), (2, 2, 20000000, 29990000), (3, 3, 30000000, 39990000), (4, 4, 40000000, 49990000), (5, 5, 50000000, 59990000)");
+            company.Sql(
+                "INSERT INTO tAccount (lId, lIntrnalId, sName, cFunc, nAcctClass) VALUES " +
+                "(10000000, 1, 'CURRENT ASSETS', 'H', 0), (10600000, 2, 'Chequing', 'R', 2), (12000000, 3, 'Receivable', 'R', 4), (19990000, 4, 'TOTAL CURRENT ASSETS', 'T', 0), " +
+                "(20000000, 5, 'CURRENT LIABILITIES', 'H', 0), (22000000, 6, 'Payable', 'R', 4), (29990000, 7, 'TOTAL CURRENT LIABILITIES', 'T', 0), " +
+                "(30000000, 8, 'EARNINGS', 'H', 0), (35600000, 9, 'Current Earnings', 'X', 8), (39990000, 10, 'TOTAL EARNINGS', 'T', 0), " +
+                "(40000000, 11, 'REVENUE', 'H', 0), (41000000, 12, 'Sales', 'R', 0), (49990000, 13, 'TOTAL REVENUE', 'T', 0), " +
+                "(50000000, 14, 'EXPENSES', 'H', 0), (51000000, 15, 'Rent', 'R', 0), (59990000, 16, 'TOTAL EXPENSES', 'T', 0)");
+            company.Post(1, new DateTime(2026, 1, 10), Chequing, Sales, 1000);
+            company.Post(2, new DateTime(2026, 1, 20), Rent, Chequing, 300);
+            return company;
+        }
+
+        /// <summary>An entry of one debit and one credit line.</summary>
+        public void Post(int entryId, DateTime date, int debitAcct, int creditAcct, double amount)
+        {
+            Sql("INSERT INTO tJourEnt (lId, lCompId, dtJourDate, nModule, nType, sSource, sComment) VALUES (?, 0, ?, 1, 0, ?, ?)",
+                entryId, date, "J" + entryId, "entry " + entryId);
+            Sql("INSERT INTO tJEntAct (lJEntId, nLineNum, lCompId, lAcctId, dAmount, dAmountFor) VALUES (?, 1, 0, ?, ?, 0), (?, 2, 0, ?, ?, 0)",
+                entryId, debitAcct, amount, entryId, creditAcct, -amount);
+        }
+
+        /// <summary>Runs SQL on the company database while it is not open in the program.</summary>
+        public void Sql(string sql, params object[] values)
+        {
+            string port = string.Empty, host = string.Empty;
+            if (ConnectionManager.GetConnection(FilePath, ref port, ref host) != Simply.ConnectionManagerService.ConnectionManagerError.NoError)
+            {
+                throw new InvalidOperationException("no database server for " + FilePath);
+            }
+            try
+            {
+                using (var connection = new OdbcConnection(CompanyFolder.OdbcConnectionString(port)))
+                using (var command = new OdbcCommand(sql, connection))
+                {
+                    foreach (object value in values)
+                    {
+                        command.Parameters.AddWithValue("?", value);
+                    }
+                    connection.Open();
+                    command.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                ConnectionManager.SignalToCloseConnection(FilePath, port, ref host);
+            }
+        }
+
+        /// <summary>Opens the company with its user and loads the company singletons, as the program's start-up does.</summary>
+        public void Open()
+        {
+            string port = string.Empty, host = string.Empty;
+            if (ConnectionManager.GetConnection(FilePath, ref port, ref host) != Simply.ConnectionManagerService.ConnectionManagerError.NoError)
+            {
+                throw new InvalidOperationException("no database server for " + FilePath);
+            }
+            SimplySystem.Instance.MySqlPort = port;
+            SimplySystem.Instance.MySqlServer = host;
+            m_open = true;
+            if (!new DataFile(FilePath, false).OpenAndCheckData("acct", "Secret-1"))
+            {
+                throw new InvalidOperationException("the company did not open");
+            }
+            SimplySystem.Instance.SetDALSingletons();
+            ListRecMgr.SetLoadFromDatabaseFlag(true);
+            CompanySetting.SetLoadFromDatabaseFlag(true);
+            CompanySettingCollection.SetLoadFromDatabaseFlag(true);
+        }
+
+        public void Dispose()
+        {
+            if (m_open)
+            {
+                string port = SimplySystem.Instance.MySqlPort, host = SimplySystem.Instance.MySqlServer;
+                DataFile.CloseData(true);
+                SimplySystem.Instance.ClearAllSingletonsForUnitTest();
+                ConnectionManager.SignalToCloseConnection(FilePath, port, ref host);
+                SimplySystem.Instance.MySqlPort = null;
+                SimplySystem.Instance.MySqlServer = null;
+            }
+            m_company.Dispose();
+        }
+    }
+}
