@@ -1,6 +1,9 @@
 using System;
 using System.Data.Odbc;
-using Accounting.Tests.Sdk;
+using System.IO;
+using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
+using Sage.Simply.DataAccess.CreateDBUtil;
 using Accounting.Tests.Support;
 using Sage.Simply.DataAccess;
 using Simply.Domain;
@@ -11,7 +14,8 @@ using Sage.Simply.Domain.Entities.Collections;
 namespace Accounting.Tests.Fin
 {
     /// <summary>
-    /// A company made the program's way (SdkCompany) holding a small chart of accounts and posted
+    /// A company made the program's way (the tables and starting rows through CreateDBUtil, a user
+    /// saved through the User entity) holding a small chart of accounts and posted
     /// entries, then opened as the program opens a company file (DataFile) with its user.
     /// </summary>
     internal sealed class FinCompany : IDisposable
@@ -22,15 +26,15 @@ namespace Accounting.Tests.Fin
         public const int Sales = 41000000;
         public const int Rent = 51000000;
 
-        private readonly SdkCompany m_company;
+        private readonly CompanyFolder m_folder;
         private bool m_open;
 
-        private FinCompany(SdkCompany company)
+        private FinCompany(CompanyFolder folder)
         {
-            m_company = company;
+            m_folder = folder;
         }
 
-        public string FilePath { get { return m_company.FilePath; } }
+        public string FilePath { get { return m_folder.SaiPath; } }
 
         /// <summary>
         /// The account ranges of the five groups; the chart: a heading, postable accounts and a total per group; two entries posted in
@@ -38,8 +42,20 @@ namespace Accounting.Tests.Fin
         /// </summary>
         public static FinCompany Create()
         {
-            var company = new FinCompany(SdkCompany.Create());
-            company.m_company.AddUser("acct", "Secret-1", 2, 3);
+            var company = new FinCompany(CompanyFolder.Create("FIN"));
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "003_SageSimplyDataAccess")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            string schema = Path.Combine(dir, "003_SageSimplyDataAccess", "src", "CreateDBUtil", "Schema");
+            if (!new CreateDBUtil().CreateDBTables(Path.Combine(schema, "simply.xsd"), Path.Combine(schema, "data dictionary definition.xml"),
+                company.m_folder.SajPath, 0, string.Empty, CompanyFolder.DbUser, CompanyFolder.DbPassword, string.Empty, IntPtr.Zero))
+            {
+                company.Dispose();
+                throw new InvalidOperationException("CreateDBTables failed");
+            }
+            company.AddUser("acct", "Secret-1");
             company.Sql("INSERT INTO tActRang (lId, nAcctClass, lStartAcct, lEndAcct) VALUES " +
                 "(1, 1, 10000000, 19990000), (2, 2, 20000000, 29990000), (3, 3, 30000000, 39990000), (4, 4, 40000000, 49990000), (5, 5, 50000000, 59990000)");
             company.Sql(
@@ -61,6 +77,33 @@ namespace Accounting.Tests.Fin
                 entryId, date, "J" + entryId, "entry " + entryId);
             Sql("INSERT INTO tJEntAct (lJEntId, nLineNum, lCompId, lAcctId, dAmount, dAmountFor) VALUES (?, 1, 0, ?, ?, 0), (?, 2, 0, ?, ?, 0)",
                 entryId, debitAcct, amount, entryId, creditAcct, -amount);
+        }
+
+        /// <summary>Saves a user with its password encrypted as the program stores it.</summary>
+        private void AddUser(string name, string password)
+        {
+            string port = string.Empty, host = string.Empty;
+            if (ConnectionManager.GetConnection(FilePath, ref port, ref host) != Simply.ConnectionManagerService.ConnectionManagerError.NoError)
+            {
+                throw new InvalidOperationException("no database server for " + FilePath);
+            }
+            try
+            {
+                ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port);
+                SimplySystem.Instance.SetDALSingletons();
+                string encrypted = string.Empty;
+                PasswordUtil.Encrypt(ref password, ref encrypted);
+                User user = new User();
+                user.ID = user.LockNextPID();
+                user.Username = name;
+                user.Password = encrypted;
+                user.Save();
+            }
+            finally
+            {
+                ConnectionManager.Instance.Disconnect();
+                ConnectionManager.SignalToCloseConnection(FilePath, port, ref host);
+            }
         }
 
         /// <summary>Runs SQL on the company database while it is not open in the program.</summary>
@@ -109,6 +152,13 @@ namespace Accounting.Tests.Fin
             ListRecMgr.SetLoadFromDatabaseFlag(true);
             CompanySetting.SetLoadFromDatabaseFlag(true);
             CompanySettingCollection.SetLoadFromDatabaseFlag(true);
+            CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
+            // the company's report fonts, as a new company has them
+            ReportDisplayOptions display = ReportDisplayOptions.Instance;
+            foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })
+            {
+                display[row] = new ReportTextStyle(0, "Arial", 10, row == RowType.TitleRow, false);
+            }
         }
 
         public void Dispose()
@@ -116,13 +166,17 @@ namespace Accounting.Tests.Fin
             if (m_open)
             {
                 string port = SimplySystem.Instance.MySqlPort, host = SimplySystem.Instance.MySqlServer;
+                SimplySystem.Instance.FireCompanyClosedEvent();
+                ListRecMgr.SetLoadFromDatabaseFlag(false);
+                CompanySetting.SetLoadFromDatabaseFlag(false);
+                CompanySettingCollection.SetLoadFromDatabaseFlag(false);
                 DataFile.CloseData(true);
                 SimplySystem.Instance.ClearAllSingletonsForUnitTest();
                 ConnectionManager.SignalToCloseConnection(FilePath, port, ref host);
                 SimplySystem.Instance.MySqlPort = null;
                 SimplySystem.Instance.MySqlServer = null;
             }
-            m_company.Dispose();
+            m_folder.Dispose();
         }
     }
 }

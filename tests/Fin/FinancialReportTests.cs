@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Sage.Simply.Domain.Entities;
 using Accounting.Tests.Support;
 using Simply.Domain;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
@@ -37,6 +39,10 @@ namespace Accounting.Tests.Fin
                 ReportBuilder builder = Build(options);
                 // a placeholder row for each of the five account groups, then the accounts
                 Assert.Equal(5 + 16, builder.Viewer.RawData.Count());
+                ChartOfAcctsRptData chequing = Enumerable.Range(0, builder.Viewer.RawData.Count())
+                    .Select(i => (ChartOfAcctsRptData)builder.Viewer.RawData.GetData(i)).Single(r => r.Id == FinCompany.Chequing);
+                Assert.Equal("Chequing", chequing.Name);
+                Assert.Equal("R", chequing.FuncStr);
             }
         }
     }
