@@ -36,6 +36,9 @@ namespace Accounting.Tests.Rendering
 
         public ReportExportTests()
         {
+            // the viewer on its own, without the program's report builder, which sets the
+            // program's Excel number format (it reads the logged-on user's preferences)
+            Sage.Simply.DataViewerFramework.Domain.DisplayInfos.ExcelFormat.SetGlobalCreateFormatCallBack(null);
             Directory.CreateDirectory(m_dir);
         }
 

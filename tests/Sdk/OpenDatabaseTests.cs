@@ -48,6 +48,8 @@ namespace Accounting.Tests.Sdk
                 company.AddUser("clerk", "Secret-1", 2);
                 company.AddUser("bookkeeper", "Secret-2", 0);
                 SDKInstanceManager sdk = SDKInstanceManager.Instance;
+                // the SDK's own alerts, which raise refusals to the calling program
+                sdk.SetAlertImplementation(new SimplySDK.Support.SDKAlert());
 
                 // Passwords are compared exactly, user names too.
                 Assert.False(sdk.OpenDatabase(company.FilePath, "clerk", "secret-1", false, AppName, AppCode, 1));
