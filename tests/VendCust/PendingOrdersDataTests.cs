@@ -82,7 +82,7 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal("Acme", only.Name);
 
                 lines = new PendOrdersByInvItemRptDataList();
-                lines.LoadSal(new BasicList<int> { 100, 300 }, new BasicList<int> { 2 }, null, null, null);
+                lines.LoadSal(new BasicList<int> { 100, 300 }, new BasicList<int> { 2 }, new DateTime(2026, 1, 31), null, null);
                 Assert.Equal(300, Assert.Single(lines).InventId);
             });
         }

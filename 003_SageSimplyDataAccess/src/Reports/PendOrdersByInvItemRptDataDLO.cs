@@ -1,121 +1,147 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Text;
+using System.Data;
+using System.Data.Common;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.DALRONO.RALNONO.Framework.DataAccess;
+using Sage.Simply.DataAccess;
 
 namespace Sage.Simply.DataAccess.Reports
 {
-	/// <summary>
-	/// Reads the lines of sales orders (or purchase orders) for the chosen items that still have a
-	/// quantity to fill, on orders (not quotes) dated up to the as-at date, at the chosen locations
-	/// (none given: every location). The report's filter and sort clauses follow the conditions.
-	/// </summary>
-	public class PendOrdersByInvItemRptDataDLO : TransientDLO
-	{
-		public List<TransientDHO> LoadSal(DbOperationContext operation, IBasicList inventoryIds, IBasicList locationIds,
-			DateTime? date, IBasicList sortCriteria, IBasicList filterCriteria)
-		{
-			return Load(operation, "tSalOrdr", "tSOLine", "lSOId", "tCustomr", "lCusId", "sSONum", "dtSODate",
-				inventoryIds, locationIds, date, sortCriteria, filterCriteria);
-		}
+/// <summary>
+/// Report loader for open purchase or sales orders per stock item, one query per item id, with
+/// results appended in the order of the ids given.
+/// </summary>
+public class PendOrdersByInvItemRptDataDLO : TransientDLO
+  {
+    #region Public Methods
 
-		public List<TransientDHO> LoadPur(DbOperationContext operation, IBasicList inventoryIds, IBasicList locationIds,
-			DateTime? date, IBasicList sortCriteria, IBasicList filterCriteria)
-		{
-			return Load(operation, "tPurOrdr", "tPOLine", "lPOId", "tVendor", "lVenId", "sPONum", "dtPODate",
-				inventoryIds, locationIds, date, sortCriteria, filterCriteria);
-		}
+    public PendOrdersByInvItemRptDataDLO() : base()
+    {
+    }
 
-		private List<TransientDHO> Load(DbOperationContext operation, string order, string line, string lineOrd,
-			string party, string partyId, string ordNum, string ordDate, IBasicList inventoryIds, IBasicList locationIds,
-			DateTime? date, IBasicList sortCriteria, IBasicList filterCriteria)
-		{
-			List<object> values = new List<object>();
-			StringBuilder sql = new StringBuilder();
-			sql.AppendFormat("SELECT {0}.lId, {2}.lInventId, {2}.lInvLocId, {2}.sPartCode, {0}.{4}, {1}.sName, {0}.{5}, {0}.{6}, " +
-				"{2}.dRemaining, {2}.dPrice, {2}.lTaxCode, {2}.lTaxRev, {0}.lCurrncyId, {0}.dExchRate, {2}.nUnitType, {2}.sUnits, {2}.sDesc " +
-				"FROM {0} INNER JOIN {2} ON {2}.{3} = {0}.lId INNER JOIN {1} ON {1}.lId = {0}.{4} " +
-				"WHERE {0}.bQuote = 0 AND {2}.dRemaining <> 0",
-				order, party, line, lineOrd, partyId, ordNum, ordDate);
-			sql.Append(" AND " + line + ".lInventId IN (" + Placeholders("?inv", inventoryIds, values) + ")");
-			if (locationIds != null && locationIds.Count > 0)
-			{
-				sql.Append(" AND " + line + ".lInvLocId IN (" + Placeholders("?loc", locationIds, values) + ")");
-			}
-			if (date.HasValue)
-			{
-				sql.Append(" AND " + order + "." + ordDate + " <= ?dtAsAt");
-			}
-			if (filterCriteria != null && filterCriteria.Count > 0)
-			{
-				sql.Append(" " + SortFilterSQLBuilder.BuildFilterString(filterCriteria, false));
-			}
-			if (sortCriteria != null && sortCriteria.Count > 0)
-			{
-				sql.Append(" " + SortFilterSQLBuilder.BuildSortString(sortCriteria));
-			}
+    /// <summary>
+    /// Purchase orders: picks the purchase SQL and purchase location filter resources, then defers
+    /// to LoadHelper.
+    /// </summary>
+    public List<TransientDHO> LoadPur(DbOperationContext operation, IBasicList inventoryIds, IBasicList locationIds, Nullable<DateTime> date, IBasicList sortCriteria, IBasicList filterCriteria)
+    {
+      string PendOrdSQLResID = "SBL_SQLSELECT_POINVENTRPT";
+      string PendOrdLocFilterResID = "SBL_RPTFILTER_PURORDLOC";
 
-			using (IDbCommand command = operation.CreateCommand(sql.ToString()))
-			{
-				for (int i = 0; i < values.Count; i++)
-				{
-					AddParameter(command, false, (string)values[i], DbType.Int32, values[++i]);
-				}
-				if (date.HasValue)
-				{
-					AddParameter(command, false, "?dtAsAt", DbType.DateTime, date.Value.Date);
-				}
-				return LoadRange(command);
-			}
-		}
+      return LoadHelper(operation, inventoryIds, locationIds, date, sortCriteria, filterCriteria, PendOrdSQLResID, PendOrdLocFilterResID);
+    }
 
-		/// <summary>One named parameter per ID (a list with none gives a condition no line meets).</summary>
-		private static string Placeholders(string prefix, IBasicList ids, List<object> values)
-		{
-			if (ids == null || ids.Count == 0)
-			{
-				return "NULL";
-			}
-			List<string> names = new List<string>();
-			int n = 0;
-			foreach (object id in ids)
-			{
-				string name = prefix + n++;
-				names.Add(name);
-				values.Add(name);
-				values.Add(Convert.ToInt32(id));
-			}
-			return string.Join(", ", names.ToArray());
-		}
+    public List<TransientDHO> LoadSal(DbOperationContext operation, IBasicList inventoryIds, IBasicList locationIds, Nullable<DateTime> date, IBasicList sortCriteria, IBasicList filterCriteria)
+    {
+      string PendOrdSQLResID = "SBL_SQLSELECT_SOINVENTRPT";
+      string PendOrdLocFilterResID = "SBL_RPTFILTER_SALORDLOC";
 
-		protected override void FillDHOFromReader(IDataRecord record, TransientDHO baseDHO)
-		{
-			int i = 0;
-			PendOrdersByInvItemRptDataDHO dho = (PendOrdersByInvItemRptDataDHO)baseDHO;
-			dho.lSOId = GetInt32(record, i++, 0);
-			dho.lInventId = GetInt32(record, i++, 0);
-			dho.lInvLocId = GetInt32(record, i++, 0);
-			dho.sPartCode = GetString(record, i++, string.Empty);
-			dho.lCusId = GetInt32(record, i++, 0);
-			dho.sName = GetString(record, i++, string.Empty);
-			dho.sSoNum = GetString(record, i++, string.Empty);
-			dho.dtSODate = GetNullableDateTime(record, i++);
-			dho.dRemaining = GetDouble(record, i++, 0);
-			dho.dPrice = GetDouble(record, i++, 0);
-			dho.lTaxCode = GetInt32(record, i++, 0);
-			dho.lTaxRev = GetInt32(record, i++, 0);
-			dho.lCurrncyId = GetInt32(record, i++, 0);
-			dho.dExchRate = GetDouble(record, i++, 0);
-			dho.nUnitType = GetInt16(record, i++, 0);
-			dho.sUnits = GetString(record, i++, string.Empty);
-			dho.sDesc = GetString(record, i++, string.Empty);
-		}
 
-		protected override TransientDHO CreateDHO()
-		{
-			return new PendOrdersByInvItemRptDataDHO();
-		}
-	}
+      return LoadHelper(operation, inventoryIds, locationIds, date, sortCriteria, filterCriteria, PendOrdSQLResID, PendOrdLocFilterResID);
+    }
+
+    #endregion
+    
+
+    #region Protected Methods
+
+    /// <summary>
+    /// Reads columns strictly by position, so the field order here must match the column order of
+    /// both the purchase and sales SELECT resources.
+    /// </summary>
+    protected override void FillDHOFromReader(IDataRecord record, TransientDHO baseDHO)
+    {
+      int ordinal = 0;
+      PendOrdersByInvItemRptDataDHO dho = (PendOrdersByInvItemRptDataDHO)baseDHO;      
+
+      // The first column fills lSOId and the customer column fills lCusId for purchase rows too,
+      // since both queries share this reader.
+      dho.lSOId = EntityDLO.GetInt32(record, ordinal++, 0);
+      dho.lInventId = EntityDLO.GetInt32(record, ordinal++, 0);
+      dho.lInvLocId = EntityDLO.GetInt32(record, ordinal++, 0);
+      dho.sPartCode = EntityDLO.GetString(record, ordinal++, String.Empty);
+      dho.lCusId = EntityDLO.GetInt32(record, ordinal++, 0);
+      dho.sName = EntityDLO.GetString(record, ordinal++, String.Empty);
+      dho.sSoNum = EntityDLO.GetString(record, ordinal++, String.Empty);
+      dho.dtSODate = EntityDLO.GetNullableDateTime(record, ordinal++);
+      dho.dRemaining = EntityDLO.GetDouble(record, ordinal++, 0);
+      dho.dPrice = EntityDLO.GetDouble(record, ordinal++, 0);
+      dho.lTaxCode = EntityDLO.GetInt32(record, ordinal++, 0);
+      dho.lTaxRev = EntityDLO.GetInt32(record, ordinal++, 0);
+      dho.lCurrncyId = EntityDLO.GetInt32(record, ordinal++, 0);
+      dho.dExchRate = EntityDLO.GetDouble(record, ordinal++, 0);
+      dho.nUnitType = EntityDLO.GetInt16(record, ordinal++, 0);
+      dho.sUnits = EntityDLO.GetString(record, ordinal++, String.Empty);
+      dho.sDesc = EntityDLO.GetString(record, ordinal++, String.Empty);
+    }
+
+    protected override TransientDHO CreateDHO()
+    {
+      return new PendOrdersByInvItemRptDataDHO();
+    }
+    #endregion    
+  
+
+    #region Public Helper Methods
+
+    /// <summary>
+    /// inventoryIds must not be null; the loop enumerates it without a check, and an empty list
+    /// returns an empty result without querying.
+    /// </summary>
+    public List<TransientDHO> LoadHelper(DbOperationContext operation, IBasicList inventoryIds, IBasicList locationIds, Nullable<DateTime> date, IBasicList sortCriteria, IBasicList filterCriteria, string pendOrdSQLResId, string pendOrdLocFilterResId)
+    {
+      String LocFilter = "";
+      String SortString;
+      String FilterString = "";
+      String SQLtext;
+      String FullSQLtext;
+      List<TransientDHO> ccList;
+      List<TransientDHO> ccResults = new List<TransientDHO>();
+
+      //Get filter to limit invent items to location list
+      if (locationIds != null)
+      {
+        LocFilter = DALResourceManager.GetSQLString("sbl_filter", "SBL_FILTER_AND");
+        string LocFilter2 = DALResourceManager.GetSQLString("NET_sbl_filter", pendOrdLocFilterResId);
+        // The AND resource is prefixed so the location clause can be appended after the query's
+        // own conditions.
+        LocFilter = LocFilter + SimplyDLOUtilities.CreateWhereClauseByIDList(LocFilter2, locationIds);
+      }
+
+      //Get sort criteria
+      SortString = "";
+      if (sortCriteria != null && sortCriteria.Count > 0)
+      {
+        SortString = SortFilterSQLBuilder.BuildSortString(sortCriteria);
+      }
+
+      //Get filter criteria
+      if (filterCriteria != null && filterCriteria.Count > 0)
+      {
+        FilterString = SortFilterSQLBuilder.BuildFilterString(filterCriteria, false);
+        // User filters ride inside the location filter argument, so they apply even when no
+        // location list is given.
+        LocFilter = LocFilter + FilterString;
+      }
+
+      //Get order sql string      
+      SQLtext = DALResourceManager.GetSQLString("sbl_sql", pendOrdSQLResId);
+
+      //Fill the sql with invent ids
+      foreach (int i in inventoryIds)   
+      {
+        // Placeholders are {0} item id, {1} date, {2} location plus user filters, {3} sort; the
+        // SQL resource must use this order.
+        FullSQLtext = String.Format(SQLtext, i, SimplyDLOUtilities.ConvertDateToSQLStr(date), LocFilter, SortString);
+        // A separate query runs per item, so ten ids mean ten round trips.
+        ccList = base.LoadRange(FullSQLtext, operation);
+        ccResults.AddRange(ccList);
+      }
+
+      return ccResults;
+    }
+    #endregion
+  }
 }
