@@ -1,271 +1,196 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Accounting.Tests.Bank;
 using Accounting.Tests.Support;
-using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.Common;
-using Sage.Simply.DataAccess;
 using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
-using Simply.ConnectionManagerService;
+using Simply.Domain;
+using Simply.Domain.Reports.BankingReports.OnlineAcctStatementsReport;
 using Simply.Domain.Support;
 using Simply.Domain.Utility;
+using Simply.Framework.Domain.Reports;
 using Xunit;
-using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
 
 namespace Accounting.Tests.Ofx
 {
     /// <summary>
-    /// Online-banking statement import: OfxFileReader reads an OFX statement, the reader's Account
-    /// (OnlineBankingUtil) finds the online-banking account by the statement's transit and account
-    /// numbers, and the lines are stored as the code stores downloaded statements: one heading per
-    /// account (tStmtDwn, found again through AccountDataService.HasStatementDownloadData) and its lines
-    /// (tSDLine), read back through the online-banking report list. Storing is the host program's step
-    /// (Import); the test does it with the project's entities.
+    /// Online banking: OfxFileReader reads a statement and finds its online-banking account
+    /// (OnlineBankingUtil); the online statement report shows a statement file, or, after an import,
+    /// the lines the import matched to posted entries. Storing the lines (tStmtDwn, tSDLine), their
+    /// duplicate check and the matching were the host program's import step: no code of the project
+    /// does them; the host hands its matches over in a temp file (OfxTempFileReader).
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class OfxStatementImportTests
     {
-        private const string Transit = "00123";
-        private const string BankAcct = "4455667";
-        private static readonly AcctNum Chequing = new AcctNum(10600000);
-
         [Fact]
-        public void StatementIsReadAndStoredForItsBankAccountAndASecondImportAddsNothing()
+        public void StatementIsReadForItsBankAccountAndItsLinesStoreUnderTheAccountsHeading()
         {
-            WithCompany((dir, alert) =>
+            BankCompany.With(books =>
             {
-                string file = Path.Combine(dir, "statement.ofx");
-                File.WriteAllText(file, Statement(Transit, BankAcct));
+                OfxFileReader reader = new OfxFileReader();
+                reader.FileName = Statement(books.Folder, BankCompany.BankAcct);
+                reader.OfxParseFile();
+                Assert.Empty(books.Stops);
+                Assert.Equal(BankCompany.Chequing, reader.Account.AcctNum.AcctNumAsID);
+                OfxTransaction[] trans = reader.Transactions.Cast<OfxTransaction>().ToArray();
+                Assert.Equal(new[] { "F1", "F2" }, trans.Select(t => t.FITID).ToArray());
+                Assert.Equal(-125.5, trans[0].Amount);
+                Assert.Equal(125.5, trans[0].AmountDebit);
+                Assert.Equal("101", trans[0].ChkRefNum);
+                Assert.Equal("Office rent Unit 4", trans[0].Desc);
+                Assert.Equal((short)OFXTRNTYPE_CLASS.OFXTRNTYPE_CHEQUE, trans[0].TrnType);
+                Assert.Equal(900.0, trans[1].AmountCredit);
+                Assert.Equal((short)OFXTRNTYPE_CLASS.OFXTRNTYPE_DEP, trans[1].TrnType);
+                Assert.Equal(new DateTime(2026, 1, 10), trans[1].Posted);
 
-                Assert.Equal(2, Import(file));
-                Assert.Empty(alert.Stops);
-                Assert.Equal(0, Import(file));
-
+                // The host's step: the lines under the account's heading, through the entities.
+                StmtDwnLdHeading heading = new StmtDwnLdHeading();
+                heading.Id = heading.LockNextPID();
+                heading.AcctNum = reader.Account.AcctNum;
+                heading.Start = trans[0].Posted;
+                heading.End = trans[1].Posted;
+                heading.Save();
+                foreach (OfxTransaction t in trans)
+                {
+                    StatementDownloadDetailLine line = new StatementDownloadDetailLine();
+                    line.Id = line.LockNextPID();
+                    line.SDHdrId = heading.Id;
+                    line.Posted = t.Posted;
+                    line.Amount = t.Amount;
+                    line.FITID = t.FITID;
+                    line.TrnType = t.TrnType;
+                    line.ChkRefNum = t.ChkRefNum;
+                    line.Desc = t.Desc;
+                    line.Save();
+                }
                 int headerId = 0;
-                Assert.True(AccountDataService.HasStatementDownloadData(Chequing, ref headerId));
-                StmtDwnLdHeading heading = new StmtDwnLdHeading(headerId);
-                Assert.True(heading.Load());
-                Assert.Equal(new DateTime(2026, 1, 5), heading.Start);
-                Assert.Equal(new DateTime(2026, 1, 10), heading.End);
-
+                Assert.True(AccountDataService.HasStatementDownloadData(new AcctNum(BankCompany.Chequing), ref headerId));
                 OnlineBankingRptDataList lines = new OnlineBankingRptDataList();
                 lines.Load(headerId, heading.Start, heading.End, null, null);
+                OnlineBankingRptData cheque = lines.Cast<OnlineBankingRptData>().Single(l => l.FITID == "F1");
                 Assert.Equal(2, lines.Count);
-                OnlineBankingRptData cheque = lines[0].FITID == "F1" ? lines[0] : lines[1];
-                OnlineBankingRptData deposit = lines[0].FITID == "F1" ? lines[1] : lines[0];
-                Assert.Equal(-125.5, cheque.Amount);
-                Assert.Equal(125.5, cheque.AmountDebit);
-                Assert.Equal("101", cheque.ChkRefNum);
-                Assert.Equal("Office rent Unit 4", cheque.Desc);
                 Assert.Equal((short)OFXTRNTYPE_CLASS.OFXTRNTYPE_CHEQUE, cheque.TrnType);
-                Assert.Equal(900.0, deposit.AmountCredit);
-                Assert.Equal((short)OFXTRNTYPE_CLASS.OFXTRNTYPE_DEP, deposit.TrnType);
-                Assert.Equal(new DateTime(2026, 1, 10), deposit.Posted);
+                Assert.Equal(125.5, cheque.AmountDebit);
             });
         }
 
         [Fact]
-        public void NonOfxFileAndAnotherAccountsStatementAreRefused()
+        public void ImportsMatchesAreShownInTheOnlineStatementReport()
         {
-            WithCompany((dir, alert) =>
+            BankCompany.With(books =>
             {
-                string notOfx = Path.Combine(dir, "notes.txt");
+                // The host's import: the heading, then the lines it matched (F1 cleared; F2 deleted).
+                string temp = Path.Combine(books.Folder, "match.tmp");
+                using (BinaryWriter writer = new BinaryWriter(File.Create(temp)))
+                {
+                    Write(writer, new WinOfxHeaderStruct { acctNum = BankCompany.Chequing, start = Packed(2026, 1, 1), end = Packed(2026, 1, 31), numTrans = 2, hdrId = 1 });
+                    Write(writer, new WinOfxDetailStruct { fitId = "F1", datePosted = Packed(2026, 1, 5), trnType = TRNTYPE.CHECK, trnAmt = -125.5,
+                        description = "Office rent Unit 4", cleared = 1, chkRefNum = "101", sddId = 1, sdHdrIdFK = 1 });
+                    Write(writer, new WinOfxDetailStruct { fitId = "F2", datePosted = Packed(2026, 1, 10), trnType = TRNTYPE.DEP, trnAmt = 900,
+                        description = "Customer deposit", delete = 1, chkRefNum = "", sddId = 2, sdHdrIdFK = 1 });
+                }
+                string before = Profile.Instance.OfxTempFile;
+                Profile.Instance.OfxTempFile = temp;
+                try
+                {
+                    OnlineAcctStatementsReportOptions options = new OnlineAcctStatementsReportOptions(true, false);
+                    options.InitAsDefaultTemplate();
+                    options.FileName = Statement(books.Folder, BankCompany.BankAcct);
+                    ReportBuilder builder = Build(options);
+
+                    OfxTransaction row = (OfxTransaction)builder.Viewer.RawData.GetData(0);
+                    Assert.Equal(1, builder.Viewer.RawData.Count());
+                    Assert.Equal("F1", row.FITID);
+                    Assert.Equal(125.5, row.AmountDebit);
+                    Assert.Equal("Matched", row.Status);
+                    Assert.Contains("Transit Number: 00123  Account Number: 4455667", builder.Viewer.GetPageHeaderInfo().Select(h => h.Text));
+                    Assert.Equal(new[] { "2 transactions downloaded", "1 transactions not matched" },
+                        builder.Viewer.GetNotesInfo().Select(n => n.Text.Trim()).Where(t => t.Length > 0).ToArray());
+                }
+                finally
+                {
+                    Profile.Instance.OfxTempFile = before;
+                }
+            });
+        }
+
+        [Fact]
+        public void NonOfxCutAndAnotherAccountsFilesAreRefused()
+        {
+            BankCompany.With(books =>
+            {
+                string notOfx = Path.Combine(books.Folder, "notes.txt");
                 File.WriteAllText(notOfx, "Date,Amount\n2026-01-05,-125.50\n");
                 OfxFileReader reader = new OfxFileReader();
                 reader.FileName = notOfx;
                 reader.OfxParseFile();
-                Assert.Equal(new[] { SimplyMessageId.OfxInvalidResponse }, alert.Stops.ToArray());
+                Assert.Equal(new[] { SimplyMessageId.OfxInvalidResponse }, books.Stops.ToArray());
                 Assert.Equal(0, reader.Transactions.Count);
 
                 // A statement cut off before its closing tag is not read either.
-                string cut = Path.Combine(dir, "cut.ofx");
-                string text = Statement(Transit, BankAcct);
-                File.WriteAllText(cut, text.Substring(0, text.IndexOf("</BANKTRANLIST>")));
-                reader.FileName = cut;
+                string text = File.ReadAllText(Statement(books.Folder, BankCompany.BankAcct));
+                File.WriteAllText(notOfx, text.Substring(0, text.IndexOf("</BANKTRANLIST>")));
                 reader.OfxParseFile();
-                Assert.Equal(SimplyMessageId.OfxInvalidResponse, alert.Stops[1]);
+                Assert.Equal(SimplyMessageId.OfxInvalidResponse, books.Stops[1]);
                 Assert.Equal(0, reader.Transactions.Count);
 
-                // Another bank's account: read, but no online-banking account of these books is its.
-                string other = Path.Combine(dir, "other.ofx");
-                File.WriteAllText(other, Statement(Transit, "9999999"));
-                reader.FileName = other;
-                reader.OfxParseFile();
-                Assert.Equal(2, reader.Transactions.Count);
-                Assert.Null(reader.Account);
+                // Another bank account's statement: no account of these books is its; the report says so.
+                OnlineAcctStatementsReportOptions options = new OnlineAcctStatementsReportOptions(false, false);
+                options.InitAsDefaultTemplate();
+                options.FileName = Statement(books.Folder, "9999999");
+                ReportBuilder builder = Build(options);
+                Assert.Null(options.FileReader.Account);
+                Assert.Contains("No account is set up for online banking with transit number 00123 and account number 9999999.",
+                    builder.Viewer.GetPageHeaderInfo().Select(h => h.Text));
             });
         }
 
-        /// <summary>
-        /// The host's import step: reads the file, finds the statement's account, and stores the lines
-        /// not stored yet (a line is one bank transaction, known by its FITID) under the account's
-        /// heading, whose period grows to cover them. Returns the number of lines stored.
-        /// </summary>
-        private static int Import(string file)
+        private static ReportBuilder Build(ReportOptionsModel options)
         {
-            OfxFileReader reader = new OfxFileReader();
-            reader.FileName = file;
-            reader.OfxParseFile();
-            Account account = reader.Account;
-            Assert.NotNull(account);
-
-            int headerId = 0;
-            StmtDwnLdHeading heading;
-            if (AccountDataService.HasStatementDownloadData(account.AcctNum, ref headerId))
-            {
-                heading = new StmtDwnLdHeading(headerId);
-                Assert.True(heading.Load());
-            }
-            else
-            {
-                heading = new StmtDwnLdHeading();
-                heading.Id = heading.LockNextPID();
-                heading.AcctNum = account.AcctNum;
-            }
-            HashSet<string> stored = new HashSet<string>();
-            if (heading.Start.HasValue)
-            {
-                OnlineBankingRptDataList lines = new OnlineBankingRptDataList();
-                lines.Load(heading.Id, heading.Start, heading.End, null, null);
-                foreach (OnlineBankingRptData line in lines)
-                    stored.Add(line.FITID);
-            }
-
-            int added = 0;
-            foreach (OfxTransaction trans in reader.Transactions)
-            {
-                if (!stored.Add(trans.FITID))
-                    continue;
-                StatementDownloadDetailLine line = new StatementDownloadDetailLine();
-                line.Id = line.LockNextPID();
-                line.SDHdrId = heading.Id;
-                line.Posted = trans.Posted;
-                line.Amount = trans.Amount;
-                line.FITID = trans.FITID;
-                line.TrnType = trans.TrnType;
-                line.ChkRefNum = trans.ChkRefNum;
-                line.Desc = trans.Desc;
-                line.Save();
-                added++;
-                if (!heading.Start.HasValue || trans.Posted < heading.Start)
-                    heading.Start = trans.Posted;
-                if (!heading.End.HasValue || trans.Posted > heading.End)
-                    heading.End = trans.Posted;
-            }
-            heading.Save();
-            return added;
+            Report report = new Report(options);
+            ReportBuilder builder = options.CreateReportBuilder();
+            Assert.True(builder.BuildReport(report, null));
+            return builder;
         }
 
         /// <summary>A one-statement OFX (SGML) file for the bank account: a cheque and a deposit.</summary>
-        private static string Statement(string transit, string acct)
+        private static string Statement(string dir, string acct)
         {
-            return "OFXHEADER:100\nDATA:OFXSGML\nVERSION:102\n\n<OFX>\n<BANKMSGSRSV1>\n<STMTTRNRS>\n<TRNUID>1\n" +
-                   "<STMTRS>\n<CURDEF>CAD\n<BANKACCTFROM>\n<BANKID>" + transit + "\n<ACCTID>" + acct + "\n<ACCTTYPE>CHECKING\n</BANKACCTFROM>\n" +
-                   "<BANKTRANLIST>\n<DTSTART>20260101\n<DTEND>20260131\n" +
-                   "<STMTTRN>\n<TRNTYPE>CHECK\n<DTPOSTED>20260105\n<TRNAMT>-125.50\n<FITID>F1\n<CHECKNUM>101\n<NAME>Office rent\n<MEMO>Unit 4\n</STMTTRN>\n" +
-                   "<STMTTRN>\n<TRNTYPE>DEP\n<DTPOSTED>20260110120000[-5:EST]\n<TRNAMT>900.00\n<FITID>F2\n<NAME>Customer deposit\n</STMTTRN>\n" +
-                   "</BANKTRANLIST>\n<LEDGERBAL><BALAMT>774.50<DTASOF>20260131</LEDGERBAL>\n</STMTRS>\n</STMTTRNRS>\n</BANKMSGSRSV1>\n</OFX>\n";
+            string file = Path.Combine(dir, acct + ".ofx");
+            File.WriteAllText(file, "OFXHEADER:100\nDATA:OFXSGML\nVERSION:102\n\n<OFX>\n<BANKMSGSRSV1>\n<STMTTRNRS>\n<TRNUID>1\n" +
+                "<STMTRS>\n<CURDEF>CAD\n<BANKACCTFROM>\n<BANKID>" + BankCompany.Transit + "\n<ACCTID>" + acct + "\n<ACCTTYPE>CHECKING\n</BANKACCTFROM>\n" +
+                "<BANKTRANLIST>\n<DTSTART>20260101\n<DTEND>20260131\n" +
+                "<STMTTRN>\n<TRNTYPE>CHECK\n<DTPOSTED>20260105\n<TRNAMT>-125.50\n<FITID>F1\n<CHECKNUM>101\n<NAME>Office rent\n<MEMO>Unit 4\n</STMTTRN>\n" +
+                "<STMTTRN>\n<TRNTYPE>DEP\n<DTPOSTED>20260110120000[-5:EST]\n<TRNAMT>900.00\n<FITID>F2\n<NAME>Customer deposit\n</STMTTRN>\n" +
+                "</BANKTRANLIST>\n<LEDGERBAL><BALAMT>774.50<DTASOF>20260131</LEDGERBAL>\n</STMTRS>\n</STMTTRNRS>\n</BANKMSGSRSV1>\n</OFX>\n");
+            return file;
         }
 
-        /// <summary>
-        /// A new company holding the chart's account ranges and one chequing account set up for online
-        /// banking with transit 00123 and account 4455667; alerts are recorded.
-        /// </summary>
-        private static void WithCompany(Action<string, RecordingAlert> body)
+        /// <summary>The host's packed date: day in bits 0-4, month in 5-8, years since 1900 from bit 9.</summary>
+        private static uint Packed(int year, int month, int day)
         {
-            using (CompanyFolder company = CompanyFolder.Create())
+            return (uint)(((year - 1900) << 9) | (month << 5) | day);
+        }
+
+        private static void Write<T>(BinaryWriter writer, T record) where T : struct
+        {
+            byte[] bytes = new byte[Marshal.SizeOf(typeof(T))];
+            IntPtr buffer = Marshal.AllocHGlobal(bytes.Length);
+            try
             {
-                Assert.True(new CreateDB().CreateDBTables(Path.Combine(SchemaDir, "simply.xsd"), Path.Combine(SchemaDir, "data dictionary definition.xml"),
-                    company.SajPath, (int)CreateDB.SBL_FLG_EXCLUSIVE, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, "", IntPtr.Zero));
-                string port = null;
-                string host = null;
-                Assert.Equal(ConnectionManagerError.NoError, ConnectionManager.GetConnection(company.SajPath, ref port, ref host));
-                Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
-                IAlert before = SimplySystem.Instance.AlertInstance;
-                RecordingAlert alert = new RecordingAlert();
-                try
-                {
-                    SimplySystem.Instance.SetDALSingletons();
-                    // No host program: lists and settings are read from the database (as the SDK does).
-                    ListRecMgr.SetLoadFromDatabaseFlag(true);
-                    CompanySetting.SetLoadFromDatabaseFlag(true);
-                    CompanySettingCollection.SetLoadFromDatabaseFlag(true);
-                    CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
-                    SimplySystem.Instance.AlertInstance = alert;
-                    short group = 1;
-                    foreach (int start in new[] { 10000000, 20000000, 30000000, 40000000, 50000000 })
-                    {
-                        AccountRange range = new AccountRange();
-                        range.Id = group;
-                        range.AccountGroup = AccountGroup.CreateAccountGroupByID(group++);
-                        range.StartAcctNum = new AcctNum(start);
-                        range.EndAcctNum = new AcctNum(start + 9999999);
-                        range.Save();
-                    }
-                    Account account = new Account();
-                    account.ID = 1;
-                    account.AcctNum = Chequing;
-                    account.Name = "Chequing";
-                    account.UseOnLineBanking = true;
-                    account.BankTransitNumber = new BankID(Transit);
-                    account.BankAcctNumber = new BankAccount(BankAcct);
-                    account.Save();
-                    // The ranges are read once per company; they were read while the rows above were saved.
-                    AccountRanges.Instance.PurgeSetting();
-                    body(company.Folder, alert);
-                }
-                finally
-                {
-                    // The lists and settings read for this company go with it.
-                    SimplySystem.Instance.FireCompanyClosedEvent();
-                    ListRecMgr.SetLoadFromDatabaseFlag(false);
-                    CompanySetting.SetLoadFromDatabaseFlag(false);
-                    CompanySettingCollection.SetLoadFromDatabaseFlag(false);
-                    if (before != null)
-                        SimplySystem.Instance.AlertInstance = before;
-                    ConnectionManager.Instance.Disconnect();
-                    ConnectionManager.ClearSingleton();
-                }
+                Marshal.StructureToPtr(record, buffer, false);
+                Marshal.Copy(buffer, bytes, 0, bytes.Length);
             }
-        }
-
-        private static string SchemaDir
-        {
-            get
+            finally
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "003_SageSimplyDataAccess")))
-                {
-                    dir = Path.GetDirectoryName(dir);
-                }
-                return Path.Combine(dir, "003_SageSimplyDataAccess", "src", "CreateDBUtil", "Schema");
+                Marshal.FreeHGlobal(buffer);
             }
-        }
-
-        /// <summary>Records the message ids of stop alerts; answers nothing else.</summary>
-        private sealed class RecordingAlert : AlertBase
-        {
-            public readonly List<SimplyMessageId> Stops = new List<SimplyMessageId>();
-            public override void StopAlert(SimplyMessage message) { Stops.Add(message.MessageId); }
-            public override void InfoAlert(SimplyMessage message) { }
-            public override bool StopAlertNotShow(SimplyMessage message) { Stops.Add(message.MessageId); return false; }
-            public override void AdviceAlert(SimplyMessage message) { }
-            public override AlertResult WarnAlert(SimplyMessage message) { return AlertResult.OK; }
-            public override AlertResult AskAlert(SimplyMessage message) { return AlertResult.NOTHING; }
-            public override AlertResult AskAlertAdvice(SimplyMessage message) { return AlertResult.NOTHING; }
-            public override AlertResult YNCAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult AskSaveAlert() { return AlertResult.CANCEL; }
-            public override int CustomAlert(SimplyCustomMessage message) { return 0; }
-            public override AlertResult YesAllNoAlert(SimplyMessage message) { return AlertResult.NOTHING; }
-            public override AlertResult IgnoreRetryAlert(SimplyMessage message) { return AlertResult.IGNORE; }
-            public override AlertResult RetryCancelAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult ContinueAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult BackupAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult SetReadyAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override AlertResult TestPrintAlert(SimplyMessage message) { return AlertResult.CANCEL; }
-            public override void StopAlertWithLink(SimplyMessage message, SimplyMessage hyperLink, bool isBusinessService) { Stops.Add(message.MessageId); }
+            writer.Write(bytes);
         }
     }
 }

@@ -325,10 +325,8 @@ namespace Simply.Domain
 		/// </summary>
 		public string OfxTempFile
 		{
-			// The getter reads the "Statement Download Temp File" key, while the setter writes
-			// "OFX", so a value set here is not what the getter returns.
 			get { return this.OnlineAcctStmtReportFilePath(); }
-			set { WritePrivateProfileString( MiscKey(), "OFX", value, m_profFile ); }
+			set { WritePrivateProfileString( MiscKey(), "Statement Download Temp File", value, m_profFile ); }
 		}
 
 
