@@ -94,6 +94,8 @@ namespace Accounting.Tests.Sdk
                     accountLine.AcNretErn = 35600000;
                     accountLine.Save();
                     new LinkedAccountsLine(1, 2).Save();
+                    // The payroll income settings are read by ID from the first (the advance, a linked control account).
+                    new IncomePrlSetting(1, IncomePrlSetting.Adv).Save();
                     int id = 1;
                     foreach (var account in Accounts)
                     {
