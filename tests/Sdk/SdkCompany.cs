@@ -70,7 +70,20 @@ namespace Accounting.Tests.Sdk
             {
                 company.Connected(() =>
                 {
+                    // The home currency: its row, named by the company's settings (journals take it as their currency).
+                    CurrencyInfo home = new CurrencyInfo(1);
+                    home.IsHome = true;
+                    home.CurrCode = "CAD";
+                    home.Description = "Canadian Dollars";
+                    home.Symbol = "$";
+                    home.DecPlace = 2;
+                    home.DecSep = '.';
+                    home.ThouSep = ',';
+                    home.Save();
+                    CompOther.Instance.HomeCurrencyID = home.ID;
                     CompOther.Instance.AcctNumLen = 4;
+                    // Transactions show and take accounts by number.
+                    CompOther.Instance.AcctInTrn = true;
                     CompOther.Instance.Save();
                     Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
                     Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
