@@ -57,7 +57,8 @@ namespace Accounting.Tests.Sdk
             {
                 GeneralJournal gj = books.Sdk.OpenGeneralJournal();
                 Fill(gj, "T-2", 100, 90);
-                Assert.False(gj.IsPostButtonEnabled && gj.Post());
+                // The SDK's alert turns the journal's refusal into an exception.
+                Assert.Throws<SimplyErrorMessageException>(() => gj.Post());
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
                 books.Sdk.CloseGeneralJournal(ref gj);
             }
@@ -74,7 +75,7 @@ namespace Accounting.Tests.Sdk
                 store.StoreName = "Monthly paper";
                 store.Frequency = "Monthly";
                 Assert.True(store.Save());
-                Assert.Equal("Monthly paper", books.Scalar("SELECT sName FROM tRCGen"));
+                Assert.Equal("Monthly paper", books.Scalar("SELECT sRCName FROM tRCGen"));
                 Assert.True(gj.Undo());
 
                 RcRecall recall = gj.DoRcRecall();

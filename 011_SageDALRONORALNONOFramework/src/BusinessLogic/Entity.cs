@@ -705,10 +705,20 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			}
 		}
 
+		/// <summary>
+		/// A record known only by its key (a new entity with the key set) is read under the lock;
+		/// false when there is no such record.
+		/// </summary>
 		protected virtual bool LockInternal(DbOperationContext dbOperation)
 		{
 			if (IsAdded)
-				return false;
+			{
+				if (!DoesEntityExist(KeyAsBaseType, DLO, dbOperation))
+					return false;
+				DLO.Lock(DHO, dbOperation);
+				LoadHelper(KeyAsBaseType, dbOperation);
+				return true;
+			}
 			DLO.Lock(DHO, dbOperation);
 			return true;
 		}
