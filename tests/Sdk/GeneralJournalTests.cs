@@ -76,7 +76,9 @@ namespace Accounting.Tests.Sdk
                 store.Frequency = "Monthly";
                 Assert.True(store.Save());
                 Assert.Equal("Monthly paper", books.Scalar("SELECT sRCName FROM tRCGen"));
-                Assert.True(gj.Undo());
+                // The stored entry is recalled into a fresh journal (undoing a filled one asks, which the SDK's alert cannot answer).
+                books.Sdk.CloseGeneralJournal(ref gj);
+                gj = books.Sdk.OpenGeneralJournal();
 
                 RcRecall recall = gj.DoRcRecall();
                 Assert.True(recall.RecallJournalEntry("Monthly paper"));
