@@ -103,6 +103,8 @@ namespace Accounting.Tests.Sdk
                     // The linked accounts: the account line (receivables, payables, retained earnings) and the department line.
                     LinkedAccountsLine accountLine = new LinkedAccountsLine(1, 1);
                     accountLine.AcNaccRec = 12000000;
+                    // Receipts and payments go through the chequing account (the sales and purchases journals need both).
+                    accountLine.AcNcashC = accountLine.AcNcashV = 10600000;
                     accountLine.AcNaccPay = 22000000;
                     accountLine.AcNretErn = 35600000;
                     accountLine.Save();
