@@ -12,6 +12,9 @@ Usage, from the project root:
 Input: the listing of dlo_schema.py --tsv (table, column, DbType, Size expression, source,
 primary key, DLO classes). String widths come from the 001 entities'
 [ValidateStringLength(MaxLength = ...)] on the property the DLO binds; others get 255.
+Also read: scripts/sql_tables.tsv, the tables no DLO maps that the code reads through resource
+SQL and transient readers (table, column, DbType, primary key, the reader that names it); a table
+a DLO maps is taken from the DLO only.
 """
 import glob
 import os
@@ -63,6 +66,16 @@ def main(tsv):
             width = next((widths[(d, prop)] for d in re.split(r',\s*', dlos) if (d, prop) in widths), DEFAULT_WIDTH)
         tab['cols'].append((col, dbtype, width))
         table_of.update((d, t) for d in re.split(r',\s*', dlos))
+    extra = os.path.join(os.path.dirname(os.path.abspath(__file__)), 'sql_tables.tsv')
+    dlo_tables = set(tables)
+    for line in open(extra, encoding='utf-8') if os.path.exists(extra) else []:
+        if not line.strip() or line.startswith('#'):
+            continue
+        t, col, dbtype, pk = line.rstrip('\n').split('\t')[:4]
+        if t in dlo_tables:
+            continue
+        tab = tables.setdefault(t, {'pk': [c.strip() for c in pk.split(',') if c.strip()], 'cols': []})
+        tab['cols'].append((col, dbtype, DEFAULT_WIDTH if dbtype == 'String' else None))
     matched = sum(1 for t in tables.values() for c in t['cols'] if c[1] == 'String' and c[2] != DEFAULT_WIDTH)
 
     x = ['<?xml version="1.0" encoding="utf-8"?>',

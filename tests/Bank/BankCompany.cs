@@ -79,6 +79,9 @@ namespace Accounting.Tests.Bank
                     ListRecMgr.SetLoadFromDatabaseFlag(true);
                     CompanySetting.SetLoadFromDatabaseFlag(true);
                     CompanySettingCollection.SetLoadFromDatabaseFlag(true);
+                    Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
+                    Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
+                    Company.Instance.Save();
                     CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
                     SimplySystem.Instance.AlertInstance = new RecordingAlert(books.Stops);
                     short group = 1;
@@ -98,11 +101,13 @@ namespace Accounting.Tests.Bank
                     account.UseOnLineBanking = true;
                     account.BankTransitNumber = new BankID(Transit);
                     account.BankAcctNumber = new BankAccount(BankAcct);
+                    account.AcctClass = AssetAcctGroup.CLASSETBANK;
                     account.Save();
                     account = new Account();
                     account.ID = Savings;
                     account.AcctNum = new AcctNum(Savings);
                     account.Name = "Savings";
+                    account.AcctClass = AssetAcctGroup.CLASSETBANK;
                     account.Save();
                     account = new Account();
                     account.ID = Revenue;

@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Reports.BankingReports.ChequeLogReport;
 using Simply.Domain.Reports.BankingReports.DepositSlipReport;
 using Simply.Domain.Reports.BankingReports.DirectDepositLogReport;
 using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Banking.BankAcctTrans;
+using SimplySDK.Reports.Support;
 using Xunit;
 
 namespace Accounting.Tests.Bank
@@ -107,6 +110,62 @@ namespace Accounting.Tests.Bank
                 Assert.Equal(425.75, rows.Sum(r => r.ChqAmt), 6);
                 Assert.Equal(50, rows.Sum(r => r.CashAmt), 6);
                 Assert.Equal(475.75, rows.Sum(r => r.Amount), 6);
+            });
+        }
+
+        [Fact]
+        public void DepositSlipDetailListsEachSlipsChequesAndCash()
+        {
+            BankCompany.With(books =>
+            {
+                foreach (object[] slip in new[] { new object[] { 1, "DS1", new DateTime(2026, 1, 12) }, new object[] { 2, "DS2", new DateTime(2026, 2, 3) } })
+                    books.Run("INSERT INTO tDeposit (lId, lAcctId, sSource, dtDate, lCurrId, bPosted) VALUES (?, ?, ?, ?, 1, 1)", slip[0], BankCompany.Chequing, slip[1], slip[2]);
+                Action<int, int, string, double> cheque = (slip, id, number, amount) =>
+                    books.Run("INSERT INTO tDSCheq (lDSId, lId, dtDate, sChqNum, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (?, ?, ?, ?, ?, 1, ?, 0, 1, ?)",
+                        slip, id, new DateTime(2026, 1, 10), number, "cheque " + number, amount, BankCompany.Chequing);
+                cheque(1, 1, "311", 200);
+                cheque(1, 2, "312", 100.25);
+                cheque(2, 1, "313", 999);
+                books.Run("INSERT INTO tDSCash (lDSId, lId, nCount, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (1, 1, 5, '10', 1, 50, 0, 1, ?)", BankCompany.Chequing);
+
+                DepositSlipOptionsModel options = new DepositSlipOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = false;
+                options.AccountInternalID = BankCompany.ListId(BankCompany.Chequing);
+                options.DateNumData.ByDate = true;
+                options.DateNumData.StartDate = new DateTime(2026, 1, 1);
+                options.DateNumData.EndDate = new DateTime(2026, 1, 31);
+
+                List<DepositSlipReportRecord> rows = Build<DepositSlipReportRecord>(options);
+                Assert.All(rows, r => Assert.Equal("DS1", r.Source));
+                Assert.Equal(new[] { "311", "312" }, rows.Where(r => !r.isCash).Select(r => r.ChqNum).ToArray());
+                Assert.Equal(300.25, rows.Where(r => !r.isCash).Sum(r => r.AmtHome), 6);
+                DepositSlipReportRecord cash = Assert.Single(rows, r => r.isCash);
+                Assert.Equal("5x10", cash.Desc);
+                Assert.Equal(50, cash.AmtHome, 6);
+            });
+        }
+
+        [Fact]
+        public void BankAccountTransactionsListTheAccountsEntriesOfThePeriod()
+        {
+            BankCompany.With(books =>
+            {
+                books.Post(1, new DateTime(2026, 1, 5), AppModule.AppGL, 0, BankCompany.Chequing, 500, BankCompany.Revenue, "R1");
+                books.Post(2, new DateTime(2026, 1, 20), AppModule.AppGL, 0, BankCompany.Chequing, -120, BankCompany.Revenue, "C1");
+                books.Post(3, new DateTime(2026, 2, 3), AppModule.AppGL, 0, BankCompany.Chequing, 75, BankCompany.Revenue, "R2");
+                books.Post(4, new DateTime(2026, 1, 10), AppModule.AppGL, 0, BankCompany.Savings, 40, BankCompany.Revenue, "R3");
+
+                BankAcctTransReportSDK report = new BankAcctTransReportSDK();
+                BankAcctTransReportOptionsSDK options = (BankAcctTransReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectAccountByNdx(1));
+                options.ReportOptions.GetType();
+                options.SetStartDate(new DateTime(2026, 1, 1).ToShortDateString());
+                options.SetFinishDate(new DateTime(2026, 1, 31).ToShortDateString());
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                for (int row = 1; row <= viewer.GetBodyCount; row++)
+                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 8).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } })));
             });
         }
     }

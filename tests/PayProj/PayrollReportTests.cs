@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Accounting.Tests.Support;
 using Sage.Simply.DataViewerFramework.Data;
 using System.Linq;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Reports.PayrollReports.DeductionExpenseReport;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
 using Simply.Domain.Reports.PayrollReports.PIERReport;
 using Simply.Framework.Domain.Reports;
@@ -149,6 +151,43 @@ namespace Accounting.Tests.PayProj
                 Assert.Equal(3000, income("Regular"), 2);
                 Assert.Equal(60, deduction("EI"), 2);
                 Assert.Equal(2940, deduction("Net Pay"), 2);
+            });
+        }
+
+        /// <summary>
+        /// Deductions and expenses summary: each chosen item adds up what the pays of the period
+        /// hold of it (EI with the employer's share); a pay after the period is left out.
+        /// </summary>
+        [Fact]
+        public void DeductionsSummaryAddsUpEachItemOverThePaysOfThePeriod()
+        {
+            PayProjCompany.With(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "D1=EI", "D10=Union");
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (1, ?, 0, 26, 1), (2, ?, 0, 26, 1)", new object[] { "Archer, Ann", "Baker, Bob" });
+                object[][] pays = { new object[] { 1, 1, new DateTime(2025, 1, 15), 20.0, 28.0, 15.0 },
+                                    new object[] { 2, 2, new DateTime(2025, 1, 31), 30.0, 42.0, 0.0 },
+                                    new object[] { 3, 1, new DateTime(2025, 2, 15), 99.0, 99.0, 99.0 } };
+                foreach (object[] pay in pays)
+                {
+                    post("INSERT INTO tPyDet (lId, lChqId, lEmpId, dtPayDate, sSource) VALUES (?, ?, ?, ?, ?)", new[] { pay[0], pay[0], pay[1], pay[2], "P" + pay[0] });
+                    post("INSERT INTO tPyDet2 (lPyDetId, lDedId, lEmpId, dAmount, dAmtEmpr) VALUES (?, 1, ?, ?, ?), (?, 10, ?, ?, 0)",
+                        new[] { pay[0], pay[1], pay[3], pay[4], pay[0], pay[1], pay[5] });
+                }
+
+                var options = new DedExpReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.DateRange.StartDate = new DateTime(2025, 1, 1);
+                options.DateRange.EndDate = new DateTime(2025, 1, 31);
+                options.DedExpCategory.SelectedItemIdList.Clear();
+                options.DedExpCategory.SelectedItemIdList.Add(PayrollRemittanceUtil.GetPayLiabTypeTag(1));
+                options.DedExpCategory.SelectedItemIdList.Add(PayrollRemittanceUtil.GetPayLiabTypeTag(10));
+
+                Dictionary<int, double> totals = Build(options).Cast<IPropValLookup>()
+                    .ToDictionary(r => (int)r.GetPropertyValue("lItemId"), r => (double)r.GetPropertyValue("dAmt"));
+                Assert.Equal(120, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(1)], 2);
+                Assert.Equal(15, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(10)], 2);
             });
         }
     }
