@@ -5,6 +5,7 @@ using Accounting.Tests.Support;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Reports;
+using Simply.Domain.Reports.BankingReports.AcctRecReport;
 using Simply.Domain.Reports.BankingReports.ChequeLogReport;
 using Simply.Domain.Reports.BankingReports.DepositSlipReport;
 using Simply.Domain.Reports.BankingReports.DirectDepositLogReport;
@@ -143,6 +144,47 @@ namespace Accounting.Tests.Bank
                 DepositSlipReportRecord cash = Assert.Single(rows, r => r.isCash);
                 Assert.Equal("5x10", cash.Desc);
                 Assert.Equal(50, cash.AmtHome, 6);
+            });
+        }
+
+        /// <summary>
+        /// Reconciliation summary: the bank side runs from the statement's balance forward through
+        /// what the reconciliation cleared and what it left outstanding; the ledger side from the
+        /// ledger's balance forward through the period's entries; both end on the same balance.
+        /// </summary>
+        [Fact]
+        public void ReconciliationSummaryBringsTheBankAndTheLedgerToOneBalance()
+        {
+            BankCompany.With(books =>
+            {
+                books.Run("INSERT INTO tBRSum (lId, lAcctId, dtStatEnd, dtPosted, dtLastRC, dBalFwd, dEndBal, bPosted, dGLBalFw, lVersion) VALUES (1, ?, ?, ?, ?, 1000, 1380, 1, 1000, 11000)",
+                    BankCompany.Chequing, new DateTime(2026, 1, 31), new DateTime(2026, 1, 31), new DateTime(2025, 12, 31));
+                books.Run("INSERT INTO tBRSumJE (lId, lBRSumId, lAcctId, dAmt, nBRTrTyp, sComment, nLineNum) VALUES (1, 1, ?, 0, 2, 'January', 1)", BankCompany.Chequing);
+                Action<int, DateTime, double, double, int, short> line = (id, date, dr, cr, recon, status) =>
+                    books.Run("INSERT INTO tBRTr (lId, lAcctId, lJourId, dtJourDate, sSource, dDr, dCr, lBRSumId, nSessStat, nStatus, lPostId) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, 0)",
+                        id, BankCompany.Chequing, id, date, "S" + id, dr, cr, recon, status, status);
+                line(1, new DateTime(2026, 1, 5), 500, 0, 1, 0);
+                line(2, new DateTime(2026, 1, 20), 0, 120, 1, 0);
+                line(3, new DateTime(2026, 1, 28), 0, 80, 0, 7);
+                line(4, new DateTime(2026, 2, 2), 60, 0, 0, 7);
+
+                AcctRecOptionsModel options = new AcctRecOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.AccountDateRange.AccountInternalID = BankCompany.ListId(BankCompany.Chequing);
+                options.AccountDateRange.StartDate = new DateTime(2026, 1, 1);
+                options.AccountDateRange.EndDate = new DateTime(2026, 1, 31);
+
+                List<AcctRecSummaryReportRecord> rows = Build<AcctRecSummaryReportRecord>(options).Where(r => !r.IsGroupHeaderOnly).ToList();
+                foreach (var r in rows) Console.WriteLine("{0} {1} {2} {3} {4} {5}", r.AcctType, r.SectionType, r.EntryType, r.AmtType, r.Amount.Amount, r.RunningBal.Amount);
+                Func<short, short, short, double> amount = (side, section, type) =>
+                    rows.Where(r => r.AcctType == side && r.SectionType == section && r.EntryType == 0 && r.AmtType == type).Sum(r => r.Amount.Amount);
+                Assert.Equal(500, amount(0, 0, 0), 2);
+                Assert.Equal(-120, amount(0, 0, 1), 2);
+                Assert.Equal(-80, amount(0, 1, 1), 2);
+                Assert.Equal(500, amount(1, 0, 0), 2);
+                Assert.Equal(-200, amount(1, 0, 1), 2);
+                foreach (short side in new short[] { 0, 1 })
+                    Assert.Contains(1300.0, rows.Where(r => r.AcctType == side).Select(r => Math.Round(r.RunningBal.Amount, 2)));
             });
         }
 

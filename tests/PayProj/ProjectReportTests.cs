@@ -6,6 +6,7 @@ using Accounting.Tests.Support;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.ProjectReports;
+using Simply.Domain.Reports.ProjectReports.ProjectAllocationReport;
 using Xunit;
 
 namespace Accounting.Tests.PayProj
@@ -27,11 +28,12 @@ namespace Accounting.Tests.PayProj
         }
 
         /// <summary>
-        /// Project income summary: the chosen project's allocated revenue and expense of the period,
-        /// one line an account; the other project's share and an entry after the period are left out.
+        /// Project income summary and project allocation summary: the chosen project's allocated
+        /// revenue and expense of the period, one line an account; the other project's share and
+        /// an entry after the period are left out.
         /// </summary>
         [Fact]
-        public void ProjectIncomeSummaryTotalsTheProjectsRevenueAndExpense()
+        public void ProjectIncomeAndAllocationSummariesTotalTheProjectsAccounts()
         {
             BankCompany.With(books =>
             {
@@ -45,22 +47,31 @@ namespace Accounting.Tests.PayProj
                 Allocated(books, 2, new DateTime(2026, 1, 15), Rent, 120, BankCompany.Chequing, new object[] { 1, 1, 120.0 });
                 Allocated(books, 3, new DateTime(2026, 2, 3), BankCompany.Chequing, 75, BankCompany.Revenue, new object[] { 1, 2, -75.0 });
 
-                ProjectIncomeReportOptions options = new ProjectIncomeReportOptions();
-                options.InitAsDefaultTemplate();
-                options.IsSummary = true;
-                options.DateRange.StartDate = new DateTime(2026, 1, 1);
-                options.DateRange.EndDate = new DateTime(2026, 1, 31);
-                options.ProjectCategory.SelectedItemIdList.Clear();
-                options.ProjectCategory.SelectedItemIdList.Add(1);
-                options.RevExpAcctCategory.SelectedItemIdList.Clear();
-                options.RevExpAcctCategory.SelectedItemIdList.Add(BankCompany.ListId(BankCompany.Revenue));
-                options.RevExpAcctCategory.SelectedItemIdList.Add(BankCompany.ListId(Rent));
-
-                List<ProjectIncomeSumRptLine> lines = PayrollReportTests.Build(options).Cast<ProjectIncomeSumRptLine>().ToList();
+                Action<ProjectIncomeReportOptionsBase> choose = options =>
+                {
+                    options.InitAsDefaultTemplate();
+                    options.IsSummary = true;
+                    options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 1, 31);
+                    options.ProjectCategory.SelectedItemIdList.Clear();
+                    options.ProjectCategory.SelectedItemIdList.Add(1);
+                    options.RevExpAcctCategory.SelectedItemIdList.Clear();
+                    options.RevExpAcctCategory.SelectedItemIdList.Add(BankCompany.ListId(BankCompany.Revenue));
+                    options.RevExpAcctCategory.SelectedItemIdList.Add(BankCompany.ListId(Rent));
+                };
+                ProjectIncomeReportOptions income = new ProjectIncomeReportOptions();
+                choose(income);
+                List<ProjectIncomeSumRptLine> lines = PayrollReportTests.Build(income).Cast<ProjectIncomeSumRptLine>().ToList();
                 foreach (var l in lines) Console.WriteLine("{0} {1} {2} {3} {4}", l.ProjectName, l.AccountNum, l.AccountName, l.Revenue, l.Expense);
                 Assert.All(lines, l => Assert.Equal("Alpha", l.ProjectName));
                 Assert.Equal(-300, lines.Single(l => l.AccountNum == BankCompany.Revenue).Revenue, 6);
                 Assert.Equal(120, lines.Single(l => l.AccountNum == Rent).Expense, 6);
+
+                ProjectAllocationReportOptions allocation = new ProjectAllocationReportOptions();
+                choose(allocation);
+                List<ProjectAllocationSumRptLine> allocated = PayrollReportTests.Build(allocation).Cast<ProjectAllocationSumRptLine>().ToList();
+                foreach (var l in allocated) Console.WriteLine("{0} {1} {2}", l.ProjectName, l.AccountNum, l.Amount);
+                Assert.Equal(new[] { -300.0, 120.0 }, allocated.OrderBy(l => l.AccountNum).Select(l => Math.Round(l.Amount, 2)).ToArray());
             });
         }
     }
