@@ -201,7 +201,6 @@ namespace Accounting.Tests.Bank
                 BankAcctTransReportSDK report = new BankAcctTransReportSDK();
                 BankAcctTransReportOptionsSDK options = (BankAcctTransReportOptionsSDK)report.DoReport();
                 Assert.True(options.SelectAccountByNdx(1));
-                options.ReportOptions.GetType();
                 options.SetStartDate(new DateTime(2026, 1, 1).ToShortDateString());
                 options.SetFinishDate(new DateTime(2026, 1, 31).ToShortDateString());
                 ReportViewerSDK viewer = report.ClickOKWithOptions();

@@ -6,6 +6,7 @@ using System.Linq;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.PayrollReports.DeductionExpenseReport;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
+using Simply.Domain.Reports.PayrollReports.RemittanceReports;
 using Simply.Domain.Reports.PayrollReports.PIERReport;
 using Simply.Framework.Domain.Reports;
 using Xunit;
@@ -188,6 +189,42 @@ namespace Accounting.Tests.PayProj
                     .ToDictionary(r => (int)r.GetPropertyValue("lItemId"), r => (double)r.GetPropertyValue("dAmt"));
                 Assert.Equal(120, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(1)], 2);
                 Assert.Equal(15, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(10)], 2);
+            });
+        }
+
+        /// <summary>
+        /// Remittance summary: what the authority's item (EI) was withheld for in the period,
+        /// less what was paid to the authority, is the balance owed.
+        /// </summary>
+        [Fact]
+        public void RemittanceSummaryOwesTheWithheldLessThePayments()
+        {
+            PayProjCompany.With(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "D1=EI");
+                post("UPDATE tCompPy6 SET lPayAuthId = 5, dtBalFwd = ?, dBalFwd = 10, bBalFwd = 1 WHERE lId = 1", new object[] { new DateTime(2025, 1, 1) });
+                post("INSERT INTO tVendor (lId, sName, bInactive) VALUES (5, ?, 0)", new object[] { "Receiver General" });
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (1, ?, 0, 26, 1)", new object[] { "Archer, Ann" });
+                post("INSERT INTO tPyDet (lId, lChqId, lEmpId, dtPayDate, sSource, lVersion) VALUES (1, 1, 1, ?, 'P1', 9000), (2, 2, 1, ?, 'P2', 9000)",
+                    new object[] { new DateTime(2025, 1, 15), new DateTime(2025, 1, 31) });
+                post("INSERT INTO tPyDet2 (lPyDetId, lDedId, lEmpId, dAmount, dAmtEmpr) VALUES (1, 1, 1, 20, 28), (2, 1, 1, 30, 42)", new object[0]);
+                post("INSERT INTO tITRec (lId, nJournal, dtJournal, dtUsing, lVenCusId, bReversal, bReversed) VALUES (1, 22, ?, ?, 5, 0, 0)", new object[] { new DateTime(2025, 1, 31), new DateTime(2025, 1, 31) });
+                post("INSERT INTO tITRLine (lITRecId, nLineNum, sSource, lInventId, dAmt, dPrice) VALUES (1, 1, 'EI', ?, 50, 0)", new object[] { PayrollRemittanceUtil.GetPayLiabTypeTag(1) });
+
+                var options = new RemittanceReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.DateRange.StartDate = new DateTime(2025, 1, 1);
+                options.DateRange.EndDate = new DateTime(2025, 1, 31);
+                options.PayrollAuthorityCategory.SelectedItemIdList.Clear();
+                options.PayrollAuthorityCategory.SelectedItemIdList.Add(5);
+
+                List<RemitSumRptData> rows = Build(options).OfType<RemitSumRptData>().ToList();
+                foreach (var r in rows) Console.WriteLine("{0} {1} {2} {3} {4} {5}", r.PayAuthId, r.RemitId, r.Amt, r.AdjAmt, r.PayAmt, r.Balance);
+                RemitSumRptData ei = Assert.Single(rows);
+                Assert.Equal(120, ei.Amt, 2);
+                Assert.Equal(50, ei.PayAmt, 2);
+                Assert.Equal(80, ei.Balance, 2);
             });
         }
     }

@@ -6,7 +6,9 @@ using Accounting.Tests.Support;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.ProjectReports;
+using Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport;
 using Simply.Domain.Reports.ProjectReports.ProjectAllocationReport;
+using Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport;
 using Xunit;
 
 namespace Accounting.Tests.PayProj
@@ -28,6 +30,23 @@ namespace Accounting.Tests.PayProj
         }
 
         /// <summary>
+        /// A rent account and two projects; January's sale of 500 goes 300 to Alpha, 200 to Beta,
+        /// its rent of 120 to Alpha; a February sale of 75 to Alpha.
+        /// </summary>
+        private static void Seed(BankCompany books)
+        {
+            Account rent = new Account();
+            rent.ID = Rent;
+            rent.AcctNum = new AcctNum(Rent);
+            rent.Name = "Rent";
+            rent.Save();
+            books.Run("INSERT INTO tProject (lId, sName, sNameF, nStatus, lCompId) VALUES (1, 'Alpha', 'Alpha', 0, 0), (2, 'Beta', 'Beta', 0, 0)");
+            Allocated(books, 1, new DateTime(2026, 1, 5), BankCompany.Chequing, 500, BankCompany.Revenue, new object[] { 1, 2, -300.0 }, new object[] { 2, 2, -200.0 });
+            Allocated(books, 2, new DateTime(2026, 1, 15), Rent, 120, BankCompany.Chequing, new object[] { 1, 1, 120.0 });
+            Allocated(books, 3, new DateTime(2026, 2, 3), BankCompany.Chequing, 75, BankCompany.Revenue, new object[] { 1, 2, -75.0 });
+        }
+
+        /// <summary>
         /// Project income summary and project allocation summary: the chosen project's allocated
         /// revenue and expense of the period, one line an account; the other project's share and
         /// an entry after the period are left out.
@@ -37,15 +56,7 @@ namespace Accounting.Tests.PayProj
         {
             BankCompany.With(books =>
             {
-                Account rent = new Account();
-                rent.ID = Rent;
-                rent.AcctNum = new AcctNum(Rent);
-                rent.Name = "Rent";
-                rent.Save();
-                books.Run("INSERT INTO tProject (lId, sName, sNameF, nStatus, lCompId) VALUES (1, 'Alpha', 'Alpha', 0, 0), (2, 'Beta', 'Beta', 0, 0)");
-                Allocated(books, 1, new DateTime(2026, 1, 5), BankCompany.Chequing, 500, BankCompany.Revenue, new object[] { 1, 2, -300.0 }, new object[] { 2, 2, -200.0 });
-                Allocated(books, 2, new DateTime(2026, 1, 15), Rent, 120, BankCompany.Chequing, new object[] { 1, 1, 120.0 });
-                Allocated(books, 3, new DateTime(2026, 2, 3), BankCompany.Chequing, 75, BankCompany.Revenue, new object[] { 1, 2, -75.0 });
+                Seed(books);
 
                 Action<ProjectIncomeReportOptionsBase> choose = options =>
                 {
@@ -72,6 +83,74 @@ namespace Accounting.Tests.PayProj
                 List<ProjectAllocationSumRptLine> allocated = PayrollReportTests.Build(allocation).Cast<ProjectAllocationSumRptLine>().ToList();
                 foreach (var l in allocated) Console.WriteLine("{0} {1} {2}", l.ProjectName, l.AccountNum, l.Amount);
                 Assert.Equal(new[] { -300.0, 120.0 }, allocated.OrderBy(l => l.AccountNum).Select(l => Math.Round(l.Amount, 2)).ToArray());
+            });
+        }
+
+        /// <summary>
+        /// Project actual against budget: the chosen project's revenue and expense of the budget
+        /// periods chosen (January), each beside what was budgeted for those periods.
+        /// </summary>
+        [Fact]
+        public void ProjectActualBudgetComparesThePeriodsAllocationsWithTheBudget()
+        {
+            BankCompany.With(books =>
+            {
+                Seed(books);
+                CompOther.Instance.BudgetPrj = true;
+                CompOther.Instance.ProjectBudgetPeriod = 12;
+                CompOther.Instance.Save();
+                books.Run("INSERT INTO tPrjBgtA (lPrjId, lAcctId, lDptId, nYear, nPeriod, dBgtAmt, nAmtType) VALUES " +
+                    "(1, 0, 0, 0, 1, 400, 0), (1, 0, 0, 0, 1, 150, 1), (1, 0, 0, 0, 2, 999, 0), (2, 0, 0, 0, 1, 999, 0)");
+
+                var options = new ProjectActualBudgetReportOptions();
+                options.InitAsDefaultTemplate();
+                options.ProjectCategory.SelectedItemIdList.Clear();
+                options.ProjectCategory.SelectedItemIdList.Add(1);
+                options.PeriodRange.StartPeriod = 1;
+                options.PeriodRange.EndPeriod = 1;
+
+                List<ProjectActualBudgetRptLine> lines = PayrollReportTests.Build(options).Cast<ProjectActualBudgetRptLine>().ToList();
+                foreach (var l in lines) Console.WriteLine("{0} {1} {2} {3}", l.ProjectName, l.IsRevenue, l.ActualAmount, l.BudgetedAmount);
+                ProjectActualBudgetRptLine revenue = lines.Single(l => l.IsRevenue);
+                ProjectActualBudgetRptLine expense = lines.Single(l => !l.IsRevenue);
+                Assert.Equal(400, revenue.BudgetedAmount, 6);
+                Assert.Equal(300, Math.Abs(revenue.ActualAmount), 6);
+                Assert.Equal(150, expense.BudgetedAmount, 6);
+                Assert.Equal(120, expense.ActualAmount, 6);
+            });
+        }
+
+        /// <summary>
+        /// Project hours by employee summary: the employee's pay allocated to the chosen project,
+        /// its expense and hours; the share of the other project and the entries of no employee
+        /// are left out.
+        /// </summary>
+        [Fact]
+        public void ProjectHoursByEmployeeSummaryTotalsTheHoursAllocatedToTheProject()
+        {
+            BankCompany.With(books =>
+            {
+                Seed(books);
+                books.Run("INSERT INTO tEmp (lId, sName, lCompId) VALUES (1, 'Archer, Ann', 1)");
+                books.Post(10, new DateTime(2026, 1, 16), AppModule.AppPR, 0, Rent, 800, BankCompany.Chequing, "PAY1");
+                books.Run("UPDATE tJourEnt SET lRecId = 1 WHERE lId = 10");
+                books.Run("INSERT INTO tJEntPrj (lJEntId, nLineNumAc, nLineNumPj, lPrjId, dAmount, dAmountFor, lCompId, lPrjHrsId) VALUES (10, 1, 1, 1, 600, 0, 0, 1), (10, 1, 2, 2, 200, 0, 0, 2)");
+                books.Run("INSERT INTO tJEntPH (lId, dRegHrs, dOT1Hrs) VALUES (1, 30, 2), (2, 10, 0)");
+
+                var options = new ProjHoursByEmpReportOptions();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                options.DateRange.EndDate = new DateTime(2026, 1, 31);
+                options.ProjectCategory.SelectedItemIdList.Clear();
+                options.ProjectCategory.SelectedItemIdList.Add(1);
+                options.EmployeeCategory.SelectedItemIdList.Clear();
+                options.EmployeeCategory.SelectedItemIdList.Add(1);
+
+                ProjHoursByEmpReportData line = Assert.Single(PayrollReportTests.Build(options).Cast<ProjHoursByEmpReportData>());
+                Assert.Equal("Archer, Ann", line.EmployeeName);
+                Assert.Equal(600, line.Expense, 6);
+                Assert.Equal(32, line.TotalHours, 6);
             });
         }
     }

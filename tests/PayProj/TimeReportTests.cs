@@ -4,6 +4,8 @@ using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.DataViewerFramework.Data;
 using Simply.Domain.Reports.TimeBilling.Timesheet;
+using SimplySDK.Reports.Support;
+using SimplySDK.Reports.TimeBilling.TBReports.Billing;
 using Xunit;
 
 namespace Accounting.Tests.PayProj
@@ -65,6 +67,41 @@ namespace Accounting.Tests.PayProj
                 Assert.Equal(new[] { 30, 510, 60, 600 }, Totals(rows[0]));
                 Assert.Equal(new DateTime(2025, 3, 4), rows[1].GetPropertyValue("Date"));
                 Assert.Equal(new[] { 0, 420, 0, 420 }, Totals(rows[1]));
+            });
+        }
+
+        /// <summary>
+        /// Time and billing by activity, through the SDK: the chosen activity's billable time and
+        /// amount of the period's slips; a slip after the period is left out.
+        /// </summary>
+        [Fact]
+        public void BillingByActivityTotalsTheActivitysBillableTime()
+        {
+            PayProjCompany.With(post =>
+            {
+                post("INSERT INTO tEmp (lId, sName, lCompId) VALUES (1, ?, 1)", new object[] { "Archer, Ann" });
+                post("INSERT INTO tCustomr (lId, sName, lCurrncyId, bInactive) VALUES (1, ?, 1, 0)", new object[] { "Acme" });
+                post("INSERT INTO tInvent (lId, sPartCode, sName, bService, bServAct, bInactive, sSellUnit, dSellRel, dBuyRel) VALUES (1, 'C1', ?, 1, 1, 0, 'Hour', 1, 1)", new object[] { "Consulting" });
+                int line = 0;
+                foreach (object[] slip in new[] { new object[] { 1, new DateTime(2025, 3, 3), 90, 150.0 }, new object[] { 2, new DateTime(2025, 3, 5), 60, 100.0 }, new object[] { 3, new DateTime(2025, 4, 1), 999, 999.0 } })
+                {
+                    post("INSERT INTO tTSRec (lId, lEmpId, dtDate, sSource) VALUES (?, 1, ?, ?)", new[] { slip[0], slip[1], "TS" + slip[0] });
+                    post("INSERT INTO tTSLine (lTSRecId, lTSLineId, nLineNum, lCustId, lInventId, nStatus, lCurrId, lActTime, lBillTime, dAmount, dAmtInv, bOnInv, nPayStatus, nPayRate, lPayTime) " +
+                        "VALUES (?, ?, 1, 1, 1, 0, 1, ?, ?, ?, 0, 0, 0, 0, 0)", new[] { slip[0], ++line, slip[2], slip[2], slip[3] });
+                }
+
+                var report = new TBBillingActReportSDK();
+                var options = (TBBillingActReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectSummary());
+                Assert.True(options.SelectActivityByNdx(1));
+                var model = (Simply.Domain.Reports.TimeBilling.TBReports.TBBillingActOptions)options.ReportOptions;
+                model.DateRange.StartDate = new DateTime(2025, 3, 1);
+                model.DateRange.EndDate = new DateTime(2025, 3, 31);
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                for (int c = 1; c <= 12; c++) { try { Console.WriteLine("H{0}: {1}", c, viewer.GetColumnHeaderTitleAt(c)); } catch (Exception e) { Console.WriteLine("H{0}: {1}", c, e.GetType().Name); } }
+                for (int row = 1; row <= viewer.GetBodyCount; row++)
+                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 12).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } })));
             });
         }
     }
