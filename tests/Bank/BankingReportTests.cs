@@ -203,6 +203,8 @@ namespace Accounting.Tests.Bank
                 Assert.True(options.SelectAccountByNdx(1));
                 options.SetStartDate(new DateTime(2026, 1, 1).ToShortDateString());
                 options.SetFinishDate(new DateTime(2026, 1, 31).ToShortDateString());
+                foreach (Simply.Domain.Data.SimplyReportColumn column in (((System.Collections.IList)options.ReportOptions.ReportColumnsColl)[0] as ReportColumns).CreateAllColumnsSorted())
+                    Console.WriteLine("COL {0} [{1}]", column.ID, column.Name ?? "NULL");
                 ReportViewerSDK viewer = report.ClickOKWithOptions();
                 Assert.NotNull(viewer);
                 for (int row = 1; row <= viewer.GetBodyCount; row++)

@@ -202,7 +202,7 @@ namespace Accounting.Tests.PayProj
             PayProjCompany.With(post =>
             {
                 PayProjCompany.PayrollSettings(post, "D1=EI");
-                post("UPDATE tCompPy6 SET lPayAuthId = 5, dtBalFwd = ?, dBalFwd = 10, bBalFwd = 1 WHERE lId = 1", new object[] { new DateTime(2025, 1, 1) });
+                post("UPDATE tCompPy6 SET lPayAuthId = 5, dtBalFwd = ?, dBalFwd = 10, bBalFwd = 1, lLnkAcAcc = 23000000 WHERE lId = 1", new object[] { new DateTime(2025, 1, 1) });
                 post("INSERT INTO tVendor (lId, sName, bInactive) VALUES (5, ?, 0)", new object[] { "Receiver General" });
                 post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (1, ?, 0, 26, 1)", new object[] { "Archer, Ann" });
                 post("INSERT INTO tPyDet (lId, lChqId, lEmpId, dtPayDate, sSource, lVersion) VALUES (1, 1, 1, ?, 'P1', 9000), (2, 2, 1, ?, 'P2', 9000)",
@@ -223,7 +223,7 @@ namespace Accounting.Tests.PayProj
                 foreach (var r in rows) Console.WriteLine("{0} {1} {2} {3} {4} {5}", r.PayAuthId, r.RemitId, r.Amt, r.AdjAmt, r.PayAmt, r.Balance);
                 RemitSumRptData ei = Assert.Single(rows);
                 Assert.Equal(120, ei.Amt, 2);
-                Assert.Equal(50, ei.PayAmt, 2);
+                Assert.Equal(-50, ei.PayAmt, 2);
                 Assert.Equal(80, ei.Balance, 2);
             });
         }

@@ -100,7 +100,7 @@ namespace Accounting.Tests.PayProj
                 CompOther.Instance.ProjectBudgetPeriod = 12;
                 CompOther.Instance.Save();
                 books.Run("INSERT INTO tPrjBgtA (lPrjId, lAcctId, lDptId, nYear, nPeriod, dBgtAmt, nAmtType) VALUES " +
-                    "(1, 0, 0, 0, 1, 400, 0), (1, 0, 0, 0, 1, 150, 1), (1, 0, 0, 0, 2, 999, 0), (2, 0, 0, 0, 1, 999, 0)");
+                    "(1, ?, 0, 0, 1, 400, 0), (1, ?, 0, 0, 1, 150, 1), (1, ?, 0, 0, 2, 999, 0), (2, ?, 0, 0, 1, 999, 0)", BankCompany.Revenue, Rent, BankCompany.Revenue, BankCompany.Revenue);
 
                 var options = new ProjectActualBudgetReportOptions();
                 options.InitAsDefaultTemplate();

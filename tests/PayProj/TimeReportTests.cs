@@ -77,17 +77,17 @@ namespace Accounting.Tests.PayProj
         [Fact]
         public void BillingByActivityTotalsTheActivitysBillableTime()
         {
-            PayProjCompany.With(post =>
+            Bank.BankCompany.With(books =>
             {
-                post("INSERT INTO tEmp (lId, sName, lCompId) VALUES (1, ?, 1)", new object[] { "Archer, Ann" });
-                post("INSERT INTO tCustomr (lId, sName, lCurrncyId, bInactive) VALUES (1, ?, 1, 0)", new object[] { "Acme" });
-                post("INSERT INTO tInvent (lId, sPartCode, sName, bService, bServAct, bInactive, sSellUnit, dSellRel, dBuyRel) VALUES (1, 'C1', ?, 1, 1, 0, 'Hour', 1, 1)", new object[] { "Consulting" });
+                books.Run("INSERT INTO tEmp (lId, sName, lCompId) VALUES (1, 'Archer, Ann', 1)");
+                books.Run("INSERT INTO tCustomr (lId, sName, lCurrncyId, bInactive) VALUES (1, 'Acme', 1, 0)");
+                books.Run("INSERT INTO tInvent (lId, sPartCode, sName, bService, bServAct, bInactive, sSellUnit, dSellRel, dBuyRel) VALUES (1, 'C1', 'Consulting', 1, 1, 0, 'Hour', 1, 1)");
                 int line = 0;
-                foreach (object[] slip in new[] { new object[] { 1, new DateTime(2025, 3, 3), 90, 150.0 }, new object[] { 2, new DateTime(2025, 3, 5), 60, 100.0 }, new object[] { 3, new DateTime(2025, 4, 1), 999, 999.0 } })
+                foreach (object[] slip in new[] { new object[] { 1, new DateTime(2026, 1, 5), 90, 150.0 }, new object[] { 2, new DateTime(2026, 1, 7), 60, 100.0 }, new object[] { 3, new DateTime(2026, 2, 2), 999, 999.0 } })
                 {
-                    post("INSERT INTO tTSRec (lId, lEmpId, dtDate, sSource) VALUES (?, 1, ?, ?)", new[] { slip[0], slip[1], "TS" + slip[0] });
-                    post("INSERT INTO tTSLine (lTSRecId, lTSLineId, nLineNum, lCustId, lInventId, nStatus, lCurrId, lActTime, lBillTime, dAmount, dAmtInv, bOnInv, nPayStatus, nPayRate, lPayTime) " +
-                        "VALUES (?, ?, 1, 1, 1, 0, 1, ?, ?, ?, 0, 0, 0, 0, 0)", new[] { slip[0], ++line, slip[2], slip[2], slip[3] });
+                    books.Run("INSERT INTO tTSRec (lId, lEmpId, dtDate, sSource) VALUES (?, 1, ?, ?)", slip[0], slip[1], "TS" + slip[0]);
+                    books.Run("INSERT INTO tTSLine (lTSRecId, lTSLineId, nLineNum, lCustId, lInventId, nStatus, lCurrId, lActTime, lBillTime, dAmount, dAmtInv, bOnInv, nPayStatus, nPayRate, lPayTime) " +
+                        "VALUES (?, ?, 1, 1, 1, 0, 1, ?, ?, ?, 0, 0, 0, 0, 0)", slip[0], ++line, slip[2], slip[2], slip[3]);
                 }
 
                 var report = new TBBillingActReportSDK();
@@ -95,8 +95,8 @@ namespace Accounting.Tests.PayProj
                 Assert.True(options.SelectSummary());
                 Assert.True(options.SelectActivityByNdx(1));
                 var model = (Simply.Domain.Reports.TimeBilling.TBReports.TBBillingActOptions)options.ReportOptions;
-                model.DateRange.StartDate = new DateTime(2025, 3, 1);
-                model.DateRange.EndDate = new DateTime(2025, 3, 31);
+                model.DateRange.StartDate = new DateTime(2026, 1, 1);
+                model.DateRange.EndDate = new DateTime(2026, 1, 31);
                 ReportViewerSDK viewer = report.ClickOKWithOptions();
                 Assert.NotNull(viewer);
                 for (int c = 1; c <= 12; c++) { try { Console.WriteLine("H{0}: {1}", c, viewer.GetColumnHeaderTitleAt(c)); } catch (Exception e) { Console.WriteLine("H{0}: {1}", c, e.GetType().Name); } }
