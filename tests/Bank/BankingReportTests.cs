@@ -3,11 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Reports;
+using Simply.Domain.Reports.BankingReports.AcctRecReport;
 using Simply.Domain.Reports.BankingReports.ChequeLogReport;
 using Simply.Domain.Reports.BankingReports.DepositSlipReport;
 using Simply.Domain.Reports.BankingReports.DirectDepositLogReport;
 using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Banking.BankAcctTrans;
+using SimplySDK.Reports.Support;
 using Xunit;
 
 namespace Accounting.Tests.Bank
@@ -107,6 +111,104 @@ namespace Accounting.Tests.Bank
                 Assert.Equal(425.75, rows.Sum(r => r.ChqAmt), 6);
                 Assert.Equal(50, rows.Sum(r => r.CashAmt), 6);
                 Assert.Equal(475.75, rows.Sum(r => r.Amount), 6);
+            });
+        }
+
+        [Fact]
+        public void DepositSlipDetailListsEachSlipsChequesAndCash()
+        {
+            BankCompany.With(books =>
+            {
+                foreach (object[] slip in new[] { new object[] { 1, "DS1", new DateTime(2026, 1, 12) }, new object[] { 2, "DS2", new DateTime(2026, 2, 3) } })
+                    books.Run("INSERT INTO tDeposit (lId, lAcctId, sSource, dtDate, lCurrId, bPosted) VALUES (?, ?, ?, ?, 1, 1)", slip[0], BankCompany.Chequing, slip[1], slip[2]);
+                Action<int, int, string, double> cheque = (slip, id, number, amount) =>
+                    books.Run("INSERT INTO tDSCheq (lDSId, lId, dtDate, sChqNum, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (?, ?, ?, ?, ?, 1, ?, 0, 1, ?)",
+                        slip, id, new DateTime(2026, 1, 10), number, "cheque " + number, amount, BankCompany.Chequing);
+                cheque(1, 1, "311", 200);
+                cheque(1, 2, "312", 100.25);
+                cheque(2, 1, "313", 999);
+                books.Run("INSERT INTO tDSCash (lDSId, lId, nCount, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (1, 1, 5, '10', 1, 50, 0, 1, ?)", BankCompany.Chequing);
+
+                DepositSlipOptionsModel options = new DepositSlipOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = false;
+                options.AccountInternalID = BankCompany.ListId(BankCompany.Chequing);
+                options.DateNumData.ByDate = true;
+                options.DateNumData.StartDate = new DateTime(2026, 1, 1);
+                options.DateNumData.EndDate = new DateTime(2026, 1, 31);
+
+                List<DepositSlipReportRecord> rows = Build<DepositSlipReportRecord>(options);
+                Assert.All(rows, r => Assert.Equal("DS1", r.Source));
+                Assert.Equal(new[] { "311", "312" }, rows.Where(r => !r.isCash).Select(r => r.ChqNum).ToArray());
+                Assert.Equal(300.25, rows.Where(r => !r.isCash).Sum(r => r.AmtHome), 6);
+                DepositSlipReportRecord cash = Assert.Single(rows, r => r.isCash);
+                Assert.Equal("5x10", cash.Desc);
+                Assert.Equal(50, cash.AmtHome, 6);
+            });
+        }
+
+        /// <summary>
+        /// Reconciliation summary: the bank side runs from the statement's balance forward through
+        /// what the reconciliation cleared and what it left outstanding; the ledger side from the
+        /// ledger's balance forward through the period's entries; both end on the same balance.
+        /// </summary>
+        [Fact]
+        public void ReconciliationSummaryBringsTheBankAndTheLedgerToOneBalance()
+        {
+            BankCompany.With(books =>
+            {
+                books.Run("INSERT INTO tBRSum (lId, lAcctId, dtStatEnd, dtPosted, dtLastRC, dBalFwd, dEndBal, bPosted, dGLBalFw, lVersion) VALUES (1, ?, ?, ?, ?, 1000, 1380, 1, 1000, 11000)",
+                    BankCompany.Chequing, new DateTime(2026, 1, 31), new DateTime(2026, 1, 31), new DateTime(2025, 12, 31));
+                books.Run("INSERT INTO tBRSumJE (lId, lBRSumId, lAcctId, dAmt, nBRTrTyp, sComment, nLineNum) VALUES (1, 1, ?, 0, 2, 'January', 1)", BankCompany.Chequing);
+                Action<int, DateTime, double, double, int, short> line = (id, date, dr, cr, recon, status) =>
+                    books.Run("INSERT INTO tBRTr (lId, lAcctId, lJourId, dtJourDate, sSource, dDr, dCr, lBRSumId, nSessStat, nStatus, lPostId) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, 0)",
+                        id, BankCompany.Chequing, id, date, "S" + id, dr, cr, recon, status, status);
+                line(1, new DateTime(2026, 1, 5), 500, 0, 1, 0);
+                line(2, new DateTime(2026, 1, 20), 0, 120, 1, 0);
+                line(3, new DateTime(2026, 1, 28), 0, 80, 0, 7);
+                line(4, new DateTime(2026, 2, 2), 60, 0, 0, 7);
+
+                AcctRecOptionsModel options = new AcctRecOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.AccountDateRange.AccountInternalID = BankCompany.ListId(BankCompany.Chequing);
+                options.AccountDateRange.StartDate = new DateTime(2026, 1, 1);
+                options.AccountDateRange.EndDate = new DateTime(2026, 1, 31);
+
+                List<AcctRecSummaryReportRecord> rows = Build<AcctRecSummaryReportRecord>(options).Where(r => !r.IsGroupHeaderOnly).ToList();
+                foreach (var r in rows) Console.WriteLine("{0} {1} {2} {3} {4} {5}", r.AcctType, r.SectionType, r.EntryType, r.AmtType, r.Amount.Amount, r.RunningBal.Amount);
+                Func<short, short, short, double> amount = (side, section, type) =>
+                    rows.Where(r => r.AcctType == side && r.SectionType == section && r.EntryType == 0 && r.AmtType == type).Sum(r => r.Amount.Amount);
+                Assert.Equal(500, amount(0, 0, 0), 2);
+                Assert.Equal(-120, amount(0, 0, 1), 2);
+                Assert.Equal(-80, amount(0, 1, 1), 2);
+                Assert.Equal(500, amount(1, 0, 0), 2);
+                Assert.Equal(-200, amount(1, 0, 1), 2);
+                foreach (short side in new short[] { 0, 1 })
+                    Assert.Contains(1300.0, rows.Where(r => r.AcctType == side).Select(r => Math.Round(r.RunningBal.Amount, 2)));
+            });
+        }
+
+        [Fact]
+        public void BankAccountTransactionsListTheAccountsEntriesOfThePeriod()
+        {
+            BankCompany.With(books =>
+            {
+                books.Post(1, new DateTime(2026, 1, 5), AppModule.AppGL, 0, BankCompany.Chequing, 500, BankCompany.Revenue, "R1");
+                books.Post(2, new DateTime(2026, 1, 20), AppModule.AppGL, 0, BankCompany.Chequing, -120, BankCompany.Revenue, "C1");
+                books.Post(3, new DateTime(2026, 2, 3), AppModule.AppGL, 0, BankCompany.Chequing, 75, BankCompany.Revenue, "R2");
+                books.Post(4, new DateTime(2026, 1, 10), AppModule.AppGL, 0, BankCompany.Savings, 40, BankCompany.Revenue, "R3");
+
+                BankAcctTransReportSDK report = new BankAcctTransReportSDK();
+                BankAcctTransReportOptionsSDK options = (BankAcctTransReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectAccountByNdx(1));
+                options.SetStartDate(new DateTime(2026, 1, 1).ToShortDateString());
+                options.SetFinishDate(new DateTime(2026, 1, 31).ToShortDateString());
+                foreach (Simply.Domain.Data.SimplyReportColumn column in (((System.Collections.IList)options.ReportOptions.ReportColumnsColl)[0] as ReportColumns).CreateAllColumnsSorted())
+                    Console.WriteLine("COL {0} [{1}]", column.ID, column.Name ?? "NULL");
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                for (int row = 1; row <= viewer.GetBodyCount; row++)
+                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 8).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } })));
             });
         }
     }

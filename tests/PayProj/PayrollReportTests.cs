@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using Accounting.Tests.Support;
 using Sage.Simply.DataViewerFramework.Data;
 using System.Linq;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Reports.PayrollReports.DeductionExpenseReport;
 using Simply.Domain.Reports.PayrollReports.EmployeeReports;
+using Simply.Domain.Reports.PayrollReports.RemittanceReports;
 using Simply.Domain.Reports.PayrollReports.PIERReport;
 using Simply.Framework.Domain.Reports;
 using Xunit;
@@ -149,6 +152,79 @@ namespace Accounting.Tests.PayProj
                 Assert.Equal(3000, income("Regular"), 2);
                 Assert.Equal(60, deduction("EI"), 2);
                 Assert.Equal(2940, deduction("Net Pay"), 2);
+            });
+        }
+
+        /// <summary>
+        /// Deductions and expenses summary: each chosen item adds up what the pays of the period
+        /// hold of it (EI with the employer's share); a pay after the period is left out.
+        /// </summary>
+        [Fact]
+        public void DeductionsSummaryAddsUpEachItemOverThePaysOfThePeriod()
+        {
+            PayProjCompany.With(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "D1=EI", "D10=Union");
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (1, ?, 0, 26, 1), (2, ?, 0, 26, 1)", new object[] { "Archer, Ann", "Baker, Bob" });
+                object[][] pays = { new object[] { 1, 1, new DateTime(2025, 1, 15), 20.0, 28.0, 15.0 },
+                                    new object[] { 2, 2, new DateTime(2025, 1, 31), 30.0, 42.0, 0.0 },
+                                    new object[] { 3, 1, new DateTime(2025, 2, 15), 99.0, 99.0, 99.0 } };
+                foreach (object[] pay in pays)
+                {
+                    post("INSERT INTO tPyDet (lId, lChqId, lEmpId, dtPayDate, sSource) VALUES (?, ?, ?, ?, ?)", new[] { pay[0], pay[0], pay[1], pay[2], "P" + pay[0] });
+                    post("INSERT INTO tPyDet2 (lPyDetId, lDedId, lEmpId, dAmount, dAmtEmpr) VALUES (?, 1, ?, ?, ?), (?, 10, ?, ?, 0)",
+                        new[] { pay[0], pay[1], pay[3], pay[4], pay[0], pay[1], pay[5] });
+                }
+
+                var options = new DedExpReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.DateRange.StartDate = new DateTime(2025, 1, 1);
+                options.DateRange.EndDate = new DateTime(2025, 1, 31);
+                options.DedExpCategory.SelectedItemIdList.Clear();
+                options.DedExpCategory.SelectedItemIdList.Add(PayrollRemittanceUtil.GetPayLiabTypeTag(1));
+                options.DedExpCategory.SelectedItemIdList.Add(PayrollRemittanceUtil.GetPayLiabTypeTag(10));
+
+                Dictionary<int, double> totals = Build(options).Cast<IPropValLookup>()
+                    .ToDictionary(r => (int)r.GetPropertyValue("lItemId"), r => (double)r.GetPropertyValue("dAmt"));
+                Assert.Equal(120, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(1)], 2);
+                Assert.Equal(15, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(10)], 2);
+            });
+        }
+
+        /// <summary>
+        /// Remittance summary: what the authority's item (EI) was withheld for in the period,
+        /// less what was paid to the authority, is the balance owed.
+        /// </summary>
+        [Fact]
+        public void RemittanceSummaryOwesTheWithheldLessThePayments()
+        {
+            PayProjCompany.With(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "D1=EI");
+                post("UPDATE tCompPy6 SET lPayAuthId = 5, dtBalFwd = ?, dBalFwd = 10, bBalFwd = 1, lLnkAcAcc = 23000000 WHERE lId = 1", new object[] { new DateTime(2025, 1, 1) });
+                post("INSERT INTO tVendor (lId, sName, bInactive) VALUES (5, ?, 0)", new object[] { "Receiver General" });
+                post("INSERT INTO tEmp (lId, sName, nProvNum, nPayPeriod, lCompId) VALUES (1, ?, 0, 26, 1)", new object[] { "Archer, Ann" });
+                post("INSERT INTO tPyDet (lId, lChqId, lEmpId, dtPayDate, sSource, lVersion) VALUES (1, 1, 1, ?, 'P1', 9000), (2, 2, 1, ?, 'P2', 9000)",
+                    new object[] { new DateTime(2025, 1, 15), new DateTime(2025, 1, 31) });
+                post("INSERT INTO tPyDet2 (lPyDetId, lDedId, lEmpId, dAmount, dAmtEmpr) VALUES (1, 1, 1, 20, 28), (2, 1, 1, 30, 42)", new object[0]);
+                post("INSERT INTO tITRec (lId, nJournal, dtJournal, dtUsing, lVenCusId, bReversal, bReversed) VALUES (1, 22, ?, ?, 5, 0, 0)", new object[] { new DateTime(2025, 1, 31), new DateTime(2025, 1, 31) });
+                post("INSERT INTO tITRLine (lITRecId, nLineNum, sSource, lInventId, dAmt, dPrice) VALUES (1, 1, 'EI', ?, 50, 0)", new object[] { PayrollRemittanceUtil.GetPayLiabTypeTag(1) });
+
+                var options = new RemittanceReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.DateRange.StartDate = new DateTime(2025, 1, 1);
+                options.DateRange.EndDate = new DateTime(2025, 1, 31);
+                options.PayrollAuthorityCategory.SelectedItemIdList.Clear();
+                options.PayrollAuthorityCategory.SelectedItemIdList.Add(5);
+
+                List<RemitSumRptData> rows = Build(options).OfType<RemitSumRptData>().ToList();
+                foreach (var r in rows) Console.WriteLine("{0} {1} {2} {3} {4} {5}", r.PayAuthId, r.RemitId, r.Amt, r.AdjAmt, r.PayAmt, r.Balance);
+                RemitSumRptData ei = Assert.Single(rows);
+                Assert.Equal(120, ei.Amt, 2);
+                Assert.Equal(-50, ei.PayAmt, 2);
+                Assert.Equal(80, ei.Balance, 2);
             });
         }
     }
