@@ -46,6 +46,33 @@ namespace Accounting.Tests.Sdk
                 // The adjustment reverses the first entry and posts the new one.
                 Assert.Equal(3, gj.GetLastJournalNumber());
                 Assert.Equal(120.0, System.Convert.ToDouble(books.Scalar("SELECT SUM(a.dAmount) FROM tJEntAct a WHERE a.lAcctId = ?", 53000000)));
+                // The ledger balances follow: the expense up by 120, the bank down by 120.
+                Assert.Equal(120.0, System.Convert.ToDouble(books.Scalar("SELECT dYtc FROM tAccount WHERE lId = ?", 53000000)));
+                Assert.Equal(-120.0, System.Convert.ToDouble(books.Scalar("SELECT dYtc FROM tAccount WHERE lId = ?", 10600000)));
+                books.Sdk.CloseGeneralJournal(ref gj);
+            }
+        }
+
+        [Fact]
+        public void ProjectAllocationIsPosted()
+        {
+            using (var books = new SdkBooks())
+            {
+                var projects = books.Sdk.OpenProjectLedger();
+                Assert.True(projects.InitializeNew());
+                projects.Name = "Alpha";
+                projects.StartDate = new System.DateTime(2026, 1, 1);
+                Assert.True(projects.Save());
+                books.Sdk.CloseProjectLedger(ref projects);
+
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                Fill(gj, "T-3", 100, 100);
+                ProjectAllocation allocation = gj.AllocateLines(1);
+                allocation.SetProject("Alpha", 1);
+                allocation.SetAmount(100, 1);
+                Assert.True(allocation.Save());
+                Assert.True(gj.Post());
+                Assert.Equal(100.0, System.Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntPrj WHERE lJEntId = ?", gj.GetLastJournalNumber())));
                 books.Sdk.CloseGeneralJournal(ref gj);
             }
         }
