@@ -1,12 +1,23 @@
+using System;
+using System.Reflection;
 using Accounting.Tests.Support;
+using Simply.Domain.Utility;
 using SimplySDK;
 using SimplySDK.GeneralModule;
+using SimplySDK.InventoryModule;
 using SimplySDK.PayableModule;
+using SimplySDK.PayrollModule;
+using SimplySDK.ProjectModule;
+using SimplySDK.ReceivableModule;
+using SimplySDK.Support;
 using Xunit;
 
 namespace Accounting.Tests.Sdk
 {
-    /// <summary>The ledgers through the SDK: a record is added and saved and its row is there.</summary>
+    /// <summary>
+    /// The ledgers through the SDK: a record is added and saved, its row is there and it is found
+    /// again; a save the ledger's own checks refuse raises the code's alert.
+    /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class LedgerTests
     {
@@ -33,6 +44,111 @@ namespace Accounting.Tests.Sdk
                 Assert.True(vendors.Save());
                 sdk.CloseVendorLedger(ref vendors);
                 Assert.Equal("Vancouver", books.Scalar("SELECT sCity FROM tVendor WHERE sName = ?", "Northwind Paper"));
+            }
+        }
+
+        [Fact]
+        public void CustomerIsSavedAndFoundAndASecondWithItsNameIsRefused()
+        {
+            using (var books = new SdkBooks())
+            {
+                CustomerLedger customers = books.Sdk.OpenCustomerLedger();
+                Assert.True(customers.InitializeNew());
+                customers.Name = "Harbour Cafe";
+                customers.City = "Victoria";
+                Assert.True(customers.Save());
+                Assert.Equal("Victoria", books.Scalar("SELECT sCity FROM tCustomr WHERE sName = ?", "Harbour Cafe"));
+                Assert.True(customers.LoadByName("Harbour Cafe"));
+                Assert.Equal("Victoria", customers.City);
+
+                // Names are compared whatever their case.
+                Assert.True(customers.InitializeNew());
+                customers.Name = "HARBOUR CAFE";
+                Assert.Equal(SimplyMessageId.ALRTLEDDE, Refused(customers.Save).MessageId);
+                books.Sdk.CloseCustomerLedger(ref customers);
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tCustomr"));
+            }
+        }
+
+        [Fact]
+        public void EmployeeNeedsABirthDateAndIsThenSavedAndFound()
+        {
+            using (var books = new SdkBooks())
+            {
+                EmployeeLedger employees = books.Sdk.OpenEmployeeLedger();
+                Assert.True(employees.InitializeNew());
+                employees.Name = "Ann Lee";
+                employees.HireDate = new DateTime(2026, 2, 1);
+                Assert.Equal(SimplyMessageId.InvalidDate, Refused(employees.Save).MessageId);
+
+                employees.BirthDate = new DateTime(1990, 5, 17);
+                Assert.True(employees.Save());
+                Assert.Equal(new DateTime(1990, 5, 17), books.Scalar("SELECT dtBirth FROM tEmp WHERE sName = ?", "Ann Lee"));
+                Assert.True(employees.LoadByName("Ann Lee"));
+                Assert.Equal(new DateTime(2026, 2, 1), employees.HireDate);
+                books.Sdk.CloseEmployeeLedger(ref employees);
+            }
+        }
+
+        [Fact]
+        public void ServiceItemIsSavedAndFoundAndASecondWithItsNumberIsRefused()
+        {
+            using (var books = new SdkBooks())
+            {
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.InitializeNew());
+                items.Number = "S100";
+                items.Name = "Design hour";
+                items.IsServiceType = true;
+                items.RevenueAccount = "4020";
+                Assert.True(items.Save());
+                Assert.Equal(40200000, books.Scalar("SELECT lAcNRev FROM tInvent WHERE sPartCode = ? AND bService = 1", "S100"));
+                Assert.True(items.LoadByPartCode("S100"));
+                Assert.Equal("Design hour", items.Name);
+
+                Assert.True(items.InitializeNew());
+                items.Number = "S100";
+                items.Name = "Drafting hour";
+                items.IsServiceType = true;
+                Assert.Equal(SimplyMessageId.OJIdAlreadyUsed, Refused(items.Save).MessageId);
+                books.Sdk.CloseInventoryLedger(ref items);
+            }
+        }
+
+        [Fact]
+        public void ProjectIsSavedAndFoundAndOneWithoutANameIsRefused()
+        {
+            using (var books = new SdkBooks())
+            {
+                ProjectLedger projects = books.Sdk.OpenProjectLedger();
+                Assert.True(projects.InitializeNew());
+                Assert.Equal(SimplyMessageId.ALRMLEDDM, Refused(projects.Save).MessageId);
+
+                projects.Name = "Roof Repair";
+                projects.StartDate = new DateTime(2026, 3, 2);
+                Assert.True(projects.Save());
+                Assert.Equal(new DateTime(2026, 3, 2), books.Scalar("SELECT dtStart FROM tProject WHERE sName = ?", "Roof Repair"));
+                Assert.True(projects.LoadByName("Roof Repair"));
+                books.Sdk.CloseProjectLedger(ref projects);
+            }
+        }
+
+        /// <summary>
+        /// Saves with the SDK's own alerts, which raise a refusal to the calling program, and puts
+        /// the alert the company had back.
+        /// </summary>
+        private static SimplyErrorMessageException Refused(Func<bool> save)
+        {
+            FieldInfo alert = typeof(SimplySystem).GetField("m_alertInstance", BindingFlags.NonPublic | BindingFlags.Instance);
+            object previous = alert.GetValue(SimplySystem.Instance);
+            SDKInstanceManager.Instance.SetAlertImplementation(new SDKAlert());
+            try
+            {
+                return Assert.Throws<SimplyErrorMessageException>(() => save());
+            }
+            finally
+            {
+                alert.SetValue(SimplySystem.Instance, previous);
             }
         }
     }
