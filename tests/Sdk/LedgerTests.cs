@@ -82,6 +82,8 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(SimplyMessageId.InvalidDate, Refused(employees.Save).MessageId);
 
                 employees.BirthDate = new DateTime(1990, 5, 17);
+                employees.TaxTable = "Ontario";
+                employees.PayPeriods = 26;
                 Assert.True(employees.Save());
                 Assert.Equal(new DateTime(1990, 5, 17), books.Scalar("SELECT dtBirth FROM tEmp WHERE sName = ?", "Ann Lee"));
                 Assert.True(employees.LoadByName("Ann Lee"));
@@ -100,7 +102,7 @@ namespace Accounting.Tests.Sdk
                 items.Number = "S100";
                 items.Name = "Design hour";
                 items.IsServiceType = true;
-                items.RevenueAccount = "4020";
+                items.RevenueAccount = "Sales";
                 Assert.True(items.Save());
                 Assert.Equal(40200000, books.Scalar("SELECT lAcNRev FROM tInvent WHERE sPartCode = ? AND bService = 1", "S100"));
                 Assert.True(items.LoadByPartCode("S100"));
