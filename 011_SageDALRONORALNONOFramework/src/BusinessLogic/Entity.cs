@@ -520,12 +520,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 
 		internal void SaveForList(DbOperationContext dbOperation)
 		{
-			bool wasAdded = IsAdded;
 			SaveInternal(dbOperation);
-			// The list holding a new item stores it under the key it got on insert
-			// (EntityList.OnListItemSaved), as for an item saved alone.
-			if (wasAdded && m_saved != null)
-				m_saved(this, new SavedEventArgs(true, this, BatchSequence.None));
 		}
 
 		/// <summary>
