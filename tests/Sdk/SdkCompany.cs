@@ -70,7 +70,20 @@ namespace Accounting.Tests.Sdk
             {
                 company.Connected(() =>
                 {
+                    // The home currency: its row, named by the company's settings (journals take it as their currency).
+                    CurrencyInfo home = new CurrencyInfo(1);
+                    home.IsHome = true;
+                    home.CurrCode = "CAD";
+                    home.Description = "Canadian Dollars";
+                    home.Symbol = "$";
+                    home.DecPlace = 2;
+                    home.DecSep = '.';
+                    home.ThouSep = ',';
+                    home.Save();
+                    CompOther.Instance.HomeCurrencyID = home.ID;
                     CompOther.Instance.AcctNumLen = 4;
+                    // Transactions show and take accounts by number.
+                    CompOther.Instance.AcctInTrn = true;
                     CompOther.Instance.Save();
                     Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
                     Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
@@ -90,10 +103,14 @@ namespace Accounting.Tests.Sdk
                     // The linked accounts: the account line (receivables, payables, retained earnings) and the department line.
                     LinkedAccountsLine accountLine = new LinkedAccountsLine(1, 1);
                     accountLine.AcNaccRec = 12000000;
+                    // Receipts and payments go through the chequing account (the sales and purchases journals need both).
+                    accountLine.AcNcashC = accountLine.AcNcashV = 10600000;
                     accountLine.AcNaccPay = 22000000;
                     accountLine.AcNretErn = 35600000;
                     accountLine.Save();
                     new LinkedAccountsLine(1, 2).Save();
+                    // The payroll income settings are read by ID from the first (the advance, a linked control account).
+                    new IncomePrlSetting(1, IncomePrlSetting.Adv).Save();
                     int id = 1;
                     foreach (var account in Accounts)
                     {

@@ -520,7 +520,10 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 
 		internal void SaveForList(DbOperationContext dbOperation)
 		{
+			// As Save does, the list hears of the save (a new item's list slot takes its new key).
+			bool wasAdded = IsAdded;
 			SaveInternal(dbOperation);
+			OnSaved(wasAdded);
 		}
 
 		/// <summary>
