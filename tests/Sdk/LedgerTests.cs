@@ -102,7 +102,7 @@ namespace Accounting.Tests.Sdk
                 items.Number = "S100";
                 items.Name = "Design hour";
                 items.IsServiceType = true;
-                items.RevenueAccount = "Sales";
+                items.RevenueAccount = "4020";
                 Assert.True(items.Save());
                 Assert.Equal(40200000, books.Scalar("SELECT lAcNRev FROM tInvent WHERE sPartCode = ? AND bService = 1", "S100"));
                 Assert.True(items.LoadByPartCode("S100"));
