@@ -52,7 +52,7 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
-        public void LastJournalNumberIsTheNumberTheLastEntryTook()
+        public void LastJournalNumberAndInvoiceSearch()
         {
             using (var books = new SdkBooks())
             {
@@ -73,6 +73,16 @@ namespace Accounting.Tests.Sdk
                     () => sales.LoadInvoiceForLookup("Harbour Cafe", "1001"));
                 Assert.Equal(SimplyMessageId.InvTrackSeachFailed, notFound.MessageId);
                 Assert.False(sales.IsInLookup);
+
+                // Two invoices posted with that number (their records written here as posting
+                // leaves them): the search finds both and the lookup refuses to choose.
+                object customer = books.Scalar("SELECT lId FROM tCustomr WHERE sName = ?", "Harbour Cafe");
+                for (int id = 1; id <= 2; id++)
+                {
+                    books.Scalar("INSERT INTO tITRec (lId, nJournal, dtJournal, sSource1, lVenCusId, lJourId, dInvAmt, bLUCleared, bReversal, bReversed) VALUES (?, 7, ?, '1001', ?, ?, 80, 0, 0, 0)",
+                        id, new DateTime(2026, 3, 20), customer, id);
+                }
+                Assert.Throws<SimplyNoAccessException>(() => sales.LoadInvoiceForLookup("Harbour Cafe", "1001"));
                 books.Sdk.CloseSalesJournal(ref sales);
             }
         }
