@@ -88,6 +88,30 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
+        public void OrderLookupListsOrdersAndQuotes()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                // An order and a quote (their rows written here as the sales journal records them).
+                object customer = books.Scalar("SELECT lId FROM tCustomr WHERE sName = ?", "Harbour Cafe");
+                books.Scalar("INSERT INTO tSalOrdr (lId, lCusId, sSONum, bQuote, dtSODate, dTotal, bCleared) VALUES (1, ?, 'O-7', 0, ?, 30, 0), (2, ?, 'Q-3', 1, ?, 45, 0)",
+                    customer, new DateTime(2026, 3, 20), customer, new DateTime(2026, 3, 21));
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                var lookup = new OrderQuoteLookup(sales);
+                lookup.ShowOrders(true);
+                lookup.ShowQuotes(true);
+                Assert.Equal("Harbour Cafe", lookup.GetLookupLineByIndex(lookup.GetIndexByOrderNumber("O-7")).LedgerName);
+                Assert.True(lookup.GetIndexByOrderNumber("q-3") >= 0);
+
+                lookup.ShowQuotes(false);
+                Assert.True(lookup.GetIndexByOrderNumber("O-7") >= 0);
+                Assert.Equal(-1, lookup.GetIndexByOrderNumber("Q-3"));
+                books.Sdk.CloseSalesJournal(ref sales);
+            }
+        }
+
+        [Fact]
         public void DatabaseUtilityRunsQueriesOnTheOpenCompany()
         {
             using (var books = new SdkBooks())
