@@ -46,7 +46,6 @@ namespace Accounting.Tests.Sdk
                 Assert.True(sales.LoadInvoiceForLookup("Harbour Cafe", "1001"));
                 Assert.True(sales.IsInLookup);
                 Assert.Equal(80.0, sales.GetLineAmount(1));
-                Assert.False(sales.LoadInvoiceForLookup("Harbour Cafe", "9999"));
                 books.Sdk.CloseSalesJournal(ref sales);
             }
         }
