@@ -81,6 +81,7 @@ namespace Accounting.Tests.Bank
                     CompanySettingCollection.SetLoadFromDatabaseFlag(true);
                     Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
                     Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
+                    Company.Instance.ConversionDate = new DateTime(2026, 1, 1);
                     Company.Instance.Save();
                     CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
                     SimplySystem.Instance.AlertInstance = new RecordingAlert(books.Stops);

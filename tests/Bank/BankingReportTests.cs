@@ -203,12 +203,20 @@ namespace Accounting.Tests.Bank
                 Assert.True(options.SelectAccountByNdx(1));
                 options.SetStartDate(new DateTime(2026, 1, 1).ToShortDateString());
                 options.SetFinishDate(new DateTime(2026, 1, 31).ToShortDateString());
-                foreach (Simply.Domain.Data.SimplyReportColumn column in (((System.Collections.IList)options.ReportOptions.ReportColumnsColl)[0] as ReportColumns).CreateAllColumnsSorted())
-                    Console.WriteLine("COL {0} [{1}]", column.ID, column.Name ?? "NULL");
+                {
+                    var dbgReport = new Report(options.ReportOptions);
+                    var dbgBuilder = options.ReportOptions.CreateReportBuilder();
+                    Assert.True(dbgBuilder.BuildReport(dbgReport, null));
+                    var tab = (Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportViewer)dbgBuilder.Viewer;
+                    foreach (var col in tab.TabularDescriptor.Columns)
+                        Console.WriteLine("TCOL {0} {1} [{2}] hidden={3} active={4}", col.ID, col.GetType().Name, col.Header ?? "NULL", col.Hidden, col.ActiveHeader);
+                    try { tab.CreateStructure(); tab.Display(new Sage.Simply.DataViewerFramework.Domain.DisplayInfos.TestDisplayInfo()); }
+                    catch (Exception e) { Console.WriteLine("DBG " + e); }
+                }
                 ReportViewerSDK viewer = report.ClickOKWithOptions();
                 Assert.NotNull(viewer);
                 for (int row = 1; row <= viewer.GetBodyCount; row++)
-                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 8).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } })));
+                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 9).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception) { try { return "D" + viewer.GetDoubleFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } } })));
             });
         }
     }

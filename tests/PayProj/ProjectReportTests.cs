@@ -104,6 +104,7 @@ namespace Accounting.Tests.PayProj
 
                 var options = new ProjectActualBudgetReportOptions();
                 options.InitAsDefaultTemplate();
+                options.IsSummary = true;
                 options.ProjectCategory.SelectedItemIdList.Clear();
                 options.ProjectCategory.SelectedItemIdList.Add(1);
                 options.PeriodRange.StartPeriod = 1;
@@ -131,6 +132,7 @@ namespace Accounting.Tests.PayProj
             BankCompany.With(books =>
             {
                 Seed(books);
+                PayProjCompany.PayrollSettings((sql, values) => books.Run(sql, values), "I6=Regular", "I7=Overtime 1");
                 books.Run("INSERT INTO tEmp (lId, sName, lCompId) VALUES (1, 'Archer, Ann', 1)");
                 books.Post(10, new DateTime(2026, 1, 16), AppModule.AppPR, 0, Rent, 800, BankCompany.Chequing, "PAY1");
                 books.Run("UPDATE tJourEnt SET lRecId = 1 WHERE lId = 10");

@@ -101,7 +101,7 @@ namespace Accounting.Tests.PayProj
                 Assert.NotNull(viewer);
                 for (int c = 1; c <= 12; c++) { try { Console.WriteLine("H{0}: {1}", c, viewer.GetColumnHeaderTitleAt(c)); } catch (Exception e) { Console.WriteLine("H{0}: {1}", c, e.GetType().Name); } }
                 for (int row = 1; row <= viewer.GetBodyCount; row++)
-                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 12).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } })));
+                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 10).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception) { try { return "D" + viewer.GetDoubleFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } } })));
             });
         }
     }
