@@ -175,7 +175,6 @@ namespace Accounting.Tests.Bank
                 options.AccountDateRange.EndDate = new DateTime(2026, 1, 31);
 
                 List<AcctRecSummaryReportRecord> rows = Build<AcctRecSummaryReportRecord>(options).Where(r => !r.IsGroupHeaderOnly).ToList();
-                foreach (var r in rows) Console.WriteLine("{0} {1} {2} {3} {4} {5}", r.AcctType, r.SectionType, r.EntryType, r.AmtType, r.Amount.Amount, r.RunningBal.Amount);
                 Func<short, short, short, double> amount = (side, section, type) =>
                     rows.Where(r => r.AcctType == side && r.SectionType == section && r.EntryType == 0 && r.AmtType == type).Sum(r => r.Amount.Amount);
                 Assert.Equal(500, amount(0, 0, 0), 2);
@@ -188,6 +187,10 @@ namespace Accounting.Tests.Bank
             });
         }
 
+        /// <summary>
+        /// Bank account transactions, through the SDK: the chosen bank account's entries of the
+        /// period with their running balance; a later entry and the other account's are left out.
+        /// </summary>
         [Fact]
         public void BankAccountTransactionsListTheAccountsEntriesOfThePeriod()
         {
@@ -203,20 +206,18 @@ namespace Accounting.Tests.Bank
                 Assert.True(options.SelectAccountByNdx(1));
                 options.SetStartDate(new DateTime(2026, 1, 1).ToShortDateString());
                 options.SetFinishDate(new DateTime(2026, 1, 31).ToShortDateString());
-                {
-                    var dbgReport = new Report(options.ReportOptions);
-                    var dbgBuilder = options.ReportOptions.CreateReportBuilder();
-                    Assert.True(dbgBuilder.BuildReport(dbgReport, null));
-                    var tab = (Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportViewer)dbgBuilder.Viewer;
-                    foreach (var col in tab.TabularDescriptor.Columns)
-                        Console.WriteLine("TCOL {0} {1} [{2}] hidden={3} active={4}", col.ID, col.GetType().Name, col.Header ?? "NULL", col.Hidden, col.ActiveHeader);
-                    try { tab.CreateStructure(); tab.Display(new Sage.Simply.DataViewerFramework.Domain.DisplayInfos.TestDisplayInfo()); }
-                    catch (Exception e) { Console.WriteLine("DBG " + e); }
-                }
                 ReportViewerSDK viewer = report.ClickOKWithOptions();
                 Assert.NotNull(viewer);
-                for (int row = 1; row <= viewer.GetBodyCount; row++)
-                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 9).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception) { try { return "D" + viewer.GetDoubleFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } } })));
+                // the account's heading, its two January entries with the running balance, the totals
+                Assert.Equal(4, viewer.GetBodyCount);
+                Assert.Equal("Chequing", viewer.GetTextFromCell(1, 1));
+                Assert.Equal("R1", viewer.GetTextFromCell(2, 3));
+                Assert.Equal(500, viewer.GetDoubleFromCell(2, 5), 6);
+                Assert.Equal("C1", viewer.GetTextFromCell(3, 3));
+                Assert.Equal(120, viewer.GetDoubleFromCell(3, 6), 6);
+                Assert.Equal(380, viewer.GetDoubleFromCell(3, 7), 6);
+                Assert.Equal(500, viewer.GetDoubleFromCell(4, 1), 6);
+                Assert.Equal(120, viewer.GetDoubleFromCell(4, 2), 6);
             });
         }
     }

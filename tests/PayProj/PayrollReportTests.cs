@@ -220,7 +220,6 @@ namespace Accounting.Tests.PayProj
                 options.PayrollAuthorityCategory.SelectedItemIdList.Add(5);
 
                 List<RemitSumRptData> rows = Build(options).OfType<RemitSumRptData>().ToList();
-                foreach (var r in rows) Console.WriteLine("{0} {1} {2} {3} {4} {5}", r.PayAuthId, r.RemitId, r.Amt, r.AdjAmt, r.PayAmt, r.Balance);
                 RemitSumRptData ei = Assert.Single(rows);
                 Assert.Equal(120, ei.Amt, 2);
                 Assert.Equal(-50, ei.PayAmt, 2);

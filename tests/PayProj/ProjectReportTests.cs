@@ -73,7 +73,6 @@ namespace Accounting.Tests.PayProj
                 ProjectIncomeReportOptions income = new ProjectIncomeReportOptions();
                 choose(income);
                 List<ProjectIncomeSumRptLine> lines = PayrollReportTests.Build(income).Cast<ProjectIncomeSumRptLine>().ToList();
-                foreach (var l in lines) Console.WriteLine("{0} {1} {2} {3} {4}", l.ProjectName, l.AccountNum, l.AccountName, l.Revenue, l.Expense);
                 Assert.All(lines, l => Assert.Equal("Alpha", l.ProjectName));
                 Assert.Equal(-300, lines.Single(l => l.AccountNum == BankCompany.Revenue).Revenue, 6);
                 Assert.Equal(120, lines.Single(l => l.AccountNum == Rent).Expense, 6);
@@ -81,7 +80,6 @@ namespace Accounting.Tests.PayProj
                 ProjectAllocationReportOptions allocation = new ProjectAllocationReportOptions();
                 choose(allocation);
                 List<ProjectAllocationSumRptLine> allocated = PayrollReportTests.Build(allocation).Cast<ProjectAllocationSumRptLine>().ToList();
-                foreach (var l in allocated) Console.WriteLine("{0} {1} {2}", l.ProjectName, l.AccountNum, l.Amount);
                 Assert.Equal(new[] { -300.0, 120.0 }, allocated.OrderBy(l => l.AccountNum).Select(l => Math.Round(l.Amount, 2)).ToArray());
             });
         }
@@ -111,11 +109,10 @@ namespace Accounting.Tests.PayProj
                 options.PeriodRange.EndPeriod = 1;
 
                 List<ProjectActualBudgetRptLine> lines = PayrollReportTests.Build(options).Cast<ProjectActualBudgetRptLine>().ToList();
-                foreach (var l in lines) Console.WriteLine("{0} {1} {2} {3}", l.ProjectName, l.IsRevenue, l.ActualAmount, l.BudgetedAmount);
                 ProjectActualBudgetRptLine revenue = lines.Single(l => l.IsRevenue);
                 ProjectActualBudgetRptLine expense = lines.Single(l => !l.IsRevenue);
                 Assert.Equal(400, revenue.BudgetedAmount, 6);
-                Assert.Equal(300, Math.Abs(revenue.ActualAmount), 6);
+                Assert.Equal(-300, revenue.ActualAmount, 6);
                 Assert.Equal(150, expense.BudgetedAmount, 6);
                 Assert.Equal(120, expense.ActualAmount, 6);
             });

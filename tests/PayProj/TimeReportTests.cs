@@ -82,12 +82,12 @@ namespace Accounting.Tests.PayProj
                 books.Run("INSERT INTO tEmp (lId, sName, lCompId) VALUES (1, 'Archer, Ann', 1)");
                 books.Run("INSERT INTO tCustomr (lId, sName, lCurrncyId, bInactive) VALUES (1, 'Acme', 1, 0)");
                 books.Run("INSERT INTO tInvent (lId, sPartCode, sName, bService, bServAct, bInactive, sSellUnit, dSellRel, dBuyRel) VALUES (1, 'C1', 'Consulting', 1, 1, 0, 'Hour', 1, 1)");
-                int line = 0;
+                int line = 0, home = Sage.Simply.Domain.Entities.CompOther.Instance.HomeCurrencyID;
                 foreach (object[] slip in new[] { new object[] { 1, new DateTime(2026, 1, 5), 90, 150.0 }, new object[] { 2, new DateTime(2026, 1, 7), 60, 100.0 }, new object[] { 3, new DateTime(2026, 2, 2), 999, 999.0 } })
                 {
                     books.Run("INSERT INTO tTSRec (lId, lEmpId, dtDate, sSource) VALUES (?, 1, ?, ?)", slip[0], slip[1], "TS" + slip[0]);
                     books.Run("INSERT INTO tTSLine (lTSRecId, lTSLineId, nLineNum, lCustId, lInventId, nStatus, lCurrId, lActTime, lBillTime, dAmount, dAmtInv, bOnInv, nPayStatus, nPayRate, lPayTime) " +
-                        "VALUES (?, ?, 1, 1, 1, 0, 1, ?, ?, ?, 0, 0, 0, 0, 0)", slip[0], ++line, slip[2], slip[2], slip[3]);
+                        "VALUES (?, ?, 1, 1, 1, 0, ?, ?, ?, ?, 0, 0, 0, 0, 0)", slip[0], ++line, home, slip[2], slip[2], slip[3]);
                 }
 
                 var report = new TBBillingActReportSDK();
@@ -99,9 +99,14 @@ namespace Accounting.Tests.PayProj
                 model.DateRange.EndDate = new DateTime(2026, 1, 31);
                 ReportViewerSDK viewer = report.ClickOKWithOptions();
                 Assert.NotNull(viewer);
-                for (int c = 1; c <= 12; c++) { try { Console.WriteLine("H{0}: {1}", c, viewer.GetColumnHeaderTitleAt(c)); } catch (Exception e) { Console.WriteLine("H{0}: {1}", c, e.GetType().Name); } }
-                for (int row = 1; row <= viewer.GetBodyCount; row++)
-                    Console.WriteLine(string.Join(" | ", Enumerable.Range(0, 10).Select(c => { try { return viewer.GetTextFromCell(row, c); } catch (Exception) { try { return "D" + viewer.GetDoubleFromCell(row, c); } catch (Exception e) { return e.GetType().Name; } } })));
+                // the activity's heading, its customer's line, a blank line, the totals
+                Assert.Equal(4, viewer.GetBodyCount);
+                Assert.Equal("Consulting   C1", viewer.GetTextFromCell(1, 1));
+                Assert.Equal("Acme", viewer.GetTextFromCell(2, 1));
+                Assert.Equal("Billable Time", viewer.GetColumnHeaderTitleAt(3));
+                Assert.Equal(150, viewer.GetDoubleFromCell(4, 3), 6);
+                Assert.Equal("Billable Amount", viewer.GetColumnHeaderTitleAt(5));
+                Assert.Equal(250, viewer.GetDoubleFromCell(4, 5), 6);
             });
         }
     }
