@@ -9,6 +9,8 @@ using Simply.Domain.Reports.PayrollReports.EmployeeReports;
 using Simply.Domain.Reports.PayrollReports.RemittanceReports;
 using Simply.Domain.Reports.PayrollReports.PIERReport;
 using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Payroll;
+using SimplySDK.Reports.Support;
 using Xunit;
 
 namespace Accounting.Tests.PayProj
@@ -156,8 +158,8 @@ namespace Accounting.Tests.PayProj
         }
 
         /// <summary>
-        /// Deductions and expenses summary: each chosen item adds up what the pays of the period
-        /// hold of it (EI with the employer's share); a pay after the period is left out.
+        /// Deductions and expenses summary, through the SDK: each item adds up what the pays of the
+        /// period hold of it (EI with the employer's share); a pay after the period is left out.
         /// </summary>
         [Fact]
         public void DeductionsSummaryAddsUpEachItemOverThePaysOfThePeriod()
@@ -176,24 +178,33 @@ namespace Accounting.Tests.PayProj
                         new[] { pay[0], pay[1], pay[3], pay[4], pay[0], pay[1], pay[5] });
                 }
 
-                var options = new DedExpReportOptionsModel();
-                options.InitAsDefaultTemplate();
-                options.IsSummary = true;
-                options.DateRange.StartDate = new DateTime(2025, 1, 1);
-                options.DateRange.EndDate = new DateTime(2025, 1, 31);
-                options.DedExpCategory.SelectedItemIdList.Clear();
-                options.DedExpCategory.SelectedItemIdList.Add(PayrollRemittanceUtil.GetPayLiabTypeTag(1));
-                options.DedExpCategory.SelectedItemIdList.Add(PayrollRemittanceUtil.GetPayLiabTypeTag(10));
+                post("UPDATE tCompPy6 SET lLnkAcAcc = 23000000 WHERE lId IN (1, 10)", new object[0]);
 
-                Dictionary<int, double> totals = Build(options).Cast<IPropValLookup>()
-                    .ToDictionary(r => (int)r.GetPropertyValue("lItemId"), r => (double)r.GetPropertyValue("dAmt"));
-                Assert.Equal(120, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(1)], 2);
-                Assert.Equal(15, totals[PayrollRemittanceUtil.GetPayLiabTypeTag(10)], 2);
+                var report = new DeductionsAndExpensesReportSDK();
+                var options = (DeductionsAndExpensesReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectSummary());
+                Assert.True(options.AreAllDedExpSelected());
+                var model = (DedExpReportOptionsModel)options.ReportOptions;
+                model.DateRange.StartDate = new DateTime(2025, 1, 1);
+                model.DateRange.EndDate = new DateTime(2025, 1, 31);
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                // an item's line: its name, then the total of its amounts
+                Func<string, double> total = name =>
+                {
+                    for (int row = 1; row <= viewer.GetBodyCount; row++)
+                        if (viewer.GetTextFromCell(row, 1) == name)
+                            return viewer.GetDoubleFromCell(row, 2);
+                    throw new Xunit.Sdk.XunitException("no line " + name);
+                };
+                Assert.Equal(120, total("EI"), 2);
+                Assert.Equal(15, total("Union"), 2);
+                Assert.Equal(135, viewer.GetDoubleFromCell(viewer.GetBodyCount, 1), 2);
             });
         }
 
         /// <summary>
-        /// Remittance summary: what the authority's item (EI) was withheld for in the period,
+        /// Remittance summary, through the SDK: what the authority's item (EI) was withheld for in the period,
         /// less what was paid to the authority, is the balance owed.
         /// </summary>
         [Fact]
@@ -211,19 +222,21 @@ namespace Accounting.Tests.PayProj
                 post("INSERT INTO tITRec (lId, nJournal, dtJournal, dtUsing, lVenCusId, bReversal, bReversed) VALUES (1, 22, ?, ?, 5, 0, 0)", new object[] { new DateTime(2025, 1, 31), new DateTime(2025, 1, 31) });
                 post("INSERT INTO tITRLine (lITRecId, nLineNum, sSource, lInventId, dAmt, dPrice) VALUES (1, 1, 'EI', ?, 50, 0)", new object[] { PayrollRemittanceUtil.GetPayLiabTypeTag(1) });
 
-                var options = new RemittanceReportOptionsModel();
-                options.InitAsDefaultTemplate();
-                options.IsSummary = true;
-                options.DateRange.StartDate = new DateTime(2025, 1, 1);
-                options.DateRange.EndDate = new DateTime(2025, 1, 31);
-                options.PayrollAuthorityCategory.SelectedItemIdList.Clear();
-                options.PayrollAuthorityCategory.SelectedItemIdList.Add(5);
-
-                List<RemitSumRptData> rows = Build(options).OfType<RemitSumRptData>().ToList();
-                RemitSumRptData ei = Assert.Single(rows);
-                Assert.Equal(120, ei.Amt, 2);
-                Assert.Equal(-50, ei.PayAmt, 2);
-                Assert.Equal(80, ei.Balance, 2);
+                var report = new RemittanceReportSDK();
+                var options = (RemittanceReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectSummary());
+                var model = (RemittanceReportOptionsModel)options.ReportOptions;
+                model.DateRange.StartDate = new DateTime(2025, 1, 1);
+                model.DateRange.EndDate = new DateTime(2025, 1, 31);
+                model.PayrollAuthorityCategory.SelectedItemIdList.Clear();
+                model.PayrollAuthorityCategory.SelectedItemIdList.Add(5);
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                // the item's line: withheld 120, paid 50, owing 80 with the balance forward of 10
+                int ei = Enumerable.Range(1, viewer.GetBodyCount).Single(row => { try { return viewer.GetTextFromCell(row, 1) == "EI"; } catch (NullReferenceException) { return false; } });
+                Assert.Equal(120, viewer.GetDoubleFromCell(ei, 2), 2);
+                Assert.Equal(-50, viewer.GetDoubleFromCell(ei, 4), 2);
+                Assert.Equal(80, viewer.GetDoubleFromCell(ei, 5), 2);
             });
         }
     }
