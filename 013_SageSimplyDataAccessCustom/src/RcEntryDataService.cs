@@ -47,23 +47,23 @@ namespace Sage.Simply.DataAccess.Custom
             // Maps each journal type to its subclass.
             switch (journalType)
             {
-                case RcJournalType.GeneralJournalEntry:     // GJ
+                case RcJournalType.GENERAL:     // GJ
                     return new RcEntryDataServiceGJ();
-                case RcJournalType.Purchase:                // PUR
+                case RcJournalType.CASH_DISBURSEMENTS:                // PUR
                     return new RcEntryDataServicePur();
-                case RcJournalType.Sales:                   // SAL
+                case RcJournalType.CASH_RECEIPTS:                   // SAL
                     return new RcEntryDataServiceSal();
-                case RcJournalType.CashPayroll:             // CDN-PRL
+                case RcJournalType.TIMEBILLING:             // CDN-PRL
                     return new RcEntryDataServiceCdnPrl();
-                case RcJournalType.Transfer:                // TRF
+                case RcJournalType.SALES:                // TRF
                     return new RcEntryDataServiceTrf();
-                case RcJournalType.Adjustment:              // ADJ
+                case RcJournalType.CSTMR_RECEIPTS:              // ADJ
                     return new RcEntryDataServiceAdj();
-                case RcJournalType.Payment:                 // PAY
+                case RcJournalType.EMPLOYEE_EXPENSE:                 // PAY
                     return new RcEntryDataServicePay();
-                case RcJournalType.Job:                     // BOM
+                case RcJournalType.PURCHASES:                     // BOM
                     return new RcEntryDataServiceBom();
-                case RcJournalType.TimeSlip:                // TSLIP
+                case RcJournalType.BOM:                // TSLIP
                     return new RcEntryDataServiceSlip();
                 // Any other journal type, U.S. payroll included, gives null, so callers must check
                 // the result.

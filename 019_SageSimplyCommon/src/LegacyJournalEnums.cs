@@ -106,44 +106,25 @@ namespace Sage.Simply.Common
 	}
 
 	/// <summary>
-	/// The journal a recurring entry belongs to. Each name its callers use is its own value.
+	/// The journal a recurring entry belongs to, in the order the recurring-transactions report lists
+	/// them (RecurrTransReportOptions.ListPosToRcJour, which needs exactly these ten). The report centre's
+	/// recurring reports 425 to 437 (ShortcutStatus REPORT_RCENT_*) name each one's journal: GENERAL the
+	/// general journal, CASH_DISBURSEMENTS purchases (invoice, order, quote), EMPLOYEE_EXPENSE payments,
+	/// CASH_RECEIPTS sales (invoice, order, quote), TIMEBILLING paycheques, PURCHASES bills of materials,
+	/// SALES transfers (item assembly), CSTMR_RECEIPTS inventory adjustments, BOM time slips; PAYROLL the
+	/// U.S. payroll entries, which have no report entry.
 	/// </summary>
 	public enum RcJournalType
 	{
-		ALL = 0,
-		Adjustment = 1,
-		BOM = 2,
-		CASH_DISBURSEMENTS = 3,
-		CASH_RECEIPTS = 4,
-		CSTMR_RECEIPTS = 5,
-		CashPayroll = 6,
-		EMPLOYEE_EXPENSE = 7,
-		GENERAL = 8,
-		GeneralJournalEntry = 9,
-		JEADJ = 10,
-		JEGEN = 11,
-		JEPRL = 12,
-		JEPUR = 13,
-		JERCV = 14,
-		JESAL = 15,
-		Job = 16,
-		PAYROLL = 17,
-		PURCHASES = 18,
-		Payment = 19,
-		Purchase = 20,
-		RTADJUSTMENT = 21,
-		RTBILLOFMATERIALS = 22,
-		RTGENERAL = 23,
-		RTPAYMENT = 24,
-		RTPAYROLL = 25,
-		RTPURCHASE = 26,
-		RTSALES = 27,
-		RTTIMESLIP = 28,
-		RTTRANSFER = 29,
-		SALES = 30,
-		Sales = 31,
-		TIMEBILLING = 32,
-		TimeSlip = 33,
-		Transfer = 34,
+		GENERAL = 0,
+		CASH_DISBURSEMENTS = 1,
+		EMPLOYEE_EXPENSE = 2,
+		CASH_RECEIPTS = 3,
+		TIMEBILLING = 4,
+		PURCHASES = 5,
+		SALES = 6,
+		CSTMR_RECEIPTS = 7,
+		BOM = 8,
+		PAYROLL = 9,
 	}
 }

@@ -98,6 +98,22 @@ namespace Accounting.Tests.Fin
                 user.Username = name;
                 user.Password = encrypted;
                 user.Save();
+                // what the host's new-company step writes: fiscal year 2026, the company's names and terms per language,
+                // the linked accounts (account line: receivables, payables, bank of payments and receipts; department line)
+                Company.Instance.ConversionDate = Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
+                Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
+                Company.Instance.Save();
+                foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+                {
+                    new CompName(1, language).Save();
+                    new CompTerm(1, language).Save();
+                }
+                LinkedAccountsLine accountLine = new LinkedAccountsLine(1, 1);
+                accountLine.AcNaccRec = Receivable;
+                accountLine.AcNaccPay = Payable;
+                accountLine.AcNcashV = accountLine.AcNcashC = Chequing;
+                accountLine.Save();
+                new LinkedAccountsLine(1, 2).Save();
             }
             finally
             {

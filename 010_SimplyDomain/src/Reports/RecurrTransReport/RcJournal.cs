@@ -33,17 +33,17 @@ namespace Simply.Domain.Reports.RecurrTransReport
             RcJournal returnObj = null;
             switch (JourID)
             {
-                case RcJournalType.RTGENERAL: returnObj = new RcGeneral(); break;
-                case RcJournalType.RTPURCHASE: returnObj = new RcPurchase(); break;
-                case RcJournalType.RTSALES: returnObj = new RcSales(); break;
-                case RcJournalType.RTPAYROLL: returnObj = new RcPayroll(); break;
-                case RcJournalType.RTTRANSFER: returnObj = new RcTransfer(); break;
-                case RcJournalType.RTADJUSTMENT: returnObj = new RcAdjustment(); break;
-                case RcJournalType.RTPAYMENT: returnObj = new RcPayment(); break;
-                case RcJournalType.RTBILLOFMATERIALS: 
+                case RcJournalType.GENERAL: returnObj = new RcGeneral(); break;
+                case RcJournalType.CASH_DISBURSEMENTS: returnObj = new RcPurchase(); break;
+                case RcJournalType.CASH_RECEIPTS: returnObj = new RcSales(); break;
+                case RcJournalType.TIMEBILLING: returnObj = new RcPayroll(); break;
+                case RcJournalType.SALES: returnObj = new RcTransfer(); break;
+                case RcJournalType.CSTMR_RECEIPTS: returnObj = new RcAdjustment(); break;
+                case RcJournalType.EMPLOYEE_EXPENSE: returnObj = new RcPayment(); break;
+                case RcJournalType.PURCHASES: 
                     returnObj = VersionFactoryDomain.Instance.CreateRcBillOfMaterials();
                     break;
-                case RcJournalType.RTTIMESLIP: returnObj = new RcTimeSlip(); break;
+                case RcJournalType.BOM: returnObj = new RcTimeSlip(); break;
             }
             if (returnObj != null)
             {

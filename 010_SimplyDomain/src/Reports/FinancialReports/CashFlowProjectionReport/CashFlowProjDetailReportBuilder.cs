@@ -131,28 +131,28 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
                 }
                 else if (data.RCHdrId > 0) //recur entry
                 {
-                    // Maps the book to its recurring-entry journal type. A purchase-journal
-                    // recurring row opens as JERCV, and an unlisted book stays ALL.
-                    RcJournalType rcJourType = RcJournalType.ALL;
+                    // Maps the book to its recurring-entry journal type. A payments-journal
+                    // recurring row opens as the payments type, and an unlisted book stays -1 (none).
+                    RcJournalType rcJourType = (RcJournalType)(-1);
                     switch (data.Journal)
                     {
                         case (int)SIMPLY_BOOK_ID.GENERALJ:
-                            rcJourType = RcJournalType.JEGEN;
+                            rcJourType = RcJournalType.GENERAL;
                             break;
                         case (int)SIMPLY_BOOK_ID.PURCHJ:
-                            rcJourType = RcJournalType.JEPUR;
+                            rcJourType = RcJournalType.CASH_DISBURSEMENTS;
                             break;
                         case (int)SIMPLY_BOOK_ID.INVOSJ:
-                            rcJourType = RcJournalType.JESAL;
+                            rcJourType = RcJournalType.CASH_RECEIPTS;
                             break;
                         case (int)SIMPLY_BOOK_ID.PRLJ:
-                            rcJourType = RcJournalType.JEPRL;
+                            rcJourType = RcJournalType.TIMEBILLING;
                             break;
                         case (int)SIMPLY_BOOK_ID.PURJ:
-                            rcJourType = RcJournalType.JERCV;
+                            rcJourType = RcJournalType.EMPLOYEE_EXPENSE;
                             break;
                         case (int)SIMPLY_BOOK_ID.FAJ:
-                            rcJourType = RcJournalType.JEADJ;
+                            rcJourType = RcJournalType.CSTMR_RECEIPTS;
                             break;
                     }
                     // Drills to the recurring entry with an empty audit stamp.
