@@ -70,13 +70,18 @@ namespace Accounting.Tests.Fin
             return company;
         }
 
-        /// <summary>An entry of one debit and one credit line.</summary>
+        /// <summary>
+        /// An entry of one debit and one credit line. A line's amount is stored as the change to the account's normal
+        /// balance (AccountRanges.AccumulateCreditDebit): a debit is positive on an asset or expense account, a credit
+        /// positive on a liability, equity or revenue account.
+        /// </summary>
         public void Post(int entryId, DateTime date, int debitAcct, int creditAcct, double amount)
         {
-            Sql("INSERT INTO tJourEnt (lId, lCompId, dtJourDate, nModule, nType, sSource, sComment) VALUES (?, 0, ?, 1, 0, ?, ?)",
+            Func<int, bool> creditNormal = acct => acct >= 20000000 && acct < 50000000;
+            Sql("INSERT INTO tJourEnt (lId, lCompId, dtJourDate, nModule, nType, sSource, sComment) VALUES (?, 0, ?, 0, 0, ?, ?)",
                 entryId, date, "J" + entryId, "entry " + entryId);
             Sql("INSERT INTO tJEntAct (lJEntId, nLineNum, lCompId, lAcctId, dAmount, dAmountFor) VALUES (?, 1, 0, ?, ?, 0), (?, 2, 0, ?, ?, 0)",
-                entryId, debitAcct, amount, entryId, creditAcct, -amount);
+                entryId, debitAcct, creditNormal(debitAcct) ? -amount : amount, entryId, creditAcct, creditNormal(creditAcct) ? amount : -amount);
         }
 
         /// <summary>Saves a user with its password encrypted as the program stores it.</summary>
@@ -97,12 +102,16 @@ namespace Accounting.Tests.Fin
                 user.ID = user.LockNextPID();
                 user.Username = name;
                 user.Password = encrypted;
+                // view, change and report rights on every ledger and journal
+                user.GLAccess = user.GJAccess = user.PUJAccess = user.SJAccess = user.PYJAccess = user.RJAccess = user.PRJAccess = user.IJAccess = 7;
                 user.Save();
                 // what the host's new-company step writes: fiscal year 2026, the company's names and terms per language,
                 // the linked accounts (account line: receivables, payables, bank of payments and receipts; department line)
                 Company.Instance.ConversionDate = Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
                 Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
                 Company.Instance.Save();
+                CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
+                CompShared.Instance.Save();
                 foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
                 {
                     new CompName(1, language).Save();
@@ -117,6 +126,8 @@ namespace Accounting.Tests.Fin
             }
             finally
             {
+                // the company singletons loaded here are read again when the company is opened
+                SimplySystem.Instance.ClearAllSingletonsForUnitTest();
                 ConnectionManager.Instance.Disconnect();
                 ConnectionManager.SignalToCloseConnection(FilePath, port, ref host);
             }
@@ -169,6 +180,9 @@ namespace Accounting.Tests.Fin
             CompanySetting.SetLoadFromDatabaseFlag(true);
             CompanySettingCollection.SetLoadFromDatabaseFlag(true);
             CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
+            // what posting records on the company: entries posted to this year
+            CompShared.Instance.PstedToTY = true;
+            CompShared.Instance.Save();
             // the company's report fonts, as a new company has them
             ReportDisplayOptions display = ReportDisplayOptions.Instance;
             foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })

@@ -7,6 +7,14 @@ using Simply.Domain;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Framework.Domain.Reports;
 using Simply.Domain.Reports.ListReports;
+using Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports;
+using Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport;
+using Simply.Domain.Reports.JourEntriesReports;
+using Sage.Simply.Common;
+using SimplySDK.Reports.Financial.BalanceSheet;
+using SimplySDK.Reports.Financial.GeneralLedger;
+using SimplySDK.Reports.RecurringTransactions;
+using SimplySDK.Reports.Support;
 using Xunit;
 
 namespace Accounting.Tests.Fin
@@ -45,7 +53,7 @@ namespace Accounting.Tests.Fin
             }
         }
 
-        /// <summary>The posted lines' balance of each account as at the date: debits positive, credits negative.</summary>
+        /// <summary>Each account's balance as at the date, as the report's line holds it (its normal balance).</summary>
         private static Dictionary<int, double> Balances(ReportBuilder builder)
         {
             return Enumerable.Range(0, builder.Viewer.RawData.Count())
@@ -68,6 +76,111 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(700, balances[FinCompany.Chequing], 6);
                 Assert.Equal(300, balances[FinCompany.Rent], 6);
                 Assert.Equal(1000, Math.Abs(balances[FinCompany.Sales]), 6);
+            }
+        }
+
+        /// <summary>The report's body rows as the SDK reads them: each cell's text and, for a number cell, its value.</summary>
+        private static List<Tuple<string, double?>[]> Rows(ReportViewerSDK viewer, int columns)
+        {
+            var rows = new List<Tuple<string, double?>[]>();
+            for (int r = 1; r <= viewer.GetBodyCount; r++)
+            {
+                var row = new Tuple<string, double?>[columns];
+                for (int c = 0; c < columns; c++)
+                {
+                    ReportCellSDK cell = viewer.GetCellByColumnIndex(r, c);
+                    double? number = null;
+                    try { number = viewer.GetDoubleFromCell(r, c); } catch (NullReferenceException) { } catch (InvalidCastException) { }
+                    row[c] = Tuple.Create(cell == null ? null : cell.GetTextDisplayed(), number);
+                }
+                rows.Add(row);
+            }
+            return rows;
+        }
+
+        [Fact]
+        public void BalanceSheetAndGeneralLedgerThroughTheSdkShowTheBankAccountsEntries()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Open();
+                var balanceSheet = new BalanceSheetReportSDK();
+                // as at the session date (31 January), after both entries
+                Assert.EndsWith("2026", ((BalanceSheetReportOptionsSDK)balanceSheet.DoReport()).GetAsAtDate());
+                ReportViewerSDK viewer = balanceSheet.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                Tuple<string, double?>[] chequing = Rows(viewer, 6).Single(r => r.Any(c => c.Item1 == "Chequing"));
+                Assert.Contains(700.0, chequing.Select(c => c.Item2));
+
+                var ledger = new GeneralLedgerReportSDK();
+                ledger.DoReport();
+                viewer = ledger.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                // the bank account's block: its heading, one line per entry (source J1, J2), then its totals
+                List<Tuple<string, double?>[]> rows = Rows(viewer, 6);
+                int start = rows.FindIndex(r => r.Any(c => c.Item1 == "Chequing"));
+                Assert.Equal(new[] { "J1", "J2" }, rows.Skip(start + 1).Take(2).Select(r => r[4].Item1).ToArray());
+                Assert.Equal(new double?[] { 1000, 300 }, rows[start + 3].Where(c => c.Item2.HasValue).Select(c => c.Item2).Take(2).ToArray());
+            }
+        }
+
+        [Fact]
+        public void IncomeStatementsSingleMultiPeriodAndDepartmentalShowTheRevenueAndExpenseOfTheEntries()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Open();
+                IncomeStatementReportOptionsModel single = VersionFactoryDomain.Instance.CreateIncomeStatementReportOptionsModel();
+                foreach (ReportOptionsModel options in new ReportOptionsModel[] { single, new MPIncomeStatementRptOptionsModel(), new DeptIncomeStatementRptOptionsModel() })
+                {
+                    options.InitAsDefaultTemplate();
+                    Dictionary<int, double> balances = Balances(Build(options));
+                    Assert.Equal(1000, Math.Abs(balances[FinCompany.Sales]), 6);
+                    Assert.Equal(300, Math.Abs(balances[FinCompany.Rent]), 6);
+                    Assert.False(balances.ContainsKey(FinCompany.Chequing));
+                }
+            }
+        }
+
+        [Fact]
+        public void JournalEntriesReportListsTheLinesOfTheGeneralEntriesOfThePeriod()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Post(3, new DateTime(2026, 2, 5), FinCompany.Chequing, FinCompany.Sales, 75);
+                company.Open();
+                JourEntriesReportOptions options = new JourEntriesReportOptions(SIMPLY_BOOK_ID.ReportJourEntriesGeneral);
+                options.InitAsDefaultTemplate();
+                options.FiscalData.ByJourDate = true;
+                options.FiscalData.StartDate = new DateTime(2026, 1, 1);
+                options.FiscalData.EndDate = new DateTime(2026, 1, 31);
+                ReportBuilder builder = Build(options);
+                List<JourEntriesRptRecord> rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (JourEntriesRptRecord)builder.Viewer.RawData.GetData(i)).ToList();
+                Assert.Equal(new[] { 1, 1, 2, 2 }, rows.Select(r => r.JEId).ToArray());
+                Assert.Equal(1300, rows.Sum(r => r.Debits), 6);
+                Assert.Equal(1300, rows.Sum(r => r.Credits), 6);
+                Assert.Equal(new[] { 1000.0, 300.0 }, rows.Where(r => r.AcctId == FinCompany.Chequing).Select(r => r.Debits + r.Credits).ToArray());
+            }
+        }
+
+        [Fact]
+        public void RecurringTransactionsThroughTheSdkListTheChosenJournalsEntries()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Sql("INSERT INTO tRCGen (lId, sRCName, nFrequency, dtNextDue, bEndMonth) VALUES (1, 'Monthly rent', 3, ?, 0), (2, 'Loan interest', 3, ?, 0)",
+                    new DateTime(2026, 2, 1), new DateTime(2026, 2, 15));
+                company.Sql("INSERT INTO tRCPay (lId, sRCName, nFrequency, dtNextDue, bEndMonth) VALUES (1, 'Supplies', 3, ?, 0)", new DateTime(2026, 2, 3));
+                company.Open();
+                var report = new RecurringTransactionsReportSDK();
+                var options = (RecurringTransactionsReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectTransactionTypeByName("General Journal"));
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                List<string> texts = Rows(viewer, 6).SelectMany(r => r.Select(c => c.Item1)).ToList();
+                Assert.Contains("Monthly rent", texts);
+                Assert.Contains("Loan interest", texts);
+                Assert.DoesNotContain("Supplies", texts);
             }
         }
     }

@@ -77,6 +77,15 @@ namespace Simply.Framework.Domain.Reports
             set { m_reportOptions = value; }
         }
 
+        /// <summary>
+        /// A report's options open ready to run: OK is enabled unless the report's own options narrow
+        /// it (a selection that must not be empty, a valid year or date).
+        /// </summary>
+        public override bool EnableOKButton
+        {
+            get { return true; }
+        }
+
         /// <summary>The report info, made on first use from CreateDefaultReportInfo.</summary>
         public ReportInfo Info
         {
@@ -414,6 +423,11 @@ namespace Simply.Framework.Domain.Reports
             ResetTextualStyleCache();
             m_info = null;
             m_reportOptions.ReportID = Info.CreateReportID();
+            // the report's date (as-at date or range) and its common-language range start at their defaults
+            if (CommonLanguage != null)
+            {
+                CommonLanguage.InitAsDefaultTemplate();
+            }
         }
 
         public virtual void InitAsReportCenterTemplate(int reportID)
