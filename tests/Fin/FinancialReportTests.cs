@@ -10,6 +10,8 @@ using Simply.Domain.Reports.ListReports;
 using Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports;
 using Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport;
 using Simply.Domain.Reports.JourEntriesReports;
+using Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport;
+using Simply.Domain.Reports.FinancialReports.StatementCashFlowReport;
 using Sage.Simply.Common;
 using SimplySDK.Reports.Financial.BalanceSheet;
 using SimplySDK.Reports.Financial.GeneralLedger;
@@ -181,6 +183,29 @@ namespace Accounting.Tests.Fin
                 Assert.Contains("Monthly rent", texts);
                 Assert.Contains("Loan interest", texts);
                 Assert.DoesNotContain("Supplies", texts);
+            }
+        }
+
+        [Fact]
+        public void CashFlowStatementAndProjectionFollowTheEntries()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Open();
+                StatementCashFlowReportOptionsBase cashFlows = VersionFactoryDomain.Instance.CreateStatementCashFlowReportOptionsModel();
+                cashFlows.InitAsDefaultTemplate();
+                ReportBuilder builder = Build(cashFlows);
+                List<StatementCashFlowRptLine> lines = Enumerable.Range(0, builder.Viewer.RawData.Count())
+                    .Select(i => builder.Viewer.RawData.GetData(i) as StatementCashFlowRptLine).Where(l => l != null).ToList();
+                Assert.Equal(700, lines.Single(l => l.AccountName == "Net Income").Balance, 6);
+
+                // the projection of the bank account starts and ends at its balance: no invoices or recurring entries are due
+                CashFlowProjReportOptionsModel projection = new CashFlowProjReportOptionsModel();
+                projection.InitAsDefaultTemplate();
+                builder = Build(projection);
+                List<CashFlowProjRptData> rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (CashFlowProjRptData)builder.Viewer.RawData.GetData(i)).ToList();
+                Assert.Equal(700, rows.Single(r => r.IsOpenBalanceRow).Balance, 6);
+                Assert.Equal(700, rows.Single(r => r.IsEndBalanceRow).Balance, 6);
             }
         }
     }
