@@ -11,6 +11,7 @@ using Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports;
 using Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport;
 using Simply.Domain.Reports.JourEntriesReports;
 using Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport;
+using Simply.Domain.Reports.FinancialReports.Budget;
 using Simply.Domain.Reports.FinancialReports.StatementCashFlowReport;
 using Sage.Simply.Common;
 using SimplySDK.Reports.Financial.BalanceSheet;
@@ -187,10 +188,12 @@ namespace Accounting.Tests.Fin
         }
 
         [Fact]
-        public void CashFlowStatementAndProjectionFollowTheEntries()
+        public void CashFlowStatementProjectionAndBudgetFollowTheEntriesAndTheBudget()
         {
             using (FinCompany company = FinCompany.Create())
             {
+                company.Sql("UPDATE tAccount SET bDoBudget = 1 WHERE lId = ?", FinCompany.Rent);
+                company.Sql("INSERT INTO tBgtAct (lAcctId, lDeptId, dPeriod1, dPeriod2, dPeriod3) VALUES (?, 0, 250, 260, 270)", FinCompany.Rent);
                 company.Open();
                 StatementCashFlowReportOptionsBase cashFlows = VersionFactoryDomain.Instance.CreateStatementCashFlowReportOptionsModel();
                 cashFlows.InitAsDefaultTemplate();
@@ -206,6 +209,19 @@ namespace Accounting.Tests.Fin
                 List<CashFlowProjRptData> rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (CashFlowProjRptData)builder.Viewer.RawData.GetData(i)).ToList();
                 Assert.Equal(700, rows.Single(r => r.IsOpenBalanceRow).Balance, 6);
                 Assert.Equal(700, rows.Single(r => r.IsEndBalanceRow).Balance, 6);
+
+                // budgets on, by month, as the company's setup turns them on
+                CompOther.Instance.BudgetGL = true;
+                CompOther.Instance.AcctBudgetPeriod = 12;
+                CompOther.Instance.Save();
+                BudgetReportOptionsModel budget = new BudgetReportOptionsModel();
+                budget.InitAsDefaultTemplate();
+                builder = Build(budget);
+                Assert.Equal(1, builder.Viewer.RawData.Count());
+                BudgetRptLine rent = (BudgetRptLine)builder.Viewer.RawData.GetData(0);
+                Assert.Equal(FinCompany.Rent, rent.AccountNum);
+                // the default range is the session date's period (January)
+                Assert.Equal(250, rent.Balances.Single(), 6);
             }
         }
     }
