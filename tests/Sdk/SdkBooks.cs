@@ -28,6 +28,8 @@ namespace Accounting.Tests.Sdk
                 {
                     throw new InvalidOperationException("the SDK did not open " + Company.FilePath);
                 }
+                // The user's "no advice" preference: the SDK raises an advice (an overdrawn bank) as an error.
+                Sage.Simply.Domain.Entities.UserPreference.Instance.NoTriggerAdvice = true;
             }
             catch
             {
