@@ -118,6 +118,8 @@ namespace Accounting.Tests.Sdk
                         row.ID = id++;
                         row.AcctNum = new AcctNum(account.Item1 * 10000);
                         row.Name = account.Item2;
+                        // Revenue and expense accounts take project allocations.
+                        row.Allocate = account.Item1 >= 4000;
                         row.Save();
                     }
                 });

@@ -520,10 +520,12 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 
 		internal void SaveForList(DbOperationContext dbOperation)
 		{
-			// As Save does, the list hears of the save (a new item's list slot takes its new key).
 			bool wasAdded = IsAdded;
 			SaveInternal(dbOperation);
-			OnSaved(wasAdded);
+			// The list holding a new item stores it under the key it got on insert
+			// (EntityList.OnListItemSaved), as for an item saved alone.
+			if (wasAdded && m_saved != null)
+				m_saved(this, new SavedEventArgs(true, this, BatchSequence.None));
 		}
 
 		/// <summary>
@@ -708,10 +710,20 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			}
 		}
 
+		/// <summary>
+		/// A record known only by its key (a new entity with the key set) is read under the lock;
+		/// false when there is no such record.
+		/// </summary>
 		protected virtual bool LockInternal(DbOperationContext dbOperation)
 		{
 			if (IsAdded)
-				return false;
+			{
+				if (!DoesEntityExist(KeyAsBaseType, DLO, dbOperation))
+					return false;
+				DLO.Lock(DHO, dbOperation);
+				LoadHelper(KeyAsBaseType, dbOperation);
+				return true;
+			}
 			DLO.Lock(DHO, dbOperation);
 			return true;
 		}
