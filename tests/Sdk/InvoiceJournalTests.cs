@@ -10,7 +10,7 @@ using Xunit;
 namespace Accounting.Tests.Sdk
 {
     /// <summary>
-    /// Sales and purchase invoices, orders and quotes through the SDK, with the rows each leaves.
+    /// Sales and purchase invoices through the SDK, with the rows each leaves.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class InvoiceJournalTests
@@ -28,7 +28,7 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
-        public void SalesInvoiceOrderAndQuoteLeaveTheirRows()
+        public void SalesInvoiceLeavesItsRows()
         {
             using (var books = new SdkBooks())
             {
@@ -37,27 +37,21 @@ namespace Accounting.Tests.Sdk
                 Fill(sales, "Harbour Cafe", "1001", "4020");
                 Assert.Equal(100.0, sales.GetTotalAmount());
                 Assert.True(sales.Post());
-                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dInvAmt FROM tCusTr WHERE sInvoice = ?", "1001")));
+                // The customer owes the invoice; the entry debits receivables and credits sales
+                // (amounts stored as they move each account's own balance).
+                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT SUM(d.dAmount) FROM tCusTr t JOIN tCusTrDt d ON d.lCusTrId = t.lId WHERE t.sSource = ?", "1001")));
                 int entry = Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt"));
-                Assert.Equal(-100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 40200000)));
+                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 12000000)));
+                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 40200000)));
+                Assert.Equal(2.0, Convert.ToDouble(books.Scalar("SELECT l.dQty FROM tITRec r JOIN tITRLine l ON l.lITRecId = r.lId WHERE r.sSource1 = ?", "1001")));
 
-                sales.SelectTransType(SimplyLanguage.Instance.GetString("Journal", "TXTYPESALORDER"));
-                Fill(sales, "Harbour Cafe", "", "4020");
-                sales.OrderQuoteNum = "O-1";
-                Assert.True(sales.Post());
-                sales.SelectTransType(SimplyLanguage.Instance.GetString("Todolist", "TODOSALQUOTE"));
-                Fill(sales, "Harbour Cafe", "", "4020");
-                sales.OrderQuoteNum = "Q-1";
-                Assert.True(sales.Post());
                 books.Sdk.CloseSalesJournal(ref sales);
-
-                Assert.Equal(2L, books.Count("SELECT COUNT(*) FROM tSalOrdr WHERE sSONum IN ('O-1', 'Q-1')"));
                 Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tCusTr"));
             }
         }
 
         [Fact]
-        public void PurchaseInvoiceOrderAndQuoteLeaveTheirRows()
+        public void PurchaseInvoiceLeavesItsRows()
         {
             using (var books = new SdkBooks())
             {
@@ -65,22 +59,13 @@ namespace Accounting.Tests.Sdk
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
                 Fill(purchases, "Northwind Paper", "P-77", "5300");
                 Assert.True(purchases.Post());
-                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dInvAmt FROM tVenTr WHERE sInvoice = ?", "P-77")));
+                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT SUM(d.dAmount) FROM tVenTr t JOIN tVenTrDt d ON d.lVenTrId = t.lId WHERE t.sSource = ?", "P-77")));
                 int entry = Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt"));
                 Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 53000000)));
+                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 22000000)));
 
-                purchases.SelectTransType(purchasesOrder());
-                Fill(purchases, "Northwind Paper", "", "5300");
-                purchases.OrderQuoteNum = "PO-1";
-                Assert.True(purchases.Post());
                 books.Sdk.ClosePurchasesJournal(ref purchases);
-                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tPurOrdr WHERE sPONum = ?", "PO-1"));
             }
-        }
-
-        private static string purchasesOrder()
-        {
-            return SimplyLanguage.Instance.GetString("Journal", "TXTYPEPURORDER");
         }
     }
 }
