@@ -14,8 +14,6 @@ namespace Sage.Simply.Common
 			switch ((IT_JOURTYPES)itJourType)
 			{
 				case IT_JOURTYPES.SALES:
-				case IT_JOURTYPES.IT_JT_SALESINV:
-				case IT_JOURTYPES.SalesInvoiceJournal:
 				case IT_JOURTYPES.INVOICE:
 				case IT_JOURTYPES.CUSTOMERINVOICE:
 				case IT_JOURTYPES.IT_JOURTYPE_SALES:
@@ -27,12 +25,8 @@ namespace Sage.Simply.Common
 				case IT_JOURTYPES.CUSTOMERRETURN:
 				case IT_JOURTYPES.ITJEXSRETN:
 				case IT_JOURTYPES.CREDITMEMO:
-				case IT_JOURTYPES.IT_JT_CREDITMEMO:
 					return (int)SIMPLY_BOOK_ID.SALES_JOURNAL;
 				case IT_JOURTYPES.PURCHASE:
-				case IT_JOURTYPES.IT_JT_PURCHINV:
-				case IT_JOURTYPES.PurchaseInvoiceJournal:
-				case IT_JOURTYPES.PI:
 				case IT_JOURTYPES.GOODS_ORDER:
 				case IT_JOURTYPES.RECEIPT:
 				case IT_JOURTYPES.REBO:
@@ -42,8 +36,6 @@ namespace Sage.Simply.Common
 				case IT_JOURTYPES.IT_JOUR_REMIT:
 				case IT_JOURTYPES.JOURNAL_CASHREM:
 					return (int)SIMPLY_BOOK_ID.PAYMENTS_JOURNAL;
-				case IT_JOURTYPES.IT_JT_ADJUST:
-				case IT_JOURTYPES.IT_ADJ_JOURNAL:
 				case IT_JOURTYPES.ADJUSTMENT:
 				case IT_JOURTYPES.ADJENT:
 				case IT_JOURTYPES.ADJLEDG:

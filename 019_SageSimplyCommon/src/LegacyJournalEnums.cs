@@ -3,7 +3,8 @@ namespace Sage.Simply.Common
 	/// <summary>
 	/// The journal an inventory transaction (IT) record comes from. Each name its callers use is its own value; the numbers
 	/// ITJourUtil writes into its SQL (sales invoice 7, adjustment 8, purchase invoice 10, credit memo 12, withdrawal 14,
-	/// customer cheque 22, -1 for all types) are those values.
+	/// customer cheque 22, -1 for all types) are those values; the other names of those journals (the
+	/// journals' posting and lookups, the reports) are the same values.
 	/// </summary>
 	public enum IT_JOURTYPES
 	{
@@ -11,11 +12,11 @@ namespace Sage.Simply.Common
 		ADJLEDG = 1,
 		ADJLOT = 2,
 		ADJO = 3,
-		ADJUSTMENT = 4,
+		ADJUSTMENT = IT_JT_ADJUST,
 		ASSEMBLY = 5,
 		BOM = 6,
 		BUILD = 46,
-		CREDITMEMO = 47,
+		CREDITMEMO = IT_JT_CREDITMEMO,
 		CUSTOMERINVOICE = 9,
 		CUSTOMERRETURN = 48,
 		GOODS_ORDER = 11,
@@ -28,7 +29,7 @@ namespace Sage.Simply.Common
 		ITJEXVALUE = 18,
 		ITJOURAS = 19,
 		ITJOURDS = 20,
-		IT_ADJ_JOURNAL = 21,
+		IT_ADJ_JOURNAL = IT_JT_ADJUST,
 		IT_ASSMBL_JOURNAL = 51,
 		IT_INVOICE_TRANSACTIONS = 23,
 		IT_JOURTYPE_SALES = 24,
@@ -41,14 +42,14 @@ namespace Sage.Simply.Common
 		IT_JT_WITHDRAWAL = 14,
 		IncludeAll = -1,
 		JOURNAL_CASHREM = 33,
-		PI = 34,
-		PURCHASE = 35,
-		PurchaseInvoiceJournal = 36,
+		PI = IT_JT_PURCHINV,
+		PURCHASE = IT_JT_PURCHINV,
+		PurchaseInvoiceJournal = IT_JT_PURCHINV,
 		REBO = 37,
 		RECEIPT = 38,
-		SALES = 39,
+		SALES = IT_JT_SALESINV,
 		SERVICEORDER = 40,
-		SalesInvoiceJournal = 41,
+		SalesInvoiceJournal = IT_JT_SALESINV,
 		TRANSFER = 42,
 		UNDETERMINED = 43,
 		VARIANCE = 44,
