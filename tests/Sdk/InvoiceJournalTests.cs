@@ -1,5 +1,6 @@
 using System;
 using Accounting.Tests.Support;
+using Sage.Simply.Common;
 using Simply.Domain.Utility;
 using SimplySDK;
 using SimplySDK.PayableModule;
@@ -44,6 +45,8 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 12000000)));
                 Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 40200000)));
                 Assert.Equal(2.0, Convert.ToDouble(books.Scalar("SELECT l.dQty FROM tITRec r JOIN tITRLine l ON l.lITRecId = r.lId WHERE r.sSource1 = ?", "1001")));
+                // The item transaction carries the sales invoice number the lookups and reports read.
+                Assert.Equal((int)IT_JOURTYPES.IT_JT_SALESINV, Convert.ToInt32(books.Scalar("SELECT nJournal FROM tITRec WHERE sSource1 = ?", "1001")));
 
                 books.Sdk.CloseSalesJournal(ref sales);
                 Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tCusTr"));
