@@ -112,8 +112,8 @@ namespace Sage.Simply.DataAccess.Custom
             string verMinDate = DALResourceManager.GetSQLString("sbl_filter", "SBL_RPTFLTR_MINDATE");
             string verMaxDate = DALResourceManager.GetSQLString("sbl_filter", "SBL_RPTFLTR_MAXDATE");
             // typeCheck1 is applied only to view 0, and typeCheck2 to all the other age views.
-            string typeCheck1 = string.Format(CultureInfo.InvariantCulture, CreateViewSQL_TypeCheck1, VYDTYPE.CTYP_SALEORDER);
-            string typeCheck2 = string.Format(CultureInfo.InvariantCulture, CreateViewSQL_TypeCheck2, VYDTYPE.CTYP_SALEORDER);
+            string typeCheck1 = string.Format(CultureInfo.InvariantCulture, CreateViewSQL_TypeCheck1, (int)VYDTYPE.CTYP_SALEORDER);
+            string typeCheck2 = string.Format(CultureInfo.InvariantCulture, CreateViewSQL_TypeCheck2, (int)VYDTYPE.CTYP_SALEORDER);
 
 
             // Each iteration builds one age view, so totalCols + 1 views in all. For AgePeriods

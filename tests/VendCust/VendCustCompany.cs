@@ -2,7 +2,12 @@ using System;
 using System.Data.Odbc;
 using System.IO;
 using Accounting.Tests.Support;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
+using Sage.Simply.DataTypes;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Utility;
 using Simply.ConnectionManagerService;
 using Xunit;
 using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
@@ -60,14 +65,52 @@ namespace Accounting.Tests.VendCust
                 Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
                 try
                 {
+                    Open();
                     body(new VendCustCompany { Port = port });
                 }
                 finally
                 {
+                    SimplySystem.Instance.FireCompanyClosedEvent();
+                    ListRecMgr.SetLoadFromDatabaseFlag(false);
+                    CompanySetting.SetLoadFromDatabaseFlag(false);
+                    CompanySettingCollection.SetLoadFromDatabaseFlag(false);
                     ConnectionManager.Instance.Disconnect();
                     ConnectionManager.ClearSingleton();
                 }
             }
+        }
+
+        /// <summary>
+        /// What the program's start-up does after connecting: the data layer's singletons, lists and settings read from the
+        /// database, the logged-on administrator, the company's names and terminology, its report fonts and the session date.
+        /// </summary>
+        private static void Open()
+        {
+            SimplySystem.Instance.SetDALSingletons();
+            ListRecMgr.SetLoadFromDatabaseFlag(true);
+            CompanySetting.SetLoadFromDatabaseFlag(true);
+            CompanySettingCollection.SetLoadFromDatabaseFlag(true);
+            Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
+            Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
+            Company.Instance.Save();
+            CompShared.Instance.SessionDate = new DateTime(2026, 3, 31);
+            CompShared.Instance.DateLatestTrans = new DateTime(2026, 3, 31);
+            CompShared.Instance.Save();
+            User user = new User();
+            user.ID = user.LockNextPID();
+            user.Username = "sysadmin";
+            user.IsAdmin = true;
+            user.Save();
+            Assert.True(User.Instance.Load(user.ID));
+            SimplyDALInfo.LoggedInUser = user.Username;
+            foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+            {
+                new CompName(1, language).Save();
+                new CompTerm(1, language).Save();
+            }
+            ReportDisplayOptions display = ReportDisplayOptions.Instance;
+            foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })
+                display[row] = new ReportTextStyle(0, "Arial", 10, row == RowType.TitleRow, false);
         }
 
         private static string SchemaDir
