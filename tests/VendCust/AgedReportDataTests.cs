@@ -3,6 +3,10 @@ using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
+using Simply.Domain;
+using Simply.Domain.Reports.VendCustReports;
+using Simply.Domain.Reports.VendCustReports.VCAgedReports;
+using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
@@ -32,19 +36,57 @@ namespace Accounting.Tests.VendCust
             books.CustLine(111, 11, new DateTime(2026, 1, 20), "CHQ-8", 1, -300);
         }
 
+        /// <summary>
+        /// The aged summary as at 2/28: invoice 1 (dated 1/5, 54 days old) is owed 300 in the 31 to 60 days column; Bolt owes
+        /// nothing and is left out.
+        /// </summary>
         [Fact]
-        public void CustomerBalancesAsAtADate()
+        public void SummaryAgesEachCustomersBalanceAsAtADate()
         {
             VendCustCompany.With(books =>
             {
                 PostCustomerAccount(books);
 
-                var customers = new VendCustRptDataList();
-                customers.SelectCustAged(new DateTime(2026, 2, 28), null, null);
+                var options = new VCAgedReportOptions(VersionFactoryDomain.Instance.CreateVCAgedReportDiffCust());
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<VCAgedOverdueSumRptRecord>(options, () =>
+                {
+                    options.IsSummary = true;
+                    options.ReportDate.AsAtDate = new DateTime(2026, 2, 28);
+                });
 
-                Assert.Equal(new[] { 1, 2 }, customers.Select(c => c.ID).OrderBy(i => i).ToArray());
-                Assert.Equal(300, customers.Single(c => c.ID == 1).TotalDue, 6);
-                Assert.Equal(0, customers.Single(c => c.ID == 2).TotalDue, 6);
+                VCAgedOverdueSumRptRecord acme = Assert.Single(rows);
+                Assert.Equal(1, acme.VCId);
+                Assert.Equal(300, acme.TotalAmt, 6);
+                Assert.Equal(0, acme.CurrentAmt, 6);
+                Assert.Equal(300, acme.Age1Amt, 6);
+                Assert.Equal(0, acme.Age2Amt + acme.Age3Amt, 6);
+            });
+        }
+
+        /// <summary>
+        /// The overdue summary as at 2/28: invoice 1 fell due on 2/4 (30 net days), so its 300 is 24 days overdue, in the first
+        /// overdue column; nothing is current.
+        /// </summary>
+        [Fact]
+        public void OverdueSummaryPutsEachBalanceByItsDueDate()
+        {
+            VendCustCompany.With(books =>
+            {
+                PostCustomerAccount(books);
+
+                var options = new VCOverdueReportOptions(new VCOverdueReportDiffCust());
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<VCAgedOverdueSumRptRecord>(options, () =>
+                {
+                    options.IsSummary = true;
+                    options.ReportDate.AsAtDate = new DateTime(2026, 2, 28);
+                });
+
+                VCAgedOverdueSumRptRecord acme = Assert.Single(rows);
+                Assert.Equal(300, acme.TotalAmt, 6);
+                Assert.Equal(0, acme.CurrentAmt, 6);
+                Assert.Equal(300, acme.Age1Amt, 6);
             });
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Data.Odbc;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.Common;
@@ -8,6 +10,7 @@ using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
+using Simply.Framework.Domain.Reports;
 using Simply.ConnectionManagerService;
 using Xunit;
 using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
@@ -53,6 +56,16 @@ namespace Accounting.Tests.VendCust
                 id, header, date, amount, amount, source, type);
         }
 
+        /// <summary>Builds the report of the options as the report window does (defaults first, then the changes) and returns its rows.</summary>
+        public static List<T> Report<T>(ReportOptionsModel options, Action change = null)
+        {
+            if (change != null)
+                change();
+            ReportBuilder builder = options.CreateReportBuilder();
+            Assert.True(builder.BuildReport(new Report(options), null));
+            return Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i)).OfType<T>().ToList();
+        }
+
         public static void With(Action<VendCustCompany> body)
         {
             using (CompanyFolder company = CompanyFolder.Create())
@@ -96,6 +109,11 @@ namespace Accounting.Tests.VendCust
             CompShared.Instance.SessionDate = new DateTime(2026, 3, 31);
             CompShared.Instance.DateLatestTrans = new DateTime(2026, 3, 31);
             CompShared.Instance.Save();
+            // aging periods of 30, 60 and 90 days for receivables and payables
+            CompVC.Instance.ARAgePrd1 = CompVC.Instance.APAgePrd1 = 30;
+            CompVC.Instance.ARAgePrd2 = CompVC.Instance.APAgePrd2 = 60;
+            CompVC.Instance.ARAgePrd3 = CompVC.Instance.APAgePrd3 = 90;
+            CompVC.Instance.Save();
             User user = new User();
             user.ID = user.LockNextPID();
             user.Username = "sysadmin";
