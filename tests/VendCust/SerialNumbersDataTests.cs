@@ -2,14 +2,16 @@ using System;
 using System.Collections;
 using System.Linq;
 using Accounting.Tests.Support;
-using Sage.Simply.Domain.Entities.Reports;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Simply.Domain.Reports.InventoryReports;
+using Simply.Domain.Reports.InventoryReports.SerialNumbers;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
 {
     /// <summary>
-    /// The serial numbers report's data: the chosen item's serial numbers moved in the period, and
-    /// those on hand that the period leaves out.
+    /// The serial numbers report, through its options model and builder: the chosen item's serial numbers moved in
+    /// the period, and those on hand that the period leaves out.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class SerialNumbersDataTests
@@ -19,7 +21,7 @@ namespace Accounting.Tests.VendCust
         {
             VendCustCompany.With(books =>
             {
-                books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 0, 1, 1)");
+                books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, bService, dSellRel, dBuyRel, bSerialNum) VALUES (100, 'A-1', 'Anvil', 'Each', 0, 1, 1, 1)");
                 books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, bService, dSellRel, dBuyRel) VALUES (200, 'B-2', 'Bolt', 'Each', 0, 1, 1)");
                 Action<int, int, int, DateTime> lotAndRec = (lot, item, rec, date) =>
                 {
@@ -38,10 +40,17 @@ namespace Accounting.Tests.VendCust
                 serial(4, 2, "SN-GONE", 1);
                 serial(5, 3, "SN-B", 0);
 
-                var rows = new InvSerialNumbersRptDataList();
-                rows.Load(new ArrayList { 100 }, null, null, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
-                Assert.Equal(new[] { "SN-1", "SN-2", "SN-OLD" }, rows.Select(r => r.SerialNum).OrderBy(s => s).ToArray());
-                Assert.All(rows, r => Assert.Equal(100, r.InventId));
+                var options = new InvSerialNumbersOptionsModel();
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<InvSerialNumbersProcessedData>(options, () =>
+                {
+                    options.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    options.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                    options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 1, 31);
+                });
+                Assert.Equal(new[] { "SN-1", "SN-2", "SN-OLD" }, rows.Select(r => r.SerialNumber).OrderBy(n => n).ToArray());
+                Assert.All(rows, r => Assert.Equal(100, r.InventoryId));
             });
         }
     }
