@@ -26,8 +26,9 @@ namespace Sage.Simply.DataAccess
 					"SELECT i.lId, b.lInvLocId, i.sPartCode, i.sName, i.sNameF, i.bSellAsStk, i.bBuyAsStk, i.bSellToStk, i.bBuyToStk, " +
 					"i.sSellUnit, i.sBuyUnit, i.sStockUnit, i.sSellUnitF, i.sBuyUnitF, i.sStockUntF, i.dSellRel, i.dBuyRel, i.bService, " +
 					"b.dHInStock, b.dHCostStk, u.sUsrDfnd1, u.sUsrDfnd2, u.sUsrDfnd3, u.sUsrDfnd4, u.sUsrDfnd5 " +
-					"FROM tInvent i LEFT JOIN tInvByLn b ON b.lInventId = i.lId AND b.lInvLocId IN (" +
-					ReportQueryParameters.AddIdList(command, "lInvLocId", locationIds) + ") " +
+					"FROM tInvent i LEFT JOIN tInvByLn b ON b.lInventId = i.lId " +
+					// no location list (locations not shown): the item's rows at every location
+					(locationIds == null ? "" : "AND b.lInvLocId IN (" + ReportQueryParameters.AddIdList(command, "lInvLocId", locationIds) + ") ") +
 					"LEFT JOIN tInvUDF u ON u.lInventId = i.lId " +
 					"WHERE i.lId IN (" + ReportQueryParameters.AddIdList(command, "lInventId", inventIds) + ") " +
 					"ORDER BY i.sPartCode, i.lId, b.lInvLocId";

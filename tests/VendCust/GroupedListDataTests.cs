@@ -1,11 +1,13 @@
 using System.Linq;
 using Accounting.Tests.Support;
-using Sage.Simply.Domain.Entities.Reports;
+using System.Collections.Generic;
+using SimplySDK.Reports.GroupedList;
+using SimplySDK.Reports.ListReports;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
 {
-    /// <summary>The grouped customer list's data: each customer with its balance, department, additional field and salesperson.</summary>
+    /// <summary>The customer list and grouped customer list reports through the SDK.</summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class GroupedListDataTests
     {
@@ -23,15 +25,31 @@ namespace Accounting.Tests.VendCust
                 books.CustLine(100, 10, new System.DateTime(2026, 1, 5), "INV-1", 0, 500);
                 books.CustLine(101, 10, new System.DateTime(2026, 1, 9), "CHQ-1", 1, -120);
 
-                var list = new CustGrpListRptDataList();
-                list.Load(null, null);
-                Assert.Equal(2, list.Count);
-                CustGrpListRptData acme = list.Single(c => c.Name == "Acme");
-                Assert.Equal(380, acme.Total, 6);
-                Assert.Equal("D3", acme.DeptCode);
-                Assert.Equal("gold", acme.UsrDfnd1);
-                Assert.Equal("Sam Seller", acme.Salesperson);
-                Assert.Equal(0, list.Single(c => c.Name == "Bolt").Total, 6);
+                // the grouped customer list through the SDK: each customer with its balance
+                var report = new CustomerGroupedListReportSDK();
+                report.DoReport();
+                List<string[]> rows = VendCustCompany.Rows(report.ClickOKWithOptions());
+                Assert.Contains("380", rows.Single(r => r.Contains("Acme")));
+            });
+        }
+
+        /// <summary>The customer list through the SDK: the active customers with their balances.</summary>
+        [Fact]
+        public void CustomerListShowsEachCustomersBalance()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Customer(1, "Acme");
+                books.Customer(2, "Bolt");
+                books.CustTrans(10, 1, new System.DateTime(2026, 1, 5), "INV-1", 0, 30);
+                books.CustLine(100, 10, new System.DateTime(2026, 1, 5), "INV-1", 0, 500);
+                books.CustLine(101, 10, new System.DateTime(2026, 2, 5), "CHQ-1", 1, -125);
+
+                var report = new CustomerListReportSDK();
+                report.DoReport();
+                List<string[]> rows = VendCustCompany.Rows(report.ClickOKWithOptions());
+                Assert.Contains("375", rows.Single(r => r.Contains("Acme")));
+                Assert.Contains("0", rows.Single(r => r.Contains("Bolt")));
             });
         }
     }

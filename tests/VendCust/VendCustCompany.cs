@@ -11,6 +11,7 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Utility;
 using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Support;
 using Simply.ConnectionManagerService;
 using Xunit;
 using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
@@ -64,6 +65,25 @@ namespace Accounting.Tests.VendCust
             ReportBuilder builder = options.CreateReportBuilder();
             Assert.True(builder.BuildReport(new Report(options), null));
             return Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i)).OfType<T>().ToList();
+        }
+
+        /// <summary>The body rows of a report the SDK displayed, each cell as its text (numbers in invariant form; a missing cell empty).</summary>
+        public static List<string[]> Rows(ReportViewerSDK viewer)
+        {
+            var rows = new List<string[]>();
+            for (int row = 1; row <= viewer.GetBodyCount; row++)
+            {
+                var cells = new List<string>();
+                for (int col = 0; col < 20; col++)
+                {
+                    string text = string.Empty;
+                    try { text = viewer.GetTextFromCell(row, col); }
+                    catch (Exception) { try { text = viewer.GetDoubleFromCell(row, col).ToString(System.Globalization.CultureInfo.InvariantCulture); } catch (Exception) { } }
+                    cells.Add(text);
+                }
+                rows.Add(cells.ToArray());
+            }
+            return rows;
         }
 
         public static void With(Action<VendCustCompany> body)
