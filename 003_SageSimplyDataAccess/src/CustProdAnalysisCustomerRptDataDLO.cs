@@ -28,8 +28,9 @@ namespace Sage.Simply.DataAccess
 		{
 			using (IDbCommand command = operation.CreateCommand())
 			{
-				command.CommandText = SelectColumns + "WHERE c.lId IN (" +
-					ReportQueryParameters.AddIdList(command, "lCusId", custIds) + ") ORDER BY c.sName, c.lId";
+				// no customer list (the customer report, where items are chosen): every customer
+				command.CommandText = SelectColumns + (custIds == null ? "" : "WHERE c.lId IN (" +
+					ReportQueryParameters.AddIdList(command, "lCusId", custIds) + ") ") + "ORDER BY c.sName, c.lId";
 				return LoadRange(command);
 			}
 		}

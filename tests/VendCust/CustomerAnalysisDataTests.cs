@@ -3,12 +3,13 @@ using System.Collections;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
-using Sage.Simply.Domain.Entities;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
 {
-    /// <summary>The customer analysis report's data: the invoice lines of the chosen items and customers in a period.</summary>
+    /// <summary>The customer analysis report, through its options model and builder: each customer's revenue from the chosen items in a period.</summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class CustomerAnalysisDataTests
     {
@@ -17,12 +18,17 @@ namespace Accounting.Tests.VendCust
         {
             VendCustCompany.With(books =>
             {
+                books.Customer(5, "Acme");
+                books.Customer(6, "Bolt");
+                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1)");
+                books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, sSellUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 'Each', 0, 1, 1), (200, 'B-2', 'Bolt', 'Each', 'Each', 0, 1, 1)");
+                books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 1, 5, 50), (200, 1, 5, 20)");
                 short invoice = (short)IT_JOURTYPES.CUSTOMERINVOICE;
                 Action<int, short, int, DateTime> rec = (id, journal, cust, date) =>
-                    books.Run("INSERT INTO tITRec (lId, nJournal, lVenCusId, dtJournal, sSource1, lCurIdUsed, bUseMCurr, dExchRate, lInvLocId) VALUES (?, ?, ?, ?, ?, 0, 0, 1, 0)",
+                    books.Run("INSERT INTO tITRec (lId, nJournal, lVenCusId, dtJournal, sSource1, lCurIdUsed, bUseMCurr, dExchRate, lInvLocId) VALUES (?, ?, ?, ?, ?, 0, 0, 1, 1)",
                         id, journal, cust, date, "S" + id);
                 Action<int, short, int, double> line = (id, n, item, rev) =>
-                    books.Run("INSERT INTO tITRLine (lITRecId, nLineNum, lInventId, dQty, dRev, dCost, dAmt, lInvLocId) VALUES (?, ?, ?, 1, ?, 0, ?, 0)",
+                    books.Run("INSERT INTO tITRLine (lITRecId, nLineNum, lInventId, dQty, dRev, dCost, dAmt, lInvLocId) VALUES (?, ?, ?, 1, ?, 0, ?, 1)",
                         id, n, item, rev, rev);
                 rec(1, invoice, 5, new DateTime(2026, 1, 10));
                 line(1, 1, 100, 40);
@@ -34,14 +40,17 @@ namespace Accounting.Tests.VendCust
                 rec(4, (short)(invoice + 1), 5, new DateTime(2026, 1, 14));
                 line(4, 1, 100, 11);
 
-                var lines = new CustProdAnalysisTransRptDataList();
-                lines.LoadCustTrans(new ArrayList { 100 }, null, new ArrayList { 5 }, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
-                var only = Assert.Single(lines);
-                Assert.Equal(40, only.Rev, 6);
-
-                lines = new CustProdAnalysisTransRptDataList();
-                lines.LoadCustTrans(new ArrayList { 100, 200 }, null, null, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
-                Assert.Equal(125, lines.Sum(l => l.Rev), 6);
+                // the customer analysis summary of items 100 and 200 in January: customer 5 bought 40 + 15, customer 6 bought 70
+                var options = new CustProdAnalysisReportOptions(new CustAnalysisDiff());
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<CustAnalysisRptRecord>(options, () =>
+                {
+                    options.CustProdMultiSelect.CopyOverSelectedIDs(new BasicList<int> { 100, 200 });
+                    options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 1, 31);
+                });
+                Assert.Equal(55, rows.Where(r => r.CustId == 5).Sum(r => r.Revenue), 6);
+                Assert.Equal(70, rows.Where(r => r.CustId == 6).Sum(r => r.Revenue), 6);
             });
         }
     }

@@ -1,12 +1,13 @@
 using System;
 using System.Linq;
 using Accounting.Tests.Support;
-using Sage.Simply.Domain.Entities.Reports;
+using System.Collections.Generic;
+using SimplySDK.Reports.VendCustReports.PendOrdersByVCReports;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
 {
-    /// <summary>The pending orders by customer report's data: each customer, and a customer's open sales orders.</summary>
+    /// <summary>The pending orders by customer report through the SDK: each customer's open sales orders, quotes left out.</summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class PendingOrdersDataTests
     {
@@ -25,15 +26,17 @@ namespace Accounting.Tests.VendCust
                 order(3, 1, "Q-1", new DateTime(2026, 1, 10), 999, 1);
                 order(4, 2, "SO-3", new DateTime(2026, 1, 4), 40, 0);
 
-                var customers = new VendCustRptDataList();
-                customers.SelectCustomer();
-                Assert.Equal(new[] { "Acme", "Bolt" }, customers.Select(c => c.Name).ToArray());
-
-                var orders = new PendOrdersByVCRptDataList();
-                orders.LoadCust(1, null, null);
-                Assert.Equal(new[] { "SO-1", "SO-2" }, orders.Select(o => o.SONum).OrderBy(n => n).ToArray());
-                Assert.Equal(200.5, orders.Sum(o => o.Total), 6);
-                Assert.Equal(new DateTime(2026, 1, 10), orders.Single(o => o.SONum == "SO-1").ShipDate);
+                // every customer through the SDK: each customer's open orders (not the quote) and their total
+                var report = new PendOrdersByCustReportSDK();
+                var options = (PendOrdersByVCReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectSummary());
+                Assert.True(options.AreAllCustomersSelected());
+                List<string[]> rows = VendCustCompany.Rows(report.ClickOKWithOptions());
+                Assert.Contains("120", rows.Single(r => r.Contains("SO-1")));
+                Assert.Contains("80.5", rows.Single(r => r.Contains("SO-2")));
+                Assert.Contains(rows, r => r.Contains("200.5"));
+                Assert.Contains("40", rows.Single(r => r.Contains("SO-3")));
+                Assert.DoesNotContain(rows, r => r.Contains("Q-1"));
             });
         }
     }
