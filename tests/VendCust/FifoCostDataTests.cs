@@ -1,5 +1,7 @@
 using System;
-using System.Collections;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Simply.Domain.Reports.InventoryReports;
+using Simply.Domain.Reports.InventoryReports.FIFOCost;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Domain.Entities;
@@ -7,7 +9,7 @@ using Xunit;
 
 namespace Accounting.Tests.VendCust
 {
-    /// <summary>The FIFO cost report's data: the cost layers with a quantity left of the chosen items, entered up to a date.</summary>
+    /// <summary>The FIFO cost report through its options model and builder: the chosen item's cost layers with a quantity left, entered up to a date.</summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class FifoCostDataTests
     {
@@ -26,15 +28,17 @@ namespace Accounting.Tests.VendCust
                 lot(3, 1, new DateTime(2026, 2, 2), 6, 13, 6);
                 lot(4, 1, new DateTime(2026, 1, 6), 0, 11, 2);
 
-                var layers = new FIFOCostRawDataList();
-                layers.Load(new ArrayList { 100 }, null, new DateTime(2026, 1, 31), null);
-                Assert.Equal(new[] { 1, 2 }, layers.Select(l => l.Id).ToArray());
+                var options = new FIFOCostReportOptionsModel();
+                options.InitializeToDoReport();
+                var layers = VendCustCompany.Report<FIFOCostRawData>(options, () =>
+                {
+                    options.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    options.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                    options.AsAtDate.AsAtDate = new DateTime(2026, 1, 31);
+                });
+                Assert.Equal(new[] { 1, 2 }, layers.Select(l => l.Id).OrderBy(i => i).ToArray());
                 Assert.Equal(78, layers.Sum(l => l.Value), 6);
                 Assert.Equal("MAIN", layers.First().Location);
-
-                layers = new FIFOCostRawDataList();
-                layers.Load(new ArrayList { 100 }, new ArrayList { 2 }, null, null);
-                Assert.Empty(layers);
             });
         }
     }

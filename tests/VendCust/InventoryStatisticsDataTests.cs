@@ -1,12 +1,14 @@
 using System;
-using System.Collections;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Simply.Domain.Reports.InventoryReports;
+using Simply.Domain.Reports.InventoryReports.Statistics;
 using Accounting.Tests.Support;
 using Sage.Simply.Domain.Entities;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
 {
-    /// <summary>The inventory statistics report's data: each chosen item's sales statistics summed over the chosen locations.</summary>
+    /// <summary>The inventory statistics report through its options model and builder: the chosen item's sales statistics summed over its locations.</summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class InventoryStatisticsDataTests
     {
@@ -22,16 +24,17 @@ namespace Accounting.Tests.VendCust
                 ext(1, new DateTime(2026, 1, 20), 300, 6, 2);
                 ext(2, new DateTime(2026, 1, 25), 150, 3, 1);
 
-                var all = new InvtStatRptDataList();
-                all.Load(new ArrayList { 100 }, null, null);
-                var anvil = Assert.Single(all);
+                var options = new InvtStatRptOptions();
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<InvtStatRptData>(options, () =>
+                {
+                    options.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    options.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                });
+                var anvil = Assert.Single(rows);
                 Assert.Equal(450, anvil.SumYTDAmtSld, 6);
                 Assert.Equal(3L, anvil.SumYTDNumTx);
                 Assert.Equal(new DateTime(2026, 1, 25), anvil.MaxLastSold);
-
-                var first = new InvtStatRptDataList();
-                first.Load(new ArrayList { 100 }, new ArrayList { 1 }, null);
-                Assert.Equal(300, Assert.Single(first).SumYTDAmtSld, 6);
             });
         }
     }

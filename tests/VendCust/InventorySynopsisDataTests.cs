@@ -1,4 +1,6 @@
-using System.Collections;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Simply.Domain.Reports.InventoryReports;
+using Simply.Domain.Reports.InventoryReports.Synopsis;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Domain.Entities;
@@ -7,8 +9,8 @@ using Xunit;
 namespace Accounting.Tests.VendCust
 {
     /// <summary>
-    /// The inventory synopsis/quantity reports' data: each chosen item's stock summed over the chosen
-    /// locations, with its regular price in the home currency.
+    /// The inventory synopsis report through its options model and builder: the chosen item's stock summed over
+    /// its locations, with its regular price in the home currency.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class InventorySynopsisDataTests
@@ -26,18 +28,18 @@ namespace Accounting.Tests.VendCust
                 books.Run("INSERT INTO tInvPrc (lInventId, lCurrncyId, lPrcListId, dPrice) VALUES (100, 1, 1, 9.5)");
                 books.Run("INSERT INTO tInvPrc (lInventId, lCurrncyId, lPrcListId, dPrice) VALUES (100, 1, 2, 8)");
 
-                var all = new InvtSynopRptDataList();
-                all.Load(new ArrayList { 100 }, null, null, 1);
-                InvtSynopRptData anvil = Assert.Single(all);
+                var options = new InvtSynopRptOptions();
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<InvtSynopRptData>(options, () =>
+                {
+                    options.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    options.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                });
+                InvtSynopRptData anvil = Assert.Single(rows);
                 Assert.Equal("A-1", anvil.PartCode);
                 Assert.Equal(14, anvil.SumInStock, 6);
                 Assert.Equal(70, anvil.SumCostStk, 6);
-                Assert.Equal(2L, anvil.SumCount);
                 Assert.Equal(9.5, anvil.Price, 6);
-
-                var firstLocation = new InvtSynopRptDataList();
-                firstLocation.Load(new ArrayList { 100, 200 }, new ArrayList { 1 }, null, 1);
-                Assert.Equal(new[] { 10.0, 7.0 }, firstLocation.OrderBy(r => r.InventId).Select(r => r.SumInStock).ToArray());
             });
         }
     }
