@@ -1,8 +1,17 @@
 using System;
 using System.Data.Odbc;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Accounting.Tests.Support;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
+using Sage.Simply.DataTypes;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Utility;
+using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Support;
 using Simply.ConnectionManagerService;
 using Xunit;
 using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
@@ -48,6 +57,35 @@ namespace Accounting.Tests.VendCust
                 id, header, date, amount, amount, source, type);
         }
 
+        /// <summary>Builds the report of the options as the report window does (defaults first, then the changes) and returns its rows.</summary>
+        public static List<T> Report<T>(ReportOptionsModel options, Action change = null)
+        {
+            if (change != null)
+                change();
+            ReportBuilder builder = options.CreateReportBuilder();
+            Assert.True(builder.BuildReport(new Report(options), null));
+            return Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i)).OfType<T>().ToList();
+        }
+
+        /// <summary>The body rows of a report the SDK displayed, each cell as its text (numbers in invariant form; a missing cell empty).</summary>
+        public static List<string[]> Rows(ReportViewerSDK viewer)
+        {
+            var rows = new List<string[]>();
+            for (int row = 1; row <= viewer.GetBodyCount; row++)
+            {
+                var cells = new List<string>();
+                for (int col = 0; col < 20; col++)
+                {
+                    string text = string.Empty;
+                    try { text = viewer.GetTextFromCell(row, col); }
+                    catch (Exception) { try { text = viewer.GetDoubleFromCell(row, col).ToString(System.Globalization.CultureInfo.InvariantCulture); } catch (Exception) { } }
+                    cells.Add(text);
+                }
+                rows.Add(cells.ToArray());
+            }
+            return rows;
+        }
+
         public static void With(Action<VendCustCompany> body)
         {
             using (CompanyFolder company = CompanyFolder.Create())
@@ -60,14 +98,62 @@ namespace Accounting.Tests.VendCust
                 Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
                 try
                 {
-                    body(new VendCustCompany { Port = port });
+                    var books = new VendCustCompany { Port = port };
+                    Open(books);
+                    body(books);
                 }
                 finally
                 {
+                    SimplySystem.Instance.FireCompanyClosedEvent();
+                    ListRecMgr.SetLoadFromDatabaseFlag(false);
+                    CompanySetting.SetLoadFromDatabaseFlag(false);
+                    CompanySettingCollection.SetLoadFromDatabaseFlag(false);
                     ConnectionManager.Instance.Disconnect();
                     ConnectionManager.ClearSingleton();
                 }
             }
+        }
+
+        /// <summary>
+        /// What the program's start-up does after connecting: the data layer's singletons, lists and settings read from the
+        /// database, the home currency, the logged-on administrator, the company's names and terminology, its report fonts and the session date.
+        /// </summary>
+        private static void Open(VendCustCompany books)
+        {
+            // the home currency, in dollars and cents
+            books.Run("INSERT INTO tCurrncy (lId, sCurrCode, sDesc, nDecPlace, bHome, sSym, nSymPos, cDecSep, cThouSep) VALUES (1, 'CAD', 'Canadian Dollars', 2, 1, '$', 0, '.', ',')");
+            SimplySystem.Instance.SetDALSingletons();
+            ListRecMgr.SetLoadFromDatabaseFlag(true);
+            CompanySetting.SetLoadFromDatabaseFlag(true);
+            CompanySettingCollection.SetLoadFromDatabaseFlag(true);
+            CompOther.Instance.HomeCurrencyID = 1;
+            CompOther.Instance.Save();
+            Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
+            Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
+            Company.Instance.Save();
+            CompShared.Instance.SessionDate = new DateTime(2026, 3, 31);
+            CompShared.Instance.DateLatestTrans = new DateTime(2026, 3, 31);
+            CompShared.Instance.Save();
+            // aging periods of 30, 60 and 90 days for receivables and payables
+            CompVC.Instance.ARAgePrd1 = CompVC.Instance.APAgePrd1 = 30;
+            CompVC.Instance.ARAgePrd2 = CompVC.Instance.APAgePrd2 = 60;
+            CompVC.Instance.ARAgePrd3 = CompVC.Instance.APAgePrd3 = 90;
+            CompVC.Instance.Save();
+            User user = new User();
+            user.ID = user.LockNextPID();
+            user.Username = "sysadmin";
+            user.IsAdmin = true;
+            user.Save();
+            Assert.True(User.Instance.Load(user.ID));
+            SimplyDALInfo.LoggedInUser = user.Username;
+            foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+            {
+                new CompName(1, language).Save();
+                new CompTerm(1, language).Save();
+            }
+            ReportDisplayOptions display = ReportDisplayOptions.Instance;
+            foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })
+                display[row] = new ReportTextStyle(0, "Arial", 10, row == RowType.TitleRow, false);
         }
 
         private static string SchemaDir
