@@ -75,18 +75,51 @@ namespace Accounting.Tests.Home
             }
         }
 
+        [Fact]
+        public void APaymentInAForeignCurrencyDefaultsToItsOwnBank()
+        {
+            using (HomeCompany company = HomeCompany.Open())
+            {
+                CurrencyInfo usd = AddCurrency();
+                LinkedAccountsLine accounts = new LinkedAccountsLine(1, 1);
+                accounts.AcNcashV = 10600000;
+                accounts.AcNcashC = 10600000;
+                accounts.Save();
+                new LinkedAccountsLine(1, 2).Save();
+                ForeignBank bank = new ForeignBank(1, usd.ID);
+                bank.AcctId = 10700000;
+                bank.Save();
+
+                // Payables in dollars go to the dollar bank; home-currency payables and dollar
+                // receivables (no foreign bank) to the linked bank.
+                Assert.Equal(10700000, LinkedAccountsUtil.GetDefaultBankAccountId(1, usd.ID).AcctNumAsID);
+                Assert.Equal(10600000, LinkedAccountsUtil.GetDefaultBankAccountId(1, CompOther.Instance.HomeCurrencyID).AcctNumAsID);
+                Assert.Equal(10600000, LinkedAccountsUtil.GetDefaultBankAccountId(2, usd.ID).AcctNumAsID);
+            }
+        }
+
+        /// <summary>Multi-currency on: the home currency and a foreign one (returned), saved in that order.</summary>
         private static CurrencyInfo AddCurrency()
         {
+            CurrencyInfo home = NewCurrency("CAD", "Canadian Dollars");
+            home.IsHome = true;
+            home.Save();
             CompOther.Instance.UseMultiCurr = true;
-            CompOther.Instance.HomeCurrencyID = 1;
+            CompOther.Instance.HomeCurrencyID = home.ID;
             CompOther.Instance.Save();
-            CurrencyInfo usd = new CurrencyInfo();
-            usd.ID = 2;
-            usd.CurrCode = "USD";
-            usd.Description = "United States Dollars";
-            usd.DecPlace = 2;
+            CurrencyInfo usd = NewCurrency("USD", "United States Dollars");
             usd.Save();
+            Assert.NotEqual(home.ID, usd.ID);
             return usd;
+        }
+
+        private static CurrencyInfo NewCurrency(string code, string description)
+        {
+            CurrencyInfo currency = new CurrencyInfo();
+            currency.CurrCode = code;
+            currency.Description = description;
+            currency.DecPlace = 2;
+            return currency;
         }
     }
 }
