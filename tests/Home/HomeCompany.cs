@@ -3,6 +3,7 @@ using System.IO;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.ConnectionManagerService;
 using Simply.Domain.Utility;
@@ -67,6 +68,47 @@ namespace Accounting.Tests.Home
                 new CompName(1, language).Save();
                 new CompTerm(1, language).Save();
             }
+        }
+
+        /// <summary>
+        /// Books being set up: four-digit accounts in the default ranges (names only in transactions),
+        /// session date 2026-01-01, no linked accounts yet.
+        /// </summary>
+        public void AddBooks()
+        {
+            CompOther other = new CompOther(1);
+            other.AcctNumLen = 4;
+            other.Save();
+            CompShared shared = new CompShared(1);
+            shared.SessionDate = new DateTime(2026, 1, 1);
+            shared.Save();
+            AccountRanges.Instance.SetDefaultAcctClassRanges();
+            int rangeId = 0;
+            foreach (AccountRange range in AccountRanges.Instance.Settings)
+            {
+                range.Id = ++rangeId;
+            }
+            AccountRanges.Instance.SaveSetting();
+            // The linked accounts: the account line and the department line.
+            new LinkedAccountsLine(1, 1).Save();
+            new LinkedAccountsLine(1, 2).Save();
+        }
+
+        /// <summary>
+        /// Saves a postable account with its opening balance; saved as an entity, not through the
+        /// ledger, so the account list the program keeps is read again.
+        /// </summary>
+        public void AddAccount(int number, string name, double openingBalance)
+        {
+            Account account = new Account();
+            account.ID = account.LockNextPID();
+            account.AcctNum = new AcctNum(number);
+            account.Name = name;
+            account.AccountType = AccountType.GroupAccount;
+            account.StartBalance = new Money(openingBalance);
+            account.CurrentBalance = new Money(openingBalance);
+            account.Save();
+            AccountListRecMgr.Instance.ReloadRecords();
         }
 
         /// <summary>

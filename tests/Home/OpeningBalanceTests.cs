@@ -21,22 +21,10 @@ namespace Accounting.Tests.Home
         {
             using (HomeCompany company = HomeCompany.Open())
             {
-                CompOther other = new CompOther(1);
-                other.AcctNumLen = 4;
-                other.Save();
-                CompShared shared = new CompShared(1);
-                shared.SessionDate = new System.DateTime(2026, 1, 1);
-                shared.Save();
-                AccountRanges.Instance.SetDefaultAcctClassRanges();
-                int rangeId = 0;
-                foreach (AccountRange range in AccountRanges.Instance.Settings)
-                {
-                    range.Id = ++rangeId;
-                }
-                AccountRanges.Instance.SaveSetting();
-                AddAccount(Cash, "Cash", 1000);
-                AddAccount(Loan, "Bank Loan", 600);
-                AddAccount(RetainedEarnings, "Retained Earnings", 0);
+                company.AddBooks();
+                company.AddAccount(Cash, "Cash", 1000);
+                company.AddAccount(Loan, "Bank Loan", 600);
+                company.AddAccount(RetainedEarnings, "Retained Earnings", 0);
 
                 // Debits 1000 against credits 600: a credit of 400 is missing (a positive
                 // difference is the credit the setup posts to the chosen account).
@@ -44,9 +32,6 @@ namespace Accounting.Tests.Home
                 Assert.False(ValidateDrCrModel.CheckDebitsEqualToCredits(out diff));
                 Assert.Equal(400, diff);
 
-                // The accounts were saved as entities, not through the ledger, so the account list
-                // the program keeps is read again.
-                AccountListRecMgr.Instance.ReloadRecords();
                 Assert.Equal(3, AccountListRecMgr.Instance.ListCollection.Count);
                 ValidateDrCrModel.ApplyDifference(new AcctNum(RetainedEarnings), diff);
                 Account stored = new Account();
@@ -55,17 +40,6 @@ namespace Accounting.Tests.Home
                 Assert.True(ValidateDrCrModel.CheckDebitsEqualToCredits(out diff));
                 Assert.Equal(0, diff);
             }
-        }
-
-        private static void AddAccount(int number, string name, double openingBalance)
-        {
-            Account account = new Account();
-            account.ID = account.LockNextPID();
-            account.AcctNum = new AcctNum(number);
-            account.Name = name;
-            account.StartBalance = new Money(openingBalance);
-            account.CurrentBalance = new Money(openingBalance);
-            account.Save();
         }
     }
 }

@@ -21,13 +21,16 @@ namespace Accounting.Tests.Home
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class SettingsTests
     {
+        private const int ImportDuty = 26500000;
+
         [Fact]
         public void SettingsChangedOnThePagesAreSavedAndReadBackFromAFreshLoad()
         {
             using (HomeCompany company = HomeCompany.Open())
             {
                 new Company(1).Save();
-                new CompOther(1).Save();
+                company.AddBooks();
+                company.AddAccount(ImportDuty, "Import Duty Payable", 0);
                 new CompVC(1).Save();
                 company.AddNamesAndTerminology();
 
@@ -39,6 +42,7 @@ namespace Accounting.Tests.Home
                 settings.VendorOptionsPage.ThirdAgingPeriod = 75;
                 settings.VendorOptionsPage.CalculateDiscountsBeforeTax = true;
                 settings.VendorDutyPage.TrackDutyOnImportedItems = true;
+                settings.VendorDutyPage.ImportDutyAccount = "Import Duty Payable";
                 settings.VendorNamesPage.SetAdditionalInfoTitle(1, "Region");
 
                 // Nothing reaches the company before the pages are saved.
@@ -47,8 +51,20 @@ namespace Accounting.Tests.Home
                 CancelEventArgs ok = new CancelEventArgs();
                 settings.VendorNamesPage.NamesTerminologyModel.OnOKClicked(null, ok);
                 Assert.False(ok.Cancel);
+                // Each names page is saved by its own OK, one after another.
+                settings.CustomerNamesPage.SetAdditionalInfoTitle(2, "Territory");
+                settings.CustomerNamesPage.NamesTerminologyModel.OnOKClicked(null, ok);
+                settings.PayrollNamesPage.SetAdditionalInfoTitle(1, "Badge");
+                settings.PayrollNamesPage.NamesTerminologyModel.OnOKClicked(null, ok);
+                settings.InventoryNamesPage.SetAdditionalInfoTitle(1, "Shelf");
+                settings.InventoryNamesPage.NamesTerminologyModel.OnOKClicked(null, ok);
+                settings.ProjectsNamesPage.ProjectsTitle = "Job";
+                settings.ProjectsNamesPage.NamesTerminologyModel.OnOKClicked(null, ok);
+                Assert.False(ok.Cancel);
 
                 company.ReloadSettings();
+                // The account list the duty account is chosen from, which the host program fills.
+                AccountListRecMgr.Instance.ReloadRecords();
                 SettingsSDK stored = new SettingsSDK();
                 Assert.True(stored.CompanySystemPage.UseCashBasisAccounting);
                 Assert.Equal(new DateTime(2026, 4, 1), stored.CompanySystemPage.CashAccountingDate.Date);
@@ -57,8 +73,13 @@ namespace Accounting.Tests.Home
                 Assert.Equal(75, stored.VendorOptionsPage.ThirdAgingPeriod);
                 Assert.True(stored.VendorOptionsPage.CalculateDiscountsBeforeTax);
                 Assert.True(stored.VendorDutyPage.TrackDutyOnImportedItems);
+                Assert.Equal("Import Duty Payable", stored.VendorDutyPage.ImportDutyAccount);
                 Assert.Equal("Region", stored.VendorNamesPage.GetAdditionalInfoTitle(1));
                 Assert.Equal(1, stored.VendorNamesPage.NumberOfAdditionalInfoTitlesInUse);
+                Assert.Equal("Territory", stored.CustomerNamesPage.GetAdditionalInfoTitle(2));
+                Assert.Equal("Badge", stored.PayrollNamesPage.GetAdditionalInfoTitle(1));
+                Assert.Equal("Shelf", stored.InventoryNamesPage.GetAdditionalInfoTitle(1));
+                Assert.Equal("Job", stored.ProjectsNamesPage.ProjectsTitle);
             }
         }
     }

@@ -16,28 +16,40 @@ namespace Simply.Domain.Setup.Settings.Customer
 		private CompNames m_compNames;
 		private CompTerminologies m_compTerms;
 
+		/// <summary>
+		/// The copies are taken when the page is first read, so a page of the same dialog read
+		/// after another page was saved starts from the saved settings.
+		/// </summary>
 		public NameTerminologyModel()
 		{
-			m_compNames = CompNames.Instance.Clone() as CompNames;
-			m_compTerms = CompTerminologies.Instance.Clone() as CompTerminologies;
+		}
+
+		private CompNames Names
+		{
+			get { return m_compNames ?? (m_compNames = CompNames.Instance.Clone() as CompNames); }
+		}
+
+		private CompTerminologies Terms
+		{
+			get { return m_compTerms ?? (m_compTerms = CompTerminologies.Instance.Clone() as CompTerminologies); }
 		}
 
 		public CompName CompName
 		{
-			get { return m_compNames.GetByLanguage(SimplyLanguage.Instance); }
+			get { return Names.GetByLanguage(SimplyLanguage.Instance); }
 		}
 
 		public CompTerm CompTerm
 		{
-			get { return m_compTerms.GetByLanguage(SimplyLanguage.Instance); }
+			get { return Terms.GetByLanguage(SimplyLanguage.Instance); }
 		}
 
 		public override void OnOKClicked(object sender, CancelEventArgs e)
 		{
 			if (SimplySystem.Instance.TransactionManager.DoTransaction(new BoolTransactionMethod(SaveOptions)))
 			{
-				CompNames.Instance.SetInstance(m_compNames);
-				CompTerminologies.Instance.SetInstance(m_compTerms);
+				CompNames.Instance.SetInstance(Names);
+				CompTerminologies.Instance.SetInstance(Terms);
 				CompanySetupObserver.Instance.OnNameTerminologyChange();
 			}
 			else
@@ -48,8 +60,8 @@ namespace Simply.Domain.Setup.Settings.Customer
 
 		private bool SaveOptions()
 		{
-			m_compNames.SaveSetting();
-			m_compTerms.SaveSetting();
+			Names.SaveSetting();
+			Terms.SaveSetting();
 			return true;
 		}
 	}
