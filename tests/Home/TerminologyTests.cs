@@ -49,6 +49,14 @@ namespace Accounting.Tests.Home
                 System.Collections.Hashtable table = TerminologyManager.Instance.CreateLanguageTerminologyHash()[(int)SimplyLanguage.LANGUAGE.ENGLISH];
                 Assert.Equal("Supplier", ((Term)table["vendor"]).Curr);
                 Assert.Equal("Property", ((Term)table["projects"]).Curr);
+
+                // A project name stored in the plural (a farm's "Crops") gives its singular back.
+                names.ProjectName = "Crops";
+                names.Save();
+                company.ReloadSettings();
+                project = new ProjectTerm(english);
+                Assert.Equal("Crop", project.Curr);
+                Assert.Equal("Crops", project.CurrPlur);
             }
         }
     }
