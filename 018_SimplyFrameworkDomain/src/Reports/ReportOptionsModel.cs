@@ -439,15 +439,6 @@ namespace Simply.Framework.Domain.Reports
         /// <summary>True when the report is only previewed from the report centre (no alerts for values still to enter).</summary>
         public bool ShowingFromReportCenter { get; set; }
 
-        /// <summary>
-        /// A report's options are complete as initialised, so its OK button is enabled from the start; a report narrows this
-        /// with its own checks (a selection still empty, a date still to enter).
-        /// </summary>
-        public override bool EnableOKButton
-        {
-            get { return true; }
-        }
-
         public virtual void InitForVerticalReport(string name)
         {
             InitAsDefaultTemplate();
