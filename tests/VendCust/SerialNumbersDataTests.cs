@@ -16,9 +16,7 @@ namespace Accounting.Tests.VendCust
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class SerialNumbersDataTests
     {
-        // Passes alone and with the VendCust tests; after the SDK's general journal and ledger tests in the same
-        // process, saving CompOther at open fails loading its stored record (a fatal data error): to find.
-        [Fact(Skip = "fails after the SDK tests in one process: CompOther's save at open cannot load its stored record")]
+        [Fact]
         public void MovedInThePeriodAndOnHand()
         {
             VendCustCompany.With(books =>

@@ -86,10 +86,12 @@ namespace Simply.Domain.Utility
         }
 
         /// <summary>
-        /// Closes the company database; disconnect also drops the connection to its server.
+        /// Closes the company database (the company's cached settings and lists hear of it); disconnect
+        /// also drops the connection to its server.
         /// </summary>
         public static void CloseData(bool disconnect)
         {
+            SimplySystem.Instance.FireCompanyClosedEvent();
             SimplySystem.Instance.FileName = null;
             SimplyDALInfo.LoggedInUser = SimplyDALInfo.SuperUserName;
             if (disconnect)
