@@ -8,6 +8,7 @@ using Simply.Domain.Reports.InventoryReports;
 using Simply.Domain.Reports.InventoryReports.Sales;
 using Simply.Domain.Reports.InventoryReports.Transactions;
 using Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport;
+using Simply.Domain.Reports.ForecastAnalysisReports.SalesReceiptsReport;
 using SimplySDK.Reports.ListReports;
 using SimplySDK.Reports.GroupedList;
 using SimplySDK.Reports.VendCustReports.PendOrdersByInvItmReports;
@@ -187,6 +188,35 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(9, rows.Single(r => r.InventId == 200).Amt, 6);
                 Assert.Equal(5, rows.Single(r => r.Desc == "Freight").Amt, 6);
                 Assert.Equal(30, rows.Single(r => r.Desc == "Receipts").Amt, 6);
+            });
+        }
+        /// <summary>The sales receipts report through its options model and builder: the period's sales by how they were paid (cash, cheque, billed later).</summary>
+        [Fact]
+        public void SalesByHowTheyWerePaid()
+        {
+            VendCustCompany.With(books =>
+            {
+                Items(books);
+                Action<int, double, int, int, DateTime> sale = (id, amount, paidNow, byCash, date) =>
+                    books.Run("INSERT INTO tITRec (lId, nJournal, lVenCusId, dtJournal, dInvAmt, bCashTrans, bPdByCash, bPdbyCC, lCurIdUsed, dExchRate) VALUES (?, 7, 5, ?, ?, ?, ?, 0, 0, 1)",
+                        id, date, amount, paidNow, byCash);
+                sale(1, 100, 1, 1, new DateTime(2026, 1, 10));
+                sale(2, 60, 1, 0, new DateTime(2026, 1, 11));
+                sale(3, 40, 0, 0, new DateTime(2026, 1, 12));
+                sale(4, 15, 1, 1, new DateTime(2026, 1, 13));
+                sale(5, 999, 1, 1, new DateTime(2026, 2, 1));
+
+                var options = new SalesReceiptsOptionsModel();
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<SalesReceiptsReportRecord>(options, () =>
+                {
+                    options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 1, 31);
+                });
+                // the groups in the report's order: cash, cheque, then billed later
+                var sales = rows.Where(r => r.Type == SalesReceiptsReportRecord.SALES).OrderBy(r => r.GroupId).ToList();
+                Assert.Equal(new[] { 115.0, 60.0, 40.0 }, sales.Select(r => r.Amt).ToArray());
+                Assert.Equal(new[] { 2, 1, 1 }, sales.Select(r => r.NumTran).ToArray());
             });
         }
     }
