@@ -37,9 +37,9 @@ namespace Sage.Simply.DataAccess
             IBasicList filterCriteria, bool useMarkUp,
                 DateTime? start, DateTime? end)
         {
-            // Only invoice journal entries are selected.
+            // Only sales invoice entries are selected (the journal type a posted sales invoice writes).
             List<IT_JOURTYPES> jourTypes = new List<IT_JOURTYPES>();
-            jourTypes.Add(IT_JOURTYPES.INVOICE);
+            jourTypes.Add(IT_JOURTYPES.SALES);
             string sql = ITJourUtil.BuildITJourTypeSelect(jourTypes);
 
             // Next filter on inventory ids

@@ -103,12 +103,12 @@ namespace Accounting.Tests.VendCust
             VendCustCompany.With(books =>
             {
                 Items(books);
-                Rec(books, 1, IT_JOURTYPES.INVOICE, 5, new DateTime(2026, 1, 10));
+                Rec(books, 1, IT_JOURTYPES.SALES, 5, new DateTime(2026, 1, 10));
                 Line(books, 1, 1, 100, 2, 40, 20);
                 Line(books, 1, 2, 200, 1, 9, 2);
-                Rec(books, 2, IT_JOURTYPES.INVOICE, 5, new DateTime(2026, 2, 15));
+                Rec(books, 2, IT_JOURTYPES.SALES, 5, new DateTime(2026, 2, 15));
                 Line(books, 2, 1, 100, 1, 25, 10);
-                Rec(books, 3, IT_JOURTYPES.IT_JT_PURCHINV, 7, new DateTime(2026, 1, 5));
+                Rec(books, 3, IT_JOURTYPES.PURCHASE, 7, new DateTime(2026, 1, 5));
                 Line(books, 3, 1, 100, 3, 30, 30);
 
                 var options = new InventorySalesOptionModel();
@@ -133,11 +133,11 @@ namespace Accounting.Tests.VendCust
             VendCustCompany.With(books =>
             {
                 Items(books);
-                Rec(books, 1, IT_JOURTYPES.IT_JT_PURCHINV, 7, new DateTime(2026, 1, 5));
+                Rec(books, 1, IT_JOURTYPES.PURCHASE, 7, new DateTime(2026, 1, 5));
                 Line(books, 1, 1, 100, 3, 0, 30);
-                Rec(books, 2, IT_JOURTYPES.IT_JT_SALESINV, 5, new DateTime(2026, 1, 10));
+                Rec(books, 2, IT_JOURTYPES.SALES, 5, new DateTime(2026, 1, 10));
                 Line(books, 2, 1, 100, 2, 40, 20);
-                Rec(books, 3, IT_JOURTYPES.IT_JT_SALESINV, 5, new DateTime(2026, 3, 1));
+                Rec(books, 3, IT_JOURTYPES.SALES, 5, new DateTime(2026, 3, 1));
                 Line(books, 3, 1, 100, 1, 20, 10);
 
                 var options = new InvtTransactionsOptionsModel();
@@ -164,12 +164,12 @@ namespace Accounting.Tests.VendCust
             VendCustCompany.With(books =>
             {
                 Items(books);
-                Rec(books, 1, IT_JOURTYPES.IT_JT_SALESINV, 5, new DateTime(2026, 1, 10), 5);
+                Rec(books, 1, IT_JOURTYPES.SALES, 5, new DateTime(2026, 1, 10), 5);
                 Line(books, 1, 1, 100, 2, 40, 20);
                 Line(books, 1, 2, 200, 1, 9, 2);
-                Rec(books, 2, IT_JOURTYPES.IT_JT_SALESINV, 5, new DateTime(2026, 1, 20));
+                Rec(books, 2, IT_JOURTYPES.SALES, 5, new DateTime(2026, 1, 20));
                 Line(books, 2, 1, 100, 1, 25, 10);
-                Rec(books, 3, IT_JOURTYPES.IT_JT_SALESINV, 5, new DateTime(2026, 2, 2));
+                Rec(books, 3, IT_JOURTYPES.SALES, 5, new DateTime(2026, 2, 2));
                 Line(books, 3, 1, 100, 7, 99, 70);
                 books.CustTrans(10, 5, new DateTime(2026, 1, 10), "S1", 0, 30);
                 books.CustLine(100, 10, new DateTime(2026, 1, 25), "CHQ-1", 1, -30);
