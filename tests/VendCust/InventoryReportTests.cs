@@ -66,6 +66,20 @@ namespace Accounting.Tests.VendCust
                 rows = VendCustCompany.Rows(grouped.ClickOKWithOptions());
                 Assert.Contains("5", rows.Single(r => r.Contains("Anvil")));
                 Assert.Contains("2", rows.Single(r => r.Contains("Bolt")));
+
+                // grouped by location: one line per item and location, with that location's stock
+                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (2, 'EAST', 'East', 1)");
+                books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 2, 3, 36)");
+                Sage.Simply.Domain.Entities.CompOther.Instance.UseInvLocations = true;
+                Sage.Simply.Domain.Entities.CompOther.Instance.Save();
+                grouped = new InventoryGroupedListReportSDK();
+                var options = (InventoryGroupedListReportOptionsSDK)grouped.DoReport();
+                Assert.Equal("Location", options.SetGroupByField("Location"));
+                rows = VendCustCompany.Rows(grouped.ClickOKWithOptions());
+                Assert.Equal(2, rows.Count(r => r.Contains("Anvil")));
+                string[] east = rows.Single(r => r.Contains("Anvil") && r.Contains("3"));
+                Assert.Contains("36", east);
+                Assert.Contains("12", east);
             });
         }
 
