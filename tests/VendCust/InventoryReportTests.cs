@@ -168,6 +168,28 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(30, rows.Single(r => r.ITRecID == 1).Amount, 6);
                 Assert.Equal(2, rows.Single(r => r.ITRecID == 2).QuantityOut, 6);
                 Assert.Equal(-20, rows.Single(r => r.ITRecID == 2).Amount, 6);
+
+                // grouped by location, only the chosen location's movements: the sale at a second location is left out
+                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (2, 'EAST', 'East', 1)");
+                books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 2, 3, 36)");
+                books.Run("UPDATE tITRLine SET lInvLocId = 2 WHERE lITRecId = 2");
+                Sage.Simply.Domain.Entities.CompOther.Instance.UseInvLocations = true;
+                Sage.Simply.Domain.Entities.CompOther.Instance.Save();
+                options = new InvtTransactionsOptionsModel();
+                options.InitializeToDoReport();
+                rows = VendCustCompany.Report<InvtTransReportData>(options, () =>
+                {
+                    options.IsSummary = false;
+                    options.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                    options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 1, 31);
+                    options.InvtSelectWithLocUnit.ShowLocationInfo = true;
+                    options.InvtSelectWithLocUnit.GroupByLocation = true;
+                    options.InvtSelectWithLocUnit.LocationCategory.CopyOverSelectedIDs(new BasicList<int> { 1 });
+                });
+                InvtTransReportData main = Assert.Single(rows, r => r.ITRecID != 0);
+                Assert.Equal(1, main.ITRecID);
+                Assert.Equal("MAIN", main.Location);
             });
         }
 
