@@ -14,7 +14,6 @@ namespace Sage.Simply.Common
 			switch ((IT_JOURTYPES)itJourType)
 			{
 				case IT_JOURTYPES.SALES:
-				case IT_JOURTYPES.INVOICE:
 				case IT_JOURTYPES.CUSTOMERINVOICE:
 				case IT_JOURTYPES.IT_JOURTYPE_SALES:
 				case IT_JOURTYPES.ITJEXSALES:
@@ -28,7 +27,6 @@ namespace Sage.Simply.Common
 					return (int)SIMPLY_BOOK_ID.SALES_JOURNAL;
 				case IT_JOURTYPES.PURCHASE:
 				case IT_JOURTYPES.GOODS_ORDER:
-				case IT_JOURTYPES.RECEIPT:
 				case IT_JOURTYPES.REBO:
 					return (int)SIMPLY_BOOK_ID.PURCHASES_JOURNAL;
 				case IT_JOURTYPES.IT_JT_CRCHECK:

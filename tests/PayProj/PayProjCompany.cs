@@ -119,3 +119,29 @@ namespace Accounting.Tests.PayProj
         }
     }
 }
+
+namespace Accounting.Tests.PayProj
+{
+    using System;
+    using Sage.Simply.Domain.Entities;
+
+    /// <summary>The company of PayProjCompany with its ledger lists (employees, ...) read from the database, as the program's start-up sets them.</summary>
+    internal static class PayProjCompanyLists
+    {
+        public static void WithLists(Action<Action<string, object[]>> body)
+        {
+            PayProjCompany.With(post =>
+            {
+                ListRecMgr.SetLoadFromDatabaseFlag(true);
+                try
+                {
+                    body(post);
+                }
+                finally
+                {
+                    ListRecMgr.SetLoadFromDatabaseFlag(false);
+                }
+            });
+        }
+    }
+}

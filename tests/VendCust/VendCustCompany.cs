@@ -168,3 +168,30 @@ namespace Accounting.Tests.VendCust
         }
     }
 }
+
+namespace Accounting.Tests.VendCust
+{
+    using System;
+
+    /// <summary>Vendor rows and vendor transactions (header and detail lines), as VendCustCompany posts customer ones.</summary>
+    internal static class VendCustCompanyVendors
+    {
+        public static void Vendor(this VendCustCompany books, int id, string name)
+        {
+            books.Run("INSERT INTO tVendor (lId, sName, lCurrncyId, lDfltDptId, bInactive) VALUES (?, ?, 0, 0, 0)", id, name);
+        }
+
+        public static void VendTrans(this VendCustCompany books, int id, int vendor, DateTime date, string source, short type)
+        {
+            books.Run("INSERT INTO tVenTr (lId, lVenId, dtDate, sSource, nTranType, nNetDay, bHasDetail, lCurrncyId, dExchRate) VALUES (?, ?, ?, ?, ?, 30, 1, 0, 1)",
+                id, vendor, date, source, type);
+        }
+
+        /// <summary>A detail line of a vendor transaction: the invoice amount, or a payment (negative).</summary>
+        public static void VendLine(this VendCustCompany books, int id, int header, DateTime date, string source, short type, double amount)
+        {
+            books.Run("INSERT INTO tVenTrDt (lId, lVenTrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, bReversed) VALUES (?, ?, ?, ?, ?, ?, ?, 1, 0)",
+                id, header, date, amount, amount, source, type);
+        }
+    }
+}

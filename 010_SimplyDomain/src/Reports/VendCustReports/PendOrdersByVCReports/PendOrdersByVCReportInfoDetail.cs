@@ -51,12 +51,17 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
             return columnsColl;
         }
 
-        /// <summary>
-        /// No sort-filter override here, so the detail report uses the base class's sort filter.
-        /// </summary>
         public override ReportBuilder CreateReportBuilder()
         {
             return new PendOrdersByVCDetReportBuilder();
+        }
+
+        /// <summary>
+        /// The order fields the summary sorts and filters by; the detail builder loads each party's orders by them.
+        /// </summary>
+        public override ReportSortFilter CreateReportSortFilter()
+        {
+            return new PendOrdersByVCSortFilter(VCDiff);
         }
 
         public override void ShowHideColumns()

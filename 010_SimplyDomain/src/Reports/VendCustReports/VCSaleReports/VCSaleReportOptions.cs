@@ -220,7 +220,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 				rawDataList.Load(VendCustList, inventSelList,
 					InvtSelectWithLocUnit.ShowLocationInfo ? InvtSelectWithLocUnit.LocationCategory.SelectedItemIdList : null,
 					ReportSortFilter.GetFilterCriteria(), CompOther.Instance.UseMarkup,
-					IncludeCatNonInv && !IncludeCatFreight, VCDiff.GetModuleID == MODULES.VEN,
+					IncludeCatNonInv && !IncludeCatFreight, VCDiff.GetModuleID == MODULES.CEN,
 					DateRange.StartDate, DateRange.EndDate, VersionFactoryDomain.Instance.HasItemDescription());
 			}
 
