@@ -153,6 +153,25 @@ namespace Accounting.Tests.Bank
             }
         }
 
+        /// <summary>
+        /// A reconciliation of the chequing account for January, posted: statement balance forward 1000,
+        /// end balance 1380; a deposit of 500 (S1) and a cheque of 120 (S2) cleared, a cheque of 80 (S3)
+        /// outstanding, a deposit of 60 (S4) dated in February.
+        /// </summary>
+        public void Reconciliation()
+        {
+            Run("INSERT INTO tBRSum (lId, lAcctId, dtStatEnd, dtPosted, dtLastRC, dBalFwd, dEndBal, bPosted, dGLBalFw, lVersion) VALUES (1, ?, ?, ?, ?, 1000, 1380, 1, 1000, 11000)",
+                Chequing, new DateTime(2026, 1, 31), new DateTime(2026, 1, 31), new DateTime(2025, 12, 31));
+            Run("INSERT INTO tBRSumJE (lId, lBRSumId, lAcctId, dAmt, nBRTrTyp, sComment, nLineNum) VALUES (1, 1, ?, 0, 2, 'January', 1)", Chequing);
+            Action<int, DateTime, double, double, int, short> line = (id, date, dr, cr, recon, status) =>
+                Run("INSERT INTO tBRTr (lId, lAcctId, lJourId, dtJourDate, sSource, dDr, dCr, lBRSumId, nSessStat, nStatus, lPostId) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, 0)",
+                    id, Chequing, id, date, "S" + id, dr, cr, recon, status, status);
+            line(1, new DateTime(2026, 1, 5), 500, 0, 1, 0);
+            line(2, new DateTime(2026, 1, 20), 0, 120, 1, 0);
+            line(3, new DateTime(2026, 1, 28), 0, 80, 0, 7);
+            line(4, new DateTime(2026, 2, 2), 60, 0, 0, 7);
+        }
+
         private static string SchemaDir
         {
             get
