@@ -191,6 +191,33 @@ namespace Accounting.Tests.Fin
             }
         }
 
+        /// <summary>
+        /// Foreign-currency invoices settled in January at another rate than the invoice's: a vendor's invoice of
+        /// 1000 at 1.25 paid by cheque CHQ-7 at 1.30 (journal entry 3), a customer's invoice of 500 at 1.25 received
+        /// (RCP-9) at 1.30 (journal entry 4). Detail amounts are foreign, a payment or receipt lowering the balance.
+        /// </summary>
+        public void ForeignPayments()
+        {
+            Sql("INSERT INTO tVendor (lId, sName, lCurrncyId, lDfltDptId) VALUES (1, 'Boston Supply', 2, 0)");
+            Sql("INSERT INTO tCustomr (lId, sName, lCurrncyId, lDfltDptId) VALUES (1, 'Denver Retail', 2, 0)");
+            foreach (string side in new[] { "Ven", "Cus" })
+            {
+                bool vendor = side == "Ven";
+                double amount = vendor ? 1000 : 500;
+                int entry = vendor ? 3 : 4;
+                Sql("INSERT INTO t" + side + "Tr (lId, l" + side + "Id, dtDate, sSource, nTranType, bIsForCurr, lCurrncyId, dExchRate) VALUES (1, 1, ?, ?, 0, 1, 2, 1.25)",
+                    new DateTime(2026, 1, 5), vendor ? "INV-1" : "SI-1");
+                Sql("INSERT INTO t" + side + "TrDt (lId, l" + side + "TrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, lChqId, bReversed) VALUES " +
+                    "(1, 1, ?, ?, ?, ?, 0, 1.25, 0, 0), (2, 1, ?, ?, ?, ?, 1, 1.30, 1, 0)",
+                    new DateTime(2026, 1, 5), amount, amount * 1.25, vendor ? "INV-1" : "SI-1",
+                    new DateTime(2026, 1, 25), -amount, -amount * 1.30, vendor ? "CHQ-7" : "RCP-9");
+                Sql("INSERT INTO " + (vendor ? "tPmtHdr" : "tRcptHdr") + " (lChqId, lVenCusId, dtDate, sSource, lCurrId, dExchRate, lJEntId, bReversed) VALUES (1, 1, ?, ?, 2, 1.30, ?, 0)",
+                    new DateTime(2026, 1, 25), vendor ? "CHQ-7" : "RCP-9", entry);
+                Sql("INSERT INTO tJourEnt (lId, lCompId, dtJourDate, nModule, nType, sSource, sComment, lCurrncyId, dExchRate) VALUES (?, 0, ?, ?, 0, ?, '', 2, 1.30)",
+                    entry, new DateTime(2026, 1, 25), vendor ? 1 : 2, vendor ? "CHQ-7" : "RCP-9");
+            }
+        }
+
         public void Dispose()
         {
             if (m_open)
