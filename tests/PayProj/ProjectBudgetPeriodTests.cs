@@ -39,6 +39,13 @@ namespace Accounting.Tests.PayProj
                 Assert.Equal(twelve.Select((a, i) => i == 0 ? 150.0 : 0).ToArray(), budget(1, false));
                 Assert.Equal(twelve, budget(2, true));
                 Assert.Equal(twelve.Select((a, i) => i == 1 ? 90.0 : 0).ToArray(), budget(2, false));
+
+                // the detail adds a line for each project's budgeted account, its periods' budgets in their columns
+                books.Run("INSERT INTO tPrjBgtA (lPrjId, lAcctId, lDptId, nYear, nPeriod, dBgtAmt, nAmtType) VALUES (1, ?, 0, 0, 1, 400, 0), (1, ?, 0, 0, 3, 500, 0)", BankCompany.Revenue, BankCompany.Revenue);
+                options.IsSummary = false;
+                ProjectBudgetByPeriodDetailRptLine account = PayrollReportTests.Build(options).OfType<ProjectBudgetByPeriodDetailRptLine>().Single(l => l.AccountNumber == BankCompany.Revenue);
+                Assert.Equal(1, account.ProjectID);
+                Assert.Equal(budget(1, true), account.BudgetedAmounts.ToArray());
             });
         }
     }
