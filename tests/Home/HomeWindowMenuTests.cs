@@ -109,7 +109,7 @@ namespace Accounting.Tests.Home
             Assert.True(User.Instance.Load(userId));
         }
 
-        private static List<int> ReportIds(ReportDataModel model)
+        internal static List<int> ReportIds(ReportDataModel model)
         {
             List<int> ids = new List<int>();
             foreach (ReportItem item in model.AvailableReports.ListCollection)
