@@ -5,6 +5,7 @@ using SimplySDK.InventoryModule;
 using SimplySDK.PayableModule;
 using SimplySDK.ReceivableModule;
 using SimplySDK.Support;
+using Simply.Domain.Utility;
 
 namespace SdkExample
 {
@@ -16,6 +17,18 @@ namespace SdkExample
     /// </summary>
     internal static class Program
     {
+        /// <summary>
+        /// The SDK's alerts, except that an advice (such as a bank account left overdrawn) is
+        /// printed and the work goes on, as a user who read it would.
+        /// </summary>
+        private sealed class PrintingAlert : SDKAlert
+        {
+            public override void AdviceAlert(SimplyMessage message)
+            {
+                Console.WriteLine("Advice: " + message.Message);
+            }
+        }
+
         private static int Main(string[] args)
         {
             if (args.Length != 3)
@@ -24,6 +37,7 @@ namespace SdkExample
                 return 2;
             }
             SDKInstanceManager sdk = SDKInstanceManager.Instance;
+            sdk.SetAlertImplementation(new PrintingAlert());
             try
             {
                 if (!sdk.OpenDatabase(args[0], args[1], args[2], false, "SDK example", "SDKEXA", 1))
@@ -125,6 +139,7 @@ namespace SdkExample
                 items.Number = "S100";
                 items.Name = "Delivery";
                 items.RegularPrice = 25.0;
+                items.RevenueAccount = "4020";
                 items.Save();
                 Console.WriteLine("Added service item S100 Delivery");
             }
