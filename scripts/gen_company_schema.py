@@ -114,7 +114,8 @@ def main(tsv):
     for path in glob.glob('00[13]_*/src/**/*.[cC][sS]', recursive=True):
         text = open(path, encoding='utf-8', errors='replace').read()
         if re.search(r'override\s+void\s+AssignNextPID', text):
-            pid_tables.update(table_of[c] for c in re.findall(r'\bclass\s+(\w+)\s*:', text) if c in table_of)
+            # (the listing may name a table under a class nested in its DLO, as PurchaseOrderDLO's)
+            pid_tables.update(table_of[c] for c in re.findall(r'\bclass\s+(\w+)', text) if c in table_of)
         # and each table whose next id a caller sets (XxxDLO.Instance.SetNextPID), as the
         # conversion of another program's tax authorities and codes does
         pid_tables.update(table_of[c] for c in re.findall(r'(\w+DLO)\.Instance\.SetNextPID', text) if c in table_of)

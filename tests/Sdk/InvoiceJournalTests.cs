@@ -70,5 +70,64 @@ namespace Accounting.Tests.Sdk
                 books.Sdk.ClosePurchasesJournal(ref purchases);
             }
         }
+            /// <summary>An order, then a quote, of one account line (2, then 3, at 15) for the partner.</summary>
+        private static void OrderAndQuote(InvoiceJournal journal, string partner, string orderType, string quoteType)
+        {
+            journal.SelectTransType(orderType);
+            Assert.True(journal.IsOrder);
+            Assert.True(journal.SelectAPARLedger(partner) > 0);
+            journal.SetJournalDate("03/20/2026");
+            journal.OrderQuoteNum = "O-7";
+            journal.SetLineAccount(journal is SalesJournal ? "4020" : "5300", 1);
+            journal.SetOrdered(2, 1);
+            journal.SetPrice(15, 1);
+            Assert.True(journal.Post());
+            journal.SelectTransType(quoteType);
+            Assert.True(journal.IsQuote);
+            Assert.True(journal.SelectAPARLedger(partner) > 0);
+            journal.SetJournalDate("03/21/2026");
+            journal.OrderQuoteNum = "Q-3";
+            journal.SetLineAccount(journal is SalesJournal ? "4020" : "5300", 1);
+            journal.SetOrdered(3, 1);
+            journal.SetPrice(15, 1);
+            Assert.True(journal.Post());
+        }
+
+        [Fact]
+        public void SalesOrderAndQuoteLeaveTheirRows()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                OrderAndQuote(sales, "Harbour Cafe", SimplyLanguage.Instance.GetString("Journal", "TXTYPESALORDER"),
+                    SimplyLanguage.Instance.GetString("Todolist", "TODOSALQUOTE"));
+                books.Sdk.CloseSalesJournal(ref sales);
+                // Orders and quotes are kept, not posted: no entry, no customer transaction.
+                Assert.Equal(30.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tSalOrdr WHERE sSONum = 'O-7' AND bQuote = 0")));
+                Assert.Equal(45.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tSalOrdr WHERE sSONum = 'Q-3' AND bQuote = 1")));
+                Assert.Equal(2L, books.Count("SELECT COUNT(*) FROM tSOLine"));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tCusTr"));
+            }
+        }
+
+        [Fact]
+        public void PurchaseOrderAndQuoteLeaveTheirRows()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                OrderAndQuote(purchases, "Northwind Paper", SimplyLanguage.Instance.GetString("Todolist", "TODOPURORDER"),
+                    SimplyLanguage.Instance.GetString("Todolist", "TODOPURQUOTE"));
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+                Assert.Equal(30.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tPurOrdr WHERE sPONum = 'O-7' AND bQuote = 0")));
+                Assert.Equal(45.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tPurOrdr WHERE sPONum = 'Q-3' AND bQuote = 1")));
+                Assert.Equal(2L, books.Count("SELECT COUNT(*) FROM tPOLine"));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tVenTr"));
+            }
+        }
     }
 }
