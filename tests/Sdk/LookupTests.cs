@@ -13,7 +13,7 @@ namespace Accounting.Tests.Sdk
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class LookupTests
     {
-        [Fact(Skip = "posts a sales invoice and order: runs once sales posting (the inv branch) is merged")]
+        [Fact]
         public void PostedInvoiceAndOrderAreFoundAgain()
         {
             using (var books = new SdkBooks())
@@ -32,7 +32,8 @@ namespace Accounting.Tests.Sdk
                 Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
                 sales.OrderQuoteNum = "O-7";
                 sales.SetLineAccount("4020", 1);
-                sales.SetLineAmount(30, 1);
+                sales.SetOrdered(2, 1);
+                sales.SetPrice(15, 1);
                 Assert.True(sales.Post());
 
                 var lookup = new OrderQuoteLookup(sales);
