@@ -18,9 +18,14 @@ namespace Accounting.Tests.Sdk
         public readonly SdkCompany Company;
         public readonly SDKInstanceManager Sdk = SDKInstanceManager.Instance;
 
-        public SdkBooks()
+        public SdkBooks() : this(SdkCompany.CreateWithBooks())
         {
-            Company = SdkCompany.CreateWithBooks();
+        }
+
+        /// <summary>Opens a company made with books by one of SdkCompany's recipes (e.g. CreateWithSalesTax).</summary>
+        public SdkBooks(SdkCompany company)
+        {
+            Company = company;
             try
             {
                 Company.AddUser(User, Password, 2, 3);

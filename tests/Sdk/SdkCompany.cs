@@ -161,6 +161,58 @@ namespace Accounting.Tests.Sdk
             });
         }
 
+        /// <summary>
+        /// A company with books (CreateWithBooks) that charges one sales tax, as the host's setup
+        /// writes it in tax revision 1: the account 2650 GST Charged on Sales, the authority GST
+        /// (id 1) that reports on its tax with that account for sales, and the code G (id 11, the
+        /// first free code id) with a 5% refundable detail for GST, used in sales and purchases.
+        /// </summary>
+        public static SdkCompany CreateWithSalesTax()
+        {
+            SdkCompany company = CreateWithBooks();
+            try
+            {
+                company.Connected(() =>
+                {
+                    Account account = new Account();
+                    account.ID = Accounts.Length + 1;
+                    account.AcctNum = new AcctNum(GstAccount * 10000);
+                    account.Name = "GST Charged on Sales";
+                    account.Save();
+                    TaxAuth gst = new TaxAuth(1, 1);
+                    gst.LastRev = 1;
+                    gst.Name = gst.NameF = "GST";
+                    gst.SalesAcctNum = new AcctNum(GstAccount * 10000);
+                    gst.TaxRpt = 1;
+                    gst.Save();
+                    TaxCode code = new TaxCode();
+                    code.ID = TaxCode.TAXCODE_STARTID;
+                    code.Code = "G";
+                    code.Description = code.DescF = "GST";
+                    code.FirstRev = code.LastRev = 1;
+                    code.UseInFlag = Sage.Simply.DataTypes.TAX_USE.Both;
+                    code.Save();
+                    TaxCodeDetail detail = new TaxCodeDetail();
+                    detail.TaxCodeId = code.ID;
+                    detail.TaxAuthID = gst.Id;
+                    detail.FirstRev = detail.LastRev = 1;
+                    detail.Percent = 5;
+                    detail.Refundable = true;
+                    detail.Status = Sage.Simply.DataTypes.TaxStatus.Act;
+                    detail.Save();
+                });
+            }
+            catch
+            {
+                company.Dispose();
+                throw;
+            }
+            return company;
+        }
+
+        /// <summary>The GST account of CreateWithSalesTax (four-digit number).</summary>
+        public const int GstAccount = 2650;
+
         /// <summary>Runs body connected to the company's database as the data layer (not through the SDK).</summary>
         private void Connected(Action body)
         {

@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using Accounting.Tests.Support;
+using Simply.Domain.Reports.TaxReports;
+using Simply.Framework.Domain.Reports;
+using SimplySDK.GeneralModule;
+using Xunit;
+
+namespace Accounting.Tests.Sdk
+{
+    /// <summary>
+    /// Sales tax on a general journal entry through the SDK, and the tax report on the company
+    /// holding it (SdkCompany.CreateWithSalesTax: GST 5% on the account 2650).
+    /// </summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class SalesTaxTests
+    {
+        /// <summary>A cash sale of 100 with 5 GST, its tax line filled through GJTax.</summary>
+        private static void PostTaxedSale(SdkBooks books)
+        {
+            GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+            gj.SetJournalDate("03/15/2026");
+            gj.Source = "S-1";
+            gj.Comment = "Catering";
+            gj.SetAccount("1060", 1);
+            gj.SetDebit(105, 1);
+            gj.SetAccount("4020", 2);
+            gj.SetCredit(100, 2);
+            gj.SetAccount(SdkCompany.GstAccount.ToString(), 3);
+            gj.SetCredit(5, 3);
+            GJTax tax = gj.DoSalesTax();
+            Assert.NotNull(tax);
+            // The line on the GST account is the one tax line, on the sales side.
+            Assert.True(tax.GetTaxTypeIsSales());
+            tax.SetTaxAuth("GST", 1);
+            tax.SetTaxCode("G", 1);
+            tax.SetTaxableAmount(100, 1);
+            Assert.Equal("GST", tax.GetTaxAuth(1));
+            Assert.Equal("G", tax.GetTaxCode(1));
+            Assert.True(gj.Post());
+            books.Sdk.CloseGeneralJournal(ref gj);
+        }
+
+        [Fact]
+        public void GeneralEntryWithSalesTaxStoresItsLinesAndTaxRows()
+        {
+            using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
+            {
+                PostTaxedSale(books);
+                Assert.Equal(3L, books.Count("SELECT COUNT(*) FROM tJEntAct WHERE lJEntId = 1"));
+                // a credit on a liability account is stored as a positive amount (the account's own sign)
+                Assert.Equal(5.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = 1 AND lAcctId = ?", SdkCompany.GstAccount * 10000)));
+                // the journal's tax line: authority, code, tax and taxable amount
+                Assert.Equal("1 11 5 100", books.Scalar("SELECT CONCAT_WS(' ', lTaxAuth, lTaxCode, dTax, dTaxable) FROM tJEntTax WHERE lJEntId = 1"));
+                // the tax detail the tax report reads: a sale (module 2) of 105 with 5 tax
+                Assert.Equal("2 105 100 5 1", books.Scalar("SELECT CONCAT_WS(' ', nModule, dTotal, dTaxable, dTax, nReport) FROM tTaxDtl WHERE lJourId = 1"));
+            }
+        }
+
+        [Fact]
+        public void TaxSummaryReportTotalsTheTaxOfTheEntry()
+        {
+            using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
+            {
+                PostTaxedSale(books);
+                var options = new TaxReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                options.DateRange.EndDate = new DateTime(2026, 3, 31);
+                ReportBuilder builder = options.CreateReportBuilder();
+                Assert.True(builder.BuildReport(new Report(options), null));
+                var rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (TaxSummaryReportRecord)builder.Viewer.RawData.GetData(i)).ToList();
+                TaxSummaryReportRecord gst = Assert.Single(rows);
+                Assert.Equal(5.0, gst.Taxes, 6);
+                Assert.Equal(100.0, gst.TaxableAmtExclTax, 6);
+                Assert.Equal(105.0, gst.TotalAmtIncTax, 6);
+            }
+        }
+    }
+}
