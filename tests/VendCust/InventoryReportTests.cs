@@ -17,8 +17,8 @@ using Xunit;
 namespace Accounting.Tests.VendCust
 {
     /// <summary>
-    /// The inventory list families, pending purchase orders by item, inventory sales and transactions and the sales
-    /// synopsis, on a company holding two items, their stock and inventory transactions (header and lines).
+    /// The inventory list families, pending purchase orders by item, inventory sales and transactions, the sales
+    /// synopsis and sales receipts, on a company holding two items, their stock and inventory transactions (header and lines).
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class InventoryReportTests
