@@ -14,7 +14,6 @@ namespace Sage.Simply.Common
 			switch ((IT_JOURTYPES)itJourType)
 			{
 				case IT_JOURTYPES.SALES:
-				case IT_JOURTYPES.CUSTOMERINVOICE:
 				case IT_JOURTYPES.IT_JOURTYPE_SALES:
 				case IT_JOURTYPES.ITJEXSALES:
 				case IT_JOURTYPES.INTERNAL_INVOICE:

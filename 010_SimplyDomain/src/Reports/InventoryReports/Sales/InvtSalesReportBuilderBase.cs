@@ -111,11 +111,11 @@ namespace Simply.Domain.Reports.InventoryReports.Sales
             rptData.IsService = data.Service;
             rptData.CurrencyID = data.CurIdUsed;
             rptData.VCName = data.VCName;
-            // A customer/vendor ID of 0 is a one-time ledger entry. Journal type 8 takes the
+            // A customer/vendor ID of 0 is a one-time ledger entry. A sale takes the
             // customer one-time name and every other type takes the vendor one.
             if( data.VenCusId == 0 ) 
             {
-                rptData.VCName = data.JournalType == 8 ? 
+                rptData.VCName = data.JournalType == (int)IT_JOURTYPES.SALES ? 
                     new CustomerListRec().GetOneTimeLedgerRecName() : new VendorListRec().GetOneTimeLedgerRecName();
             }
             else if (rptData.VCName == "")
@@ -149,9 +149,9 @@ namespace Simply.Domain.Reports.InventoryReports.Sales
 
             rptData.COGS = data.Cost;
 
-            // Cost is converted under the same conditions as revenue, except for journal type 8,
+            // Cost is converted under the same conditions as revenue, except for a sale,
             // whose cost is left as stored.
-            if (data.JournalType != 8 
+            if (data.JournalType != (int)IT_JOURTYPES.SALES 
                     && !DataLoader.ShowForeignAmt && CompOther.Instance.UseMultiCurr &&
                     data.CurIdUsed != CompOther.Instance.HomeCurrencyID)
             {
