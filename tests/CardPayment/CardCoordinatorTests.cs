@@ -2,41 +2,40 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
-using System.IO;
 using System.Linq;
 using System.Reflection;
+using Accounting.Tests.Sdk;
 using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.AllaZo;
-using Sage.Simply.DataAccess;
+using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.InteropToLegacy;
-using Simply.ConnectionManagerService;
 using Simply.Domain.AllaZo;
 using Simply.Domain.Utility;
+using SimplySDK.ReceivableModule;
 using Stubs.CardPayment;
 using Xunit;
-using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
 
 namespace Accounting.Tests.CardPayment
 {
     /// <summary>
-    /// A sale paid by card, as the sales window joins the card dialog's coordinator: the mode the
-    /// coordinator picks runs the authorisation through the 020 client against the stand-in
-    /// service, the host records the card transaction in the company database when the sale
-    /// posts, and the authorisation is then completed as a sale, or later voided.
+    /// A sale paid by card, as the sales window joins the card dialog's coordinator with the sales
+    /// journal: the coordinator authorises the invoice's total through the 020 client against the
+    /// stand-in service; only an authorisation the card model finds fit to post lets the invoice
+    /// post; the host then records the card transaction under the posted journal entry, and the
+    /// authorisation is completed as a sale (or later voided).
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class CardCoordinatorTests : IDisposable
     {
-        // A new company has no home currency yet, so Money keeps whole amounts (no decimals).
-        const double SaleAmount = 125;
         const string Invoice = "INV-2001";
 
         readonly CardPaymentService m_service = new CardPaymentService();
-        readonly CompanyFolder m_company = CompanyFolder.Create();
+        readonly SdkBooks m_books;
         readonly RecordingAlert m_alert = new RecordingAlert();
         readonly IAlert m_previousAlert;
+        SalesJournal m_sales;
 
         public CardCoordinatorTests()
         {
@@ -44,53 +43,68 @@ namespace Accounting.Tests.CardPayment
                 .GetType("Sage.DALRONO.RALNONO.AllaZo.Properties.Settings").GetProperty("Default").GetValue(null, null);
             settings["Sage_DALRONO_RALNONO_AllaZo_TransactionProcessing_TRANSACTION_PROCESSING"] = m_service.ProcessingUrl;
             settings["Sage_DALRONO_RALNONO_AllaZo_TransactionReporting_VTERM_REPORTING"] = m_service.ReportingUrl;
+            m_books = new SdkBooks();
+            m_books.AddPartners();
 
-            string schemaDir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(schemaDir, "003_SageSimplyDataAccess")))
-                schemaDir = Path.GetDirectoryName(schemaDir);
-            schemaDir = Path.Combine(schemaDir, "003_SageSimplyDataAccess", "src", "CreateDBUtil", "Schema");
-            Assert.True(new CreateDB().CreateDBTables(Path.Combine(schemaDir, "simply.xsd"), Path.Combine(schemaDir, "data dictionary definition.xml"),
-                m_company.SajPath, (int)CreateDB.SBL_FLG_EXCLUSIVE, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, "", IntPtr.Zero));
-            string port = null;
-            string host = null;
-            Assert.Equal(ConnectionManagerError.NoError, ConnectionManager.GetConnection(m_company.SajPath, ref port, ref host));
-            Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
+            // The settings window's save: the company accepts one card, deposited to the chequing account, and has a merchant
+            // account; the clerk may take payments (the receipts right: a sale paid now is a receipt).
+            Assert.True(SimplySystem.Instance.TransactionManager.DoTransaction(new BoolTransactionMethod(() =>
+            {
+                var card = new CreditCard { ID = 1, Name = "Visa", Used = false };
+                card.AcctNumAsset = new AcctNum(10600000);
+                card.Save();
+                Company.Instance.MerchantId = "M-200";
+                Company.Instance.MerchantKey = "KEY-200";
+                User.Instance.RJAccess = 3;
+                User.Instance.Save();
+                return true;
+            })));
+            CreditCards.Instance.PurgeSetting();
             // The host program has the company open too; it records the card transaction of a posted sale.
-            Assert.True(SADatabaseAccess.OpenDatabase(m_company.SajPath, 0, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, host, "", port));
-            SimplySystem.Instance.SetDALSingletons();
+            Assert.True(SADatabaseAccess.OpenDatabase(m_books.Company.FilePath, 0, "", CompanyFolder.DbUser, CompanyFolder.DbPassword,
+                "127.0.0.1", "", SimplySystem.Instance.MySqlPort));
             m_previousAlert = SimplySystem.Instance.AlertInstance;
             SimplySystem.Instance.AlertInstance = m_alert;
-            Company.Instance.MerchantId = "M-200";
-            Company.Instance.MerchantKey = "KEY-200";
         }
 
         public void Dispose()
         {
             try
             {
-                Company.Instance.PurgeSetting();
                 // The other tests run without an alert window (its setter takes no null).
                 typeof(SimplySystem).GetField("m_alertInstance", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(SimplySystem.Instance, m_previousAlert);
                 SADatabaseAccess.CloseDatabase();
-                ConnectionManager.Instance.Disconnect();
-                ConnectionManager.ClearSingleton();
+                if (m_sales != null)
+                    m_books.Sdk.CloseSalesJournal(ref m_sales);
             }
             finally
             {
-                m_company.Dispose();
+                m_books.Dispose();
                 m_service.Dispose();
             }
         }
 
-        static SPSData Sale()
+        /// <summary>
+        /// The sales window: an invoice of 2 at 50 to Harbour Cafe paid by Visa; the card dialog
+        /// opens on the invoice's total and the user types the card in, then Authorize.
+        /// </summary>
+        SPSCreditCardCoordinator Authorise()
         {
-            return new SPSData(new SimplyDate(), new Money(SaleAmount), "Ann Lee", "1 Main St", "", "Vancouver", "BC", "V5K 0A1", "Canada", "ann@example.com", Invoice);
-        }
+            m_sales = m_books.Sdk.OpenSalesJournal();
+            Assert.True(m_sales.SelectAPARLedger("Harbour Cafe") > 0);
+            m_sales.SetJournalDate("03/20/2026");
+            m_sales.InvoiceNumber = Invoice;
+            m_sales.SetDescription("Consulting", 1);
+            m_sales.SetQuantity(2, 1);
+            m_sales.SetPrice(50, 1);
+            m_sales.SetLineAccount("4020", 1);
+            Assert.NotEqual(0, m_sales.SelectPaidByType("Visa"));
+            Assert.True(((Simply.Domain.Journals.APARJournals.APARJournalModel)typeof(SalesJournal)
+                .GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_sales, null)).CanProcessCreditCard);
 
-        /// <summary>The sales window opens the card dialog for the sale and the user types the card in, then Authorize.</summary>
-        SPSCreditCardCoordinator Authorise(SPSData sale)
-        {
             var coordinator = new SPSCreditCardCoordinator(new ImmediateProcessing());
+            var sale = new SPSData(new SimplyDate(), new Money(m_sales.GetTotalAmount()), "Harbour Cafe", "1 Main St", "", "Vancouver",
+                "BC", "V5K 0A1", "Canada", "cafe@example.com", m_sales.InvoiceNumber);
             coordinator.SetMode(sale, false, false);
             coordinator.SPSMode.InitInfoModel(sale);
             SPSCreditCardInfoModel card = coordinator.SPSCreditCardInfoModel;
@@ -100,57 +114,55 @@ namespace Accounting.Tests.CardPayment
             card.VerificationNumber = "123";
             Assert.True(card.DoCreditCardInfoValidation());
             coordinator.SPSMode.OnAuthButtonClicked();
+            Assert.Equal("BANKCARD_AUTHONLY", m_service.Requests.Single().Method);
             return coordinator;
         }
 
-        static CreditCardTrans Stored(int id)
+        /// <summary>The sales window's Post: the card must be fit to post; then the invoice posts, the host records the card under the entry, and the sale completes.</summary>
+        int PostPaidByCard(SPSCreditCardCoordinator coordinator)
         {
-            var trans = new CreditCardTrans();
-            return trans.Load(id, (int)SPSTransactionType.Auth) ? trans : null;
+            if (!coordinator.SPSCreditCardInfoModel.IsCreditCardOKToPost(m_sales.GetTotalAmount(), m_sales.InvoiceNumber))
+                return 0;
+            Assert.True(m_sales.Post());
+            int entry = m_sales.GetLastJournalNumber();
+            Assert.True(coordinator.SPSMode.AddSPSCreditCardTransInterop(new SPSPrimaryKey(entry, SPSTransactionType.Auth)));
+            coordinator.SPSMode.OnPostButtonClicked();
+            return entry;
         }
 
         [Fact]
-        public void ApprovedCardIsAuthorisedRecordedAndCompletedAsASale()
+        public void ApprovedCardSaleIsPostedAndItsCardRecordedUnderTheEntry()
         {
             m_service.Approve = true;
-            SPSCreditCardCoordinator coordinator = Authorise(Sale());
-
+            SPSCreditCardCoordinator coordinator = Authorise();
             CardPaymentRequest auth = m_service.Requests.Single();
-            Assert.Equal("BANKCARD_AUTHONLY", auth.Method);
-            Assert.Equal("125", auth.Fields["amount"]);
+            Assert.Equal(100.0, double.Parse(auth.Fields["amount"], System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal(Invoice, auth.Fields["order_number"]);
             Assert.Equal("M-200", auth.Fields["merchant_id"]);
-            Assert.True(coordinator.SPSCreditCardInfoModel.IsCreditCardOKToPost(SaleAmount, Invoice));
 
-            // The sale posts: the host records the card transaction, then the authorisation is captured.
-            Assert.True(coordinator.SPSMode.AddSPSCreditCardTransInterop(new SPSPrimaryKey(7, SPSTransactionType.Auth)));
-            coordinator.SPSMode.OnPostButtonClicked();
+            int entry = PostPaidByCard(coordinator);
 
-            CardPaymentRequest capture = m_service.Requests.Last();
-            Assert.Equal("BANKCARD_PRIOR_AUTH_SALE", capture.Method);
-            Assert.Equal(2, m_service.Requests.Length);
-            CreditCardTrans stored = Stored(7);
-            Assert.NotNull(stored);
-            Assert.Equal(SaleAmount, stored.Amount);
-            Assert.Equal("1111", stored.CreditCardNum);
-            Assert.Equal(Invoice, stored.Source);
-            Assert.Equal(coordinator.SPSCreditCardInfoModel.ReferenceNum, stored.RefNum);
-            Assert.Equal(coordinator.SPSCreditCardInfoModel.AuthorizationCode, stored.AuthCode);
-            Assert.False(string.IsNullOrEmpty(stored.RefNum));
+            Assert.Equal("BANKCARD_PRIOR_AUTH_SALE", m_service.Requests.Last().Method);
+            // The card's deposit account takes the sale; the card row carries the entry's id.
+            Assert.Equal(100.0, Convert.ToDouble(m_books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 10600000)));
+            Assert.Equal(100.0, Convert.ToDouble(m_books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 40200000)));
+            Assert.Equal(1L, m_books.Count("SELECT COUNT(*) FROM tCCardTr WHERE lSPSTrId = ? AND sSource = ? AND sCCNum = '1111' AND sRefNum = ?",
+                entry, Invoice, coordinator.SPSCreditCardInfoModel.ReferenceNum));
             Assert.Empty(m_alert.Stops);
         }
 
         [Fact]
-        public void DeclinedCardIsReportedAndNothingIsPosted()
+        public void DeclinedCardLeavesNothingPosted()
         {
-            SPSCreditCardCoordinator coordinator = Authorise(Sale());
+            SPSCreditCardCoordinator coordinator = Authorise();
 
-            Assert.Equal("BANKCARD_AUTHONLY", m_service.Requests.Single().Method);
             Assert.True(coordinator.SPSCreditCardInfoModel.IsAuthorizationCodeEmpty);
-            Assert.Contains("DECLINED", m_alert.Stops.Single());
-            // The sales window asks before posting; a refused card stops the post.
-            Assert.False(coordinator.SPSCreditCardInfoModel.IsCreditCardOKToPost(SaleAmount, Invoice));
-            Assert.Null(Stored(7));
+            Assert.Equal(0, PostPaidByCard(coordinator));
+            // The decline, then the sales window's refusal to post an unauthorised card.
+            Assert.Equal(2, m_alert.Stops.Count);
+            Assert.Contains("DECLINED", m_alert.Stops[0]);
+            Assert.Equal(0L, m_books.Count("SELECT COUNT(*) FROM tJEntAct"));
+            Assert.Equal(0L, m_books.Count("SELECT COUNT(*) FROM tCCardTr"));
             Assert.Single(m_service.Requests);
         }
 
@@ -158,22 +170,23 @@ namespace Accounting.Tests.CardPayment
         public void PostedCardSaleIsVoidedAndTheRecordReversed()
         {
             m_service.Approve = true;
-            SPSCreditCardCoordinator coordinator = Authorise(Sale());
-            coordinator.SPSMode.AddSPSCreditCardTransInterop(new SPSPrimaryKey(7, SPSTransactionType.Auth));
-            coordinator.SPSMode.OnPostButtonClicked();
+            SPSCreditCardCoordinator coordinator = Authorise();
+            int entry = PostPaidByCard(coordinator);
             string saleReference = coordinator.SPSCreditCardInfoModel.ReferenceNum;
 
             // Reversing the sale opens the dialog in reverse mode on the same record.
-            coordinator.SetMode(Sale(), false, true);
-            coordinator.SPSMode.InitInfoModel(Sale());
+            var sale = new SPSData(new SimplyDate(), new Money(100), "Harbour Cafe", "", "", "", "", "", "", "", Invoice);
+            coordinator.SetMode(sale, false, true);
+            coordinator.SPSMode.InitInfoModel(sale);
             Assert.Equal("VIEW_BANKCARD_TRANSACTION_DETAIL", m_service.Requests.Last().Method);
             coordinator.SPSMode.OnAuthButtonClicked();
 
             CardPaymentRequest voided = m_service.Requests.Last();
             Assert.Equal("BANKCARD_VOID", voided.Method);
             Assert.Equal(saleReference, voided.Fields["reference"]);
-            CreditCardTrans stored = Stored(7);
-            Assert.Equal(-SaleAmount, stored.Amount);
+            var stored = new CreditCardTrans();
+            Assert.True(stored.Load(entry, (int)SPSTransactionType.Auth));
+            Assert.Equal(-100.0, stored.Amount);
             Assert.Equal("VOID", stored.AuthCode);
             Assert.Empty(m_alert.Stops);
         }
