@@ -170,8 +170,11 @@ namespace SdkExample
             sales.SetJournalDate(DateTime.Today.ToString("MM/dd/yyyy"));
             sales.SetItemNumber("S100", 1);
             sales.SetQuantity(2, 1);
+            // Posting clears the journal for the next invoice: note what is posted first.
+            string number = sales.InvoiceNumber;
+            double total = sales.GetTotalAmount();
             if (sales.Post())
-                Console.WriteLine("Posted sales invoice " + sales.InvoiceNumber + " to Harbour Cafe: 2 x S100, total " + sales.GetTotalAmount());
+                Console.WriteLine("Posted sales invoice " + number + " to Harbour Cafe: 2 x S100, total " + total);
             else
                 Console.WriteLine("The sales invoice was not posted");
             sdk.CloseSalesJournal(ref sales);
@@ -186,8 +189,9 @@ namespace SdkExample
             purchases.SetDescription("Paper", 1);
             purchases.SetLineAccount("5300", 1);
             purchases.SetLineAmount(60, 1);
+            string number = purchases.InvoiceNumber;
             if (purchases.Post())
-                Console.WriteLine("Posted purchase invoice " + purchases.InvoiceNumber + " from Northwind Paper: 60 to 5300");
+                Console.WriteLine("Posted purchase invoice " + number + " from Northwind Paper: 60 to 5300");
             else
                 Console.WriteLine("The purchase invoice was not posted");
             sdk.ClosePurchasesJournal(ref purchases);
