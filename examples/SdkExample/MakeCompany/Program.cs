@@ -1,0 +1,115 @@
+using System;
+using Sage.Simply.Common;
+using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.Entities;
+using Sage.Simply.InteropToLegacy;
+using Simply.ConnectionManagerService;
+using Simply.Domain.Utility;
+
+namespace SdkExample.MakeCompany
+{
+    /// <summary>
+    /// Makes a company the SDK example can open: the host's new-company step (NAME.SAJ beside
+    /// NAME.SAI, the tables, four-digit account ranges), then what the host's setup would write
+    /// before a program posts: names and terminology, the home currency, this year as the fiscal
+    /// year and today as the session date, the price lists, the next invoice number, linked
+    /// accounts and their accounts, and a user with every ledger right and the third-party right.
+    /// Usage: MakeCompany DIR/NAME.SAI USER PASSWORD (the connection manager must be running).
+    /// </summary>
+    internal static class Program
+    {
+        private static int Main(string[] args)
+        {
+            if (args.Length != 3)
+            {
+                Console.Error.WriteLine("usage: MakeCompany DIR/NAME.SAI USER PASSWORD");
+                return 2;
+            }
+            SimplySystem.Instance.SetDALSingletons();
+            if (!SAMisc.CreateNewDatabase(IntPtr.Zero, args[0], 1))
+            {
+                Console.Error.WriteLine("The company was not made (is the connection manager running, and NAME.SAJ not there yet?).");
+                return 1;
+            }
+            try
+            {
+                foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
+                {
+                    new CompName(1, language).Save();
+                    new CompTerm(1, language).Save();
+                }
+                CurrencyInfo home = new CurrencyInfo(1);
+                home.IsHome = true;
+                home.CurrCode = "CAD";
+                home.Description = "Canadian Dollars";
+                home.Symbol = "$";
+                home.DecPlace = 2;
+                home.DecSep = '.';
+                home.ThouSep = ',';
+                home.Save();
+                CompOther.Instance.HomeCurrencyID = home.ID;
+                // Transactions show and take accounts by number.
+                CompOther.Instance.AcctInTrn = true;
+                CompOther.Instance.Save();
+                Company.Instance.FiscalStart = new DateTime(DateTime.Today.Year, 1, 1);
+                Company.Instance.FiscalEnd = new DateTime(DateTime.Today.Year, 12, 31);
+                Company.Instance.Save();
+                CompShared.Instance.SessionDate = DateTime.Today;
+                CompShared.Instance.InvNum = 1;
+                CompShared.Instance.Save();
+                foreach (var list in new[] { Tuple.Create(1, "Regular"), Tuple.Create(2, "Preferred"), Tuple.Create(3, "Web Price") })
+                {
+                    PriceList priceList = new PriceList(list.Item1);
+                    priceList.Desc = list.Item2;
+                    priceList.Editable = false;
+                    priceList.Save();
+                }
+                // The linked accounts: the account line (receivables, payables, retained earnings,
+                // receipts and payments through chequing) and the department line.
+                LinkedAccountsLine accountLine = new LinkedAccountsLine(1, 1);
+                accountLine.AcNaccRec = 12000000;
+                accountLine.AcNcashC = accountLine.AcNcashV = 10600000;
+                accountLine.AcNaccPay = 22000000;
+                accountLine.AcNretErn = 35600000;
+                accountLine.Save();
+                new LinkedAccountsLine(1, 2).Save();
+                // The payroll income settings are read by ID from the first.
+                new IncomePrlSetting(1, IncomePrlSetting.Adv).Save();
+                int id = 1;
+                foreach (var account in new[] { Tuple.Create(1060, "Chequing"), Tuple.Create(1200, "Accounts Receivable"),
+                    Tuple.Create(2200, "Accounts Payable"), Tuple.Create(3560, "Retained Earnings"), Tuple.Create(4020, "Sales") })
+                {
+                    Account row = new Account();
+                    row.ID = id++;
+                    row.AcctNum = new AcctNum(account.Item1 * 10000);
+                    row.Name = account.Item2;
+                    row.Allocate = account.Item1 >= 4000;
+                    row.Save();
+                }
+                string password = args[2];
+                string encrypted = string.Empty;
+                PasswordUtil.Encrypt(ref password, ref encrypted);
+                User user = new User();
+                user.ID = user.LockNextPID();
+                user.Username = args[1];
+                user.Password = encrypted;
+                user.ThirdParty = 2;
+                user.GLAccess = user.PAAccess = user.REAccess = user.PRAccess = user.INAccess = user.PJAccess = 3;
+                user.GJAccess = user.PUJAccess = user.SJAccess = 3;
+                user.Save();
+            }
+            finally
+            {
+                SimplySystem.Instance.FireCompanyClosedEvent();
+                ConnectionManager.Instance.Disconnect();
+                string port = string.Empty, host = string.Empty;
+                if (ConnectionManager.GetConnection(args[0], ref port, ref host) == ConnectionManagerError.NoError)
+                {
+                    ConnectionManager.SignalToCloseConnection(args[0], port, ref host);
+                }
+            }
+            Console.WriteLine("Made " + args[0] + " with user " + args[1]);
+            return 0;
+        }
+    }
+}
