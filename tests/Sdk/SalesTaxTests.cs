@@ -58,23 +58,33 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
-        public void TaxSummaryReportTotalsTheTaxOfTheEntry()
+        public void TaxReportSummaryAndDetailShowTheTaxOfTheEntry()
         {
             using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
             {
                 PostTaxedSale(books);
-                var options = new TaxReportOptionsModel();
-                options.InitAsDefaultTemplate();
-                options.IsSummary = true;
-                options.DateRange.StartDate = new DateTime(2026, 1, 1);
-                options.DateRange.EndDate = new DateTime(2026, 3, 31);
-                ReportBuilder builder = options.CreateReportBuilder();
-                Assert.True(builder.BuildReport(new Report(options), null));
-                var rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (TaxSummaryReportRecord)builder.Viewer.RawData.GetData(i)).ToList();
-                TaxSummaryReportRecord gst = Assert.Single(rows);
-                Assert.Equal(5.0, gst.Taxes, 6);
-                Assert.Equal(100.0, gst.TaxableAmtExclTax, 6);
-                Assert.Equal(105.0, gst.TotalAmtIncTax, 6);
+                foreach (bool summary in new[] { true, false })
+                {
+                    var options = new TaxReportOptionsModel();
+                    options.InitAsDefaultTemplate();
+                    options.IsSummary = summary;
+                    options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 3, 31);
+                    ReportBuilder builder = options.CreateReportBuilder();
+                    Assert.True(builder.BuildReport(new Report(options), null));
+                    // one line: GST on the sale, 5 on 100, 105 in all
+                    TaxSummaryReportRecord gst = Assert.Single(Enumerable.Range(0, builder.Viewer.RawData.Count())
+                        .Select(i => (TaxSummaryReportRecord)builder.Viewer.RawData.GetData(i)));
+                    Assert.Equal("GST", gst.TaxAuthHeading);
+                    Assert.Equal(new[] { 100.0, 5.0, 105.0, 0.0, 105.0 },
+                        new[] { gst.TaxableAmtExclTax, gst.Taxes, gst.TaxableAmtIncTax, gst.TaxesOther, gst.TotalAmtIncTax });
+                    if (!summary)
+                    {
+                        // the detail names the entry by its comment and source
+                        Assert.Equal("Catering", ((TaxDetailReportRecord)gst).Name);
+                        Assert.Equal("S-1", ((TaxDetailReportRecord)gst).InvoiceNumber);
+                    }
+                }
             }
         }
     }

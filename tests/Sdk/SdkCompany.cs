@@ -165,7 +165,8 @@ namespace Accounting.Tests.Sdk
         /// A company with books (CreateWithBooks) that charges one sales tax, as the host's setup
         /// writes it in tax revision 1: the account 2650 GST Charged on Sales, the authority GST
         /// (id 1) that reports on its tax with that account for sales, and the code G (id 11, the
-        /// first free code id) with a 5% refundable detail for GST, used in sales and purchases.
+        /// first free code id) with a 5% refundable detail for GST, used in sales and purchases; and
+        /// the company's report fonts.
         /// </summary>
         public static SdkCompany CreateWithSalesTax()
         {
@@ -200,6 +201,14 @@ namespace Accounting.Tests.Sdk
                     detail.Refundable = true;
                     detail.Status = Sage.Simply.DataTypes.TaxStatus.Act;
                     detail.Save();
+                    // the company's report fonts, as a new company has them (the tax report measures its columns in them)
+                    ReportDisplayOptions display = ReportDisplayOptions.Instance;
+                    foreach (var row in new[] { Sage.Simply.DataTypes.RowType.CompanyNameRow, Sage.Simply.DataTypes.RowType.TitleRow, Sage.Simply.DataTypes.RowType.ColumnHeaderRow,
+                        Sage.Simply.DataTypes.RowType.DetailRow, Sage.Simply.DataTypes.RowType.TotalRow, Sage.Simply.DataTypes.RowType.FooterRow })
+                    {
+                        display[row] = new ReportTextStyle(0, "Arial", 10, row == Sage.Simply.DataTypes.RowType.TitleRow, false);
+                    }
+                    display.Save();
                 });
             }
             catch

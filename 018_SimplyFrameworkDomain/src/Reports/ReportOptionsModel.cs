@@ -234,7 +234,7 @@ namespace Simply.Framework.Domain.Reports
         #endregion
 
         #region display options and text styles
-        /// <summary>The display options saved for this report, else the company's.</summary>
+        /// <summary>The display options saved for this report, else a copy of the company's.</summary>
         public ReportDisplayOptions CustomizedDisplayOptions
         {
             get
@@ -250,8 +250,14 @@ namespace Simply.Framework.Domain.Reports
                     }
                     else
                     {
-                        // the company's own (its global settings refuse to be cloned)
-                        m_customizedDisplayOptions = ReportDisplayOptions.Instance;
+                        // a copy of the company's for this report, taken field by field (its global
+                        // settings refuse to be cloned); a report's own change, e.g. landscape by
+                        // default, must not edit the company's setting outside a transaction
+                        m_customizedDisplayOptions = new ReportDisplayOptions(compId,
+                            ReportOptions.ReportOptionsID, ReportOptions.ReportID);
+                        m_customizedDisplayOptions.Merge(ReportDisplayOptions.Instance, false);
+                        m_customizedDisplayOptions.ReportOptionsID = ReportOptions.ReportOptionsID;
+                        m_customizedDisplayOptions.ReportID = ReportOptions.ReportID;
                     }
                 }
                 return m_customizedDisplayOptions;
