@@ -19,6 +19,18 @@ namespace Accounting.Tests.Sdk
         private static void PostTaxedSale(SdkBooks books)
         {
             GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+            GJTax tax = FillTaxedSale(gj);
+            tax.SetTaxCode("G", 1);
+            tax.SetTaxableAmount(100, 1);
+            Assert.Equal("GST", tax.GetTaxAuth(1));
+            Assert.Equal("G", tax.GetTaxCode(1));
+            Assert.True(gj.Post());
+            books.Sdk.CloseGeneralJournal(ref gj);
+        }
+
+        /// <summary>The sale's lines, and its tax line with the authority only.</summary>
+        private static GJTax FillTaxedSale(GeneralJournal gj)
+        {
             gj.SetJournalDate("03/15/2026");
             gj.Source = "S-1";
             gj.Comment = "Catering";
@@ -33,12 +45,7 @@ namespace Accounting.Tests.Sdk
             // The line on the GST account is the one tax line, on the sales side.
             Assert.True(tax.GetTaxTypeIsSales());
             tax.SetTaxAuth("GST", 1);
-            tax.SetTaxCode("G", 1);
-            tax.SetTaxableAmount(100, 1);
-            Assert.Equal("GST", tax.GetTaxAuth(1));
-            Assert.Equal("G", tax.GetTaxCode(1));
-            Assert.True(gj.Post());
-            books.Sdk.CloseGeneralJournal(ref gj);
+            return tax;
         }
 
         [Fact]
@@ -54,6 +61,26 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal("1 11 5 100", books.Scalar("SELECT CONCAT_WS(' ', lTaxAuth, lTaxCode, dTax, dTaxable) FROM tJEntTax WHERE lJEntId = 1"));
                 // the tax detail the tax report reads: a sale (module 2) of 105 with 5 tax
                 Assert.Equal("2 105 100 5 1", books.Scalar("SELECT CONCAT_WS(' ', nModule, dTotal, dTaxable, dTax, nReport) FROM tTaxDtl WHERE lJourId = 1"));
+            }
+        }
+
+        [Fact]
+        public void EntryWhoseTaxLineIsIncompleteOrOutOfDateIsRefused()
+        {
+            using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                GJTax tax = FillTaxedSale(gj);
+                // no tax code
+                Assert.Contains("tax code", Assert.Throws<SimplySDK.SimplyErrorMessageException>(() => gj.Post()).Message);
+                tax.SetTaxCode("G", 1);
+                // the tax account's amount changed after the taxes were entered
+                gj.SetDebit(106, 1);
+                gj.SetCredit(6, 3);
+                Assert.Contains("changed", Assert.Throws<SimplySDK.SimplyErrorMessageException>(() => gj.Post()).Message);
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tTaxDtl"));
+                books.Sdk.CloseGeneralJournal(ref gj);
             }
         }
 
