@@ -90,11 +90,14 @@ namespace Accounting.Tests.Sdk
             using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
             {
                 PostTaxedSale(books);
-                foreach (bool summary in new[] { true, false })
+                // summary, detail, and summary broken down by tax code
+                foreach (var kind in new[] { Tuple.Create(true, false), Tuple.Create(false, false), Tuple.Create(true, true) })
                 {
+                    bool summary = kind.Item1;
                     var options = new TaxReportOptionsModel();
                     options.InitAsDefaultTemplate();
                     options.IsSummary = summary;
+                    options.ShowBreakdownsByTaxCode = kind.Item2;
                     options.DateRange.StartDate = new DateTime(2026, 1, 1);
                     options.DateRange.EndDate = new DateTime(2026, 3, 31);
                     ReportBuilder builder = options.CreateReportBuilder();
