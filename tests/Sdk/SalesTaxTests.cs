@@ -19,6 +19,18 @@ namespace Accounting.Tests.Sdk
         private static void PostTaxedSale(SdkBooks books)
         {
             GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+            GJTax tax = FillTaxedSale(gj);
+            tax.SetTaxCode("G", 1);
+            tax.SetTaxableAmount(100, 1);
+            Assert.Equal("GST", tax.GetTaxAuth(1));
+            Assert.Equal("G", tax.GetTaxCode(1));
+            Assert.True(gj.Post());
+            books.Sdk.CloseGeneralJournal(ref gj);
+        }
+
+        /// <summary>The sale's lines, and its tax line with the authority only.</summary>
+        private static GJTax FillTaxedSale(GeneralJournal gj)
+        {
             gj.SetJournalDate("03/15/2026");
             gj.Source = "S-1";
             gj.Comment = "Catering";
@@ -33,12 +45,7 @@ namespace Accounting.Tests.Sdk
             // The line on the GST account is the one tax line, on the sales side.
             Assert.True(tax.GetTaxTypeIsSales());
             tax.SetTaxAuth("GST", 1);
-            tax.SetTaxCode("G", 1);
-            tax.SetTaxableAmount(100, 1);
-            Assert.Equal("GST", tax.GetTaxAuth(1));
-            Assert.Equal("G", tax.GetTaxCode(1));
-            Assert.True(gj.Post());
-            books.Sdk.CloseGeneralJournal(ref gj);
+            return tax;
         }
 
         [Fact]
@@ -58,23 +65,56 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
-        public void TaxSummaryReportTotalsTheTaxOfTheEntry()
+        public void EntryWhoseTaxLineIsIncompleteOrOutOfDateIsRefused()
+        {
+            using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                GJTax tax = FillTaxedSale(gj);
+                // no tax code
+                Assert.Contains("tax code", Assert.Throws<SimplySDK.SimplyErrorMessageException>(() => gj.Post()).Message);
+                tax.SetTaxCode("G", 1);
+                // the tax account's amount changed after the taxes were entered
+                gj.SetDebit(106, 1);
+                gj.SetCredit(6, 3);
+                Assert.Contains("changed", Assert.Throws<SimplySDK.SimplyErrorMessageException>(() => gj.Post()).Message);
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tTaxDtl"));
+                books.Sdk.CloseGeneralJournal(ref gj);
+            }
+        }
+
+        [Fact]
+        public void TaxReportSummaryAndDetailShowTheTaxOfTheEntry()
         {
             using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
             {
                 PostTaxedSale(books);
-                var options = new TaxReportOptionsModel();
-                options.InitAsDefaultTemplate();
-                options.IsSummary = true;
-                options.DateRange.StartDate = new DateTime(2026, 1, 1);
-                options.DateRange.EndDate = new DateTime(2026, 3, 31);
-                ReportBuilder builder = options.CreateReportBuilder();
-                Assert.True(builder.BuildReport(new Report(options), null));
-                var rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (TaxSummaryReportRecord)builder.Viewer.RawData.GetData(i)).ToList();
-                TaxSummaryReportRecord gst = Assert.Single(rows);
-                Assert.Equal(5.0, gst.Taxes, 6);
-                Assert.Equal(100.0, gst.TaxableAmtExclTax, 6);
-                Assert.Equal(105.0, gst.TotalAmtIncTax, 6);
+                // summary, detail, and summary broken down by tax code
+                foreach (var kind in new[] { Tuple.Create(true, false), Tuple.Create(false, false), Tuple.Create(true, true) })
+                {
+                    bool summary = kind.Item1;
+                    var options = new TaxReportOptionsModel();
+                    options.InitAsDefaultTemplate();
+                    options.IsSummary = summary;
+                    options.ShowBreakdownsByTaxCode = kind.Item2;
+                    options.DateRange.StartDate = new DateTime(2026, 1, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 3, 31);
+                    ReportBuilder builder = options.CreateReportBuilder();
+                    Assert.True(builder.BuildReport(new Report(options), null));
+                    // one line: GST on the sale, 5 on 100, 105 in all
+                    TaxSummaryReportRecord gst = Assert.Single(Enumerable.Range(0, builder.Viewer.RawData.Count())
+                        .Select(i => (TaxSummaryReportRecord)builder.Viewer.RawData.GetData(i)));
+                    Assert.Equal("GST", gst.TaxAuthHeading);
+                    Assert.Equal(new[] { 100.0, 5.0, 105.0, 0.0, 105.0 },
+                        new[] { gst.TaxableAmtExclTax, gst.Taxes, gst.TaxableAmtIncTax, gst.TaxesOther, gst.TotalAmtIncTax });
+                    if (!summary)
+                    {
+                        // the detail names the entry by its comment and source
+                        Assert.Equal("Catering", ((TaxDetailReportRecord)gst).Name);
+                        Assert.Equal("S-1", ((TaxDetailReportRecord)gst).InvoiceNumber);
+                    }
+                }
             }
         }
     }
