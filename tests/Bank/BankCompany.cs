@@ -145,8 +145,9 @@ namespace Accounting.Tests.Bank
                     ListRecMgr.SetLoadFromDatabaseFlag(false);
                     CompanySetting.SetLoadFromDatabaseFlag(false);
                     CompanySettingCollection.SetLoadFromDatabaseFlag(false);
-                    if (before != null)
-                        SimplySystem.Instance.AlertInstance = before;
+                    // The setter takes no null: the field is put back as it was.
+                    typeof(SimplySystem).GetField("m_alertInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .SetValue(SimplySystem.Instance, before);
                     ConnectionManager.Instance.Disconnect();
                     ConnectionManager.ClearSingleton();
                 }
