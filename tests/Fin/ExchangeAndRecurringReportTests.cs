@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Support;
+using Simply.Domain;
 using Simply.Domain.Reports.FinancialReports.REGL;
+using Simply.Domain.Reports.FinancialReports.UREGL;
 using Simply.Framework.Domain.Reports;
 using SimplySDK.Reports.RecurringTransactions;
 using SimplySDK.Reports.Support;
@@ -12,7 +14,7 @@ namespace Accounting.Tests.Fin
 {
     /// <summary>
     /// The recurring transactions report for all journals through the SDK, and the realized exchange
-    /// gain/loss report through its options model and builder.
+    /// gain/loss reports, realized and unrealized, through their options models and builders.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class ExchangeAndRecurringReportTests
@@ -48,12 +50,14 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(new[] { "General Journal", "Payments", "Transfers", "Bill of Materials" }, rows.Select(r => r[1]).ToArray());
             }
         }
+
         [Fact]
-        public void RealizedExchangeGainLossIsTheRateChangeOnEachSettledForeignAmount()
+        public void ExchangeGainLossRealizedOnSettledAmountsAndUnrealizedOnForeignBalances()
         {
             using (FinCompany company = FinCompany.Create())
             {
                 company.ForeignPayments();
+                company.ForeignBank();
                 company.Open();
                 REGLReportOptionsModel options = new REGLReportOptionsModel();
                 options.InitAsDefaultTemplate();
@@ -68,6 +72,17 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(new[] { FinCompany.Receivable, FinCompany.Payable }, lines.Select(l => l.AcctNum).ToArray());
                 Assert.Equal(new double[] { 500, 1000 }, lines.Select(l => l.Amount.Amount).ToArray());
                 Assert.Equal(new double[] { 25, -50 }, lines.Select(l => Math.Round(l.GainLoss, 2)).ToArray());
+
+                // unrealized: the US bank's 1000 booked as 1250, revalued at the rate of the report date (1.40)
+                UREGLReportOptionsModel unrealized = VersionFactoryDomain.Instance.CreateUREGLReportOptionsModel();
+                unrealized.InitAsDefaultTemplate();
+                builder = unrealized.CreateReportBuilder();
+                Assert.True(builder.BuildReport(new Report(unrealized), null));
+                UREGLRptLine bank = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i) as UREGLRptLine).Single(l => l != null && l.AcctNum == 10700000);
+                Assert.Equal(1000, bank.ForeignAmount.Amount, 2);
+                Assert.Equal(1250, bank.OriginalAmount, 2);
+                Assert.Equal(1400, bank.RevalueAmount, 2);
+                Assert.Equal(150, bank.GainLoss, 2);
             }
         }
     }

@@ -218,6 +218,21 @@ namespace Accounting.Tests.Fin
             }
         }
 
+        /// <summary>
+        /// Two currencies, dollars at home (id 1, every account of the chart) and US dollars (id 2, rate 1.40 on 31 January),
+        /// as the company's setup stores them; a US bank account 1070 holding 1000 US dollars deposited as 1250 on 12 January (entry 5).
+        /// </summary>
+        public void ForeignBank()
+        {
+            Sql("INSERT INTO tCurrncy (lId, sCurrCode, sDesc, nDecPlace, bHome) VALUES (1, 'CAD', 'Canadian Dollars', 2, 1), (2, 'USD', 'United States Dollars', 2, 0)");
+            Sql("INSERT INTO tCurrExR (lCurrncyId, dtDate, dExchRate) VALUES (2, ?, 1.40)", new DateTime(2026, 1, 31));
+            Sql("INSERT INTO tCompOth (lCompId, lHmCurrId, bUseMCurr) VALUES (1, 1, 1)");
+            Sql("UPDATE tAccount SET lCurrncyId = 1");
+            Sql("INSERT INTO tAccount (lId, lIntrnalId, sName, cFunc, nAcctClass, lCurrncyId) VALUES (10700000, 17, 'US Bank', 'R', 2, 2)");
+            Post(5, new DateTime(2026, 1, 12), 10700000, Sales, 1250);
+            Sql("UPDATE tJEntAct SET dAmountFor = 1000 WHERE lJEntId = 5 AND lAcctId = 10700000");
+        }
+
         public void Dispose()
         {
             if (m_open)
