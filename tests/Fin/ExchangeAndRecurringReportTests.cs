@@ -13,7 +13,7 @@ using Xunit;
 namespace Accounting.Tests.Fin
 {
     /// <summary>
-    /// The recurring transactions report for all journals through the SDK, and the realized exchange
+    /// The recurring transactions report for all journals through the SDK, and the exchange
     /// gain/loss reports, realized and unrealized, through their options models and builders.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
