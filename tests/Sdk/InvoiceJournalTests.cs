@@ -1,8 +1,11 @@
 using System;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
+using Simply.Domain.LedgersUtil;
 using Simply.Domain.Utility;
 using SimplySDK;
+using SimplySDK.GeneralModule;
+using SimplySDK.InventoryModule;
 using SimplySDK.PayableModule;
 using SimplySDK.ReceivableModule;
 using SimplySDK.Support;
@@ -127,6 +130,64 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(2L, books.Count("SELECT COUNT(*) FROM tPOLine"));
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tVenTr"));
+            }
+        }
+            [Fact]
+        public void InvoicesOnAnItemChangeItsQuantityOnHand()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
+                {
+                    Assert.True(accounts.InitializeNew());
+                    accounts.Number = account.Item1;
+                    accounts.Name = account.Item2;
+                    Assert.True(accounts.Save());
+                }
+                books.Sdk.CloseAccountLedger(ref accounts);
+                // The classes an item's accounts need (the class change the SDK does not ask about).
+                books.Scalar("UPDATE tAccount SET nAcctClass = ? WHERE lId = ?", (int)AcctClasses.ACINV, 15200000);
+                books.Scalar("UPDATE tAccount SET nAcctClass = ? WHERE lId = ?", (int)AcctClasses.ACREV, 40200000);
+                books.Scalar("UPDATE tAccount SET nAcctClass = ? WHERE lId = ?", (int)AcctClasses.ACEXP, 51000000);
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.InitializeNew());
+                items.Number = "B1";
+                items.Name = "Paper box";
+                items.AssetAccount = "1520";
+                items.RevenueAccount = "4020";
+                items.ExpenseAccount = "5100";
+                Assert.True(items.Save());
+                books.Sdk.CloseInventoryLedger(ref items);
+                object item = books.Scalar("SELECT lId FROM tInvent WHERE sPartCode = 'B1'");
+
+                // 10 bought at 5, then 4 sold at 12: 6 left on hand, costing 30.
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                Assert.True(purchases.SelectAPARLedger("Northwind Paper") > 0);
+                purchases.SetJournalDate("03/20/2026");
+                purchases.InvoiceNumber = "P-9";
+                purchases.SetItemNumber("B1", 1);
+                purchases.SetQuantity(10, 1);
+                purchases.SetPrice(5, 1);
+                Assert.True(purchases.Post());
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+                Assert.Equal(10.0, Convert.ToDouble(books.Scalar("SELECT SUM(dInStock) FROM tInvByLn WHERE lInventId = ?", item)));
+
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.SetJournalDate("03/21/2026");
+                sales.InvoiceNumber = "1002";
+                sales.SetItemNumber("B1", 1);
+                sales.SetQuantity(4, 1);
+                sales.SetPrice(12, 1);
+                Assert.True(sales.Post());
+                books.Sdk.CloseSalesJournal(ref sales);
+                Assert.Equal(6.0, Convert.ToDouble(books.Scalar("SELECT SUM(dInStock) FROM tInvByLn WHERE lInventId = ?", item)));
+                Assert.Equal(30.0, Convert.ToDouble(books.Scalar("SELECT SUM(dCostStk) FROM tInvByLn WHERE lInventId = ?", item)));
+                // The sale's entry moves the cost of the 4 sold (20) out of inventory.
+                int entry = Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt"));
+                Assert.Equal(20.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 51000000)));
             }
         }
     }
