@@ -22,7 +22,7 @@ namespace Accounting.Tests.Sdk
     public class LedgerTests
     {
         [Fact]
-        public void AccountAndVendorAreAddedAndSaved()
+        public void AccountAndVendorAreAddedAndSavedAndTheAccountFoundAgain()
         {
             using (var books = new SdkBooks())
             {
@@ -36,6 +36,10 @@ namespace Accounting.Tests.Sdk
                 sdk.CloseAccountLedger(ref accounts);
                 // Account numbers are stored in their eight-digit form.
                 Assert.Equal("Telephone", books.Scalar("SELECT sName FROM tAccount WHERE lId = ?", 54000000));
+                accounts = sdk.OpenAccountLedger();
+                Assert.True(accounts.LoadByAccountNumber(5400));
+                Assert.Equal("Telephone", accounts.Name);
+                sdk.CloseAccountLedger(ref accounts);
 
                 VendorLedger vendors = sdk.OpenVendorLedger();
                 Assert.True(vendors.InitializeNew());
