@@ -73,7 +73,8 @@ namespace Accounting.Tests.Sdk
                 books.Sdk.ClosePurchasesJournal(ref purchases);
             }
         }
-            /// <summary>An order, then a quote, of one account line (2, then 3, at 15) for the partner.</summary>
+
+        /// <summary>An order, then a quote, of one account line (2, then 3, at 15) for the partner.</summary>
         private static void OrderAndQuote(InvoiceJournal journal, string partner, string orderType, string quoteType)
         {
             journal.SelectTransType(orderType);
@@ -116,7 +117,7 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
-        public void PurchaseOrderAndQuoteLeaveTheirRows()
+        public void PurchaseOrderAndQuoteLeaveTheirRowsAndTheOrderIsFoundAgain()
         {
             using (var books = new SdkBooks())
             {
@@ -124,6 +125,12 @@ namespace Accounting.Tests.Sdk
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
                 OrderAndQuote(purchases, "Northwind Paper", SimplyLanguage.Instance.GetString("Todolist", "TODOPURORDER"),
                     SimplyLanguage.Instance.GetString("Todolist", "TODOPURQUOTE"));
+                // The order is looked up again, in the order journal.
+                purchases.SelectTransType(SimplyLanguage.Instance.GetString("Todolist", "TODOPURORDER"));
+                var lookup = new OrderQuoteLookup(purchases);
+                lookup.LoadOrderQuoteByIndex(lookup.GetIndexByOrderNumber("O-7"));
+                Assert.Equal("O-7", purchases.OrderQuoteNum);
+                Assert.Equal(30.0, purchases.GetLineAmount(1));
                 books.Sdk.ClosePurchasesJournal(ref purchases);
                 Assert.Equal(30.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tPurOrdr WHERE sPONum = 'O-7' AND bQuote = 0")));
                 Assert.Equal(45.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tPurOrdr WHERE sPONum = 'Q-3' AND bQuote = 1")));
@@ -132,7 +139,8 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tVenTr"));
             }
         }
-            [Fact]
+
+        [Fact]
         public void InvoicesOnAnItemChangeItsQuantityOnHand()
         {
             using (var books = new SdkBooks())
