@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using Accounting.Tests.Support;
+using Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport;
+using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Support;
+using Xunit;
+
+namespace Accounting.Tests.Fin
+{
+    /// <summary>Financial statements read through the SDK's report viewer, as a third-party program reads a shown report.</summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class StatementViewerTests
+    {
+        /// <summary>
+        /// The forecast based on the two months before the trend month (January's sales of 1000, February's of 200,
+        /// January's rent of 300) shows each account's monthly average, and its group total, under the forecast's own
+        /// group headings: only the postable accounts of the chart come in, not its own headings and totals.
+        /// </summary>
+        [Fact]
+        public void ForecastThroughTheViewerShowsTheBaseMonthsAverageAndTheGroupTotals()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Post(3, new DateTime(2026, 2, 5), FinCompany.Chequing, FinCompany.Sales, 200);
+                company.Open();
+                var options = new ForecastReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.BaseForecastOn = ForecastReportOptionsModel.ReportBaseForecastEnum.Prev2Month;
+                options.AsOfTrendDate.AsAtDate = new DateTime(2026, 3, 31);
+                ReportBuilder builder = options.CreateReportBuilder();
+                Assert.True(builder.BuildReport(new Report(options), null));
+                var viewer = new ReportViewerSDK(builder);
+                Func<string, double> firstMonth = name => viewer.GetDoubleFromCell(Enumerable.Range(1, viewer.GetBodyCount)
+                    .Single(r => viewer.GetCellByColumnIndex(r, 1)?.GetTextDisplayed() == name), 2);
+                Assert.Equal(600, firstMonth("Sales"), 6);
+                Assert.Equal(600, firstMonth("Total Revenue"), 6);
+                Assert.Equal(150, firstMonth("Total Expenses"), 6);
+                Assert.Equal(450, firstMonth("NET INCOME"), 6);
+            }
+        }
+    }
+}
