@@ -80,6 +80,10 @@ namespace Sage.Simply.DataAccess
             dho.dQTFrSalesAsAt = EntityDLO.GetDouble(record, i++);
             dho.dQTOtherAsAt = EntityDLO.GetDouble(record, i++);
             dho.dQTFTaxTipAsAt = EntityDLO.GetDouble(record, i++);
+
+            // Net pay is the gross pay less the deductions withheld, as the payroll reports work it out.
+            dho.dNetYtd = dho.dGross - dho.dHeld;
+            dho.dNetAsAt = dho.dGrossAsAt - dho.dHeldAsAt;
         }
 
         protected override TransientDHO CreateDHO()

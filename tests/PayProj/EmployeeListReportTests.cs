@@ -14,7 +14,7 @@ namespace Accounting.Tests.PayProj
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class EmployeeListReportTests
     {
-        /// <summary>Each employee, grouped list with all its columns: the year's gross pay and deductions.</summary>
+        /// <summary>Each employee, grouped list with all its columns: the year's gross pay, deductions and net pay.</summary>
         [Fact]
         public void GroupedEmployeeListShowsTheYearsPay()
         {
@@ -29,8 +29,8 @@ namespace Accounting.Tests.PayProj
                 columns.CustomReportColumnSettings = true;
                 columns.AddAllColumns();
                 List<string[]> rows = VendCustCompany.Rows(report.ClickOKWithOptions());
-                Assert.Equal(new[] { "Archer, Ann", "Ottawa", "31200", "4500" }, rows.Single(r => r.Contains("Archer, Ann")).Skip(1).Take(4).ToArray());
-                Assert.Equal(new[] { "Baker, Bob", "Hull", "9000", "0" }, rows.Single(r => r.Contains("Baker, Bob")).Skip(1).Take(4).ToArray());
+                Assert.Equal(new[] { "Archer, Ann", "Ottawa", "31200", "4500", "26700" }, rows.Single(r => r.Contains("Archer, Ann")).Skip(1).Take(5).ToArray());
+                Assert.Equal(new[] { "Baker, Bob", "Hull", "9000", "0", "9000" }, rows.Single(r => r.Contains("Baker, Bob")).Skip(1).Take(5).ToArray());
             });
         }
 
