@@ -410,14 +410,15 @@ namespace Simply.Framework.Domain.Reports
         {
             if (reportOptionsID == ReportOptionsData.RPTOPTID_DEFAULT || !Read(reportOptionsID))
             {
+                m_reportOptions = new ReportOptionsData();
                 InitAsDefaultTemplate();
             }
             NotifyTemplateChanged();
         }
 
+        /// <summary>Sets the defaults on the current options record; a report's own defaults may be set before this runs.</summary>
         public virtual void InitAsDefaultTemplate()
         {
-            m_reportOptions = new ReportOptionsData();
             m_reportOptions.UserID = User.Instance.ID;
             m_reportOptions.ReportTypeID = CreateReportTypeID();
             foreach (IBasicList list in m_idLists.Values)

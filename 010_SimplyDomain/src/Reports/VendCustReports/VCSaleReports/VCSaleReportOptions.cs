@@ -292,14 +292,14 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 		}
 
 		public override void InitAsDefaultTemplate() {
-			// The base starts a new options record, so the flags are set after it; the vendor or
-			// customer selection is reset last.
-			base.InitAsDefaultTemplate();
-
 			ShowForeignAmt = false;
 			IncludeCatInventory = true;
 			IncludeCatFreight = true;
 			IncludeCatNonInv = true;
+
+			// The flags are set before the base initializes, and the vendor or customer selection
+			// is reset afterwards.
+			base.InitAsDefaultTemplate();
 
 			m_selectedVendCustList.Initialize();
 		}
