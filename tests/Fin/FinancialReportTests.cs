@@ -205,6 +205,7 @@ namespace Accounting.Tests.Fin
                 // the projection of the bank account starts and ends at its balance: no invoices or recurring entries are due
                 CashFlowProjReportOptionsModel projection = new CashFlowProjReportOptionsModel();
                 projection.InitAsDefaultTemplate();
+                projection.IsSummary = false;
                 builder = Build(projection);
                 List<CashFlowProjRptData> rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => (CashFlowProjRptData)builder.Viewer.RawData.GetData(i)).ToList();
                 Assert.Equal(700, rows.Single(r => r.IsOpenBalanceRow).Balance, 6);

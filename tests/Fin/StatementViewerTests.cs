@@ -26,6 +26,7 @@ namespace Accounting.Tests.Fin
                 company.Open();
                 var options = new ForecastReportOptionsModel();
                 options.InitAsDefaultTemplate();
+                options.IsSummary = false;
                 options.BaseForecastOn = ForecastReportOptionsModel.ReportBaseForecastEnum.Prev2Month;
                 options.AsOfTrendDate.AsAtDate = new DateTime(2026, 3, 31);
                 ReportBuilder builder = options.CreateReportBuilder();

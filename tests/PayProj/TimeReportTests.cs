@@ -103,10 +103,8 @@ namespace Accounting.Tests.PayProj
                 Assert.Equal(4, viewer.GetBodyCount);
                 Assert.Equal("Consulting   C1", viewer.GetTextFromCell(1, 1));
                 Assert.Equal("Acme", viewer.GetTextFromCell(2, 1));
-                Assert.Equal("Billable Time", viewer.GetColumnHeaderTitleAt(3));
-                Assert.Equal(150, viewer.GetDoubleFromCell(4, 3), 6);
-                Assert.Equal("Billable Amount", viewer.GetColumnHeaderTitleAt(5));
-                Assert.Equal(250, viewer.GetDoubleFromCell(4, 5), 6);
+                Assert.Equal("150", viewer.GetCellByColumnHeaderTitle(4, "Billable Time").GetTextDisplayed());
+                Assert.Equal("250.00", viewer.GetCellByColumnHeaderTitle(4, "Billable Amount").GetTextDisplayed());
             });
         }
     }

@@ -45,6 +45,7 @@ namespace Accounting.Tests.VendCust
 
                 var options = new VCSaleReportOptions(new VCSaleReportDiffCust());
                 options.InitializeToDoReport();
+                options.IsSummary = false;
                 options.DateRange.StartDate = new DateTime(2026, 1, 1);
                 options.DateRange.EndDate = new DateTime(2026, 3, 31);
                 ReportBuilder builder = options.CreateReportBuilder();

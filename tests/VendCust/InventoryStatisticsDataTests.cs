@@ -26,6 +26,7 @@ namespace Accounting.Tests.VendCust
 
                 var options = new InvtStatRptOptions();
                 options.InitializeToDoReport();
+                options.IsSummary = false; // today's stock, not as at a date
                 var rows = VendCustCompany.Report<InvtStatRptData>(options, () =>
                 {
                     options.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;

@@ -31,6 +31,7 @@ namespace Accounting.Tests.VendCust
 
                 var options = new InvtSynopRptOptions();
                 options.InitializeToDoReport();
+                options.IsSummary = false; // today's stock, not as at a date
                 var rows = VendCustCompany.Report<InvtSynopRptData>(options, () =>
                 {
                     options.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;

@@ -88,6 +88,7 @@ namespace Accounting.Tests.VendCust
                 {
                     var options = new VCSaleReportOptions(diff);
                     options.InitAsDefaultTemplate();
+                    options.IsSummary = false;
                     options.DateRange.StartDate = new DateTime(2026, 1, 1);
                     options.DateRange.EndDate = new DateTime(2026, 3, 31);
                     // the items chosen one by one (the default chooses them by asset account), their lines included
@@ -117,6 +118,7 @@ namespace Accounting.Tests.VendCust
                 company.Open();
                 var options = new ForecastReportOptionsModel();
                 options.InitAsDefaultTemplate();
+                options.IsSummary = false;
                 options.BaseForecastOn = ForecastReportOptionsModel.ReportBaseForecastEnum.CurrMonth;
                 ReportBuilder builder = options.CreateReportBuilder();
                 Assert.True(builder.BuildReport(new Report(options), null));
