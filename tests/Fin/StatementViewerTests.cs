@@ -39,5 +39,35 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(450, firstMonth("NET INCOME"), 6);
             }
         }
+
+        /// <summary>
+        /// The summary form folds the same forecast into one line per margin group: revenue 600, operating expenses 150 (not
+        /// cost of goods sold, so the gross margin is the revenue), and leaves out the empty farm revenue line; every line is named.
+        /// </summary>
+        [Fact]
+        public void ForecastSummaryFoldsTheAccountsIntoTheMarginGroups()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Post(3, new DateTime(2026, 2, 5), FinCompany.Chequing, FinCompany.Sales, 200);
+                company.Open();
+                var options = new ForecastReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.BaseForecastOn = ForecastReportOptionsModel.ReportBaseForecastEnum.Prev2Month;
+                options.AsOfTrendDate.AsAtDate = new DateTime(2026, 3, 31);
+                ReportBuilder builder = options.CreateReportBuilder();
+                Assert.True(builder.BuildReport(new Report(options), null));
+                var viewer = new ReportViewerSDK(builder);
+                var rows = Enumerable.Range(1, viewer.GetBodyCount).Where(r => viewer.GetCellByColumnIndex(r, 2) != null)
+                    .ToDictionary(r => viewer.GetCellByColumnIndex(r, 1).GetTextDisplayed(), r => viewer.GetDoubleFromCell(r, 2));
+                Assert.Equal(600, rows["Revenue"], 6);
+                Assert.Equal(150, rows["Expenses"], 6);
+                Assert.Equal(600, rows["GROSS MARGIN"], 6);
+                Assert.Equal(450, rows["INCOME FROM OPERATIONS"], 6);
+                Assert.Equal(450, rows["NET INCOME"], 6);
+                Assert.DoesNotContain("Farming Revenue", rows.Keys);
+            }
+        }
     }
 }

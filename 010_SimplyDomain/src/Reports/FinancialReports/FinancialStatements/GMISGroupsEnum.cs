@@ -19,15 +19,15 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         // the last of the groups above: the non-operating expenses (other expenses, losses) close the
         // income statement, so the forecast walks the groups up to it
         GM_NON_OP_EXP = GM_LOSS,
-        // the manufacturing margin groups the forecast summary adds (revenue recognition adjustment,
-        // production costs, adjustments and variances), after the groups above in the order it lists them
-        GM_REVENUEADJ,
-        GM_DIRECTLABOR,
-        GM_DIRECTMATERIALS,
-        GM_INDIRECTLABOR,
-        GM_INTERNALMATERIALSADJ,
-        GM_NONINVENTORYADJ,
-        GM_NONINVENTORYVAR,
-        GM_INTERNALMATERIALSVAR,
+        // the names the forecast summary folds the groups by, standing for the groups above with the numbers
+        // its comments give (2 revenue adjustment, 4-6 expenses, 7-8 adjustments, 9-10 variances)
+        GM_REVENUEADJ = GM_FARM_REV,
+        GM_DIRECTLABOR = GM_EXPENSES,
+        GM_DIRECTMATERIALS = GM_PAYROLL,
+        GM_INDIRECTLABOR = GM_GEN_ADMIN,
+        GM_INTERNALMATERIALSADJ = GM_OTH_REV,
+        GM_NONINVENTORYADJ = GM_GAINS,
+        GM_NONINVENTORYVAR = GM_OTH_EXP,
+        GM_INTERNALMATERIALSVAR = GM_LOSS,
     }
 }

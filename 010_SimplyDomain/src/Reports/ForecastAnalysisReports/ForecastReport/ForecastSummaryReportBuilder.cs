@@ -118,7 +118,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                             {
                                 data.AccountGroup = (int)FinStmtAccountGroup.GROUP_SALES;   // 0
                             } break;
-                        case (int)GMISGroupsEnum.GM_EXPENSES: //3 - cost of goods sold
+                        case (int)GMISGroupsEnum.GM_GOODS_SOLD: //3 - cost of goods sold
                             {
                                 data.AccountGroup = (int)FinStmtAccountGroup.GROUP_COGS;    // 1
                             } break;
