@@ -3,6 +3,8 @@ using System.Linq;
 using Accounting.Tests.Support;
 using Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport;
 using Simply.Domain.Reports.ForecastAnalysisReports.SalesReceiptsReport;
+using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Support;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
@@ -73,13 +75,17 @@ namespace Accounting.Tests.VendCust
                 PrepaidOrder(books, 1, 25, 1, "");
                 PrepaidOrder(books, 2, 40, 3, "Amex");
 
+                // a sale billed later: 30 of non-inventory lines, still to be paid by the customer
+                Sale(books, 3, 5, 30, 0, 0, 0, 0, 0);
+                books.Run("INSERT INTO tITRLine (lITRecId, nLineNum, lInventId, dQty, dRev) VALUES (3, 1, 0, 1, 30)");
+
                 var synopsis = new SalesSynopsisOptionsModel();
                 synopsis.InitializeToDoReport();
-                var rows = VendCustCompany.Report<SalesSynopsisReportRecord>(synopsis, () =>
-                {
-                    synopsis.DateRange.StartDate = new DateTime(2026, 1, 1);
-                    synopsis.DateRange.EndDate = new DateTime(2026, 1, 31);
-                });
+                synopsis.DateRange.StartDate = new DateTime(2026, 1, 1);
+                synopsis.DateRange.EndDate = new DateTime(2026, 1, 31);
+                ReportBuilder builder = synopsis.CreateReportBuilder();
+                Assert.True(builder.BuildReport(new Report(synopsis), null));
+                var rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i)).OfType<SalesSynopsisReportRecord>().ToList();
                 var discounts = rows.Single(r => r.Desc == "Discounts");
                 Assert.Equal(-5, discounts.Amt, 6);
                 Assert.Equal(2, discounts.NumTran);
@@ -88,6 +94,9 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(2, gst.NumTran);
                 Assert.Equal(20, rows.Single(r => r.Desc == "Deposits").Amt, 6);
                 Assert.Equal(42, rows.Single(r => r.Desc == "Receipts").Amt, 6);
+                // the sale billed later is taken off again: the total is what the sales and receipts brought in
+                Assert.Equal(-30, rows.Single(r => r.Desc == "Less Amount to Be Paid by Customer").Amt, 6);
+                Assert.Contains("62.5", VendCustCompany.Rows(new ReportViewerSDK(builder)).Single(r => r.Contains("Total Sales and Receipts")));
 
                 var receipts = new SalesReceiptsOptionsModel();
                 receipts.InitializeToDoReport();

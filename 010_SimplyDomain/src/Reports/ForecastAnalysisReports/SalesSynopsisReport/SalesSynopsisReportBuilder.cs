@@ -155,8 +155,8 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport
             foreach (SalesReceiptsRptData sData in totalRec)
             {
                 ++lineOrderCount;
-                // The loaded amount is negative; flipping it makes the row positive.
-                sData.Amt = -sData.Amt; // to make a positive amount
+                // The loaded amount is what customers are still to pay; flipping it takes it off the total.
+                sData.Amt = -sData.Amt;
                 // This overload takes no 9 or 14 argument, unlike the other sections.
                 r = new SalesSynopsisReportRecord(sData, lineOrderCount);
                 CalculateAndUpdateProgress();
