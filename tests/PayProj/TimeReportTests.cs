@@ -103,8 +103,11 @@ namespace Accounting.Tests.PayProj
                 Assert.Equal(4, viewer.GetBodyCount);
                 Assert.Equal("Consulting   C1", viewer.GetTextFromCell(1, 1));
                 Assert.Equal("Acme", viewer.GetTextFromCell(2, 1));
-                Assert.Equal("150", viewer.GetCellByColumnHeaderTitle(4, "Billable Time").GetTextDisplayed());
-                Assert.Equal("250.00", viewer.GetCellByColumnHeaderTitle(4, "Billable Amount").GetTextDisplayed());
+                // the activity's name column has no header, so header i titles cell column i + 1
+                Assert.Equal("Billable Time", viewer.GetColumnHeaderTitleAt(2));
+                Assert.Equal(150, viewer.GetDoubleFromCell(4, 3), 6);
+                Assert.Equal("Billable Amount", viewer.GetColumnHeaderTitleAt(4));
+                Assert.Equal(250, viewer.GetDoubleFromCell(4, 5), 6);
             });
         }
     }
