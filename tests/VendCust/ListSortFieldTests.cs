@@ -2,12 +2,15 @@ using System.Linq;
 using System.Collections.Generic;
 using Accounting.Tests.Support;
 using Accounting.Tests.PayProj;
+using Accounting.Tests.Fin;
 using SimplySDK.Reports.GroupedList;
+using SimplySDK.Reports.ListReports;
+using Sage.Simply.Domain.Entities;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
 {
-    /// <summary>The grouped employee and vendor lists through the SDK, sorted by a field picked by its name.</summary>
+    /// <summary>The grouped employee, vendor and project lists and the account list through the SDK, sorted by a field picked by its name.</summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class ListSortFieldTests
     {
@@ -51,6 +54,44 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(new[] { "Bolt", "Chain", "Anvil" },
                     Order(VendCustCompany.Rows(report.ClickOKWithOptions()), "Anvil", "Bolt", "Chain"));
             });
+        }
+
+        /// <summary>Projects sorted by their start date, latest first.</summary>
+        [Fact]
+        public void GroupedProjectListSortedByStartDate()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Run("INSERT INTO tProject (lId, sName, sNameF, dtStart, bBudget, bInactive, nStatus) VALUES (1, 'Alpha', 'Alpha', '2025-03-01', 0, 0, 1), (2, 'Beta', 'Beta', '2026-01-05', 0, 0, 1), (3, 'Gamma', 'Gamma', '2025-09-10', 0, 0, 1)");
+
+                var report = new ProjectGroupedListReportSDK();
+                var options = report.DoReport();
+                options.SortReport.UseCustomSortOrder = true;
+                options.SortReport.SortByField1 = "Start Date";
+                options.SortReport.SortByDescend1 = true;
+                Assert.Equal(new[] { "Beta", "Gamma", "Alpha" },
+                    Order(VendCustCompany.Rows(report.ClickOKWithOptions()), "Alpha", "Beta", "Gamma"));
+            });
+        }
+
+        /// <summary>The chart's accounts sorted by number, last first (numbers of four digits, shown in reports, as the company's settings allow).</summary>
+        [Fact]
+        public void AccountListSortedByNumber()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Open();
+                CompOther.Instance.AcctInRpt = true;
+                CompOther.Instance.AcctNumLen = 4;
+                CompOther.Instance.Save();
+                var report = new AcctListReportSDK();
+                var options = report.DoReport();
+                options.SortReport.UseCustomSortOrder = true;
+                options.SortReport.SortByField1 = "No.";
+                options.SortReport.SortByDescend1 = true;
+                Assert.Equal(new[] { "Rent", "Sales", "Payable", "Receivable", "Chequing" },
+                    Order(VendCustCompany.Rows(report.ClickOKWithOptions()), "Chequing", "Receivable", "Payable", "Sales", "Rent"));
+            }
         }
     }
 }
