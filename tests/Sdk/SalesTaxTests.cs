@@ -16,7 +16,7 @@ namespace Accounting.Tests.Sdk
     public class SalesTaxTests
     {
         /// <summary>A cash sale of 100 with 5 GST, its tax line filled through GJTax.</summary>
-        private static void PostTaxedSale(SdkBooks books)
+        internal static void PostTaxedSale(SdkBooks books)
         {
             GeneralJournal gj = books.Sdk.OpenGeneralJournal();
             GJTax tax = FillTaxedSale(gj);
