@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Sdk;
 using Accounting.Tests.Support;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.FinancialReports.REGL;
 using Simply.Domain.Reports.TaxReports;
@@ -13,13 +14,14 @@ using Xunit;
 namespace Accounting.Tests.Fin
 {
     /// <summary>
-    /// The tax detail report shown through its viewer, and the realized exchange gain/loss of last year.
+    /// The tax detail report shown through its viewer and filtered through its options (SdkCompany.CreateWithSalesTax,
+    /// SalesTaxTests' sale), and the realized exchange gain/loss of last year (FinCompany's settlements moved to 2025).
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class TaxAndLastYearReportTests
     {
         [Fact]
-        public void TaxDetailShownThroughItsViewerHeadsTheSalesAndNamesItsSortFields()
+        public void TaxDetailShownThroughItsViewerAndFilteredByInvoice()
         {
             using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
             {
@@ -40,6 +42,19 @@ namespace Accounting.Tests.Fin
                 // the fields the user may sort and filter the detail by, each with its name
                 Assert.Equal(new[] { "Name", "Invoice", "Date", "Taxable Amount Excluding Taxes", "Taxes Paid/Charged", "Taxable Amount Including Taxes", "Other Taxes Paid/Charged", "Total Amount Including Taxes" },
                     options.ReportSortFilter.AvailableFields.Cast<SortFilterField>().Skip(1).Select(f => f.DisplayString).ToArray());
+                // filtered by invoice: the entry's own, then another
+                ReportFilter filter = options.ReportSortFilter.ReportFilter;
+                filter.UserDefined = true;
+                filter.Field1 = 2;
+                filter.FldType1 = options.ReportSortFilter.FindSortFilter(2).ValueType;
+                filter.Criteria1 = FilterMatchingCriteria.Equal;
+                foreach (var invoice in new[] { Tuple.Create("S-1", 1), Tuple.Create("S-2", 0) })
+                {
+                    filter.Value1 = invoice.Item1;
+                    builder = options.CreateReportBuilder();
+                    Assert.True(builder.BuildReport(new Report(options), null));
+                    Assert.Equal(invoice.Item2, builder.Viewer.RawData.Count());
+                }
             }
         }
 
