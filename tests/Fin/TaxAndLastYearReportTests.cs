@@ -59,7 +59,7 @@ namespace Accounting.Tests.Fin
         }
 
         [Fact]
-        public void ExchangeGainLossRealizedLastYearReadsLastYearsJournal()
+        public void ExchangeGainLossRealizedLastYearReadsLastYearsJournalAndShowsItsTotal()
         {
             using (FinCompany company = FinCompany.Create())
             {
@@ -92,6 +92,10 @@ namespace Accounting.Tests.Fin
                 List<REGLRptLine> lines = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i) as REGLRptLine).Where(l => l != null).ToList();
                 Assert.Equal(new[] { "SI-1 RCP-9 4", "INV-1 CHQ-7 3" }, lines.Select(l => l.InvoiceSource + " " + l.PaymentNumber + " " + l.TransNumber).ToArray());
                 Assert.Equal(new double[] { 25, -50 }, lines.Select(l => Math.Round(l.GainLoss, 2)).ToArray());
+                // shown: the total gain/loss of the two
+                var viewer = new ReportViewerSDK(builder);
+                Assert.Contains(Enumerable.Range(1, viewer.GetBodyCount), r => viewer.GetCellByColumnIndex(r, 1)?.GetTextDisplayed() == "Total Realized Exchange Gain/Loss"
+                    && viewer.GetCellByColumnIndex(r, 2)?.GetTextDisplayed() == "-25");
                 // this year holds none of them
                 options.DateRange.FiscalYear = 1000;
                 builder = options.CreateReportBuilder();
