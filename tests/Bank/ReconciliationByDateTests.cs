@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Support;
 using Simply.Domain.Reports.BankingReports.AcctRecReport;
+using Simply.Domain.Reports.BankingReports.AcctRecTransReport;
 using Simply.Domain.Reports.Support;
 using Simply.Framework.Domain.Reports;
 using SimplySDK.Reports.Support;
@@ -12,18 +13,18 @@ namespace Accounting.Tests.Bank
 {
     /// <summary>
     /// The reconciliation reports by reconciliation date (the date the reconciliation was posted) rather than by
-    /// statement end, on BankCompany.Reconciliation's January statement posted on 3 February.
+    /// statement end, on BankCompany.Reconciliation's January statement posted on 3 February, each shown through its viewer.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class ReconciliationByDateTests
     {
-        /// <summary>The report shown through its viewer: each body row's first two cells.</summary>
-        private static List<string> Shown(AcctRecOptionsModel options)
+        /// <summary>The report shown through its viewer: each body row's cells from the second on, count of them.</summary>
+        private static List<string> Shown(ReportOptionsModel options, int count = 2)
         {
             ReportBuilder builder = options.CreateReportBuilder();
             Assert.True(builder.BuildReport(new Report(options), null));
             var viewer = new ReportViewerSDK(builder);
-            return Enumerable.Range(1, viewer.GetBodyCount).Select(r => string.Join(" | ", Enumerable.Range(1, 2)
+            return Enumerable.Range(1, viewer.GetBodyCount).Select(r => string.Join(" | ", Enumerable.Range(1, count)
                 .Select(c => { ReportCellSDK cell = viewer.GetCellByColumnIndex(r, c); return cell == null ? "" : cell.GetTextDisplayed(); }))).ToList();
         }
 
@@ -60,6 +61,14 @@ namespace Accounting.Tests.Bank
                 List<string> outstanding = Shown(options);
                 Assert.Contains("Total Outstanding Deposits | 60", outstanding);
                 Assert.Contains("Total Outstanding Withdrawals | -80", outstanding);
+                // the transactions of January and February, cleared or outstanding
+                AcctRecTransOptionsModel trans = new AcctRecTransOptionsModel();
+                trans.InitAsDefaultTemplate();
+                trans.AccountDateRange.AccountInternalID = BankCompany.ListId(BankCompany.Chequing);
+                trans.AccountDateRange.StartDate = new DateTime(2026, 1, 1);
+                trans.AccountDateRange.EndDate = new DateTime(2026, 2, 28);
+                Assert.Equal(new[] { "S1 | 500 | - | Yes | Cleared", "S2 | - | 120 | Yes | Cleared", "S3 | - | 80 | No | Outstanding", "S4 | 60 | - | No | Outstanding" },
+                    Shown(trans, 7).Where(r => r.Contains(" | S")).Select(r => r.Substring(r.IndexOf(" | S") + 3)).ToArray());
             });
         }
     }
