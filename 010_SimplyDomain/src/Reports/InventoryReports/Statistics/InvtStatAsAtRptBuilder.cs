@@ -29,7 +29,7 @@ namespace Simply.Domain.Reports.InventoryReports.Statistics
 			}
 
 			List<IT_JOURTYPES> jrnlTypes = new List<IT_JOURTYPES>();
-			jrnlTypes.Add(IT_JOURTYPES.IT_INVOICE_TRANSACTIONS);
+			jrnlTypes.Add(IT_JOURTYPES.SALES);
 
 			DateTime? startDate = GetStartDate();
 			DateTime? endDate = StatOptions.RptOnAsAt.ReportAsAtDate.AsAtDate;
@@ -89,7 +89,7 @@ namespace Simply.Domain.Reports.InventoryReports.Statistics
 						double sold = 0;
 						// Only invoice transactions are requested above, so the branch that uses
 						// Amt is the one normally taken.
-						if (rawData.JournalType != (short)IT_JOURTYPES.IT_INVOICE_TRANSACTIONS)
+						if (rawData.JournalType != (short)IT_JOURTYPES.SALES)
 						//invoices revenue is amount
 						{
 							sold = rawData.Rev;

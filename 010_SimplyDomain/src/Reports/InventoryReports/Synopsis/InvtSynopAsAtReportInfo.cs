@@ -43,10 +43,12 @@ namespace Simply.Domain.Reports.InventoryReports.Synopsis
 
             // Only these journal types feed the as-at adjustment of quantity and value.
             List<IT_JOURTYPES> journalTypes = new List<IT_JOURTYPES>();
-            journalTypes.Add(IT_JOURTYPES.ITJEXSALES);
-            journalTypes.Add(IT_JOURTYPES.ITJEXSRETN);
-            journalTypes.Add(IT_JOURTYPES.ITJEXPADJST);
-            journalTypes.Add(IT_JOURTYPES.ITJEXINVTRF);
+            // They are the journal numbers the item transaction records hold: sales and returns,
+            // purchases and adjustments, and transfers (item assembly).
+            journalTypes.Add(IT_JOURTYPES.SALES);
+            journalTypes.Add(IT_JOURTYPES.PURCHASE);
+            journalTypes.Add(IT_JOURTYPES.ADJUSTMENT);
+            journalTypes.Add(IT_JOURTYPES.IT_ASSMBL_JOURNAL);
 
             DateTime? lastCloseDate = Company.Instance.ITLstClr;
             DateTime? asAtDate = SynopOptions.RptOnAsAt.ReportAsAtDate.AsAtDate;

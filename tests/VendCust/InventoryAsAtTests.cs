@@ -1,0 +1,70 @@
+using System;
+using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.Simply.Common;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Reports.InventoryReports;
+using Simply.Domain.Reports.InventoryReports.Statistics;
+using Simply.Domain.Reports.InventoryReports.Synopsis;
+using Accounting.Tests.Support;
+using Xunit;
+
+namespace Accounting.Tests.VendCust
+{
+    /// <summary>
+    /// The inventory synopsis and statistics in their default form, as at a date: the stock at the last history clear plus
+    /// the item's movements up to the date, and the sales of the year up to the date; a later sale is left out.
+    /// </summary>
+    [Collection(ConnectionManagerServiceCollection.Name)]
+    public class InventoryAsAtTests
+    {
+        [Fact]
+        public void SynopsisAndStatisticsAsAtADateBeforeALaterSale()
+        {
+            VendCustCompany.With(books =>
+            {
+                Company.Instance.ITLstClr = new DateTime(2025, 12, 31);
+                Company.Instance.Save();
+                books.Customer(5, "Acme");
+                books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, sSellUnit, sBuyUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 'Each', 'Each', 0, 1, 1)");
+                // today: 4 worth 40 (4 worth 40 at the clear, 3 bought for 30, 1 sold at cost 10, 2 sold at cost 20)
+                books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 1, 4, 40)");
+                books.Run("INSERT INTO tInvExt (lInventId, lInvLocId, dQtyAtClr, dValAtClr, dYTDAmtSld, dYTDUntSld, lYTDNumTx, dYTDCOGS, dPrAmtSld) VALUES (100, 1, 4, 40, 65, 3, 2, 30, 0)");
+                Action<int, IT_JOURTYPES, DateTime, double, double, double> post = (id, journal, date, qty, amount, cost) =>
+                {
+                    books.Run("INSERT INTO tITRec (lId, nJournal, lVenCusId, lJourId, dtJournal, sSource1, lCurIdUsed, bUseMCurr, dExchRate, lInvLocId) VALUES (?, ?, 5, ?, ?, 'S', 1, 0, 1, 1)",
+                        id, (short)journal, id, date);
+                    books.Run("INSERT INTO tITRLine (lITRecId, nLineNum, lInventId, dQty, dAmt, dRev, dCost, lInvLocId) VALUES (?, 1, 100, ?, ?, ?, ?, 1)",
+                        id, qty, amount, amount, cost);
+                };
+                post(1, IT_JOURTYPES.PURCHASE, new DateTime(2026, 1, 5), 3, 30, 30);
+                post(2, IT_JOURTYPES.SALES, new DateTime(2026, 1, 20), 1, 25, 10);
+                post(3, IT_JOURTYPES.SALES, new DateTime(2026, 2, 15), 2, 40, 20);
+                var asAt = new DateTime(2026, 1, 31);
+
+                var synopsis = new InvtSynopRptOptions();
+                synopsis.InitializeToDoReport();
+                var stock = Assert.Single(VendCustCompany.Report<InvtSynopAsAtRptData>(synopsis, () =>
+                {
+                    synopsis.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    synopsis.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                    synopsis.RptOnAsAt.ReportAsAtDate.AsAtDate = asAt;
+                }));
+                Assert.Equal(6, stock.QtyAtClr, 6);
+                Assert.Equal(60, stock.ValAtClr, 6);
+
+                var statistics = new InvtStatRptOptions();
+                statistics.InitializeToDoReport();
+                var sales = Assert.Single(VendCustCompany.Report<InvtStatRptData>(statistics, () =>
+                {
+                    statistics.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    statistics.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                    statistics.RptOnAsAt.ReportAsAtDate.AsAtDate = asAt;
+                }));
+                Assert.Equal(25, sales.SumYTDAmtSld, 6);
+                Assert.Equal(1, sales.SumYTDUntSld, 6);
+                Assert.Equal(1L, sales.SumYTDNumTx);
+                Assert.Equal(10, sales.SumYTDCOGS, 6);
+            });
+        }
+    }
+}
