@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
 using Sage.Simply.Domain.Entities;
@@ -64,6 +65,27 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(1, sales.SumYTDUntSld, 6);
                 Assert.Equal(1L, sales.SumYTDNumTx);
                 Assert.Equal(10, sales.SumYTDCOGS, 6);
+
+                // grouped by location: each location's stock at the clear and its own movements (none at the second)
+                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1), (2, 'EAST', 'East', 1)");
+                books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 2, 3, 36)");
+                books.Run("INSERT INTO tInvExt (lInventId, lInvLocId, dQtyAtClr, dValAtClr) VALUES (100, 2, 3, 36)");
+                CompOther.Instance.UseInvLocations = true;
+                CompOther.Instance.Save();
+                synopsis = new InvtSynopRptOptions();
+                synopsis.InitializeToDoReport();
+                var byLocation = VendCustCompany.Report<InvtSynopAsAtRptData>(synopsis, () =>
+                {
+                    synopsis.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    synopsis.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100 });
+                    synopsis.RptOnAsAt.ReportAsAtDate.AsAtDate = asAt;
+                    synopsis.InvtSelectWithLocUnit.ShowLocationInfo = true;
+                    synopsis.InvtSelectWithLocUnit.GroupByLocation = true;
+                    synopsis.InvtSelectWithLocUnit.LocationCategory.CopyOverSelectedIDs(new BasicList<int> { 1, 2 });
+                });
+                Assert.Equal(2, byLocation.Count);
+                Assert.Equal(6, byLocation.Single(r => r.InvLocId == 1).QtyAtClr, 6);
+                Assert.Equal(36, byLocation.Single(r => r.InvLocId == 2).ValAtClr, 6);
             });
         }
     }
