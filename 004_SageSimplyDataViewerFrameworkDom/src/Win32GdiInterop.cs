@@ -109,6 +109,8 @@ namespace Sage.Simply.DataViewerFramework.Domain
 
         private static readonly Dictionary<IntPtr, Graphics> s_screenDCs = new Dictionary<IntPtr, Graphics>();
         private static readonly Dictionary<IntPtr, IntPtr> s_selected = new Dictionary<IntPtr, IntPtr>();
+        // The bitmap under each screen DC, kept alive until DeleteDC (a collected bitmap frees the surface the DC draws on).
+        private static readonly Dictionary<IntPtr, Bitmap> s_bitmaps = new Dictionary<IntPtr, Bitmap>();
 
         [DllImport("gdiplus")]
         private static extern int GdipGetFamily(IntPtr font, out IntPtr family);
@@ -128,9 +130,14 @@ namespace Sage.Simply.DataViewerFramework.Domain
             // Only the screen has a device context here; a printer name gets none.
             if (strDriver != "DISPLAY")
                 return IntPtr.Zero;
-            Graphics graphics = Graphics.FromImage(new Bitmap(1, 1));
+            Bitmap bitmap = new Bitmap(1, 1);
+            Graphics graphics = Graphics.FromImage(bitmap);
             IntPtr hDC = graphics.GetHdc();
-            lock (s_screenDCs) s_screenDCs[hDC] = graphics;
+            lock (s_screenDCs)
+            {
+                s_screenDCs[hDC] = graphics;
+                s_bitmaps[hDC] = bitmap;
+            }
             return hDC;
         }
 
@@ -139,15 +146,19 @@ namespace Sage.Simply.DataViewerFramework.Domain
             if (!IsUnix)
                 return NativeDeleteDC(hDC);
             Graphics graphics;
+            Bitmap bitmap;
             lock (s_screenDCs)
             {
                 if (!s_screenDCs.TryGetValue(hDC, out graphics))
                     return false;
+                bitmap = s_bitmaps[hDC];
                 s_screenDCs.Remove(hDC);
                 s_selected.Remove(hDC);
+                s_bitmaps.Remove(hDC);
             }
             graphics.ReleaseHdc(hDC);
             graphics.Dispose();
+            bitmap.Dispose();
             return true;
         }
 

@@ -72,8 +72,12 @@ namespace Accounting.Tests.Sdk
             using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
             {
                 books.AddPartners();
-                // the clerk may also take payments (the receipts right the recipe's user lacks)
-                Sage.Simply.Domain.Entities.User.Instance.RJAccess = 3;
+                // The clerk may also take payments (the receipts right the recipe's user lacks); the company has the
+                // latest transaction date the host's new-company step writes (posting moves it on only from a date).
+                books.Scalar("UPDATE tUser SET nRJAccess = 3");
+                Assert.True(Sage.Simply.Domain.Entities.User.Instance.Load());
+                books.Scalar("UPDATE tCompShr SET dtLtstTrn = ?", new DateTime(2026, 1, 1));
+                Assert.True(Sage.Simply.Domain.Entities.CompShared.Instance.Load());
                 AccountLedger accounts = books.Sdk.OpenAccountLedger();
                 foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
                 {
