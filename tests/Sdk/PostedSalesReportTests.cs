@@ -1,5 +1,4 @@
 using System;
-using System.Data.Odbc;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
@@ -22,7 +21,6 @@ using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 using Simply.Domain.Reports.VendCustReports.VCSaleReports;
 using Simply.Framework.Domain.Reports;
 using SimplySDK.Reports.Support;
-using Xunit.Abstractions;
 
 namespace Accounting.Tests.Sdk
 {
@@ -30,24 +28,7 @@ namespace Accounting.Tests.Sdk
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class PostedSalesReportTests
     {
-        private readonly ITestOutputHelper m_out;
-        public PostedSalesReportTests(ITestOutputHelper output) { m_out = output; }
-
-        private void Dump(SdkBooks books, string table)
-        {
-            using (var connection = new OdbcConnection(CompanyFolder.OdbcConnectionString(SimplySystem.Instance.MySqlPort)))
-            using (var command = new OdbcCommand("SELECT * FROM " + table, connection))
-            {
-                connection.Open();
-                using (var r = command.ExecuteReader())
-                {
-                    m_out.WriteLine("== " + table);
-                    while (r.Read())
-                        m_out.WriteLine(string.Join(" ", Enumerable.Range(0, r.FieldCount).Select(i => r.GetName(i) + "=" + r.GetValue(i)).Where(s => !s.EndsWith("=") && !s.EndsWith("=0"))));
-                }
-            }
-        }
-
+        /// <summary>A sales invoice of the item B1 at 12 to Harbour Cafe on 3/21, on account (paidBy null) or paid at once.</summary>
         private static void Sell(SdkBooks books, string number, double qty, string paidBy)
         {
             SalesJournal sales = books.Sdk.OpenSalesJournal();
@@ -116,8 +97,6 @@ namespace Accounting.Tests.Sdk
                 books.Scalar("INSERT INTO tRcptHdr (lChqId, lVenCusId, lPmtType, dtDate, sSource, sChqNum, nPdType, nJournal, lCurrId, lBankAcct, dAmount) VALUES (2, 1, 1, ?, 'R-1', 'R-1', 1, ?, 1, 10600000, 20)",
                     new DateTime(2026, 3, 25), (int)SIMPLY_BOOK_ID.RECEIPTS_JOURNAL);
                 books.Scalar("INSERT INTO tCusTrDt (lId, lCusTrId, dtDate, dAmount, sSource, nTranType, lChqId, lBnkAcctId) VALUES (10, 1, ?, -20, 'R-1', 1, 2, 10600000)", new DateTime(2026, 3, 25));
-                foreach (string t in new[] { "tCusTr", "tCusTrDt", "tRcptHdr" })
-                    Dump(books, t);
                 DateTime start = new DateTime(2026, 3, 1), end = new DateTime(2026, 3, 31);
 
                 // Sales synopsis: the item sold 6 for 72; the receipt of 20 (not the payment of the invoice paid at once);
@@ -129,12 +108,13 @@ namespace Accounting.Tests.Sdk
                 ReportBuilder builder = synopsis.CreateReportBuilder();
                 Assert.True(builder.BuildReport(new Report(synopsis), null));
                 var rows = Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i)).OfType<SalesSynopsisReportRecord>().ToList();
-                foreach (var r in rows) m_out.WriteLine("syn " + r.Desc + " " + r.NumTran + " " + r.Qty + " " + r.Amt);
                 var box = rows.Single(r => r.ItemNo == "B1");
                 Assert.Equal(72, box.Amt, 6);
                 Assert.Equal(6, box.Qty, 6);
                 Assert.Equal(2, box.NumTran);
-                Assert.Equal(20, rows.Single(r => r.Desc == "Receipts").Amt, 6);
+                var receiptsRow = rows.Single(r => r.Desc == "Receipts");
+                Assert.Equal(20, receiptsRow.Amt, 6);
+                Assert.Equal(1, receiptsRow.NumTran);
                 Assert.Equal(-48, rows.Single(r => r.Desc == "Less Amount to Be Paid by Customer").Amt, 6);
                 Assert.Equal(44, rows.Sum(r => r.Amt), 6);
 
@@ -146,7 +126,11 @@ namespace Accounting.Tests.Sdk
                     receipts.DateRange.StartDate = start;
                     receipts.DateRange.EndDate = end;
                 });
-                foreach (var r in paid) m_out.WriteLine("rec " + r.GroupId + " " + r.GroupName + " " + r.Type + " " + r.NumTran + " " + r.Amt);
+                Func<string, short, SalesReceiptsReportRecord> paidRow = (group, type) => paid.Single(r => r.GroupName == group && r.Type == type);
+                Assert.Equal(24, paidRow("Cheque", SalesReceiptsReportRecord.SALES).Amt, 6);
+                Assert.Equal(-20, paidRow("Cheque", SalesReceiptsReportRecord.RECEIPTS).Amt, 6);
+                Assert.Equal(1, paidRow("Cheque", SalesReceiptsReportRecord.RECEIPTS).NumTran);
+                Assert.Equal(48, paidRow("Pay Later", SalesReceiptsReportRecord.SALES).Amt, 6);
 
                 // Inventory sales: 6 sold for 72, costing 30.
                 var itemSales = new InventorySalesOptionModel();
@@ -156,7 +140,9 @@ namespace Accounting.Tests.Sdk
                     itemSales.DateRange.StartDate = start;
                     itemSales.DateRange.EndDate = end;
                 });
-                foreach (var r in sold) m_out.WriteLine("inv " + r.InventID + " " + r.Quantity + " " + r.Revenue + " " + r.Profit);
+                Assert.Equal(6, sold.Sum(r => r.Quantity), 6);
+                Assert.Equal(72, sold.Sum(r => r.Revenue), 6);
+                Assert.Equal(42, sold.Sum(r => r.Profit), 6);
 
                 // Customer sales in detail: the lines of invoices 1001 and 1002.
                 var custSales = new VCSaleReportOptions(new VCSaleReportDiffCust());
@@ -168,9 +154,12 @@ namespace Accounting.Tests.Sdk
                 custSales.IncludeCatInventory = true;
                 builder = custSales.CreateReportBuilder();
                 Assert.True(builder.BuildReport(new Report(custSales), null));
-                foreach (var r in Accounting.Tests.VendCust.VendCustCompany.Rows(new ReportViewerSDK(builder))) m_out.WriteLine("cs " + string.Join("|", r));
+                var lines = Accounting.Tests.VendCust.VendCustCompany.Rows(new ReportViewerSDK(builder));
+                Assert.Equal(new[] { "4", "48", "20", "28" }, lines.Single(r => r.Contains("1001")).Skip(5).Take(4).ToArray());
+                Assert.Equal(new[] { "2", "24", "10", "14" }, lines.Single(r => r.Contains("1002")).Skip(5).Take(4).ToArray());
+                Assert.Contains(lines, r => r.Skip(1).Take(3).SequenceEqual(new[] { "72", "30", "42" }));
 
-                // Customer aged detail as at 3/31: 28 open on invoice 1001.
+                // Customer aged detail as at 3/31: each posted line once, 28 open on invoice 1001, invoice 1002 paid.
                 var aged = new VCAgedReportOptions(VersionFactoryDomain.Instance.CreateVCAgedReportDiffCust());
                 aged.InitializeToDoReport();
                 var ages = Accounting.Tests.VendCust.VendCustCompany.Report<VCAgedOverdueDetRptRecord>(aged, () =>
@@ -178,7 +167,9 @@ namespace Accounting.Tests.Sdk
                     aged.IsSummary = false;
                     aged.ReportDate.AsAtDate = end;
                 });
-                foreach (var r in ages) m_out.WriteLine("aged " + r.TrlId + " " + r.TrDtlId + " " + r.TotalAmt + " " + r.CurrentAmt);
+                Assert.Equal(4, ages.Count);
+                Assert.Equal(28, ages.Where(r => r.TrlId == 1).Sum(r => r.TotalAmt), 6);
+                Assert.Equal(0, ages.Where(r => r.TrlId == 2).Sum(r => r.TotalAmt), 6);
             }
         }
     }
