@@ -54,11 +54,16 @@ namespace Accounting.Tests.Sdk
             {
                 books.AddPartners();
                 // The clerk may also take payments (the receipts right the recipe's user lacks); the company has the
-                // latest transaction date the host's new-company step writes (posting moves it on only from a date).
+                // latest transaction date (posting moves it on only from a date) and the aging periods the host's new-company step writes.
                 books.Scalar("UPDATE tUser SET nRJAccess = 3");
                 Assert.True(Sage.Simply.Domain.Entities.User.Instance.Load());
                 books.Scalar("UPDATE tCompShr SET dtLtstTrn = ?", new DateTime(2026, 1, 1));
                 Assert.True(Sage.Simply.Domain.Entities.CompShared.Instance.Load());
+                var vc = Sage.Simply.Domain.Entities.CompVC.Instance;
+                vc.ARAgePrd1 = 30;
+                vc.ARAgePrd2 = 60;
+                vc.ARAgePrd3 = 90;
+                vc.Save();
                 AccountLedger accounts = books.Sdk.OpenAccountLedger();
                 foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
                 {
@@ -168,7 +173,7 @@ namespace Accounting.Tests.Sdk
                     aged.ReportDate.AsAtDate = end;
                 });
                 Assert.Equal(4, ages.Count);
-                Assert.Equal(28, ages.Where(r => r.TrlId == 1).Sum(r => r.TotalAmt), 6);
+                Assert.Equal(28, ages.Where(r => r.TrlId == 1).Sum(r => r.CurrentAmt), 6);
                 Assert.Equal(0, ages.Where(r => r.TrlId == 2).Sum(r => r.TotalAmt), 6);
             }
         }
