@@ -40,6 +40,9 @@ namespace Accounting.Tests.Sdk
             // the date of the latest transaction, as a new company starts it (posting moves it on)
             Sage.Simply.Domain.Entities.CompShared.Instance.DateLatestTrans = new DateTime(2026, 1, 1);
             Sage.Simply.Domain.Entities.CompShared.Instance.Save();
+            // dates written month/day/year with slashes, as a new company writes them
+            Sage.Simply.Domain.Entities.CompOther.Instance.ShortDateSeparator = (short)Sage.Simply.Domain.Entities.Support.DateFormat.SLASH;
+            Sage.Simply.Domain.Entities.CompOther.Instance.Save();
             // payables aged in periods of 30, 60 and 90 days
             Sage.Simply.Domain.Entities.CompVC.Instance.APAgePrd1 = 30;
             Sage.Simply.Domain.Entities.CompVC.Instance.APAgePrd2 = 60;
@@ -185,12 +188,12 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(50, balances[22000000], 6);
                 Assert.Equal(130, balances[53000000], 6);
 
-                // general ledger from March 1 (written as the company writes dates: month, day, year): each entry once
+                // general ledger from March 1: each entry once
                 // in each of its two accounts; office supplies' lines J2 and J3 and their debit total
                 var ledger = new GeneralLedgerReportSDK();
                 var ledgerOptions = (GeneralLedgerReportOptionsSDK)ledger.DoReport();
-                string finish = ledgerOptions.GetFinishDate();
-                ledgerOptions.SetStartDate(finish.Substring(0, 3) + "01" + finish.Substring(5));
+                ledgerOptions.SetStartDate("03/01/2026");
+                Assert.Equal("03/31/2026", ledgerOptions.GetFinishDate());
                 rows = VendCustCompany.Rows(ledger.ClickOKWithOptions());
                 foreach (string entry in new[] { "J1", "J2", "J3" })
                     Assert.Equal(2, rows.Count(r => r.Contains(entry)));
