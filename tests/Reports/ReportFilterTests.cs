@@ -8,6 +8,7 @@ using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Reports.GroupedListReports;
+using Simply.Domain.Reports.ListReports;
 using Simply.Domain.Reports.BankingReports.DirectDepositLogReport;
 using Simply.Framework.Domain.Reports;
 using Xunit;
@@ -46,7 +47,7 @@ namespace Accounting.Tests.Reports
             });
         }
 
-        /// <summary>The grouped inventory list filtered by item type: the service, then the stocked items.</summary>
+        /// <summary>The grouped inventory list filtered by item type (the service, then the stocked items), and the inventory list by part code.</summary>
         [Fact]
         public void InventoryListByItemType()
         {
@@ -60,6 +61,12 @@ namespace Accounting.Tests.Reports
                     var items = VendCustCompany.Report<InvGrpListRptData>(list, () => Filter(list, 3, FilterMatchingCriteria.Equal, type.Item1));
                     Assert.Equal(type.Item2, items.Select(i => i.ID).OrderBy(i => i).ToArray());
                 }
+                // the one-currency edition's list, filtered by part code: the service with its regular price
+                books.Run("INSERT INTO tInvPrc (lInventId, lCurrncyId, lPrcListId, dPrice) SELECT 300, lHmCurrId, 1, 80 FROM tCompOth");
+                var lite = new InvLiteListReportOptions();
+                lite.InitializeToDoReport();
+                var prices = VendCustCompany.Report<InvListRptLite>(lite, () => Filter(lite, 1, FilterMatchingCriteria.StartsWith, "S"));
+                Assert.Equal(new[] { "Setup 80" }, prices.Select(p => p.Name + " " + p.Price).ToArray());
             });
         }
     }
