@@ -126,5 +126,33 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(200, trans.Sum(t => t.Amount), 6);
             });
         }
+
+        /// <summary>The customer aged detail filtered by balance owing over 100: Bolt's 50 invoice is left out, Acme's lines stay.</summary>
+        [Fact]
+        public void DetailFilteredByBalanceOwing()
+        {
+            VendCustCompany.With(books =>
+            {
+                PostCustomerAccount(books);
+                books.CustTrans(12, 2, new DateTime(2026, 2, 1), "INV-3", 0, 30);
+                books.CustLine(120, 12, new DateTime(2026, 2, 1), "INV-3", 0, 50);
+
+                var options = new VCAgedReportOptions(VersionFactoryDomain.Instance.CreateVCAgedReportDiffCust());
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<VCAgedOverdueDetRptRecord>(options, () =>
+                {
+                    options.IsSummary = false;
+                    options.ReportDate.AsAtDate = new DateTime(2026, 2, 28);
+                    options.FilterModel.UserDefined = true;
+                    var filter = options.FilterModel.Filters[0];
+                    filter.Field = 2;
+                    filter.Criteria = (int)Sage.Simply.DataTypes.FilterMatchingCriteria.GreaterThan;
+                    filter.Text = "100";
+                });
+
+                Assert.NotEmpty(rows);
+                Assert.All(rows, r => Assert.Equal(1, r.VCId));
+            });
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
         public override SortCriteria InitDefault()
         {
             base.AddField(1, "RPTOPTN_VENCENAGE_NAME", m_VCDiff.VCAgeDetSortString1ResId, new ReportFilterStringType());
-            base.AddField(2, "RPTOPTN_VENCENAGE_BALOWE", m_VCDiff.VCAgeDetSortString2ResId, new ReportFilterNumericType());
+            base.AddField(2, "RPTOPTN_VENCENAGE_BALOWE", m_VCDiff.VCAgeDetSortString2ResId, new ReportFilterNumericType(), VCAgedDetColumns.Total);
             return new SortCriteria(-1, "SBL_RPTSORTDEF_VCAGE", false);
         }
 
