@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
 using Simply.Domain.Reports.JourEntriesReports;
 using Simply.Framework.Domain.Reports;
 using Xunit;
@@ -40,6 +41,28 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(new[] { 2, 2, 3, 3 }, rows.Select(r => r.JEId).ToArray());
                 Assert.Equal(375, rows.Sum(r => r.Debits), 6);
                 Assert.Equal(375, rows.Sum(r => r.Credits), 6);
+            }
+        }
+
+        [Fact]
+        public void UnpaidEntriesListTheLinesOfTheCashBasisEntries()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Sql("INSERT INTO tJEntCsh (lId, lCompId, dtJourDate, nModule, nType, sSource, sComment, fPaid) VALUES (7, 0, ?, ?, ?, 'INV-7', 'Unpaid sale', 0)",
+                    new DateTime(2026, 1, 15), (short)JourRefs.MODSALES, (short)JOURNALTYPES.INVOICE);
+                company.Sql("INSERT INTO tJEntCA (lJEntId, nLineNum, lCompId, lPerPaid, dAmount, dAmountFor, lAcctId) VALUES (7, 1, 0, 0, 120, 0, ?), (7, 2, 0, 0, 120, 0, ?)", FinCompany.Receivable, FinCompany.Sales);
+                company.Open();
+                JourEntriesReportOptions options = new JourEntriesReportOptions(true) { RptBookId = SIMPLY_BOOK_ID.UnpaidEntriesSales };
+                options.InitAsDefaultTemplate();
+                options.FiscalData.ByJourDate = true;
+                options.FiscalData.StartDate = new DateTime(2026, 1, 1);
+                options.FiscalData.EndDate = new DateTime(2026, 1, 31);
+                List<JourEntriesRptRecord> rows = Lines(options);
+                Assert.Equal(new[] { 7, 7 }, rows.Select(r => r.JEId).ToArray());
+                Assert.Equal(new[] { FinCompany.Receivable, FinCompany.Sales }, rows.Select(r => r.AcctId).ToArray());
+                Assert.Equal(new[] { 120.0, 0.0 }, rows.Select(r => r.Debits).ToArray());
+                Assert.Equal(new[] { 0.0, 120.0 }, rows.Select(r => r.Credits).ToArray());
             }
         }
     }
