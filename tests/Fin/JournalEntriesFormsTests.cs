@@ -5,6 +5,7 @@ using Accounting.Tests.Support;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Simply.Domain.Reports.JourEntriesReports;
+using Simply.Domain.Reports.BankingReports.AcctRecTransReport;
 using Simply.Framework.Domain.Reports;
 using Xunit;
 
@@ -63,6 +64,19 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(new[] { FinCompany.Receivable, FinCompany.Sales }, rows.Select(r => r.AcctId).ToArray());
                 Assert.Equal(new[] { 120.0, 0.0 }, rows.Select(r => r.Debits).ToArray());
                 Assert.Equal(new[] { 0.0, 120.0 }, rows.Select(r => r.Credits).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ReconciliationTransactionFindsTheRecordOfAGeneralEntryByItsNumber()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Sql("UPDATE tJourEnt SET lRecId = 44 WHERE lId = 2");
+                company.Open();
+                int recId = 0;
+                AcctRecTransReportBuilder.GetRecordId(MODULES.GEN, 1000, 2, string.Empty, ref recId);
+                Assert.Equal(44, recId);
             }
         }
     }
