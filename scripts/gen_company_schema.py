@@ -3,7 +3,9 @@
 (003_SageSimplyDataAccess/src/CreateDBUtil/Schema/):
   simply.xsd                        DataSet XML schema: one table per DLO table, typed columns,
                                     string MaxLength, primary keys
-  data dictionary definition.xml    the rows a new company starts with (tFileVer, tNxtPIds)
+  data dictionary definition.xml    the rows a new company starts with (tFileVer, tNxtPIds, and
+                                    its report fonts, date format, aging periods, terminology and
+                                    names)
 
 Usage, from the project root:
   python3 ../shared/tools/dlo_schema.py --tsv /tmp/dlo.tsv > /dev/null
@@ -30,22 +32,27 @@ DEFAULT_WIDTH = 255
 
 def entity_widths():
     """(DLO class, property) -> max length, from the 001 entities."""
+    # each class's own length constants (a class may stand in several files), by class name:
+    # LENGTH_NAME is 52 for a customer, 75 for an item, 12 for a payroll income
     consts, found = {}, []
     for path in glob.glob('001_*/src/**/*.cs', recursive=True):
         text = open(path, encoding='utf-8', errors='replace').read()
-        for m in re.finditer(r'const\s+(?:int|Int32)\s+(LENGTH_\w+)\s*=\s*(\d+)', text):
-            consts[m.group(1)] = int(m.group(2))
-        parts = re.split(r'\bclass\s+\w+', text)
-        for part in parts[1:]:
+        parts = re.split(r'^[ \t]*(?:(?:public|internal|private|protected|static|sealed|abstract|partial|new)\s+)*class\s+(\w+)',
+                         text, flags=re.M)
+        for cls, part in zip(parts[1::2], parts[2::2]):
+            for m in re.finditer(r'const\s+(?:int|Int32)\s+(LENGTH_\w+)\s*=\s*\(?(\d+)\)?', part):
+                consts.setdefault(cls, {})[m.group(1)] = int(m.group(2))
             dlo = re.search(r'EntityDLO\s+DLO\b[^;]*?(\w+DLO)\.Instance', part, re.S)
             if not dlo:
                 continue
             for m in re.finditer(r'ValidateStringLength(?:Attribute)?\([^)]*MaxLength\s*=\s*([\w.]+)[^)]*\)\]'
                                  r'(?:\s*\[[^\]]*\])*\s*[\w\s.]*?\b(?:string|String)\s+(\w+)', part):
-                found.append((dlo.group(1), m.group(2), m.group(1).split('.')[-1]))
+                # a bare constant is the class's own; Class.LENGTH_X names another class's
+                owner, _, name = m.group(1).rpartition('.')
+                found.append((dlo.group(1), m.group(2), name, owner.split('.')[-1] or cls))
     widths = {}
-    for dlo, prop, expr in found:
-        n = int(expr) if expr.isdigit() else consts.get(expr)
+    for dlo, prop, expr, owner in found:
+        n = int(expr) if expr.isdigit() else consts.get(owner, {}).get(expr)
         if n:
             widths.setdefault((dlo, prop), n)
     return widths
@@ -127,10 +134,27 @@ def main(tsv):
          '<sDBRsrvd4></sDBRsrvd4><bSample>0</bSample><bAcctCopy>0</bAcctCopy></tFileVer>']
     for tid in sorted(ids[t] for t in pid_tables if ids.get(t)):
         d.append('  <tNxtPIds><lId>%d</lId><lNextId>1</lNextId></tNxtPIds>' % tid)
+    # The company's settings its reports and ledgers read from the start (company 1):
+    # the report fonts of ReportDisplayOptions.Instance (key 1, -10, -10): Arial 10 for each row
+    # kind (company name HD, title TT, column headings CT, detail DL, totals ST, footer FT), the
+    # title bold;
+    d.append('  <tRptFrmt><lCompId>1</lCompId><lRptOptId>-10</lRptOptId><lReportId>-10</lReportId>' +
+             ''.join('<s%sFont>Arial</s%sFont><n%sPoint>10</n%sPoint>' % (k, k, k, k) for k in ('HD', 'TT', 'CT', 'DL', 'ST', 'FT')) +
+             '<bTTBold>1</bTTBold></tRptFrmt>')
+    # dates as DateFormat's defaults: short mm/dd/yyyy (2) with a slash (1), long mmm dd, yyyy (2);
+    d.append('  <tCompOth><lCompId>1</lCompId><nShortFmt>2</nShortFmt><nShortSep>1</nShortSep><nLongFmt>2</nLongFmt></tCompOth>')
+    # receivables and payables aged in periods of 30, 60 and 90 days (the aged reports' columns);
+    d.append('  <tCompVC><lCompId>1</lCompId>' + ''.join('<n%sAgePrd%d>%d</n%sAgePrd%d>' % (s, i, 30 * i, s, i)
+             for s in ('AP', 'AR') for i in (1, 2, 3)) + '</tCompVC>')
+    # and, per language (English 0, Spanish 1, French 2), the terminology (the first wording of
+    # each term) and the names, the project term being the default project name (Misc DEFPROJNAME).
+    for lang in (0, 1, 2):
+        d.append('  <tCompTrm><lCompId>1</lCompId><nLang>%d</nLang></tCompTrm>' % lang)
+        d.append('  <tCompNam><lCompId>1</lCompId><nLanguage>%d</nLanguage><sJobDef>Project</sJobDef></tCompNam>' % lang)
     d += ['</simply>', '']
     open(os.path.join(OUT, 'data dictionary definition.xml'), 'w', encoding='utf-8').write('\n'.join(d))
-    sys.stderr.write('%d tables, %d columns, %d string widths from entities, %d next-id rows\n' % (
-        len(tables), sum(len(t['cols']) for t in tables.values()), matched, len(d) - 6))
+    sys.stderr.write('%d tables, %d columns, %d string widths from entities, %d starting rows\n' % (
+        len(tables), sum(len(t['cols']) for t in tables.values()), matched, len(d) - 5))
 
 
 if __name__ == '__main__':

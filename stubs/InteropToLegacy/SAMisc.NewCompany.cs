@@ -24,7 +24,8 @@ namespace Sage.Simply.InteropToLegacy
 
 		/// <summary>
 		/// Makes a new, empty company at dbPath (NAME.SAI) and opens it. databaseType is the edition's database
-		/// type (0, 4 or 7); every edition gets the same tables. False when any step fails.
+		/// type (0, 4 or 7), stored in the file version row; every edition gets the same tables. False when any
+		/// step fails.
 		/// </summary>
 		public static bool CreateNewDatabase(IntPtr handle, string dbPath, short databaseType)
 		{
@@ -73,6 +74,12 @@ namespace Sage.Simply.InteropToLegacy
 			{
 				return false;
 			}
+
+			// the edition the company is made for
+			Type fileVer = DataLayer("Sage.Simply.Domain.Entities.FileVer");
+			object version = fileVer.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);
+			fileVer.GetProperty("DBType").SetValue(version, databaseType, null);
+			fileVer.GetMethod("SaveSetting").Invoke(version, null);
 
 			// a new company's settings: four-digit account numbers, and the default account number
 			// ranges of the five account groups

@@ -124,19 +124,9 @@ namespace Accounting.Tests.Bank
                     user.Save();
                     Assert.True(User.Instance.Load(user.ID));
                     SimplyDALInfo.LoggedInUser = user.Username;
-                    // the company's names and terminology, one row per language
-                    foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
-                    {
-                        new CompName(1, language).Save();
-                        new CompTerm(1, language).Save();
-                    }
                     // the linked accounts (account line, then department line): payables and receivables bank 1060
                     books.Run("INSERT INTO tLinkAct (lCompId, nLineNum, lAcNcashV, lAcNcashC) VALUES (1, 0, ?, ?)", Chequing, Chequing);
                     books.Run("INSERT INTO tLinkAct (lCompId, nLineNum, lAcNcashV, lAcNcashC) VALUES (1, 1, 0, 0)");
-                    // the company's report fonts, as a new company has them
-                    ReportDisplayOptions display = ReportDisplayOptions.Instance;
-                    foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })
-                        display[row] = new ReportTextStyle(0, "Arial", 10, row == RowType.TitleRow, false);
                     body(books);
                 }
                 finally

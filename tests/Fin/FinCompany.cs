@@ -105,18 +105,13 @@ namespace Accounting.Tests.Fin
                 // view, change and report rights on every ledger and journal
                 user.GLAccess = user.GJAccess = user.PUJAccess = user.SJAccess = user.PYJAccess = user.RJAccess = user.PRJAccess = user.IJAccess = 7;
                 user.Save();
-                // what the host's new-company step writes: fiscal year 2026, the company's names and terms per language,
+                // what the host's new-company step writes: fiscal year 2026,
                 // the linked accounts (account line: receivables, payables, bank of payments and receipts; department line)
                 Company.Instance.ConversionDate = Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
                 Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
                 Company.Instance.Save();
                 CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
                 CompShared.Instance.Save();
-                foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
-                {
-                    new CompName(1, language).Save();
-                    new CompTerm(1, language).Save();
-                }
                 LinkedAccountsLine accountLine = new LinkedAccountsLine(1, 1);
                 accountLine.AcNaccRec = Receivable;
                 accountLine.AcNaccPay = Payable;
@@ -183,12 +178,6 @@ namespace Accounting.Tests.Fin
             // what posting records on the company: entries posted to this year
             CompShared.Instance.PstedToTY = true;
             CompShared.Instance.Save();
-            // the company's report fonts, as a new company has them
-            ReportDisplayOptions display = ReportDisplayOptions.Instance;
-            foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })
-            {
-                display[row] = new ReportTextStyle(0, "Arial", 10, row == RowType.TitleRow, false);
-            }
         }
 
         /// <summary>
@@ -226,7 +215,7 @@ namespace Accounting.Tests.Fin
         {
             Sql("INSERT INTO tCurrncy (lId, sCurrCode, sDesc, nDecPlace, bHome) VALUES (1, 'CAD', 'Canadian Dollars', 2, 1), (2, 'USD', 'United States Dollars', 2, 0)");
             Sql("INSERT INTO tCurrExR (lCurrncyId, dtDate, dExchRate) VALUES (2, ?, 1.40)", new DateTime(2026, 1, 31));
-            Sql("INSERT INTO tCompOth (lCompId, lHmCurrId, bUseMCurr) VALUES (1, 1, 1)");
+            Sql("UPDATE tCompOth SET lHmCurrId = 1, bUseMCurr = 1 WHERE lCompId = 1");
             Sql("UPDATE tAccount SET lCurrncyId = 1");
             Sql("INSERT INTO tAccount (lId, lIntrnalId, sName, cFunc, nAcctClass, lCurrncyId) VALUES (10700000, 17, 'US Bank', 'R', 2, 2)");
             Post(5, new DateTime(2026, 1, 12), 10700000, Sales, 1250);

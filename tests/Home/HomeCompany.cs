@@ -60,25 +60,14 @@ namespace Accounting.Tests.Home
             return user.ID;
         }
 
-        /// <summary>The company's names and terminology rows (tCompNam, tCompTrm), one per language.</summary>
-        public void AddNamesAndTerminology()
-        {
-            foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
-            {
-                new CompName(1, language).Save();
-                new CompTerm(1, language).Save();
-            }
-        }
-
         /// <summary>
         /// Books being set up: four-digit accounts in the default ranges (names only in transactions),
         /// session date 2026-01-01, no linked accounts yet.
         /// </summary>
         public void AddBooks()
         {
-            CompOther other = new CompOther(1);
-            other.AcctNumLen = 4;
-            other.Save();
+            CompOther.Instance.AcctNumLen = 4;
+            CompOther.Instance.Save();
             CompShared shared = new CompShared(1);
             shared.SessionDate = new DateTime(2026, 1, 1);
             shared.Save();

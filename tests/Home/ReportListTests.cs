@@ -23,9 +23,8 @@ namespace Accounting.Tests.Home
             {
                 int clerk = company.AddUser("clerk", "Secret-1");
                 new UserPreference(clerk).Save();
-                CompOther other = new CompOther(1);
-                other.UseDepartments = true;
-                other.Save();
+                CompOther.Instance.UseDepartments = true;
+                CompOther.Instance.Save();
                 SetRights(clerk, AccessRights.AACCESS, AccessRights.AACCESS);
 
                 // Premier, every right: each list is full and every report has its name.

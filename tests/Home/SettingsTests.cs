@@ -31,8 +31,6 @@ namespace Accounting.Tests.Home
                 new Company(1).Save();
                 company.AddBooks();
                 company.AddAccount(ImportDuty, "Import Duty Payable", 0);
-                new CompVC(1).Save();
-                company.AddNamesAndTerminology();
 
                 SettingsSDK settings = new SettingsSDK();
                 settings.CompanySystemPage.UseCashBasisAccounting = true;

@@ -19,9 +19,10 @@ namespace Accounting.Tests.Home
         {
             using (HomeCompany company = HomeCompany.Open())
             {
-                company.AddNamesAndTerminology();
+                // a new company's words
                 SimplyLanguage english = SimplyLanguage.GetLanguage(SimplyLanguage.LANGUAGE.ENGLISH);
                 Assert.Equal("Vendor", new APVendorTerm(english).Curr);
+                Assert.Equal("Project", new ProjectTerm(english).Curr);
 
                 // A company that calls its vendors suppliers and its customers clients, and its
                 // projects properties (the name an accommodation business starts with).

@@ -43,17 +43,13 @@ namespace Accounting.Tests.PayProj
                 Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
                 try
                 {
-                    // the rows every company holds: its names and terms (English), payroll and T4
-                    // settings, and its report fonts
-                    Run(port, "INSERT INTO tCompNam (lCompId, nLanguage, sEnttlADef) VALUES (1, 0, ?)", new object[] { "Vacation" });
+                    // the company's first entitlement (English), payroll and T4 settings
+                    Run(port, "UPDATE tCompNam SET sEnttlADef = ? WHERE lCompId = 1 AND nLanguage = 0", new object[] { "Vacation" });
                     Run(port, "INSERT INTO tCompPy1 (lCompId, dUICDef) VALUES (1, 1.4)", new object[0]);
                     Run(port, "INSERT INTO tCompPy4 (lCompId, lTypeId) VALUES (1, 1)", new object[0]);
                     // the chart's account ranges (assets, liabilities, equity, revenue, expense)
                     Run(port, "INSERT INTO tActRang (lId, nAcctClass, lStartAcct, lEndAcct) VALUES (1, 1, 10000000, 19990000), (2, 2, 20000000, 29990000), " +
                         "(3, 3, 30000000, 39990000), (4, 4, 40000000, 49990000), (5, 5, 50000000, 59990000)", new object[0]);
-                    Run(port, "INSERT INTO tRptFrmt (lCompId, lRptOptId, lReportId, sTTFont, nTTPoint, sCTFont, nCTPoint, sDLFont, nDLPoint, " +
-                        "sSTFont, nSTPoint, sFTFont, nFTPoint, sHDFont, nHDPoint) VALUES (1, -10, -10, ?, 12, ?, 10, ?, 8, ?, 8, ?, 8, ?, 8)",
-                        new object[] { "Arial", "Arial", "Arial", "Arial", "Arial", "Arial" });
                     SimplySystem.Instance.SetDALSingletons();
                     Company.Instance.FiscalStart = new DateTime(2025, 1, 1);
                     Company.Instance.FiscalEnd = new DateTime(2025, 12, 31);

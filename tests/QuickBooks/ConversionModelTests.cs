@@ -136,6 +136,8 @@ namespace Accounting.Tests.QuickBooks
                 string port = null, host = null;
                 Assert.Equal(Simply.ConnectionManagerService.ConnectionManagerError.NoError,
                     ConnectionManager.GetConnection(Path.Combine(folder, "CONV.SAJ"), ref port, ref host));
+                // a company of the edition converted to (Basic: database type 0)
+                Assert.Equal("0", Scalar(port, "SELECT nDBType FROM tFileVer"));
                 Assert.Equal("Paper Supply Co", Scalar(port, "SELECT sName FROM tVendor"));
                 Assert.Equal("Acme Ltd", Scalar(port, "SELECT sName FROM tCustomr"));
                 Assert.Equal("1", Scalar(port, "SELECT COUNT(*) FROM tEmp"));

@@ -108,12 +108,12 @@ namespace Accounting.Tests.QuickBooks
                     Assert.Equal("5 Mill Rd|Vancouver|BC|V6B 1A1|(604) 555-0199|123456789|30|10|2|0", paper);
                     Assert.Equal("1", Convert.ToString(Scalar(port, "SELECT bInactive FROM tVendor WHERE sName = ?", "Toner Direct")));
                     new Simply.Domain.QBConversion.CustomerJobAdapter().ImportRecords(customers, null, terms.Tables[0]);
-                    // a job becomes a customer of its own under its full name, cut to the name's length
+                    // a job becomes a customer of its own under its full name
                     Assert.Equal(2L, Convert.ToInt64(Scalar(port, "SELECT COUNT(*) FROM tCustomr")));
                     string acme = string.Join("|", new[] { "sStreet2", "sCity", "sProvState", "sPostalZip", "dCrLimit", "nNetDay" }
                         .Select(c => Convert.ToString(Scalar(port, "SELECT " + c + " FROM tCustomr WHERE sName = ?", "Acme Ltd"))));
                     Assert.Equal("12 Elm St|Victoria|BC|V8V 1A1|2500|30", acme);
-                    Assert.Equal(1L, Convert.ToInt64(Scalar(port, "SELECT COUNT(*) FROM tCustomr WHERE sName = ?", "Acme Ltd:Office Fit-")));
+                    Assert.Equal(1L, Convert.ToInt64(Scalar(port, "SELECT COUNT(*) FROM tCustomr WHERE sName = ?", "Acme Ltd:Office Fit-out")));
                     Assert.Contains("Vendor Toner Direct converted", File.ReadAllText(ConversionLog.Instance().FilePath.Replace('\\', '/')));
                 }
                 finally

@@ -37,17 +37,6 @@ namespace Accounting.Tests.Sdk
             books.AddPartners();
             // the clerk may also pay (the payments journal right an invoice paid at once needs)
             Sage.Simply.Domain.Entities.User.Instance.PYJAccess = 3;
-            // the date of the latest transaction, as a new company starts it (posting moves it on)
-            Sage.Simply.Domain.Entities.CompShared.Instance.DateLatestTrans = new DateTime(2026, 1, 1);
-            Sage.Simply.Domain.Entities.CompShared.Instance.Save();
-            // dates written month/day/year with slashes, as a new company writes them
-            Sage.Simply.Domain.Entities.CompOther.Instance.ShortDateSeparator = (short)Sage.Simply.Domain.Entities.Support.DateFormat.SLASH;
-            Sage.Simply.Domain.Entities.CompOther.Instance.Save();
-            // payables aged in periods of 30, 60 and 90 days
-            Sage.Simply.Domain.Entities.CompVC.Instance.APAgePrd1 = 30;
-            Sage.Simply.Domain.Entities.CompVC.Instance.APAgePrd2 = 60;
-            Sage.Simply.Domain.Entities.CompVC.Instance.APAgePrd3 = 90;
-            Sage.Simply.Domain.Entities.CompVC.Instance.Save();
             var accounts = books.Sdk.OpenAccountLedger();
             foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
             {
@@ -127,7 +116,6 @@ namespace Accounting.Tests.Sdk
         [Fact]
         public void PurchaseAndLedgerReportsShowThePostedEntriesOnce()
         {
-            // the recipe with the company's report fonts, which the reports measure their columns in
             using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
             {
                 Post(books);

@@ -49,21 +49,12 @@ namespace Accounting.Tests.Sdk
         [Fact]
         public void ReportsShowThePostedSalesOnce()
         {
-            // (the sales-tax recipe also writes the report fonts the reports measure their columns in)
             using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
             {
                 books.AddPartners();
-                // The clerk may also take payments (the receipts right the recipe's user lacks); the company has the
-                // latest transaction date (posting moves it on only from a date) and the aging periods the host's new-company step writes.
+                // The clerk may also take payments (the receipts right the recipe's user lacks).
                 books.Scalar("UPDATE tUser SET nRJAccess = 3");
                 Assert.True(Sage.Simply.Domain.Entities.User.Instance.Load());
-                books.Scalar("UPDATE tCompShr SET dtLtstTrn = ?", new DateTime(2026, 1, 1));
-                Assert.True(Sage.Simply.Domain.Entities.CompShared.Instance.Load());
-                var vc = Sage.Simply.Domain.Entities.CompVC.Instance;
-                vc.ARAgePrd1 = 30;
-                vc.ARAgePrd2 = 60;
-                vc.ARAgePrd3 = 90;
-                vc.Save();
                 AccountLedger accounts = books.Sdk.OpenAccountLedger();
                 foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
                 {

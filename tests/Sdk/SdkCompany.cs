@@ -39,23 +39,6 @@ namespace Accounting.Tests.Sdk
                 company.Dispose();
                 throw new InvalidOperationException("CreateDBTables failed");
             }
-            try
-            {
-                // The company's names and terminology, one row per language.
-                company.Connected(() =>
-                {
-                    foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
-                    {
-                        new CompName(1, language).Save();
-                        new CompTerm(1, language).Save();
-                    }
-                });
-            }
-            catch
-            {
-                company.Dispose();
-                throw;
-            }
             return company;
         }
 
@@ -118,6 +101,7 @@ namespace Accounting.Tests.Sdk
                         row.ID = id++;
                         row.AcctNum = new AcctNum(account.Item1 * 10000);
                         row.Name = account.Item2;
+                        row.AccountType = account.Item1 == 3600 ? Sage.Simply.Domain.DataTypes.AccountType.CurrentEarningAccount : Sage.Simply.Domain.DataTypes.AccountType.GroupAccount;
                         // Revenue and expense accounts take project allocations.
                         row.Allocate = account.Item1 >= 4000;
                         row.Save();
@@ -132,12 +116,12 @@ namespace Accounting.Tests.Sdk
             return company;
         }
 
-        /// <summary>The accounts of CreateWithBooks (four-digit number, name).</summary>
+        /// <summary>The accounts of CreateWithBooks (four-digit number, name): postable, but for the current earnings (3600).</summary>
         public static readonly Tuple<int, string>[] Accounts =
         {
             Tuple.Create(1060, "Chequing"), Tuple.Create(1200, "Accounts Receivable"),
             Tuple.Create(2200, "Accounts Payable"), Tuple.Create(3560, "Retained Earnings"),
-            Tuple.Create(4020, "Sales"), Tuple.Create(5300, "Office Supplies")
+            Tuple.Create(3600, "Current Earnings"), Tuple.Create(4020, "Sales"), Tuple.Create(5300, "Office Supplies")
         };
 
         /// <summary>
@@ -165,8 +149,7 @@ namespace Accounting.Tests.Sdk
         /// A company with books (CreateWithBooks) that charges one sales tax, as the host's setup
         /// writes it in tax revision 1: the account 2650 GST Charged on Sales, the authority GST
         /// (id 1) that reports on its tax with that account for sales, and the code G (id 11, the
-        /// first free code id) with a 5% refundable detail for GST, used in sales and purchases; and
-        /// the company's report fonts.
+        /// first free code id) with a 5% refundable detail for GST, used in sales and purchases.
         /// </summary>
         public static SdkCompany CreateWithSalesTax()
         {
@@ -201,14 +184,6 @@ namespace Accounting.Tests.Sdk
                     detail.Refundable = true;
                     detail.Status = Sage.Simply.DataTypes.TaxStatus.Act;
                     detail.Save();
-                    // the company's report fonts, as a new company has them (the tax report measures its columns in them)
-                    ReportDisplayOptions display = ReportDisplayOptions.Instance;
-                    foreach (var row in new[] { Sage.Simply.DataTypes.RowType.CompanyNameRow, Sage.Simply.DataTypes.RowType.TitleRow, Sage.Simply.DataTypes.RowType.ColumnHeaderRow,
-                        Sage.Simply.DataTypes.RowType.DetailRow, Sage.Simply.DataTypes.RowType.TotalRow, Sage.Simply.DataTypes.RowType.FooterRow })
-                    {
-                        display[row] = new ReportTextStyle(0, "Arial", 10, row == Sage.Simply.DataTypes.RowType.TitleRow, false);
-                    }
-                    display.Save();
                 });
             }
             catch

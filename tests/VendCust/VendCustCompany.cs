@@ -116,7 +116,7 @@ namespace Accounting.Tests.VendCust
 
         /// <summary>
         /// What the program's start-up does after connecting: the data layer's singletons, lists and settings read from the
-        /// database, the home currency, the logged-on administrator, the company's names and terminology, its report fonts and the session date.
+        /// database, the home currency, the logged-on administrator and the session date.
         /// </summary>
         private static void Open(VendCustCompany books)
         {
@@ -132,13 +132,9 @@ namespace Accounting.Tests.VendCust
             Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
             Company.Instance.Save();
             CompShared.Instance.SessionDate = new DateTime(2026, 3, 31);
+            // the latest transaction date posting leaves (the transactions are written straight into the tables)
             CompShared.Instance.DateLatestTrans = new DateTime(2026, 3, 31);
             CompShared.Instance.Save();
-            // aging periods of 30, 60 and 90 days for receivables and payables
-            CompVC.Instance.ARAgePrd1 = CompVC.Instance.APAgePrd1 = 30;
-            CompVC.Instance.ARAgePrd2 = CompVC.Instance.APAgePrd2 = 60;
-            CompVC.Instance.ARAgePrd3 = CompVC.Instance.APAgePrd3 = 90;
-            CompVC.Instance.Save();
             User user = new User();
             user.ID = user.LockNextPID();
             user.Username = "sysadmin";
@@ -146,14 +142,6 @@ namespace Accounting.Tests.VendCust
             user.Save();
             Assert.True(User.Instance.Load(user.ID));
             SimplyDALInfo.LoggedInUser = user.Username;
-            foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
-            {
-                new CompName(1, language).Save();
-                new CompTerm(1, language).Save();
-            }
-            ReportDisplayOptions display = ReportDisplayOptions.Instance;
-            foreach (RowType row in new[] { RowType.CompanyNameRow, RowType.TitleRow, RowType.ColumnHeaderRow, RowType.DetailRow, RowType.TotalRow, RowType.FooterRow })
-                display[row] = new ReportTextStyle(0, "Arial", 10, row == RowType.TitleRow, false);
         }
 
         private static string SchemaDir

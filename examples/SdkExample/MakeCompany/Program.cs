@@ -1,6 +1,7 @@
 using System;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
+using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.InteropToLegacy;
 using Simply.ConnectionManagerService;
@@ -10,10 +11,11 @@ namespace SdkExample.MakeCompany
 {
     /// <summary>
     /// Makes a company the SDK example can open: the host's new-company step (NAME.SAJ beside
-    /// NAME.SAI, the tables, four-digit account ranges), then what the host's setup would write
-    /// before a program posts: names and terminology, the home currency, this year as the fiscal
-    /// year and today as the session date, the price lists, the next invoice number, linked
-    /// accounts and their accounts, and a user with every ledger right and the third-party right.
+    /// NAME.SAI, the tables and the starting rows, four-digit account ranges), then what the host's
+    /// setup would write before a program posts: the home currency, this year as the fiscal year and
+    /// today as the session date, the price lists, the next invoice number, linked accounts, a chart
+    /// in logical order (headings, totals, the linked accounts with 1060 a bank account, the current
+    /// earnings account), and a user with every ledger and journal right and the third-party right.
     /// Usage: MakeCompany DIR/NAME.SAI USER PASSWORD (the connection manager must be running).
     /// </summary>
     internal static class Program
@@ -33,11 +35,6 @@ namespace SdkExample.MakeCompany
             }
             try
             {
-                foreach (short language in new short[] { (short)SimplyLanguage.LANGUAGE.ENGLISH, (short)SimplyLanguage.LANGUAGE.SPANISH, (short)SimplyLanguage.LANGUAGE.FRENCH })
-                {
-                    new CompName(1, language).Save();
-                    new CompTerm(1, language).Save();
-                }
                 CurrencyInfo home = new CurrencyInfo(1);
                 home.IsHome = true;
                 home.CurrCode = "CAD";
@@ -75,15 +72,26 @@ namespace SdkExample.MakeCompany
                 new LinkedAccountsLine(1, 2).Save();
                 // The payroll income settings are read by ID from the first.
                 new IncomePrlSetting(1, IncomePrlSetting.Adv).Save();
+                // the chart in logical order: each group's heading (H), its accounts (postable R; the
+                // current earnings X, which the balance sheet fills) and its total (T)
                 int id = 1;
-                foreach (var account in new[] { Tuple.Create(1060, "Chequing"), Tuple.Create(1200, "Accounts Receivable"),
-                    Tuple.Create(2200, "Accounts Payable"), Tuple.Create(3560, "Retained Earnings"), Tuple.Create(4020, "Sales") })
+                foreach (var account in new[] { Tuple.Create(1000, "CURRENT ASSETS", "H"), Tuple.Create(1060, "Chequing", "R"),
+                    Tuple.Create(1200, "Accounts Receivable", "R"), Tuple.Create(1299, "TOTAL CURRENT ASSETS", "T"),
+                    Tuple.Create(2000, "CURRENT LIABILITIES", "H"), Tuple.Create(2200, "Accounts Payable", "R"), Tuple.Create(2699, "TOTAL CURRENT LIABILITIES", "T"),
+                    Tuple.Create(3000, "EARNINGS", "H"), Tuple.Create(3560, "Retained Earnings", "R"), Tuple.Create(3600, "Current Earnings", "X"),
+                    Tuple.Create(3699, "TOTAL EARNINGS", "T"), Tuple.Create(4000, "REVENUE", "H"), Tuple.Create(4020, "Sales", "R"),
+                    Tuple.Create(4999, "TOTAL REVENUE", "T"), Tuple.Create(5000, "EXPENSES", "H"), Tuple.Create(5999, "TOTAL EXPENSES", "T") })
                 {
                     Account row = new Account();
                     row.ID = id++;
                     row.AcctNum = new AcctNum(account.Item1 * 10000);
                     row.Name = account.Item2;
-                    row.Allocate = account.Item1 >= 4000;
+                    row.AccountType = AccountType.CreateAccounType(account.Item3);
+                    if (account.Item1 == 1060)
+                    {
+                        row.AcctClass = AssetAcctGroup.CLASSETBANK;
+                    }
+                    row.Allocate = account.Item1 >= 4000 && account.Item3 == "R";
                     row.Save();
                 }
                 string password = args[2];
@@ -95,7 +103,7 @@ namespace SdkExample.MakeCompany
                 user.Password = encrypted;
                 user.ThirdParty = 2;
                 user.GLAccess = user.PAAccess = user.REAccess = user.PRAccess = user.INAccess = user.PJAccess = 3;
-                user.GJAccess = user.PUJAccess = user.SJAccess = 3;
+                user.GJAccess = user.PUJAccess = user.SJAccess = user.RJAccess = user.PYJAccess = 3;
                 user.Save();
             }
             finally
