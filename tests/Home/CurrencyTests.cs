@@ -38,6 +38,7 @@ namespace Accounting.Tests.Home
                     newRate.OnOKClicked(null, ok);
                     Assert.True(ok.Cancel);
                     Assert.Equal(SimplyMessageId.CurrencyRateError, Assert.Single(alert.Stops));
+                    Assert.Equal("The exchange rate cannot be zero. Enter an exchange rate.", Assert.Single(alert.Texts));
                     newRate.ExchangeRate = 1.35;
                     ok = new CancelEventArgs();
                     newRate.OnOKClicked(null, ok);
@@ -54,6 +55,7 @@ namespace Accounting.Tests.Home
                     GridValidEventArgs date = new GridValidEventArgs(added, March);
                     picker.Date_AfterEdit(null, date);
                     Assert.False(date.Valid);
+                    Assert.Equal("There is already an exchange rate for this date. Enter a different date.", alert.Texts[1]);
                     picker.Date_AfterEdit(null, new GridValidEventArgs(added, April));
                     added.Rate = 1.4;
                     ok = new CancelEventArgs();

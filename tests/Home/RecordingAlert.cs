@@ -3,11 +3,12 @@ using Simply.Domain.Utility;
 
 namespace Accounting.Tests.Home
 {
-    /// <summary>Records the message ids of stop alerts; answers nothing else.</summary>
+    /// <summary>Records the message ids of stop alerts (and the texts of plain stop alerts); answers nothing else.</summary>
     internal sealed class RecordingAlert : AlertBase
     {
         public readonly List<SimplyMessageId> Stops = new List<SimplyMessageId>();
-        public override void StopAlert(SimplyMessage message) { Stops.Add(message.MessageId); }
+        public readonly List<string> Texts = new List<string>();
+        public override void StopAlert(SimplyMessage message) { Stops.Add(message.MessageId); Texts.Add(message.Message); }
         public override void InfoAlert(SimplyMessage message) { }
         public override bool StopAlertNotShow(SimplyMessage message) { Stops.Add(message.MessageId); return false; }
         public override void AdviceAlert(SimplyMessage message) { }

@@ -32,6 +32,9 @@ namespace Accounting.Tests.Home
                     BankingReportSecurityPanelModel banking = new BankingReportSecurityPanelModel();
                     window.PanelModels.Add(financials);
                     window.PanelModels.Add(banking);
+                    financials.UpdatePanelText();
+                    banking.UpdatePanelText();
+                    Assert.Equal(new[] { "Access to Company reports", "Access to Banking reports" }, new[] { financials.AccessTxt, banking.AccessTxt });
                     Assert.Equal(19, financials.ReportAccessGridLines.Count);
                     Assert.Equal(13, banking.ReportAccessGridLines.Count);
                     Assert.All(financials.ReportAccessGridLines, line => Assert.Equal(ReportAccessGridLine.NOACCESS, line.AccessRight));

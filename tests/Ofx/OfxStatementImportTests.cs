@@ -150,6 +150,29 @@ namespace Accounting.Tests.Ofx
             });
         }
 
+        [Fact]
+        public void AMissingStatementFileIsRefusedWithItsAlert()
+        {
+            Home.RecordingAlert alert = new Home.RecordingAlert();
+            IAlert before = SimplySystem.Instance.AlertInstance;
+            SimplySystem.Instance.AlertInstance = alert;
+            try
+            {
+                OfxFileReader reader = new OfxFileReader();
+                reader.FileName = Path.Combine(Path.GetTempPath(), "no-such-statement.ofx");
+                reader.OfxParseFile();
+                Assert.Equal(0, reader.Transactions.Count);
+                Assert.Equal("The file cannot be opened. Check that it exists.", Assert.Single(alert.Texts));
+            }
+            finally
+            {
+                if (before != null)
+                {
+                    SimplySystem.Instance.AlertInstance = before;
+                }
+            }
+        }
+
         private static ReportBuilder Build(ReportOptionsModel options)
         {
             Report report = new Report(options);

@@ -155,6 +155,7 @@ namespace Accounting.Tests.WebContent
                 widget.RSSFeedsModel.SelectedRSSFeed = feed;
                 Assert.Equal(new[] { "Year-end", "Payroll" }, widget.RSSContentModel.DisplayContentList.Select(c => c.Title));
                 Assert.Equal("Year-end", widget.RSSContentModel.SelectedContent.Title);
+                Assert.Equal("Read the full story", widget.RSSContentModel.ContentSiteLinkName);
                 Assert.True(widget.CanRemoveLinks);
             });
         }
