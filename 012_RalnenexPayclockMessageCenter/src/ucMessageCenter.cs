@@ -714,16 +714,14 @@ namespace Ralnenex.Payclock.MessageCenter
 
         private void removeMessageButton_Click(object sender, EventArgs e)
         {
-            // Confirmation is asked before the selection is checked, so answering Yes with no data
-            // row selected removes nothing.
+            CellRange curSel = messagesGrid.Selection;
+            int curRow = curSel.r1;
             if ((System.Windows.Forms.DialogResult.No == MessageBox.Show(StringService.GetString("MessageRangeRemove"), StringService.GetString("ConfirmDelete"),
                 MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation)))
             {
                 return;
             }
 
-            CellRange curSel = messagesGrid.Selection;
-            int curRow = curSel.r1;
             if (curRow > 0)
             {
                 messagesGrid.Rows.Remove(curRow);

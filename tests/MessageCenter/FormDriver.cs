@@ -94,8 +94,9 @@ namespace Accounting.Tests.MessageCenter
             }
         }
 
-        /// <summary>Closes the next message box that opens (a form of the WinForms library itself, other than a plain Form).</summary>
-        public static Timer DismissMessageBoxes(Action<string> seen)
+        /// <summary>Closes the next message box that opens (a form of the WinForms library itself, other than a plain Form),
+        /// through its button of the given text if one is given.</summary>
+        public static Timer DismissMessageBoxes(Action<string> seen, string answer = null)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -105,7 +106,8 @@ namespace Accounting.Tests.MessageCenter
                     if (form.GetType() != typeof(Form) && form.GetType().Assembly == typeof(Form).Assembly && form.Visible)
                     {
                         seen(form.Text);
-                        form.Close();
+                        Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                        if (button != null) button.PerformClick(); else form.Close();
                     }
                 }
             };

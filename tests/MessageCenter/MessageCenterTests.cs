@@ -183,6 +183,43 @@ namespace Accounting.Tests.MessageCenter
         }
 
         [Fact]
+        public void ARangeAddedAndThenRemovedThroughTheCenterIsGoneFromTheStore()
+        {
+            using (new PayclockFolder())
+            {
+                ucMessageCenter center = ShowCenter(new EnvironmentsEntity { MessagesBy = 1 });
+                FormDriver.WhileModal<frmEditSoundRange>(() => FormDriver.Field<Button>(center, "addMessageButton").PerformClick(), dialog =>
+                {
+                    ucEditSoundRange editor = FormDriver.Field<ucEditSoundRange>(dialog, "editSoundRange");
+                    FormDriver.Field<TimeOfDayPicker>(editor, "startTimePicker").CustomValue = new TimeOfDay("08:00");
+                    FormDriver.Field<TimeOfDayPicker>(editor, "endTimePicker").CustomValue = new TimeOfDay("09:00");
+                    FormDriver.Field<C1Command>(editor, "SaveButton").PerformClick();
+                });
+                // the host saves the environment's ranges
+                using (DataProvider provider = new DataProvider())
+                {
+                    foreach (EnvironmentMessageRangeEntity link in center.GetEnvironment().EnvironmentMessageRange)
+                    {
+                        provider.SaveEntity(link.MessageRange, true);
+                        provider.SaveEntity(link, true);
+                    }
+                }
+                Assert.Single(new PayclockDAL.DatabaseSpecific.DataAccessAdapter().Tables.MessageRanges);
+
+                FormDriver.Field<C1FlexGrid>(center, "messagesGrid").Row = 1;
+                List<string> shown = new List<string>();
+                using (FormDriver.DismissMessageBoxes(shown.Add, "Yes"))
+                {
+                    FormDriver.Field<Button>(center, "removeMessageButton").PerformClick();
+                }
+                Assert.Single(shown);
+
+                Assert.Empty(center.GetEnvironment().EnvironmentMessageRange);
+                Assert.Empty(new PayclockDAL.DatabaseSpecific.DataAccessAdapter().Tables.MessageRanges);
+            }
+        }
+
+        [Fact]
         public void SoundRangeClosedWithoutSaveIsNotTaken()
         {
             using (new PayclockFolder())
