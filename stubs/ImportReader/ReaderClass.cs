@@ -6,6 +6,7 @@
 // part's typed DataSets carry as column captions. Lists it maps: ACCNT, CUST, VEND, EMP, INVITEM,
 // VTYPE, TERMS, SHIPMETH and BUD; other lists of the export are not read. The company file's own record
 // (name, addresses, phones), which an export does not carry, comes from a COMPANY row when the file has one.
+// An employee's name is handed twice over ("Ann Lee Ann Lee"), the form the library gives it in.
 // Like the library, it works on one company file at a time: the one its "qbw_file_year" check last
 // recognised; Open starts a reading session on it.
 using System;
@@ -286,7 +287,7 @@ namespace Interop.OfficeQ6
             break;
           case "EMP":
             tables[Employee].Add(Record(
-              "nKey", employees[row["NAME"]], "sName", row["NAME"], "sAddr2", row["ADDR2"], "sAddr3", row["ADDR3"],
+              "nKey", employees[row["NAME"]], "sName", row["NAME"] + " " + row["NAME"], "sAddr2", row["ADDR2"], "sAddr3", row["ADDR3"],
               "sAddr4", row["ADDR4"], "sCity", row["CITY"], "sState", row["STATE"], "sPostalCode", row["ZIP"],
               "sPhone", row["PHONE1"], "sPhone2", row["PHONE2"], "sSSN", row["SSNO"], "dHired", Date(row["HIREDATE"]),
               "dReleased", Date(row["RELEASEDATE"]), "dBirth", Date(row["BIRTHDATE"]), "bHidden", Flag(row["HIDDEN"]),

@@ -39,6 +39,7 @@ namespace Accounting.Tests.QuickBooks
             "VEND\tPaper Supply Co\tPaper Supply Co\t5 Mill Rd\t604-555-0199\tN\n" +
             "!EMP\tNAME\tADDR2\tCITY\tSTATE\tZIP\tSSNO\tHIREDATE\n" +
             "EMP\tDana Reid\t8 Oak Ave\tVictoria\tBC\tV8V 1A1\t123 456 789\t3/1/2005\n" +
+            "!QBP EMPLOYEE\tNAME\tPAYPERIOD\n" + "QBP EMPLOYEE\tDana Reid\tBIWEEKLY\n" +
             "!INVITEM\tNAME\tINVITEMTYPE\tDESC\tACCNT\tASSETACCNT\tCOGSACCNT\tCOST\tPRICE\tQNTY\tHIDDEN\n" +
             "INVITEM\tToner\tINVENTORY\tToner cartridge\tSales\tInventory\tCost of Goods Sold\t30\t50\t12\tN\n" +
             "!BUD\tACCNT\tPERIOD\tAMOUNT\tSTARTDATE\n" +
@@ -138,7 +139,8 @@ namespace Accounting.Tests.QuickBooks
                     ConnectionManager.GetConnection(Path.Combine(folder, "CONV.SAJ"), ref port, ref host));
                 Assert.Equal("Paper Supply Co", Scalar(port, "SELECT sName FROM tVendor"));
                 Assert.Equal("Acme Ltd", Scalar(port, "SELECT sName FROM tCustomr"));
-                Assert.Equal("1", Scalar(port, "SELECT COUNT(*) FROM tEmp"));
+                // the employee keeps the full name and takes the export's payroll settings
+                Assert.Equal("Dana Reid|26", Scalar(port, "SELECT CONCAT_WS('|', sName, nPayPeriod) FROM tEmp"));
                 Assert.Equal("1", Scalar(port, "SELECT COUNT(*) FROM tInvent"));
                 // the chart in the new company's groups, with its opening balances; the budget of a
                 // revenue account is kept negated
