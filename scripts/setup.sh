@@ -24,8 +24,11 @@ BASE=/usr/local/bin/winsim/ConnectionManager/MySqlBinary/5.0.38
 mkdir -p "$BASE/mysql"
 ln -sf /usr/sbin/mariadbd "$BASE/mysql/mysqld"
 ln -sf /usr/bin/mariadb-admin "$BASE/mysql/mysqladmin"
+# No thread cache: the service counts a server's users from "mysqladmin status" (Threads:), which
+# counts cached threads too, so an idle server would never be closed.
 cat > "$BASE/dbengine.conf" <<'CONF'
 [mysqld]
+thread-cache-size = 0
 lc-messages-dir = /usr/share/mysql
 plugin-dir      = /usr/lib/mysql/plugin
 character-set-server = latin1
