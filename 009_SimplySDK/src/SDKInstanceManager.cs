@@ -166,6 +166,8 @@ namespace SimplySDK
                 // becomes "ABCDEF" while "ABC" stays "ABC". A null code throws here.
                 SimplyDALInfo.ApplicationCode = TPAppCode.Substring(0, Math.Min(6, TPAppCode.Length));
                 DataFile db = new DataFile(filename, openMultiUserMode);
+                // SDKLogOnUser checks the password itself and raises its alert for a wrong one.
+                db.CheckPassword = false;
                 if (db.OpenAndCheckData(username, password))
                 {
                     SimplySystem.Instance.SetDALSingletons();

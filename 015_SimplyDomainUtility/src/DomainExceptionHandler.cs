@@ -22,6 +22,11 @@ namespace Simply.Domain.Utility
 		/// <summary>Method exposed to handle Exceptions passed form the domain layer.</summary>
 		public static void HandleException(Exception e)
 		{
+			// An alert that the SDK's alert handler raised as an exception (a program without a
+			// screen) is the refusal itself: it goes back to the caller, the data stays open.
+			if (e is SimplySDK.SDKException)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw();
+
 			bool handled = false;
 			string tableName = null;
 

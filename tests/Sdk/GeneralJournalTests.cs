@@ -84,9 +84,14 @@ namespace Accounting.Tests.Sdk
             {
                 GeneralJournal gj = books.Sdk.OpenGeneralJournal();
                 Fill(gj, "T-2", 100, 90);
-                // The SDK's alert turns the journal's refusal into an exception.
-                Assert.Throws<SimplyErrorMessageException>(() => gj.Post());
+                // The SDK's alert turns the journal's refusal into an exception: its own alert.
+                SimplyErrorMessageException refused = Assert.Throws<SimplyErrorMessageException>(() => gj.Post());
+                Assert.Equal(Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Alert", "ALRTENTNOBAL"), refused.Message);
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
+                // The company stays open: the entry, balanced, posts.
+                gj.SetCredit(100, 2);
+                Assert.True(gj.Post());
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
                 books.Sdk.CloseGeneralJournal(ref gj);
             }
         }

@@ -104,8 +104,7 @@ namespace Accounting.Tests.Sdk
             {
                 books.AddPartners();
                 SalesJournal sales = books.Sdk.OpenSalesJournal();
-                OrderAndQuote(sales, "Harbour Cafe", SimplyLanguage.Instance.GetString("Journal", "TXTYPESALORDER"),
-                    SimplyLanguage.Instance.GetString("Todolist", "TODOSALQUOTE"));
+                OrderAndQuote(sales, "Harbour Cafe", "Sales Orders", "Sales Quotes");
                 books.Sdk.CloseSalesJournal(ref sales);
                 // Orders and quotes are kept, not posted: no entry, no customer transaction.
                 Assert.Equal(30.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tSalOrdr WHERE sSONum = 'O-7' AND bQuote = 0")));

@@ -19,6 +19,9 @@ namespace Accounting.Tests.Sdk
             using (var books = new SdkBooks())
             {
                 books.AddPartners();
+                // the company's setting that keeps invoice lookup details (adjusting needs them)
+                CompOther.Instance.EnableInvoiceLookup = true;
+                CompOther.Instance.Save();
                 SalesJournal sales = books.Sdk.OpenSalesJournal();
                 Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
                 sales.SetJournalDate("03/20/2026");
@@ -26,15 +29,19 @@ namespace Accounting.Tests.Sdk
                 sales.SetLineAccount("4020", 1);
                 sales.SetLineAmount(80, 1);
                 Assert.True(sales.Post());
-                Assert.Equal(Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt")), sales.GetLastJournalNumber());
+                int number = sales.GetLastJournalNumber();
+                Assert.Equal(Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt")), number);
 
-                sales.SelectTransType(SimplyLanguage.Instance.GetString("Journal", "TXTYPESALORDER"));
+                // An order, chosen by its type's name, is kept as an order, not posted as an invoice.
+                sales.SelectTransType("Sales Orders");
                 Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
                 sales.OrderQuoteNum = "O-7";
                 sales.SetLineAccount("4020", 1);
                 sales.SetOrdered(2, 1);
                 sales.SetPrice(15, 1);
                 Assert.True(sales.Post());
+                Assert.Equal(30.0, Convert.ToDouble(books.Scalar("SELECT dTotal FROM tSalOrdr WHERE sSONum = 'O-7'")));
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tCusTr"));
 
                 var lookup = new OrderQuoteLookup(sales);
                 int index = lookup.GetIndexByOrderNumber("O-7");
@@ -43,10 +50,22 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal("O-7", sales.OrderQuoteNum);
                 Assert.Equal(30.0, sales.GetLineAmount(1));
 
-                sales.SelectTransType(SimplyLanguage.Instance.GetString("Salorder", "SALINVOICE"));
+                sales.SelectTransType("Sales Invoices");
                 Assert.True(sales.LoadInvoiceForLookup("Harbour Cafe", "1001"));
                 Assert.True(sales.IsInLookup);
                 Assert.Equal(80.0, sales.GetLineAmount(1));
+
+                // Found again by its journal number and adjusted (80 to 90): the entry is reversed, the new one posted.
+                Assert.True(sales.LoadInvoiceForAdjust("Harbour Cafe", number, false));
+                sales.SetLineAmount(90, 1);
+                Assert.True(sales.Post());
+                Assert.Equal(number + 2, sales.GetLastJournalNumber());
+                Assert.Equal(90.0, Convert.ToDouble(books.Scalar("SELECT SUM(dAmount) FROM tJEntAct WHERE lAcctId = ?", 40200000)));
+                // A number no entry has is refused; the company stays open.
+                SimplyErrorMessageException notFound = Assert.Throws<SimplyErrorMessageException>(
+                    () => sales.LoadInvoiceForLookup("Harbour Cafe", number + 5, false));
+                Assert.Equal(SimplyMessageId.InvTrackSeachFailed, notFound.MessageId);
+                Assert.True(Sage.Simply.DataAccess.ConnectionManager.Instance.IsConnectionOpen);
                 books.Sdk.CloseSalesJournal(ref sales);
             }
         }

@@ -51,10 +51,18 @@ namespace Accounting.Tests.Sdk
                 // the SDK's own alerts, which raise refusals to the calling program
                 sdk.SetAlertImplementation(new SimplySDK.Support.SDKAlert());
 
-                // Passwords are compared exactly, user names too.
-                Assert.False(sdk.OpenDatabase(company.FilePath, "clerk", "secret-1", false, AppName, AppCode, 1));
+                // A wrong password (compared exactly): the log-on's alert.
+                SimplyErrorMessageException badPassword = Assert.Throws<SimplyErrorMessageException>(
+                    () => sdk.OpenDatabase(company.FilePath, "clerk", "secret-1", false, AppName, AppCode, 1));
+                Assert.Equal(SimplyMessageId.BadPassword, badPassword.MessageId);
+                Assert.Equal(SimplyLanguage.Instance.GetString("Alert", "ALRTBADPASSWORD"), badPassword.Message);
+                DataFile.CloseData(true);
+                // User names are compared exactly too; an unknown one is refused without an alert.
                 Assert.False(sdk.OpenDatabase(company.FilePath, "Clerk", "Secret-1", false, AppName, AppCode, 1));
                 Assert.False(ConnectionManager.Instance.IsConnectionOpen);
+                // The right password opens.
+                Assert.True(sdk.OpenDatabase(company.FilePath, "clerk", "Secret-1", false, AppName, AppCode, 1));
+                sdk.CloseDatabase();
 
                 // The right password of a user without the third-party right: the code's alert.
                 SimplyErrorMessageException refused = Assert.Throws<SimplyErrorMessageException>(

@@ -512,6 +512,8 @@ namespace SimplySDK.ReceivableModule
             {
                 search.SelectVendorCustomerToSearch(customerName);
                 search.JournalSource = invoiceNumber;
+                // the option keeps an earlier search's journal number, which would narrow this one
+                search.TransactionNumber = 0;
                 // An ambiguous match is reported as a no-access exception and nothing is loaded.
                 if (search.HasMoreThanOneMatch())
                 {
@@ -555,6 +557,8 @@ namespace SimplySDK.ReceivableModule
             {
                 search.SelectVendorCustomerToSearch(customerName);
                 search.TransactionNumber = transactionNumber;
+                // the option keeps an earlier search's source, which would narrow this one
+                search.JournalSource = string.Empty;
                 // A last-year date range is used only when last year holds posted data; otherwise
                 // the current fiscal year is searched.
                 search.StartDate = lastYear && (CompShared.Instance.PstedToLY) ?
@@ -602,6 +606,8 @@ namespace SimplySDK.ReceivableModule
             {
                 search.SelectVendorCustomerToSearch(customerName);
                 search.JournalSource = invoiceNumber;
+                // the option keeps an earlier search's journal number, which would narrow this one
+                search.TransactionNumber = 0;
                 if (search.HasMoreThanOneMatch())
                 {
                     throw new SimplyNoAccessException();
@@ -642,6 +648,8 @@ namespace SimplySDK.ReceivableModule
             {
                 search.SelectVendorCustomerToSearch(customerName);
                 search.TransactionNumber = transactionNumber;
+                // the option keeps an earlier search's source, which would narrow this one
+                search.JournalSource = string.Empty;
                 search.StartDate = lastYear && (CompShared.Instance.PstedToLY) ?
                     Company.Instance.FiscalStartLY : Company.Instance.FiscalStart;
                 search.EndDate = lastYear && (CompShared.Instance.PstedToLY) ?

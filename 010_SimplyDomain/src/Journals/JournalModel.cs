@@ -1115,7 +1115,7 @@ namespace Simply.Domain.Journals
             #region Compshared updating
             // update the date of last transaction
             // and the date we go to post to LY
-            if( CompShared.Instance.DateLatestTrans < JournalDate )
+            if( SimplyBaseDate.IsGreaterThan( JournalDate, CompShared.Instance.DateLatestTrans ) )
                 {
                 CompShared.Instance.DateLatestTrans = JournalDate;
                 }

@@ -12,8 +12,8 @@ namespace Simply.Domain.Utility
     /// The company file being opened. Its database server has been found through the connection
     /// manager (SimplySystem.MySqlServer/MySqlPort); OpenAndCheckData connects to the company
     /// database, checks that the data is a supported company database and that the user name and
-    /// password are those of one of its users, and makes that user the logged-in user
-    /// (User.Instance, SimplyDALInfo.LoggedInUser).
+    /// password are those of one of its users (the password only when CheckPassword is set), and
+    /// makes that user the logged-in user (User.Instance, SimplyDALInfo.LoggedInUser).
     /// </summary>
     public class DataFile
     {
@@ -24,6 +24,7 @@ namespace Simply.Domain.Utility
 
         private string m_fileName;
         private bool m_sharedMode;
+        private bool m_checkPassword = true;
 
         public DataFile(string fileName, bool sharedMode)
         {
@@ -43,6 +44,16 @@ namespace Simply.Domain.Utility
         {
             get { return m_sharedMode; }
             set { m_sharedMode = value; }
+        }
+
+        /// <summary>
+        /// True (the default) to check the password here; false when the caller's own log-on
+        /// checks it and tells of a wrong one (the SDK's log-on does).
+        /// </summary>
+        public bool CheckPassword
+        {
+            get { return m_checkPassword; }
+            set { m_checkPassword = value; }
         }
 
         /// <summary>
@@ -73,7 +84,7 @@ namespace Simply.Domain.Utility
             bool is85Beta = false;
             User user = null;
             if (!ConnectionManager.Instance.IsValidDatabase(COMPANY_ID, ref is85Beta)
-                || (user = FindUser(username, password)) == null
+                || (user = FindUser(username, password, m_checkPassword)) == null
                 || !User.Instance.Load(user.ID))
             {
                 CloseData(true);
@@ -103,9 +114,9 @@ namespace Simply.Domain.Utility
 
         /// <summary>
         /// The user of that exact name when the password encrypts to the one stored for that
-        /// user; otherwise null.
+        /// user (or checkPassword is false); otherwise null.
         /// </summary>
-        private static User FindUser(string username, string password)
+        private static User FindUser(string username, string password, bool checkPassword)
         {
             UserList users = new UserList();
             users.LoadAll();
@@ -113,6 +124,10 @@ namespace Simply.Domain.Utility
             {
                 if (username == user.Username)
                 {
+                    if (!checkPassword)
+                    {
+                        return user;
+                    }
                     string tryPassword = password ?? string.Empty;
                     string stored = user.Password ?? string.Empty;
                     bool valid = tryPassword.Length == 0;
