@@ -132,7 +132,10 @@ namespace Sage.Simply.DataViewerFramework.Domain
                 return IntPtr.Zero;
             Bitmap bitmap = new Bitmap(1, 1);
             Graphics graphics = Graphics.FromImage(bitmap);
+            // The handle stays valid for Graphics.FromHdc once released; a DC held busy would make
+            // the graphics' finalizer throw (ObjectBusy) when a caller never deletes the DC.
             IntPtr hDC = graphics.GetHdc();
+            graphics.ReleaseHdc(hDC);
             lock (s_screenDCs)
             {
                 s_screenDCs[hDC] = graphics;
@@ -156,7 +159,6 @@ namespace Sage.Simply.DataViewerFramework.Domain
                 s_selected.Remove(hDC);
                 s_bitmaps.Remove(hDC);
             }
-            graphics.ReleaseHdc(hDC);
             graphics.Dispose();
             bitmap.Dispose();
             return true;

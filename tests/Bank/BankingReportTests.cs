@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities.Reports;
+using Sage.Simply.DataViewerFramework.Domain.DisplayInfos;
+using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.BankingReports.AcctRecReport;
+using Simply.Domain.Reports.BankingReports.BankAcctTransReport;
 using Simply.Domain.Reports.BankingReports.ChequeLogReport;
 using Simply.Domain.Reports.BankingReports.DepositSlipReport;
 using Simply.Domain.Reports.BankingReports.DirectDepositLogReport;
@@ -218,6 +222,43 @@ namespace Accounting.Tests.Bank
                 Assert.Equal(380, viewer.GetDoubleFromCell(3, 7), 6);
                 Assert.Equal(500, viewer.GetDoubleFromCell(4, 1), 6);
                 Assert.Equal(120, viewer.GetDoubleFromCell(4, 2), 6);
+            });
+        }
+
+        /// <summary>
+        /// Bank account transactions with the report's default dates, through the SDK: with the session date at 3/31 (two
+        /// months after the fiscal start), the range ends at the session date, so that day's entry is listed.
+        /// </summary>
+        [Fact]
+        public void BankAccountTransactionsByDefaultListTheSessionDatesEntries()
+        {
+            BankCompany.With(books =>
+            {
+                CompShared.Instance.SessionDate = new DateTime(2026, 3, 31);
+                books.Post(1, new DateTime(2026, 3, 31), AppModule.AppGL, 0, BankCompany.Chequing, 250, BankCompany.Revenue, "R9");
+
+                BankAcctTransReportSDK report = new BankAcctTransReportSDK();
+                Assert.True(((BankAcctTransReportOptionsSDK)report.DoReport()).SelectAccountByNdx(1));
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.Equal("R9", viewer.GetTextFromCell(2, 3));
+                Assert.Equal(250, viewer.GetDoubleFromCell(2, 5), 6);
+            });
+        }
+
+        /// <summary>Exporting a report into a folder that doesn't exist gives the export's cannot-open alert.</summary>
+        [Fact]
+        public void ExportToAMissingFolderGivesTheCannotOpenAlert()
+        {
+            BankCompany.With(books =>
+            {
+                var options = new BankAcctTransOptionsModel();
+                options.InitializeToDoReport();
+                ReportBuilder builder = options.CreateReportBuilder();
+                Assert.True(builder.BuildReport(new Report(options), null));
+                builder.Viewer.CreateStructure();
+
+                builder.GetExportViewer(EXPORTTYPE.CSV).Export(EXPORTTYPE.CSV, Path.Combine(books.Folder, "missing", "bank.csv"), null);
+                Assert.Equal(Simply.Domain.Utility.SimplyMessageId.ERROR, Assert.Single(books.Stops));
             });
         }
     }

@@ -114,11 +114,14 @@ namespace Accounting.Tests.Fin
                 Assert.NotNull(viewer);
                 Tuple<string, double?>[] chequing = Rows(viewer, 6).Single(r => r.Any(c => c.Item1 == "Chequing"));
                 Assert.Contains(700.0, chequing.Select(c => c.Item2));
+                // a heading shows its name only
+                Assert.All(Rows(viewer, 6).Single(r => r.Any(c => c.Item1 == "CURRENT ASSETS")), c => Assert.Null(c.Item2));
 
                 var ledger = new GeneralLedgerReportSDK();
                 ledger.DoReport();
                 viewer = ledger.ClickOKWithOptions();
                 Assert.NotNull(viewer);
+                Assert.StartsWith("General Ledger Report From ", viewer.GetReportHeaderByIndex(2).GetTextDisplayed());
                 // the bank account's block: its heading, one line per entry (source J1, J2), then its totals
                 List<Tuple<string, double?>[]> rows = Rows(viewer, 6);
                 int start = rows.FindIndex(r => r.Any(c => c.Item1 == "Chequing"));

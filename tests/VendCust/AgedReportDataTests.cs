@@ -7,6 +7,8 @@ using Simply.Domain;
 using Simply.Domain.Reports.VendCustReports;
 using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
+using Simply.Framework.Domain.Reports;
+using SimplySDK.Reports.Support;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
@@ -61,6 +63,40 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(0, acme.CurrentAmt, 6);
                 Assert.Equal(300, acme.Age1Amt, 6);
                 Assert.Equal(0, acme.Age2Amt + acme.Age3Amt, 6);
+            });
+        }
+
+        /// <summary>
+        /// The customer and vendor aged summaries as at the session date (3/31): each one's balance of the invoices posted in
+        /// March, then the total.
+        /// </summary>
+        [Fact]
+        public void CustomerAndVendorSummariesShowEachBalanceAndTheTotal()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Customer(1, "Acme");
+                books.Customer(2, "Bolt");
+                books.CustTrans(10, 1, new DateTime(2026, 3, 20), "1", 0, 30);
+                books.CustLine(100, 10, new DateTime(2026, 3, 20), "1", 0, 170);
+                books.CustTrans(11, 2, new DateTime(2026, 3, 25), "2", 0, 30);
+                books.CustLine(110, 11, new DateTime(2026, 3, 25), "2", 0, 60);
+                books.Vendor(1, "Northwind");
+                books.VendTrans(20, 1, new DateTime(2026, 3, 20), "NP-1", 0);
+                books.VendLine(200, 20, new DateTime(2026, 3, 20), "NP-1", 0, 60);
+
+                Func<VCAgedOverdueReportDiff, string[]> summary = diff =>
+                {
+                    var options = new VCAgedReportOptions(diff);
+                    options.InitializeToDoReport();
+                    options.IsSummary = true;
+                    ReportBuilder builder = options.CreateReportBuilder();
+                    Assert.True(builder.BuildReport(new Report(options), null));
+                    // name, total and current of each line with text
+                    return VendCustCompany.Rows(new ReportViewerSDK(builder)).Select(r => string.Join("|", r.Skip(1).Take(3))).Where(r => r != "||").ToArray();
+                };
+                Assert.Equal(new[] { "Acme|170|170", "Bolt|60|60", "Outstanding|230|230" }, summary(VersionFactoryDomain.Instance.CreateVCAgedReportDiffCust()));
+                Assert.Equal(new[] { "Northwind|60|60", "Outstanding|60|60" }, summary(VersionFactoryDomain.Instance.CreateVCAgedReportDiffVend()));
             });
         }
 

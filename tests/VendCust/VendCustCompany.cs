@@ -50,11 +50,14 @@ namespace Accounting.Tests.VendCust
                 id, customer, date, source, type, netDays);
         }
 
-        /// <summary>A detail line (tCusTrDt) of a customer transaction: the invoice amount, or a payment (negative).</summary>
+        /// <summary>
+        /// A detail line (tCusTrDt) of a customer transaction: the invoice amount, or a payment (negative). The home amount is 0,
+        /// as the journals write it on a home-currency transaction.
+        /// </summary>
         public void CustLine(int id, int header, DateTime date, string source, short type, double amount)
         {
-            Run("INSERT INTO tCusTrDt (lId, lCusTrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, bReversed) VALUES (?, ?, ?, ?, ?, ?, ?, 1, 0)",
-                id, header, date, amount, amount, source, type);
+            Run("INSERT INTO tCusTrDt (lId, lCusTrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, bReversed) VALUES (?, ?, ?, ?, 0, ?, ?, 1, 0)",
+                id, header, date, amount, source, type);
         }
 
         /// <summary>Builds the report of the options as the report window does (defaults first, then the changes) and returns its rows.</summary>
@@ -187,11 +190,11 @@ namespace Accounting.Tests.VendCust
                 id, vendor, date, source, type);
         }
 
-        /// <summary>A detail line of a vendor transaction: the invoice amount, or a payment (negative).</summary>
+        /// <summary>A detail line of a vendor transaction: the invoice amount, or a payment (negative); home amount 0, as CustLine.</summary>
         public static void VendLine(this VendCustCompany books, int id, int header, DateTime date, string source, short type, double amount)
         {
-            books.Run("INSERT INTO tVenTrDt (lId, lVenTrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, bReversed) VALUES (?, ?, ?, ?, ?, ?, ?, 1, 0)",
-                id, header, date, amount, amount, source, type);
+            books.Run("INSERT INTO tVenTrDt (lId, lVenTrId, dtDate, dAmount, dAmtHm, sSource, nTranType, dExchRate, bReversed) VALUES (?, ?, ?, ?, 0, ?, ?, 1, 0)",
+                id, header, date, amount, source, type);
         }
     }
 }

@@ -85,6 +85,14 @@ namespace Simply.Domain.Reports.BankingReports.BankAcctTransReport
                 FillDatesList(EndDatesList);
             }
 
+            // The base takes the second date of the list as the end; here that is the date two
+            // months back, so the range ends at the session date (this year) or the year's end.
+            protected override void InitDatesForFiscalYear()
+            {
+                base.InitDatesForFiscalYear();
+                EndDate = FiscalYear == 1000 ? CompShared.Instance.SessionDate : MaxDate;
+            }
+
             // fills a list with the dates offered for the fiscal year,
             // used for both the start date list and the end date list
             private void FillDatesList(BasicList<Nullable<DateTime>> list)

@@ -562,6 +562,8 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                         if (accountType.IsSubAccount())
                             potentialSubAccountEndingRows.Add(GetNextExportRow());
                         base.AddDetailRowInfo(dataIdx);
+                        // The row's balance columns, as AddDetailRowInfo(int) sets them: a group header shows its name only.
+                        ExcludeAccountRowInfoColumns(GeneratedRowInfos[GeneratedRowInfos.Count - 1] as AccountBalanceRowInfo, accountType.IsGroupHeader(), false);
                         added++;
                     }
                     else
