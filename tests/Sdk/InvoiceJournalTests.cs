@@ -74,6 +74,45 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        [Fact]
+        public void AnUnknownVendorIsRefusedAndAPurchasePaidByChequePosts()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                // Cheques are paid from a bank account.
+                AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                Assert.True(accounts.LoadByAccountNumber(1060));
+                accounts.Class = "Bank";
+                Assert.True(accounts.Save());
+                books.Sdk.CloseAccountLedger(ref accounts);
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                // A name not on file would be a one-time vendor, paid at once: the clerk may not pay.
+                var refused = LedgerTests.Refused(() => purchases.SelectAPARLedger("Nobody Ltd") > 0);
+                Assert.Equal(SimplyMessageId.VALIDATION, refused.MessageId);
+                Assert.Contains("one-time vendor", refused.Message);
+
+                // the clerk may also pay (the payments journal right an invoice paid at once needs)
+                Sage.Simply.Domain.Entities.User.Instance.PYJAccess = 3;
+                Fill(purchases, "Northwind Paper", "P-78", "5300");
+                Assert.NotEqual(0, purchases.SelectPaidByType("Cheque"));
+                purchases.SelectPaidDepositAccount("1060 Chequing");
+                purchases.ChequeNumber = "101";
+                Assert.True(purchases.Post());
+                // A second cheque 101 to the vendor from chequing is refused.
+                Fill(purchases, "Northwind Paper", "P-79", "5300");
+                Assert.NotEqual(0, purchases.SelectPaidByType("Cheque"));
+                purchases.SelectPaidDepositAccount("1060 Chequing");
+                purchases.ChequeNumber = "101";
+                Assert.Equal(SimplyMessageId.CHECKNO_EXISTS, LedgerTests.Refused(purchases.Post).MessageId);
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+                // Paid from chequing: the entry credits it, and the payment is on the cheque's number.
+                int entry = Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt"));
+                Assert.Equal(-100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 10600000)));
+                Assert.Equal(-100.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tVenTrDt WHERE sSource = '101' AND lBnkAcctId = ?", 10600000)));
+            }
+        }
+
         /// <summary>An order, then a quote, of one account line (2, then 3, at 15) for the partner.</summary>
         private static void OrderAndQuote(InvoiceJournal journal, string partner, string orderType, string quoteType)
         {
@@ -141,62 +180,76 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
-        public void InvoicesOnAnItemChangeItsQuantityOnHand()
+        public void StockItemsWithTheirUnitsAreBoughtAndSoldAndOversellingIsRefused()
         {
             using (var books = new SdkBooks())
             {
                 books.AddPartners();
                 AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                // Each account's class is named as the account.
                 foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
                 {
                     Assert.True(accounts.InitializeNew());
                     accounts.Number = account.Item1;
                     accounts.Name = account.Item2;
+                    accounts.Class = account.Item2;
                     Assert.True(accounts.Save());
                 }
                 books.Sdk.CloseAccountLedger(ref accounts);
-                // The classes an item's accounts need (the class change the SDK does not ask about).
-                books.Scalar("UPDATE tAccount SET nAcctClass = ? WHERE lId = ?", (int)AcctClasses.ACINV, 15200000);
-                books.Scalar("UPDATE tAccount SET nAcctClass = ? WHERE lId = ?", (int)AcctClasses.ACREV, 40200000);
-                books.Scalar("UPDATE tAccount SET nAcctClass = ? WHERE lId = ?", (int)AcctClasses.ACEXP, 51000000);
+                string[] numbers = { "B1", "B2" };
                 InventoryLedger items = books.Sdk.OpenInventoryLedger();
-                Assert.True(items.InitializeNew());
-                items.Number = "B1";
-                items.Name = "Paper box";
-                items.AssetAccount = "1520";
-                items.RevenueAccount = "4020";
-                items.ExpenseAccount = "5100";
-                Assert.True(items.Save());
+                foreach (string number in numbers)
+                {
+                    Assert.True(items.InitializeNew());
+                    items.Number = number;
+                    items.Name = "Paper box " + number;
+                    items.StockingUnit = "Box";
+                    items.AssetAccount = "1520";
+                    items.RevenueAccount = "4020";
+                    items.ExpenseAccount = "5100";
+                    Assert.True(items.Save());
+                }
                 books.Sdk.CloseInventoryLedger(ref items);
-                object item = books.Scalar("SELECT lId FROM tInvent WHERE sPartCode = 'B1'");
+                Assert.Equal(2L, books.Count("SELECT COUNT(*) FROM tInvent WHERE sStockUnit = 'Box'"));
 
-                // 10 bought at 5, then 4 sold at 12: 6 left on hand, costing 30.
+                // 10 of each bought at 5, then 4 of each sold at 12: 6 of each left on hand, costing 30.
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
-                Assert.True(purchases.SelectAPARLedger("Northwind Paper") > 0);
-                purchases.SetJournalDate("03/20/2026");
-                purchases.InvoiceNumber = "P-9";
-                purchases.SetItemNumber("B1", 1);
-                purchases.SetQuantity(10, 1);
-                purchases.SetPrice(5, 1);
-                Assert.True(purchases.Post());
+                Assert.True(ItemLines(purchases, "Northwind Paper", "P-9", numbers, 10, 5).Post());
                 books.Sdk.ClosePurchasesJournal(ref purchases);
-                Assert.Equal(10.0, Convert.ToDouble(books.Scalar("SELECT SUM(dInStock) FROM tInvByLn WHERE lInventId = ?", item)));
-
                 SalesJournal sales = books.Sdk.OpenSalesJournal();
-                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
-                sales.SetJournalDate("03/21/2026");
-                sales.InvoiceNumber = "1002";
-                sales.SetItemNumber("B1", 1);
-                sales.SetQuantity(4, 1);
-                sales.SetPrice(12, 1);
-                Assert.True(sales.Post());
-                books.Sdk.CloseSalesJournal(ref sales);
-                Assert.Equal(6.0, Convert.ToDouble(books.Scalar("SELECT SUM(dInStock) FROM tInvByLn WHERE lInventId = ?", item)));
-                Assert.Equal(30.0, Convert.ToDouble(books.Scalar("SELECT SUM(dCostStk) FROM tInvByLn WHERE lInventId = ?", item)));
-                // The sale's entry moves the cost of the 4 sold (20) out of inventory.
+                Assert.True(ItemLines(sales, "Harbour Cafe", "1002", numbers, 4, 12).Post());
+                Assert.Equal(12.0, Convert.ToDouble(books.Scalar("SELECT SUM(dInStock) FROM tInvByLn")));
+                Assert.Equal(60.0, Convert.ToDouble(books.Scalar("SELECT SUM(dCostStk) FROM tInvByLn")));
+                // The sale's entry moves the cost of the 8 sold (40) out of inventory.
                 int entry = Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt"));
-                Assert.Equal(20.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 51000000)));
+                Assert.Equal(40.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 51000000)));
+
+                // 7 of B1, more than the 6 on hand, is refused; the company stays open.
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.SetItemNumber("B1", 1);
+                var refused = LedgerTests.Refused(() => { sales.SetQuantity(7, 1); return true; });
+                Assert.Equal(SimplyMessageId.ERR_GENERIC, refused.MessageId);
+                Assert.Contains("Only 6 Box", refused.Message);
+                books.Sdk.CloseSalesJournal(ref sales);
+                items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.LoadByPartCode("B1"));
+                books.Sdk.CloseInventoryLedger(ref items);
             }
+        }
+
+        /// <summary>One line per item, quantity at price.</summary>
+        private static InvoiceJournal ItemLines(InvoiceJournal journal, string partner, string number, string[] items, double quantity, double price)
+        {
+            Assert.True(journal.SelectAPARLedger(partner) > 0);
+            journal.SetJournalDate("03/21/2026");
+            journal.InvoiceNumber = number;
+            for (int line = 1; line <= items.Length; line++)
+            {
+                journal.SetItemNumber(items[line - 1], line);
+                journal.SetQuantity(quantity, line);
+                journal.SetPrice(price, line);
+            }
+            return journal;
         }
     }
 }

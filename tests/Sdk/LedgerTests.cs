@@ -39,6 +39,9 @@ namespace Accounting.Tests.Sdk
                 accounts = sdk.OpenAccountLedger();
                 Assert.True(accounts.LoadByAccountNumber(5400));
                 Assert.Equal("Telephone", accounts.Name);
+                // The payables account is found too (its balances by currency are read with it).
+                Assert.True(accounts.LoadByAccountNumber(2200));
+                Assert.Equal("Accounts Payable", accounts.Name);
                 sdk.CloseAccountLedger(ref accounts);
 
                 VendorLedger vendors = sdk.OpenVendorLedger();
@@ -71,6 +74,51 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(SimplyMessageId.ALRTLEDDE, Refused(customers.Save).MessageId);
                 books.Sdk.CloseCustomerLedger(ref customers);
                 Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tCustomr"));
+            }
+        }
+
+        [Fact]
+        public void TwoCustomersVendorsAndEmployeesAreAddedInOneSessionAndEachIsFoundByItsName()
+        {
+            using (var books = new SdkBooks())
+            {
+                CustomerLedger customers = books.Sdk.OpenCustomerLedger();
+                VendorLedger vendors = books.Sdk.OpenVendorLedger();
+                EmployeeLedger employees = books.Sdk.OpenEmployeeLedger();
+                string[] names = { "Bay Books", "Cove Deli" };
+                foreach (string name in names)
+                {
+                    Assert.True(customers.InitializeNew());
+                    customers.Name = name;
+                    Assert.True(customers.Save());
+                    Assert.True(vendors.InitializeNew());
+                    vendors.Name = name;
+                    Assert.True(vendors.Save());
+                    Assert.True(employees.InitializeNew());
+                    employees.Name = name;
+                    employees.BirthDate = new DateTime(1990, 5, 17);
+                    employees.HireDate = new DateTime(2026, 2, 1);
+                    employees.TaxTable = "Ontario";
+                    employees.PayPeriods = 26;
+                    Assert.True(employees.Save());
+                }
+                foreach (string name in names)
+                {
+                    Assert.True(customers.LoadByName(name));
+                    Assert.Equal(name, customers.Name);
+                    Assert.True(vendors.LoadByName(name));
+                    Assert.Equal(name, vendors.Name);
+                    Assert.True(employees.LoadByName(name));
+                    Assert.Equal(name, employees.Name);
+                }
+                // A name between the two is not found (the slot it would take is not a match).
+                Assert.False(customers.LoadByName("Cat Shop"));
+                Assert.False(vendors.LoadByName("Cat Shop"));
+                Assert.False(employees.LoadByName("Cat Shop"));
+                books.Sdk.CloseCustomerLedger(ref customers);
+                books.Sdk.CloseVendorLedger(ref vendors);
+                books.Sdk.CloseEmployeeLedger(ref employees);
+                Assert.Equal(2L, books.Count("SELECT COUNT(*) FROM tEmp"));
             }
         }
 
@@ -122,7 +170,7 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
-        public void ProjectIsSavedAndFoundAndOneWithoutANameIsRefused()
+        public void ProjectIsSavedAndFoundAndOneWithoutANameOrWithItsNameIsRefused()
         {
             using (var books = new SdkBooks())
             {
@@ -135,7 +183,14 @@ namespace Accounting.Tests.Sdk
                 Assert.True(projects.Save());
                 Assert.Equal(new DateTime(2026, 3, 2), books.Scalar("SELECT dtStart FROM tProject WHERE sName = ?", "Roof Repair"));
                 Assert.True(projects.LoadByName("Roof Repair"));
+                Assert.False(projects.LoadByName("Roof"));
+
+                // A second project with its name is refused.
+                Assert.True(projects.InitializeNew());
+                projects.Name = "Roof Repair";
+                Assert.Equal(SimplyMessageId.AlertWarning, Refused(projects.Save).MessageId);
                 books.Sdk.CloseProjectLedger(ref projects);
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tProject"));
             }
         }
 
@@ -143,7 +198,7 @@ namespace Accounting.Tests.Sdk
         /// Saves with the SDK's own alerts, which raise a refusal to the calling program, and puts
         /// the alert the company had back.
         /// </summary>
-        private static SimplyErrorMessageException Refused(Func<bool> save)
+        internal static SimplyErrorMessageException Refused(Func<bool> save)
         {
             FieldInfo alert = typeof(SimplySystem).GetField("m_alertInstance", BindingFlags.NonPublic | BindingFlags.Instance);
             object previous = alert.GetValue(SimplySystem.Instance);

@@ -69,11 +69,8 @@ namespace SimplySDK.PayableModule
             try
             {
                 Int32 ndx = -1;
-                // ndx stays at -1 when no name matches. Indexes are zero-based, so 0 is a valid
-                // hit.
-                Sage.Simply.Domain.Entities.VendorListRecMgr.Instance.FindNdxByName(name, out ndx);
-
-                if (ndx >= 0)
+                // FindNdxByName sets ndx to the slot the name would take and returns true only when it matches.
+                if (Sage.Simply.Domain.Entities.VendorListRecMgr.Instance.FindNdxByName(name, out ndx))
                 {
                     return (m_vendorModel.LoadLedgerRecByListRecNdx(ndx));
                 }

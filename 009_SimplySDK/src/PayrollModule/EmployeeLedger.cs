@@ -383,10 +383,8 @@ namespace SimplySDK.PayrollModule
             try
             {
                 Int32 ndx = -1;
-                // ndx stays at -1 when no name matches. Index 0 is a valid record.
-                Sage.Simply.Domain.Entities.EmployeeListRecMgr.Instance.FindNdxByName(name, out ndx);
-
-                if (ndx >= 0)
+                // FindNdxByName sets ndx to the slot the name would take and returns true only when it matches.
+                if (Sage.Simply.Domain.Entities.EmployeeListRecMgr.Instance.FindNdxByName(name, out ndx))
                 {
                     return (m_employeeModel.LoadLedgerRecByListRecNdx(ndx));
                 }

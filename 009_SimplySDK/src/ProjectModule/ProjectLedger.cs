@@ -124,10 +124,8 @@ namespace SimplySDK.ProjectModule
             try
             {
                 int index = -1;
-                // The index stays -1 when the lookup does not set it, so a name that is not found
-                // returns false.
-                ProjectListRecMgr.Instance.FindNdxByName(name, out index);
-                if (index >= 0)
+                // FindNdxByName sets index to the slot the name would take and returns true only when it matches.
+                if (ProjectListRecMgr.Instance.FindNdxByName(name, out index))
                     return m_projectModel.LoadLedgerRecByListRecNdx(index);
                 else
                     return false;

@@ -602,6 +602,9 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 			KeyValuePair pair = value as KeyValuePair;
 			if (pair == null)
 				pair = new KeyValuePair(KeyOf(value), value);
+			// A list filled by hand before it read its keys counts as loaded: it does not take in
+			// the source's rows (a new record's list would take every row of its table).
+			m_keysLoaded = true;
 			int index = Data.Add(pair);
 			OnAddData(index, pair.Key, pair.Value);
 			OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, index));
