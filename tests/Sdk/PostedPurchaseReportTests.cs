@@ -144,7 +144,7 @@ namespace Accounting.Tests.Sdk
                 Assert.All(agedRows.Take(2), r => Assert.Equal("Invoice", r.TransTypeStr));
                 Assert.Equal(50, agedRows.Sum(r => r.TotalAmt), 6);
 
-                // vendor purchases: each invoice line once (quantity, price, amount) and their total
+                // vendor purchases: each invoice line once (quantity, unit, price, amount) and their total
                 var purchased = new VCSaleReportOptions(new VCSaleReportDiffVend());
                 purchased.InitAsDefaultTemplate();
                 purchased.IsSummary = false;
@@ -153,7 +153,7 @@ namespace Accounting.Tests.Sdk
                 purchased.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
                 purchased.IncludeCatInventory = true;
                 List<string[]> rows = VendCustCompany.Rows(new ReportViewerSDK(Build(purchased)));
-                Assert.Equal(new[] { "10", "5", "50" }, rows.Single(r => r.Contains("P-1")).Skip(5).Take(3).ToArray());
+                Assert.Equal(new[] { "10", "Each", "5", "50" }, rows.Single(r => r.Contains("P-1")).Skip(5).Take(4).ToArray());
                 Assert.Equal(new[] { "2", "50", "100" }, rows.Single(r => r.Contains("P-2")).Skip(5).Take(3).ToArray());
                 Assert.Single(rows, r => r.Contains("150"));
 

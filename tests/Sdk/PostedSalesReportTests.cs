@@ -160,8 +160,8 @@ namespace Accounting.Tests.Sdk
                 builder = custSales.CreateReportBuilder();
                 Assert.True(builder.BuildReport(new Report(custSales), null));
                 var lines = Accounting.Tests.VendCust.VendCustCompany.Rows(new ReportViewerSDK(builder));
-                Assert.Equal(new[] { "4", "48", "20", "28" }, lines.Single(r => r.Contains("1001")).Skip(5).Take(4).ToArray());
-                Assert.Equal(new[] { "2", "24", "10", "14" }, lines.Single(r => r.Contains("1002")).Skip(5).Take(4).ToArray());
+                Assert.Equal(new[] { "4", "Each", "48", "20", "28" }, lines.Single(r => r.Contains("1001")).Skip(5).Take(5).ToArray());
+                Assert.Equal(new[] { "2", "Each", "24", "10", "14" }, lines.Single(r => r.Contains("1002")).Skip(5).Take(5).ToArray());
                 Assert.Contains(lines, r => r.Skip(1).Take(3).SequenceEqual(new[] { "72", "30", "42" }));
 
                 // Customer aged detail as at 3/31: each posted line once, 28 open on invoice 1001, invoice 1002 paid.
