@@ -182,9 +182,21 @@ namespace SimplySDK
                     }
 
                     SDKUserLogOn logon = new SDKUserLogOn();
-                    // exclusive is the inverse of multi-user mode, so a v6 file, forced
-                    // single-user above, always logs on with an exclusive lock.
-                    if (logon.SDKLogOnUser(filename, !openMultiUserMode, username, password, TPAppName, TPAppVer, out m_userId))
+                    bool loggedOn;
+                    try
+                    {
+                        // exclusive is the inverse of multi-user mode, so a v6 file, forced
+                        // single-user above, always logs on with an exclusive lock.
+                        loggedOn = logon.SDKLogOnUser(filename, !openMultiUserMode, username, password, TPAppName, TPAppVer, out m_userId);
+                    }
+                    catch
+                    {
+                        // A refusal raised as an alert releases the file and connection as a false result does.
+                        DataFile.CloseData(true);
+                        ConnectionManager.SignalToCloseConnection(filename, MySqlPort, ref MySqlSrvr);
+                        throw;
+                    }
+                    if (loggedOn)
                     {
                         // These flags are set, and m_filename recorded, only after a successful
                         // logon. m_filename being non-null is what CloseDatabase and the next

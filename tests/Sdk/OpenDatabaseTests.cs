@@ -56,7 +56,8 @@ namespace Accounting.Tests.Sdk
                     () => sdk.OpenDatabase(company.FilePath, "clerk", "secret-1", false, AppName, AppCode, 1));
                 Assert.Equal(SimplyMessageId.BadPassword, badPassword.MessageId);
                 Assert.Equal(SimplyLanguage.Instance.GetString("Alert", "ALRTBADPASSWORD"), badPassword.Message);
-                DataFile.CloseData(true);
+                // the refused open leaves no connection behind
+                Assert.False(ConnectionManager.Instance.IsConnectionOpen);
                 // User names are compared exactly too; an unknown one is refused without an alert.
                 Assert.False(sdk.OpenDatabase(company.FilePath, "Clerk", "Secret-1", false, AppName, AppCode, 1));
                 Assert.False(ConnectionManager.Instance.IsConnectionOpen);
@@ -69,7 +70,7 @@ namespace Accounting.Tests.Sdk
                     () => sdk.OpenDatabase(company.FilePath, "bookkeeper", "Secret-2", false, AppName, AppCode, 1));
                 Assert.Equal(SimplyMessageId.NoRightsLoginThirdParty, refused.MessageId);
                 Assert.Equal(SimplyLanguage.Instance.GetString("NET_Alert", "ALERT_NO_3RDPARTY_RIGHTS"), refused.Message);
-                DataFile.CloseData(true);
+                Assert.False(ConnectionManager.Instance.IsConnectionOpen);
             }
         }
 
