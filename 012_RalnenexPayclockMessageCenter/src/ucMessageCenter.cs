@@ -581,6 +581,7 @@ namespace Ralnenex.Payclock.MessageCenter
         {
             var frmMessageManager = new frmMessageManager();
             frmMessageManager.ShowDialog();
+            frmMessageManager.Dispose();
             using (var provider = new DataProvider())
             {
                 LoadMessages(provider);
@@ -596,6 +597,7 @@ namespace Ralnenex.Payclock.MessageCenter
 
             var frmAudioManager = new frmAudioManager();
             var result = frmAudioManager.ShowDialog();
+            frmAudioManager.Dispose();
             using (var provider = new DataProvider())
             {
                 LoadSoundComboBoxes(provider);
@@ -660,6 +662,7 @@ namespace Ralnenex.Payclock.MessageCenter
                     row[5] = m.MessageText;
                     row[6] = m.ShowMessageEnabled;
                 }
+                frmEditSoundRange.Dispose();
             }
         }
 
@@ -678,6 +681,7 @@ namespace Ralnenex.Payclock.MessageCenter
                 row[5] = m.MessageText;
                 row[6] = m.ShowMessageEnabled;
             }
+            frmEditSoundRange.Dispose();
         }
 
         private void editMessageButton_Click(object sender, EventArgs e)
@@ -709,6 +713,7 @@ namespace Ralnenex.Payclock.MessageCenter
                     row[5] = m.MessageText;
                     row[6] = m.ShowMessageEnabled;
                 }
+                frmEditSoundRange.Dispose();
             }
         }
 

@@ -49,8 +49,10 @@ namespace Accounting.Tests.MessageCenter
                 ComboBox inMessages = FormDriver.Field<ComboBox>(center, "inPunchesMessageComboBox");
                 Assert.Equal(new[] { "Good morning" }, Texts(inMessages.Items.Cast<object>()));
 
+                frmMessageManager closed = null;
                 FormDriver.WhileModal<frmMessageManager>(() => FormDriver.Field<Button>(center, "messageManagerButton").PerformClick(), manager =>
                 {
+                    closed = manager;
                     TextBox text = FormDriver.Field<TextBox>(manager, "messageTextBox");
                     ListBox list = FormDriver.Field<ListBox>(manager, "messageListBox");
                     Button add = FormDriver.Field<Button>(manager, "addMessageButton");
@@ -73,6 +75,8 @@ namespace Accounting.Tests.MessageCenter
 
                     FormDriver.Field<C1Command>(manager, "closeButton").PerformClick();
                 });
+                // left undisposed, the dialog (owner of its message boxes) is laid out by finalizers at exit over freed fonts: GDI+ error, exit 255
+                Assert.True(closed.IsDisposed);
 
                 using (DataProvider provider = new DataProvider())
                 {
