@@ -1,9 +1,13 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using Accounting.Tests.Support;
+using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.HomeWindows.Reports;
+using Simply.Domain.HomeWindows.Shortcuts;
 using Simply.Domain.HomeWindows.Windows;
 using Simply.Domain.Reports;
 using Xunit;
@@ -88,6 +92,43 @@ namespace Accounting.Tests.Home
                 SetEdition(company, clerk, 8);
                 Assert.Equal("SETUP_USERS", new ConsdHomeWindowMenuModel().SetupUserString);
                 Assert.False(new ConsdHomeWindowMenuModel().MgmtReportVisible);
+            }
+        }
+
+        [Fact]
+        public void TheShortcutListNamesEachTaskAndReportAndKeepsTheChosenShortcut()
+        {
+            using (HomeCompany company = HomeCompany.Open())
+            {
+                int clerk = company.AddUser("clerk", "Secret-1");
+                new UserPreference(clerk).Save();
+                ReportListTests.SetRights(clerk, AccessRights.AACCESS, AccessRights.AACCESS);
+                SetEdition(company, clerk, 4);
+
+                ShortcutsModel shortcuts = new ShortcutsModel();
+                List<ListItemNodes> links = Nodes(shortcuts.AvailLinks).ToList();
+                Assert.All(links, link => Assert.False(string.IsNullOrEmpty(link.DisplayString), link.GroupID + "/" + link.ID));
+                ListItemNodes receivables = links.Single(link => link.ID == 0 && link.GroupID == (int)ShortcutGroup.Receivables);
+                Assert.Equal("Customers & Sales", receivables.DisplayString);
+                shortcuts.SelectToAdd = links.Single(link => link.ID == (int)SCItems.CreateSI && link.GroupID == (int)ShortcutGroup.Receivables);
+                shortcuts.OnAddClicked();
+                shortcuts.OnOKClicked(null, new CancelEventArgs());
+
+                company.ReloadSettings();
+                Assert.True(User.Instance.Load(clerk));
+                Assert.Equal(new[] { "Create Sales Invoice" }, Nodes(new ShortcutsModel().ShortCuts).Select(link => link.DisplayString));
+            }
+        }
+
+        private static IEnumerable<ListItemNodes> Nodes(ListItemCollection items)
+        {
+            foreach (ListItemNodes node in items.ListCollection)
+            {
+                yield return node;
+                foreach (ListItemNodes child in Nodes(node.ChildItems))
+                {
+                    yield return child;
+                }
             }
         }
 

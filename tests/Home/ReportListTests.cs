@@ -59,7 +59,7 @@ namespace Accounting.Tests.Home
             }
         }
 
-        private static void SetRights(int userId, AccessRights rights, AccessRights payroll)
+        internal static void SetRights(int userId, AccessRights rights, AccessRights payroll)
         {
             User user = new User();
             Assert.True(user.Load(userId));
