@@ -61,6 +61,8 @@ namespace Accounting.Tests.Sdk
                 Assert.True(sales.Post());
                 Assert.Equal(number + 2, sales.GetLastJournalNumber());
                 Assert.Equal(90.0, Convert.ToDouble(books.Scalar("SELECT SUM(dAmount) FROM tJEntAct WHERE lAcctId = ?", 40200000)));
+                // The customer's transaction now owes the adjusted amount.
+                Assert.Equal(90.0, Convert.ToDouble(books.Scalar("SELECT SUM(d.dAmount) FROM tCusTr t JOIN tCusTrDt d ON d.lCusTrId = t.lId WHERE t.sSource = ?", "1001")));
                 // A number no entry has is refused; the company stays open.
                 SimplyErrorMessageException notFound = Assert.Throws<SimplyErrorMessageException>(
                     () => sales.LoadInvoiceForLookup("Harbour Cafe", number + 5, false));

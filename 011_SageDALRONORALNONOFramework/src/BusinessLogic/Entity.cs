@@ -12,7 +12,8 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 	/// loads, saves, deletes and locks that record through its data layer object (DLO). Saving
 	/// validates first. When the record was changed by someone else since it was read, the
 	/// entity's merge rule decides: None reports the conflict, any other rule merges the stored
-	/// record into this one (a property changed on both sides is a conflict) and saves again.
+	/// record into this one (a property changed on both sides is a conflict; an entity that
+	/// tracks no changes keeps its own values) and saves again.
 	/// </summary>
 	public abstract class Entity : ValidatingComponent
 	{
@@ -604,7 +605,11 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 			{
 				throw new ConcurrencyException();
 			}
-			Merge(fromDisk, false);
+			// Merge keeps this side's value only where its original was recorded and takes the
+			// stored one elsewhere; an entity that tracks no changes records none, so its own
+			// values stand and only the stored revision is taken.
+			if (TrackChanges)
+				Merge(fromDisk, false);
 			m_dho.Revision = fromDisk.m_dho.Revision == null ? null : (Revision)fromDisk.m_dho.Revision.Clone();
 			if (m_dho.IsUnchanged)
 				m_dho.IsModified = true;
