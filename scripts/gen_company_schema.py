@@ -3,9 +3,9 @@
 (003_SageSimplyDataAccess/src/CreateDBUtil/Schema/):
   simply.xsd                        DataSet XML schema: one table per DLO table, typed columns,
                                     string MaxLength, primary keys
-  data dictionary definition.xml    the rows a new company starts with (tFileVer, tNxtPIds, and
-                                    its report fonts, date format, aging periods, terminology and
-                                    names)
+  data dictionary definition.xml    the rows a new company starts with (tFileVer, tNxtPIds, the
+                                    "no tax" code, and its report fonts, date format, aging
+                                    periods, terminology and names)
 
 Usage, from the project root:
   python3 ../shared/tools/dlo_schema.py --tsv /tmp/dlo.tsv > /dev/null
@@ -133,7 +133,13 @@ def main(tsv):
          '<sRelNum></sRelNum><sDBResrvd></sDBResrvd><sDBRsrvd2></sDBRsrvd2><sDBRsrvd3></sDBRsrvd3>'
          '<sDBRsrvd4></sDBRsrvd4><bSample>0</bSample><bAcctCopy>0</bAcctCopy></tFileVer>']
     for tid in sorted(ids[t] for t in pid_tables if ids.get(t)):
-        d.append('  <tNxtPIds><lId>%d</lId><lNextId>1</lNextId></tNxtPIds>' % tid)
+        # (a user's tax codes start at TaxCode.TAXCODE_STARTID, after the program's own)
+        d.append('  <tNxtPIds><lId>%d</lId><lNextId>%d</lNextId></tNxtPIds>' % (tid, 11 if tid == ids['tTaxCode'] else 1))
+    # The tax code "no tax" (TaxCode.TAXCODE_NONE, id 1, blank code) in force in every revision:
+    # the code a journal line takes when its partner or item has no tax code;
+    d.append('  <tTaxCode><lId>1</lId><lFirstRev>0</lFirstRev><sCode></sCode><sDesc>No Tax</sDesc><bUsed>0</bUsed>'
+             '<bHidden>0</bHidden><lLastRev>2147483647</lLastRev><lUseInFlag>1</lUseInFlag><nLineNum>0</nLineNum>'
+             '<sDescF>No Tax</sDescF></tTaxCode>')
     # The company's settings its reports and ledgers read from the start (company 1):
     # the report fonts of ReportDisplayOptions.Instance (key 1, -10, -10): Arial 10 for each row
     # kind (company name HD, title TT, column headings CT, detail DL, totals ST, footer FT), the

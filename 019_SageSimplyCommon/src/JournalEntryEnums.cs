@@ -87,12 +87,12 @@ namespace Sage.Simply.Common
 	}
 
 	/// <summary>
-	/// Special tax code ids of an invoice line: no tax code (0, as the journals test TaxCodeID),
-	/// and below it a code that could not be found.
+	/// Special tax code ids of an invoice line: no tax (1, the code TaxCode.TAXCODE_NONE a
+	/// cleared line takes), and -1, a code that could not be found.
 	/// </summary>
 	public enum TaxCodeInvoice
 	{
 		EmptyData = -1,
-		NoneTax = 0
+		NoneTax = 1
 	}
 }

@@ -6,7 +6,7 @@ namespace Sage.Simply.Common
 	public static class TaxConstants
 	{
 		/// <summary>
-		/// No tax code: the id 0 an invoice line or ledger record has when none is chosen
+		/// No tax: the code id 1 an invoice line or ledger record has when none is chosen
 		/// (as TaxCodeInvoice.NoneTax).
 		/// </summary>
 		public enum TaxEngineTaxCodes

@@ -63,7 +63,9 @@ namespace Accounting.Tests.Sdk
             {
                 books.AddPartners();
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
-                Fill(purchases, "Northwind Paper", "P-77", "5300");
+                Fill(purchases, "Northwind Paper", "", "5300");
+                Assert.Equal("The Invoice number cannot be left blank.", LedgerTests.Refused(purchases.Post).Message);
+                purchases.InvoiceNumber = "P-77";
                 Assert.True(purchases.Post());
                 Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT SUM(d.dAmount) FROM tVenTr t JOIN tVenTrDt d ON d.lVenTrId = t.lId WHERE t.sSource = ?", "P-77")));
                 int entry = Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt"));
@@ -80,12 +82,6 @@ namespace Accounting.Tests.Sdk
             using (var books = new SdkBooks())
             {
                 books.AddPartners();
-                // Cheques are paid from a bank account.
-                AccountLedger accounts = books.Sdk.OpenAccountLedger();
-                Assert.True(accounts.LoadByAccountNumber(1060));
-                accounts.Class = "Bank";
-                Assert.True(accounts.Save());
-                books.Sdk.CloseAccountLedger(ref accounts);
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
                 // A name not on file would be a one-time vendor, paid at once: the clerk may not pay.
                 var refused = LedgerTests.Refused(() => purchases.SelectAPARLedger("Nobody Ltd") > 0);
@@ -95,14 +91,21 @@ namespace Accounting.Tests.Sdk
                 // the clerk may also pay (the payments journal right an invoice paid at once needs)
                 Sage.Simply.Domain.Entities.User.Instance.PYJAccess = 3;
                 Fill(purchases, "Northwind Paper", "P-78", "5300");
+                // Cheques are paid from a bank account: the clerk makes chequing one, the invoice open.
+                AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                Assert.True(accounts.LoadByAccountNumber(1060));
+                accounts.Class = "Bank";
+                Assert.True(accounts.Save());
+                books.Sdk.CloseAccountLedger(ref accounts);
                 Assert.NotEqual(0, purchases.SelectPaidByType("Cheque"));
                 purchases.SelectPaidDepositAccount("1060 Chequing");
                 purchases.ChequeNumber = "101";
                 Assert.True(purchases.Post());
-                // A second cheque 101 to the vendor from chequing is refused.
+                // A cheque needs its number, and a second cheque 101 to the vendor from chequing is refused.
                 Fill(purchases, "Northwind Paper", "P-79", "5300");
                 Assert.NotEqual(0, purchases.SelectPaidByType("Cheque"));
                 purchases.SelectPaidDepositAccount("1060 Chequing");
+                Assert.Equal("The Cheque number cannot be left blank.", LedgerTests.Refused(purchases.Post).Message);
                 purchases.ChequeNumber = "101";
                 Assert.Equal(SimplyMessageId.CHECKNO_EXISTS, LedgerTests.Refused(purchases.Post).MessageId);
                 books.Sdk.ClosePurchasesJournal(ref purchases);
@@ -223,16 +226,16 @@ namespace Accounting.Tests.Sdk
                 int entry = Convert.ToInt32(books.Scalar("SELECT MAX(lId) FROM tJourEnt"));
                 Assert.Equal(40.0, Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lJEntId = ? AND lAcctId = ?", entry, 51000000)));
 
-                // 7 of B1, more than the 6 on hand, is refused; the company stays open.
+                // 7 of B1, more than the 6 on hand, is refused; the company stays open (a ledger opens beside the journal).
                 Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
                 sales.SetItemNumber("B1", 1);
                 var refused = LedgerTests.Refused(() => { sales.SetQuantity(7, 1); return true; });
                 Assert.Equal(SimplyMessageId.ERR_GENERIC, refused.MessageId);
                 Assert.Contains("Only 6 Box", refused.Message);
+                accounts = books.Sdk.OpenAccountLedger();
+                Assert.True(accounts.LoadByAccountNumber(5100));
+                books.Sdk.CloseAccountLedger(ref accounts);
                 books.Sdk.CloseSalesJournal(ref sales);
-                items = books.Sdk.OpenInventoryLedger();
-                Assert.True(items.LoadByPartCode("B1"));
-                books.Sdk.CloseInventoryLedger(ref items);
             }
         }
 

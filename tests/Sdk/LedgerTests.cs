@@ -135,11 +135,13 @@ namespace Accounting.Tests.Sdk
 
                 employees.BirthDate = new DateTime(1990, 5, 17);
                 employees.TaxTable = "Ontario";
-                employees.PayPeriods = 26;
+                // paid weekly
+                employees.PayPeriods = 52;
                 Assert.True(employees.Save());
                 Assert.Equal(new DateTime(1990, 5, 17), books.Scalar("SELECT dtBirth FROM tEmp WHERE sName = ?", "Ann Lee"));
                 Assert.True(employees.LoadByName("Ann Lee"));
                 Assert.Equal(new DateTime(2026, 2, 1), employees.HireDate);
+                Assert.Equal(52, employees.PayPeriods);
                 books.Sdk.CloseEmployeeLedger(ref employees);
             }
         }

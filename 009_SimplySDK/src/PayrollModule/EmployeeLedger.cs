@@ -329,7 +329,7 @@ namespace SimplySDK.PayrollModule
                         // Only these period counts per year are accepted. Any other count raises
                         // InvalidEntryException.
                         if (value == 1 || value == 2 || value == 10 || value == 12 || value == 13 ||
-                            value == 22 || value == 24 || value == 26 || value == 53)
+                            value == 22 || value == 24 || value == 26 || value == 52)
                         {
                             (m_employeeModel.Ledger as Sage.Simply.Domain.Entities.Employee).PayPeriod = value;
                         }
