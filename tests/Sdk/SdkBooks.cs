@@ -22,14 +22,14 @@ namespace Accounting.Tests.Sdk
         {
         }
 
-        /// <summary>Opens a company made with books by one of SdkCompany's recipes (e.g. CreateWithSalesTax).</summary>
-        public SdkBooks(SdkCompany company)
+        /// <summary>Opens a company made with books by one of SdkCompany's recipes (e.g. CreateWithSalesTax), multi-user if asked.</summary>
+        public SdkBooks(SdkCompany company, bool multiUser = false)
         {
             Company = company;
             try
             {
                 Company.AddUser(User, Password, 2, 3);
-                if (!Sdk.OpenDatabase(Company.FilePath, User, Password, false, "SDK tests", "SDKTST", 1))
+                if (!Sdk.OpenDatabase(Company.FilePath, User, Password, multiUser, "SDK tests", "SDKTST", 1))
                 {
                     throw new InvalidOperationException("the SDK did not open " + Company.FilePath);
                 }
