@@ -77,6 +77,40 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
+        public void PurchaseLineAllocatedToAProjectPostsItsAllocation()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                var projects = books.Sdk.OpenProjectLedger();
+                Assert.True(projects.InitializeNew());
+                projects.Name = "Alpha";
+                projects.StartDate = new DateTime(2026, 1, 1);
+                Assert.True(projects.Save());
+                books.Sdk.CloseProjectLedger(ref projects);
+
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                Fill(purchases, "Northwind Paper", "P-80", "5300");
+                ProjectAllocation allocation = purchases.AllocateLine(1);
+                allocation.SetProject("Alpha", 1);
+                allocation.SetAmount(100, 1);
+                Assert.True(allocation.Save());
+                Assert.True(purchases.Post());
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+                // The expense line's allocation is on the expense account's line of the entry.
+                Assert.Equal(100.0, Convert.ToDouble(books.Scalar("SELECT p.dAmount FROM tJEntPrj p JOIN tJEntAct a ON a.lJEntId = p.lJEntId AND a.nLineNum = p.nLineNumAc WHERE a.lAcctId = ?", 53000000)));
+                // The project income report shows it as the project's expense.
+                var income = new Simply.Domain.Reports.ProjectReports.ProjectIncomeReportOptions();
+                income.InitAsDefaultTemplate();
+                income.IsSummary = true;
+                income.DateRange.StartDate = new DateTime(2026, 3, 1);
+                income.DateRange.EndDate = new DateTime(2026, 3, 31);
+                var line = (Simply.Domain.Reports.ProjectReports.ProjectIncomeSumRptLine)Assert.Single(PayProj.PayrollReportTests.Build(income));
+                Assert.Equal(100.0, line.Expense, 6);
+            }
+        }
+
+        [Fact]
         public void AnUnknownVendorIsRefusedAndAPurchasePaidByChequePosts()
         {
             using (var books = new SdkBooks())

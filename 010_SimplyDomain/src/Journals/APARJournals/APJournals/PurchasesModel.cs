@@ -60,6 +60,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals
                         addition *= -1;
                     m_currencyUtil.UpdateJEntAcct(row.AccountNum, addition);
                     row.ExpenseAmount = row.RealAmount;
+                    m_currencyUtil.FindAndInsertGSProj(row.ProjAllocLines, row.AccountNum, row.AmountToAlloc, false);
 
                     // Duty adds to the cost of the line and is owed on the duty account.
                     if (m_model.ChargeDuty && row.DutyAmount.NotZero())
