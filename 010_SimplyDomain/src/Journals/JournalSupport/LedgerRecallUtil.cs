@@ -132,8 +132,8 @@ namespace Simply.Domain.Journals.JournalSupport
 
 		public void DisplayRecallMessage(int lineNum, string message)
 		{
-			// The entry format takes the line number as argument 0 and the message as argument 1,
-			// or only the message when there is no line number.
+			// The entry format takes the line number as argument 0 and the message as argument 1;
+			// with no line number the message is shown alone.
 			if (m_isRecEntry)
 			{
 				//Line# do not change the order of the formating string, because the action is from SOEntry
@@ -144,7 +144,7 @@ namespace Simply.Domain.Journals.JournalSupport
 				}
 				else
 				{
-					extraLine = String.Format(extraLine, message);
+					extraLine = message;
 				}
 				SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.NONSPECIFICERROR, extraLine));
 			}
