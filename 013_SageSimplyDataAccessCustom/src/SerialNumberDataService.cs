@@ -87,16 +87,9 @@ namespace Sage.Simply.DataAccess.Custom
         /// </summary>
         public static List<string> GetDuplicatedSerialNumberOnRefresh(List<string> dupSerialNumList, short status, int inventId)
         {
-            List<string> dupSerialNumList2 = new List<string>();
-            foreach (string strSerialNum in dupSerialNumList)
-            {
-                string strSerialNumEscaped = SimplyDLOUtilities.EscapeStringForMySQL(strSerialNum);
-                dupSerialNumList2.Add(strSerialNumEscaped);
-            }
-
-            // The escaped values are joined into a list for the SQL text, which is placed between
-            // the select and where parts below.
-            string strSql = SimplyDLOUtilities.CreateStringItemListStr(dupSerialNumList2);
+            // The values are escaped and joined into a list for the SQL text (CreateStringItemListStr
+            // escapes each), which is placed between the select and where parts below.
+            string strSql = SimplyDLOUtilities.CreateStringItemListStr(dupSerialNumList);
 
             string selectClause = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQL_SERIALNUM_REFRESH_ONDUP");
 
@@ -163,7 +156,7 @@ namespace Sage.Simply.DataAccess.Custom
             string sNum = SimplyDLOUtilities.EscapeStringForMySQL(serialNum);
 
             // remove firstly
-            RemoveSerialNumber(inventId, sNum, serialNumId,
+            RemoveSerialNumber(inventId, serialNum, serialNumId,
                                             (short)status, isFromBOM, usedInBuild);
 
             string strSql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQL_INSERT_SERIALNUM_AVAILABLE");

@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
+using Sage.Simply.DataAccess.Custom;
 using Simply.Domain.Reports.InventoryReports;
 using Simply.Domain.Reports.InventoryReports.SerialNumbers;
 using Xunit;
@@ -51,6 +53,21 @@ namespace Accounting.Tests.VendCust
                 });
                 Assert.Equal(new[] { "SN-1", "SN-2", "SN-OLD" }, rows.Select(r => r.SerialNumber).OrderBy(n => n).ToArray());
                 Assert.All(rows, r => Assert.Equal(100, r.InventoryId));
+            });
+        }
+
+        [Fact]
+        public void AvailabilityFollowsASerialNumberWithAQuote()
+        {
+            VendCustCompany.With(books =>
+            {
+                // bought: available; found again among the numbers a journal enters; then sold
+                SerialNumberDataService.InsertUpdateSerialNumberAvailability(100, 1, "O'Neil 7");
+                Assert.Equal(new List<string> { "O'Neil 7" },
+                    SerialNumberDataService.GetDuplicatedSerialNumberOnRefresh(new List<string> { "O'Neil 7", "O'Neil 8" }, 0, 100));
+                SerialNumberDataService.UpdateSerialNumberAvailability(100, "O'Neil 7", 1, 1, 0, false, false);
+                Assert.True(SerialNumberDataService.IsSerialNumberAvailable(100, "O'Neil 7", 1));
+                Assert.False(SerialNumberDataService.IsSerialNumberAvailable(100, "O'Neil 7", 0));
             });
         }
     }
