@@ -1,8 +1,10 @@
 using System;
 using Accounting.Tests.Support;
 using Sage.Simply.Domain.Entities;
+using Simply.Domain.Journals.APARJournals.APJournals;
 using Simply.Domain.Utility;
 using SimplySDK;
+using SimplySDK.PayableModule;
 using SimplySDK.ReceivableModule;
 using SimplySDK.Support;
 using Xunit;
@@ -69,6 +71,36 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(SimplyMessageId.InvTrackSeachFailed, notFound.MessageId);
                 Assert.True(Sage.Simply.DataAccess.ConnectionManager.Instance.IsConnectionOpen);
                 books.Sdk.CloseSalesJournal(ref sales);
+            }
+        }
+
+        [Fact]
+        public void PurchaseInvoiceIsLookedUpOnItsVendor()
+        {
+            using (var books = new SdkBooks())
+            {
+                // a vendor only: no customer has its id
+                var vendors = books.Sdk.OpenVendorLedger();
+                vendors.InitializeNew();
+                vendors.Name = "Northwind Paper";
+                vendors.Save();
+                books.Sdk.CloseVendorLedger(ref vendors);
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                Assert.True(purchases.SelectAPARLedger("Northwind Paper") > 0);
+                purchases.SetJournalDate("03/20/2026");
+                purchases.InvoiceNumber = "P-77";
+                purchases.SetLineAccount("5300", 1);
+                purchases.SetLineAmount(80, 1);
+                Assert.True(purchases.Post());
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+
+                // The purchase window's lookup button (the SDK's purchases journal has no lookup):
+                // the invoice comes back on its vendor, with no alert that the vendor is gone.
+                var model = new PurchasesModel();
+                model.InvoiceNumber = "P-77";
+                Assert.True(model.QuickLookup());
+                Assert.Equal("Northwind Paper", model.APARLedgerName);
+                Assert.Equal(80.0, model.TotalAmount.Amount);
             }
         }
 

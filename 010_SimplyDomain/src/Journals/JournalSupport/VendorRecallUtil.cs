@@ -55,13 +55,9 @@ namespace Simply.Domain.Journals.JournalSupport
 			}
 		}
 
-		/// <summary>
-		/// This returns a Customer record for a vendor lookup, so code that casts the result needs
-		/// to expect Customer.
-		/// </summary>
 		protected override Ledger CreateLedgerRecord()
 		{
-			return new Customer();
+			return new Vendor();
 		}
 
 		protected override string GetDefalultLedgerNotAvailableMsg(object key)
