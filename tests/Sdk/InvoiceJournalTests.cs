@@ -76,6 +76,28 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>A blank tax code is "no tax" on a sales and a purchase line (the company has no tax authorities).</summary>
+        [Fact]
+        public void ABlankTaxCodeIsNoTaxOnASaleAndAPurchase()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                Fill(sales, "Harbour Cafe", "1003", "4020");
+                sales.SetTaxCodeString("", 1);
+                Assert.Equal(0.0, sales.GetTaxAmount(1));
+                Assert.True(sales.Post());
+                books.Sdk.CloseSalesJournal(ref sales);
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                Fill(purchases, "Northwind Paper", "P-81", "5300");
+                purchases.SetTaxCodeString("", 1);
+                Assert.Equal(0.0, purchases.GetTaxAmount(1));
+                Assert.True(purchases.Post());
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+            }
+        }
+
         [Fact]
         public void PurchaseLineAllocatedToAProjectPostsItsAllocation()
         {

@@ -172,7 +172,8 @@ namespace Simply.Domain.Journals.APARJournals
             set
             {
                 // Runs only on a real change, so setting the same revision again does not rebuild
-                // the tax code list or raise the show-flag events.
+                // the tax code list or raise the show-flag events. A list still empty (revision 0,
+                // the field's starting value, set first) is built below.
                 if (m_taxRevision != value)
                 {
                     m_taxRevision = value;
@@ -197,6 +198,8 @@ namespace Simply.Domain.Journals.APARJournals
                     ShowFirstTax = taxAuths.Count >= 1 && taxAuths.Count <= 2;
                     ShowSecondTax = taxAuths.Count == 2;
                 }
+                else if (m_taxCodeList.ListCollection.Count == 0)
+                    CreateTaxCodeList();
             }
 
         }
