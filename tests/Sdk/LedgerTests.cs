@@ -171,6 +171,25 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>A service item saved with its stocking unit leaves the ledger unchanged: the next new item asks nothing.</summary>
+        [Fact]
+        public void ServiceItemSavedWithItsUnitLeavesTheLedgerUnchanged()
+        {
+            using (var books = new SdkBooks())
+            {
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.InitializeNew());
+                items.Number = "S200";
+                items.Name = "Delivery";
+                items.IsServiceType = true;
+                items.StockingUnit = "Trip";
+                items.RevenueAccount = "4020";
+                Assert.True(items.Save());
+                Assert.True(items.InitializeNew());
+                books.Sdk.CloseInventoryLedger(ref items);
+            }
+        }
+
         [Fact]
         public void ProjectIsSavedAndFoundAndOneWithoutANameOrWithItsNameIsRefused()
         {

@@ -453,6 +453,11 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 				// delete rows of data no longer loaded.
 				DeletedItems.Clear();
 			}
+
+			// The data holders go with their items (as OnRemoveData drops one), so a clone, made
+			// from the holders, holds what the list holds.
+			if (!m_isSorting && m_dataSource is EntityDHOList)
+				EntityDHOs.Clear();
 		}
 		#endregion
 
