@@ -9,6 +9,7 @@ using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 using Simply.Domain.Reports.VendCustReports.VCOverdueReports;
 using Simply.Framework.Domain.Reports;
 using SimplySDK.Reports.Support;
+using SimplySDK.Reports.VendCustReports.VCAgedReports;
 using Xunit;
 
 namespace Accounting.Tests.VendCust
@@ -160,6 +161,36 @@ namespace Accounting.Tests.VendCust
                 trans.SelectCustomerOverdueTrans(1);
                 Assert.Equal(new[] { 100, 101, 102 }, trans.Select(t => t.CusTrDt_lId).ToArray());
                 Assert.Equal(200, trans.Sum(t => t.Amount), 6);
+            });
+        }
+
+        /// <summary>
+        /// One customer chosen in the options (Bolt, whose invoice of 1/2 is open and overdue): the aged and the overdue
+        /// report, summary and detail, show Bolt only.
+        /// </summary>
+        [Fact]
+        public void OnlyTheChosenCustomerIsReported()
+        {
+            VendCustCompany.With(books =>
+            {
+                PostCustomerAccount(books);
+                books.CustTrans(12, 2, new DateTime(2026, 1, 2), "INV-3", 0, 30);
+                books.CustLine(120, 12, new DateTime(2026, 1, 2), "INV-3", 0, 50);
+                foreach (bool summary in new[] { true, false })
+                {
+                    var aged = new VCAgedReportOptionsSDK(VersionFactoryDomain.Instance.CreateVCAgedReportDiffCust());
+                    Assert.True(aged.SelectCustomerByName("Bolt"));
+                    Assert.True(aged.IsOKEnabled());
+                    var overdue = new VCOverdueReportOptions(new VCOverdueReportDiffCust());
+                    overdue.InitializeToDoReport();
+                    new SelectCategorySDK().SelectByName(overdue.VCMultiSelect, "Bolt");
+                    foreach (VCOverdueReportOptions options in new[] { (VCOverdueReportOptions)aged.ReportOptions, overdue })
+                    {
+                        var rows = VendCustCompany.Report<VCAgedOverdueSumRptRecord>(options, () => options.IsSummary = summary);
+                        Assert.NotEmpty(rows);
+                        Assert.All(rows, r => Assert.Equal(2, r.VCId));
+                    }
+                }
             });
         }
 
