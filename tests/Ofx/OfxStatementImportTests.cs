@@ -9,6 +9,7 @@ using Sage.Simply.DataAccess.Custom;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain;
+using Simply.Domain.Ledgers;
 using Simply.Domain.Reports.BankingReports.OnlineAcctStatementsReport;
 using Simply.Domain.Support;
 using Simply.Domain.Utility;
@@ -76,6 +77,38 @@ namespace Accounting.Tests.Ofx
                 Assert.Equal(2, lines.Count);
                 Assert.Equal((short)OFXTRNTYPE_CLASS.OFXTRNTYPE_CHEQUE, cheque.TrnType);
                 Assert.Equal(125.5, cheque.AmountDebit);
+            });
+        }
+
+        /// <summary>
+        /// A new bank account number on an account holding a stored statement: the account ledger saves it and removes the
+        /// statement (heading and lines) of the old number.
+        /// </summary>
+        [Fact]
+        public void ANewBankAccountNumberSavesAndRemovesTheStoredStatement()
+        {
+            BankCompany.With(books =>
+            {
+                StmtDwnLdHeading heading = new StmtDwnLdHeading();
+                heading.Id = heading.LockNextPID();
+                heading.AcctNum = new AcctNum(BankCompany.Chequing);
+                heading.Start = heading.End = new DateTime(2026, 1, 5);
+                heading.Save();
+                StatementDownloadDetailLine line = new StatementDownloadDetailLine();
+                line.Id = line.LockNextPID();
+                line.SDHdrId = heading.Id;
+                line.Posted = heading.Start;
+                line.Amount = -125.5;
+                line.FITID = "F1";
+                line.Save();
+
+                AccountLedgerModel ledger = VersionFactoryDomain.Instance.CreateAccountLedgerModel();
+                Assert.True(ledger.LoadLedgerRecByID(BankCompany.ListId(BankCompany.Chequing)));
+                ((Account)ledger.Ledger).BankAcctNumber = new BankAccount("9988776");
+                Assert.True(ledger.SaveCurrentLedger());
+                Assert.Empty(books.Stops);
+                int headerId = 0;
+                Assert.False(AccountDataService.HasStatementDownloadData(new AcctNum(BankCompany.Chequing), ref headerId));
             });
         }
 

@@ -940,9 +940,8 @@ namespace Simply.Domain.Ledgers
 				}
 				if(reCalcOLB)
 				{
-					// The removal passes the account number as the id, whereas the remove path
-					// passes the download id found by the lookup.
-					okay = AccountDataService.RemoveAllSDByID(((AccountLedRec)this.CommitLedgerRec).AcctNum.AcctNumAsID);
+					// The removal passes the download id found by the lookup, as the remove path does.
+					okay = AccountDataService.RemoveAllSDByID(statementDownLoadID);
 				}
 				else if (((AccountLedRec)this.CommitLedgerRec).UseOnLineBanking)
 				{
