@@ -147,7 +147,7 @@ namespace Sage.Simply.Common
         public static string GetFileNameFromFullPah(string fullPath)
         {
             int indexOfFileName = GetIndexOfFileNameBegin(fullPath);
-            // A name with no backslash or colon is returned whole.
+            // A name with no separator (backslash, colon or the platform's own) is returned whole.
             if (indexOfFileName < 0)
                 return fullPath;
 
@@ -243,8 +243,8 @@ namespace Sage.Simply.Common
             int backslashIndex = fullPath.LastIndexOf('\\');
             int colonIndex = fullPath.LastIndexOf(':');
             // A drive colon also counts as a separator, so in "C:file" the name begins after the
-            // colon.
-            return Math.Max(backslashIndex, colonIndex);
+            // colon; so does the platform's own separator ('/' on Linux).
+            return Math.Max(Math.Max(backslashIndex, colonIndex), fullPath.LastIndexOf(Path.DirectorySeparatorChar));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using Accounting.Tests.Support;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
+using Simply.Domain;
 using Simply.Domain.Start;
 using Simply.Domain.Utility;
 using Xunit;
@@ -14,6 +15,24 @@ namespace Accounting.Tests.Home
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class LogOnTests
     {
+        /// <summary>The open-company window starts in the folder of the company last opened, a Linux path, with its name.</summary>
+        [Fact]
+        public void TheOpenWindowStartsAtTheCompanyLastOpened()
+        {
+            string before = Profile.Instance.DataFileLastOpened;
+            Profile.Instance.DataFileLastOpened = "/tmp/x/H7.SAI";
+            try
+            {
+                SelDataFileDomain open = new SelDataFileDomain();
+                Assert.Equal("/tmp/x", open.InitialDirectory);
+                Assert.Equal("H7.SAI", open.FileName);
+            }
+            finally
+            {
+                Profile.Instance.DataFileLastOpened = before;
+            }
+        }
+
         [Fact]
         public void RightPasswordOpensWrongIsRefusedAndTheTryLimitHolds()
         {
