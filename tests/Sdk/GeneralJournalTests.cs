@@ -1,4 +1,7 @@
+using System.Linq;
 using Accounting.Tests.Support;
+using Simply.Domain.Reports.ProjectReports;
+using Simply.Domain.Reports.ProjectReports.ProjectAllocationReport;
 using SimplySDK;
 using SimplySDK.GeneralModule;
 using SimplySDK.Support;
@@ -53,8 +56,12 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>
+        /// A general journal line allocated to a project through the SDK is posted, and the
+        /// project income detail and project allocation detail reports list its allocated amount.
+        /// </summary>
         [Fact]
-        public void ProjectAllocationIsPosted()
+        public void ProjectAllocationIsPostedAndShownInTheProjectDetailReports()
         {
             using (var books = new SdkBooks())
             {
@@ -72,8 +79,21 @@ namespace Accounting.Tests.Sdk
                 allocation.SetAmount(100, 1);
                 Assert.True(allocation.Save());
                 Assert.True(gj.Post());
-                Assert.Equal(100.0, System.Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntPrj WHERE lJEntId = ?", gj.GetLastJournalNumber())));
+                int number = gj.GetLastJournalNumber();
+                Assert.Equal(100.0, System.Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntPrj WHERE lJEntId = ?", number)));
                 books.Sdk.CloseGeneralJournal(ref gj);
+
+                foreach (ProjectIncomeReportOptionsBase options in new ProjectIncomeReportOptionsBase[] { new ProjectIncomeReportOptions(), new ProjectAllocationReportOptions() })
+                {
+                    options.InitAsDefaultTemplate();
+                    options.IsSummary = false;
+                    options.DateRange.StartDate = new System.DateTime(2026, 3, 1);
+                    options.DateRange.EndDate = new System.DateTime(2026, 3, 31);
+                    ProjectAllocationDetRptLine line = Assert.Single(PayProj.PayrollReportTests.Build(options).OfType<ProjectAllocationDetRptLine>(), l => l.JournalID == number);
+                    Assert.Equal("Alpha", line.ProjectName);
+                    Assert.Equal(53000000, line.AccountNum);
+                    Assert.Equal(100.0, line.Amount, 6);
+                }
             }
         }
 
