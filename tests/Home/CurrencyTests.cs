@@ -69,10 +69,7 @@ namespace Accounting.Tests.Home
                 }
                 finally
                 {
-                    if (before != null)
-                    {
-                        SimplySystem.Instance.AlertInstance = before;
-                    }
+                    RecordingAlert.PutBack(before);
                 }
             }
         }

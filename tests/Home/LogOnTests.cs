@@ -49,10 +49,7 @@ namespace Accounting.Tests.Home
                 }
                 finally
                 {
-                    if (before != null)
-                    {
-                        SimplySystem.Instance.AlertInstance = before;
-                    }
+                    RecordingAlert.PutBack(before);
                 }
             }
         }
@@ -94,10 +91,7 @@ namespace Accounting.Tests.Home
                 }
                 finally
                 {
-                    if (before != null)
-                    {
-                        SimplySystem.Instance.AlertInstance = before;
-                    }
+                    RecordingAlert.PutBack(before);
                 }
             }
         }

@@ -66,10 +66,7 @@ namespace Accounting.Tests.Home
                 }
                 finally
                 {
-                    if (before != null)
-                    {
-                        SimplySystem.Instance.AlertInstance = before;
-                    }
+                    RecordingAlert.PutBack(before);
                 }
             }
         }

@@ -26,5 +26,15 @@ namespace Accounting.Tests.Home
         public override AlertResult SetReadyAlert(SimplyMessage message) { return AlertResult.CANCEL; }
         public override AlertResult TestPrintAlert(SimplyMessage message) { return AlertResult.CANCEL; }
         public override void StopAlertWithLink(SimplyMessage message, SimplyMessage hyperLink, bool isBusinessService) { Stops.Add(message.MessageId); }
+
+        /// <summary>
+        /// Puts back the alert a test found, none included, so no later test (an SDK open keeps the
+        /// alert it finds) gets this one; the setter takes no null, so the field is put back.
+        /// </summary>
+        public static void PutBack(IAlert before)
+        {
+            typeof(SimplySystem).GetField("m_alertInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(SimplySystem.Instance, before);
+        }
     }
 }

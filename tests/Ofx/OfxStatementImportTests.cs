@@ -166,10 +166,7 @@ namespace Accounting.Tests.Ofx
             }
             finally
             {
-                if (before != null)
-                {
-                    SimplySystem.Instance.AlertInstance = before;
-                }
+                Home.RecordingAlert.PutBack(before);
             }
         }
 
