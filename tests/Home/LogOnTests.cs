@@ -68,10 +68,7 @@ namespace Accounting.Tests.Home
                 }
                 finally
                 {
-                    if (before != null)
-                    {
-                        SimplySystem.Instance.AlertInstance = before;
-                    }
+                    RecordingAlert.PutBack(before);
                 }
             }
         }
@@ -113,10 +110,7 @@ namespace Accounting.Tests.Home
                 }
                 finally
                 {
-                    if (before != null)
-                    {
-                        SimplySystem.Instance.AlertInstance = before;
-                    }
+                    RecordingAlert.PutBack(before);
                 }
             }
         }
