@@ -4,7 +4,8 @@
   simply.xsd                        DataSet XML schema: one table per DLO table, typed columns,
                                     string MaxLength, primary keys
   data dictionary definition.xml    the rows a new company starts with (tFileVer, tNxtPIds, the
-                                    "no tax" code, and its report fonts, date format, aging
+                                    "no tax" code, the home currency, its one row of each company
+                                    settings table, and its report fonts, date format, aging
                                     periods, terminology and names)
 
 Usage, from the project root:
@@ -132,14 +133,19 @@ def main(tsv):
          '  <tFileVer><lId>1</lId><nVers>16000</nVers><nDBType>4</nDBType><nDataType>1</nDataType>'
          '<sRelNum></sRelNum><sDBResrvd></sDBResrvd><sDBRsrvd2></sDBRsrvd2><sDBRsrvd3></sDBRsrvd3>'
          '<sDBRsrvd4></sDBRsrvd4><bSample>0</bSample><bAcctCopy>0</bAcctCopy></tFileVer>']
+    # (a user's tax codes start at TaxCode.TAXCODE_STARTID, after the program's own; currencies
+    # after the home currency)
+    first = {ids['tTaxCode']: 11, ids['tCurrncy']: 2}
     for tid in sorted(ids[t] for t in pid_tables if ids.get(t)):
-        # (a user's tax codes start at TaxCode.TAXCODE_STARTID, after the program's own)
-        d.append('  <tNxtPIds><lId>%d</lId><lNextId>%d</lNextId></tNxtPIds>' % (tid, 11 if tid == ids['tTaxCode'] else 1))
+        d.append('  <tNxtPIds><lId>%d</lId><lNextId>%d</lNextId></tNxtPIds>' % (tid, first.get(tid, 1)))
     # The tax code "no tax" (TaxCode.TAXCODE_NONE, id 1, blank code) in force in every revision:
     # the code a journal line takes when its partner or item has no tax code;
     d.append('  <tTaxCode><lId>1</lId><lFirstRev>0</lFirstRev><sCode></sCode><sDesc>No Tax</sDesc><bUsed>0</bUsed>'
              '<bHidden>0</bHidden><lLastRev>2147483647</lLastRev><lUseInFlag>1</lUseInFlag><nLineNum>0</nLineNum>'
              '<sDescF>No Tax</sDescF></tTaxCode>')
+    # The home currency, record 1 (the record the conversion loads as home): dollars and cents;
+    d.append('  <tCurrncy><lId>1</lId><sCurrCode>CAD</sCurrCode><sDesc>Canadian Dollars</sDesc><nDecPlace>2</nDecPlace>'
+             '<cDecSep>.</cDecSep><bHome>1</bHome><sSym>$</sSym><nSymPos>0</nSymPos><cThouSep>,</cThouSep></tCurrncy>')
     # The company's settings its reports and ledgers read from the start (company 1):
     # the report fonts of ReportDisplayOptions.Instance (key 1, -10, -10): Arial 10 for each row
     # kind (company name HD, title TT, column headings CT, detail DL, totals ST, footer FT), the
@@ -147,8 +153,16 @@ def main(tsv):
     d.append('  <tRptFrmt><lCompId>1</lCompId><lRptOptId>-10</lRptOptId><lReportId>-10</lReportId>' +
              ''.join('<s%sFont>Arial</s%sFont><n%sPoint>10</n%sPoint>' % (k, k, k, k) for k in ('HD', 'TT', 'CT', 'DL', 'ST', 'FT')) +
              '<bTTBold>1</bTTBold></tRptFrmt>')
-    # dates as DateFormat's defaults: short mm/dd/yyyy (2) with a slash (1), long mmm dd, yyyy (2);
-    d.append('  <tCompOth><lCompId>1</lCompId><nShortFmt>2</nShortFmt><nShortSep>1</nShortSep><nLongFmt>2</nLongFmt></tCompOth>')
+    # the company's one row of each settings table that its setting (Company, CompShared,
+    # CompPayroll, CustomizeJournal .Instance; CompT4Prl.Instance: type 1) loads and
+    # CompanySettingsManager saves only once it is stored;
+    for t, key in (('tCompany', 'lId'), ('tCompShr', 'lCompId'), ('tCompPy1', 'lCompId'), ('tCompCJ', 'lCompId')):
+        d.append('  <%s><%s>1</%s></%s>' % (t, key, key, t))
+    d.append('  <tCompPy4><lCompId>1</lCompId><lTypeId>1</lTypeId></tCompPy4>')
+    # dates as DateFormat's defaults: short mm/dd/yyyy (2) with a slash (1), long mmm dd, yyyy (2),
+    # and the home currency;
+    d.append('  <tCompOth><lCompId>1</lCompId><nShortFmt>2</nShortFmt><nShortSep>1</nShortSep><nLongFmt>2</nLongFmt>'
+             '<lHmCurrId>1</lHmCurrId></tCompOth>')
     # receivables and payables aged in periods of 30, 60 and 90 days (the aged reports' columns);
     d.append('  <tCompVC><lCompId>1</lCompId>' + ''.join('<n%sAgePrd%d>%d</n%sAgePrd%d>' % (s, i, 30 * i, s, i)
              for s in ('AP', 'AR') for i in (1, 2, 3)) + '</tCompVC>')

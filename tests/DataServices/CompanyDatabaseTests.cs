@@ -107,6 +107,9 @@ namespace Accounting.Tests.DataServices
                     Assert.Contains(table.TableName, tables);
                 }
                 Assert.Equal(1L, Convert.ToInt64(Scalar(port, "SELECT COUNT(*) FROM tFileVer")));
+                // the home currency (record 1, in cents) that the company's settings name, and the company's one row of each
+                Assert.Equal("1|2", Convert.ToString(Scalar(port, "SELECT CONCAT_WS('|', c.lId, c.nDecPlace) FROM tCurrncy c JOIN tCompOth o ON o.lHmCurrId = c.lId WHERE c.bHome = 1")));
+                Assert.Equal("1|1", Convert.ToString(Scalar(port, "SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM tCompany), (SELECT COUNT(*) FROM tCompShr))")));
             }
         }
 

@@ -12,8 +12,8 @@ using CreateDB = Sage.Simply.DataAccess.CreateDBUtil.CreateDBUtil;
 namespace Accounting.Tests.Entities
 {
     /// <summary>
-    /// The company payroll settings (tCompPy1) through the 001 CompPayroll entity: add, load,
-    /// change, save and delete the company's row in a company CreateDBUtil made.
+    /// The company payroll settings (tCompPy1) through the 001 CompPayroll entity: load,
+    /// change, save and delete the row a company CreateDBUtil made holds.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class CompPayrollEntityTests
@@ -45,7 +45,8 @@ namespace Accounting.Tests.Entities
                 try
                 {
                     SimplySystem.Instance.SetDALSingletons();
-                    CompPayroll added = new CompPayroll(1);
+                    CompPayroll added = new CompPayroll();
+                    Assert.True(added.Load(1));
                     added.EHTRate = 1.95;
                     added.UseExpenseGroup = true;
                     added.ProjDistMethod = ProjAllocMethod.DISTHRS;

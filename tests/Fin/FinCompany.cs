@@ -213,9 +213,9 @@ namespace Accounting.Tests.Fin
         /// </summary>
         public void ForeignBank()
         {
-            Sql("INSERT INTO tCurrncy (lId, sCurrCode, sDesc, nDecPlace, bHome) VALUES (1, 'CAD', 'Canadian Dollars', 2, 1), (2, 'USD', 'United States Dollars', 2, 0)");
+            Sql("INSERT INTO tCurrncy (lId, sCurrCode, sDesc, nDecPlace, bHome) VALUES (2, 'USD', 'United States Dollars', 2, 0)");
             Sql("INSERT INTO tCurrExR (lCurrncyId, dtDate, dExchRate) VALUES (2, ?, 1.40)", new DateTime(2026, 1, 31));
-            Sql("UPDATE tCompOth SET lHmCurrId = 1, bUseMCurr = 1 WHERE lCompId = 1");
+            Sql("UPDATE tCompOth SET bUseMCurr = 1 WHERE lCompId = 1");
             Sql("UPDATE tAccount SET lCurrncyId = 1");
             Sql("INSERT INTO tAccount (lId, lIntrnalId, sName, cFunc, nAcctClass, lCurrncyId) VALUES (10700000, 17, 'US Bank', 'R', 2, 2)");
             Post(5, new DateTime(2026, 1, 12), 10700000, Sales, 1250);

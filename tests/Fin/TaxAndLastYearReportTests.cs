@@ -95,7 +95,7 @@ namespace Accounting.Tests.Fin
                 // shown: the total gain/loss of the two
                 var viewer = new ReportViewerSDK(builder);
                 Assert.Contains(Enumerable.Range(1, viewer.GetBodyCount), r => viewer.GetCellByColumnIndex(r, 1)?.GetTextDisplayed() == "Total Realized Exchange Gain/Loss"
-                    && viewer.GetCellByColumnIndex(r, 2)?.GetTextDisplayed() == "-25");
+                    && viewer.GetCellByColumnIndex(r, 2)?.GetTextDisplayed() == "-25.00");
                 // this year holds none of them
                 options.DateRange.FiscalYear = 1000;
                 builder = options.CreateReportBuilder();

@@ -100,18 +100,14 @@ namespace Accounting.Tests.Home
             }
         }
 
-        /// <summary>Multi-currency on: the home currency and a foreign one (returned), saved in that order.</summary>
+        /// <summary>Multi-currency on: a foreign currency (returned) beside the home currency the new company holds.</summary>
         private static CurrencyInfo AddCurrency()
         {
-            CurrencyInfo home = NewCurrency("CAD", "Canadian Dollars");
-            home.IsHome = true;
-            home.Save();
             CompOther.Instance.UseMultiCurr = true;
-            CompOther.Instance.HomeCurrencyID = home.ID;
             CompOther.Instance.Save();
             CurrencyInfo usd = NewCurrency("USD", "United States Dollars");
             usd.Save();
-            Assert.NotEqual(home.ID, usd.ID);
+            Assert.NotEqual(CompOther.Instance.HomeCurrencyID, usd.ID);
             return usd;
         }
 

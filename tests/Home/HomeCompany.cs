@@ -68,9 +68,8 @@ namespace Accounting.Tests.Home
         {
             CompOther.Instance.AcctNumLen = 4;
             CompOther.Instance.Save();
-            CompShared shared = new CompShared(1);
-            shared.SessionDate = new DateTime(2026, 1, 1);
-            shared.Save();
+            CompShared.Instance.SessionDate = new DateTime(2026, 1, 1);
+            CompShared.Instance.Save();
             AccountRanges.Instance.SetDefaultAcctClassRanges();
             int rangeId = 0;
             foreach (AccountRange range in AccountRanges.Instance.Settings)

@@ -28,7 +28,6 @@ namespace Accounting.Tests.Home
         {
             using (HomeCompany company = HomeCompany.Open())
             {
-                new Company(1).Save();
                 company.AddBooks();
                 company.AddAccount(ImportDuty, "Import Duty Payable", 0);
 

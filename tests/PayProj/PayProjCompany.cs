@@ -45,8 +45,7 @@ namespace Accounting.Tests.PayProj
                 {
                     // the company's first entitlement (English), payroll and T4 settings
                     Run(port, "UPDATE tCompNam SET sEnttlADef = ? WHERE lCompId = 1 AND nLanguage = 0", new object[] { "Vacation" });
-                    Run(port, "INSERT INTO tCompPy1 (lCompId, dUICDef) VALUES (1, 1.4)", new object[0]);
-                    Run(port, "INSERT INTO tCompPy4 (lCompId, lTypeId) VALUES (1, 1)", new object[0]);
+                    Run(port, "UPDATE tCompPy1 SET dUICDef = 1.4 WHERE lCompId = 1", new object[0]);
                     // the chart's account ranges (assets, liabilities, equity, revenue, expense)
                     Run(port, "INSERT INTO tActRang (lId, nAcctClass, lStartAcct, lEndAcct) VALUES (1, 1, 10000000, 19990000), (2, 2, 20000000, 29990000), " +
                         "(3, 3, 30000000, 39990000), (4, 4, 40000000, 49990000), (5, 5, 50000000, 59990000)", new object[0]);

@@ -26,7 +26,7 @@ namespace Accounting.Tests.QuickBooks
             "!COMPANY\tNAME\tLEGALNAME\tADDR1\tCITY\tSTATE\tZIP\tCOUNTRY\tPHONE1\n" +
             "COMPANY\tNorth Shore Print\tNorth Shore Print Ltd\t1 Quay St\tVictoria\tBC\tV8W 1B1\tCanada\t250-555-0111\n" +
             "!ACCNT\tNAME\tACCNTTYPE\tDESC\tACCNUM\tOBAMOUNT\tHIDDEN\n" +
-            "ACCNT\tChequing\tBANK\tMain account\t1060\t\"5,000.00\"\tN\n" +
+            "ACCNT\tChequing\tBANK\tMain account\t1060\t\"5,000.50\"\tN\n" +
             "ACCNT\tAccounts Receivable\tAR\t\t1200\t0\tN\n" +
             "ACCNT\tInventory\tOCASSET\t\t1300\t0\tN\n" +
             "ACCNT\tAccounts Payable\tAP\t\t2100\t0\tN\n" +
@@ -37,21 +37,21 @@ namespace Accounting.Tests.QuickBooks
             "CUST\tAcme Ltd\tAcme Ltd\t12 Elm St\t604-555-0100\t2500\tN\n" +
             "!VEND\tNAME\tADDR1\tADDR2\tPHONE1\tHIDDEN\n" +
             "VEND\tPaper Supply Co\tPaper Supply Co\t5 Mill Rd\t604-555-0199\tN\n" +
-            "!EMP\tNAME\tADDR2\tCITY\tSTATE\tZIP\tSSNO\tHIREDATE\n" +
+            "!EMP\tNAME\tADDR2\tCITY\tSTATE\tZIP\tSIN\tHIREDATE\n" +
             "EMP\tDana Reid\t8 Oak Ave\tVictoria\tBC\tV8V 1A1\t123 456 789\t3/1/2005\n" +
             "!QBP EMPLOYEE\tNAME\tPAYPERIOD\n" + "QBP EMPLOYEE\tDana Reid\tBIWEEKLY\n" +
             "!INVITEM\tNAME\tINVITEMTYPE\tDESC\tACCNT\tASSETACCNT\tCOGSACCNT\tCOST\tPRICE\tQNTY\tHIDDEN\n" +
-            "INVITEM\tToner\tINVENTORY\tToner cartridge\tSales\tInventory\tCost of Goods Sold\t30\t50\t12\tN\n" +
+            "INVITEM\tToner\tINVENTORY\tToner cartridge\tSales\tInventory\tCost of Goods Sold\t30\t6.50\t12\tN\n" +
             "!BUD\tACCNT\tPERIOD\tAMOUNT\tSTARTDATE\n" +
             "BUD\tSales\tMONTH\t1000\t1/1/2007\n" +
             "!TRNS\tTRNSTYPE\tDATE\tACCNT\tNAME\tAMOUNT\tDOCNUM\tMEMO\tDUEDATE\tPAID\n" +
             "!SPL\tTRNSTYPE\tDATE\tACCNT\tNAME\tAMOUNT\tDOCNUM\tMEMO\tQNTY\tPRICE\tINVITEM\n" +
             "!ENDTRNS\n" +
-            "TRNS\tBILL\t1/15/2007\tAccounts Payable\tPaper Supply Co\t-300.00\tB-17\tPaper\t2/14/2007\tN\n" +
-            "SPL\tBILL\t1/15/2007\tOffice Supplies\tPaper Supply Co\t300.00\tB-17\tPaper\n" +
+            "TRNS\tBILL\t1/15/2007\tAccounts Payable\tPaper Supply Co\t-412.75\tB-17\tPaper\t2/14/2007\tN\n" +
+            "SPL\tBILL\t1/15/2007\tOffice Supplies\tPaper Supply Co\t412.75\tB-17\tPaper\n" +
             "ENDTRNS\n" +
-            "TRNS\tINVOICE\t1/20/2007\tAccounts Receivable\tAcme Ltd\t450.00\t1001\t\t2/19/2007\tN\n" +
-            "SPL\tINVOICE\t1/20/2007\tSales\tAcme Ltd\t-450.00\t1001\tToner\t-9\t50\tToner\n" +
+            "TRNS\tINVOICE\t1/20/2007\tAccounts Receivable\tAcme Ltd\t58.50\t1001\t\t2/19/2007\tN\n" +
+            "SPL\tINVOICE\t1/20/2007\tSales\tAcme Ltd\t-58.50\t1001\tToner\t-9\t6.50\tToner\n" +
             "ENDTRNS\n";
 
         readonly string m_folder = Path.Combine(Path.GetTempPath(), "qbmodel-" + Guid.NewGuid().ToString("N"));
@@ -75,7 +75,7 @@ namespace Accounting.Tests.QuickBooks
         }
 
         [Fact]
-        public void ExportBecomesANewCompanyWithItsAccountsRecordsAndOpenInvoices()
+        public void ExportBecomesANewCompanyWithItsRecordsPricesAndOpenInvoicesToTheCent()
         {
             string file = Path.Combine(m_folder, "company.iif");
             File.WriteAllText(file, Export);
@@ -139,18 +139,22 @@ namespace Accounting.Tests.QuickBooks
                     ConnectionManager.GetConnection(Path.Combine(folder, "CONV.SAJ"), ref port, ref host));
                 // a company of the edition converted to (Basic: database type 0)
                 Assert.Equal("0", Scalar(port, "SELECT nDBType FROM tFileVer"));
+                // the company's own record, stored in the company row the new company holds
+                Assert.Equal("North Shore Print Ltd|Victoria", Scalar(port, "SELECT CONCAT_WS('|', sCompName, sCity) FROM tCompany WHERE lId = 1"));
                 Assert.Equal("Paper Supply Co", Scalar(port, "SELECT sName FROM tVendor"));
                 Assert.Equal("Acme Ltd", Scalar(port, "SELECT sName FROM tCustomr"));
                 // the employee keeps the full name and takes the export's payroll settings
-                Assert.Equal("Dana Reid|26", Scalar(port, "SELECT CONCAT_WS('|', sName, nPayPeriod) FROM tEmp"));
+                Assert.Equal("Dana Reid|26|123456789", Scalar(port, "SELECT CONCAT_WS('|', sName, nPayPeriod, sSIN) FROM tEmp"));
                 Assert.Equal("1", Scalar(port, "SELECT COUNT(*) FROM tInvent"));
+                // the item's price in the home currency (record 1), in each of the three price lists
+                Assert.Equal("1:6.5,2:6.5,3:6.5", Scalar(port, "SELECT GROUP_CONCAT(CONCAT(lPrcListId, ':', dPrice) ORDER BY lPrcListId) FROM tInvPrc WHERE lCurrncyId = 1"));
                 // the chart in the new company's groups, with its opening balances; the budget of a
                 // revenue account is kept negated
-                Assert.Equal("10050000|5000", Scalar(port, "SELECT CONCAT_WS('|', lId, dYts) FROM tAccount WHERE sName = ?", "Chequing"));
+                Assert.Equal("10050000|5000.5", Scalar(port, "SELECT CONCAT_WS('|', lId, dYts) FROM tAccount WHERE sName = ?", "Chequing"));
                 Assert.Equal("40050000", Scalar(port, "SELECT lId FROM tAccount WHERE sName = ?", "Sales"));
                 Assert.Equal("40050000|-1000", Scalar(port, "SELECT CONCAT_WS('|', lAcctId, dPeriod1) FROM tBgtAct"));
-                Assert.Equal("300", Scalar(port, "SELECT d.dAmount FROM tVenTr t JOIN tVenTrDt d ON d.lVenTrId = t.lId WHERE t.sSource = ?", "B-17"));
-                Assert.Equal("450", Scalar(port, "SELECT d.dAmount FROM tCusTr t JOIN tCusTrDt d ON d.lCusTrId = t.lId WHERE t.sSource = ?", "1001"));
+                Assert.Equal("412.75", Scalar(port, "SELECT d.dAmount FROM tVenTr t JOIN tVenTrDt d ON d.lVenTrId = t.lId WHERE t.sSource = ?", "B-17"));
+                Assert.Equal("58.5", Scalar(port, "SELECT d.dAmount FROM tCusTr t JOIN tCusTrDt d ON d.lCusTrId = t.lId WHERE t.sSource = ?", "1001"));
             }
             finally
             {

@@ -19,9 +19,6 @@ namespace Accounting.Tests.Sdk
             using (var books = new SdkBooks())
             {
                 books.AddPartners();
-                // the company's setting that keeps invoice lookup details (adjusting needs them)
-                CompOther.Instance.EnableInvoiceLookup = true;
-                CompOther.Instance.Save();
                 SalesJournal sales = books.Sdk.OpenSalesJournal();
                 Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
                 sales.SetJournalDate("03/20/2026");

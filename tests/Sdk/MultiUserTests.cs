@@ -21,8 +21,6 @@ namespace Accounting.Tests.Sdk
             {
                 Assert.True(SimplySystem.Instance.SharedMode);
                 books.AddPartners();
-                CompOther.Instance.EnableInvoiceLookup = true;
-                CompOther.Instance.Save();
                 SalesJournal sales = books.Sdk.OpenSalesJournal();
                 Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
                 sales.SetJournalDate("03/20/2026");

@@ -53,20 +53,11 @@ namespace Accounting.Tests.Sdk
             {
                 company.Connected(() =>
                 {
-                    // The home currency: its row, named by the company's settings (journals take it as their currency).
-                    CurrencyInfo home = new CurrencyInfo(1);
-                    home.IsHome = true;
-                    home.CurrCode = "CAD";
-                    home.Description = "Canadian Dollars";
-                    home.Symbol = "$";
-                    home.DecPlace = 2;
-                    home.DecSep = '.';
-                    home.ThouSep = ',';
-                    home.Save();
-                    CompOther.Instance.HomeCurrencyID = home.ID;
                     CompOther.Instance.AcctNumLen = 4;
                     // Transactions show and take accounts by number.
                     CompOther.Instance.AcctInTrn = true;
+                    // Invoices keep their lookup details (adjusting a posted invoice needs them), as the host's settings have it.
+                    CompOther.Instance.EnableInvoiceLookup = true;
                     CompOther.Instance.Save();
                     Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
                     Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);

@@ -119,18 +119,14 @@ namespace Accounting.Tests.VendCust
 
         /// <summary>
         /// What the program's start-up does after connecting: the data layer's singletons, lists and settings read from the
-        /// database, the home currency, the logged-on administrator and the session date.
+        /// database, the logged-on administrator and the session date.
         /// </summary>
         private static void Open(VendCustCompany books)
         {
-            // the home currency, in dollars and cents
-            books.Run("INSERT INTO tCurrncy (lId, sCurrCode, sDesc, nDecPlace, bHome, sSym, nSymPos, cDecSep, cThouSep) VALUES (1, 'CAD', 'Canadian Dollars', 2, 1, '$', 0, '.', ',')");
             SimplySystem.Instance.SetDALSingletons();
             ListRecMgr.SetLoadFromDatabaseFlag(true);
             CompanySetting.SetLoadFromDatabaseFlag(true);
             CompanySettingCollection.SetLoadFromDatabaseFlag(true);
-            CompOther.Instance.HomeCurrencyID = 1;
-            CompOther.Instance.Save();
             Company.Instance.FiscalStart = new DateTime(2026, 1, 1);
             Company.Instance.FiscalEnd = new DateTime(2026, 12, 31);
             Company.Instance.Save();
