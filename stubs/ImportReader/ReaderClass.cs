@@ -289,7 +289,7 @@ namespace Interop.OfficeQ6
             tables[Employee].Add(Record(
               "nKey", employees[row["NAME"]], "sName", row["NAME"] + " " + row["NAME"], "sAddr2", row["ADDR2"], "sAddr3", row["ADDR3"],
               "sAddr4", row["ADDR4"], "sCity", row["CITY"], "sState", row["STATE"], "sPostalCode", row["ZIP"],
-              "sPhone", row["PHONE1"], "sPhone2", row["PHONE2"], "sSSN", row["SSNO"], "dHired", Date(row["HIREDATE"]),
+              "sPhone", row["PHONE1"], "sPhone2", row["PHONE2"], "sSSN", row["SIN"], "dHired", Date(row["HIREDATE"]),
               "dReleased", Date(row["RELEASEDATE"]), "dBirth", Date(row["BIRTHDATE"]), "bHidden", Flag(row["HIDDEN"]),
               "sNotes", row["NOTE"]));
             break;

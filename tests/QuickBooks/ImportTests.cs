@@ -31,7 +31,7 @@ namespace Accounting.Tests.QuickBooks
             "TERMS\tNet 30\t30\t2%\t10\t0\n" +
             "!VEND\tNAME\tADDR1\tADDR2\tPHONE1\tTAXID\tTERMS\tHIDDEN\n" +
             "VEND\tPaper Supply Co\tPaper Supply Co\t5 Mill Rd\t604-555-0199\t123456789\tNet 30\tN\n" +
-            "!EMP\tNAME\tADDR2\tCITY\tSTATE\tZIP\tSSNO\tHIREDATE\n" +
+            "!EMP\tNAME\tADDR2\tCITY\tSTATE\tZIP\tSIN\tHIREDATE\n" +
             "EMP\tDana Reid\t8 Oak Ave\tVictoria\tBC\tV8V 1A1\t123 456 789\t3/1/2005\n" +
             "!INVITEM\tNAME\tINVITEMTYPE\tDESC\tPURCHASEDESC\tACCNT\tASSETACCNT\tCOGSACCNT\tCOST\tQNTY\tREORDERPOINT\tHIDDEN\n" +
             "INVITEM\tToner\tINVENTORY\tToner cartridge\tToner\tSales\tInventory\tCost of Goods Sold\t30\t12\t4\tN\n" +
