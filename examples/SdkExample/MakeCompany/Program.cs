@@ -11,11 +11,12 @@ namespace SdkExample.MakeCompany
 {
     /// <summary>
     /// Makes a company the SDK example can open: the host's new-company step (NAME.SAJ beside
-    /// NAME.SAI, the tables and the starting rows, four-digit account ranges), then what the host's
-    /// setup would write before a program posts: the home currency, this year as the fiscal year and
-    /// today as the session date, the price lists, the next invoice number, linked accounts, a chart
-    /// in logical order (headings, totals, the linked accounts with 1060 a bank account, the current
-    /// earnings account), and a user with every ledger and journal right and the third-party right.
+    /// NAME.SAI, the tables and the starting rows with the home currency, four-digit account ranges),
+    /// then what the host's setup would write before a program posts: invoice lookup on, this year as
+    /// the fiscal year and today as the session date, the price lists, the next invoice number, linked
+    /// accounts, a chart in logical order (headings, totals, the linked accounts with 1060 a bank
+    /// account, the current earnings account; each account in the home currency), and a user with
+    /// every ledger and journal right and the third-party right.
     /// Usage: MakeCompany DIR/NAME.SAI USER PASSWORD (the connection manager must be running).
     /// </summary>
     internal static class Program
@@ -35,18 +36,10 @@ namespace SdkExample.MakeCompany
             }
             try
             {
-                CurrencyInfo home = new CurrencyInfo(1);
-                home.IsHome = true;
-                home.CurrCode = "CAD";
-                home.Description = "Canadian Dollars";
-                home.Symbol = "$";
-                home.DecPlace = 2;
-                home.DecSep = '.';
-                home.ThouSep = ',';
-                home.Save();
-                CompOther.Instance.HomeCurrencyID = home.ID;
                 // Transactions show and take accounts by number.
                 CompOther.Instance.AcctInTrn = true;
+                // Invoices keep their lookup details (adjusting a posted invoice needs them).
+                CompOther.Instance.EnableInvoiceLookup = true;
                 CompOther.Instance.Save();
                 Company.Instance.FiscalStart = new DateTime(DateTime.Today.Year, 1, 1);
                 Company.Instance.FiscalEnd = new DateTime(DateTime.Today.Year, 12, 31);
@@ -87,6 +80,8 @@ namespace SdkExample.MakeCompany
                     row.AcctNum = new AcctNum(account.Item1 * 10000);
                     row.Name = account.Item2;
                     row.AccountType = AccountType.CreateAccounType(account.Item3);
+                    // in the home currency, as the account ledger gives a new account
+                    row.Currency = Currencies.Instance.GetHomeCurrency();
                     if (account.Item1 == 1060)
                     {
                         row.AcctClass = AssetAcctGroup.CLASSETBANK;
