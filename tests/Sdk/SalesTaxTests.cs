@@ -72,12 +72,12 @@ namespace Accounting.Tests.Sdk
                 GeneralJournal gj = books.Sdk.OpenGeneralJournal();
                 GJTax tax = FillTaxedSale(gj);
                 // no tax code
-                Assert.Contains("tax code", Assert.Throws<SimplySDK.SimplyErrorMessageException>(() => gj.Post()).Message);
+                Assert.Contains("tax code", LedgerTests.Refused(() => gj.Post()).Message);
                 tax.SetTaxCode("G", 1);
                 // the tax account's amount changed after the taxes were entered
                 gj.SetDebit(106, 1);
                 gj.SetCredit(6, 3);
-                Assert.Contains("changed", Assert.Throws<SimplySDK.SimplyErrorMessageException>(() => gj.Post()).Message);
+                Assert.Contains("changed", LedgerTests.Refused(() => gj.Post()).Message);
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJourEnt"));
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tTaxDtl"));
                 books.Sdk.CloseGeneralJournal(ref gj);
