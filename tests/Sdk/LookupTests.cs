@@ -85,6 +85,9 @@ namespace Accounting.Tests.Sdk
                 vendors.Name = "Northwind Paper";
                 vendors.Save();
                 books.Sdk.CloseVendorLedger(ref vendors);
+                // lookup details kept, as adjusting needs them
+                CompOther.Instance.EnableInvoiceLookup = true;
+                CompOther.Instance.Save();
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
                 Assert.True(purchases.SelectAPARLedger("Northwind Paper") > 0);
                 purchases.SetJournalDate("03/20/2026");
@@ -101,6 +104,12 @@ namespace Accounting.Tests.Sdk
                 Assert.True(model.QuickLookup());
                 Assert.Equal("Northwind Paper", model.APARLedgerName);
                 Assert.Equal(80.0, model.TotalAmount.Amount);
+
+                // Adjusted (80 to 95) and posted: the vendor's transaction now owes the new amount.
+                Assert.True(model.APARInvoiceUtil.AdjustFromLookup());
+                ((PurchasesRow)model.JournalLines[0]).SetupNewAmount(95);
+                Assert.True(model.PostJournal(new GridValidEventArgs()));
+                Assert.Equal(95.0, Convert.ToDouble(books.Scalar("SELECT SUM(d.dAmount) FROM tVenTr t JOIN tVenTrDt d ON d.lVenTrId = t.lId WHERE t.sSource = ?", "P-77")));
             }
         }
 
