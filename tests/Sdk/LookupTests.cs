@@ -82,9 +82,6 @@ namespace Accounting.Tests.Sdk
                 vendors.Name = "Northwind Paper";
                 vendors.Save();
                 books.Sdk.CloseVendorLedger(ref vendors);
-                // lookup details kept, as adjusting needs them
-                CompOther.Instance.EnableInvoiceLookup = true;
-                CompOther.Instance.Save();
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
                 Assert.True(purchases.SelectAPARLedger("Northwind Paper") > 0);
                 purchases.SetJournalDate("03/20/2026");
