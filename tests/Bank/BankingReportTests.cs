@@ -126,12 +126,12 @@ namespace Accounting.Tests.Bank
                 foreach (object[] slip in new[] { new object[] { 1, "DS1", new DateTime(2026, 1, 12) }, new object[] { 2, "DS2", new DateTime(2026, 2, 3) } })
                     books.Run("INSERT INTO tDeposit (lId, lAcctId, sSource, dtDate, lCurrId, bPosted) VALUES (?, ?, ?, ?, 1, 1)", slip[0], BankCompany.Chequing, slip[1], slip[2]);
                 Action<int, int, string, double> cheque = (slip, id, number, amount) =>
-                    books.Run("INSERT INTO tDSCheq (lDSId, lId, dtDate, sChqNum, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (?, ?, ?, ?, ?, 1, ?, 0, 1, ?)",
+                    books.Run("INSERT INTO tDSCheq (lDepositId, lId, dtDate, sChqNum, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (?, ?, ?, ?, ?, 1, ?, 0, 1, ?)",
                         slip, id, new DateTime(2026, 1, 10), number, "cheque " + number, amount, BankCompany.Chequing);
                 cheque(1, 1, "311", 200);
                 cheque(1, 2, "312", 100.25);
                 cheque(2, 1, "313", 999);
-                books.Run("INSERT INTO tDSCash (lDSId, lId, nCount, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (1, 1, 5, '10', 1, 50, 0, 1, ?)", BankCompany.Chequing);
+                books.Run("INSERT INTO tDSCash (lDepositId, lId, nCount, sDesc, lCurrId, dAmount, dAmtFor, dExchRate, lAcctId) VALUES (1, 1, 5, '10', 1, 50, 0, 1, ?)", BankCompany.Chequing);
 
                 DepositSlipOptionsModel options = new DepositSlipOptionsModel();
                 options.InitAsDefaultTemplate();
