@@ -196,6 +196,46 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        [Fact]
+        public void AccountWithPostedEntriesIsRenumberedAndItsEntriesAndBalanceFollow()
+        {
+            using (var books = new SdkBooks())
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                gj.SetJournalDate("03/15/2026");
+                gj.Source = "T-1";
+                gj.SetAccount("5300", 1);
+                gj.SetDebit(100, 1);
+                gj.SetAccount("1060", 2);
+                gj.SetCredit(100, 2);
+                Assert.True(gj.Post());
+                books.Sdk.CloseGeneralJournal(ref gj);
+
+                // A used account is renumbered only in the accountant edition (the host's build), by a
+                // user with full access working alone.
+                AEFactoryBase.IsAccountantEdition = true;
+                Simply.Domain.AEFactoryDomain.StripInstance();
+                Sage.Simply.Domain.Entities.User.Instance.IsFullAccess = true;
+                try
+                {
+                    AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                    Assert.True(accounts.LoadByAccountNumber(5300));
+                    accounts.Number = 5310;
+                    Assert.True(accounts.Save());
+                    books.Sdk.CloseAccountLedger(ref accounts);
+                }
+                finally
+                {
+                    AEFactoryBase.IsAccountantEdition = false;
+                    Simply.Domain.AEFactoryDomain.StripInstance();
+                }
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tJEntAct WHERE lAcctId = ?", 53000000));
+                Assert.Equal(100.0, System.Convert.ToDouble(books.Scalar("SELECT dAmount FROM tJEntAct WHERE lAcctId = ?", 53100000)));
+                Assert.Equal(100.0, System.Convert.ToDouble(books.Scalar("SELECT dYtc FROM tAccount WHERE lId = ?", 53100000)));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tAccount WHERE lId = ?", 53000000));
+            }
+        }
+
         /// <summary>
         /// Saves with the SDK's own alerts, which raise a refusal to the calling program, and puts
         /// the alert the company had back.
