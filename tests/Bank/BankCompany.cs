@@ -84,6 +84,7 @@ namespace Accounting.Tests.Bank
                     Company.Instance.ConversionDate = new DateTime(2026, 1, 1);
                     Company.Instance.Save();
                     CompShared.Instance.SessionDate = new DateTime(2026, 1, 31);
+                    CompShared.Instance.Save();
                     SimplySystem.Instance.AlertInstance = new RecordingAlert(books.Stops);
                     short group = 1;
                     foreach (int start in new[] { 10000000, 20000000, 30000000, 40000000, 50000000 })
