@@ -13,10 +13,10 @@ namespace SdkExample.MakeCompany
     /// Makes a company the SDK example can open: the host's new-company step (NAME.SAJ beside
     /// NAME.SAI, the tables and the starting rows with the home currency, four-digit account ranges),
     /// then what the host's setup would write before a program posts: invoice lookup on, this year as
-    /// the fiscal year and today as the session date, the price lists, the next invoice number, linked
+    /// the fiscal year (its start also the earliest transaction date) and today as the session date, the price lists, the next invoice number, linked
     /// accounts, a chart in logical order (headings, totals, the linked accounts with 1060 a bank
     /// account, the current earnings account; each account in the home currency), and a user with
-    /// every ledger and journal right and the third-party right.
+    /// every right (full access; view, modify and report in every ledger and journal) and the third-party right.
     /// Usage: MakeCompany DIR/NAME.SAI USER PASSWORD (the connection manager must be running).
     /// </summary>
     internal static class Program
@@ -41,7 +41,8 @@ namespace SdkExample.MakeCompany
                 // Invoices keep their lookup details (adjusting a posted invoice needs them).
                 CompOther.Instance.EnableInvoiceLookup = true;
                 CompOther.Instance.Save();
-                Company.Instance.FiscalStart = new DateTime(DateTime.Today.Year, 1, 1);
+                // The earliest transaction date is the fiscal start, as the host's setup sets it.
+                Company.Instance.ConversionDate = Company.Instance.FiscalStart = new DateTime(DateTime.Today.Year, 1, 1);
                 Company.Instance.FiscalEnd = new DateTime(DateTime.Today.Year, 12, 31);
                 Company.Instance.Save();
                 CompShared.Instance.SessionDate = DateTime.Today;
@@ -97,8 +98,11 @@ namespace SdkExample.MakeCompany
                 user.Username = args[1];
                 user.Password = encrypted;
                 user.ThirdParty = 2;
-                user.GLAccess = user.PAAccess = user.REAccess = user.PRAccess = user.INAccess = user.PJAccess = 3;
-                user.GJAccess = user.PUJAccess = user.SJAccess = user.RJAccess = user.PYJAccess = 3;
+                // every right (view, modify and report: 7) in every ledger and journal, as the host's first user has
+                user.IsFullAccess = true;
+                user.GLAccess = user.PAAccess = user.REAccess = user.PRAccess = user.INAccess = user.PJAccess = user.TBAccess = 7;
+                user.GJAccess = user.PUJAccess = user.SJAccess = user.RJAccess = user.PYJAccess = user.PRJAccess = user.IJAccess = 7;
+                user.BRAccess = user.DSAccess = 7;
                 user.Save();
             }
             finally
