@@ -112,6 +112,33 @@ namespace Accounting.Tests.Ofx
             });
         }
 
+        /// <summary>
+        /// A renumbered account holding a stored statement: the account ledger moves the statement's heading to the new number.
+        /// </summary>
+        [Fact]
+        public void ARenumberedAccountTakesItsStoredStatementAlong()
+        {
+            BankCompany.With(books =>
+            {
+                StmtDwnLdHeading heading = new StmtDwnLdHeading();
+                heading.Id = heading.LockNextPID();
+                heading.AcctNum = new AcctNum(BankCompany.Chequing);
+                heading.Start = heading.End = new DateTime(2026, 1, 5);
+                heading.Save();
+
+                AccountLedgerModel ledger = VersionFactoryDomain.Instance.CreateAccountLedgerModel();
+                Assert.True(ledger.LoadLedgerRecByID(BankCompany.ListId(BankCompany.Chequing)));
+                Assert.True(ledger.IsEditableAccountNumber);
+                ((Account)ledger.Ledger).AcctNum = new AcctNum(10650000);
+                Assert.True(ledger.SaveCurrentLedger());
+                Assert.Empty(books.Stops);
+                int headerId = 0;
+                Assert.False(AccountDataService.HasStatementDownloadData(new AcctNum(BankCompany.Chequing), ref headerId));
+                Assert.True(AccountDataService.HasStatementDownloadData(new AcctNum(10650000), ref headerId));
+                Assert.Equal(heading.Id, headerId);
+            });
+        }
+
         [Fact]
         public void ImportsMatchesAreShownInTheOnlineStatementReport()
         {

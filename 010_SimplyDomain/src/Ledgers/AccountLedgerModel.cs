@@ -931,8 +931,8 @@ namespace Simply.Domain.Ledgers
 				bool SDInfoExists = false;
 				int statementDownLoadID = 0;
 
-				SDInfoExists = AccountDataService.HasStatementDownloadData((((AccountLedRec)this.CommitLedgerRec).AcctNum), ref statementDownLoadID);
-				// With no statement download data for the committed number there is nothing to
+				SDInfoExists = AccountDataService.HasStatementDownloadData(acctnum, ref statementDownLoadID);
+				// With no statement download data for the original number there is nothing to
 				// remove or move, so the method succeeds.
 				if (!SDInfoExists) 
 				{
