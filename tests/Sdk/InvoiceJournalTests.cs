@@ -238,6 +238,50 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
+        public void SalesOrderPutsItsOnOrderQuantityOnTheItemAtTheOrdersLocation()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
+                {
+                    Assert.True(accounts.InitializeNew());
+                    accounts.Number = account.Item1;
+                    accounts.Name = account.Item2;
+                    accounts.Class = account.Item2;
+                    Assert.True(accounts.Save());
+                }
+                books.Sdk.CloseAccountLedger(ref accounts);
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.InitializeNew());
+                items.Number = "W300";
+                items.Name = "Widget";
+                items.AssetAccount = "1520";
+                items.RevenueAccount = "4020";
+                items.ExpenseAccount = "5100";
+                Assert.True(items.Save());
+                books.Sdk.CloseInventoryLedger(ref items);
+
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                sales.SelectTransType("Sales Orders");
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.SetJournalDate("03/20/2026");
+                sales.OrderQuoteNum = "O-8";
+                sales.SetItemNumber("W300", 1);
+                sales.SetOrdered(2, 1);
+                sales.SetPrice(15, 1);
+                Assert.True(sales.Post());
+                books.Sdk.CloseSalesJournal(ref sales);
+                // The 2 on order are on the item's row at the order's location, and no location-0 row is made.
+                object location = books.Scalar("SELECT lInvLocId FROM tSalOrdr WHERE sSONum = 'O-8'");
+                Assert.NotEqual(0, Convert.ToInt32(location));
+                Assert.Equal(2.0, Convert.ToDouble(books.Scalar("SELECT b.dQOnSalOrd FROM tInvByLn b JOIN tInvent i ON i.lId = b.lInventId WHERE i.sPartCode = 'W300' AND b.lInvLocId = ?", location)));
+                Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tInvByLn WHERE lInvLocId = 0"));
+            }
+        }
+
+        [Fact]
         public void StockItemsWithTheirUnitsAreBoughtAndSoldAndOversellingIsRefused()
         {
             using (var books = new SdkBooks())

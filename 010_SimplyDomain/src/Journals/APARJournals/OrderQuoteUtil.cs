@@ -779,6 +779,7 @@ namespace Simply.Domain.Journals.APARJournals
             orderQuoteLine.AcctId = row.AccountNum.AcctNumAsID;
             orderQuoteLine.AcctDptId = AcctNum.GetDepartmentID(row.AccountNum);
             orderQuoteLine.DefPrc = row.IsDefaultUnitPrice;
+            orderQuoteLine.InvLocId = Model.LocationID;
             if (InventListRecDataService.FindInvPartCode(row.InventNumber, ref idx))
                 orderQuoteLine.InvItem = true;
             // idx is the item's list position, so an item found at position 0 gets InvItem but no
