@@ -353,8 +353,8 @@ namespace Simply.Domain
 			}
 			else
 			{
-				// With no stored path, the text after the first '|' in the file filter resource
-				// string is used for both path and name, minus its last character.
+				// With no stored path, the filter's first pattern (the text between its first and
+				// second '|', e.g. *.SAI) is used for both path and name.
 				dataPathName = SimplyLanguage.Instance.GetString( "Misc", VersionInfo.Instance.FileFilterStringId() );
 				char[] charArray = dataPathName.ToCharArray();
 				int index = 0;
@@ -367,9 +367,8 @@ namespace Simply.Domain
 					}
 				}
 				StringBuilder toSet = new StringBuilder();
-				// If no '|' exists, index equals the length and the count is -1, which makes
-				// Append throw.
-				toSet.Append( charArray, index, ( charArray.Length - index ) - 1 );
+				// Without a second '|' the rest of the text is taken; without any, nothing.
+				toSet.Append( charArray, index, ( dataPathName + "|" ).IndexOf( '|', index ) - index );
 				dataPath = dataName = toSet.ToString();
 			}
 		}
