@@ -295,6 +295,50 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        [Fact]
+        public void InvoiceWithAStockItemIsAdjustedOnItsAccountLineAlone()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
+                {
+                    Assert.True(accounts.InitializeNew());
+                    accounts.Number = account.Item1;
+                    accounts.Name = account.Item2;
+                    accounts.Class = account.Item2;
+                    Assert.True(accounts.Save());
+                }
+                books.Sdk.CloseAccountLedger(ref accounts);
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.InitializeNew());
+                items.Number = "W300";
+                items.Name = "Widget";
+                items.AssetAccount = "1520";
+                items.RevenueAccount = "4020";
+                items.ExpenseAccount = "5100";
+                Assert.True(items.Save());
+                books.Sdk.CloseInventoryLedger(ref items);
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                Assert.True(ItemLines(purchases, "Northwind Paper", "P-1", new[] { "W300" }, 10, 40).Post());
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+
+                // W300, 2 at 75 (costing 80), and 60 on an account; adjusted to 70 on the account alone.
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                ItemLines(sales, "Harbour Cafe", "1001", new[] { "W300" }, 2, 75);
+                sales.SetLineAccount("4020", 2);
+                sales.SetLineAmount(60, 2);
+                Assert.True(sales.Post());
+                Assert.True(sales.LoadInvoiceForAdjust("Harbour Cafe", sales.GetLastJournalNumber(), false));
+                sales.SetLineAmount(70, 2);
+                Assert.True(sales.Post());
+                Assert.Equal(220.0, Convert.ToDouble(books.Scalar("SELECT SUM(dAmount) FROM tJEntAct WHERE lAcctId = ?", 40200000)));
+                Assert.Equal(80.0, Convert.ToDouble(books.Scalar("SELECT SUM(dAmount) FROM tJEntAct WHERE lAcctId = ?", 51000000)));
+                books.Sdk.CloseSalesJournal(ref sales);
+            }
+        }
+
         /// <summary>One line per item, quantity at price.</summary>
         private static InvoiceJournal ItemLines(InvoiceJournal journal, string partner, string number, string[] items, double quantity, double price)
         {

@@ -739,9 +739,10 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
             ret.BasePrice = itLookupLine.BasePrice;
             ret.DiscPercent = itLookupLine.LineDisc;
 
-            // Stock and cost figures are reset to zero here and not loaded from the saved line.
-            ret.ItemCostStk = 0;
-            ret.ItemInStock = 0;
+            // The cost snapshot is taken from the item's stock at the journal's location, as for
+            // an item entered on a line; the last cost is reset to zero.
+            ret.ItemCostStk = ret.InvtByLocation.CostStk;
+            ret.ItemInStock = ret.InvtByLocation.InStock;
             ret.ItemLastCost = 0;
 
 
