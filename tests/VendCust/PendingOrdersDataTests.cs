@@ -39,6 +39,31 @@ namespace Accounting.Tests.VendCust
                 Assert.DoesNotContain(rows, r => r.Contains("Q-1"));
             });
         }
+
+        /// <summary>One chosen customer: the summary and the detail list only that customer's orders.</summary>
+        [Fact]
+        public void OnlyTheChosenCustomersOrders()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Customer(1, "Acme");
+                books.Customer(2, "Bolt");
+                books.Run("INSERT INTO tSalOrdr (lId, lCusId, sSONum, dtSODate, dtShipDate, dTotal, bQuote, lCurrncyId, dExchRate, lInvLocId) VALUES " +
+                    "(1, 1, 'SO-1', '2026-01-03', '2026-01-03', 60, 0, 0, 1, 0), (2, 2, 'SO-2', '2026-01-04', '2026-01-04', 75, 0, 0, 1, 0)");
+                books.Run("INSERT INTO tSOLine (lSOId, nLineNum, lInventId, sPartCode, dQuantity, dOrdered, dRemaining, sUnits, nUnitType, dPrice, dAmount, lInvLocId) VALUES " +
+                    "(1, 1, 100, 'A-1', 4, 4, 4, 'Each', 1, 15, 60, 0), (2, 1, 200, 'B-2', 5, 5, 5, 'Each', 1, 15, 75, 0)");
+                foreach (bool summary in new[] { true, false })
+                {
+                    var report = new PendOrdersByCustReportSDK();
+                    var options = (PendOrdersByVCReportOptionsSDK)report.DoReport();
+                    Assert.True(summary ? options.SelectSummary() : options.SelectDetail());
+                    Assert.True(options.SelectCustomerByName("Bolt"));
+                    List<string[]> rows = VendCustCompany.Rows(report.ClickOKWithOptions());
+                    Assert.Contains("75", rows.Single(r => r.Contains("SO-2")));
+                    Assert.DoesNotContain(rows, r => r.Contains("SO-1") || r.Contains("Acme"));
+                }
+            });
+        }
     }
 }
 

@@ -402,8 +402,8 @@ namespace Simply.Domain.Reports.VendCustReports
 		private OnFlyFiltering m_onFlyFilter;
 
 		/// <summary>
-		/// True when a vendor or customer row passes the report's filter criteria; subclasses add
-		/// their own conditions.
+		/// True when a vendor or customer row is among those chosen in the options and passes the
+		/// report's filter criteria; subclasses add their own conditions.
 		/// </summary>
 		protected virtual bool IncludeVendCustData(object data)
 		{
@@ -411,7 +411,8 @@ namespace Simply.Domain.Reports.VendCustReports
 			{
 				m_onFlyFilter = new OnFlyFiltering(OptionsModel);
 			}
-			return m_onFlyFilter.IncludeData(data);
+			int id = data is VCAgedSumRptData ? ((VCAgedSumRptData)data).ID : ((VendCustRptData)data).ID;
+			return ((VCReportOptionBase)OptionsModel).VCMultiSelect.IsIDSelected(id) && m_onFlyFilter.IncludeData(data);
 		}
 
 		protected bool ShowForeign

@@ -4,7 +4,6 @@ using System;
 using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Simply.Domain.Data;
 using Sage.Simply.DataTypes;
-using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain.Utility;
 using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 
@@ -34,15 +33,6 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
         protected VCAgedOverdueReportDiff VCDiff
         {
             get { return m_VCDiff; }
-        }
-
-        /// <summary>
-        /// A vendor or customer is reported only when it is among those chosen in the options.
-        /// </summary>
-        protected override bool IncludeVendCustData(object data)
-        {
-            int id = data is VCAgedSumRptData ? ((VCAgedSumRptData)data).ID : ((VendCustRptData)data).ID;
-            return ((VCOverdueReportOptions)OptionsModel).VCMultiSelect.IsIDSelected(id) && base.IncludeVendCustData(data);
         }
 
         /// <summary>
