@@ -365,10 +365,10 @@ namespace Accounting.Tests.Sdk
                 Assert.True(items.Save());
                 books.Sdk.CloseInventoryLedger(ref items);
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
-                Assert.True(ItemLines(purchases, "Northwind Paper", "P-1", new[] { "W300" }, 10, 40).Post());
+                Assert.True(ItemLines(purchases, "Northwind Paper", "P-1", new[] { "W300" }, 2, 40).Post());
                 books.Sdk.ClosePurchasesJournal(ref purchases);
 
-                // W300, 2 at 75 (costing 80), and 60 on an account; adjusted to 70 on the account alone.
+                // W300, the whole stock: 2 at 75 (costing 80), and 60 on an account; adjusted to 70 on the account alone.
                 SalesJournal sales = books.Sdk.OpenSalesJournal();
                 ItemLines(sales, "Harbour Cafe", "1001", new[] { "W300" }, 2, 75);
                 sales.SetLineAccount("4020", 2);

@@ -740,9 +740,11 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
             ret.DiscPercent = itLookupLine.LineDisc;
 
             // The cost snapshot is taken from the item's stock at the journal's location, as for
-            // an item entered on a line; the last cost is reset to zero.
-            ret.ItemCostStk = ret.InvtByLocation.CostStk;
-            ret.ItemInStock = ret.InvtByLocation.InStock;
+            // an item entered on a line, with this line's posted quantity and cost back in stock, as
+            // posting the adjustment finds them once the original is reversed; the last cost is
+            // reset to zero.
+            ret.ItemCostStk = ret.InvtByLocation.CostStk + ret.OriginalCost;
+            ret.ItemInStock = ret.InvtByLocation.InStock + ret.OriginalQty;
             ret.ItemLastCost = 0;
 
 
