@@ -242,26 +242,7 @@ namespace Accounting.Tests.Sdk
         {
             using (var books = new SdkBooks())
             {
-                books.AddPartners();
-                AccountLedger accounts = books.Sdk.OpenAccountLedger();
-                foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
-                {
-                    Assert.True(accounts.InitializeNew());
-                    accounts.Number = account.Item1;
-                    accounts.Name = account.Item2;
-                    accounts.Class = account.Item2;
-                    Assert.True(accounts.Save());
-                }
-                books.Sdk.CloseAccountLedger(ref accounts);
-                InventoryLedger items = books.Sdk.OpenInventoryLedger();
-                Assert.True(items.InitializeNew());
-                items.Number = "W300";
-                items.Name = "Widget";
-                items.AssetAccount = "1520";
-                items.RevenueAccount = "4020";
-                items.ExpenseAccount = "5100";
-                Assert.True(items.Save());
-                books.Sdk.CloseInventoryLedger(ref items);
+                AddWidget(books);
 
                 SalesJournal sales = books.Sdk.OpenSalesJournal();
                 sales.SelectTransType("Sales Orders");
@@ -344,26 +325,7 @@ namespace Accounting.Tests.Sdk
         {
             using (var books = new SdkBooks())
             {
-                books.AddPartners();
-                AccountLedger accounts = books.Sdk.OpenAccountLedger();
-                foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
-                {
-                    Assert.True(accounts.InitializeNew());
-                    accounts.Number = account.Item1;
-                    accounts.Name = account.Item2;
-                    accounts.Class = account.Item2;
-                    Assert.True(accounts.Save());
-                }
-                books.Sdk.CloseAccountLedger(ref accounts);
-                InventoryLedger items = books.Sdk.OpenInventoryLedger();
-                Assert.True(items.InitializeNew());
-                items.Number = "W300";
-                items.Name = "Widget";
-                items.AssetAccount = "1520";
-                items.RevenueAccount = "4020";
-                items.ExpenseAccount = "5100";
-                Assert.True(items.Save());
-                books.Sdk.CloseInventoryLedger(ref items);
+                AddWidget(books);
                 PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
                 Assert.True(ItemLines(purchases, "Northwind Paper", "P-1", new[] { "W300" }, 2, 40).Post());
                 books.Sdk.ClosePurchasesJournal(ref purchases);
@@ -381,6 +343,31 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(80.0, Convert.ToDouble(books.Scalar("SELECT SUM(dAmount) FROM tJEntAct WHERE lAcctId = ?", 51000000)));
                 books.Sdk.CloseSalesJournal(ref sales);
             }
+        }
+
+        /// <summary>The partners, inventory and cost of goods sold accounts 1520 and 5100, and stock item W300 on them.</summary>
+        private static void AddWidget(SdkBooks books)
+        {
+            books.AddPartners();
+            AccountLedger accounts = books.Sdk.OpenAccountLedger();
+            foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
+            {
+                Assert.True(accounts.InitializeNew());
+                accounts.Number = account.Item1;
+                accounts.Name = account.Item2;
+                accounts.Class = account.Item2;
+                Assert.True(accounts.Save());
+            }
+            books.Sdk.CloseAccountLedger(ref accounts);
+            InventoryLedger items = books.Sdk.OpenInventoryLedger();
+            Assert.True(items.InitializeNew());
+            items.Number = "W300";
+            items.Name = "Widget";
+            items.AssetAccount = "1520";
+            items.RevenueAccount = "4020";
+            items.ExpenseAccount = "5100";
+            Assert.True(items.Save());
+            books.Sdk.CloseInventoryLedger(ref items);
         }
 
         /// <summary>One line per item, quantity at price.</summary>
