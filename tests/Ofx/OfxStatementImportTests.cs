@@ -139,6 +139,50 @@ namespace Accounting.Tests.Ofx
             });
         }
 
+        /// <summary>
+        /// An online-banking account holding a stored statement, removed right after it is loaded in the account ledger:
+        /// the account and its statement are gone.
+        /// </summary>
+        [Fact]
+        public void AnOnlineBankingAccountRemovedRightAfterLoadingTakesItsStoredStatement()
+        {
+            BankCompany.With(books =>
+            {
+                Account account = new Account();
+                account.ID = 10800000;
+                account.AcctNum = new AcctNum(10800000);
+                account.Name = "Online savings";
+                account.UseOnLineBanking = true;
+                account.BankTransitNumber = new BankID(BankCompany.Transit);
+                account.BankAcctNumber = new BankAccount("7788990");
+                account.AcctClass = AssetAcctGroup.CLASSETBANK;
+                account.Save();
+                StmtDwnLdHeading heading = new StmtDwnLdHeading();
+                heading.Id = heading.LockNextPID();
+                heading.AcctNum = account.AcctNum;
+                heading.Start = heading.End = new DateTime(2026, 1, 5);
+                heading.Save();
+                StatementDownloadDetailLine line = new StatementDownloadDetailLine();
+                line.Id = line.LockNextPID();
+                line.SDHdrId = heading.Id;
+                line.Posted = heading.Start;
+                line.Amount = -125.5;
+                line.FITID = "F1";
+                line.Save();
+                // the user may edit the accounts (remove needs it)
+                User.Instance.GLAccess = 3;
+
+                AccountLedgerModel ledger = VersionFactoryDomain.Instance.CreateAccountLedgerModel();
+                Assert.True(ledger.LoadLedgerRecByID(BankCompany.ListId(10800000)));
+                bool removed = ledger.RemoveCurrentLedger();
+                Assert.Empty(books.Stops);
+                Assert.True(removed);
+                int headerId = 0;
+                Assert.False(new Account().Load(10800000));
+                Assert.False(AccountDataService.HasStatementDownloadData(new AcctNum(10800000), ref headerId));
+            });
+        }
+
         [Fact]
         public void ImportsMatchesAreShownInTheOnlineStatementReport()
         {

@@ -2133,9 +2133,8 @@ namespace Simply.Domain.Ledgers
 				//Remove the Statement Download main entry
 				int statementDwnLdID = 0;
 
-				// The download lookup uses the commit record's number, while the other removals
-				// use the original record's number.
-				if( AccountDataService.HasStatementDownloadData(((AccountLedRec)this.CommitLedgerRec).AcctNum, ref statementDwnLdID) )
+				// The download lookup uses the original record's number, as the other removals do.
+				if( AccountDataService.HasStatementDownloadData(OriginalAcctLedRec.AcctNum, ref statementDwnLdID) )
 				{
 					isOkay = AccountDataService.RemoveAllSDByID(statementDwnLdID);
 				}
