@@ -30,7 +30,8 @@ namespace Sage.Simply.DataAccess
 					// no location list (locations not shown): the item's rows at every location
 					(locationIds == null ? "" : "AND b.lInvLocId IN (" + ReportQueryParameters.AddIdList(command, "lInvLocId", locationIds) + ") ") +
 					"LEFT JOIN tInvUDF u ON u.lInventId = i.lId " +
-					"WHERE i.lId IN (" + ReportQueryParameters.AddIdList(command, "lInventId", inventIds) + ") " +
+					// no item list (not drilled down): every item
+					(inventIds == null ? "" : "WHERE i.lId IN (" + ReportQueryParameters.AddIdList(command, "lInventId", inventIds) + ") ") +
 					"ORDER BY i.sPartCode, i.lId, b.lInvLocId";
 				return LoadRange(command);
 			}

@@ -16,6 +16,7 @@ using Simply.Domain.Reports.InventoryReports;
 using Simply.Domain.Reports.InventoryReports.Sales;
 using Simply.Domain.Reports.ForecastAnalysisReports.SalesSynopsisReport;
 using Simply.Domain.Reports.ForecastAnalysisReports.SalesReceiptsReport;
+using Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports;
 using Simply.Domain.Reports.VendCustReports;
 using Simply.Domain.Reports.VendCustReports.VCAgedReports;
 using Simply.Domain.Reports.VendCustReports.VCSaleReports;
@@ -166,6 +167,49 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(4, ages.Count);
                 Assert.Equal(28, ages.Where(r => r.TrlId == 1).Sum(r => r.CurrentAmt), 6);
                 Assert.Equal(0, ages.Where(r => r.TrlId == 2).Sum(r => r.TotalAmt), 6);
+            }
+        }
+
+        /// <summary>The product analysis summary, not drilled down to chosen items, lists every item sold.</summary>
+        [Fact]
+        public void ProductAnalysisSummaryListsTheItemsSold()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                foreach (string number in new[] { "S100", "B200" })
+                {
+                    Assert.True(items.InitializeNew());
+                    items.Number = number;
+                    items.Name = "Service " + number;
+                    items.IsServiceType = true;
+                    items.RevenueAccount = "4020";
+                    Assert.True(items.Save());
+                }
+                books.Sdk.CloseInventoryLedger(ref items);
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.SetJournalDate("03/21/2026");
+                sales.InvoiceNumber = "1001";
+                sales.SetItemNumber("S100", 1);
+                sales.SetQuantity(6, 1);
+                sales.SetPrice(10, 1);
+                sales.SetItemNumber("B200", 2);
+                sales.SetQuantity(3, 2);
+                sales.SetPrice(20, 2);
+                Assert.True(sales.Post());
+                books.Sdk.CloseSalesJournal(ref sales);
+
+                var options = new CustProdAnalysisReportOptions(new ProdAnalysisDiff());
+                options.InitializeToDoReport();
+                var rows = Accounting.Tests.VendCust.VendCustCompany.Report<ProdAnalysisRptRecord>(options, () =>
+                {
+                    options.DateRange.StartDate = new DateTime(2026, 3, 1);
+                    options.DateRange.EndDate = new DateTime(2026, 3, 31);
+                });
+                Assert.Equal(6, rows.Where(r => r.ItemNo == "S100").Sum(r => r.Qty), 6);
+                Assert.Equal(3, rows.Where(r => r.ItemNo == "B200").Sum(r => r.Qty), 6);
             }
         }
     }
