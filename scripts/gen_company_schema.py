@@ -4,7 +4,8 @@
   simply.xsd                        DataSet XML schema: one table per DLO table, typed columns,
                                     string MaxLength, primary keys
   data dictionary definition.xml    the rows a new company starts with (tFileVer, tNxtPIds, the
-                                    "no tax" code, the home currency, its one row of each company
+                                    "no tax" code, the home currency, the default inventory
+                                    location, its one row of each company
                                     settings table, and its report fonts, date format, aging
                                     periods, terminology and names)
 
@@ -134,8 +135,8 @@ def main(tsv):
          '<sRelNum></sRelNum><sDBResrvd></sDBResrvd><sDBRsrvd2></sDBRsrvd2><sDBRsrvd3></sDBRsrvd3>'
          '<sDBRsrvd4></sDBRsrvd4><bSample>0</bSample><bAcctCopy>0</bAcctCopy></tFileVer>']
     # (a user's tax codes start at TaxCode.TAXCODE_STARTID, after the program's own; currencies
-    # after the home currency)
-    first = {ids['tTaxCode']: 11, ids['tCurrncy']: 2}
+    # after the home currency; locations after the default location)
+    first = {ids['tTaxCode']: 11, ids['tCurrncy']: 2, ids['tInvLoc']: 2}
     for tid in sorted(ids[t] for t in pid_tables if ids.get(t)):
         d.append('  <tNxtPIds><lId>%d</lId><lNextId>%d</lNextId></tNxtPIds>' % (tid, first.get(tid, 1)))
     # The tax code "no tax" (TaxCode.TAXCODE_NONE, id 1, blank code) in force in every revision:
@@ -146,6 +147,11 @@ def main(tsv):
     # The home currency, record 1 (the record the conversion loads as home): dollars and cents;
     d.append('  <tCurrncy><lId>1</lId><sCurrCode>CAD</sCurrCode><sDesc>Canadian Dollars</sDesc><nDecPlace>2</nDecPlace>'
              '<cDecSep>.</cDecSep><bHome>1</bHome><sSym>$</sSym><nSymPos>0</nSymPos><cThouSep>,</cThouSep></tCurrncy>')
+    # The default inventory location (InvLocation.INVLOC_DEFAULT_PID, id 1): the one location
+    # without multiple locations, a service item's, and where a deleted location's recurring
+    # entries go;
+    d.append('  <tInvLoc><lId>1</lId><bActive>1</bActive><sGrpCode>MAIN</sGrpCode><sGrpDesc>Main</sGrpDesc>'
+             '<sGrpDescF>Main</sGrpDescF><nType>0</nType><bUsed>0</bUsed></tInvLoc>')
     # The company's settings its reports and ledgers read from the start (company 1):
     # the report fonts of ReportDisplayOptions.Instance (key 1, -10, -10): Arial 10 for each row
     # kind (company name HD, title TT, column headings CT, detail DL, totals ST, footer FT), the

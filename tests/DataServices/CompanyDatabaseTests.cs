@@ -110,6 +110,9 @@ namespace Accounting.Tests.DataServices
                 // the home currency (record 1, in cents) that the company's settings name, and the company's one row of each
                 Assert.Equal("1|2", Convert.ToString(Scalar(port, "SELECT CONCAT_WS('|', c.lId, c.nDecPlace) FROM tCurrncy c JOIN tCompOth o ON o.lHmCurrId = c.lId WHERE c.bHome = 1")));
                 Assert.Equal("1|1", Convert.ToString(Scalar(port, "SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM tCompany), (SELECT COUNT(*) FROM tCompShr))")));
+                // the default inventory location (1, active), and a user's locations numbered after it
+                Assert.Equal("1|1|MAIN|2", Convert.ToString(Scalar(port, "SELECT CONCAT_WS('|', l.lId, l.bActive, l.sGrpCode, n.lNextId) FROM tInvLoc l, tNxtPIds n WHERE n.lId = ?",
+                    SimplyDALInfo.GetTableID(InvLocationDLO.Instance.TableName))));
             }
         }
 

@@ -20,7 +20,6 @@ namespace Accounting.Tests.VendCust
             {
                 books.Customer(5, "Acme");
                 books.Customer(6, "Bolt");
-                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1)");
                 books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, sSellUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 'Each', 0, 1, 1), (200, 'B-2', 'Bolt', 'Each', 'Each', 0, 1, 1)");
                 books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 1, 5, 50), (200, 1, 5, 20)");
                 short invoice = (short)IT_JOURTYPES.CUSTOMERINVOICE;

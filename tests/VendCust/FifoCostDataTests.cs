@@ -19,7 +19,6 @@ namespace Accounting.Tests.VendCust
             VendCustCompany.With(books =>
             {
                 books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 0, 1, 1)");
-                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1)");
                 Action<int, int, DateTime, double, double, double> lot = (id, loc, date, qty, cost, orig) =>
                     books.Run("INSERT INTO tInvLot (lId, lInventId, lInvLocId, dOrigQty, dQty, dValue, dUnitCost, dtEntDate, nITJour, lOrigITId, lJourNum, szSource, bTrfLoc) VALUES (?, 100, ?, ?, ?, ?, ?, ?, 7, ?, ?, ?, 0)",
                         id, loc, orig, qty, qty * cost, cost, date, id, id, "P" + id);

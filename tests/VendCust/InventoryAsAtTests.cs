@@ -67,7 +67,7 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(10, sales.SumYTDCOGS, 6);
 
                 // grouped by location: each location's stock at the clear and its own movements (none at the second)
-                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1), (2, 'EAST', 'East', 1)");
+                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (2, 'EAST', 'East', 1)");
                 books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 2, 3, 36)");
                 books.Run("INSERT INTO tInvExt (lInventId, lInvLocId, dQtyAtClr, dValAtClr) VALUES (100, 2, 3, 36)");
                 CompOther.Instance.UseInvLocations = true;

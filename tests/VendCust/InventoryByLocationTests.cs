@@ -25,7 +25,7 @@ namespace Accounting.Tests.VendCust
             VendCustCompany.With(books =>
             {
                 // Anvil: 10 worth 50 at MAIN, 4 worth 20 at EAST; Bolt: 7 worth 7 at MAIN only
-                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1), (2, 'EAST', 'East', 1)");
+                books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (2, 'EAST', 'East', 1)");
                 books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, sSellUnit, sBuyUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 'Each', 'Each', 0, 1, 1), (200, 'B-2', 'Bolt', 'Each', 'Each', 'Each', 0, 1, 1)");
                 books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 1, 10, 50), (100, 2, 4, 20), (200, 1, 7, 7)");
                 books.Run("INSERT INTO tInvPrc (lInventId, lCurrncyId, lPrcListId, dPrice) VALUES (100, 1, 1, 9.5), (100, 1, 2, 8), (200, 1, 1, 2)");

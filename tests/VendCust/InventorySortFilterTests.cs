@@ -19,7 +19,6 @@ namespace Accounting.Tests.VendCust
         private static void Items(VendCustCompany books)
         {
             books.Customer(5, "Acme");
-            books.Run("INSERT INTO tInvLoc (lId, sGrpCode, sGrpDesc, bActive) VALUES (1, 'MAIN', 'Main', 1)");
             books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, sSellUnit, sBuyUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 'Each', 'Each', 0, 1, 1), (200, 'B-2', 'Bolt', 'Each', 'Each', 'Each', 0, 1, 1), (300, 'C-3', 'Chain', 'Each', 'Each', 'Each', 0, 1, 1)");
             books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (100, 1, 5, 50), (200, 1, 8, 16), (300, 1, 2, 30)");
         }
