@@ -298,7 +298,7 @@ namespace Sage.Simply.Domain.Entities
                 // recorded, and the local value differs from disk as well as from the original.
                 // For example, original 5, local 7 and disk 9 throws; original 5, local 5 and disk
                 // 9 takes 9.
-                if (originalExists && !Object.Equals(this.Id, disk.Id))
+                if (originalExists && !Object.Equals(this.Id, origValue) && !Object.Equals(this.Id, disk.Id))
                 {
                     throw new ACSFW_DataTypes.MergePropertyException("AccountHRel", "Id", this.Id, disk.Id);
                 }
@@ -311,7 +311,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(origValue, disk.ActIntId))
             {
-                if (originalExists && !Object.Equals(this.ActIntId, disk.ActIntId))
+                if (originalExists && !Object.Equals(this.ActIntId, origValue) && !Object.Equals(this.ActIntId, disk.ActIntId))
                 {
                     throw new ACSFW_DataTypes.MergePropertyException("AccountHRel", "ActIntId", this.ActIntId, disk.ActIntId);
                 }
@@ -324,7 +324,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(origValue, disk.ActHDatId))
             {
-                if (originalExists && !Object.Equals(this.ActHDatId, disk.ActHDatId))
+                if (originalExists && !Object.Equals(this.ActHDatId, origValue) && !Object.Equals(this.ActHDatId, disk.ActHDatId))
                 {
                     throw new ACSFW_DataTypes.MergePropertyException("AccountHRel", "ActHDatId", this.ActHDatId, disk.ActHDatId);
                 }
@@ -337,7 +337,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(origValue, disk.ActHIntId))
             {
-                if (originalExists && !Object.Equals(this.ActHIntId, disk.ActHIntId))
+                if (originalExists && !Object.Equals(this.ActHIntId, origValue) && !Object.Equals(this.ActHIntId, disk.ActHIntId))
                 {
                     throw new ACSFW_DataTypes.MergePropertyException("AccountHRel", "ActHIntId", this.ActHIntId, disk.ActHIntId);
                 }
