@@ -119,12 +119,12 @@ namespace Sage.Simply.Domain.Entities
                 return false;        
 
             // FindListRecByAcctNum can return null for a number that is valid but not in the list,
-            // and this line dereferences the result directly.
+            // and the check below allows for that.
             AccountListRec accountRec = FindListRecByAcctNum(acctNum);
 
             // Accounts linked to inventory or inventory build count as control accounts only when
             // they are in the asset range.
-            if (accountRec.Invent || accountRec.InvBld)
+            if (accountRec != null && (accountRec.Invent || accountRec.InvBld))
             {
                 // AR/AP not checked here
                 if (AccountRanges.Instance.IsAssetAcct(acctNum))
@@ -229,11 +229,11 @@ namespace Sage.Simply.Domain.Entities
             // may point at a different account, or past the end when the number is larger than
             // every entry.
             int index = this.GetNdxByAcctNum(acctNum);
-            AccountListRec rec = (AccountListRec)this.ListCollection[index];
+            AccountListRec rec = IsIndexInRange(index) ? (AccountListRec)this.ListCollection[index] : null;
 
             // The number is compared again because the search can land on a neighbouring account.
             // When it does not match, a new blank record is returned in place of null.
-            if (rec.AcctNum.AcctNumAsID == acctNum.AcctNumAsID)
+            if (rec != null && rec.AcctNum.AcctNumAsID == acctNum.AcctNumAsID)
             {
                 return (AccountListRec)rec.Clone();
             }
