@@ -179,8 +179,8 @@ namespace Sage.Simply.Domain.Entities
         /// <summary>
         /// Only ranges of other account classes are compared, so the entry for this range's own
         /// class in the list is skipped. Shared endpoints count as overlap. The test only asks
-        /// whether this range's start or end falls inside another range. An outer range that fully
-        /// contains another with no shared endpoint is not caught here.
+        /// whether this range's start or end falls inside another range, or whether this range
+        /// fully contains another.
         /// </summary>
         private bool RangesOverlap(IBasicList currCntLines)
         {
@@ -194,6 +194,8 @@ namespace Sage.Simply.Domain.Entities
                     else if (this.EndAcct == range.StartAcct || this.EndAcct == range.EndAcct)
                         return true;
                     else if (this.EndAcct > range.StartAcct && this.EndAcct < range.EndAcct)
+                        return true;
+                    else if (this.StartAcct < range.StartAcct && this.EndAcct > range.EndAcct)
                         return true;
                 }
 
@@ -220,17 +222,20 @@ namespace Sage.Simply.Domain.Entities
                 }
 
             // A new range wholly above or below the saved one leaves the entire saved range
-            // uncovered. Otherwise the uncovered low part is tested first, and the high part only
-            // if the start did not move up. For example, saved 10000000..19990000 and new
-            // 10500000..19000000 tests only 10000000..10499999.
+            // uncovered. Otherwise the uncovered low part is tested first, and the high part
+            // if the low part holds no accounts. For example, saved 10000000..19990000 and new
+            // 10500000..19000000 tests 10000000..10499999 and then 19000001..19990000.
             if (lStart > endRange)
                 retVal = AccountRangesDataService.AreAccountsInRange(startRange, endRange);
             else if (lEnd < startRange)
                 retVal = AccountRangesDataService.AreAccountsInRange(startRange, endRange);
-            else if (lStart > startRange)
-                retVal = AccountRangesDataService.AreAccountsInRange(startRange, lStart - 1);
-            else if (lEnd < endRange)
-                retVal = AccountRangesDataService.AreAccountsInRange(lEnd + 1, endRange);
+            else
+            {
+                if (lStart > startRange)
+                    retVal = AccountRangesDataService.AreAccountsInRange(startRange, lStart - 1);
+                if (!retVal && lEnd < endRange)
+                    retVal = AccountRangesDataService.AreAccountsInRange(lEnd + 1, endRange);
+            }
 
             return retVal;
         }
