@@ -101,10 +101,9 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		private AcctListRecConsd GetAccountListRec(AcctNum acctNum)
 		{
-			// The lookup result is not used. The returned record is newly created, so its sums are
-			// those of a fresh holder.
-			AccountListRecMgr.Instance.FindListRecByAcctNum(acctNum);
-			return new AcctListRecConsd();
+			// Returns the found record; a newly created record is used when none is found.
+			AcctListRecConsd listRec = AccountListRecMgr.Instance.FindListRecByAcctNum(acctNum) as AcctListRecConsd;
+			return listRec ?? new AcctListRecConsd();
 		}
 	}
 }
