@@ -381,15 +381,17 @@ namespace Sage.Simply.Domain.Entities
                 this.AcctNum = myFromDisk.AcctNum;
             }
 
-            // Currency is handled differently from the other fields: it is merged through
-            // IMergeable when the currency object supports it, and a conflict is raised otherwise.
-            // The original value read here does not affect the outcome.
+            // Currency is merged by its ID, since the original value is recorded as the ID.
             originalSet = GetOriginalFieldValue("Currency", out origValue);
-            IMergeable mergeable = this.Currency as IMergeable;
-            if (mergeable != null)
-                mergeable.Merge(myFromDisk.Currency, false);
-            else
-                throw new MergePropertyException("AcctFrgnBalance", "Currency", this.Currency, myFromDisk.Currency);
+            if (!originalSet)
+                origValue = this.Currency.ID;
+
+            if (!object.Equals(origValue, myFromDisk.Currency.ID))
+            {
+                if (originalSet && !object.Equals(this.Currency.ID, myFromDisk.Currency.ID))
+                    throw new MergePropertyException("AcctFrgnBalance", "Currency", this.Currency, myFromDisk.Currency);
+                this.Currency = myFromDisk.Currency;
+            }
 
             originalSet = GetOriginalFieldValue("DeptId", out origValue);
             if (!originalSet)
