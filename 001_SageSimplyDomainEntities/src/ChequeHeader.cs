@@ -1407,7 +1407,7 @@ namespace Sage.Simply.Domain.Entities
 
             otherDeposited = m.Deposited;
 
-            if (!myDeposited.Equals(otherDeposited))
+            if (!object.Equals(myDeposited, otherDeposited))
             {
                 if (isMyModified27 && !Deposited.Equals(m.Deposited))
                 {
