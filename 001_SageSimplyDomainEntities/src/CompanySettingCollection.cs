@@ -81,6 +81,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool Reload()
         {
+            LoadSetting();
             return true;
         }
 
