@@ -314,7 +314,7 @@ namespace Sage.Simply.Domain.Entities
       }
       if(!Object.Equals(originalValue, diskObject.Memo))
       {
-        if(originalValid && !Object.Equals(this.Memo, diskObject.Memo))
+        if(originalValid && !Object.Equals(originalValue, this.Memo) && !Object.Equals(this.Memo, diskObject.Memo))
         {
           throw new MergePropertyException("CusMemo", "Memo", this.Memo, diskObject.Memo);
         }
@@ -329,7 +329,7 @@ namespace Sage.Simply.Domain.Entities
       }
       if(!Object.Equals(originalValue, diskObject.DateToDo))
       {
-        if(originalValid && !Object.Equals(this.DateToDo, diskObject.DateToDo))
+        if(originalValid && !Object.Equals(originalValue, this.DateToDo) && !Object.Equals(this.DateToDo, diskObject.DateToDo))
         {
           throw new MergePropertyException("CusMemo", "DateToDo", this.DateToDo, diskObject.DateToDo);
         }
