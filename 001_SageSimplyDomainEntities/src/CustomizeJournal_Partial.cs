@@ -1352,7 +1352,7 @@ namespace Sage.Simply.Domain.Entities
 				// Example: original false, disk true, local true: both agree, so there is no
 				// throw. With local false it is unchanged, so it takes true. Local edits that
 				// match the disk value are accepted.
-				if (originalExists && !object.Equals(this.CompId, customizeJournalFromDisk.CompId))
+				if (originalExists && !object.Equals(this.CompId, originalValue) && !object.Equals(this.CompId, customizeJournalFromDisk.CompId))
 					throw new MergePropertyException("CustomizeJournal","CompId", this.CompId, customizeJournalFromDisk.CompId);
 				// This goes through the property setter, so taking the disk value is recorded as a
 				// change like any user edit.
@@ -1367,7 +1367,7 @@ namespace Sage.Simply.Domain.Entities
 			// property differs.
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HideGenAlloc))
 			{
-				if (originalExists && !object.Equals(this.HideGenAlloc, customizeJournalFromDisk.HideGenAlloc))
+				if (originalExists && !object.Equals(this.HideGenAlloc, originalValue) && !object.Equals(this.HideGenAlloc, customizeJournalFromDisk.HideGenAlloc))
 					throw new MergePropertyException("CustomizeJournal","HideGenAlloc", this.HideGenAlloc, customizeJournalFromDisk.HideGenAlloc);
 				this.HideGenAlloc = customizeJournalFromDisk.HideGenAlloc;
 			}
@@ -1378,7 +1378,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HBRDepNo;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HBRDepNo))
 			{
-				if (originalExists && !object.Equals(this.HBRDepNo, customizeJournalFromDisk.HBRDepNo))
+				if (originalExists && !object.Equals(this.HBRDepNo, originalValue) && !object.Equals(this.HBRDepNo, customizeJournalFromDisk.HBRDepNo))
 					throw new MergePropertyException("CustomizeJournal","HBRDepNo", this.HBRDepNo, customizeJournalFromDisk.HBRDepNo);
 				this.HBRDepNo = customizeJournalFromDisk.HBRDepNo;
 			}
@@ -1389,7 +1389,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HBRComm;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HBRComm))
 			{
-				if (originalExists && !object.Equals(this.HBRComm, customizeJournalFromDisk.HBRComm))
+				if (originalExists && !object.Equals(this.HBRComm, originalValue) && !object.Equals(this.HBRComm, customizeJournalFromDisk.HBRComm))
 					throw new MergePropertyException("CustomizeJournal","HBRComm", this.HBRComm, customizeJournalFromDisk.HBRComm);
 				this.HBRComm = customizeJournalFromDisk.HBRComm;
 			}
@@ -1400,7 +1400,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayDisAv;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayDisAv))
 			{
-				if (originalExists && !object.Equals(this.HPayDisAv, customizeJournalFromDisk.HPayDisAv))
+				if (originalExists && !object.Equals(this.HPayDisAv, originalValue) && !object.Equals(this.HPayDisAv, customizeJournalFromDisk.HPayDisAv))
 					throw new MergePropertyException("CustomizeJournal","HPayDisAv", this.HPayDisAv, customizeJournalFromDisk.HPayDisAv);
 				this.HPayDisAv = customizeJournalFromDisk.HPayDisAv;
 			}
@@ -1411,7 +1411,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayDisTk;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayDisTk))
 			{
-				if (originalExists && !object.Equals(this.HPayDisTk, customizeJournalFromDisk.HPayDisTk))
+				if (originalExists && !object.Equals(this.HPayDisTk, originalValue) && !object.Equals(this.HPayDisTk, customizeJournalFromDisk.HPayDisTk))
 					throw new MergePropertyException("CustomizeJournal","HPayDisTk", this.HPayDisTk, customizeJournalFromDisk.HPayDisTk);
 				this.HPayDisTk = customizeJournalFromDisk.HPayDisTk;
 			}
@@ -1422,7 +1422,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayMDesc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayMDesc))
 			{
-				if (originalExists && !object.Equals(this.HPayMDesc, customizeJournalFromDisk.HPayMDesc))
+				if (originalExists && !object.Equals(this.HPayMDesc, originalValue) && !object.Equals(this.HPayMDesc, customizeJournalFromDisk.HPayMDesc))
 					throw new MergePropertyException("CustomizeJournal","HPayMDesc", this.HPayMDesc, customizeJournalFromDisk.HPayMDesc);
 				this.HPayMDesc = customizeJournalFromDisk.HPayMDesc;
 			}
@@ -1433,7 +1433,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayMTaxA;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayMTaxA))
 			{
-				if (originalExists && !object.Equals(this.HPayMTaxA, customizeJournalFromDisk.HPayMTaxA))
+				if (originalExists && !object.Equals(this.HPayMTaxA, originalValue) && !object.Equals(this.HPayMTaxA, customizeJournalFromDisk.HPayMTaxA))
 					throw new MergePropertyException("CustomizeJournal","HPayMTaxA", this.HPayMTaxA, customizeJournalFromDisk.HPayMTaxA);
 				this.HPayMTaxA = customizeJournalFromDisk.HPayMTaxA;
 			}
@@ -1444,7 +1444,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayMTaxC;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayMTaxC))
 			{
-				if (originalExists && !object.Equals(this.HPayMTaxC, customizeJournalFromDisk.HPayMTaxC))
+				if (originalExists && !object.Equals(this.HPayMTaxC, originalValue) && !object.Equals(this.HPayMTaxC, customizeJournalFromDisk.HPayMTaxC))
 					throw new MergePropertyException("CustomizeJournal","HPayMTaxC", this.HPayMTaxC, customizeJournalFromDisk.HPayMTaxC);
 				this.HPayMTaxC = customizeJournalFromDisk.HPayMTaxC;
 			}
@@ -1455,7 +1455,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayMAllo;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayMAllo))
 			{
-				if (originalExists && !object.Equals(this.HPayMAllo, customizeJournalFromDisk.HPayMAllo))
+				if (originalExists && !object.Equals(this.HPayMAllo, originalValue) && !object.Equals(this.HPayMAllo, customizeJournalFromDisk.HPayMAllo))
 					throw new MergePropertyException("CustomizeJournal","HPayMAllo", this.HPayMAllo, customizeJournalFromDisk.HPayMAllo);
 				this.HPayMAllo = customizeJournalFromDisk.HPayMAllo;
 			}
@@ -1466,7 +1466,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HRctDisAv;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HRctDisAv))
 			{
-				if (originalExists && !object.Equals(this.HRctDisAv, customizeJournalFromDisk.HRctDisAv))
+				if (originalExists && !object.Equals(this.HRctDisAv, originalValue) && !object.Equals(this.HRctDisAv, customizeJournalFromDisk.HRctDisAv))
 					throw new MergePropertyException("CustomizeJournal","HRctDisAv", this.HRctDisAv, customizeJournalFromDisk.HRctDisAv);
 				this.HRctDisAv = customizeJournalFromDisk.HRctDisAv;
 			}
@@ -1477,7 +1477,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HRctDisTk;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HRctDisTk))
 			{
-				if (originalExists && !object.Equals(this.HRctDisTk, customizeJournalFromDisk.HRctDisTk))
+				if (originalExists && !object.Equals(this.HRctDisTk, originalValue) && !object.Equals(this.HRctDisTk, customizeJournalFromDisk.HRctDisTk))
 					throw new MergePropertyException("CustomizeJournal","HRctDisTk", this.HRctDisTk, customizeJournalFromDisk.HRctDisTk);
 				this.HRctDisTk = customizeJournalFromDisk.HRctDisTk;
 			}
@@ -1488,7 +1488,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HMenPrint;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HMenPrint))
 			{
-				if (originalExists && !object.Equals(this.HMenPrint, customizeJournalFromDisk.HMenPrint))
+				if (originalExists && !object.Equals(this.HMenPrint, originalValue) && !object.Equals(this.HMenPrint, customizeJournalFromDisk.HMenPrint))
 					throw new MergePropertyException("CustomizeJournal","HMenPrint", this.HMenPrint, customizeJournalFromDisk.HMenPrint);
 				this.HMenPrint = customizeJournalFromDisk.HMenPrint;
 			}
@@ -1499,7 +1499,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HMenAlloc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HMenAlloc))
 			{
-				if (originalExists && !object.Equals(this.HMenAlloc, customizeJournalFromDisk.HMenAlloc))
+				if (originalExists && !object.Equals(this.HMenAlloc, originalValue) && !object.Equals(this.HMenAlloc, customizeJournalFromDisk.HMenAlloc))
 					throw new MergePropertyException("CustomizeJournal","HMenAlloc", this.HMenAlloc, customizeJournalFromDisk.HMenAlloc);
 				this.HMenAlloc = customizeJournalFromDisk.HMenAlloc;
 			}
@@ -1510,7 +1510,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HMenTips;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HMenTips))
 			{
-				if (originalExists && !object.Equals(this.HMenTips, customizeJournalFromDisk.HMenTips))
+				if (originalExists && !object.Equals(this.HMenTips, originalValue) && !object.Equals(this.HMenTips, customizeJournalFromDisk.HMenTips))
 					throw new MergePropertyException("CustomizeJournal","HMenTips", this.HMenTips, customizeJournalFromDisk.HMenTips);
 				this.HMenTips = customizeJournalFromDisk.HMenTips;
 			}
@@ -1521,7 +1521,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HMenBen;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HMenBen))
 			{
-				if (originalExists && !object.Equals(this.HMenBen, customizeJournalFromDisk.HMenBen))
+				if (originalExists && !object.Equals(this.HMenBen, originalValue) && !object.Equals(this.HMenBen, customizeJournalFromDisk.HMenBen))
 					throw new MergePropertyException("CustomizeJournal","HMenBen", this.HMenBen, customizeJournalFromDisk.HMenBen);
 				this.HMenBen = customizeJournalFromDisk.HMenBen;
 			}
@@ -1532,7 +1532,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAdjUnit;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAdjUnit))
 			{
-				if (originalExists && !object.Equals(this.HAdjUnit, customizeJournalFromDisk.HAdjUnit))
+				if (originalExists && !object.Equals(this.HAdjUnit, originalValue) && !object.Equals(this.HAdjUnit, customizeJournalFromDisk.HAdjUnit))
 					throw new MergePropertyException("CustomizeJournal","HAdjUnit", this.HAdjUnit, customizeJournalFromDisk.HAdjUnit);
 				this.HAdjUnit = customizeJournalFromDisk.HAdjUnit;
 			}
@@ -1543,7 +1543,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAdjDesc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAdjDesc))
 			{
-				if (originalExists && !object.Equals(this.HAdjDesc, customizeJournalFromDisk.HAdjDesc))
+				if (originalExists && !object.Equals(this.HAdjDesc, originalValue) && !object.Equals(this.HAdjDesc, customizeJournalFromDisk.HAdjDesc))
 					throw new MergePropertyException("CustomizeJournal","HAdjDesc", this.HAdjDesc, customizeJournalFromDisk.HAdjDesc);
 				this.HAdjDesc = customizeJournalFromDisk.HAdjDesc;
 			}
@@ -1554,7 +1554,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAdjCost;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAdjCost))
 			{
-				if (originalExists && !object.Equals(this.HAdjCost, customizeJournalFromDisk.HAdjCost))
+				if (originalExists && !object.Equals(this.HAdjCost, originalValue) && !object.Equals(this.HAdjCost, customizeJournalFromDisk.HAdjCost))
 					throw new MergePropertyException("CustomizeJournal","HAdjCost", this.HAdjCost, customizeJournalFromDisk.HAdjCost);
 				this.HAdjCost = customizeJournalFromDisk.HAdjCost;
 			}
@@ -1565,7 +1565,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAdjAcct;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAdjAcct))
 			{
-				if (originalExists && !object.Equals(this.HAdjAcct, customizeJournalFromDisk.HAdjAcct))
+				if (originalExists && !object.Equals(this.HAdjAcct, originalValue) && !object.Equals(this.HAdjAcct, customizeJournalFromDisk.HAdjAcct))
 					throw new MergePropertyException("CustomizeJournal","HAdjAcct", this.HAdjAcct, customizeJournalFromDisk.HAdjAcct);
 				this.HAdjAcct = customizeJournalFromDisk.HAdjAcct;
 			}
@@ -1576,7 +1576,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAdjAlloc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAdjAlloc))
 			{
-				if (originalExists && !object.Equals(this.HAdjAlloc, customizeJournalFromDisk.HAdjAlloc))
+				if (originalExists && !object.Equals(this.HAdjAlloc, originalValue) && !object.Equals(this.HAdjAlloc, customizeJournalFromDisk.HAdjAlloc))
 					throw new MergePropertyException("CustomizeJournal","HAdjAlloc", this.HAdjAlloc, customizeJournalFromDisk.HAdjAlloc);
 				this.HAdjAlloc = customizeJournalFromDisk.HAdjAlloc;
 			}
@@ -1587,7 +1587,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAssUnit;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAssUnit))
 			{
-				if (originalExists && !object.Equals(this.HAssUnit, customizeJournalFromDisk.HAssUnit))
+				if (originalExists && !object.Equals(this.HAssUnit, originalValue) && !object.Equals(this.HAssUnit, customizeJournalFromDisk.HAssUnit))
 					throw new MergePropertyException("CustomizeJournal","HAssUnit", this.HAssUnit, customizeJournalFromDisk.HAssUnit);
 				this.HAssUnit = customizeJournalFromDisk.HAssUnit;
 			}
@@ -1598,7 +1598,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAssDesc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAssDesc))
 			{
-				if (originalExists && !object.Equals(this.HAssDesc, customizeJournalFromDisk.HAssDesc))
+				if (originalExists && !object.Equals(this.HAssDesc, originalValue) && !object.Equals(this.HAssDesc, customizeJournalFromDisk.HAssDesc))
 					throw new MergePropertyException("CustomizeJournal","HAssDesc", this.HAssDesc, customizeJournalFromDisk.HAssDesc);
 				this.HAssDesc = customizeJournalFromDisk.HAssDesc;
 			}
@@ -1609,7 +1609,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HAssCost;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HAssCost))
 			{
-				if (originalExists && !object.Equals(this.HAssCost, customizeJournalFromDisk.HAssCost))
+				if (originalExists && !object.Equals(this.HAssCost, originalValue) && !object.Equals(this.HAssCost, customizeJournalFromDisk.HAssCost))
 					throw new MergePropertyException("CustomizeJournal","HAssCost", this.HAssCost, customizeJournalFromDisk.HAssCost);
 				this.HAssCost = customizeJournalFromDisk.HAssCost;
 			}
@@ -1620,7 +1620,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HGenComm;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HGenComm))
 			{
-				if (originalExists && !object.Equals(this.HGenComm, customizeJournalFromDisk.HGenComm))
+				if (originalExists && !object.Equals(this.HGenComm, originalValue) && !object.Equals(this.HGenComm, customizeJournalFromDisk.HGenComm))
 					throw new MergePropertyException("CustomizeJournal","HGenComm", this.HGenComm, customizeJournalFromDisk.HGenComm);
 				this.HGenComm = customizeJournalFromDisk.HGenComm;
 			}
@@ -1631,7 +1631,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HTimeDesc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HTimeDesc))
 			{
-				if (originalExists && !object.Equals(this.HTimeDesc, customizeJournalFromDisk.HTimeDesc))
+				if (originalExists && !object.Equals(this.HTimeDesc, originalValue) && !object.Equals(this.HTimeDesc, customizeJournalFromDisk.HTimeDesc))
 					throw new MergePropertyException("CustomizeJournal","HTimeDesc", this.HTimeDesc, customizeJournalFromDisk.HTimeDesc);
 				this.HTimeDesc = customizeJournalFromDisk.HTimeDesc;
 			}
@@ -1642,7 +1642,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HTimeAmt;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HTimeAmt))
 			{
-				if (originalExists && !object.Equals(this.HTimeAmt, customizeJournalFromDisk.HTimeAmt))
+				if (originalExists && !object.Equals(this.HTimeAmt, originalValue) && !object.Equals(this.HTimeAmt, customizeJournalFromDisk.HTimeAmt))
 					throw new MergePropertyException("CustomizeJournal","HTimeAmt", this.HTimeAmt, customizeJournalFromDisk.HTimeAmt);
 				this.HTimeAmt = customizeJournalFromDisk.HTimeAmt;
 			}
@@ -1653,7 +1653,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayTime;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayTime))
 			{
-				if (originalExists && !object.Equals(this.HPayTime, customizeJournalFromDisk.HPayTime))
+				if (originalExists && !object.Equals(this.HPayTime, originalValue) && !object.Equals(this.HPayTime, customizeJournalFromDisk.HPayTime))
 					throw new MergePropertyException("CustomizeJournal","HPayTime", this.HPayTime, customizeJournalFromDisk.HPayTime);
 				this.HPayTime = customizeJournalFromDisk.HPayTime;
 			}
@@ -1664,7 +1664,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayRate;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayRate))
 			{
-				if (originalExists && !object.Equals(this.HPayRate, customizeJournalFromDisk.HPayRate))
+				if (originalExists && !object.Equals(this.HPayRate, originalValue) && !object.Equals(this.HPayRate, customizeJournalFromDisk.HPayRate))
 					throw new MergePropertyException("CustomizeJournal","HPayRate", this.HPayRate, customizeJournalFromDisk.HPayRate);
 				this.HPayRate = customizeJournalFromDisk.HPayRate;
 			}
@@ -1675,7 +1675,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HPayStat;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HPayStat))
 			{
-				if (originalExists && !object.Equals(this.HPayStat, customizeJournalFromDisk.HPayStat))
+				if (originalExists && !object.Equals(this.HPayStat, originalValue) && !object.Equals(this.HPayStat, customizeJournalFromDisk.HPayStat))
 					throw new MergePropertyException("CustomizeJournal","HPayStat", this.HPayStat, customizeJournalFromDisk.HPayStat);
 				this.HPayStat = customizeJournalFromDisk.HPayStat;
 			}
@@ -1686,7 +1686,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HTSAlloc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HTSAlloc))
 			{
-				if (originalExists && !object.Equals(this.HTSAlloc, customizeJournalFromDisk.HTSAlloc))
+				if (originalExists && !object.Equals(this.HTSAlloc, originalValue) && !object.Equals(this.HTSAlloc, customizeJournalFromDisk.HTSAlloc))
 					throw new MergePropertyException("CustomizeJournal","HTSAlloc", this.HTSAlloc, customizeJournalFromDisk.HTSAlloc);
 				this.HTSAlloc = customizeJournalFromDisk.HTSAlloc;
 			}
@@ -1697,7 +1697,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HTrfUnit;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HTrfUnit))
 			{
-				if (originalExists && !object.Equals(this.HTrfUnit, customizeJournalFromDisk.HTrfUnit))
+				if (originalExists && !object.Equals(this.HTrfUnit, originalValue) && !object.Equals(this.HTrfUnit, customizeJournalFromDisk.HTrfUnit))
 					throw new MergePropertyException("CustomizeJournal","HTrfUnit", this.HTrfUnit, customizeJournalFromDisk.HTrfUnit);
 				this.HTrfUnit = customizeJournalFromDisk.HTrfUnit;
 			}
@@ -1708,7 +1708,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HTrfDesc;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HTrfDesc))
 			{
-				if (originalExists && !object.Equals(this.HTrfDesc, customizeJournalFromDisk.HTrfDesc))
+				if (originalExists && !object.Equals(this.HTrfDesc, originalValue) && !object.Equals(this.HTrfDesc, customizeJournalFromDisk.HTrfDesc))
 					throw new MergePropertyException("CustomizeJournal","HTrfDesc", this.HTrfDesc, customizeJournalFromDisk.HTrfDesc);
 				this.HTrfDesc = customizeJournalFromDisk.HTrfDesc;
 			}
@@ -1719,7 +1719,7 @@ namespace Sage.Simply.Domain.Entities
 				originalValue = this.HTrfCost;
 			if (!object.Equals(originalValue, customizeJournalFromDisk.HTrfCost))
 			{
-				if (originalExists && !object.Equals(this.HTrfCost, customizeJournalFromDisk.HTrfCost))
+				if (originalExists && !object.Equals(this.HTrfCost, originalValue) && !object.Equals(this.HTrfCost, customizeJournalFromDisk.HTrfCost))
 					throw new MergePropertyException("CustomizeJournal","HTrfCost", this.HTrfCost, customizeJournalFromDisk.HTrfCost);
 				this.HTrfCost = customizeJournalFromDisk.HTrfCost;
 			}
@@ -1732,7 +1732,7 @@ namespace Sage.Simply.Domain.Entities
 			// two nulls count as equal.
 			if (!object.Equals(originalValue, customizeJournalFromDisk.DefJrTab))
 			{
-				if (originalExists && !object.Equals(this.DefJrTab, customizeJournalFromDisk.DefJrTab))
+				if (originalExists && !object.Equals(this.DefJrTab, originalValue) && !object.Equals(this.DefJrTab, customizeJournalFromDisk.DefJrTab))
 					throw new MergePropertyException("CustomizeJournal","DefJrTab", this.DefJrTab, customizeJournalFromDisk.DefJrTab);
 				this.DefJrTab = customizeJournalFromDisk.DefJrTab;
 			}
@@ -1743,7 +1743,7 @@ namespace Sage.Simply.Domain.Entities
                 originalValue = this.HPayDueDt;
             if (!object.Equals(originalValue, customizeJournalFromDisk.HPayDueDt))
             {
-                if (originalExists && !object.Equals(this.HPayDueDt, customizeJournalFromDisk.HPayDueDt))
+                if (originalExists && !object.Equals(this.HPayDueDt, originalValue) && !object.Equals(this.HPayDueDt, customizeJournalFromDisk.HPayDueDt))
                     throw new MergePropertyException("CustomizeJournal", "HPayDueDt", this.HPayDueDt, customizeJournalFromDisk.HPayDueDt);
                 this.HPayDueDt = customizeJournalFromDisk.HPayDueDt;
             }
@@ -1754,7 +1754,7 @@ namespace Sage.Simply.Domain.Entities
                 originalValue = this.HRctInvDt;
             if (!object.Equals(originalValue, customizeJournalFromDisk.HRctInvDt))
             {
-                if (originalExists && !object.Equals(this.HRctInvDt, customizeJournalFromDisk.HRctInvDt))
+                if (originalExists && !object.Equals(this.HRctInvDt, originalValue) && !object.Equals(this.HRctInvDt, customizeJournalFromDisk.HRctInvDt))
                     throw new MergePropertyException("CustomizeJournal", "HRctInvDt", this.HRctInvDt, customizeJournalFromDisk.HRctInvDt);
                 this.HRctInvDt = customizeJournalFromDisk.HRctInvDt;
             }
