@@ -319,7 +319,7 @@ namespace Sage.Simply.Domain.Entities
 
       if (!Object.Equals(original, dbVersion.Desc))
 	    {
-	      if (hasOriginal && !Object.Equals(this.Desc, dbVersion.Desc)) 
+	      if (hasOriginal && !Object.Equals(this.Desc, original) && !Object.Equals(this.Desc, dbVersion.Desc)) 
 	      {
 	        throw new MergePropertyException("GroupExpense", "Desc", this.Desc, dbVersion.Desc);
 	      }
@@ -332,7 +332,7 @@ namespace Sage.Simply.Domain.Entities
 
       if (!Object.Equals(original, dbVersion.DescF))
 	    {
-	      if (hasOriginal && !Object.Equals(this.DescF, dbVersion.DescF)) 
+	      if (hasOriginal && !Object.Equals(this.DescF, original) && !Object.Equals(this.DescF, dbVersion.DescF)) 
 	      {
 	        throw new MergePropertyException("GroupExpense", "DescF", this.DescF, dbVersion.DescF);
 	      }
@@ -345,7 +345,7 @@ namespace Sage.Simply.Domain.Entities
 
       if (!Object.Equals(original, dbVersion.ID))
 	    {
-	      if (hasOriginal && !Object.Equals(this.ID, dbVersion.ID)) 
+	      if (hasOriginal && !Object.Equals(this.ID, original) && !Object.Equals(this.ID, dbVersion.ID)) 
 	      {
 	        throw new MergePropertyException("GroupExpense", "ID", this.ID, dbVersion.ID);
 	      }
