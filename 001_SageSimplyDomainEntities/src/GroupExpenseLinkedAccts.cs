@@ -115,13 +115,14 @@ namespace Sage.Simply.Domain.Entities
                 case LINKEDACCTNDX.EHT_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_tax.EhtEAcId, m_tax.EhtEDpId);
                 case LINKEDACCTNDX.QPP_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_tax.QppEAcId, m_tax.QppEDpId);
                 case LINKEDACCTNDX.QHIP_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_tax.QhipEAcId, m_tax.QhipEDpId);
+                case LINKEDACCTNDX.QPIP_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_tax.QpipEAcId, m_tax.QpipEDpId);
 
                 // ---- UDExpense Accounts
                 case LINKEDACCTNDX.UDA_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDAEAcId, m_ude.UDAEDpId);
-                case LINKEDACCTNDX.UDB_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDAEAcId, m_ude.UDAEDpId);
-                case LINKEDACCTNDX.UDC_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDAEAcId, m_ude.UDAEDpId);
-                case LINKEDACCTNDX.UDD_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDAEAcId, m_ude.UDAEDpId);
-                case LINKEDACCTNDX.UDE_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDAEAcId, m_ude.UDAEDpId);
+                case LINKEDACCTNDX.UDB_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDBEAcId, m_ude.UDBEDpId);
+                case LINKEDACCTNDX.UDC_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDCEAcId, m_ude.UDCEDpId);
+                case LINKEDACCTNDX.UDD_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDDEAcId, m_ude.UDDEDpId);
+                case LINKEDACCTNDX.UDE_EXPGRPINDEX: return VersionFactoryDomainData.Instance.CreateAccountNum(m_ude.UDEEAcId, m_ude.UDEEDpId);
 
                 // Any index without a case gets account 0, department 0.
                 default:
