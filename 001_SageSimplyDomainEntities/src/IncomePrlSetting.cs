@@ -258,6 +258,7 @@ namespace Sage.Simply.Domain.Entities
                             this.CppQ = false;
                             this.Eht = false;
                             this.Qhsf = false;
+                            this.Qpip = false;
                             this.Vac = false;
                         }
                         else if (IncomeTypeBase.ClearInsuranceHrOnSelect())
