@@ -224,7 +224,7 @@ namespace Sage.Simply.Domain.Entities
 			{	// there is a difference between this and disk InvBOM
 				// Assignment goes through the property, so a merged value is tracked as a change
 				// like a user edit.
-				if (sawUpdate && !Object.Equals(InventId, fromDiskTyped.InventId)) // this has a different update('optimistic concurrency')
+				if (sawUpdate && !Object.Equals(InventId, diskValue) && !Object.Equals(InventId, fromDiskTyped.InventId)) // this has a different update('optimistic concurrency')
 					throw new MergePropertyException("InvBOM", "InventId", InventId, fromDiskTyped.InventId);
 				InventId = fromDiskTyped.InventId;
 			}
@@ -233,7 +233,7 @@ namespace Sage.Simply.Domain.Entities
 				diskValue = LineNum;
 			if (!Object.Equals(diskValue, fromDiskTyped.LineNum))
 			{	// there is a difference between this and disk InvBOM
-				if (sawUpdate && !Object.Equals(LineNum, fromDiskTyped.LineNum)) // this has a different update('optimistic concurrency')
+				if (sawUpdate && !Object.Equals(LineNum, diskValue) && !Object.Equals(LineNum, fromDiskTyped.LineNum)) // this has a different update('optimistic concurrency')
 					throw new MergePropertyException("InvBOM", "LineNum", LineNum, fromDiskTyped.LineNum);
 				LineNum = fromDiskTyped.LineNum;
 			}
@@ -242,7 +242,7 @@ namespace Sage.Simply.Domain.Entities
 				diskValue = BldInvId;
 			if (!Object.Equals(diskValue, fromDiskTyped.BldInvId))
 			{	// there is a difference between this and disk InvBOM
-				if (sawUpdate && !Object.Equals(BldInvId, fromDiskTyped.BldInvId)) // this has a different update('optimistic concurrency')
+				if (sawUpdate && !Object.Equals(BldInvId, diskValue) && !Object.Equals(BldInvId, fromDiskTyped.BldInvId)) // this has a different update('optimistic concurrency')
 					throw new MergePropertyException("InvBOM", "BldInvId", BldInvId, fromDiskTyped.BldInvId);
 				BldInvId = fromDiskTyped.BldInvId;
 			}
@@ -251,7 +251,7 @@ namespace Sage.Simply.Domain.Entities
 				diskValue = Quantity;
 			if (!Object.Equals(diskValue, fromDiskTyped.Quantity))
 			{	// there is a difference between this and disk InvBOM
-				if (sawUpdate && !Object.Equals(Quantity, fromDiskTyped.Quantity)) // this has a different update('optimistic concurrency')
+				if (sawUpdate && !Object.Equals(Quantity, diskValue) && !Object.Equals(Quantity, fromDiskTyped.Quantity)) // this has a different update('optimistic concurrency')
 					throw new MergePropertyException("InvBOM", "Quantity", Quantity, fromDiskTyped.Quantity);
 				Quantity = fromDiskTyped.Quantity;
 			}
