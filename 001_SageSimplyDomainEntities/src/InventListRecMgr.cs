@@ -346,9 +346,9 @@ namespace Sage.Simply.Domain.Entities
             theKey.NameInCurrLang = name;
             theKey.PartCode = partCode;
             theKey.ID = invID;
-            // The comparer is built with false and so compares part code then ID, not name, even
-            // in the name sort mode.
-            index = BinarySearch(new CompareNotBothStrings(false), theKey);
+            // The comparer compares name, then part code, then ID, which matches the order of the
+            // name sort.
+            index = BinarySearch(new CompareBothStrings(), theKey);
 
             bool found = IsIndexInRange(index);
             if (found)

@@ -171,6 +171,28 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>Items saved in a company that sorts items by name take their place in the item list by name.</summary>
+        [Fact]
+        public void SavedItemsTakeTheirPlaceInTheItemListByName()
+        {
+            using (var books = new SdkBooks())
+            {
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                foreach (string[] item in new[] { new[] { "A1", "Zinc" }, new[] { "B1", "Apple" } })
+                {
+                    Assert.True(items.InitializeNew());
+                    items.Number = item[0];
+                    items.Name = item[1];
+                    items.IsServiceType = true;
+                    items.RevenueAccount = "4020";
+                    Assert.True(items.Save());
+                }
+                var first = (Sage.Simply.Domain.Entities.InventListRec)Sage.Simply.Domain.Entities.InventListRecMgr.Instance.GetRecCopyByNdx(0);
+                Assert.Equal("Apple", first.NameInCurrLang);
+                books.Sdk.CloseInventoryLedger(ref items);
+            }
+        }
+
         /// <summary>A service item saved with its stocking unit leaves the ledger unchanged: the next new item asks nothing.</summary>
         [Fact]
         public void ServiceItemSavedWithItsUnitLeavesTheLedgerUnchanged()
