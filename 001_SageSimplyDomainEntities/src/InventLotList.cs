@@ -300,9 +300,10 @@ namespace Sage.Simply.Domain.Entities
                     invLot.OrigQty = qty;
                     invLot.Qty = qty;
                     invLot.UnitCost = appliedCost;
-                    // retVal is overwritten here rather than added to, since this path is reached
-                    // only when no lot gave cost.
-                    retVal = invLot.Value = MiscDll.DiscardDecs(qty * appliedCost, currDec);
+                    // The new lot's cost is added to whatever cost the consumed lots already
+                    // supplied.
+                    invLot.Value = MiscDll.DiscardDecs(qty * appliedCost, currDec);
+                    retVal += invLot.Value;
                     invLot.EntDate = SimplyBaseDate.BDATE;
                     lotList.DataList.Add(invLot);
 
