@@ -292,7 +292,7 @@ namespace Sage.Simply.Domain.Entities
       // 7 throws; original 5, local 6, disk 6 keeps 6 without throwing.
       if (!object.Equals(originalVal, other.ITRecId))
       {
-        if (hasOriginalVal && (!object.Equals(this.ITRecId, other.ITRecId)))
+        if (hasOriginalVal && (!object.Equals(this.ITRecId, originalVal)) && (!object.Equals(this.ITRecId, other.ITRecId)))
           throw new MergePropertyException("InvtTrackLot", "ITRecId", this.ITRecId, other.ITRecId);
         this.ITRecId = other.ITRecId;
       }
@@ -302,7 +302,7 @@ namespace Sage.Simply.Domain.Entities
         originalVal = this.LineNum;
       if (!object.Equals(originalVal, other.LineNum))
       {
-        if (hasOriginalVal && (!object.Equals(this.LineNum, other.LineNum)))
+        if (hasOriginalVal && (!object.Equals(this.LineNum, originalVal)) && (!object.Equals(this.LineNum, other.LineNum)))
           throw new MergePropertyException("InvtTrackLot", "LineNum", this.LineNum, other.LineNum);
         this.LineNum = other.LineNum;
       }
@@ -312,7 +312,7 @@ namespace Sage.Simply.Domain.Entities
         originalVal = this.LotId;
       if (!object.Equals(originalVal, other.LotId))
       {
-        if (hasOriginalVal && (!object.Equals(this.LotId, other.LotId)))
+        if (hasOriginalVal && (!object.Equals(this.LotId, originalVal)) && (!object.Equals(this.LotId, other.LotId)))
           throw new MergePropertyException("InvtTrackLot", "LotId", this.LotId, other.LotId);
         this.LotId = other.LotId;
       }
@@ -324,7 +324,7 @@ namespace Sage.Simply.Domain.Entities
         originalVal = this.Qty;
       if (!object.Equals(originalVal, other.Qty))
       {
-        if (hasOriginalVal && (!object.Equals(this.Qty, other.Qty)))
+        if (hasOriginalVal && (!object.Equals(this.Qty, originalVal)) && (!object.Equals(this.Qty, other.Qty)))
           throw new MergePropertyException("InvtTrackLot", "Qty", this.Qty, other.Qty);
         this.Qty = other.Qty;
       }
