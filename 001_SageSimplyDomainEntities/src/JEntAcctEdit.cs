@@ -511,6 +511,10 @@ namespace Sage.Simply.Domain.Entities
                                     bool updateDept, CurrencyInfo currency)
         {
             UpdateBalanceLY(account, currency);
+            // The department record was saved with its last-year changes; reread it so the later
+            // save keeps them.
+            if (updateDept)
+                acctDeptRel.Load();
             IAcctNum acctNum = AccountToUpdate();
             bool newUpdateDept = updateDept;
             // For revenue and expense accounts the same objects are re-pointed and relocked at
