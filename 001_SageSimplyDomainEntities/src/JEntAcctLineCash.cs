@@ -187,16 +187,17 @@ namespace Sage.Simply.Domain.Entities
 		}
 
 		/// <summary>
-		/// Children are rolled back only for an added line whose project lines were loaded;
-		/// touching ProjectLinesCash otherwise could trigger a load.
+		/// Children are rolled back only when their project lines were loaded;
+		/// touching ProjectLinesCash otherwise could trigger a load. They go first, because the
+		/// base rollback clears their change lists.
 		/// </summary>
 		public override void RejectChanges()
 		{
-			base.RejectChanges();
-			if (IsAdded && MyDHO.HasProjectLinesCashBeenLoaded)
+			if (MyDHO.HasProjectLinesCashBeenLoaded)
 			{
 				ProjectLinesCash.RejectChanges();
 			}
+			base.RejectChanges();
 		}
 
 		/// <summary>
