@@ -205,18 +205,16 @@ namespace Sage.Simply.Domain.Entities
     }
 
     /// <summary>
-    /// Overrides base implementation to reject changes in the referenced child collections if this Entity was submitted for Add.
+    /// Overrides base implementation to reject changes in the referenced child collections.
     /// </summary>
     public override void RejectChanges()
     {
-      // The base rejection runs first; IsAdded is read only afterwards, so the child rollback
-      // depends on the state the base call leaves behind.
-      base.RejectChanges();
-      
-      // If we add a JEntAcctLineLY with ProjectLinesLY, they won't be added by the Data Mapper
-      // unless this collection was loaded. So we need to "undo" the thing we've just done in Add.
-      if (IsAdded && MyDHO.HasProjectLinesLYBeenLoaded)
+      // Loaded project lines are rolled back first, because the base rollback clears their
+      // change lists.
+      if (MyDHO.HasProjectLinesLYBeenLoaded)
         ProjectLinesLY.RejectChanges();
+
+      base.RejectChanges();
     }
 
     protected override void SaveInternal(TableMergeRule mergeRule, DbOperationContext dbOperation)

@@ -245,14 +245,14 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override void RejectChanges()
 		{
-			base.RejectChanges();
-
-			// Project lines are rolled back only for a line that is still new and only if they
-			// were loaded; for an existing line the base rollback is relied on.
-			if (IsAdded && MyDHO.HasProjectLinesTYBeenLoaded)
+			// Project lines are rolled back only if they were loaded, and before the base
+			// rollback clears their change lists.
+			if (MyDHO.HasProjectLinesTYBeenLoaded)
 			{
 				ProjectLinesTY.RejectChanges();
 			}
+
+			base.RejectChanges();
 		}
 
 		/// <summary>
@@ -350,13 +350,14 @@ namespace Sage.Simply.Domain.Entities
 			}
 
 			// Project lines are checked before this line, so their problems come first in the
-			// shared list, and the result reflects only the base validation.
+			// shared list, and the result reflects both validations.
+			bool childrenValid = true;
 			if (MyDHO.HasProjectLinesTYBeenLoaded)
 			{
-				ProjectLinesTY.Validate(problemList);
+				childrenValid = ProjectLinesTY.Validate(problemList);
 			}
 			
-			return base.Validate(problemList);
+			return base.Validate(problemList) && childrenValid;
 		}
 	
 		#endregion Public methods
@@ -403,9 +404,12 @@ namespace Sage.Simply.Domain.Entities
 			
 			// Zeroing the key makes the reset entity a new row that will need fresh key values
 			// before it is saved.
-			MyDHO.JEntId = 0;
-			MyDHO.LineNum = 0;
-			MyDHO.CompId = 0;
+			if (DHO != null)
+			{
+				MyDHO.JEntId = 0;
+				MyDHO.LineNum = 0;
+				MyDHO.CompId = 0;
+			}
 		
 			// The DHO null check comes first because MyDHO would otherwise be read from a missing
 			// data holder.
