@@ -253,7 +253,7 @@ namespace Sage.Simply.Domain.Entities
 										// Both sides changed the field to different values, which
 										// is a conflict and throws instead of losing either
 										// change.
-										if (success && !Object.Equals(JEntId,updateInstance.JEntId))
+										if (success && !Object.Equals(JEntId, originalValue) && !Object.Equals(JEntId,updateInstance.JEntId))
 				{
 					throw new MergePropertyException("JEntProjLineLY", "JEntId", JEntId, updateInstance.JEntId);
 				}
@@ -271,7 +271,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(originalValue, updateInstance.LineNumAc))
 			{
-										if (success && !Object.Equals(LineNumAc,updateInstance.LineNumAc))
+										if (success && !Object.Equals(LineNumAc, originalValue) && !Object.Equals(LineNumAc,updateInstance.LineNumAc))
 				{
 					throw new MergePropertyException("JEntProjLineLY", "LineNumAc", LineNumAc, updateInstance.LineNumAc);
 				}
@@ -288,7 +288,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(originalValue, updateInstance.LineNumPj))
 			{
-										if (success && !Object.Equals(LineNumPj,updateInstance.LineNumPj))
+										if (success && !Object.Equals(LineNumPj, originalValue) && !Object.Equals(LineNumPj,updateInstance.LineNumPj))
 				{
 					throw new MergePropertyException("JEntProjLineLY", "LineNumPj", LineNumPj, updateInstance.LineNumPj);
 				}
@@ -305,7 +305,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(originalValue, updateInstance.ProjectID))
 			{
-										if (success && !Object.Equals(ProjectID,updateInstance.ProjectID))
+										if (success && !Object.Equals(ProjectID, originalValue) && !Object.Equals(ProjectID,updateInstance.ProjectID))
 				{
 					throw new MergePropertyException("JEntProjLineLY", "ProjectID", ProjectID, updateInstance.ProjectID);
 				}
@@ -322,7 +322,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(originalValue, updateInstance.HomeAmount))
 			{
-										if (success && !Object.Equals(HomeAmount,updateInstance.HomeAmount))
+										if (success && !Object.Equals(HomeAmount, originalValue) && !Object.Equals(HomeAmount,updateInstance.HomeAmount))
 				{
 					throw new MergePropertyException("JEntProjLineLY", "HomeAmount", HomeAmount, updateInstance.HomeAmount);
 				}
@@ -339,7 +339,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(originalValue, updateInstance.CompId))
 			{
-										if (success && !Object.Equals(CompId,updateInstance.CompId))
+										if (success && !Object.Equals(CompId, originalValue) && !Object.Equals(CompId,updateInstance.CompId))
 				{
 					throw new MergePropertyException("JEntProjLineLY", "CompId", CompId, updateInstance.CompId);
 				}
@@ -356,7 +356,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(originalValue, updateInstance.PrjHrsId))
 			{
-										if (success && !Object.Equals(PrjHrsId,updateInstance.PrjHrsId))
+										if (success && !Object.Equals(PrjHrsId, originalValue) && !Object.Equals(PrjHrsId,updateInstance.PrjHrsId))
 				{
 					throw new MergePropertyException("JEntProjLineLY", "PrjHrsId", PrjHrsId, updateInstance.PrjHrsId);
 				}
