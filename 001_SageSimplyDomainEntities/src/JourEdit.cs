@@ -729,6 +729,7 @@ namespace Sage.Simply.Domain.Entities
 				foreignProjTotal = jEntAcctEdit.GetProjectTotalForeign().Amount;
 
 				projDiff = exgFrTotal = 0.0;
+				insert = false;
 
 				// Per account line, allocations that overshoot the line amount (same sign) are
 				// trimmed. Under percent allocation at exactly 100%, shortfalls are topped up too.
@@ -816,6 +817,7 @@ namespace Sage.Simply.Domain.Entities
 
 				if (homeProjTotal != 0.0)
 				{
+					insert = false;
 					if (homeProjTotal < 0)  // negative
 					{
 						if (hTotal < 0) // negative
@@ -970,7 +972,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				if (jEntAcctEdit.AccountNum.IsValid())
 				{
-					AccountRanges.Instance.AccumulateCreditDebit(jEntAcctEdit.AccountNum, jEntAcctEdit.HomeAmount.Amount, ref debit, ref credit);
+					AccountRanges.Instance.AccumulateCreditDebit(jEntAcctEdit.AccountNum, jEntAcctEdit.ForeignAmount.Amount, ref debit, ref credit);
 				}
 			}
 		}
