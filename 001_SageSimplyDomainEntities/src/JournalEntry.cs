@@ -630,18 +630,20 @@ namespace Sage.Simply.Domain.Entities
             #endregion
             #region Currency
             hasOriginal = GetOriginalFieldValue ( "Currency" , out origValue ) ;
-            // Currency is not compared like the other fields; the merge is handed to the
-            // CurrencyInfo when it implements IMergeable and throws otherwise. The original value
-            // read just above is not used.
-            IMergeable mergeable = this.Currency as IMergeable ;
-            if ( mergeable != null )
+            // Currency follows the same three-way rule as the other fields, compared by
+            // currency ID, since the original value is tracked as an ID.
+            if ( !hasOriginal )
+                origValue = this.Currency.ID ;
+            if ( !Object.Equals ( origValue , fromDiskEnt.Currency.ID ) )
             {
-                mergeable.Merge ( fromDiskEnt.Currency , false ) ;
-            }
-            else
-            {
-                throw new MergePropertyException ( "JournalEntry" , "Currency" , this.Currency ,
-                    fromDiskEnt.Currency ) ;
+                // The property has been changed on disk.
+                if ( hasOriginal &&
+                    !Object.Equals ( this.Currency.ID , fromDiskEnt.Currency.ID ) )
+                {
+                    throw new MergePropertyException ( "JournalEntry" , "Currency" , this.Currency ,
+                        fromDiskEnt.Currency ) ;
+                }
+                this.Currency = fromDiskEnt.Currency ;
             }
             #endregion
             #region ExchRate

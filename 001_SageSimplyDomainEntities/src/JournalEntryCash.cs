@@ -762,18 +762,15 @@ namespace Sage.Simply.Domain.Entities
             }
 
             isChanged = base.GetOriginalFieldValue("Currency", out originalValue);
-            // Currency is merged by its own logic, not field by field. A Currency that cannot be
-            // merged throws even when neither side changed it.
-            IMergeable currency = this.Currency as IMergeable;
-            if (currency != null)
+            // Currency is compared by ID, since the original value is tracked as an ID.
+            if (!isChanged) originalValue = this.Currency.ID;
+            if (!Object.Equals(originalValue, jEntCshDisk.Currency.ID))
             {
-                // False is passed here, so the currency's own merge rules decide without forcing a
-                // throw.
-                currency.Merge(jEntCshDisk.Currency, false);
-            }
-            else
-            {
-                throw new MergePropertyException("JournalEntryCash", "Currency", this.Currency, jEntCshDisk.Currency);
+                if (isChanged && !Object.Equals(this.Currency.ID, jEntCshDisk.Currency.ID))
+                {
+                    throw new MergePropertyException("JournalEntryCash", "Currency", this.Currency, jEntCshDisk.Currency);
+                }
+                else { this.Currency = jEntCshDisk.Currency; }
             }
 
             isChanged = base.GetOriginalFieldValue("ExchRate", out originalValue);

@@ -558,17 +558,19 @@ namespace Sage.Simply.Domain.Entities
 				this.Comment = fromDiskTyped.Comment;
 			}
 
-			// Currency is merged as a nested object, not compared by value; a null Currency always
-			// throws, even when nothing was changed.
+			// Currency is compared by ID, since the original value is tracked as an ID.
 			fieldChangedByUser = base.GetOriginalFieldValue ("Currency", out originalVal);
-			IMergeable valToMerge = this.Currency;
-			if (valToMerge != null)
+			if (!fieldChangedByUser)
 			{
-				valToMerge.Merge(fromDiskTyped.Currency, false);
+				originalVal = this.Currency.ID;
 			}
-			else
+			if (!object.Equals(originalVal, fromDiskTyped.Currency.ID))
 			{
-				throw new MergePropertyException("JournalEntryLY", "Currency", this.Currency, fromDiskTyped.Currency);
+				if (fieldChangedByUser && !object.Equals(this.Currency.ID, fromDiskTyped.Currency.ID))
+				{
+					throw new MergePropertyException("JournalEntryLY", "Currency", this.Currency, fromDiskTyped.Currency);
+				}
+				this.Currency = fromDiskTyped.Currency;
 			}
 
 			fieldChangedByUser = base.GetOriginalFieldValue ("ExchRate", out originalVal);

@@ -625,16 +625,16 @@ namespace Sage.Simply.Domain.Entities
 
       // Currency
       gotOriginalFieldValue = GetOriginalFieldValue("Currency", out orig);
+      // Currency is compared by ID, since the original value is tracked as an ID.
+      if (!gotOriginalFieldValue)
+        orig = Currency.ID;
       // Merge property or throw
-      if (Currency is IMergeable)
+      if (!Object.Equals(orig, diskData.Currency.ID))
       {
-        ((IMergeable)Currency).Merge(diskData.Currency, false);
-      }
-      else
-      {
-        // Currency is merged as a whole object rather than compared by value; a Currency that
-        // cannot merge itself always throws, even when nothing differs.
-        throw new MergePropertyException("JournalEntryTY", "Currency", Currency, diskData.Currency);
+        if (gotOriginalFieldValue && !Object.Equals(Currency.ID, diskData.Currency.ID))
+          throw new MergePropertyException("JournalEntryTY", "Currency", Currency, diskData.Currency);
+        else
+          Currency = diskData.Currency;
       }
       // ExchRate
       gotOriginalFieldValue = GetOriginalFieldValue("ExchRate", out orig);

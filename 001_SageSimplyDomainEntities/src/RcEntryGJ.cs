@@ -848,16 +848,18 @@ namespace Sage.Simply.Domain.Entities
 				}
 			}
     		hadOriginal = this.GetOriginalFieldValue("CurrencyUsed", out exProperty);
-			// CurrencyUsed is merged through IMergeable rather than by comparing its value. A
-			// currency that does not implement IMergeable makes the merge throw.
-			IMergeable currencyUsedo = this.CurrencyUsed as IMergeable;
-			if (currencyUsedo != null)
+			// CurrencyUsed is compared by ID, since the original value is tracked as an ID.
+			if (!hadOriginal) {exProperty = this.CurrencyUsed.ID;}
+			if (!object.Equals(exProperty, fromDiskEntity.CurrencyUsed.ID) )
 			{
-				currencyUsedo.Merge(fromDiskEntity.CurrencyUsed, false);
-			}
-			else
-			{
-				throw new MergePropertyException("RcEntryGJ", "CurrencyUsed", this.CurrencyUsed, fromDiskEntity.CurrencyUsed);
+				if (hadOriginal && !object.Equals(this.CurrencyUsed.ID, fromDiskEntity.CurrencyUsed.ID))
+				{
+					throw new MergePropertyException("RcEntryGJ", "CurrencyUsed", this.CurrencyUsed, fromDiskEntity.CurrencyUsed);
+				}
+				else
+				{
+					this.CurrencyUsed = fromDiskEntity.CurrencyUsed;
+				}
 			}
 			hadOriginal = this.GetOriginalFieldValue("ExchRate", out exProperty);
 			if (!hadOriginal) {exProperty = this.ExchRate;}
