@@ -260,18 +260,16 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override void RejectChanges()
 		{
-			base.RejectChanges();
-			if (IsAdded)
+			if (MyDHO.HasAcctLinesLYBeenLoaded)
 			{
-				if (MyDHO.HasAcctLinesLYBeenLoaded)
-				{
-					AcctLinesLY.RejectChanges();
-				}
-				if (MyDHO.HasJournalTaxesLYBeenLoaded)
-				{
-					JournalTaxesLY.RejectChanges();
-				}
+				AcctLinesLY.RejectChanges();
 			}
+			if (MyDHO.HasJournalTaxesLYBeenLoaded)
+			{
+				JournalTaxesLY.RejectChanges();
+			}
+			// The base rollback comes last, since it clears the lines' change lists.
+			base.RejectChanges();
 		}
 		
 		/// <summary>
@@ -992,12 +990,12 @@ namespace Sage.Simply.Domain.Entities
 			return new JEntAcctLineLY();
 		}
 		/// <summary>
-		/// This returns a JEntTaxTY even though the tax collection of this entity is JEntTaxLYList,
-		/// so the tax line made here is not of the LY type used by JournalTaxesLY.
+		/// This returns a JEntTaxLY, matching the JEntTaxLYList tax collection of this entity,
+		/// so the tax line made here is of the LY type used by JournalTaxesLY.
 		/// </summary>
 		protected override global::Sage.Simply.Domain.Entities.JEntTax CreateJEntTax()
 		{
-			return new global::Sage.Simply.Domain.Entities.JEntTaxTY();
+			return new global::Sage.Simply.Domain.Entities.JEntTaxLY();
 		}
 	}
 }

@@ -287,20 +287,17 @@ namespace Sage.Simply.Domain.Entities
     /// </summary>
     public override void RejectChanges()
     {
-      base.RejectChanges();
-      // Child lists are rolled back here only for an added entry; for a loaded entry only the base
-      // rollback runs.
-      if (IsAdded)
+      // Loaded child lists are rolled back too, for an added entry and a stored one alike.
+      if (MyDHO.HasAcctLinesTYBeenLoaded) 
       {
-        if (MyDHO.HasAcctLinesTYBeenLoaded) 
-        {
-          AcctLinesTY.RejectChanges(); 
-        }
-        if (MyDHO.HasJournalTaxesTYBeenLoaded) 
-        {
-          JournalTaxesTY.RejectChanges(); 
-        }
+        AcctLinesTY.RejectChanges(); 
       }
+      if (MyDHO.HasJournalTaxesTYBeenLoaded) 
+      {
+        JournalTaxesTY.RejectChanges(); 
+      }
+      // The base rollback comes last, since it clears the lines' change lists.
+      base.RejectChanges();
     }
 
     /// <summary>

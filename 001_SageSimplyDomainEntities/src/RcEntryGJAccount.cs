@@ -312,14 +312,10 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override void RejectChanges()
 		{
+			// Loaded child lines are rolled back too, for an added row and a stored one alike.
+			if (MyDHO.HasProjectLinesBeenLoaded) { ProjectLines.RejectChanges();}
+			// The base rollback comes last, since it clears the lines' change lists.
 			base.RejectChanges();
-
-			// For rows already in the database, children stay as they are. Only an added row also
-			// rolls back loaded child lines.
-			if(IsAdded) // for existing rows there is nothing we can do, the children are already saved.
-			{
-				if (MyDHO.HasProjectLinesBeenLoaded) { ProjectLines.RejectChanges();}
-			}
 		}
 
 
