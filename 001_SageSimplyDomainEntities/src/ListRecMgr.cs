@@ -521,8 +521,8 @@ namespace Sage.Simply.Domain.Entities
 
 		protected virtual void Load()
 		{
-			// Without an open connection the list is built around a new blank ledger instead of
-			// being loaded.
+			// Without an open connection the list is built around a new blank list record instead
+			// of being loaded.
 			if (ConnectionManager.Instance.IsConnectionOpen)
 			{
 				IListRectList listrecList = ListRecList;
@@ -531,7 +531,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			else
 			{
-				ListCollection = ListUtil.CreateBasicListWithObject(CreateLedgerInstance());
+				ListCollection = ListUtil.CreateBasicListWithObject(CreateListRecInstance());
 			}
 		}
 
