@@ -1754,10 +1754,8 @@ namespace Sage.Simply.Domain.Entities
             {
                 return false;
             }
-            // This uses copyOrder again, which still holds the stored lines. The second pass
-            // therefore works on those lines with removed false, not on this instance's
-            // DetailLines.
-            if(!copyOrder.UpdateOrderModule(false, isInvoice))
+            // The second pass works on this instance's DetailLines with removed false.
+            if(!UpdateOrderModule(false, isInvoice))
             {
                 return false;
             }
