@@ -318,9 +318,9 @@ namespace Sage.Simply.Domain.Entities
             // "B" also takes disk, which changes nothing.
             if (!Object.Equals(myValue, diskEntity.ChequeID))
             {
-                // A conflict is raised only when an original was recorded and the in-memory value
-                // also differs from disk. Equal edits made on both sides therefore merge quietly.
-                if (isOriginalValueAvailable && !Object.Equals(ChequeID, diskEntity.ChequeID))
+                // A conflict is raised only when an original was recorded, the in-memory value was
+                // changed from it, and it also differs from disk. Equal edits made on both sides therefore merge quietly.
+                if (isOriginalValueAvailable && !Object.Equals(ChequeID, myValue) && !Object.Equals(ChequeID, diskEntity.ChequeID))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -340,7 +340,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.LedgerID))
             {
-                if (isOriginalValueAvailable && !Object.Equals(LedgerID, diskEntity.LedgerID))
+                if (isOriginalValueAvailable && !Object.Equals(LedgerID, myValue) && !Object.Equals(LedgerID, diskEntity.LedgerID))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -360,7 +360,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.PaymentType))
             {
-                if (isOriginalValueAvailable && !Object.Equals(PaymentType, diskEntity.PaymentType))
+                if (isOriginalValueAvailable && !Object.Equals(PaymentType, myValue) && !Object.Equals(PaymentType, diskEntity.PaymentType))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -380,7 +380,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Date))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Date, diskEntity.Date))
+                if (isOriginalValueAvailable && !Object.Equals(Date, myValue) && !Object.Equals(Date, diskEntity.Date))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -400,7 +400,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Source))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Source, diskEntity.Source))
+                if (isOriginalValueAvailable && !Object.Equals(Source, myValue) && !Object.Equals(Source, diskEntity.Source))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -420,7 +420,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Name))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Name, diskEntity.Name))
+                if (isOriginalValueAvailable && !Object.Equals(Name, myValue) && !Object.Equals(Name, diskEntity.Name))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -440,7 +440,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Address1))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Address1, diskEntity.Address1))
+                if (isOriginalValueAvailable && !Object.Equals(Address1, myValue) && !Object.Equals(Address1, diskEntity.Address1))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -460,7 +460,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Address2))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Address2, diskEntity.Address2))
+                if (isOriginalValueAvailable && !Object.Equals(Address2, myValue) && !Object.Equals(Address2, diskEntity.Address2))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -480,7 +480,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Address3))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Address3, diskEntity.Address3))
+                if (isOriginalValueAvailable && !Object.Equals(Address3, myValue) && !Object.Equals(Address3, diskEntity.Address3))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -500,7 +500,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Address4))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Address4, diskEntity.Address4))
+                if (isOriginalValueAvailable && !Object.Equals(Address4, myValue) && !Object.Equals(Address4, diskEntity.Address4))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -520,7 +520,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Address5))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Address5, diskEntity.Address5))
+                if (isOriginalValueAvailable && !Object.Equals(Address5, myValue) && !Object.Equals(Address5, diskEntity.Address5))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -540,7 +540,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Comment))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Comment, diskEntity.Comment))
+                if (isOriginalValueAvailable && !Object.Equals(Comment, myValue) && !Object.Equals(Comment, diskEntity.Comment))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -560,7 +560,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.BankAcct))
             {
-                if (isOriginalValueAvailable && !Object.Equals(BankAcct, diskEntity.BankAcct))
+                if (isOriginalValueAvailable && !Object.Equals(BankAcct, myValue) && !Object.Equals(BankAcct, diskEntity.BankAcct))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -580,7 +580,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.CurrencyID))
             {
-                if (isOriginalValueAvailable && !Object.Equals(CurrencyID, diskEntity.CurrencyID))
+                if (isOriginalValueAvailable && !Object.Equals(CurrencyID, myValue) && !Object.Equals(CurrencyID, diskEntity.CurrencyID))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -600,7 +600,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Amount))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Amount, diskEntity.Amount))
+                if (isOriginalValueAvailable && !Object.Equals(Amount, myValue) && !Object.Equals(Amount, diskEntity.Amount))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -620,7 +620,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.AmountHome))
             {
-                if (isOriginalValueAvailable && !Object.Equals(AmountHome, diskEntity.AmountHome))
+                if (isOriginalValueAvailable && !Object.Equals(AmountHome, myValue) && !Object.Equals(AmountHome, diskEntity.AmountHome))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -640,7 +640,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsPrinted))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsPrinted, diskEntity.IsPrinted))
+                if (isOriginalValueAvailable && !Object.Equals(IsPrinted, myValue) && !Object.Equals(IsPrinted, diskEntity.IsPrinted))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -660,7 +660,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsEmailed))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsEmailed, diskEntity.IsEmailed))
+                if (isOriginalValueAvailable && !Object.Equals(IsEmailed, myValue) && !Object.Equals(IsEmailed, diskEntity.IsEmailed))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -680,7 +680,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsReversed))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsReversed, diskEntity.IsReversed))
+                if (isOriginalValueAvailable && !Object.Equals(IsReversed, myValue) && !Object.Equals(IsReversed, diskEntity.IsReversed))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -700,7 +700,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.User))
             {
-                if (isOriginalValueAvailable && !Object.Equals(this.User, diskEntity.User))
+                if (isOriginalValueAvailable && !Object.Equals(this.User, myValue) && !Object.Equals(this.User, diskEntity.User))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -720,7 +720,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Printed1))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Printed1, diskEntity.Printed1))
+                if (isOriginalValueAvailable && !Object.Equals(Printed1, myValue) && !Object.Equals(Printed1, diskEntity.Printed1))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -740,7 +740,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsEntered))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsEntered, diskEntity.IsEntered))
+                if (isOriginalValueAvailable && !Object.Equals(IsEntered, myValue) && !Object.Equals(IsEntered, diskEntity.IsEntered))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -760,7 +760,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.JourEntID))
             {
-                if (isOriginalValueAvailable && !Object.Equals(JourEntID, diskEntity.JourEntID))
+                if (isOriginalValueAvailable && !Object.Equals(JourEntID, myValue) && !Object.Equals(JourEntID, diskEntity.JourEntID))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -780,7 +780,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.BankDptID))
             {
-                if (isOriginalValueAvailable && !Object.Equals(BankDptID, diskEntity.BankDptID))
+                if (isOriginalValueAvailable && !Object.Equals(BankDptID, myValue) && !Object.Equals(BankDptID, diskEntity.BankDptID))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -800,7 +800,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.ExchRate))
             {
-                if (isOriginalValueAvailable && !Object.Equals(ExchRate, diskEntity.ExchRate))
+                if (isOriginalValueAvailable && !Object.Equals(ExchRate, myValue) && !Object.Equals(ExchRate, diskEntity.ExchRate))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -820,7 +820,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.PaidType))
             {
-                if (isOriginalValueAvailable && !Object.Equals(PaidType, diskEntity.PaidType))
+                if (isOriginalValueAvailable && !Object.Equals(PaidType, myValue) && !Object.Equals(PaidType, diskEntity.PaidType))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -840,7 +840,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.CreditCardName))
             {
-                if (isOriginalValueAvailable && !Object.Equals(CreditCardName, diskEntity.CreditCardName))
+                if (isOriginalValueAvailable && !Object.Equals(CreditCardName, myValue) && !Object.Equals(CreditCardName, diskEntity.CreditCardName))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -860,7 +860,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsForDeposit))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsForDeposit, diskEntity.IsForDeposit))
+                if (isOriginalValueAvailable && !Object.Equals(IsForDeposit, myValue) && !Object.Equals(IsForDeposit, diskEntity.IsForDeposit))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -880,7 +880,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Deposited))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Deposited, diskEntity.Deposited))
+                if (isOriginalValueAvailable && !Object.Equals(Deposited, myValue) && !Object.Equals(Deposited, diskEntity.Deposited))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -903,7 +903,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.Version))
             {
-                if (isOriginalValueAvailable && !Object.Equals(Version, diskEntity.Version))
+                if (isOriginalValueAvailable && !Object.Equals(Version, myValue) && !Object.Equals(Version, diskEntity.Version))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -923,7 +923,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsReversal))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsReversal, diskEntity.IsReversal))
+                if (isOriginalValueAvailable && !Object.Equals(IsReversal, myValue) && !Object.Equals(IsReversal, diskEntity.IsReversal))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -943,7 +943,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.JournalType))
             {
-                if (isOriginalValueAvailable && !Object.Equals(JournalType, diskEntity.JournalType))
+                if (isOriginalValueAvailable && !Object.Equals(JournalType, myValue) && !Object.Equals(JournalType, diskEntity.JournalType))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -963,7 +963,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsInvReversed))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsInvReversed, diskEntity.IsInvReversed))
+                if (isOriginalValueAvailable && !Object.Equals(IsInvReversed, myValue) && !Object.Equals(IsInvReversed, diskEntity.IsInvReversed))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -983,7 +983,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.ChequeNumber))
             {
-                if (isOriginalValueAvailable && !Object.Equals(ChequeNumber, diskEntity.ChequeNumber))
+                if (isOriginalValueAvailable && !Object.Equals(ChequeNumber, myValue) && !Object.Equals(ChequeNumber, diskEntity.ChequeNumber))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -1003,7 +1003,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsDSlipProcessed))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsDSlipProcessed, diskEntity.IsDSlipProcessed))
+                if (isOriginalValueAvailable && !Object.Equals(IsDSlipProcessed, myValue) && !Object.Equals(IsDSlipProcessed, diskEntity.IsDSlipProcessed))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -1023,7 +1023,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.DSlipID))
             {
-                if (isOriginalValueAvailable && !Object.Equals(DSlipID, diskEntity.DSlipID))
+                if (isOriginalValueAvailable && !Object.Equals(DSlipID, myValue) && !Object.Equals(DSlipID, diskEntity.DSlipID))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -1043,7 +1043,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsSalOrder))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsSalOrder, diskEntity.IsSalOrder))
+                if (isOriginalValueAvailable && !Object.Equals(IsSalOrder, myValue) && !Object.Equals(IsSalOrder, diskEntity.IsSalOrder))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -1066,7 +1066,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.UseClicRev))
             {
-                if (isOriginalValueAvailable && !Object.Equals(UseClicRev, diskEntity.UseClicRev))
+                if (isOriginalValueAvailable && !Object.Equals(UseClicRev, myValue) && !Object.Equals(UseClicRev, diskEntity.UseClicRev))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -1086,7 +1086,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.RemovedFromBatchPrinting))
             {
-                if (isOriginalValueAvailable && !Object.Equals(RemovedFromBatchPrinting, diskEntity.RemovedFromBatchPrinting))
+                if (isOriginalValueAvailable && !Object.Equals(RemovedFromBatchPrinting, myValue) && !Object.Equals(RemovedFromBatchPrinting, diskEntity.RemovedFromBatchPrinting))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
@@ -1106,7 +1106,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(myValue, diskEntity.IsInvAdjusted))
             {
-                if (isOriginalValueAvailable && !Object.Equals(IsInvAdjusted, diskEntity.IsInvAdjusted))
+                if (isOriginalValueAvailable && !Object.Equals(IsInvAdjusted, myValue) && !Object.Equals(IsInvAdjusted, diskEntity.IsInvAdjusted))
                 {
 					throw new MergePropertyException(
 						GetType().Name,
