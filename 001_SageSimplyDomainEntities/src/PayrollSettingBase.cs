@@ -248,7 +248,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// Example: original 5, local 7, disk 9 throws. Original 5, local 5, disk 9 copies
 				// 9. Original 5, local 9, disk 9 also copies 9.
-				if( bKnowOrigValue && !Object.Equals( this.ID, fromDiskPayrollSettingBase.ID ) )
+				if( bKnowOrigValue && !Object.Equals( origValue, this.ID ) && !Object.Equals( this.ID, fromDiskPayrollSettingBase.ID ) )
 				{
 					string className = "PayrollSettingBase";
 					string propertyName = "ID";
@@ -273,7 +273,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if ( !Object.Equals( origValue, fromDiskPayrollSettingBase.LinkedAcctNumAsID ) )
 			{
-				if( bKnowOrigValue && !Object.Equals( this.LinkedAcctNumAsID, fromDiskPayrollSettingBase.LinkedAcctNumAsID ) )
+				if( bKnowOrigValue && !Object.Equals( origValue, this.LinkedAcctNumAsID ) && !Object.Equals( this.LinkedAcctNumAsID, fromDiskPayrollSettingBase.LinkedAcctNumAsID ) )
 				{
 					string className = "PayrollSettingBase";
 					string propertyName = "LinkedAcctNumAsID";
@@ -298,7 +298,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if ( !Object.Equals( origValue, fromDiskPayrollSettingBase.LinkedAcctDeptID ) )
 			{
-				if( bKnowOrigValue && !Object.Equals( this.LinkedAcctDeptID, fromDiskPayrollSettingBase.LinkedAcctDeptID ) )
+				if( bKnowOrigValue && !Object.Equals( origValue, this.LinkedAcctDeptID ) && !Object.Equals( this.LinkedAcctDeptID, fromDiskPayrollSettingBase.LinkedAcctDeptID ) )
 				{
 					string className = "PayrollSettingBase";
 					string propertyName = "LinkedAcctDeptID";
@@ -323,7 +323,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if ( !Object.Equals( origValue, fromDiskPayrollSettingBase.Name ) )
 			{
-				if( bKnowOrigValue && !Object.Equals( this.Name, fromDiskPayrollSettingBase.Name ) )
+				if( bKnowOrigValue && !Object.Equals( origValue, this.Name ) && !Object.Equals( this.Name, fromDiskPayrollSettingBase.Name ) )
 				{
 					string className = "PayrollSettingBase";
 					string propertyName = "Name";
@@ -348,7 +348,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if ( !Object.Equals( origValue, fromDiskPayrollSettingBase.IsSystemGenerated ) )
 			{
-				if( bKnowOrigValue && !Object.Equals( this.IsSystemGenerated, fromDiskPayrollSettingBase.IsSystemGenerated ) )
+				if( bKnowOrigValue && !Object.Equals( origValue, this.IsSystemGenerated ) && !Object.Equals( this.IsSystemGenerated, fromDiskPayrollSettingBase.IsSystemGenerated ) )
 				{
 					string className = "PayrollSettingBase";
 					string propertyName = "IsSystemGenerated";
