@@ -141,8 +141,12 @@ namespace Sage.Simply.Domain.Entities
 				// that differs is taken over and never reported as a conflict.
 				originalValue = this.Balance;
 			}
-			//autoconvert from Money to nullable Decimal
-			if(!object.Equals(originalValue as System.Nullable<System.Decimal>, castFromDisk.Balance.Amount))
+			if(originalValue is Money)
+			{
+				originalValue = ((Money)originalValue).Amount;
+			}
+			//the original is compared by its amount, as the disk value is
+			if(!object.Equals(originalValue, castFromDisk.Balance.Amount))
 			{
 				//mine is unchanged from original, update it.
 				if(canGetOriginalValue &&
