@@ -494,7 +494,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// A conflict needs a recorded original. Without one, the original is the current
 				// value, so a differing stored value is simply copied in.
-				if ( hasOrig && !PrjId.Equals(alt.PrjId) )
+				if ( hasOrig && !origValue.Equals(PrjId) && !PrjId.Equals(alt.PrjId) )
 				{
 					propName = "PrjId";
 					throw new MergePropertyException("ProjectBudgetAmtByAcct", propName, PrjId, alt.PrjId);
@@ -510,7 +510,7 @@ namespace Sage.Simply.Domain.Entities
 
 			if (!origValue.Equals(alt.AcctId))
 			{
-				if ( hasOrig && !AcctId.Equals(alt.AcctId) )
+				if ( hasOrig && !origValue.Equals(AcctId) && !AcctId.Equals(alt.AcctId) )
 				{
 					propName = "AcctId";
 					throw new MergePropertyException("ProjectBudgetAmtByAcct", propName, AcctId, alt.AcctId);
@@ -524,7 +524,7 @@ namespace Sage.Simply.Domain.Entities
 
 			if (!origValue.Equals(alt.DptId))
 			{
-				if ( hasOrig && !DptId.Equals(alt.DptId) )
+				if ( hasOrig && !origValue.Equals(DptId) && !DptId.Equals(alt.DptId) )
 				{
 					propName = "DptId";
 					throw new MergePropertyException("ProjectBudgetAmtByAcct", propName, DptId, alt.DptId);
@@ -538,7 +538,7 @@ namespace Sage.Simply.Domain.Entities
 
 			if (!origValue.Equals(alt.Year))
 			{
-				if ( hasOrig && !Year.Equals(alt.Year) )
+				if ( hasOrig && !origValue.Equals(Year) && !Year.Equals(alt.Year) )
 				{
 					propName = "Year";
 					throw new MergePropertyException("ProjectBudgetAmtByAcct", propName, Year, alt.Year);
@@ -552,7 +552,7 @@ namespace Sage.Simply.Domain.Entities
 
 			if (!origValue.Equals(alt.Period))
 			{
-				if ( hasOrig && !Period.Equals(alt.Period) )
+				if ( hasOrig && !origValue.Equals(Period) && !Period.Equals(alt.Period) )
 				{
 					propName = "Period";
 					throw new MergePropertyException("ProjectBudgetAmtByAcct", propName, Period, alt.Period);
@@ -566,7 +566,7 @@ namespace Sage.Simply.Domain.Entities
 
 			if (!origValue.Equals(alt.BudgetAmount))
 			{
-				if ( hasOrig && !BudgetAmount.Equals(alt.BudgetAmount) )
+				if ( hasOrig && !origValue.Equals(BudgetAmount) && !BudgetAmount.Equals(alt.BudgetAmount) )
 				{
 					propName = "BudgetAmount";
 					throw new MergePropertyException("ProjectBudgetAmtByAcct", propName, BudgetAmount, alt.BudgetAmount);
@@ -580,7 +580,7 @@ namespace Sage.Simply.Domain.Entities
 
 			if (!origValue.Equals(alt.AmtType))
 			{
-				if ( hasOrig && !AmtType.Equals(alt.AmtType) )
+				if ( hasOrig && !origValue.Equals(AmtType) && !AmtType.Equals(alt.AmtType) )
 				{
 					propName = "AmtType";
 					throw new MergePropertyException("ProjectBudgetAmtByAcct", propName, AmtType, alt.AmtType);
