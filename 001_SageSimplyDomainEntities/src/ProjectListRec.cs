@@ -210,7 +210,8 @@ namespace Sage.Simply.Domain.Entities
 			Start = LedgRec.Start;
 			Budget = LedgRec.Budget;
 			End = LedgRec.End;
-			// NameF and the revenue and expense totals are not copied here, so they keep their
+			NameF = LedgRec.NameF;
+			// The revenue and expense totals are not copied here, so they keep their
 			// previous values.
 			Status = LedgRec.Status;
 		}
