@@ -392,13 +392,14 @@ namespace Sage.Simply.Domain.Entities {
                 this.NextDue = SimplyBaseDate.EDATE;
             else
             {
-                // A posting after the due date steps forward past it and then takes one step back,
-                // landing on the last period boundary not later than justPosted.
+                // A posting after the due date steps forward to or past it and, if past, takes one
+                // step back, landing on the last period boundary not later than justPosted.
                 if (justPosted > nextDueDateWork)
                 {
                     while (justPosted > nextDueDateWork)
                         nextDueDateWork = rcFrequency.RCNextPeriod(nextDueDateWork, true, this.EndOfMonth);
-                    nextDueDateWork = rcFrequency.RCNextPeriod(nextDueDateWork, false, this.EndOfMonth);
+                    if (nextDueDateWork > justPosted)
+                        nextDueDateWork = rcFrequency.RCNextPeriod(nextDueDateWork, false, this.EndOfMonth);
                 }
                 else if (justPosted < nextDueDateWork)
                 {

@@ -139,5 +139,28 @@ namespace Accounting.Tests.Sdk
                 books.Sdk.CloseGeneralJournal(ref gj);
             }
         }
+
+        /// <summary>A weekly entry posted late, on a later due date: the next one is due a week on.</summary>
+        [Fact]
+        public void RecurringEntryPostedLateOnADueDateIsDueAWeekOn()
+        {
+            using (var books = new SdkBooks())
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                Fill(gj, "RENT", 100, 100);
+                gj.SetJournalDate("03/01/2026");
+                RcStore store = gj.DoRcStore();
+                store.StoreName = "Weekly paper";
+                store.Frequency = "Weekly";
+                Assert.True(store.Save());
+                books.Sdk.CloseGeneralJournal(ref gj);
+                gj = books.Sdk.OpenGeneralJournal();
+                Assert.True(gj.DoRcRecall().RecallJournalEntry("Weekly paper"));
+                gj.SetJournalDate("03/15/2026");
+                Assert.True(gj.Post());
+                Assert.Equal(new System.DateTime(2026, 3, 22), books.Scalar("SELECT dtNextDue FROM tRCGen"));
+                books.Sdk.CloseGeneralJournal(ref gj);
+            }
+        }
     }
 }
