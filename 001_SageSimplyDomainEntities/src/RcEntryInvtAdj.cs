@@ -401,12 +401,13 @@ namespace Sage.Simply.Domain.Entities {
         } // LoadWithChildren
 
         public override void RejectChanges() {
-            base.RejectChanges();
-            // Lines are rejected only for an added entry whose lines were loaded. Touching
+            // Lines are rejected only when they were loaded. Touching
             // AdjAccountLines when they were never loaded would otherwise start a load.
-            if (IsAdded && MyDHO.HasAdjAccountLinesBeenLoaded) {
+            if (MyDHO.HasAdjAccountLinesBeenLoaded) {
                 AdjAccountLines.RejectChanges();
             }
+            // The base rollback comes last, since it clears the lines' change lists.
+            base.RejectChanges();
         }
 
         /// <summary>
@@ -538,7 +539,9 @@ namespace Sage.Simply.Domain.Entities {
         protected override void ResetAsAddedInternal() {
             base.ResetAsAddedInternal();
             // An ID of 0 makes the entry save as a new row, which then takes a fresh ID.
-            MyDHO.ID = 0;
+            if (DHO != null) {
+                MyDHO.ID = 0;
+            }
             // DHO can be null at this point, so it is checked before MyDHO is read.
             if (DHO != null && MyDHO.HasAdjAccountLinesBeenLoaded) {
                 AdjAccountLines.ResetAsAdded();

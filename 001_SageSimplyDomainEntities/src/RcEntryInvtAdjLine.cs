@@ -415,16 +415,13 @@ namespace Sage.Simply.Domain.Entities
 
     public override void RejectChanges()
     {
-      base.RejectChanges();
-	    // Child changes are rolled back only for an added line. Its project lines exist only in
-	    // memory.
-	    if (this.IsAdded) 
+	    // Loaded project lines are rolled back too, for an added line and a stored one alike.
+      if (this.MyDHO.HasAdjProjectLinesBeenLoaded) 
       {
-        if (this.MyDHO.HasAdjProjectLinesBeenLoaded) 
-        {
-          this.AdjProjectLines.RejectChanges(); 
-        }
-	    }
+        this.AdjProjectLines.RejectChanges(); 
+      }
+      // The base rollback comes last, since it clears the lines' change lists.
+      base.RejectChanges();
 	}
 
     protected override void SaveInternal(
