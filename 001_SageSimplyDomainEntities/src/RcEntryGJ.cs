@@ -509,24 +509,20 @@ namespace Sage.Simply.Domain.Entities
 		/// Reject.</exception>
 		public override void RejectChanges()
 		{
-			// Child lists are rolled back only for an added entity. Reading AccountLines or
-			// TaxLines when nothing has been loaded would throw, so each list is first checked
-			// with its HasBeenLoaded flag.
-			base.RejectChanges();
-			
-			if (IsAdded)
-			{
-				// These will now throw an exception since the DHO is not fully populated
-                // we check to see if there is anything loaded to reject before we try to reject.
-                if (MyDHO.HasAccountLinesBeenLoaded)
-                {
-                    AccountLines.RejectChanges();
-                }
-                if (MyDHO.HasTaxLinesBeenLoaded)
-                {
-                    TaxLines.RejectChanges();
-                }
+			// Reading AccountLines or TaxLines when nothing has been loaded would throw, so each
+			// list is first checked with its HasBeenLoaded flag.
+			// These will now throw an exception since the DHO is not fully populated
+            // we check to see if there is anything loaded to reject before we try to reject.
+            if (MyDHO.HasAccountLinesBeenLoaded)
+            {
+                AccountLines.RejectChanges();
             }
+            if (MyDHO.HasTaxLinesBeenLoaded)
+            {
+                TaxLines.RejectChanges();
+            }
+			// The base rollback comes last, since it clears the lines' change lists.
+			base.RejectChanges();
 		}
 
 		

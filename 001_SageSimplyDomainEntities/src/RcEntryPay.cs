@@ -778,11 +778,9 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public override void RejectChanges()
         {
-            base.RejectChanges();
-
-            // Child lines are rolled back only while the entity is still in the added state. For a
-            // persisted entity, only the base rollback runs here.
-            if (IsAdded)
+            // Child lines are rolled back whether the entity is added or persisted, as long as a
+            // data source is attached.
+            if (DHO != null)
             {
                 // The check uses the DHO flag rather than the PayAccountLines property. Reading
                 // the property would create the list and could trigger a load just to roll it
@@ -792,6 +790,8 @@ namespace Sage.Simply.Domain.Entities
                     PayAccountLines.RejectChanges();
                 }
             }
+            // The base rollback comes last, since it clears the lines' change lists.
+            base.RejectChanges();
         }
 
         /// <summary>

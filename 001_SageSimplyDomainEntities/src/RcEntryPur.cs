@@ -1191,17 +1191,13 @@ namespace Sage.Simply.Domain.Entities
 
         public override void RejectChanges()
         {
-            // Call base class method First
-            base.RejectChanges();
-
-            if (this.IsAdded)
+            // Restore MyDHO's related entity arrays to their original state
+            if (this.MyDHO.HasPurAccountLinesBeenLoaded)
             {
-                // Restore MyDHO's related entity arrays to their original state
-                if (this.MyDHO.HasPurAccountLinesBeenLoaded)
-                {
-                    this.PurAccountLines.RejectChanges();
-                }
+                this.PurAccountLines.RejectChanges();
             }
+            // The base rollback comes last, since it clears the lines' change lists.
+            base.RejectChanges();
         }
 
         protected override void SaveInternal(TableMergeRule mergeRule, DbOperationContext dbOperation)
