@@ -908,15 +908,14 @@ namespace Sage.Simply.Domain.Entities
 
         public override void RejectChanges()
         {
-            base.RejectChanges();
-            // Lines are rolled back only for a new entity whose lines were loaded. This runs after
-            // the base rollback, and uses the SalAccountLines getter, which does not reload for an
-            // added entity.
-            if (IsAdded && MyDHO.HasSalAccountLinesBeenLoaded)
+            // Lines are rolled back only when they were loaded. This runs before the base rollback,
+            // and uses the SalAccountLines getter, which does not reload lines already loaded.
+            if (MyDHO.HasSalAccountLinesBeenLoaded)
             {
                 SalAccountLines.RejectChanges();
             }
-
+            // The base rollback comes last, since it clears the lines' change lists.
+            base.RejectChanges();
         }
         
 		/// <summary>Saves the RcEntrySal to the database (overridden from the base class).</summary>
@@ -1040,7 +1039,8 @@ namespace Sage.Simply.Domain.Entities
 
 			// Clearing the ID turns this into a new row. A fresh key is assigned on save instead
 			// of overwriting the row it was copied from.
-			MyDHO.ID = 0;		//@@id
+			if (DHO != null)
+				MyDHO.ID = 0;		//@@id
             // DHO can be null at this point, so it is checked before reading the loaded flag.
             // Loaded lines are reset as added too, so they are inserted with the new header.
             if (DHO != null && MyDHO.HasSalAccountLinesBeenLoaded)
