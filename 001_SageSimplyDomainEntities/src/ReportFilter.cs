@@ -533,7 +533,7 @@ namespace Sage.Simply.Domain.Entities
 			// already 7, the assignment is a no-op.
 			if( object.Equals( objValue, fromDiskEntity.UserId) == false )
 			{
-				if (objValue != null && object.Equals(UserId, fromDiskEntity.UserId) == false)
+				if (object.Equals(objValue, UserId) == false && object.Equals(UserId, fromDiskEntity.UserId) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "UserId", UserId, fromDiskEntity.UserId );
 				}
@@ -545,7 +545,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("ReportId", out objValue)) objValue = ReportId;
 			if( object.Equals( objValue, fromDiskEntity.ReportId) == false )
 			{
-				if (objValue != null && object.Equals(ReportId, fromDiskEntity.ReportId) == false)
+				if (object.Equals(objValue, ReportId) == false && object.Equals(ReportId, fromDiskEntity.ReportId) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "ReportId", ReportId, fromDiskEntity.ReportId );
 				}
@@ -555,7 +555,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("UserDefined", out objValue)) objValue = UserDefined;
 			if( object.Equals( objValue, fromDiskEntity.UserDefined) == false )
 			{
-				if (objValue != null && object.Equals(UserDefined, fromDiskEntity.UserDefined) == false)
+				if (object.Equals(objValue, UserDefined) == false && object.Equals(UserDefined, fromDiskEntity.UserDefined) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "UserDefined", UserDefined, fromDiskEntity.UserDefined );
 				}
@@ -565,7 +565,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Field1", out objValue)) objValue = Field1;
 			if( object.Equals( objValue, fromDiskEntity.Field1) == false )
 			{
-				if (objValue != null && object.Equals(Field1, fromDiskEntity.Field1) == false)
+				if (object.Equals(objValue, Field1) == false && object.Equals(Field1, fromDiskEntity.Field1) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Field1", Field1, fromDiskEntity.Field1 );
 				}
@@ -575,7 +575,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Field2", out objValue)) objValue = Field2;
 			if( object.Equals( objValue, fromDiskEntity.Field2) == false )
 			{
-				if (objValue != null && object.Equals(Field2, fromDiskEntity.Field2) == false)
+				if (object.Equals(objValue, Field2) == false && object.Equals(Field2, fromDiskEntity.Field2) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Field2", Field2, fromDiskEntity.Field2 );
 				}
@@ -585,7 +585,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Field3", out objValue)) objValue = Field3;
 			if( object.Equals( objValue, fromDiskEntity.Field3) == false )
 			{
-				if (objValue != null && object.Equals(Field3, fromDiskEntity.Field3) == false)
+				if (object.Equals(objValue, Field3) == false && object.Equals(Field3, fromDiskEntity.Field3) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Field3", Field3, fromDiskEntity.Field3 );
 				}
@@ -595,7 +595,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Field4", out objValue)) objValue = Field4;
 			if( object.Equals( objValue, fromDiskEntity.Field4) == false )
 			{
-				if (objValue != null && object.Equals(Field4, fromDiskEntity.Field4) == false)
+				if (object.Equals(objValue, Field4) == false && object.Equals(Field4, fromDiskEntity.Field4) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Field4", Field4, fromDiskEntity.Field4 );
 				}
@@ -605,7 +605,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Criteria1", out objValue)) objValue = Criteria1;
 			if( object.Equals( objValue, fromDiskEntity.Criteria1) == false )
 			{
-				if (objValue != null && object.Equals(Criteria1, fromDiskEntity.Criteria1) == false)
+				if (object.Equals(objValue, Criteria1) == false && object.Equals(Criteria1, fromDiskEntity.Criteria1) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Criteria1", Criteria1, fromDiskEntity.Criteria1 );
 				}
@@ -615,7 +615,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Criteria2", out objValue)) objValue = Criteria2;
 			if( object.Equals( objValue, fromDiskEntity.Criteria2) == false )
 			{
-				if (objValue != null && object.Equals(Criteria2, fromDiskEntity.Criteria2) == false)
+				if (object.Equals(objValue, Criteria2) == false && object.Equals(Criteria2, fromDiskEntity.Criteria2) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Criteria2", Criteria2, fromDiskEntity.Criteria2 );
 				}
@@ -625,7 +625,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Criteria3", out objValue)) objValue = Criteria3;
 			if( object.Equals( objValue, fromDiskEntity.Criteria3) == false )
 			{
-				if (objValue != null && object.Equals(Criteria3, fromDiskEntity.Criteria3) == false)
+				if (object.Equals(objValue, Criteria3) == false && object.Equals(Criteria3, fromDiskEntity.Criteria3) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Criteria3", Criteria3, fromDiskEntity.Criteria3 );
 				}
@@ -635,7 +635,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Criteria4", out objValue)) objValue = Criteria4;
 			if( object.Equals( objValue, fromDiskEntity.Criteria4) == false )
 			{
-				if (objValue != null && object.Equals(Criteria4, fromDiskEntity.Criteria4) == false)
+				if (object.Equals(objValue, Criteria4) == false && object.Equals(Criteria4, fromDiskEntity.Criteria4) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Criteria4", Criteria4, fromDiskEntity.Criteria4 );
 				}
@@ -645,7 +645,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Option1", out objValue)) objValue = Option1;
 			if( object.Equals( objValue, fromDiskEntity.Option1) == false )
 			{
-				if (objValue != null && object.Equals(Option1, fromDiskEntity.Option1) == false)
+				if (object.Equals(objValue, Option1) == false && object.Equals(Option1, fromDiskEntity.Option1) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Option1", Option1, fromDiskEntity.Option1 );
 				}
@@ -655,7 +655,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Option2", out objValue)) objValue = Option2;
 			if( object.Equals( objValue, fromDiskEntity.Option2) == false )
 			{
-				if (objValue != null && object.Equals(Option2, fromDiskEntity.Option2) == false)
+				if (object.Equals(objValue, Option2) == false && object.Equals(Option2, fromDiskEntity.Option2) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Option2", Option2, fromDiskEntity.Option2 );
 				}
@@ -665,7 +665,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("Option3", out objValue)) objValue = Option3;
 			if( object.Equals( objValue, fromDiskEntity.Option3) == false )
 			{
-				if (objValue != null && object.Equals(Option3, fromDiskEntity.Option3) == false)
+				if (object.Equals(objValue, Option3) == false && object.Equals(Option3, fromDiskEntity.Option3) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "Option3", Option3, fromDiskEntity.Option3 );
 				}
@@ -675,7 +675,7 @@ namespace Sage.Simply.Domain.Entities
             if (!GetOriginalFieldValue("ReportOptionsID", out objValue)) objValue = ReportOptionsID;
 			if( object.Equals( objValue, fromDiskEntity.ReportOptionsID) == false )
 			{
-				if (objValue != null && object.Equals(ReportOptionsID, fromDiskEntity.ReportOptionsID) == false)
+				if (object.Equals(objValue, ReportOptionsID) == false && object.Equals(ReportOptionsID, fromDiskEntity.ReportOptionsID) == false)
 				{
 					throw new MergePropertyException( "ReportFilter", "ReportOptionsID", ReportOptionsID, fromDiskEntity.ReportOptionsID );
 				}
