@@ -30,8 +30,8 @@ namespace Sage.Simply.Domain.Entities
 		public override string BuildFilterString( IFilterCriteria criteria, string fieldSQL, string Operator, string val )
 		{
 			// val must parse as a double, or Double.Parse throws. It is parsed with the current
-			// culture and printed back, so the SQL holds the number's culture formatting.
-			return fieldSQL + Operator + Double.Parse( val ).ToString();
+			// culture and printed back with the invariant culture, so the SQL always uses a dot separator.
+			return fieldSQL + Operator + Double.Parse( val ).ToString( System.Globalization.CultureInfo.InvariantCulture );
 		}
 
 		public override bool ValidateCriteria( FilterMatchingCriteria criteria )
