@@ -587,7 +587,7 @@ namespace Sage.Simply.Domain.Entities.Reports
                     int index = curName.IndexOf(',');
                     if (index > -1 && curName.Contains(recString))
                     {
-                        curName.Remove(index);
+                        curName = curName.Remove(index);
                     }
 
                     // if there is still a value in recString, colon it
