@@ -86,9 +86,8 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns></returns>
 		public override int GetHashCode()
 		{
-			// Uses the reference-based hash, so two criteria that are equal by Equals can still
-			// hash differently.
-			return base.GetHashCode();
+			// Based on the ID only, so criteria that are equal by Equals always hash the same.
+			return m_ID.GetHashCode();
 		}
 		#endregion
 
