@@ -452,8 +452,10 @@ protected abstract class FormatADate
       if (Char.IsLetterOrDigit(toSearch, start))
         break;
 
-    if (start == toSearch.Length)
+    if (start == toSearch.Length) {
+      field = "";
       return start;
+    }
 
     bool isDigit = false;
     isDigit = Char.IsDigit(toSearch, start);
