@@ -82,8 +82,7 @@ namespace Sage.Simply.Domain.Entities.Support
 		}
 
 		/// <summary>
-		/// Leaves Date unset, so DateString stays null until Date is assigned; Equals then throws
-		/// when it calls Equals on that null string.
+		/// Leaves Date unset, so DateString stays null until Date is assigned.
 		/// </summary>
 		public SimplyBaseDate(Nullable<DateTime> start, Nullable<DateTime> end)
 		{
@@ -528,7 +527,8 @@ namespace Sage.Simply.Domain.Entities.Support
         #endregion
 
         /// <summary>
-        /// A null beginRange or endRange leaves that side of the range open.
+        /// A null beginRange leaves that side of the range open; a null endRange matches no date,
+        /// so a company without last-year dates finds no date in that year.
         /// </summary>
         public static bool IsDateInRange(Nullable<DateTime> dateTime, Nullable<DateTime> beginRange, Nullable<DateTime> endRange)
         {
@@ -567,7 +567,7 @@ namespace Sage.Simply.Domain.Entities.Support
             
             if (!result)
                 return false;
-            // A null m_startDate or m_endDate places no limit on that side.
+            // A null m_startDate places no limit on that side; a null m_endDate matches no date.
             if (!IsGreaterEqualTo(m_date, m_startDate) || !IsLesserEqualTo(m_date, m_endDate))
                 return false;
 
@@ -873,7 +873,7 @@ namespace Sage.Simply.Domain.Entities.Support
             SimplyBaseDate rhs = o as SimplyBaseDate;
 
             if (!m_date.Equals(rhs.m_date) ||
-                !m_dateString.Equals(rhs.m_dateString) ||
+                !string.Equals(m_dateString, rhs.m_dateString) ||
                 !m_dateType.Equals(rhs.m_dateType) ||
                 !m_startDate.Equals(rhs.m_startDate) ||
                 !m_endDate.Equals(rhs.m_endDate))
