@@ -266,7 +266,7 @@ namespace Sage.Simply.Domain.Entities
                     temp = MiscDll.DiscardDecs(temp, Currency.DecPlace);
                 }
 
-                s = temp.ToString();
+                s = Math.Round(temp, MidpointRounding.AwayFromZero).ToString("F0", System.Globalization.CultureInfo.InvariantCulture);
                 SimplyFormat.FormatFloatStr(ref s, Currency.DecPlace, ctrl, thouSep, Currency.DecSep);
                 #endregion
             }

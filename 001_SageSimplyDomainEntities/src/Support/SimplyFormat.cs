@@ -108,7 +108,7 @@ namespace Sage.Simply.Domain.Entities.Support
                 num *= Math.Pow(10, decs);
             }
 
-			string str = num.ToString();
+			string str = Math.Round(num, MidpointRounding.AwayFromZero).ToString("F0", System.Globalization.CultureInfo.InvariantCulture);
             SimplyFormat.FormatFloatStr(ref str, decs, ctrl, Currencies.Instance.GetHomeCurrency().ThouSep, 
                 Currencies.Instance.GetHomeCurrency().DecSep);
 
@@ -175,7 +175,7 @@ namespace Sage.Simply.Domain.Entities.Support
 	        {
 		        //search decimal point from right to left until spot a char != '0'
 				string intPart = str.Substring(0, decPos);
-				string decPart = str.Substring(decPos + 1);
+				string decPart = (decs > 0) ? str.Substring(decPos + 1) : "";
 
 				decPart = decPart.TrimEnd(new char[]{'0'});			// remove trailing 0s
 
