@@ -420,7 +420,7 @@ namespace Sage.Simply.Domain.Entities
 				// When there is no original value, the baseline equals the current value, so a
 				// difference from disk is always overwritten and never throws. Unedited fields
 				// simply follow the disk.
-				if (hasOrig && !Object.Equals(ID, fromDiskTyped.ID))
+				if (hasOrig && !Object.Equals(ID, local) && !Object.Equals(ID, fromDiskTyped.ID))
 				{
 					throw new MergePropertyException("TaxCode", "ID", ID, fromDiskTyped.ID);
 				}
@@ -437,7 +437,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.Code))
 			{
-				if (hasOrig && !Object.Equals(Code, fromDiskTyped.Code))
+				if (hasOrig && !Object.Equals(Code, local) && !Object.Equals(Code, fromDiskTyped.Code))
 				{
 					throw new MergePropertyException("TaxCode", "Code", Code, fromDiskTyped.Code);
 				}
@@ -454,7 +454,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.Used))
 			{
-				if (hasOrig && !Object.Equals(Used, fromDiskTyped.Used))
+				if (hasOrig && !Object.Equals(Used, local) && !Object.Equals(Used, fromDiskTyped.Used))
 				{
 					throw new MergePropertyException("TaxCode", "Used", Used, fromDiskTyped.Used);
 				}
@@ -471,7 +471,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.Hidden))
 			{
-				if (hasOrig && !Object.Equals(Hidden, fromDiskTyped.Hidden))
+				if (hasOrig && !Object.Equals(Hidden, local) && !Object.Equals(Hidden, fromDiskTyped.Hidden))
 				{
 					throw new MergePropertyException("TaxCode", "Hidden", Hidden, fromDiskTyped.Hidden);
 				}
@@ -488,7 +488,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.FirstRev))
 			{
-				if (hasOrig && !Object.Equals(FirstRev, fromDiskTyped.FirstRev))
+				if (hasOrig && !Object.Equals(FirstRev, local) && !Object.Equals(FirstRev, fromDiskTyped.FirstRev))
 				{
 					throw new MergePropertyException("TaxCode", "FirstRev", FirstRev, fromDiskTyped.FirstRev);
 				}
@@ -505,7 +505,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.LastRev))
 			{
-				if (hasOrig && !Object.Equals(LastRev, fromDiskTyped.LastRev))
+				if (hasOrig && !Object.Equals(LastRev, local) && !Object.Equals(LastRev, fromDiskTyped.LastRev))
 				{
 					throw new MergePropertyException("TaxCode", "LastRev", LastRev, fromDiskTyped.LastRev);
 				}
@@ -522,7 +522,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.UseInFlag))
 			{
-				if (hasOrig && !Object.Equals(UseInFlag, fromDiskTyped.UseInFlag))
+				if (hasOrig && !Object.Equals(UseInFlag, local) && !Object.Equals(UseInFlag, fromDiskTyped.UseInFlag))
 				{
 					throw new MergePropertyException("TaxCode", "UseInFlag", UseInFlag, fromDiskTyped.UseInFlag);
 				}
@@ -539,7 +539,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.LineNum))
 			{
-				if (hasOrig && !Object.Equals(LineNum, fromDiskTyped.LineNum))
+				if (hasOrig && !Object.Equals(LineNum, local) && !Object.Equals(LineNum, fromDiskTyped.LineNum))
 				{
 					throw new MergePropertyException("TaxCode", "LineNum", LineNum, fromDiskTyped.LineNum);
 				}
@@ -556,7 +556,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			if (!Object.Equals(local, fromDiskTyped.DescF))
 			{
-				if (hasOrig && !Object.Equals(DescF, fromDiskTyped.DescF))
+				if (hasOrig && !Object.Equals(DescF, local) && !Object.Equals(DescF, fromDiskTyped.DescF))
 				{
 					throw new MergePropertyException("TaxCode", "DescF", DescF, fromDiskTyped.DescF);
 				}
