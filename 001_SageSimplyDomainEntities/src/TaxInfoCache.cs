@@ -361,7 +361,7 @@ namespace Sage.Simply.Domain.Entities
 			if(taxCodeWithDetailList != null) return taxCodeWithDetailList;
 
 			TaxCodeList taxCodeList = new TaxCodeList();
-			taxCodeList.SortAndFilter(new TaxableTaxByRevisionFilter(revision));
+			taxCodeList.SortAndFilter(new TaxCodeByRevisionFilter(revision));
 			TaxCodeDetailList taxCodeDetailList = new TaxCodeDetailList();
 			taxCodeDetailList.SortAndFilter(new TaxCodeDtlByRevisionFilter(revision));
 			foreach (TaxCode taxCode in taxCodeList)
