@@ -826,7 +826,7 @@ namespace Sage.Simply.Domain.Entities
                 // The conflict is raised only when a real original exists and the local value also
                 // differs from disk. If local already equals disk, the assignment below is a no-op
                 // because the setter skips equal values.
-                if (hasOriginalValue && !Object.Equals(this.ID, diskEntity.ID))
+                if (hasOriginalValue && !Object.Equals(this.ID, original) && !Object.Equals(this.ID, diskEntity.ID))
                 {
                     throw new MergePropertyException("User", "ID", this.ID, diskEntity.ID);
                 }
@@ -844,7 +844,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.Username))
             {
-                if (hasOriginalValue && !Object.Equals(this.Username, diskEntity.Username))
+                if (hasOriginalValue && !Object.Equals(this.Username, original) && !Object.Equals(this.Username, diskEntity.Username))
                 {
                     throw new MergePropertyException("User", "Username", this.Username, diskEntity.Username);
                 }
@@ -862,7 +862,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.GLAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.GLAccess, diskEntity.GLAccess))
+                if (hasOriginalValue && !Object.Equals(this.GLAccess, original) && !Object.Equals(this.GLAccess, diskEntity.GLAccess))
                 {
                     throw new MergePropertyException("User", "GLAccess", this.GLAccess, diskEntity.GLAccess);
                 }
@@ -880,7 +880,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.PAAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.PAAccess, diskEntity.PAAccess))
+                if (hasOriginalValue && !Object.Equals(this.PAAccess, original) && !Object.Equals(this.PAAccess, diskEntity.PAAccess))
                 {
                     throw new MergePropertyException("User", "PAAccess", this.PAAccess, diskEntity.PAAccess);
                 }
@@ -898,7 +898,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.REAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.REAccess, diskEntity.REAccess))
+                if (hasOriginalValue && !Object.Equals(this.REAccess, original) && !Object.Equals(this.REAccess, diskEntity.REAccess))
                 {
                     throw new MergePropertyException("User", "REAccess", this.REAccess, diskEntity.REAccess);
                 }
@@ -916,7 +916,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.PRAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.PRAccess, diskEntity.PRAccess))
+                if (hasOriginalValue && !Object.Equals(this.PRAccess, original) && !Object.Equals(this.PRAccess, diskEntity.PRAccess))
                 {
                     throw new MergePropertyException("User", "PRAccess", this.PRAccess, diskEntity.PRAccess);
                 }
@@ -934,7 +934,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.INAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.INAccess, diskEntity.INAccess))
+                if (hasOriginalValue && !Object.Equals(this.INAccess, original) && !Object.Equals(this.INAccess, diskEntity.INAccess))
                 {
                     throw new MergePropertyException("User", "INAccess", this.INAccess, diskEntity.INAccess);
                 }
@@ -952,7 +952,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.PJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.PJAccess, diskEntity.PJAccess))
+                if (hasOriginalValue && !Object.Equals(this.PJAccess, original) && !Object.Equals(this.PJAccess, diskEntity.PJAccess))
                 {
                     throw new MergePropertyException("User", "PJAccess", this.PJAccess, diskEntity.PJAccess);
                 }
@@ -970,7 +970,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.ThirdParty))
             {
-                if (hasOriginalValue && !Object.Equals(this.ThirdParty, diskEntity.ThirdParty))
+                if (hasOriginalValue && !Object.Equals(this.ThirdParty, original) && !Object.Equals(this.ThirdParty, diskEntity.ThirdParty))
                 {
                     throw new MergePropertyException("User", "ThirdParty", this.ThirdParty, diskEntity.ThirdParty);
                 }
@@ -988,7 +988,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.Admin))
             {
-                if (hasOriginalValue && !Object.Equals(this.Admin, diskEntity.Admin))
+                if (hasOriginalValue && !Object.Equals(this.Admin, original) && !Object.Equals(this.Admin, diskEntity.Admin))
                 {
                     throw new MergePropertyException("User", "Admin", this.Admin, diskEntity.Admin);
                 }
@@ -1006,7 +1006,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.TBAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.TBAccess, diskEntity.TBAccess))
+                if (hasOriginalValue && !Object.Equals(this.TBAccess, original) && !Object.Equals(this.TBAccess, diskEntity.TBAccess))
                 {
                     throw new MergePropertyException("User", "TBAccess", this.TBAccess, diskEntity.TBAccess);
                 }
@@ -1024,7 +1024,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.GJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.GJAccess, diskEntity.GJAccess))
+                if (hasOriginalValue && !Object.Equals(this.GJAccess, original) && !Object.Equals(this.GJAccess, diskEntity.GJAccess))
                 {
                     throw new MergePropertyException("User", "GJAccess", this.GJAccess, diskEntity.GJAccess);
                 }
@@ -1042,7 +1042,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.PUJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.PUJAccess, diskEntity.PUJAccess))
+                if (hasOriginalValue && !Object.Equals(this.PUJAccess, original) && !Object.Equals(this.PUJAccess, diskEntity.PUJAccess))
                 {
                     throw new MergePropertyException("User", "PUJAccess", this.PUJAccess, diskEntity.PUJAccess);
                 }
@@ -1060,7 +1060,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.PYJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.PYJAccess, diskEntity.PYJAccess))
+                if (hasOriginalValue && !Object.Equals(this.PYJAccess, original) && !Object.Equals(this.PYJAccess, diskEntity.PYJAccess))
                 {
                     throw new MergePropertyException("User", "PYJAccess", this.PYJAccess, diskEntity.PYJAccess);
                 }
@@ -1078,7 +1078,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.SJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.SJAccess, diskEntity.SJAccess))
+                if (hasOriginalValue && !Object.Equals(this.SJAccess, original) && !Object.Equals(this.SJAccess, diskEntity.SJAccess))
                 {
                     throw new MergePropertyException("User", "SJAccess", this.SJAccess, diskEntity.SJAccess);
                 }
@@ -1096,7 +1096,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.RJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.RJAccess, diskEntity.RJAccess))
+                if (hasOriginalValue && !Object.Equals(this.RJAccess, original) && !Object.Equals(this.RJAccess, diskEntity.RJAccess))
                 {
                     throw new MergePropertyException("User", "RJAccess", this.RJAccess, diskEntity.RJAccess);
                 }
@@ -1114,7 +1114,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.PRJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.PRJAccess, diskEntity.PRJAccess))
+                if (hasOriginalValue && !Object.Equals(this.PRJAccess, original) && !Object.Equals(this.PRJAccess, diskEntity.PRJAccess))
                 {
                     throw new MergePropertyException("User", "PRJAccess", this.PRJAccess, diskEntity.PRJAccess);
                 }
@@ -1132,7 +1132,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.IJAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.IJAccess, diskEntity.IJAccess))
+                if (hasOriginalValue && !Object.Equals(this.IJAccess, original) && !Object.Equals(this.IJAccess, diskEntity.IJAccess))
                 {
                     throw new MergePropertyException("User", "IJAccess", this.IJAccess, diskEntity.IJAccess);
                 }
@@ -1150,7 +1150,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.FullAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.FullAccess, diskEntity.FullAccess))
+                if (hasOriginalValue && !Object.Equals(this.FullAccess, original) && !Object.Equals(this.FullAccess, diskEntity.FullAccess))
                 {
                     throw new MergePropertyException("User", "FullAccess", this.FullAccess, diskEntity.FullAccess);
                 }
@@ -1168,7 +1168,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.LangPref))
             {
-                if (hasOriginalValue && !Object.Equals(this.LangPref, diskEntity.LangPref))
+                if (hasOriginalValue && !Object.Equals(this.LangPref, original) && !Object.Equals(this.LangPref, diskEntity.LangPref))
                 {
                     throw new MergePropertyException("User", "LangPref", this.LangPref, diskEntity.LangPref);
                 }
@@ -1186,7 +1186,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.Password))
             {
-                if (hasOriginalValue && !Object.Equals(this.Password, diskEntity.Password))
+                if (hasOriginalValue && !Object.Equals(this.Password, original) && !Object.Equals(this.Password, diskEntity.Password))
                 {
                     throw new MergePropertyException("User", "Password", this.Password, diskEntity.Password);
                 }
@@ -1204,7 +1204,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.IsExpired))
             {
-                if (hasOriginalValue && !Object.Equals(this.IsExpired, diskEntity.IsExpired))
+                if (hasOriginalValue && !Object.Equals(this.IsExpired, original) && !Object.Equals(this.IsExpired, diskEntity.IsExpired))
                 {
                     throw new MergePropertyException("User", "IsExpired", this.IsExpired, diskEntity.IsExpired);
                 }
@@ -1222,7 +1222,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.Role))
             {
-                if (hasOriginalValue && !Object.Equals(this.Role, diskEntity.Role))
+                if (hasOriginalValue && !Object.Equals(this.Role, original) && !Object.Equals(this.Role, diskEntity.Role))
                 {
                     throw new MergePropertyException("User", "Role", this.Role, diskEntity.Role);
                 }
@@ -1240,7 +1240,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.BRAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.BRAccess, diskEntity.BRAccess))
+                if (hasOriginalValue && !Object.Equals(this.BRAccess, original) && !Object.Equals(this.BRAccess, diskEntity.BRAccess))
                 {
                     throw new MergePropertyException("User", "BRAccess", this.BRAccess, diskEntity.BRAccess);
                 }
@@ -1258,7 +1258,7 @@ namespace Sage.Simply.Domain.Entities
 
             if (!Object.Equals(original, diskEntity.DSAccess))
             {
-                if (hasOriginalValue && !Object.Equals(this.DSAccess, diskEntity.DSAccess))
+                if (hasOriginalValue && !Object.Equals(this.DSAccess, original) && !Object.Equals(this.DSAccess, diskEntity.DSAccess))
                 {
                     throw new MergePropertyException("User", "DSAccess", this.DSAccess, diskEntity.DSAccess);
                 }
