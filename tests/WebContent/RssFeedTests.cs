@@ -63,7 +63,7 @@ namespace Accounting.Tests.WebContent
                 server.Dispose();
                 Assert.Equal(new[] { "Three" }, rss.GetRSSContent("tester", feed).Select(i => i.Title));
                 File.SetLastWriteTime(cacheFile, DateTime.Now.AddDays(-2));
-                Assert.Null(rss.GetRSSContent("tester", feed));
+                Assert.Empty(rss.GetRSSContent("tester", feed));
             }
             finally
             {

@@ -139,6 +139,11 @@ namespace Sage.Simply.WebService.RSSWebUtils
                 }
             }
 
+            if ( rssContents == null )
+            {
+                rssContents = new List<RSSContent>();
+            }
+
             return rssContents;
         }
        
