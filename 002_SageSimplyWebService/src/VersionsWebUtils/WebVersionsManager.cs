@@ -350,7 +350,7 @@ namespace Sage.Simply.WebService.VersionsWebUtils
                 {
                     bool doAdd = true;
                     int newItems = currentInfo.NumOfItems;
-                    WebVersionInfo viewedInfo = GetViewedVersionInfo(currentInfo.Id, currentInfo.SubId);
+                    WebVersionInfo viewedInfo = (ViewedVersions != null) ? GetViewedVersionInfo(currentInfo.Id, currentInfo.SubId) : null;
 
                     if (viewedInfo != null)
                     {
