@@ -74,6 +74,11 @@ namespace Sage.Simply.WebService.WebDownloaders
                 }
                 catch (Exception ex)
                 {
+                    if (Response != null)
+                    {
+                        Response.Close();
+                        Response = null;
+                    }
                 }
             }
 
@@ -105,25 +110,33 @@ namespace Sage.Simply.WebService.WebDownloaders
         private void EndRead(IAsyncResult asyncResult)
         {
             Stream resultStream = asyncResult.AsyncState as Stream; 
-            int bytesRead = resultStream.EndRead(asyncResult);
+            try
+            {
+                int bytesRead = resultStream.EndRead(asyncResult);
             
-            // Zero bytes marks the end of the stream. Response is cleared only then, so the
-            // downloader can be reused afterward.
-            if (bytesRead > 0)
-            {
-                OutStream.Write(Buffer, 0, bytesRead);
-                resultStream.BeginRead(Buffer, 0, Buffer.Length, new AsyncCallback(EndRead), resultStream);
-            }
-            else
-            {
-                resultStream.Close();
-                Response.Close();
-                Response = null;
-
-                if (DownloadComplete != null)
+                // Zero bytes marks the end of the stream. Response is cleared then, or when the
+                // transfer fails, so the downloader can be reused afterward.
+                if (bytesRead > 0)
                 {
-                    DownloadComplete(this, new EventArgs());
+                    OutStream.Write(Buffer, 0, bytesRead);
+                    resultStream.BeginRead(Buffer, 0, Buffer.Length, new AsyncCallback(EndRead), resultStream);
+                    return;
                 }
+            }
+            catch (Exception)
+            {
+                // A failed transfer does not count as content from the web, so its version is
+                // not recorded and the next read fetches it again.
+                FromWeb = false;
+            }
+
+            resultStream.Close();
+            Response.Close();
+            Response = null;
+
+            if (DownloadComplete != null)
+            {
+                DownloadComplete(this, new EventArgs());
             }
         }
     }
