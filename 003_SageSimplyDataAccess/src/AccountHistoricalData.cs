@@ -90,7 +90,17 @@ namespace Sage.Simply.DataAccess
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int h = m_nHistSet;
+                h = h * 31 + m_lActIntId;
+                h = h * 31 + m_lId;
+                h = h * 31 + m_lActHIntId;
+                h = h * 31 + m_lActNum;
+                h = h * 31 + (m_sActName == null ? 0 : m_sActName.GetHashCode());
+                h = h * 31 + (m_sYearDesc == null ? 0 : m_sYearDesc.GetHashCode());
+                return h;
+            }
         }
     }
 }
