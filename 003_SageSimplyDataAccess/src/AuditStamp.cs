@@ -83,7 +83,9 @@ namespace Sage.Simply.DataAccess
 
     public override bool Equals(object obj)
     {
-      AuditStamp stamp = (AuditStamp)obj;
+      AuditStamp stamp = obj as AuditStamp;
+      if (stamp == null)
+        return false;
 
       // Check that either both stamps have a non-null Date or both have a null date
       if ((Date != null && stamp.Date == null) || (Date == null && stamp.Date != null))
@@ -120,7 +122,14 @@ namespace Sage.Simply.DataAccess
 
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        int hash = Date != null ? Date.Value.Date.GetHashCode() : 0;
+        hash = hash * 31 + (Time != null ? Time.Value.Hour * 3600 + Time.Value.Minute * 60 + Time.Value.Second : -1);
+        hash = hash * 31 + (OrgId != null ? OrgId.GetHashCode() : 0);
+        hash = hash * 31 + (UserId != null ? UserId.GetHashCode() : 0);
+        return hash;
+      }
     }
 
     internal string DebuggerString

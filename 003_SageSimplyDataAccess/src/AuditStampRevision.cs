@@ -124,9 +124,7 @@ namespace Sage.Simply.DataAccess
         /// </summary>
         public override bool Equals(object obj)
         {
-            // The direct cast throws for a non-null object of another type; only null reaches the
-            // false return.
-            AuditStampRevision auditStampRevObj = ((AuditStampRevision)obj);
+            AuditStampRevision auditStampRevObj = obj as AuditStampRevision;
             if ((object)auditStampRevObj == null)
                 return false;
 
