@@ -141,6 +141,7 @@ namespace Sage.Simply.DataAccess
         /// data table.</param>
         public BRSumDHO(int id)
         {
+            m_id = id;
         }
         #endregion
 
