@@ -13,7 +13,9 @@ public class BRSumJEDHO : SimplyDHO
   {}
 
   public BRSumJEDHO(int id) : this()
-  {}
+  {
+    m_id = id;
+  }
   private int m_id;
   private int m_bRSumId;
   private int m_acctId;
