@@ -44,10 +44,11 @@ namespace Sage.Simply.DataAccess
         {
         }
 		/// <summary>
-		/// The id argument is not stored; ID stays 0 until it is set through the property.
+		/// The id argument is stored as ID.
 		/// </summary>
 		public BRTransDHO( int id) : base()
 		{
+			m_id = id;
 		}
 
 		#region Properties
