@@ -391,7 +391,15 @@ namespace Sage.Simply.DataAccess
         /// <returns>Hash code</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_AcctNum;
+                hash = hash * 31 + m_deptID.GetHashCode();
+                hash = hash * 31 + (m_AcctName == null ? 0 : m_AcctName.GetHashCode());
+                hash = hash * 31 + (m_DeptCode == null ? 0 : m_DeptCode.GetHashCode());
+                return hash;
+            }
         }
 
         #endregion
