@@ -63,10 +63,11 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// The compId argument is ignored, so CompId stays 0 until it is set through the property.
+		/// The compId argument sets CompId, and all other fields start at their defaults.
 		/// </summary>
 		public CompPayrollDHO(System.Int32 compId)
 		{
+			m_compId = compId;
 		}
 
 		#endregion
