@@ -39,11 +39,12 @@ namespace Sage.Simply.DataAccess
         }
 
         /// <summary>
-        /// The arguments are never stored, so CompId and Lang stay at zero until they are set
-        /// through the properties.
+        /// The arguments are stored as CompId and Lang, which form the key.
         /// </summary>
         public CompTermDHO(int compId, short lang) : base()
         {
+            m_compId = compId;
+            m_lang = lang;
         }
 
         #endregion
