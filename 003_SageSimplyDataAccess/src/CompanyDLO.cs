@@ -52,13 +52,19 @@ namespace Sage.Simply.DataAccess
 				string encryptedMerchantKey = Encrypt(companyDHO.MerchantKey);
 				companyDHO.MerchantKey = encryptedMerchantKey;
 			}
-			base.SaveInternal(groupNumber, dho, dbOperation);
-			// restore OG version in case they load it again
-			if (companyDHO != null)
+			try
 			{
-				// The plaintext is put back after the save, so the caller's DHO keeps the readable
-				// key, as it would after a load.
-				companyDHO.MerchantKey = originalMerchantKey;
+				base.SaveInternal(groupNumber, dho, dbOperation);
+			}
+			finally
+			{
+				// restore OG version in case they load it again
+				if (companyDHO != null)
+				{
+					// The plaintext is put back after the save, so the caller's DHO keeps the readable
+					// key, as it would after a load.
+					companyDHO.MerchantKey = originalMerchantKey;
+				}
 			}
 		}
 
