@@ -19,11 +19,12 @@ namespace Sage.Simply.DataAccess
         { }
 
         /// <summary>
-        /// Leaves CusId at its default of 0.
+        /// Sets CusId to the given customer id.
         /// </summary>
         public CusMemoDHO(int cusId)
             : base()
         {
+            m_cusId = cusId;
         }
 
         #region Public Properties
