@@ -11,10 +11,11 @@ namespace Sage.Simply.DataAccess
         }
 
         /// <summary>
-        /// The id argument is not used, and ID is left at its default.
+        /// The id argument is stored in ID.
         /// </summary>
         public CustTransDHO(int id)
         {
+            this.ID = id;
         }
 
         public override KeyInfoBase Key
