@@ -27,13 +27,14 @@ namespace Sage.Simply.DataAccess
 
         /// <summary>
         /// Constructor which builds a <see cref="CustomerUDFDHO"/>
-        /// from the default values; the given id is not used.
+        /// from the default values, with the given id.
         /// </summary>
         /// <param name="id">
         /// Identifies the customer whose UDF this is.
         /// </param>
 		public CustomerUDFDHO(int id) : base()
 		{
+            ID = id;
         }
 
         #region Properties
