@@ -891,7 +891,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
     {
       try
       {
-        DeductPrlSettingUSDLO.Instance.DeleteKeys(new KeyInfoBase[]{new KeyInfo<CompPy6Key>(new CompPy6Key(compId, id))}, ConnectionManager.Instance.GlobalOperation);
+        DeductPrlSettingUSDLO.Instance.DeleteKeys(new KeyInfoBase[]{new KeyInfo<CompPy6Key>(new CompPy6Key(id, compId))}, ConnectionManager.Instance.GlobalOperation);
       }
       catch(DatabaseException e)
       {
@@ -909,7 +909,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
     /// <returns>true if it is successful</returns>
     public bool Load(Int32 compId, Int32 id)
     {
-      bool loaded = TryLoad(new KeyInfo<CompPy6Key>(new CompPy6Key(compId, id)));
+      bool loaded = TryLoad(new KeyInfo<CompPy6Key>(new CompPy6Key(id, compId)));
       if(loaded)
       {
           PostPropertySet("", null);
@@ -924,7 +924,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
     /// <param name="id">id</param>
     public void LoadExists(Int32 compId, Int32 id)
     {
-      base.Load(new KeyInfo<CompPy6Key>(new CompPy6Key(compId, id)));
+      base.Load(new KeyInfo<CompPy6Key>(new CompPy6Key(id, compId)));
       PostPropertySet("", null);
     }
 
@@ -938,7 +938,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
       bool exist = false;
       try
       {
-        exist = DeductPrlSettingUS.DoesEntityExist(new KeyInfo<CompPy6Key>(new CompPy6Key(compId, id)), DeductPrlSettingUSDLO.Instance, ConnectionManager.Instance.GlobalOperation);
+        exist = DeductPrlSettingUS.DoesEntityExist(new KeyInfo<CompPy6Key>(new CompPy6Key(id, compId)), DeductPrlSettingUSDLO.Instance, ConnectionManager.Instance.GlobalOperation);
       }
       catch(DatabaseException e)
       {

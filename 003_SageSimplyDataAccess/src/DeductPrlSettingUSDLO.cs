@@ -290,8 +290,8 @@ namespace Sage.Simply.DataAccess
          if (key is KeyInfo<KeyInfoWrapper.CompPy6Key>)
          {
             keyColumnNames = new string[] {
-                  "lCompId",
-                  "lId"
+                  "lId",
+                  "lCompId"
                };
          }
          else
