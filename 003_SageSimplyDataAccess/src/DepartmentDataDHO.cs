@@ -131,9 +131,16 @@ namespace Sage.Simply.DataAccess
         // ********************************************
         public override int GetHashCode()
         {
-            // The hash comes from the base class and not from the compared fields, so equal
-            // instances may hash differently.
-            return base.GetHashCode();
+            // The hash comes from the compared fields, so equal instances hash alike.
+            unchecked
+            {
+                int hash = m_DeptId;
+                hash = (hash * 31) + (m_DeptCode != null ? m_DeptCode.GetHashCode() : 0);
+                hash = (hash * 31) + (m_Name != null ? m_Name.GetHashCode() : 0);
+                hash = (hash * 31) + (m_ForeignName != null ? m_ForeignName.GetHashCode() : 0);
+                hash = (hash * 31) + m_IsActive.GetHashCode();
+                return hash;
+            }
         }
 
     }//end of class
