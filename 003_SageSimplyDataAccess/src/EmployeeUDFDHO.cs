@@ -24,11 +24,11 @@ namespace Sage.Simply.DataAccess
 		}
 		
 		/// <summary>
-		/// The id argument is ignored, so ID stays at its default until it is set or filled from a
-		/// reader.
+		/// The id argument sets ID, and so the Key built from it.
 		/// </summary>
 		public EmployeeUDFDHO(int id)
 		{
+			this.ID = id;
 		}
 		
 		/// <summary>
