@@ -228,5 +228,27 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(250, rent.Balances.Single(), 6);
             }
         }
+
+        [Fact]
+        public void ComparativeIncomeStatementsBudgetLeavesOutTheDepartmentsBudgets()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Sql("UPDATE tAccount SET bDoBudget = 1 WHERE lId IN (?, ?)", FinCompany.Sales, FinCompany.Rent);
+                // sales has a department's budget only, rent its own
+                company.Sql("INSERT INTO tBgtAct (lAcctId, lDeptId, dPeriod1) VALUES (?, 1, 400), (?, 0, 250)", FinCompany.Sales, FinCompany.Rent);
+                company.Open();
+                CompOther.Instance.BudgetGL = true;
+                CompOther.Instance.AcctBudgetPeriod = 12;
+                CompOther.Instance.Save();
+                IncomeStatementReportOptionsModel options = VersionFactoryDomain.Instance.CreateIncomeStatementReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.Comparative = true;
+                ((IncomeBudgetComparativeDateRange)options.ComparativeDateRange1).PeriodType = ISPeriodTypeEnum.BudgetTY;
+                Dictionary<int, double> budgets = Balances(Build(options));
+                Assert.Equal(250, budgets[FinCompany.Rent], 6);
+                Assert.Equal(0, budgets[FinCompany.Sales], 6);
+            }
+        }
     }
 }

@@ -35,9 +35,9 @@ namespace Sage.Simply.DataAccess.EntityFilters
             string filter = AcctNumUtil.GetAcctNumFilter(sqlToUse, m_startAcctNums, m_endAcctNums);
             if (!m_includeDept)
             {
-                // The ranges are not wrapped in parentheses, so with several ranges the AND binds
-                // only to the last one.
-                filter += " AND " + DALResourceManager.GetSQLString("NET_sbl_sql", "FILTER_IS_BUDGET_NO_DEPARTMENT");
+                // The ranges are wrapped in parentheses, so with several ranges the AND binds
+                // to all of them.
+                filter = "(" + filter + ") AND " + DALResourceManager.GetSQLString("NET_sbl_sql", "FILTER_IS_BUDGET_NO_DEPARTMENT");
             }
             return filter;
         }
