@@ -15,14 +15,15 @@ namespace Sage.Simply.DataAccess
         /// </summary>
         public ITLULiDHO() { }
         /// <summary>
-        /// The arguments are ignored: both key fields stay 0 and must be set through ITRecId and
-        /// LineNum.
+        /// Sets both key fields from the arguments.
         /// </summary>
         public ITLULiDHO(
             int iTRecId,
             Int16 lineNum
         ) 
         { 
+            m_iTRecId = iTRecId;
+            m_lineNum = lineNum;
         }
         #endregion
 
