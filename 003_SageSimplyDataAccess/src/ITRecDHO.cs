@@ -159,6 +159,7 @@ namespace Sage.Simply.DataAccess
         public ITRecDHO(int id) : 
                 base()
         {
+            m_id = id;
         }
         #endregion
         
