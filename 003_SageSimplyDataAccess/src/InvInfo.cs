@@ -40,7 +40,9 @@ namespace Sage.Simply.DataAccess
 		/// Create an initialized instance of the <see cref="InvInfoDHO"/> and call the base constructor.
 		/// </summary>
 		public InvInfoDHO(int inventId) 
-		{}
+		{
+			m_inventId = inventId;
+		}
 
 	#endregion // Constructors
 
