@@ -168,6 +168,7 @@ namespace Sage.Simply.DataAccess
                 && this.m_bIntServ == inventListRecDHO.m_bIntServ
                 && this.m_bServAct == inventListRecDHO.m_bServAct
                 && this.m_dInStockAsAt == inventListRecDHO.m_dInStockAsAt
+                && this.m_catID == inventListRecDHO.m_catID
                 && this.m_dCostStkAsAt == inventListRecDHO.m_dCostStkAsAt)
                 return true;
 
