@@ -102,8 +102,8 @@ namespace Sage.Simply.DataAccess
         /// </summary>
         public override int GetHashCode()
         {
-            // The base hash is unrelated to the field comparison made in Equals.
-            return base.GetHashCode();
+            // The hash is built from the integer fields compared in Equals.
+            return m_lId ^ (m_lAcNAsset << 7) ^ (m_lAcNExp << 14) ^ (m_lAcNVar << 21);
         }
     }
 }
