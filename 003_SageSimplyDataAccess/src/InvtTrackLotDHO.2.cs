@@ -29,6 +29,9 @@ namespace Sage.Simply.DataAccess
 
 		public InvtTrackLotDHO( int iTRecId, short lineNum, int lotId )
 		{
+			m_iTRecId = iTRecId;
+			m_lineNum = lineNum;
+			m_lotId = lotId;
 		}
 
 		 #endregion // Constructors

@@ -90,6 +90,9 @@ namespace Sage.Simply.DataAccess
 		/// <param name="lotId"></param>
 		public InvtTrackLotDHO(int iTRecId, short lineNum, int lotId)
 		{
+			m_iTRecId = iTRecId;
+			m_lineNum = lineNum;
+			m_lotId = lotId;
 		}
 		#endregion
 
