@@ -23,7 +23,11 @@ namespace Sage.Simply.DataAccess {
         /// <summary>
         /// Constructor taking the key values; all values are initialized to system specified defaults as specified in the xml file.
         /// </summary>
-        public JEntAcctLineTYDHO(int jEntId, short lineNum, int compId) { }
+        public JEntAcctLineTYDHO(int jEntId, short lineNum, int compId) {
+            JEntId = jEntId;
+            LineNum = lineNum;
+            CompId = compId;
+        }
 
         /// <summary>
         /// Returns true or false indicating if the child
