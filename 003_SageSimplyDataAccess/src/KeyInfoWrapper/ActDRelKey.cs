@@ -77,10 +77,10 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
 
         public static bool operator ==(ActDRelKey key1, ActDRelKey key2)
 		{
-			// A null left operand always compares unequal, even to another null, so null == null
-			// is false here.
+			// A null left operand is equal only to another null, so null == null
+			// is true here.
 			if ((object)key1 == null)
-				return false;
+				return (object)key2 == null;
 			return key1.Equals(key2);
 		}
 		

@@ -109,10 +109,10 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
 		/// <returns><b>True</b> when the keys are equal.</returns>
 		public static bool operator ==(JEntCshKey key1, JEntCshKey key2)
 		{
-			// A null left operand always gives false, so null == null is false and the != operator
-			// then returns true for two nulls.
+			// A null left operand equals only another null, so null == null is true and the != operator
+			// then returns false for two nulls.
 			if( (object)key1 == null )
-				return false;
+				return (object)key2 == null;
 			return key1.Equals(key2);
 		}
 		/// <summary>

@@ -110,9 +110,9 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
 		/// <returns><c>true</c> if the keys are equal.</returns>
 		public static bool operator ==( JEntLYAKey key1, JEntLYAKey key2 )
 		{
-			// A null left operand always gives false, whatever the right operand is.
+			// A null left operand equals only a null right operand.
 			if ( ( object ) key1 == null )
-				return false;
+				return ( object ) key2 == null;
 
 			return key1.Equals( key2 );
 		}

@@ -131,11 +131,11 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
 		/// <returns>The result of the operator.</returns>
 		public static bool operator ==(JEntLYKey key1, JEntLYKey key2)
 		{
-			// When key1 is null the result is false even if key2 is also null, so null == null
-			// gives false and != gives true.
+			// When key1 is null the result is true only if key2 is also null, so null == null
+			// gives true and != gives false.
 			if ((object)key1 == null)
 			{
-				return false;
+				return (object)key2 == null;
 			}
 
 			return key1.Equals(key2);

@@ -88,9 +88,9 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper {
         /// <param name="key1">Key to be used on the "left" side of "=="</param>
         /// <param name="key2">Key to be used on the "right" side of "=="</param>
         public static bool operator==(JourEntKey key1, JourEntKey key2) {
-            // A null left side is never equal, so null == null returns false and != returns true.
+            // A null left side equals only null, so null == null returns true and != returns false.
             if ((object)key1 == null)
-                return false;
+                return (object)key2 == null;
             return key1.Equals(key2);
         } // End of ==
  

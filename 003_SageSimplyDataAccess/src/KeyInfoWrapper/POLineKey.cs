@@ -88,7 +88,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
     public static bool operator ==(POLineKey key1, POLineKey key2)
     {
       if ((object)key1 == null)
-        return false;
+        return (object)key2 == null;
 
       return key1.Equals(key2);
     }

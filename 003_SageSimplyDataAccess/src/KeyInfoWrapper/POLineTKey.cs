@@ -105,7 +105,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
     public static bool operator ==(POLineTKey key1, POLineTKey key2)
     {
       if ((object)key1 == null)
-        return false;
+        return (object)key2 == null;
 
       return key1.Equals(key2);
     }

@@ -103,7 +103,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
     public static bool operator ==(PjBFwdKey key1, PjBFwdKey key2)
     {
       if ((object)key1 == null)
-        return false;
+        return (object)key2 == null;
 
       return key1.Equals(key2);
     }

@@ -102,7 +102,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
     public static bool operator ==(PjBFwdLKey key1, PjBFwdLKey key2)
     {
       if ((object)key1 == null)
-        return false;
+        return (object)key2 == null;
 
       return key1.Equals(key2);
     }

@@ -134,15 +134,15 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         }
 
         /// <summary>
-        /// A null left side is never equal, even to null, so (null == null) is false and (null !=
-        /// null) is true.
+        /// A null left side is equal only to null, so (null == null) is true and (null !=
+        /// null) is false.
         /// </summary>
         public static bool operator ==(PrjBgtAKey key1, PrjBgtAKey key2)
         {
             // Check first key
             if (Object.ReferenceEquals(key1, null))
             {
-                return false;
+                return Object.ReferenceEquals(key2, null);
             }
 
             return key1.Equals(key2);

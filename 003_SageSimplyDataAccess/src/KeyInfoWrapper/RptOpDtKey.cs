@@ -113,7 +113,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
             // this operator again and recurse forever.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
             return key1.Equals(key2);
         }

@@ -96,7 +96,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
             // The cast to object avoids calling this operator again, which would recurse.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
             return key1.Equals(key2);
         }
