@@ -111,10 +111,10 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
 
         public static bool operator ==(ActFBalKey key1, ActFBalKey key2)
         {
-            // When key1 is null the result is false whatever key2 is.
+            // When key1 is null the result is true only if key2 is also null.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
 
             // Otherwise this defers to Equals, which returns false when key2 is null.
