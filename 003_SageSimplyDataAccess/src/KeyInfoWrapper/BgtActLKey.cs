@@ -97,11 +97,11 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         /// <param name="key2">A BgtActLKey instance for comparison</param>
         public static bool operator ==(BgtActLKey key1, BgtActLKey key2)
         {
-            // A null left operand makes == false even when the right is also null, so two null
-            // keys are not equal and != returns true for them.
+            // A null left operand is equal only to a null right operand, so two null keys are
+            // equal and != returns false for them.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
 
             return key1.Equals(key2);
