@@ -103,7 +103,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
     public static bool operator ==(BgtPrjKey key1, BgtPrjKey key2)
     {
       if ((object)key1 == null)
-        return false;
+        return (object)key2 == null;
 
       return key1.Equals(key2);
     }
