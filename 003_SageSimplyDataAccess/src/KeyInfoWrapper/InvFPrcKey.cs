@@ -134,9 +134,9 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         /// <returns>True if the they are equal, false otherwise</returns>
         public static bool operator ==(InvFPrcKey key1, InvFPrcKey key2)
         {
-            // If the key is null, then it is not equal
+            // If the key is null, it is equal only to another null
             if ((object)key1 == null)
-                return false;
+                return (object)key2 == null;
 
             // the equals works for null keys
             return key1.Equals(key2);
@@ -151,8 +151,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         /// <returns>True if the they are not equal, false if they are equal</returns>
         public static bool operator !=(InvFPrcKey key1, InvFPrcKey key2)
         {
-            // This negates ==, so both operators share its rule that a null left operand never
-            // compares equal.
+            // This negates ==, so both operators share its rule for null operands.
             return !(key1 == key2);
         }
 
