@@ -133,9 +133,9 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         /// <returns>True if the they are equal, false otherwise</returns>
         public static bool operator ==(InvTxDtKey key1, InvTxDtKey key2)
         {
-            // If the key is null, then it is not equal
+            // If the key is null, then it is equal only to another null key
             if ((object)key1 == null)
-                return false;
+                return (object)key2 == null;
 
             // the equals works for null keys
             return key1.Equals(key2);
@@ -150,8 +150,8 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         /// <returns>True if the they are not equal, false if they are equal</returns>
         public static bool operator !=(InvTxDtKey key1, InvTxDtKey key2)
         {
-            // This negates ==, so both operators share its rule that a null left operand never
-            // compares equal.
+            // This negates ==, so both operators share its rule that two null keys compare
+            // equal.
             return !(key1 == key2);
         }
 
