@@ -148,11 +148,11 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         /// <returns><b>True</b> if both <see cref="JEntActKey"/> objects are equal; otherwise, <b>False</b>.</returns>
         public static bool operator == (JEntActKey key1, JEntActKey key2)
         {
-            // With a null left side the result is false even if the right side is also null, so a
-            // == b is false when both are null and != is then true.
+            // With a null left side the result is true only if the right side is also null, so a
+            // == b is true when both are null and != is then false.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
             return key1.Equals(key2);
         }
