@@ -91,12 +91,12 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         }
 
         /// <summary>
-        /// Returns false whenever key1 is null, whatever key2 is.
+        /// When key1 is null, returns true only if key2 is also null.
         /// </summary>
         public static bool operator ==(JEntCAKey key1, JEntCAKey key2)
         {
             if ((object) key1 == null)
-                return false;
+                return (object) key2 == null;
 
             return key1.Equals(key2);
         }
