@@ -104,7 +104,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
     public static bool operator ==(JEntTaxKey key1, JEntTaxKey key2)
     {
       if ((object)key1 == null)
-        return false;
+        return (object)key2 == null;
 
       return key1.Equals(key2);
     }
