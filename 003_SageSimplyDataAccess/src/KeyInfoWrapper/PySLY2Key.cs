@@ -66,7 +66,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         {
             if (((object)key1 == null))
             {
-                return false;
+                return ((object)key2 == null);
             }
             return (key1.Equals(key2));
         }
