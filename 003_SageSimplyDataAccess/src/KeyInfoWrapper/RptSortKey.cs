@@ -121,7 +121,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
             // call itself and recurse.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
             return key1.Equals(key2);
         }
