@@ -97,7 +97,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
             // The cast to object keeps the null check from calling this operator again.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
             return key1.Equals(key2);
         }
