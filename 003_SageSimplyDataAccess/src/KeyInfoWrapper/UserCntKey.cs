@@ -111,7 +111,7 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
             // The cast to object avoids recursing into this operator.
             if ((object)key1 == null)
             {
-                return false;
+                return (object)key2 == null;
             }
             return key1.Equals(key2);
         }
