@@ -30,12 +30,13 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// The arguments are ignored and CompId and LineNum are left at zero. A caller that wants a
-		/// keyed record must set both properties after construction.
+		/// The arguments set CompId and LineNum, so the record is keyed on construction.
 		/// </summary>
 		public LinkedAccountsLineDHO( int compId, short lineNum )
 		{
 		#region PropertyInitialization
+			m_compId = compId;
+			m_lineNum = lineNum;
 		#endregion
 		}
 		#region Properties
