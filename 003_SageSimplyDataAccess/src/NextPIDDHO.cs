@@ -22,6 +22,7 @@ namespace Sage.Simply.DataAccess
 
 		public NextPIDDHO( int id ) : this()
 		{
+			m_id = id;
 		}
 
         public int Id
