@@ -9,6 +9,7 @@ public class PaymentHeaderDHO : APARChequeHeaderDHO {
 public PaymentHeaderDHO() : base() {
 }
 public PaymentHeaderDHO( int chqId ) : base() {
+    ChequeID = chqId;
 }
 /// <summary>
 /// Records are keyed by cheque number alone. A new key is built from the current ChequeID on each

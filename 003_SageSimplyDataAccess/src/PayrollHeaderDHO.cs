@@ -17,7 +17,9 @@ namespace Sage.Simply.DataAccess
 		public PayrollHeaderDHO() {}
 
 		public PayrollHeaderDHO(int chqId)
-		{}
+		{
+			ChequeID = chqId;
+		}
 		#endregion constructors
 
 		#region public properties
