@@ -14,7 +14,7 @@ namespace Sage.Simply.DataAccess
     {
         public PayrollSumDHO() { }
 
-        public PayrollSumDHO(int empId) : base() {}
+        public PayrollSumDHO(int empId) : base() { EmpId = empId; }
 
         /// <summary>
         /// Builds a new key on every read from EmpId, so records with the same employee number
