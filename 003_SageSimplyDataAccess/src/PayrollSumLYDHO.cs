@@ -28,6 +28,7 @@ namespace Sage.Simply.DataAccess
         public PayrollSumLYDHO(int empId)
             : base()
         {
+            this.EmpId = empId;
         }
 
         #endregion
