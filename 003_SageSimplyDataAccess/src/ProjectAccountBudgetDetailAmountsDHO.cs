@@ -86,11 +86,21 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// This keeps the base hash code, so equal instances may hash differently.
+		/// Hash code is derived from the compared fields.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = (hash * 31) + m_lPrjId.GetHashCode();
+				hash = (hash * 31) + m_lAcctId.GetHashCode();
+				hash = (hash * 31) + m_lDptId.GetHashCode();
+				hash = (hash * 31) + m_dBgtAmt.GetHashCode();
+				hash = (hash * 31) + m_nAmtType.GetHashCode();
+				hash = (hash * 31) + m_nPeriod.GetHashCode();
+				return (hash);
+			}
 		}
 	}
 }

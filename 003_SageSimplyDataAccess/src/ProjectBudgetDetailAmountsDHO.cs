@@ -65,11 +65,19 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// Hash code is not derived from the compared fields.
+		/// Hash code is derived from the compared fields.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = (hash * 31) + m_lPrjId.GetHashCode();
+				hash = (hash * 31) + m_dBgtRev.GetHashCode();
+				hash = (hash * 31) + m_dBgtExp.GetHashCode();
+				hash = (hash * 31) + m_nPeriod.GetHashCode();
+				return (hash);
+			}
 		}
 	}
 }
