@@ -36,6 +36,9 @@ namespace Sage.Simply.DataAccess
 		/// </summary>
 		public ProjectBudgetAmtDHO(int prjId, short period, short year)
 		{
+			m_prjId = prjId;
+			m_period = period;
+			m_year = year;
 		}
 		#endregion
 

@@ -42,6 +42,7 @@ namespace Sage.Simply.DataAccess
 		/// <param name="id">Id of the Project.</param>
 		public ProjectDHO(int id) 
 		{
+			ID = id;
 		}
 		#endregion
 
