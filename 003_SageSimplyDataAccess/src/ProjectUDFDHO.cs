@@ -27,6 +27,7 @@ namespace Sage.Simply.DataAccess
         public ProjectUDFDHO(int id)
             : base()
         {
+            ID = id;
         }
         #endregion
 
