@@ -66,10 +66,11 @@ namespace Sage.Simply.DataAccess
         }
 
         /// <summary>
-        /// The empId argument is not stored here, so EmpId stays 0 until it is assigned.
+        /// The empId argument is stored as EmpId.
         /// </summary>
         public PyYTDHDHO(int empId) : base()
         {
+            m_empId = empId;
         }
 
         //-----------------------------------------------------------------------------
