@@ -93,11 +93,11 @@ namespace Sage.Simply.DataAccess
 
 			public static bool operator ==(RCGenLKey key1, RCGenLKey key2)
 			{
-				// A null left side is never equal, so null == null is false and null != null is
-				// true.
+				// A null left side equals only a null right side, so null == null is true and
+				// null != null is false.
 				if ((object)key1 == null)
 				{
-					return false;
+					return (object)key2 == null;
 				}
 
 				return key1.Equals(key2);

@@ -111,14 +111,14 @@ namespace Sage.Simply.DataAccess.KeyInfoWrapper
         }
 
         /// <summary>
-        /// A null left side is never equal, even to null, so (null == null) is false.
+        /// A null left side equals only a null right side, so (null == null) is true.
         /// </summary>
         public static bool operator ==(RCGenLPKey key1, RCGenLPKey key2)
         {
             // Check first key
             if (Object.ReferenceEquals(key1, null))
             {
-                return false;
+                return Object.ReferenceEquals(key2, null);
             }
 
             return key1.Equals(key2);
