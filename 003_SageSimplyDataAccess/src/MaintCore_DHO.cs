@@ -444,11 +444,12 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// Both arguments are ignored; the key fields keep their defaults until set through the
-		/// properties.
+		/// The arguments are stored as RCGenId and LineNum.
 		/// </summary>
 		public RcEntryGJAccountDHO(int rCGenId, short lineNum)
 		{
+			m_rCGenId = rCGenId;
+			m_lineNum = lineNum;
 		}
 
 		/// <summary>

@@ -39,6 +39,9 @@ namespace Sage.Simply.DataAccess
 		/// <param name="lineNumPj">The primary key value.</param>
 		public RcEntryGJProjectDHO(int rCGenId, short lineNumAc, short lineNumPj)
 		{
+			m_rCGenId = rCGenId;
+			m_lineNumAc = lineNumAc;
+			m_lineNumPj = lineNumPj;
 		}
 
 		#endregion

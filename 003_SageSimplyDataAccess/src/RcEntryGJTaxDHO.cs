@@ -38,12 +38,13 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// The arguments are not stored here, so RCGenId and LineNum stay zero until set through
-		/// their properties.
+		/// The arguments are stored as RCGenId and LineNum.
 		/// </summary>
 		public RcEntryGJTaxDHO( Int32 rCGenId, Int16 lineNum )
 			: base ( )
 		{
+			m_rCGenId = rCGenId;
+			m_lineNum = lineNum;
 		}
 
 		// Properties

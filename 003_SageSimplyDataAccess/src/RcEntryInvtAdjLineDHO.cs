@@ -29,6 +29,8 @@ namespace Sage.Simply.DataAccess
 
         public RcEntryInvtAdjLineDHO(int rCAdjId, short lineNum)
         {
+            m_rCAdjId = rCAdjId;
+            m_lineNum = lineNum;
         }
 
         #endregion // Constructors

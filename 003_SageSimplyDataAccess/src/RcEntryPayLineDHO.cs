@@ -46,6 +46,8 @@ namespace Sage.Simply.DataAccess
 		/// <param name="lineNum">LineNum for this object.</param>
 		public RcEntryPayLineDHO(System.Int32 rCPayId, System.Int16 lineNum)
 		{
+			m_rCPayId = rCPayId;
+			m_lineNum = lineNum;
 		}
 
  		#endregion // Constructors

@@ -68,7 +68,8 @@ namespace Sage.Simply.DataAccess
 
         public RcEntryPurLineDHO(int rCPurId, short lineNum) 
         { 
-              
+            m_rCPurId = rCPurId;
+            m_lineNum = lineNum;
         } 
         #endregion
         #region "Public Properties"
