@@ -127,10 +127,11 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// The id argument is ignored, so ID stays 0 until it is set through the property.
+		/// The id argument is stored as ID.
 		/// </summary>
 		public RcEntryGJDHO(int id)
 		{
+			ID = id;
 		}
 
 		/// <summary>

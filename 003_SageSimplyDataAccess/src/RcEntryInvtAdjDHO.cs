@@ -33,11 +33,12 @@ namespace Sage.Simply.DataAccess
 		{
 		}
 		/// <summary>
-		/// The id argument is not stored.
+		/// The id argument is stored as the header's ID.
 		/// </summary>
 		public RcEntryInvtAdjDHO( Int32 id )
 			: base()
 		{
+			ID = id;
 		}
 
 		// Properties

@@ -45,6 +45,7 @@ namespace Sage.Simply.DataAccess
 
 		public RcEntryPayDHO( int id )
 		{
+			ID = id;
 		}
 
 	#endregion

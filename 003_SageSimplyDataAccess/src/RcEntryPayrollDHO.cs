@@ -77,6 +77,7 @@ namespace Sage.Simply.DataAccess
         public RcEntryPayrollDHO(int id)
             : base()
         {
+            ID = id;
         }
         #endregion // Constructors
 

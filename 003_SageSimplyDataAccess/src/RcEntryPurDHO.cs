@@ -30,6 +30,7 @@ namespace Sage.Simply.DataAccess
 		/// <param name="id">The ID of the transaction.</param>
 		public RcEntryPurDHO(int id)
 		{
+			ID = id;
 		}
 		#endregion
 
