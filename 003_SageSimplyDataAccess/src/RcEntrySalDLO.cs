@@ -301,9 +301,9 @@ namespace Sage.Simply.DataAccess
 				case RcEntrySalProperty.RcEntryName:
 					parameter.Value = destinationDHO.RcEntryName;
 					parameter.DbType = DbType.String;
-					// Size is taken from the current string length, so a null string throws
-					// NullReferenceException here. The same applies to every string case below.
-					parameter.Size = destinationDHO.RcEntryName.Length;
+					// Size is taken from the current string length, or 0 for a null string.
+					// The same applies to every string case below.
+					parameter.Size = destinationDHO.RcEntryName == null ? 0 : destinationDHO.RcEntryName.Length;
 					break;
 				case RcEntrySalProperty.LastPosted:
 					parameter.Value = destinationDHO.LastPosted;
@@ -324,62 +324,62 @@ namespace Sage.Simply.DataAccess
 				case RcEntrySalProperty.Comment:
 					parameter.Value = destinationDHO.Comment;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.Comment.Length;
+					parameter.Size = destinationDHO.Comment == null ? 0 : destinationDHO.Comment.Length;
 					break;
 				case RcEntrySalProperty.Contact:
 					parameter.Value = destinationDHO.Contact;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.Contact.Length;
+					parameter.Size = destinationDHO.Contact == null ? 0 : destinationDHO.Contact.Length;
 					break;
 				case RcEntrySalProperty.Address1:
 					parameter.Value = destinationDHO.Address1;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.Address1.Length;
+					parameter.Size = destinationDHO.Address1 == null ? 0 : destinationDHO.Address1.Length;
 					break;
 				case RcEntrySalProperty.Address2:
 					parameter.Value = destinationDHO.Address2;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.Address2.Length;
+					parameter.Size = destinationDHO.Address2 == null ? 0 : destinationDHO.Address2.Length;
 					break;
 				case RcEntrySalProperty.Address3:
 					parameter.Value = destinationDHO.Address3;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.Address3.Length;
+					parameter.Size = destinationDHO.Address3 == null ? 0 : destinationDHO.Address3.Length;
 					break;
 				case RcEntrySalProperty.Address4:
 					parameter.Value = destinationDHO.Address4;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.Address4.Length;
+					parameter.Size = destinationDHO.Address4 == null ? 0 : destinationDHO.Address4.Length;
 					break;
 				case RcEntrySalProperty.ShipTo1:
 					parameter.Value = destinationDHO.ShipTo1;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.ShipTo1.Length;
+					parameter.Size = destinationDHO.ShipTo1 == null ? 0 : destinationDHO.ShipTo1.Length;
 					break;
 				case RcEntrySalProperty.ShipTo2:
 					parameter.Value = destinationDHO.ShipTo2;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.ShipTo2.Length;
+					parameter.Size = destinationDHO.ShipTo2 == null ? 0 : destinationDHO.ShipTo2.Length;
 					break;
 				case RcEntrySalProperty.ShipTo3:
 					parameter.Value = destinationDHO.ShipTo3;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.ShipTo3.Length;
+					parameter.Size = destinationDHO.ShipTo3 == null ? 0 : destinationDHO.ShipTo3.Length;
 					break;
 				case RcEntrySalProperty.ShipTo4:
 					parameter.Value = destinationDHO.ShipTo4;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.ShipTo4.Length;
+					parameter.Size = destinationDHO.ShipTo4 == null ? 0 : destinationDHO.ShipTo4.Length;
 					break;
 				case RcEntrySalProperty.ShipTo5:
 					parameter.Value = destinationDHO.ShipTo5;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.ShipTo5.Length;
+					parameter.Size = destinationDHO.ShipTo5 == null ? 0 : destinationDHO.ShipTo5.Length;
 					break;
 				case RcEntrySalProperty.ShipTo6:
 					parameter.Value = destinationDHO.ShipTo6;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.ShipTo6.Length;
+					parameter.Size = destinationDHO.ShipTo6 == null ? 0 : destinationDHO.ShipTo6.Length;
 					break;
 				case RcEntrySalProperty.CashSale:
 					parameter.Value = destinationDHO.CashSale;
@@ -432,12 +432,12 @@ namespace Sage.Simply.DataAccess
 				case RcEntrySalProperty.Shipper:
 					parameter.Value = destinationDHO.Shipper;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.Shipper.Length;
+					parameter.Size = destinationDHO.Shipper == null ? 0 : destinationDHO.Shipper.Length;
 					break;
 				case RcEntrySalProperty.CCName:
 					parameter.Value = destinationDHO.CCName;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.CCName.Length;
+					parameter.Size = destinationDHO.CCName == null ? 0 : destinationDHO.CCName.Length;
 					break;
 				case RcEntrySalProperty.UseFCurr:
 					parameter.Value = destinationDHO.UseFCurr;
@@ -458,7 +458,7 @@ namespace Sage.Simply.DataAccess
 				case RcEntrySalProperty.OneTmName:
 					parameter.Value = destinationDHO.OneTmName;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.OneTmName.Length;
+					parameter.Size = destinationDHO.OneTmName == null ? 0 : destinationDHO.OneTmName.Length;
 					break;
 				case RcEntrySalProperty.BankDptId:
 					parameter.Value = destinationDHO.BankDptId;
@@ -505,12 +505,12 @@ namespace Sage.Simply.DataAccess
 				case RcEntrySalProperty.AuditStamp_UserId:
 					parameter.Value = destinationDHO.AuditStamp.UserId;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.AuditStamp.UserId.Length;
+					parameter.Size = destinationDHO.AuditStamp.UserId == null ? 0 : destinationDHO.AuditStamp.UserId.Length;
 					break;
 				case RcEntrySalProperty.AuditStamp_OrgId:
 					parameter.Value = destinationDHO.AuditStamp.OrgId;
 					parameter.DbType = DbType.String;
-					parameter.Size = destinationDHO.AuditStamp.OrgId.Length;
+					parameter.Size = destinationDHO.AuditStamp.OrgId == null ? 0 : destinationDHO.AuditStamp.OrgId.Length;
 					break;
                 // Any property not listed, including an enum value from another property set, is
                 // rejected with InvalidCastException.
