@@ -17,6 +17,7 @@ namespace Sage.Simply.DataAccess
         public ReceiptHeaderDHO(int chqId)
             : base()
         {
+            this.ChequeID = chqId;
         }
 
         #endregion
