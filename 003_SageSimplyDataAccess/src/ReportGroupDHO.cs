@@ -21,10 +21,12 @@ namespace Sage.Simply.DataAccess
         {}
 
         /// <summary>
-        /// The id argument is never stored, so ID stays 0 until it is set or assigned by the DLO.
+        /// The id argument is stored as ID; it may still be set or assigned by the DLO later.
         /// </summary>
         public ReportGroupDHO (Int32 id)
-        {}
+        {
+            m_id = id;
+        }
 
         #endregion Construction
 

@@ -73,10 +73,12 @@ namespace Sage.Simply.DataAccess
         {}
 
         /// <summary>
-        /// The id argument is ignored, so ReportOptionsID stays 0 until set.
+        /// The id argument is stored as ReportOptionsID.
         /// </summary>
         public ReportOptionsDataDHO (Int32 id)
-        {}
+        {
+            m_id = id;
+        }
 
         #endregion Construction
 
