@@ -19,11 +19,14 @@ namespace Sage.Simply.DataAccess
       }
 
       /// <summary>
-      /// The arguments are ignored, so every field keeps its zero or false default. Set the key
-      /// properties after construction.
+      /// The arguments are stored as the key properties.
       /// </summary>
       public ReportColumnDHO(int rptOptId, int userId, int reportId, int colId)
       {
+         mRptOptId = rptOptId;
+         mUserId = userId;
+         mReportId = reportId;
+         mColId = colId;
       }
 
       #region Getter/Setters

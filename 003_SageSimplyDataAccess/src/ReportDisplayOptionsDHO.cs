@@ -102,7 +102,9 @@ namespace Sage.Simply.DataAccess
         /// <param name="reportId">The report id.</param>
         public ReportDisplayOptionsDHO(Int32 compId, Int32 rptOptId, Int32 reportId) : base()
         {
-            //Do Nothing
+            m_compId = compId;
+            m_rptOptId = rptOptId;
+            m_reportId = reportId;
         }
         #endregion
 

@@ -43,6 +43,9 @@ namespace Sage.Simply.DataAccess
 		/// </summary>
 		public ReportOptionsDetailDHO(int rptOptId, short type, int id) : base()
 		{
+			m_rptOptId = rptOptId;
+			m_type = type;
+			m_id = id;
 		}
 
 		#region Properties
