@@ -46,6 +46,8 @@ namespace Sage.Simply.DataAccess
 		/// </summary>
 		public ReportOptionsExchRateDHO(int rptOptId, int currId) : base()
 		{
+			m_rptOptId = rptOptId;
+			m_currId = currId;
 		}
 
 		#region Properties
