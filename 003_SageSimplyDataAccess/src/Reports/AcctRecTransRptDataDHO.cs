@@ -185,8 +185,22 @@ namespace Sage.Simply.DataAccess.Reports
         /// <returns>The hash code.</returns>
         public override int GetHashCode()
         {
-            // This returns the base hash code instead of one built from the compared fields.
-            return base.GetHashCode();
+            // The hash code is built from the same fields that Equals compares.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_dtJourDate.GetHashCode();
+                hash = hash * 31 + m_lJourId.GetHashCode();
+                hash = hash * 31 + (m_sSource == null ? 0 : m_sSource.GetHashCode());
+                hash = hash * 31 + (m_sComment == null ? 0 : m_sComment.GetHashCode());
+                hash = hash * 31 + m_dDr.GetHashCode();
+                hash = hash * 31 + m_dCr.GetHashCode();
+                hash = hash * 31 + m_nStatus.GetHashCode();
+                hash = hash * 31 + m_nByModule.GetHashCode();
+                hash = hash * 31 + m_nTranType.GetHashCode();
+                hash = hash * 31 + (m_sAddSource == null ? 0 : m_sAddSource.GetHashCode());
+                return hash;
+            }
         }
 
         #endregion
