@@ -115,12 +115,22 @@ namespace Sage.Simply.DataAccess.Reports
         }
 
         /// <summary>
-        /// Uses the base hash rather than one built from the fields compared in Equals, so equal
-        /// records may not hash alike in hashed collections.
+        /// Builds the hash from the non-double fields compared in Equals, so equal records
+        /// hash alike in hashed collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_lSOId;
+                hash = hash * 31 + m_lInventId;
+                hash = hash * 31 + (m_sPartCode == null ? 0 : m_sPartCode.GetHashCode());
+                hash = hash * 31 + (m_sDesc == null ? 0 : m_sDesc.GetHashCode());
+                hash = hash * 31 + (m_sUnits == null ? 0 : m_sUnits.GetHashCode());
+                hash = hash * 31 + m_nUnitType;
+                return hash;
+            }
         }
         #endregion
     }
