@@ -699,11 +699,18 @@ namespace Sage.Simply.DataAccess.Reports
 		}
 
 		/// <summary>
-		/// Returns the inherited hash, not one built from the fields that Equals compares.
+		/// Returns a hash built from some of the integer fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = m_lId;
+				hash = hash * 31 + m_lJEntId;
+				hash = hash * 31 + m_nLineNum;
+				hash = hash * 31 + m_lAcctId;
+				return hash;
+			}
 		}
 		#endregion
 	}
