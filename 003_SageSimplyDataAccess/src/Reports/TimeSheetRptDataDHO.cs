@@ -83,12 +83,21 @@ namespace Sage.Simply.DataAccess.Reports
 			return true;
 		}
 		/// <summary>
-		/// The hash comes from the base class and does not use the compared fields, so equal rows
-		/// can hash differently in dictionaries and sets.
+		/// The hash uses a subset of the compared fields, leaving out the doubles, so equal rows
+		/// hash equally in dictionaries and sets.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_sName == null ? 0 : m_sName.GetHashCode());
+				hash = hash * 31 + m_lId;
+				hash = hash * 31 + m_lEmpId;
+				hash = hash * 31 + m_dtDate.GetHashCode();
+				hash = hash * 31 + m_lITRecId;
+				return hash;
+			}
 		}
 	}
 }
