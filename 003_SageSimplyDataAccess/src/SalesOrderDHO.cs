@@ -35,7 +35,7 @@ namespace Sage.Simply.DataAccess
 		/// Non-default contructor
 		/// </summary>
 		/// <param name="id">Order Id</param>
-		public SalesOrderDHO(int id) : base() {}
+		public SalesOrderDHO(int id) : base() { ID = id; }
 
 		#region Properties
 
