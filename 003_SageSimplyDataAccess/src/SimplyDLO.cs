@@ -852,9 +852,9 @@ namespace Sage.Simply.DataAccess
 		public int NumberResultsOfSelectQuery(string query, DbOperationContext dbOpertaion)
 		{
 			int numberOfResults = 0;
-			// The query always runs through GenericDLO on the global operation context. The
-			// dbOpertaion argument is not consulted.
-			DataSet results = GenericDLO.Instance.RunSelectQuery(query, ConnectionManager.Instance.GlobalOperation);
+			// The query always runs through GenericDLO on the dbOpertaion context supplied by the
+			// caller.
+			DataSet results = GenericDLO.Instance.RunSelectQuery(query, dbOpertaion);
 			foreach (DataTable table in results.Tables)
 			{
 				foreach (DataRow row in table.Rows)
