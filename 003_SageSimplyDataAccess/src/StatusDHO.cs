@@ -18,10 +18,11 @@ namespace Sage.Simply.DataAccess
     }
 
     /// <summary>
-    /// The id argument is ignored; ID stays 0 until set.
+    /// Sets ID from the id argument.
     /// </summary>
     public StatusDHO(int id)
     {
+      m_id = id;
     }
 
     #endregion
