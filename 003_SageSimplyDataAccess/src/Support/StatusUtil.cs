@@ -141,9 +141,9 @@ namespace Sage.Simply.DataAccess.Support
 
             // Save then update the cache
             EntityDHO dho = statusCurrent;
-            // The row read from the database is written back through the global operation whether
+            // The row read from the database is written back through the caller's operation whether
             // or not it differed from the cache.
-            StatusDLO.Instance.Save(ref dho, ConnectionManager.Instance.GlobalOperation);
+            StatusDLO.Instance.Save(ref dho, dbOperation);
 
             if (changed)
             {
