@@ -36,11 +36,13 @@ namespace Sage.Simply.DataAccess
     }
 
     /// <summary>
-    /// Both arguments are ignored; the object keeps its defaults, including ID and FirstRev of 0.
+    /// Sets ID and FirstRev from the arguments; all other fields keep their defaults.
     /// </summary>
     public TaxCodeDHO(int id, int firstRev)
       : base()
     {
+      m_id = id;
+      m_firstRev = firstRev;
     }
 
     public int ID { [DebuggerStepThrough]get { return m_id; } [DebuggerStepThrough]set { m_id = value; } }
