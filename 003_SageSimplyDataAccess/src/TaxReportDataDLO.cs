@@ -402,7 +402,9 @@ namespace Sage.Simply.DataAccess
                 sqlTaxable += (sqlTaxable.Length > 0 ? DALResourceManager.GetSQLString("sbl_filter", "SBL_FILTER_OR") : string.Empty) + 
                                 DALResourceManager.GetSQLString("NET_sbl_sql", "SBL_SQLSELECT_TAXRPTFLTR_STATUS") + "=2";
             // The parentheses keep the ORs from mixing with the template's other AND conditions.
-            // If no category is chosen the result is "()".
+            // If no category is chosen no rows can match, so an empty list is returned.
+            if (sqlTaxable.Length == 0)
+                return new List<TransientDHO>();
             sqlTaxable = string.Format("({0})", sqlTaxable);  // add parentheses
 
 
