@@ -43,11 +43,11 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
-		/// The id argument is ignored, so this constructor leaves TSTransRecordId at zero just like
-		/// the parameterless one.
+		/// Sets TSTransRecordId from the id argument.
 		/// </summary>
 		public TimeSlipTransRecordDHO (int id)	
 		{
+			m_id = id ;
 		}
 
 		#endregion
