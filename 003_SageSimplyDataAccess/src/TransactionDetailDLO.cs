@@ -43,7 +43,7 @@ namespace Sage.Simply.DataAccess
 			//Bank Reconcile does not need to pass source , so we can't filter based on it. 
 			//It will look for the chqID
 			if (module == MODULES.VEN && chqID != 0)
-				SQL = string.Format(SQL, venCenId, transType, chqID);
+				SQL = string.Format(SQL, venCenId, (int)transType, chqID);
 			else
 				SQL = string.Format(SQL, SimplyDLOUtilities.EscapeStringForMySQL(source), venCenId, (int)transType);
 
