@@ -183,6 +183,7 @@ namespace Sage.Simply.DataAccess
         /// </summary>
         public UserPreferenceDHO(int userId)
         {
+            this.m_userId = userId;
         }
         #endregion
         #region Attributes     
