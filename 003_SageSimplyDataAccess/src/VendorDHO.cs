@@ -17,11 +17,11 @@ namespace Sage.Simply.DataAccess
     }
 
     /// <summary>
-    /// The id argument is not used; the ID stays at the base default until it is set.
+    /// The ID is set from the id argument.
     /// </summary>
     public VendorDHO(int id) : base()
     {
-      
+      this.ID = id;
     }
 
     #region Properties
