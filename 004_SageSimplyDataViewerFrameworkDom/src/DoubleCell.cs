@@ -147,8 +147,6 @@ namespace Sage.Simply.DataViewerFramework.Domain
         /// </summary>
         public virtual DecFormat CreateExportDecFormat()
         {
-            // Clone does not copy ZeroString, TrailingZeros or Postfix, so the export format loses
-            // them.
             return DecFormat.Clone() as DecFormat;
         }
     }

@@ -250,6 +250,9 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
             DecFormat result = new DecFormat(NumDecs, ThousandSeparator, DecimalSeparator, NegativeFormat);
             result.NegativeColor = NegativeColor;
             result.PositiveColor = PositiveColor;
+            result.TrailingZeros = TrailingZeros;
+            result.ZeroString = ZeroString;
+            result.Postfix = Postfix;
             return result;
         }
 
