@@ -106,6 +106,9 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 			if (info != null)
 				displayInfo.PaginateInfo = info;
 
+			if (row == null)
+				return 0;
+
 			int minHeight = displayInfo.GetHeight(row.Style);
 
 			bool singleUnderline = false;
