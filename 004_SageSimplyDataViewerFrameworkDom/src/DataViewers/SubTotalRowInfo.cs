@@ -270,7 +270,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 
             // The base gives an empty row when the label text is empty or when this is a later
             // horizontal page, so size is set only when a label exists.
-            if (row.Components.Count > 0)
+            if (row != null && row.Components.Count > 0)
             {
                 row.Bounds.Height = displayInfo.GetHeight(this.Summary.SummaryTextStyle);
                 row.Bounds.Width = row.Components[0].Bounds.Width;
