@@ -132,6 +132,11 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
 
   public override void ExcelInt(int value, int column, int row, TextualStyle style)
   {   
+   if(value > Int16.MaxValue || value < Int16.MinValue)
+   {
+    ExcelDouble(value, column, row, style);
+    return;
+   }
    ArrayList vals = new ArrayList();
    vals.Add( ConvertToInt16(row-1));		// Row
    vals.Add( ConvertToInt16(column-1));		// col
@@ -182,7 +187,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
     m_hasError = true;
     return false;
    }
-    return true;    
+    return m_hasError==false;    
   }
 
   public override void Dispose()
