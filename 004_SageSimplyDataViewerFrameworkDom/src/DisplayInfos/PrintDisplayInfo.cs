@@ -197,6 +197,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
 
 		protected virtual void OnEndPrint( object sender, PrintEventArgs e )
 		{
+			this.PaginateInfo = new PaginateInfo();
 		}
 		#endregion
 			
