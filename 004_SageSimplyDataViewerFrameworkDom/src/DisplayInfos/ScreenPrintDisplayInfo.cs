@@ -201,9 +201,8 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
 
             using (Brush brush = new SolidBrush(fontColor))
             {
-                // Style is dereferenced here without a null check, so the earlier null checks on
-                // style do not make a null style usable.
-                using (Font font = style.CreateFont())
+                // A null style falls back to a copy of the system default font.
+                using (Font font = (style != null) ? style.CreateFont() : (Font)SystemFonts.DefaultFont.Clone())
                 {
                     using (StringFormat format = new StringFormat(StringFormat.GenericDefault))
                     {
@@ -226,7 +225,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
                         format.LineAlignment = StringAlignment.Center;
                         m_graphics.DrawString(trimmedText, font, brush, rect2, format);
 
-                        if (style.IsUnderLine)
+                        if (style != null && style.IsUnderLine)
                         {
                             // The underline sits 2 points below the cell and spans only the
                             // measured text width.
@@ -254,7 +253,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
             }
 
             SizeF size = new SizeF();
-            using ( Font font = style.CreateFont() )
+            using ( Font font = (style != null) ? style.CreateFont() : (Font)SystemFonts.DefaultFont.Clone() )
             {
                 size = Graphics.MeasureString(str, font );
             }
