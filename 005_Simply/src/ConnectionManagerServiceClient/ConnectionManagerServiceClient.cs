@@ -807,6 +807,11 @@ namespace Simply.ConnectionManagerServiceClient
             {
                 result = StartClient(filepath, ref hostname);
 
+                if (result != ConnectionManagerError.NoError)
+                {
+                    return result;
+                }
+
                 ConnectionManagerService ConnMgrServ;
                 result = GetConnectionManagerService(out ConnMgrServ);
 
