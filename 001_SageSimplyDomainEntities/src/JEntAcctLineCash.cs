@@ -188,16 +188,15 @@ namespace Sage.Simply.Domain.Entities
 
 		/// <summary>
 		/// Children are rolled back only when their project lines were loaded;
-		/// touching ProjectLinesCash otherwise could trigger a load. They go first, because the
-		/// base rollback clears their change lists.
+		/// touching ProjectLinesCash otherwise could trigger a load.
 		/// </summary>
 		public override void RejectChanges()
 		{
+			base.RejectChanges();
 			if (MyDHO.HasProjectLinesCashBeenLoaded)
 			{
 				ProjectLinesCash.RejectChanges();
 			}
-			base.RejectChanges();
 		}
 
 		/// <summary>

@@ -209,12 +209,11 @@ namespace Sage.Simply.Domain.Entities
     /// </summary>
     public override void RejectChanges()
     {
-      // Loaded project lines are rolled back first, because the base rollback clears their
-      // change lists.
+      base.RejectChanges();
+      
+      // Loaded project lines are rolled back with the line, whether it is new or stored.
       if (MyDHO.HasProjectLinesLYBeenLoaded)
         ProjectLinesLY.RejectChanges();
-
-      base.RejectChanges();
     }
 
     protected override void SaveInternal(TableMergeRule mergeRule, DbOperationContext dbOperation)

@@ -245,14 +245,13 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override void RejectChanges()
 		{
-			// Project lines are rolled back only if they were loaded, and before the base
-			// rollback clears their change lists.
+			base.RejectChanges();
+
+			// Project lines are rolled back only if they were loaded.
 			if (MyDHO.HasProjectLinesTYBeenLoaded)
 			{
 				ProjectLinesTY.RejectChanges();
 			}
-
-			base.RejectChanges();
 		}
 
 		/// <summary>

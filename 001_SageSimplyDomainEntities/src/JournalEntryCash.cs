@@ -494,11 +494,11 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public override void RejectChanges()
         {
+            base.RejectChanges();
+
             // Only lines already in memory are reset. Touching AcctLinesCash otherwise would
             // create the list just to reset it.
             if (MyDHO.HasAcctLinesCashBeenLoaded) AcctLinesCash.RejectChanges();
-            // The base rollback comes last, since it clears the lines' change lists.
-            base.RejectChanges();
         }
 
         /// <summary>

@@ -260,6 +260,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override void RejectChanges()
 		{
+			base.RejectChanges();
 			if (MyDHO.HasAcctLinesLYBeenLoaded)
 			{
 				AcctLinesLY.RejectChanges();
@@ -268,8 +269,6 @@ namespace Sage.Simply.Domain.Entities
 			{
 				JournalTaxesLY.RejectChanges();
 			}
-			// The base rollback comes last, since it clears the lines' change lists.
-			base.RejectChanges();
 		}
 		
 		/// <summary>

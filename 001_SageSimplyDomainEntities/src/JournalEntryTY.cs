@@ -287,6 +287,7 @@ namespace Sage.Simply.Domain.Entities
     /// </summary>
     public override void RejectChanges()
     {
+      base.RejectChanges();
       // Loaded child lists are rolled back too, for an added entry and a stored one alike.
       if (MyDHO.HasAcctLinesTYBeenLoaded) 
       {
@@ -296,8 +297,6 @@ namespace Sage.Simply.Domain.Entities
       {
         JournalTaxesTY.RejectChanges(); 
       }
-      // The base rollback comes last, since it clears the lines' change lists.
-      base.RejectChanges();
     }
 
     /// <summary>

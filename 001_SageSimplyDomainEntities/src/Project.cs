@@ -440,12 +440,12 @@ namespace Sage.Simply.Domain.Entities {
         }
 
         public override void RejectChanges() {
+            base.RejectChanges();
+
             // Reject changes in the child if data has been loaded
             if (MyDHO.HasProjectBudgetAmtsBeenLoaded) {
                 ProjectBudgetAmts.RejectChanges();
             }
-            // The base rollback comes last, since it clears the lines' change lists.
-            base.RejectChanges();
         }
 
         /// <summary>

@@ -511,6 +511,8 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// Reading AccountLines or TaxLines when nothing has been loaded would throw, so each
 			// list is first checked with its HasBeenLoaded flag.
+			base.RejectChanges();
+			
 			// These will now throw an exception since the DHO is not fully populated
             // we check to see if there is anything loaded to reject before we try to reject.
             if (MyDHO.HasAccountLinesBeenLoaded)
@@ -521,8 +523,6 @@ namespace Sage.Simply.Domain.Entities
             {
                 TaxLines.RejectChanges();
             }
-			// The base rollback comes last, since it clears the lines' change lists.
-			base.RejectChanges();
 		}
 
 		

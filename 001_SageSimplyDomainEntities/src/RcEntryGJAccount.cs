@@ -312,10 +312,10 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override void RejectChanges()
 		{
+			base.RejectChanges();
+
 			// Loaded child lines are rolled back too, for an added row and a stored one alike.
 			if (MyDHO.HasProjectLinesBeenLoaded) { ProjectLines.RejectChanges();}
-			// The base rollback comes last, since it clears the lines' change lists.
-			base.RejectChanges();
 		}
 
 

@@ -401,13 +401,12 @@ namespace Sage.Simply.Domain.Entities {
         } // LoadWithChildren
 
         public override void RejectChanges() {
+            base.RejectChanges();
             // Lines are rejected only when they were loaded. Touching
             // AdjAccountLines when they were never loaded would otherwise start a load.
             if (MyDHO.HasAdjAccountLinesBeenLoaded) {
                 AdjAccountLines.RejectChanges();
             }
-            // The base rollback comes last, since it clears the lines' change lists.
-            base.RejectChanges();
         }
 
         /// <summary>

@@ -415,13 +415,12 @@ namespace Sage.Simply.Domain.Entities
 
     public override void RejectChanges()
     {
+      base.RejectChanges();
 	    // Loaded project lines are rolled back too, for an added line and a stored one alike.
       if (this.MyDHO.HasAdjProjectLinesBeenLoaded) 
       {
         this.AdjProjectLines.RejectChanges(); 
       }
-      // The base rollback comes last, since it clears the lines' change lists.
-      base.RejectChanges();
 	}
 
     protected override void SaveInternal(

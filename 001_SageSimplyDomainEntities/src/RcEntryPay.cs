@@ -778,6 +778,8 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public override void RejectChanges()
         {
+            base.RejectChanges();
+
             // Child lines are rolled back whether the entity is added or persisted, as long as a
             // data source is attached.
             if (DHO != null)
@@ -790,8 +792,6 @@ namespace Sage.Simply.Domain.Entities
                     PayAccountLines.RejectChanges();
                 }
             }
-            // The base rollback comes last, since it clears the lines' change lists.
-            base.RejectChanges();
         }
 
         /// <summary>

@@ -1191,13 +1191,14 @@ namespace Sage.Simply.Domain.Entities
 
         public override void RejectChanges()
         {
+            // Call base class method First
+            base.RejectChanges();
+
             // Restore MyDHO's related entity arrays to their original state
             if (this.MyDHO.HasPurAccountLinesBeenLoaded)
             {
                 this.PurAccountLines.RejectChanges();
             }
-            // The base rollback comes last, since it clears the lines' change lists.
-            base.RejectChanges();
         }
 
         protected override void SaveInternal(TableMergeRule mergeRule, DbOperationContext dbOperation)

@@ -908,14 +908,14 @@ namespace Sage.Simply.Domain.Entities
 
         public override void RejectChanges()
         {
-            // Lines are rolled back only when they were loaded. This runs before the base rollback,
+            base.RejectChanges();
+            // Lines are rolled back only when they were loaded. This runs after the base rollback,
             // and uses the SalAccountLines getter, which does not reload lines already loaded.
             if (MyDHO.HasSalAccountLinesBeenLoaded)
             {
                 SalAccountLines.RejectChanges();
             }
-            // The base rollback comes last, since it clears the lines' change lists.
-            base.RejectChanges();
+
         }
         
 		/// <summary>Saves the RcEntrySal to the database (overridden from the base class).</summary>

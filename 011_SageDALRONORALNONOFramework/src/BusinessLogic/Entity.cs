@@ -793,7 +793,14 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 						}
 					}
 				}
-				ClearChangeList();
+				// Child lists keep their change lists: the entity's override rolls them back
+				// after this call.
+				foreach (object value in changes.Values)
+				{
+					if (value is ITracksChanges && !(value is Collections.EntityList))
+						((ITracksChanges)value).ClearChangeList();
+				}
+				m_changeList = null;
 			}
 			if (m_dho.IsModified || m_dho.IsDeleted)
 				m_dho.IsUnchanged = true;
