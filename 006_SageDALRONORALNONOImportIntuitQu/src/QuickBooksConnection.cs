@@ -215,7 +215,21 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
       
       m_shouldBlockUntilOpen = true;
 
-      QuickBooksConnection tempConnection = new QuickBooksConnection(m_blockDatbaseName);      
+      QuickBooksConnection tempConnection;
+      try
+      {
+        tempConnection = new QuickBooksConnection(m_blockDatbaseName);
+      }
+      catch (FileNotFoundException)
+      {
+        m_shouldBlockUntilOpen = false;
+        return;
+      }
+      catch (QuickBookFileFormatException)
+      {
+        m_shouldBlockUntilOpen = false;
+        return;
+      }
       // Polls every two seconds until the file reports NOSHARE (in use) or
       // EndBlockUntilOpen(false) is called.
       while ((tempConnection.GetVersion(m_blockDatbaseName) != "NOSHARE")
