@@ -331,6 +331,7 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
             }
             
 
+            FilterDataSet.Clear();
             // Tables are matched by position, so FilterDataSet must list its tables in the same
             // order as the shared set.
             for (int tableIdx = 0; tableIdx < s_transDataSet.Tables.Count; tableIdx++)
@@ -401,8 +402,9 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         public override void RetrieveRecordsAsync(bool loadDefaults)
         {
             SetFilters();            
-            // Each call adds another handler, so calling this more than once on the same instance
-            // runs OnCachingProgress more than once per event.
+            // Any handler added by an earlier call is removed first, so OnCachingProgress runs
+            // once per event.
+            CachingProgressWrapper -= new CachingProgressHandler(OnCachingProgress);
             CachingProgressWrapper += new CachingProgressHandler(OnCachingProgress);
             // Unlike RetrieveRecords, a cache hit here needs only the shared set and the flags,
             // not IsCaching.
