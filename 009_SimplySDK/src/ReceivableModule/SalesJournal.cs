@@ -275,10 +275,13 @@ namespace SimplySDK.ReceivableModule
         {
             if (m_salesModel.ShowSalesmenList)
             {
-                // If SalesmanID matches no list entry, salesmanItem is null and the next line
-                // throws.
+                // If SalesmanID matches no list entry, salesmanItem is null and "" is
+                // returned.
                 IListItem salesmanItem = (m_salesModel.SalesmenList as ListItemCollection).FindById(m_salesModel.SalesmanID);
-                return salesmanItem.DisplayString;
+                if (salesmanItem != null)
+                {
+                    return salesmanItem.DisplayString;
+                }
             }
             return "";
         }
