@@ -43,12 +43,9 @@ namespace SimplySDK.Reports.Support
         {
             return Category.AreAllSelected(DepartmentOptions);
         }
-        /// <summary>
-        /// Returns the result of AreNoneSelected, so true means no department is selected.
-        /// </summary>
         public bool AnyDepartmentsAreSelected()
         {
-            return Category.AreNoneSelected(DepartmentOptions);
+            return !Category.AreNoneSelected(DepartmentOptions);
         }
 
         public void ClickSelectAllDepartments()

@@ -37,8 +37,7 @@ namespace SimplySDK.Reports.Support
 
         public bool AnyLocationsAreSelected()
         {
-            // This returns AreNoneSelected, so true means no location is selected.
-            return (Category.AreNoneSelected(LocationOptions));
+            return (!Category.AreNoneSelected(LocationOptions));
         }
 
         public void ClickSelectAllLocations()

@@ -467,15 +467,14 @@ namespace SimplySDK.Reports.Banking.BankAcctTrans
         }
 
         /// <summary>
-        /// Determines whether none of the accounts are selected.
+        /// Determines whether any of the accounts are selected.
         /// </summary>
         /// <returns>
-        /// 	<c>true</c> if no account is selected; otherwise, <c>false</c>.
+        /// 	<c>true</c> if an account is selected; otherwise, <c>false</c>.
         /// </returns>
         public bool AnyAccountsAreSelected()
         {
-            // Despite its name, this returns true only when no account is selected.
-            return Category.AreNoneSelected(BankAcctTransReportOptions.AccountCategory);
+            return !Category.AreNoneSelected(BankAcctTransReportOptions.AccountCategory);
         }
 
         /// <summary>

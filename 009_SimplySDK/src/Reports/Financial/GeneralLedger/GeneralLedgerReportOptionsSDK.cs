@@ -313,7 +313,7 @@ namespace SimplySDK.Reports.Financial.GeneralLedger
 
         public bool AnyAccountsAreSelected()
         {
-            return Category.AreNoneSelected(GeneralLedgerReportOptions.AccountCategory);
+            return !Category.AreNoneSelected(GeneralLedgerReportOptions.AccountCategory);
         }
 
         public void ClickSelectAllAccounts()
