@@ -179,13 +179,9 @@ namespace SimplySDK.Reports.InventoryAndServices
             return Category.AreNoneSelected(PriceListReportOptions.InventoryCategory);
         }
 
-        /// <summary>
-        /// Goes through AreNoneSelected on the inventory category, so the result is the same as
-        /// AreNoneSelected.
-        /// </summary>
         public bool AnyItemsAreSelected()
         {
-            return Category.AreNoneSelected(PriceListReportOptions.InventoryCategory);
+            return !Category.AreNoneSelected(PriceListReportOptions.InventoryCategory);
         }
      //// Price List category select
         public void ClickSelectAllPrices()
@@ -200,7 +196,7 @@ namespace SimplySDK.Reports.InventoryAndServices
 
         public bool AnyPricesAreSelected()
         {
-            return Category.AreNoneSelected(PriceListReportOptions.PriceListCategory);
+            return !Category.AreNoneSelected(PriceListReportOptions.PriceListCategory);
         }
       //// Currency category select
         public void ClickSelectAllCurrencies()
@@ -215,7 +211,7 @@ namespace SimplySDK.Reports.InventoryAndServices
 
         public bool AnyCurrenciesAreSelected()
         {
-            return Category.AreNoneSelected(PriceListReportOptions.CurrencyCategory);
+            return !Category.AreNoneSelected(PriceListReportOptions.CurrencyCategory);
         }
 
         /// <summary>
