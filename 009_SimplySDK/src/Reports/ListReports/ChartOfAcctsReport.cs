@@ -54,8 +54,8 @@ namespace SimplySDK.Reports.ListReports
 
         public bool AnyFieldsAreSelected()
         {
-            // Returns the AreNoneSelected result even though the name says any.
-            return Category.AreNoneSelected((ReportOptions as Simply.Domain.Reports.ListReports.ChartOfAcctsReportOptions).FiscYearCategory);
+            // Returns the negation of the AreNoneSelected result.
+            return !Category.AreNoneSelected((ReportOptions as Simply.Domain.Reports.ListReports.ChartOfAcctsReportOptions).FiscYearCategory);
         }
 
         public void ClickSelectAllFields()
