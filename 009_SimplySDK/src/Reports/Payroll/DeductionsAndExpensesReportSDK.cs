@@ -207,8 +207,8 @@ namespace SimplySDK.Reports.Payroll
 
         public bool AnyDedExpAreSelected()
         {
-            // This returns AreNoneSelected, so true means no deduction or expense is selected.
-            return (Category.AreNoneSelected(DeductionsExpensesReportOptions.DedExpCategory));
+            // This negates AreNoneSelected, so true means at least one deduction or expense is selected.
+            return (!Category.AreNoneSelected(DeductionsExpensesReportOptions.DedExpCategory));
         }
 
         /// <summary>

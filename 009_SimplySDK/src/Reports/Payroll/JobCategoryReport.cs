@@ -262,12 +262,9 @@ namespace SimplySDK.Reports.Payroll
             return Category.AreAllSelected(JobCategoryReportOptions.JobCategoryMultiSelect);
         }
 
-        /// <summary>
-        /// Returns the AreNoneSelected result, so true means no categories are selected.
-        /// </summary>
         public bool AnyJobCategorysAreSelected()
         {
-            return Category.AreNoneSelected(JobCategoryReportOptions.JobCategoryMultiSelect);
+            return !Category.AreNoneSelected(JobCategoryReportOptions.JobCategoryMultiSelect);
         }
 
         public void ClickSelectAllJobCategorys()

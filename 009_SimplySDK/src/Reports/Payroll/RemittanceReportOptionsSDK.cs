@@ -213,13 +213,9 @@ namespace SimplySDK.Reports.Payroll
             return (Category.AreAllSelected(RemittanceReportOptions.PayrollAuthorityCategory));
         }
 
-        /// <summary>
-        /// This returns the result of AreNoneSelected, so true means no authority is selected,
-        /// despite the method name.
-        /// </summary>
         public bool AnyAuthoritiesAreSelected()
         {
-            return (Category.AreNoneSelected(RemittanceReportOptions.PayrollAuthorityCategory));
+            return (!Category.AreNoneSelected(RemittanceReportOptions.PayrollAuthorityCategory));
         }
 
         /// <summary>
