@@ -411,11 +411,11 @@ namespace SimplySDK.Reports.Payroll
         }
 
         /// <summary>
-        /// This returns AreNoneSelected, so true means no employee is selected.
+        /// This returns the negation of AreNoneSelected, so true means at least one employee is selected.
         /// </summary>
         public bool AnyEmployeesAreSelected()
         {
-            return (Category.AreNoneSelected(EmployeeReportOptions.EmployeeSelect));
+            return (!Category.AreNoneSelected(EmployeeReportOptions.EmployeeSelect));
         }
 
         /// <summary>

@@ -274,9 +274,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
 
         public bool AnyActivitiesAreSelected()
             {
-            // Returns the AreNoneSelected result, so true means nothing is selected despite the
-            // member name.
-            return Category.AreNoneSelected( TBBillingActReportOptions.MainSelectCategory );
+            return !Category.AreNoneSelected( TBBillingActReportOptions.MainSelectCategory );
             }
 
         public void ClickSelectAllActivities()
@@ -330,7 +328,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
 
         public bool AnyCustomersAreSelected()
             {
-            return Category.AreNoneSelected( TBHelper.GetCategoryFor( "Customers", TBBillingActReportOptions ) );
+            return !Category.AreNoneSelected( TBHelper.GetCategoryFor( "Customers", TBBillingActReportOptions ) );
             }
 
         public void ClickSelectAllCustomers()
@@ -423,7 +421,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
 
         public bool AnyEmployeesAreSelected()
             {
-            return Category.AreNoneSelected( TBHelper.GetCategoryFor( "Employees", TBBillingActReportOptions ) );
+            return !Category.AreNoneSelected( TBHelper.GetCategoryFor( "Employees", TBBillingActReportOptions ) );
             }
 
         public void ClickSelectAllEmployees()

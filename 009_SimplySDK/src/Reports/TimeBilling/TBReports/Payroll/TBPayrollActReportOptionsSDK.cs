@@ -280,12 +280,9 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
             return Category.AreAllSelected(TBPayrollActReportOptions.MainSelectCategory);
         }
 
-        /// <summary>
-        /// This returns the result of AreNoneSelected, so true means no activities are selected.
-        /// </summary>
         public bool AnyActivitiesAreSelected()
         {
-            return Category.AreNoneSelected(TBPayrollActReportOptions.MainSelectCategory);
+            return !Category.AreNoneSelected(TBPayrollActReportOptions.MainSelectCategory);
         }
 
         public void ClickSelectAllActivities()
@@ -343,7 +340,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 
         public bool AnyCustomersAreSelected()
         {
-            return Category.AreNoneSelected(TBHelper.GetCategoryFor("Customers", TBPayrollActReportOptions));
+            return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Customers", TBPayrollActReportOptions));
         }
 
         /// <summary>
@@ -429,7 +426,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 
         public bool AnyEmployeesAreSelected()
         {
-            return Category.AreNoneSelected(TBHelper.GetCategoryFor("Employees", TBPayrollActReportOptions));
+            return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Employees", TBPayrollActReportOptions));
         }
 
         /// <summary>
@@ -538,7 +535,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 
         public bool AnyIncomesAreSelected()
         {
-            return Category.AreNoneSelected(TBHelper.GetCategoryFor("Incomes", TBPayrollActReportOptions));
+            return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Incomes", TBPayrollActReportOptions));
         }
 
         /// <summary>

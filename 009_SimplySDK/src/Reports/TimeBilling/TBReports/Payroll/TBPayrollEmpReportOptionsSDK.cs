@@ -316,9 +316,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 
         public bool AnyEmployeesAreSelected()
         {
-            // AreNoneSelected is returned as is, so despite the method name, true means no
-            // employees are selected.
-            return Category.AreNoneSelected(this.TBPayrollEmpReportOptions.MainSelectCategory);
+            return !Category.AreNoneSelected(this.TBPayrollEmpReportOptions.MainSelectCategory);
         }
 
         public void ClickSelectAllEmployees()
@@ -392,8 +390,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 
         public bool AnyActivitiesAreSelected()
         {
-            // Same inversion: true means no activities are selected.
-            return Category.AreNoneSelected(TBHelper.GetCategoryFor("Activities", this.TBPayrollEmpReportOptions));
+            return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Activities", this.TBPayrollEmpReportOptions));
         }
 
         public void ClickSelectAllActivities()
@@ -480,8 +477,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 
         public bool AnyCustomersAreSelected()
         {
-            // Same inversion: true means no customers are selected.
-            return Category.AreNoneSelected(TBHelper.GetCategoryFor("Customers", this.TBPayrollEmpReportOptions));
+            return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Customers", this.TBPayrollEmpReportOptions));
         }
 
         public void ClickSelectAllCustomers()
@@ -566,8 +562,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 
         public bool AnyIncomesAreSelected()
         {
-            // Same inversion: true means no incomes are selected.
-            return Category.AreNoneSelected(TBHelper.GetCategoryFor("Incomes", this.TBPayrollEmpReportOptions));
+            return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Incomes", this.TBPayrollEmpReportOptions));
         }
 
         public void ClickSelectAllIncomes()

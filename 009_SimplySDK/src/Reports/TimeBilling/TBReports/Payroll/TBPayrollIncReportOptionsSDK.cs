@@ -363,9 +363,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 		/// </summary>
         public bool AnyIncomesAreSelected()
         {
-			// This returns Category.AreNoneSelected, so a true result means no incomes are
-			// selected, despite the method's name.
-			return Category.AreNoneSelected(TBPayrollIncReportOptions.MainSelectCategory);
+			return !Category.AreNoneSelected(TBPayrollIncReportOptions.MainSelectCategory);
         }
 		/// <summary>
 		/// Selects or deselects all Incomes.
@@ -431,8 +429,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 		/// </summary>
         public bool AnyCustomersAreSelected()
         {
-			// As with incomes, true means no customers are selected.
-			return Category.AreNoneSelected(TBHelper.GetCategoryFor("Customers", TBPayrollIncReportOptions));
+			return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Customers", TBPayrollIncReportOptions));
         }
 		/// <summary>
 		/// Selects or deselects all customers.
@@ -554,8 +551,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 		/// </summary>
         public bool AnyEmployeesAreSelected()
         {
-			// True means no employees are selected.
-			return Category.AreNoneSelected(TBHelper.GetCategoryFor("Employees", TBPayrollIncReportOptions));
+			return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Employees", TBPayrollIncReportOptions));
         }
 		/// <summary>
 		/// Selects or deselects all employees.
@@ -705,8 +701,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
 		/// </summary>
         public bool AnyActivitiesAreSelected()
         {
-			// True means no activities are selected.
-			return Category.AreNoneSelected(TBHelper.GetCategoryFor("Activities", TBPayrollIncReportOptions));
+			return !Category.AreNoneSelected(TBHelper.GetCategoryFor("Activities", TBPayrollIncReportOptions));
         }
 		/// <summary>
 		/// Selects or deselects all activities.
