@@ -210,9 +210,9 @@ namespace SimplySDK.Reports.RecurringTransactions
         /// </returns>
         public bool AnyTransactionTypesAreSelected()
         {
-            // This returns AreNoneSelected, so true means no transaction type is selected,
-            // contrary to the summary above.
-            return (Category.AreNoneSelected(RecurrTransReportOptions.RcTransCategory));
+            // This negates AreNoneSelected, so true means at least one transaction type is selected,
+            // as the summary above states.
+            return (!Category.AreNoneSelected(RecurrTransReportOptions.RcTransCategory));
         }
 
         /// <summary>
