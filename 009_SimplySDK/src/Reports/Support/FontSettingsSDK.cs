@@ -369,6 +369,10 @@ namespace SimplySDK.Reports.Support
             {
                 if (!m_model.UseGlobalFontSettings)
                 {
+                    ReportTextStyle SectionHeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionHeader);
+                    SectionHeaderTxtStyle.Color = SetColorType(value);
+                    m_model.SetTextStyle((ITextStyle)SectionHeaderTxtStyle, RowType.SectionHeader);
+
                     ReportTextStyle SectionTotalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionTotal);
                     SectionTotalTxtStyle.Color = SetColorType(value);
                     m_model.SetTextStyle((ITextStyle)SectionTotalTxtStyle, RowType.SectionTotal);
