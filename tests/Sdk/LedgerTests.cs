@@ -277,6 +277,19 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        [Fact]
+        public void EachReportGroupCreatedIsSavedAsItsOwnGroup()
+        {
+            using (var books = new SdkBooks())
+            {
+                var groups = new SimplySDK.Reports.Support.ReportGroupsSDK();
+                groups.CreateGroup("Monthly");
+                groups.CreateGroup("Yearly");
+                Assert.Equal(2, groups.Count());
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tRptGrp WHERE sName = ?", "Monthly"));
+            }
+        }
+
         /// <summary>
         /// Saves with the SDK's own alerts, which raise a refusal to the calling program, and puts
         /// the alert the company had back.

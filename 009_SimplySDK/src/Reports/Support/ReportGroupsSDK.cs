@@ -10,8 +10,8 @@ using Simply.Domain.Utility;
 namespace SimplySDK.Reports.Support
     {
     /// <summary>
-    /// Creates report groups owned by the current user and counts them; one ReportGroup instance is
-    /// reused for every CreateGroup call.
+    /// Creates report groups owned by the current user and counts them; each CreateGroup call
+    /// saves a new ReportGroup instance.
     /// </summary>
     public class ReportGroupsSDK
         {
@@ -47,10 +47,11 @@ namespace SimplySDK.Reports.Support
 
         private void CreateGroupNamed( object groupName )
             {
+            m_group = new ReportGroup();
             Group.Name = (string)groupName;
             Group.UserId = User.Instance.ID;
-            // The same entity is renamed and saved each time, so a second CreateGroup call saves
-            // the instance already used by the first.
+            // A new entity is named and saved each time, so every CreateGroup call saves its
+            // own group.
             Group.Save();
             }
         }
