@@ -24,8 +24,8 @@ namespace SimplySDK.Reports.Support
         protected void SetReportOptionsModel(ReportOptionsModel model)
             {
             m_model = model;
-            // Setting a model also prepares it to run the report, so a model assigned through the
-            // ReportOptions setter skips this step.
+            // Setting a model also prepares it to run the report, including a model assigned through
+            // the ReportOptions setter.
             m_model.InitializeToDoReport();
             }
 
@@ -59,7 +59,13 @@ namespace SimplySDK.Reports.Support
                 }
             set
                 {
-                m_model = value;
+                m_rcModel = null;
+                m_srModel = null;
+                m_frModel = null;
+                m_psModel = null;
+                m_fsModel = null;
+                m_footerModel = null;
+                SetReportOptionsModel(value);
                 }
             }
 
@@ -67,8 +73,8 @@ namespace SimplySDK.Reports.Support
         // the report options - we simply create each that we need for the report type
         public ReportColumnsSDK ReportColumns
             {
-            // The wrapper is cached, so it keeps pointing at the ColumnsModel seen on first access
-            // even if ReportOptions is later replaced.
+            // The wrapper is cached until ReportOptions is replaced, which makes a new one on the
+            // next access.
             get
                 {
                 if (m_rcModel == null)
