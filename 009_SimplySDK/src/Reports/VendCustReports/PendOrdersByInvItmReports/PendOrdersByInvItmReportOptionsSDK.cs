@@ -310,7 +310,7 @@ namespace SimplySDK.Reports.VendCustReports.PendOrdersByInvItmReports
 
         public bool AnyItemsAreSelected()
         {
-            return Category.AreNoneSelected(PendOrdersByInvItmReportOptions.InvtSelectWithLocation.ItemCategory);
+            return !Category.AreNoneSelected(PendOrdersByInvItmReportOptions.InvtSelectWithLocation.ItemCategory);
         }
 
         public void ClickSelectAllItems()
