@@ -201,7 +201,7 @@ namespace SimplySDK.Reports.VendCustReports.PendOrdersByVCReports
 
         public bool AnyVendorsAreSelected()
         {
-            return Category.AreNoneSelected(PendOrdersByVCReportOptions.VCMultiSelect);
+            return !Category.AreNoneSelected(PendOrdersByVCReportOptions.VCMultiSelect);
         }
 
         public void ClickSelectAllVendors()
@@ -257,7 +257,7 @@ namespace SimplySDK.Reports.VendCustReports.PendOrdersByVCReports
 
         public bool AnyCustomersAreSelected()
         {
-            return Category.AreNoneSelected(PendOrdersByVCReportOptions.VCMultiSelect);
+            return !Category.AreNoneSelected(PendOrdersByVCReportOptions.VCMultiSelect);
         }
 
         public void ClickSelectAllCustomers()

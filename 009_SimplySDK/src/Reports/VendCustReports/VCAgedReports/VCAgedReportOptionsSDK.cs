@@ -240,13 +240,9 @@ namespace SimplySDK.Reports.VendCustReports.VCAgedReports
             return Category.AreAllSelected(VCAgedReportOptions.VCMultiSelect);
         }
 
-        /// <summary>
-        /// Returns the result of AreNoneSelected, so true means nothing is selected despite the
-        /// name.
-        /// </summary>
         public bool AnyVendorsAreSelected()
         {
-            return Category.AreNoneSelected(VCAgedReportOptions.VCMultiSelect);
+            return !Category.AreNoneSelected(VCAgedReportOptions.VCMultiSelect);
         }
 
         public void ClickSelectAllVendors()
@@ -299,12 +295,9 @@ namespace SimplySDK.Reports.VendCustReports.VCAgedReports
             return Category.AreAllSelected(VCAgedReportOptions.VCMultiSelect);
         }
 
-        /// <summary>
-        /// Returns the result of AreNoneSelected, so true means nothing is selected.
-        /// </summary>
         public bool AnyCustomersAreSelected()
         {
-            return Category.AreNoneSelected(VCAgedReportOptions.VCMultiSelect);
+            return !Category.AreNoneSelected(VCAgedReportOptions.VCMultiSelect);
         }
 
         public void ClickSelectAllCustomers()
