@@ -130,7 +130,7 @@ namespace SimplySDK.Support
         public short GetShortFromLastSelectQuery(int rowIndex, int columnIndex)
         {
             object data = GetDataFromLastSelectQuery(rowIndex, columnIndex);
-            if (data != null)
+            if (data != null && data != DBNull.Value)
                 return (short)data;
             return 0;
         }
@@ -138,7 +138,7 @@ namespace SimplySDK.Support
         public int GetIntFromLastSelectQuery(int rowIndex, int columnIndex)
         {
             object data = GetDataFromLastSelectQuery(rowIndex, columnIndex);
-            if (data != null)
+            if (data != null && data != DBNull.Value)
                 return (int)data;
             return 0;
         }
@@ -146,7 +146,7 @@ namespace SimplySDK.Support
         public double GetDoubleFromLastSelectQuery(int rowIndex, int columnIndex)
         {
             object data = GetDataFromLastSelectQuery(rowIndex, columnIndex);
-            if (data != null)
+            if (data != null && data != DBNull.Value)
                 return (double)data;
             return 0;
         }
@@ -155,7 +155,7 @@ namespace SimplySDK.Support
         {
             object data = GetDataFromLastSelectQuery(rowIndex, columnIndex);
             if (data != null)
-                return (DateTime?)data;
+                return data as DateTime?;
             // A missing dataset yields DateTime.MinValue wrapped in a value, not a null DateTime?.
             return new DateTime?(default(DateTime));
         }
@@ -633,9 +633,8 @@ namespace SimplySDK.Support
         public bool Save()
         {
             CancelEventArgs args = new CancelEventArgs();
-            // The args instance passed to OnOKClicked is a fresh one, not args, so a cancel set by
-            // the model is never seen here and this method always returns true.
-            m_model.OnOKClicked(null, new CancelEventArgs());
+            // A cancel set by the model on args makes this method return false.
+            m_model.OnOKClicked(null, args);
             return !args.Cancel;
         }
 
@@ -764,9 +763,8 @@ namespace SimplySDK.Support
         public bool Save()
         {
             CancelEventArgs args = new CancelEventArgs();
-            // The args instance passed to OnOKClicked is a fresh one, not args, so a cancel set by
-            // the model is never seen here and this method always returns true.
-            m_model.OnOKClicked(null, new CancelEventArgs());
+            // A cancel set by the model on args makes this method return false.
+            m_model.OnOKClicked(null, args);
             return !args.Cancel;
         }
 
@@ -819,11 +817,11 @@ namespace SimplySDK.Support
         }
 
         /// <summary>
-        /// Sets only Save and Rate; Result must still be set to true for GetNewExchRate to apply
-        /// the rate.
+        /// Sets Save and Rate, and sets Result to true so GetNewExchRate applies the rate.
         /// </summary>
         public void SetReturnTrue(bool save, double rate)
         {
+            m_result = true;
             m_save = save;
             m_rate = rate;
         }

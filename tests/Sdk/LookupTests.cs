@@ -176,6 +176,9 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(SdkCompany.Accounts.Length, db.RunSelectQuery("SELECT lId, sName FROM tAccount ORDER BY lId"));
                 Assert.Equal("Chequing", db.GetStringFromLastSelectQuery(0, 1));
                 Assert.Equal(10600000, db.GetIntFromLastSelectQuery(0, 0));
+                // A NULL cell (no account below 0) reads as the type's default.
+                Assert.Equal(1, db.RunSelectQuery("SELECT MAX(lId) FROM tAccount WHERE lId < 0"));
+                Assert.Equal(0, db.GetIntFromLastSelectQuery(0, 0));
                 Assert.Equal(1, db.RunNonQuery("UPDATE tAccount SET sName = 'Bank' WHERE lId = 10600000"));
                 Assert.Equal("Bank", db.RunScalerQuery("SELECT sName FROM tAccount WHERE lId = 10600000"));
             }
