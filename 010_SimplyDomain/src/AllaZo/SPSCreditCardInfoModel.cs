@@ -599,7 +599,8 @@ namespace Simply.Domain.AllaZo
         {
             get { return IsReverseMode; }
         }
-        [DependsOn("IsLookUp")]
+        [DependsOn("IsLookUpMode")]
+        [DependsOn("IsReverseMode")]
         [DependsOn("AuthorizationCode")]
         public bool DisableAuthorizeButton
         {
