@@ -129,6 +129,16 @@ namespace Simply.Domain.AllaZo
         /// </summary>
         protected virtual void SPSWorkCompleted_Auth(Object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimMessage(
+                    SimplyMessageId.SpsLastTransFailed,
+                    SimplyLanguage.Instance.GetString("NET_AllaZo", "SPS_CCARD_AUTH_FAILED"),
+                    0));
+                SPSProcessingDialog.EndProcessing();
+                return;
+            }
+
             ACS.SPSResponse response = e.Result as ACS.SPSResponse;
 
             if (response.IsApproved)
@@ -206,6 +216,16 @@ namespace Simply.Domain.AllaZo
         /// </summary>
         protected virtual void SPSWorkCompleted_ConvertAuthToSale(Object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimMessage(
+                    SimplyMessageId.SpsLastTransFailed,
+                    SimplyLanguage.Instance.GetString("NET_AllaZo", "SPS_CCARD_AUTOCONVERT_FAILED"),
+                    0));
+                SPSProcessingDialog.EndProcessing();
+                return;
+            }
+
             ACS.SPSResponse response = e.Result as ACS.SPSResponse;
             string message;
             if (response.IsApproved)
