@@ -128,9 +128,17 @@ namespace Simply.Domain.AllaZo
 
         protected virtual void SPSWorkCompleted_Refund(object sender, RunWorkerCompletedEventArgs e)
         {
-            // If the worker produced no SPSResponse, response is null and the IsApproved check
-            // below throws.
-            ACS.SPSResponse response = e.Result as ACS.SPSResponse;
+            // If the worker failed or produced no SPSResponse, the refund is reported as failed.
+            ACS.SPSResponse response = (e.Error == null && !e.Cancelled) ? e.Result as ACS.SPSResponse : null;
+            if (response == null)
+            {
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimMessage(
+                    SimplyMessageId.SpsLastTransFailed,
+                    GetFailedSimplyMessage(response),
+                    0));
+                SPSProcessingDialog.EndProcessing();
+                return;
+            }
 
             if (response.IsApproved)
             {
