@@ -149,7 +149,11 @@ namespace Simply.Domain.AllaZo
 
 		protected void SPSWorkCompleted_ViewTransactionDetail(object sender, RunWorkerCompletedEventArgs e)
 		{
-			this.TransactionDetailRespone = e.Result as SPSResponse_ViewTransactionDetail;
+			SPSResponse_ViewTransactionDetail detail = (e.Error == null && !e.Cancelled) ? e.Result as SPSResponse_ViewTransactionDetail : null;
+			if (detail != null)
+			{
+				this.TransactionDetailRespone = detail;
+			}
 			this.SPSProcessingDialog.EndProcessing();
 		}
 
@@ -180,8 +184,13 @@ namespace Simply.Domain.AllaZo
 		
 		protected void SPSWorkCompleted_PosAmtRefund(object sender, RunWorkerCompletedEventArgs e)
 		{
-			SPSResponse result = e.Result as SPSResponse;
-			if (result.IsApproved)
+			SPSResponse result = (e.Error == null && !e.Cancelled) ? e.Result as SPSResponse : null;
+			if (result == null)
+			{
+				SimplySystem.Instance.AlertInstance.StopAlert(
+					new SimplyMessage(SimplyMessageId.Empty, GetFailedSimplyMessage(null), 0));
+			}
+			else if (result.IsApproved)
 			{
 				SPSResponseTime           = result.ResponseTime;
 				// Reverse modes show a localized void or credit label here instead of the code
