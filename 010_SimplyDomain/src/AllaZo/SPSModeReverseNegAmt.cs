@@ -104,9 +104,15 @@ namespace Simply.Domain.AllaZo
 		
 		protected void SPSWorkCompleted_NegAmtSale(object sender, RunWorkerCompletedEventArgs e)
 		{
-			SPSResponse result = e.Result as SPSResponse;
-			// The result is cast with "as", so this line assumes the worker always set an
-			// SPSResponse.
+			SPSResponse result = (e.Error == null && !e.Cancelled) ? e.Result as SPSResponse : null;
+			if (result == null)
+			{
+				SimplySystem.Instance.AlertInstance.StopAlert(
+					new SimplyMessage(SimplyMessageId.Empty, GetFailedSimplyMessage(result), 0));
+				this.SPSProcessingDialog.EndProcessing();
+				return;
+			}
+			// The result is cast with "as"; a missing or failed result is handled above.
 			if (result.IsApproved)
 			{
 				SPSResponseTime           = result.ResponseTime;
