@@ -629,9 +629,9 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 				return false;
 			}
 
-			// LinkedAccount is a list position, so an account at position 0 is treated the same as
-			// having no link.
-			if ((LinkedAccount == 0) && (IncomeId != 2) && (IncomeId != 3))
+			// The link is checked by whether the linked account is found in the account list, not
+			// by its list position.
+			if (!HasLinkedAccountInList() && (IncomeId != 2) && (IncomeId != 3))
 			{
 				// Type -1 means a system income (ids 1 to 5), which gets its own alert text.
 				if (Type == -1)
@@ -645,6 +645,20 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 
 			return true;
 
+		}
+
+		/// <summary>
+		/// Determines if the linked account is found in the account list
+		/// </summary>
+		/// <returns></returns>
+		private bool HasLinkedAccountInList()
+		{
+			foreach (AccountListRec listRec in ListModel.ListCollection)
+			{
+				if (listRec.AcctNum.AcctNumAsID == IncomePayrollSetting.LinkedAcctNum.AcctNumAsID)
+					return true;
+			}
+			return false;
 		}
 
 		/// <summary>
