@@ -78,9 +78,8 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 		{
 			List<PayrollSetting> settingList = new List<PayrollSetting>();
 
-			// This reads the shared instance, not the clone being edited, so unsaved changes are
-			// not listed.
-			foreach (IncomePrlSetting setting in IncomePrlSettings.Instance.Settings)
+			// This reads the clone being edited, so unsaved changes are listed.
+			foreach (IncomePrlSetting setting in m_incomePrlSettings.Settings)
 			{
 				// A slot shows when it has a linked account or is system generated; unlinked user
 				// slots count as free.
@@ -122,9 +121,9 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 				incomePrlSetting.LinkedAcctNum = VersionFactoryDomainData.Instance.CreateAccountNum(0);
 			}
 
-			// m_subModels is created only in CreateIncomeSettingsIncomeModel, so it must be called
-			// before removing or resetting bindings.
-			foreach (PayrollSettingsIncomeModel model in m_subModels)
+			// m_subModels is created only in CreateIncomeSettingsIncomeModel, so it may still be
+			// null here.
+			foreach (PayrollSettingsIncomeModel model in m_subModels ?? new List<PayrollSettingsIncomeModel>())
 			{
 				if (model.IncomeId == id)
 				{
@@ -221,7 +220,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 
 		private void ResetBindings()
 		{
-			foreach (PayrollSettingsIncomeModel model in m_subModels)
+			foreach (PayrollSettingsIncomeModel model in m_subModels ?? new List<PayrollSettingsIncomeModel>())
 			{
 				model.ResetBindings();
 			}
