@@ -516,8 +516,8 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
         /// <summary>
         /// Runs before saving. First it offers to balance debits against credits, but only before
         /// history is complete. Then it checks the account order without a blocking alert. It
-        /// returns true only when the order passes; acctNumber receives the failing account number,
-        /// or 0.
+        /// returns true only when the order passes or the user chooses to continue; acctNumber
+        /// receives the failing account number, or 0.
         /// </summary>
         public bool BalanceAndCheckAccountOrderBeforeSave(ref int acctNumber)
 		{
@@ -587,7 +587,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 					{
 						SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ALRTSHADEROW, message));
 					}
-					else if (SimplySystem.Instance.AlertInstance.ContinueAlert(new SimplyMessage(default(SimplyMessageId), message)) == AlertResult.CANCEL)
+					else if (SimplySystem.Instance.AlertInstance.ContinueAlert(new SimplyMessage(default(SimplyMessageId), message)) != AlertResult.CANCEL)
 					{
 						return SecSetupAccountModel.NOLINEINVALID;
 					}
