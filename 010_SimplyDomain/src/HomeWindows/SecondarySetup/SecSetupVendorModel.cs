@@ -128,14 +128,13 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 		}
 
 		/// <summary>
-		/// Returns -1 (no historical tab) once ReadyCEN is set, even though the rest of this class
-		/// keys on ReadyVEN.
+		/// Returns -1 (no historical tab) once ReadyVEN is set, like the rest of this class.
 		/// </summary>
 		public override int HistoricalTabId
 		{
 			get
 			{
-				if (Company.Instance.ReadyCEN)
+				if (Company.Instance.ReadyVEN)
 					return -1;
 
 				return VendorLedgerModel.VL_HIST_TAB;
