@@ -1167,6 +1167,12 @@ namespace Simply.Domain.Journals.APARJournals
 		/// </summary>
 		protected virtual void ResetRowAfterInventoryChange()
 		{
+			double subDetailQty = 0;
+			if (!IsRecNonInventory())
+			{
+				subDetailQty = GetLineItemQty();
+				UpdateInLimboForItemQuantity(subDetailQty);
+			}
 			Quantity = 0;
 			Ordered = 0;
 			BackOrdered = 0;
@@ -1175,12 +1181,6 @@ namespace Simply.Domain.Journals.APARJournals
 			OriginalBO = 0;
 			InLimbo = 0;
 			ProjAllocLines.Clear();
-			double subDetailQty = 0;
-			if (!IsRecNonInventory())
-			{
-				subDetailQty = GetLineItemQty();
-				UpdateInLimboForItemQuantity(subDetailQty);
-			}
 
 			InventID = ItemRecord.ID;
 			InventNumber = ItemRecord.PartCode;
@@ -1379,8 +1379,8 @@ namespace Simply.Domain.Journals.APARJournals
 		}
 
 		/// <summary>
-		/// A service item that has no valid linked account keeps a non-default account the user
-		/// chose.
+		/// A service item that has no valid linked account keeps the ledger's default account; any
+		/// other account is replaced.
 		/// </summary>
 		protected virtual void FillAccountInformation()
 		{
