@@ -439,9 +439,9 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
                 }
             }
 
-            // Recurring entries always get the salesperson-gone alert and a cleared salesperson.
-            // Adjust mode gets the same when the employee is missing.
-            if (IsRecurEntry || (IsAdjustMode && !found))  //if not found
+            // Recurring entries and adjust mode get the salesperson-gone alert and a cleared
+            // salesperson when the employee is missing.
+            if ((IsRecurEntry || IsAdjustMode) && !found)  //if not found
             {
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.SalespersonNA, "Alert", "ALRTSALESPERSONGONE"));  //2                
                 entryID = 0;
