@@ -61,8 +61,8 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 				if (!m_model.SalesInvoiceUtility.BuildJournalEntry)
 					return;
 
-				// saleAmt is never changed from zero, so the discount-before-tax branch below
-				// computes on the full SaleAmt.
+				// saleAmt holds the posted tax total, so the discount-before-tax branch below
+				// computes on SaleAmt less taxes.
 				double saleAmt = 0;
 
 				Money ItemPrice = new Money(m_model.CurrencyUsed);
@@ -308,7 +308,8 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
                 // account. The total tax is added to SaleAmt.
                 if (IsInvoice && m_model.APARInvoiceUtil.TotalTaxes.LineTaxCalcResult.Count > 0)
                 {
-                    m_model.SaleAmt += UpdateLineTaxes(m_model.APARInvoiceUtil.TotalTaxes, m_model.APARInvoiceUtil.TaxRevision, true);
+                    saleAmt = UpdateLineTaxes(m_model.APARInvoiceUtil.TotalTaxes, m_model.APARInvoiceUtil.TaxRevision, true);
+                    m_model.SaleAmt += saleAmt;
                 }
 
                 // for Cash Trans, will update the total later below
