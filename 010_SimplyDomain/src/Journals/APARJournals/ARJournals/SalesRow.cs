@@ -524,10 +524,10 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 				int i = Convert.ToInt32(MiscDll.DiscardDecs((percent * 100), 0));
 
 				// go through the line entries and add or subtract a cent
-				while(i != 0) {
+				while(i != 0 && TimeslipEntries.Count > 0) {
 					// Cents go round-robin from the first entry. If the difference has more cents
 					// than there are entries, the outer while starts a new round. An empty entry
-					// list with a non-zero difference never leaves the outer loop.
+					// list leaves the difference unspread.
 					for(int j = 0; j < TimeslipEntries.Count && i != 0; ++j) {
 						TimeslipSalesEntry entry = TimeslipEntries[j];
 
