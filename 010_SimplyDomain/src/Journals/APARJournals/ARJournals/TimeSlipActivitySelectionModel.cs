@@ -601,7 +601,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
                     timeSlipLine.Save();
 
                     TimeSlipTransRecord transRecord = new TimeSlipTransRecord(gridLine.TSRecordId);
-                    if (transRecord.Lock()) {
+                    if (!transRecord.Lock()) {
                         return false;
                     }
                     transRecord.Save();
@@ -870,7 +870,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
             // RealAmount is seeded with the line amount first, because CalculateTaxes reads
             // taxedAmount through ref.
             salesRow.RealAmount = salesRow.LineAmount;
-            double taxedAmount = 0.0;
+            double taxedAmount = salesRow.RealAmount.Amount;
             double amountLessTax = 0.0;
             double taxAmount = 0.0;
             double taxAmountCad = 0.0;
