@@ -1039,7 +1039,8 @@ namespace Simply.Domain.Journals.APARJournals
                 if (row.TaxCodeID != 1)
                 {
                     TaxCode taxCode = TaxInfoCache.Instance.GetTaxCode(row.TaxCodeID, TaxRevision);
-                    // Assumes GetTaxCode returns a code for any other ID in the current revision.
+                    // A code not found in the current revision, such as ID 0, has no details to check.
+                    if (taxCode != null)
                     foreach (TaxCodeDetail detail in taxCode.TaxCodeDetails)
                     {
                         taxAuth = TaxInfoCache.Instance.GetTaxAuth(detail.TaxAuthID, TaxRevision);
@@ -2710,7 +2711,7 @@ namespace Simply.Domain.Journals.APARJournals
             BeginChangeEventQueue();
             bool res = LoadInvoiceForLookup(key, lastYear, adjusting);
 
-            if (adjusting)
+            if (adjusting && res)
                 res = SetCheckJournalForAdjust();
 
             EndChangeEventQueue();
