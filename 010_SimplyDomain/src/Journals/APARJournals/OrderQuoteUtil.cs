@@ -940,6 +940,8 @@ namespace Simply.Domain.Journals.APARJournals
                         
             foreach (OrderQuoteLine aOQLine in dataRecord.DetailLines)
             {
+                aOrderLine = null;
+                hasOrderLine = false;
                 if (row.InventID > 0)
                 {
                     // Row quantities are converted to stock units so they compare with the
