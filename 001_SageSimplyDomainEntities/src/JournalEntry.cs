@@ -863,6 +863,8 @@ namespace Sage.Simply.Domain.Entities
                 }
             }
 
+            this.SetTaxRecords ( ) ;
+
             // Saves with the new numbering; the numbers are not checked against rows already
             // stored.
             this.Save ( ) ;

@@ -64,6 +64,39 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>Two lines on the GST account give two tax lines; each is stored with its own amounts.</summary>
+        [Fact]
+        public void EntryWithTwoTaxLinesStoresATaxRowForEach()
+        {
+            using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
+            {
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                gj.SetJournalDate("03/15/2026");
+                gj.Source = "S-2";
+                gj.Comment = "Catering and delivery";
+                gj.SetAccount("1060", 1);
+                gj.SetDebit(147, 1);
+                gj.SetAccount("4020", 2);
+                gj.SetCredit(100, 2);
+                gj.SetAccount(SdkCompany.GstAccount.ToString(), 3);
+                gj.SetCredit(5, 3);
+                gj.SetAccount("4020", 4);
+                gj.SetCredit(40, 4);
+                gj.SetAccount(SdkCompany.GstAccount.ToString(), 5);
+                gj.SetCredit(2, 5);
+                GJTax tax = gj.DoSalesTax();
+                for (int line = 1; line <= 2; line++)
+                {
+                    tax.SetTaxAuth("GST", line);
+                    tax.SetTaxCode("G", line);
+                    tax.SetTaxableAmount(line == 1 ? 100 : 40, line);
+                }
+                Assert.True(gj.Post());
+                books.Sdk.CloseGeneralJournal(ref gj);
+                Assert.Equal("2 40, 5 100", books.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(' ', dTax, dTaxable) ORDER BY dTax SEPARATOR ', ') FROM tJEntTax WHERE lJEntId = 1"));
+            }
+        }
+
         [Fact]
         public void EntryWhoseTaxLineIsIncompleteOrOutOfDateIsRefused()
         {

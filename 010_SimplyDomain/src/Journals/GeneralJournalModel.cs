@@ -634,13 +634,13 @@ namespace	Simply.Domain.Journals {
 			if (CompOther.Instance.UseMultiCurr && !Currencies.Instance.MarkCurrencyUsed(CurrencyUsed)) {
 				return false;
 			}
-			PostJournalEntries();
-
-			SaveApplyProjAllocFlag(jourEntID);
-
 			if (!CheckAccountInSharedMode()) {
 				return false;
 			}
+
+			PostJournalEntries();
+
+			SaveApplyProjAllocFlag(jourEntID);
 
 			if (!UpdateAccountBalance()) {
 				return false;
@@ -661,10 +661,9 @@ namespace	Simply.Domain.Journals {
 			base.ConvertJourEditToEntryInternal(edit, nonCashEntry);
 
 			TaxDetail taxDetail = new TaxDetail();
-			// One JEntTax object is filled and added on every pass, so all added items are the
-			// same instance.
-			JEntTax jourTax = FiscalYearFactoryDomainData.CreateFactory(PostLastYear).CreateJEntTax();
+			// A new JEntTax object is filled and added on every pass.
 			foreach (GJSalesTaxLine taxLine in m_taxLines) {
+				JEntTax jourTax = FiscalYearFactoryDomainData.CreateFactory(PostLastYear).CreateJEntTax();
 				taxDetail.ResetAsAdded();
 				TaxCodeDetail taxRateDetail = TaxInfoCache.Instance.GetTaxCodeDetail(taxLine.TaxCodeID, taxLine.TaxAuthID, 
 					m_salesTaxModel.TaxRevision);
@@ -1536,6 +1535,7 @@ namespace	Simply.Domain.Journals {
 					string errorMsg = AccountRecallUtil.ConstructAccountMsg(acctLine.AccountNumber, SimplyLanguage.Instance.GetString("Alert", "ALRTDISTOFF"));
 					SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(245, errorMsg));
 					// don't carry the project lines in
+					RebuildOneJournalLine(lineNumber - 1);
 					continue;
 				}
 				// JourEditRec must hold the line before its project allocation is rebuilt.
