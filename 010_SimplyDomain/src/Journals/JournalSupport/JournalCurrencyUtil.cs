@@ -439,7 +439,10 @@ namespace Simply.Domain.Journals.JournalSupport
             m_lastAskedExchRate = m_exchangeRate;
 
             if (alertResult == AlertResult.Yes)
+            {
+                ExchRate = rateRec.ExchRate;
                 return true;
+            }
 
             // Only the third result from the Yes/No/Cancel alert reaches this point, and it saves
             // the current rate for the journal date.
