@@ -269,7 +269,7 @@ namespace Simply.Domain.Journals.JournalSupport
             //     The S > F > I items is the addition, now they are being inserted in the list you want
             //
             TabCtrlGroup ctrlGrp;
-            List<TabCtrlGroup> lstTmp = m_lstCtrlGrps;
+            List<TabCtrlGroup> lstTmp = new List<TabCtrlGroup>(m_lstCtrlGrps);
 
             //---> Build a new list with only the non-negative order number
             m_lstCtrlGrps.Clear();
@@ -315,7 +315,7 @@ namespace Simply.Domain.Journals.JournalSupport
                             break;
                         }
 
-                    } while (m_lstCtrlGrps[tabOrder].Selected == false);
+                    } while (tabOrder != -1 && m_lstCtrlGrps[tabOrder].Selected == false);
 
                     // GetTabGrpIdxByInitOrder can return -1, in which case the group is not
                     // inserted.
