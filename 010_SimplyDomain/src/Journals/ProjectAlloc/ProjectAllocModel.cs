@@ -48,7 +48,7 @@ namespace Simply.Domain.Journals.ProjectAlloc
 					return GetRemainingPercent() >= 0 && GetRemainingPercent() <= 100;
 				// For a negative line amount the limits are mirrored: the remaining amount must
 				// lie between the line amount and zero.
-				if ( !GetTotalAmount().IsPositive() )
+				if ( !GetAmountToAlloc().IsPositive() )
 					return GetRemainingAmount().Amount <= 0 &&
 						GetRemainingAmount().Amount >= GetAmountToAlloc().Amount;
 				else
