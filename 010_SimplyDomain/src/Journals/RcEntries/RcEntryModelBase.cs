@@ -599,8 +599,8 @@ namespace Simply.Domain.Journals.RcEntries
                     //Entries are in the same posted date, lets order them by name
                     return base.CompareHeaders(first, second);
                 }
-                else if (first.LastPosted.HasValue && second.LastPosted.HasValue
-                    && (first.LastPosted.Value < second.LastPosted.Value))
+                else if ((false == first.LastPosted.HasValue) || (second.LastPosted.HasValue
+                    && (first.LastPosted.Value < second.LastPosted.Value)))
                 {
                     return -1;
                 }
@@ -627,8 +627,8 @@ namespace Simply.Domain.Journals.RcEntries
                     //Entries are in the same next due date, lets order them by name
                     return base.CompareHeaders(first, second);
                 }
-                else if (first.NextDue.HasValue && second.NextDue.HasValue
-                    && (first.NextDue.Value < second.NextDue.Value))
+                else if ((false == first.NextDue.HasValue) || (second.NextDue.HasValue
+                    && (first.NextDue.Value < second.NextDue.Value)))
                 {
                     return -1;
                 }
