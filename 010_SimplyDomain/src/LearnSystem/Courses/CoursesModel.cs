@@ -103,8 +103,12 @@ namespace Simply.Domain.LearnSystem.Courses
             {
                 selectedLoc = GetDefaultLocation();
             }
-            // If the resolved id equals the current one, the setter skips the filter. CourseList
-            // then keeps its earlier contents, and CoursesLoaded does not fire.
+            // If the resolved id equals the current one, the setter skips the filter, so the
+            // filter is run here directly.
+            if (SelectedLocation == selectedLoc)
+            {
+                FilterCoursesByLocations();
+            }
             SelectedLocation = selectedLoc;
         }
         
