@@ -743,11 +743,12 @@ namespace Simply.Domain.Ledgers
             actHist.AcctNumHist = newInputActHist.AcctNum;
             actHist.AcctNameHist = newInputActHist.ActName;
 
-            // On failure e.Valid is set to false. The restore here only reassigns the local
-            // variable, so the line keeps the new values.
+            // On failure e.Valid is set to false and the line gets its previous account values back.
             if (!ValidHistoricalAccount(actHist))
             {
-                actHist = (AccountHistory)oldActHist.Clone();
+                actHist.AcctNumHist = oldActHist.AcctNumHist;
+                actHist.AcctNameHist = oldActHist.AcctNameHist;
+                selectedLine.ActHIntId = oldActHist.ActHIntId;
                 e.Valid = false;
             }
         }
@@ -880,13 +881,12 @@ namespace Simply.Domain.Ledgers
         }
 
         /// <summary>
-        /// The same position is removed from both AcctHist and the grid. This assumes both lists
-        /// line up, which holds only when no blank lines come before the position.
+        /// The line is removed from the grid and AcctHist is then rebuilt from the grid.
         /// </summary>
         internal void RemoveAcctHistLine(int position)
         {
-            CurrentLedRecPro.AcctHist.RemoveAt(position);
             m_histAcctGridLines.RemoveAt(position);
+            CopyHistGridToRecord();
         }
 
         /// <summary>
