@@ -188,7 +188,7 @@ namespace Simply.Domain.Ledgers.CustomerLedger
         {
             bool success = true;
             // Tax details are cleared first. A failure here skips the record removal and the
-            // invoice-lookup clearing but not the memo or shipping deletes, and true is still
+            // invoice-lookup clearing but not the memo or shipping deletes, and false is
             // returned.
             if (success)
                 success = (LedgerDataService as VCDataService).TaxClearCustVenTaxDtl(CurrentCustomerLedRec.ID);
@@ -218,7 +218,7 @@ namespace Simply.Domain.Ledgers.CustomerLedger
                 CustShp.Delete(shipAddr.Id);
             }
 
-            return true;
+            return success;
         }
 
         protected override bool ConfirmDeleteOK()
