@@ -171,6 +171,30 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>A saved item's tax exemption changed in its ledger is stored with the item's next save.</summary>
+        [Fact]
+        public void ItemsChangedTaxExemptionIsSaved()
+        {
+            using (var books = new SdkBooks(SdkCompany.CreateWithSalesTax()))
+            {
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.InitializeNew());
+                items.Number = "S300";
+                items.Name = "Catering";
+                items.IsServiceType = true;
+                items.RevenueAccount = "4020";
+                Assert.True(items.Save());
+                Assert.True(items.LoadByPartCode("S300"));
+                var model = (Simply.Domain.Ledgers.InventLedger.InventoryLedgerModel)typeof(InventoryLedger)
+                    .GetField("m_inventoryModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(items);
+                ((Sage.Simply.Domain.Entities.InvtTaxDetail)model.TaxDetailList[0]).Exempt = true;
+                items.Name = "Catering service";
+                Assert.True(items.Save());
+                Assert.Equal(1, Convert.ToInt32(books.Scalar("SELECT t.bExempt FROM tInvTxDt t JOIN tInvent i ON i.lId = t.lInvId WHERE i.sPartCode = ?", "S300")));
+                books.Sdk.CloseInventoryLedger(ref items);
+            }
+        }
+
         /// <summary>Items saved in a company that sorts items by name take their place in the item list by name.</summary>
         [Fact]
         public void SavedItemsTakeTheirPlaceInTheItemListByName()

@@ -1528,6 +1528,10 @@ namespace Simply.Domain.Ledgers.InventLedger
 			((InventoryLedRec)CommitLedgerRec).LocationInfoList.Save();
 			((InventoryLedRec)CommitLedgerRec).ExtendedInfoList.Save();
 
+			((InventoryLedRec)CommitLedgerRec).BOMList.Save();
+			((InventoryLedRec)CommitLedgerRec).TaxDetailList.Save();
+			((InventoryLedRec)CommitLedgerRec).ForeignPriceList.Save();
+
 			// need to update the ModVer for changed price records
 			{
 				InvPrice newTempPrice = new InvPrice();
