@@ -492,6 +492,8 @@ namespace Simply.Domain.Ledgers
                 // The entry is read before it is deleted so it can be passed to
                 // OnLedgerRecordRemoved.
                 ListRec dbListRec = (ListRec)this.ListRecMgr.ListCollection[CurrSelRecNdx];
+                int removedID = Ledger.ID;
+                int removedNdx = CurrSelRecNdx;
 
                 this.ListRecMgr.DeleteRecAtPos(CurrSelRecNdx);
 				// After the delete the same index points at the next record. If the list is now
@@ -500,8 +502,8 @@ namespace Simply.Domain.Ledgers
 				CurrSelRecID = this.ListRecMgr.GetIdByNdx(CurrSelRecNdx);
 				this.LoadCurrentLedgerRec();		// Always load Ledger with highest priority as current
 				
-				// Uses the ID of the newly loaded record, not the one that was deleted.
-				SADataSync.RemoveLSTRecord(GetModule, Ledger.ID, this.CurrSelRecNdx);
+				// Uses the ID and index of the record that was deleted.
+				SADataSync.RemoveLSTRecord(GetModule, removedID, removedNdx);
                 this.LedgerObserver.OnLedgerRecordRemoved(this, dbListRec);
             }
 
