@@ -122,8 +122,8 @@ namespace Simply.Domain.Ledgers.ProjectLedger
 
 		/// <summary>
 		/// Splits the total line's amount evenly across detail rows, and the last one absorbs the
-		/// remainder. For example, 100.00 over 3 gives 33.33, 33.33 and 33.34. Only rows 1..count
-		/// are written, so valid accounts are expected to come first.
+		/// remainder. For example, 100.00 over 3 gives 33.33, 33.33 and 33.34. Only rows with a
+		/// valid account are written.
 		/// </summary>
 		public void AllocToAccounts(int row, short period)
 		{
@@ -148,13 +148,19 @@ namespace Simply.Domain.Ledgers.ProjectLedger
 				}				
 			}
 
-			// With no valid account rows, count is zero and this division is by zero.
+			// With no valid account rows there is nothing to allocate.
+			if (count == 0)
+				return;
 			amount = total.DivideWithRemainder(count, ref remainder);
 
-			for (short i=1; i <= count; i++)
+			int n = 0;
+			for (int i=1; i < lines.Count; i++)
 			{
 				BudgetDetailLine line = lines[i] as BudgetDetailLine;
-				if (i == count)
+				if (!line.AccountNum.IsValid())
+					continue;
+				n++;
+				if (n == count)
 				{
 					//the last line, the amount is added with remainder
 					if (period == TOTALCOLUMN)
