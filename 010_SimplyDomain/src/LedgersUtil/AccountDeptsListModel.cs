@@ -148,12 +148,14 @@ namespace Simply.Domain.LedgersUtil
                     strDept = strDept.Substring(0, 4);
 
                 // The department rows sit directly after the account row at pos, so the scan
-                // covers pos+1 through pos+DeptNodes.Count. This relies on that count equalling
-                // the number of rows actually listed.
-                for (int i = pos + 1; i <= (pos + rec.DeptNodes.Count); i++)
+                // starts at pos+1 and stops at the first row that is not a department row of
+                // this account.
+                for (int i = pos + 1; i < ListCollection.Count; i++)
                 {
 
                     ListItemAcctDept subItem = (ListItemAcctDept)ListCollection[i];
+                    if (subItem.AccountListRec != rec || subItem.Department == null)
+                        break;
                     if (CompOther.Instance.AcctInTrn)
                     {
                         if (strDept.IndexOf(subItem.Department.DeptCode.ToString()) == 0)
