@@ -148,7 +148,7 @@ namespace Simply.Domain.LedgersUtil
 
 				if ((m_qualification & qSHOWHOMEACCT) != 0 && CompOther.Instance.UseMultiCurr)
 				{
-					if (!acct.Currency.IsHome || (acct.Invent && acct.InvBld && AccountRanges.Instance.IsAssOrLiaOrEquAcct(acct.AcctNum)))
+					if (!acct.Currency.IsHome || (IsInventoryAccount(acct) && AccountRanges.Instance.IsAssOrLiaOrEquAcct(acct.AcctNum)))
 						return false;
 				}
 
