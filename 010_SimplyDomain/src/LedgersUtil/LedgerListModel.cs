@@ -37,6 +37,8 @@ public const int ADD_ONE_TIME_ITEM_FROM_CONTINUE = -6;
 
 	private bool m_useEnglish;
 
+	private bool m_observing;
+
 	private LedgerRecordEventHandler BeforeReloadEvent;
 	private LedgerRecordEventHandler AfterReloadEvent;
 	private LedgerRecordEventHandler AskForCreateEvent;
@@ -287,6 +289,7 @@ public const int ADD_ONE_TIME_ITEM_FROM_CONTINUE = -6;
 		LedgerObserver.LedgerRecordRemoved += new LedgerRecordEventHandler(LedgerRemovedHandler);
 		LedgerObserver.LedgerRecordChanged += new LedgerUpdateEventHandler(LedgerRecordChangedHandler);
 		LedgerObserver.LedgerReloaded += new System.EventHandler(Reload);
+		m_observing = true;
 	}
 	
 	public void UnregisterObservedEvents()
@@ -295,6 +298,7 @@ public const int ADD_ONE_TIME_ITEM_FROM_CONTINUE = -6;
 		LedgerObserver.LedgerRecordRemoved -= new LedgerRecordEventHandler(LedgerRemovedHandler);
 		LedgerObserver.LedgerRecordChanged -= new LedgerUpdateEventHandler(LedgerRecordChangedHandler);
 		LedgerObserver.LedgerReloaded -= new System.EventHandler(Reload);
+		m_observing = false;
 	}
 	
 	/// <summary>
@@ -484,7 +488,8 @@ public const int ADD_ONE_TIME_ITEM_FROM_CONTINUE = -6;
 	    // this model and re-enter Load.
 	    LedgerObserver.LedgerReloaded -= new EventHandler(Reload);
 	    ReloadForDropDown();
-	    LedgerObserver.LedgerReloaded += new EventHandler(Reload);
+	    if(m_observing)
+	        LedgerObserver.LedgerReloaded += new EventHandler(Reload);
 
 		IListItem returnValue = null;
 		
