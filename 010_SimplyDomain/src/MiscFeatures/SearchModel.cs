@@ -132,10 +132,10 @@ namespace Simply.Domain.MiscFeatures
 			if (User.Instance.CanViewEmployeeLedger() && !UserPreference.Instance.HideMEN)
 				list.AddOneDataLine(SimplyLanguage.Instance.GetString("Compwind", "COMPEMPL"), (int)SearchType.SFL_EMPFLDS);
 
-			// The inventory entry is added with the vendor search type value, so picking it yields
-			// SFL_VENDFLDS.
+			// The inventory entry is added with the inventory search type value, so picking it yields
+			// SFL_INVFLDS.
 			if (User.Instance.CanViewInventoryLedger() && !UserPreference.Instance.HideINV)
-				list.AddOneDataLine(SimplyLanguage.Instance.GetString("Compwind", "COMPINVL"), (int)SearchType.SFL_VENDFLDS);
+				list.AddOneDataLine(SimplyLanguage.Instance.GetString("Compwind", "COMPINVL"), (int)SearchType.SFL_INVFLDS);
 
 			if (User.Instance.CanViewProjectLedger() && !UserPreference.Instance.HideJEN &&
                 !CompOther.Instance.HideProject)
