@@ -33,6 +33,9 @@ namespace Accounting.Tests.QuickBooks
             "ACCNT\tSales\tINC\t\t4000\t0\tN\n" +
             "ACCNT\tCost of Goods Sold\tCOGS\t\t5000\t0\tN\n" +
             "ACCNT\tOffice Supplies\tEXP\t\t5300\t0\tN\n" +
+            "ACCNT\tProfessional and Consulting Services\tEXP\t\t5400\t0\tN\n" +
+            "ACCNT\tProfessional and Consulting Services:Legal\tEXP\t\t5410\t0\tN\n" +
+            "ACCNT\tProfessional and Consulting Services:Audit\tEXP\t\t5420\t0\tN\n" +
             "!CUST\tNAME\tBADDR1\tBADDR2\tPHONE1\tLIMIT\tHIDDEN\n" +
             "CUST\tAcme Ltd\tAcme Ltd\t12 Elm St\t604-555-0100\t2500\tN\n" +
             "!VEND\tNAME\tADDR1\tADDR2\tPHONE1\tHIDDEN\n" +
@@ -152,6 +155,8 @@ namespace Accounting.Tests.QuickBooks
                 // revenue account is kept negated
                 Assert.Equal("10050000|5000.5", Scalar(port, "SELECT CONCAT_WS('|', lId, dYts) FROM tAccount WHERE sName = ?", "Chequing"));
                 Assert.Equal("40050000", Scalar(port, "SELECT lId FROM tAccount WHERE sName = ?", "Sales"));
+                // a parent whose name and subtotal affix pass 35 characters gets one subtotal after its children
+                Assert.Equal("LLLS", Scalar(port, "SELECT GROUP_CONCAT(cFunc ORDER BY lId SEPARATOR '') FROM tAccount WHERE sName LIKE ?", "Professional%"));
                 Assert.Equal("40050000|-1000", Scalar(port, "SELECT CONCAT_WS('|', lAcctId, dPeriod1) FROM tBgtAct"));
                 Assert.Equal("412.75", Scalar(port, "SELECT d.dAmount FROM tVenTr t JOIN tVenTrDt d ON d.lVenTrId = t.lId WHERE t.sSource = ?", "B-17"));
                 Assert.Equal("58.5", Scalar(port, "SELECT d.dAmount FROM tCusTr t JOIN tCusTrDt d ON d.lCusTrId = t.lId WHERE t.sSource = ?", "1001"));

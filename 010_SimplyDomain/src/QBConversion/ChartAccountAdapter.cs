@@ -444,14 +444,14 @@ namespace Simply.Domain.QBConversion
                         }
 
                         // insert subtotal account before sub account
-						subTotalName = topParentRow.FullName + SimplyLanguage.Instance.GetString("NET_ConvertQB", "NET_QBConv_SubTotalAffix"); 
+						subTotalName = QuickBooks.StringUtilities.Head((topParentRow.FullName + SimplyLanguage.Instance.GetString("NET_ConvertQB", "NET_QBConv_SubTotalAffix")).Trim(), 35).Trim(); 
 						subTotalIndex = FindAccountByName(GetSimplyAccountGroupList(accountClass, specAcctClass), subTotalName);
                         if (subTotalIndex == -1)    //this is a new sub total account
                         {
                             // A new subtotal goes directly after the parent. The child is then
                             // inserted at the subtotal's index, which puts it between the parent
                             // and its subtotal, so later children land before earlier ones.
-                            subTotalIndex = CreateSubTotalAccont(subTotalName, parentAccount.AcctClass, 
+                            subTotalIndex = CreateSubTotalAccont(subTotalName, ((Account)GetSimplyAccountGroupList(accountClass, specAcctClass)[parentIndex]).AcctClass, 
                                 GetSimplyAccountGroupList(accountClass, specAcctClass), parentIndex);
                         }
 
@@ -774,7 +774,7 @@ namespace Simply.Domain.QBConversion
 
             foreach (Account acct in acctList)
             {
-                if (string.Compare(acct.Name, name) == 0)
+                if (acct.AccountType.IsSubTotal() && string.Compare(acct.Name, name) == 0)
                 {
                     index = acctList.IndexOf(acct);
                     break;
@@ -786,8 +786,7 @@ namespace Simply.Domain.QBConversion
 
         /// <summary>
         /// Returns the subtotal's index, which is parentAcctIndex + 1. The name is cut to 35
-        /// characters like the other names, while the lookup in MapChartOfAccounts uses the full
-        /// name.
+        /// characters like the other names, and MapChartOfAccounts looks it up by that cut name.
         /// </summary>
         private int CreateSubTotalAccont(string subTotalAcctName, short accountClass, ArrayList acctList, int parentAcctIndex)
         {
@@ -880,10 +879,10 @@ namespace Simply.Domain.QBConversion
                         {                            
                             // The imported key is recorded before CompId is overwritten, so the
                             // key mapping refers to the saved objects. Header, total, subtotal and
-                            // placeholder accounts have CompId 0 and are left out. A duplicate key
-                            // would throw.
+                            // placeholder accounts have CompId 0 and are left out. A repeated key
+                            // keeps the last account saved with it.
                             if (acct.CompId != 0)
-                                m_accountObjectHash.Add(acct.CompId, acct);
+                                m_accountObjectHash[acct.CompId] = acct;
                             
                             acct.CompId = 1;//force to save it as new record. To let SA assign these accounts with account assigned. Otherwise, UDFs can't saved. 
                             acct.Save();
