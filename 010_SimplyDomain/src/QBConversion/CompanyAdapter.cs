@@ -178,8 +178,8 @@ namespace Simply.Domain.QBConversion
 			m_logCompSettingsHash.Add(SimplyLanguage.Instance.GetString("NET_ConvertQB", "NET_QBConv_Information"), Save());
 
 			InProgress();
-			// Each Add into this log throws on a duplicate key. Two price levels, shippers or tax
-			// codes with the same logged name stop the import at that point.
+			// Each Add into this log throws on a duplicate key. Two price levels or shippers with
+			// the same logged name stop the import at that point.
 			ConversionLog.Instance().WriteModuleRecords(m_logCompSettingsHash, ConversionDateType.Company);
 			CompleteProgress();
 		}
@@ -645,7 +645,7 @@ namespace Simply.Domain.QBConversion
 				m_taxCode.ResetAsAdded();
 
 				// Only the first two characters of the name become the code. Two names that share
-				// those characters give the same code, and therefore the same log key.
+				// those characters give the same code.
 				tempTaxCode.Code = StringUtilities.Head(taxCodeRow.Name.Trim(), 2).Trim(); // fixed issue 16844
 
                 // >>> Issue 16507,16508, 2010-10-26 validate tex code
@@ -726,7 +726,11 @@ namespace Simply.Domain.QBConversion
 				// The tax code is mapped for later transaction conversion only when its
 				// transaction succeeded. A failed code stays in the log as false and is missing
 				// from TaxCodeMappings.
-				m_logCompSettingsHash.Add(currConvStr + " " + m_taxCode.Code, codeSaved = SaveTaxCode());
+				codeSaved = SaveTaxCode();
+				string logKey = currConvStr + " " + m_taxCode.Code;
+				if (m_logCompSettingsHash.ContainsKey(logKey))
+					logKey += " (" + taxCodeRow.Name.Trim() + ")";
+				m_logCompSettingsHash[logKey] = codeSaved;
 
 				if (codeSaved)
 					TaxCodeMappings.Add(taxCodeRow.Key, m_taxCode.ID);
