@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Threading;
 
 namespace Simply.Domain.QBConversion
@@ -29,8 +30,8 @@ namespace Simply.Domain.QBConversion
 
     public static void FireAndForget(Delegate d, params object[] args)
     {
-      // Returns at once; an exception thrown by the delegate surfaces on a pool thread, not to the
-      // caller.
+      // Returns at once; an exception thrown by the delegate is caught and traced on a pool thread,
+      // not passed to the caller.
       ThreadPool.QueueUserWorkItem(m_dynamicInvokeShim, new TargetInfo(d, args));
     }
 
@@ -50,7 +51,14 @@ namespace Simply.Domain.QBConversion
     private static void DynamicInvokeShim(object o)
     {
       TargetInfo targetInfo = (TargetInfo)o;
-      targetInfo.Target.DynamicInvoke(targetInfo.Args);
+      try
+      {
+        targetInfo.Target.DynamicInvoke(targetInfo.Args);
+      }
+      catch (Exception ex)
+      {
+        Trace.WriteLine(ex.ToString());
+      }
     }
   }
 }
