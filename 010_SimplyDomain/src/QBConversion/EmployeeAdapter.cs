@@ -176,8 +176,7 @@ namespace Simply.Domain.QBConversion
             }
 
             // New entity objects are created for each row so that Save writes only this employee's
-            // records. The last-year income and deduction lists are not recreated here and keep
-            // growing across rows.
+            // records. The last-year income and deduction lists are recreated here too.
             foreach( EmployeeDataSet.EmployeeRow qbEmployee in uniqueNameList.Values )
             {
                 this.m_employee         = new Employee();
@@ -185,6 +184,8 @@ namespace Simply.Domain.QBConversion
                 this.m_empUdf           = new EmployeeUDF();
                 this.m_empIncomes       = new EmpIncomeSumList();
                 this.m_empDeducts       = new EmpDeductSumList();
+                this.m_empIncomesLY     = new EmpIncomeSumLYList();
+                this.m_empDeductsLY     = new EmpDeductSumLYList();
                 this.m_empYtd           = new PayrollSum();
                 this.m_empSumLY         = new PayrollSumLY();
                 this.m_empHistYtd       = new PyYTDH();
@@ -647,9 +648,8 @@ namespace Simply.Domain.QBConversion
                 }
                 catch( KeyNotFoundException )
                 {
-                    // An unmapped item ends the whole method, so the items after it are not
-                    // applied.
-                    return;
+                    // An unmapped item is skipped, and the items after it are still applied.
+                    continue;
                 }
 
                 if( tempItem.Type == "DEDUCT" )
