@@ -204,9 +204,12 @@ namespace Simply.Domain.QBConversion
 
                             MapCurrency(currency, ref exchRate, ref hidden, ref refNum, currencyHeader, tokens);
                             CurrencyDataSet currDataSet = new CurrencyDataSet(currency, exchRate, hidden, refNum);
-                            // Add throws if two currencies share a REFNUM; the empty default also
-                            // collides when several rows have no REFNUM.
-                            m_currencyObjectHash.Add(refNum, currDataSet);
+                            // Only the first currency with a given REFNUM is kept; rows with no
+                            // REFNUM share the empty default key.
+                            if (!m_currencyObjectHash.ContainsKey(refNum))
+                            {
+                                m_currencyObjectHash.Add(refNum, currDataSet);
+                            }
                             m_currencyLoaded = true;
 
                             break;
@@ -1009,11 +1012,11 @@ namespace Simply.Domain.QBConversion
             if (dateString != null && dateString != string.Empty)
             {
                 // The date is read as month, day, year, split on '-' or '/'. Example: "3/15/1990"
-                // gives 15 March 1990. A string with fewer than three parts throws
-                // IndexOutOfRangeException here, outside the try.
+                // gives 15 March 1990. A string with fewer than three parts gives no date.
                 string[] strArray = dateString.Split(new char[] { '-', '/' });
 
-                if (strArray[0] != null && strArray[1] != null && strArray[2] != null &&
+                if (strArray.Length >= 3 &&
+                    strArray[0] != null && strArray[1] != null && strArray[2] != null &&
                     strArray[0] != "0" && strArray[1] != "0" && strArray[2] != "0" &&
                     strArray[0] != string.Empty && strArray[1] != string.Empty && strArray[2] != string.Empty)
                 {
