@@ -128,9 +128,8 @@ namespace Simply.Domain.QBConversion
 						{
 							try
 							{
-								// On-hand count is in stock units and is divided by BuyRel, so 12
-								// on hand with BuyRel 4 stores 3.
-								quantity = MiscDll.DiscardDecs(Convert.ToDouble(inventRow.OnHandCount) / this.m_inventory.BuyRel, 4);
+								// On-hand count is already in stock units and is stored as is.
+								quantity = MiscDll.DiscardDecs(Convert.ToDouble(inventRow.OnHandCount), 4);
 							}
 							catch (Exception)
 							{
