@@ -417,7 +417,7 @@ namespace Simply.Domain.QBConversion
 					{
 						PostPropertySet (
 							"EarliestTransactionDate",
-							value
+							m_earliestTranDate
 												);
 					}
 				}
