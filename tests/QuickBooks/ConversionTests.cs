@@ -31,7 +31,7 @@ namespace Accounting.Tests.QuickBooks
             "CUST\tAcme Ltd:Office Fit-out\t\t\t\t\t\t\tClosed\n" +
             "!VEND\tNAME\tADDR1\tADDR2\tADDR3\tPHONE1\tTAXID\tTERMS\tVTYPE\tHIDDEN\n" +
             "VEND\tPaper Supply Co\tPaper Supply Co\t5 Mill Rd\tVancouver BC V6B 1A1\t604-555-0199\t123456789\tNet 30\tSupplies\tN\n" +
-            "VEND\tToner Direct\tToner Direct\t9 Dock St\t\t\t\t\t\tY\n";
+            "VEND\tToner Direct\t\t9 Dock St\tNanaimo BC V9R 5K1\t\t\t\t\tY\n";
 
         readonly string m_folder = Path.Combine(Path.GetTempPath(), "qbconv-" + Guid.NewGuid().ToString("N"));
 
@@ -107,6 +107,8 @@ namespace Accounting.Tests.QuickBooks
                         .Select(c => Convert.ToString(Scalar(port, "SELECT " + c + " FROM tVendor WHERE sName = ?", "Paper Supply Co"))));
                     Assert.Equal("5 Mill Rd|Vancouver|BC|V6B 1A1|(604) 555-0199|123456789|30|10|2|0", paper);
                     Assert.Equal("1", Convert.ToString(Scalar(port, "SELECT bInactive FROM tVendor WHERE sName = ?", "Toner Direct")));
+                    // an empty first address line keeps the street and city of the lines after it
+                    Assert.Equal("9 Dock St|Nanaimo", Convert.ToString(Scalar(port, "SELECT CONCAT_WS('|', sStreet2, sCity) FROM tVendor WHERE sName = ?", "Toner Direct")));
                     new Simply.Domain.QBConversion.CustomerJobAdapter().ImportRecords(customers, null, terms.Tables[0]);
                     // a job becomes a customer of its own under its full name
                     Assert.Equal(2L, Convert.ToInt64(Scalar(port, "SELECT COUNT(*) FROM tCustomr")));

@@ -895,7 +895,7 @@ namespace Simply.Domain.QBConversion
             // below are offsets into this string, so the join and the offsets must stay in step.
             // Trimming only removes from the end, so the offsets stay valid.
             stringEntirety = address1 + " " + address2 + " " + address3 + " " + address4 + " " + address5;
-            stringEntirety = stringEntirety.Trim();
+            stringEntirety = stringEntirety.TrimEnd();
 
             int add1StartIndex = 0;
             // Each line starts one character after the end of the previous line because of the
@@ -1430,6 +1430,7 @@ namespace Simply.Domain.QBConversion
                 {
                     case (short)DataTypes.AccountClass.CASH:
                     case (short)DataTypes.AccountClass.RECEIVABLE:
+                    case (short)DataTypes.AccountClass.BANK:
                     case (short)DataTypes.AccountClass.OTHER_CURRENT_ASSETS:
                         toReturn = GetFirstAccountInList(acctName, AssetsGroupList, CurrentAssetsList, acctClass, retNoSameClass) as Account;
                         break;
