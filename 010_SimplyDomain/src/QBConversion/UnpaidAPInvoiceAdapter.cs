@@ -700,9 +700,13 @@ namespace Simply.Domain.QBConversion
                                     
 
                                     if (transLine.BalanceDue != 0)
+                                    {
                                         totalAmount = MiscDll.DiscardDecs(totalAmount +
-                                            GetNetAmount(transLine, tranLinksDataTable, ref tmpRowAmount, ref tmpNetAmount),
+                                            (depositPaidObtained ? (-1.0) * (double)transLine.BalanceDue
+                                                : GetNetAmount(transLine, tranLinksDataTable, ref tmpRowAmount, ref tmpNetAmount)),
                                             currencyDecimal);
+                                        depositPaidObtained = true;
+                                    }
                                     else if (String.Compare(transLine.Memo, "Rounding Difference", true) != 0
                                         && String.Compare(transLine.Memo, "Exchange Gain/Loss", true) != 0)
                                         totalAmount = MiscDll.DiscardDecs(totalAmount + (double)transLine.Amount, 
@@ -717,7 +721,8 @@ namespace Simply.Domain.QBConversion
                                 if (transLine.NetAmount != 0)
                                     totalAmount = MiscDll.DiscardDecs(totalAmount + (double)transLine.NetAmount,
                                         currencyDecimal);
-                                else if (String.Compare(transLine.Memo, "Rounding Difference", true) != 0)
+                                else if (String.Compare(transLine.Memo, "Rounding Difference", true) != 0
+                                    && String.Compare(transLine.Memo, "Exchange Gain/Loss", true) != 0)
                                     totalAmount = MiscDll.DiscardDecs(totalAmount + (double)transLine.Amount,
                                     currencyDecimal);
 
