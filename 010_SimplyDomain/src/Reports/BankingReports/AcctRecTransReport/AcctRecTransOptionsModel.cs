@@ -411,7 +411,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
             // display order. With an empty list, the id falls back to 0.
             if (AccountDateRange.ListModel.ListCollection.Count > 0)
             {
-                AccountListRec acctListRec = (AcctListRec)AccountDateRange.ListModel.ListCollection[0];
+                AccountListRec acctListRec = (AccountListRec)AccountDateRange.ListModel.ListCollection[0];
 
                 foreach (AccountListRec listRec in AccountDateRange.ListModel.ListCollection)
                 {
