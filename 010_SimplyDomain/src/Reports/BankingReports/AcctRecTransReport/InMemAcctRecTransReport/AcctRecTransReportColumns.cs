@@ -192,10 +192,11 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
     {
       InMemAcctRecTransReportOptions opt = (InMemAcctRecTransReportOptions)other;
       // The summary info and the transactions are cloned so the copy does not share them with the
-      // source model. AsAtDate is not copied here.
+      // source model. AsAtDate is copied as well.
       this.m_brSummaryInfo = opt.m_brSummaryInfo.Clone() as Sage.Simply.Domain.Entities.BRSum;
       this.m_brTransactions = opt.m_brTransactions.Clone() as BasicList<Sage.Simply.Domain.Entities.BRTrans>;
       this.m_showForeign = opt.m_showForeign;
+      this.m_asAtDate = opt.m_asAtDate;
       base.CopyFromAnotherModel(other);
     }
   }
