@@ -104,9 +104,9 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
         {
             get //Helper function to build a strinng in format (Branch, Transit, Account) to show up on DSH Bank Detail
             {
-                // The three bank fields are appended directly after the label with no separator
-                // between them.
-                return SimplyLanguage.Instance.GetString("depositslip", "DSDETRPTBANKHDR") + m_sBrchName + m_sTranNum + m_sAcctNum;
+                // The three bank fields fill the placeholders of the label's format string.
+                string sBankInfoFormat = SimplyLanguage.Instance.GetString("depositslip", "DSDETRPTBANKHDR");
+                return String.Format(sBankInfoFormat, m_sBrchName, m_sTranNum, m_sAcctNum);
             }
         }
 
