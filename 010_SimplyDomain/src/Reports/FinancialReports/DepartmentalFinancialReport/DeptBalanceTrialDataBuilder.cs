@@ -109,9 +109,9 @@ namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
             }
 
             foreach (FinancialStateRptLine line in ReportDataLines) {
-                // Column 0 is the all-departments total, so total minus the summed departments
+                // Column 0 of the start bank is the all-departments total, so total minus the summed departments
                 // leaves what no department carries.
-                line.Balances[dataBuilderOptions.CurrentBalanceIndex] = line.Balances[0]
+                line.Balances[dataBuilderOptions.CurrentBalanceIndex] = line.Balances[m_originalNumOfBalances]
                                                     - line.Balances[dataBuilderOptions.CurrentBalanceIndex];
             }
         }
