@@ -564,8 +564,8 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 						{
 							// Department buckets are keyed by the department IDs found on the
 							// current-earnings line. Add throws if a second current-earnings line
-							// has department lines with the same IDs. Lookups at 571 and 575 throw
-							// for any department ID missing from these keys.
+							// has department lines with the same IDs. Amounts for any department ID
+							// missing from these keys are left out of the department totals.
 							deptRevenueTotals.Add(line.Departments[i].DeptID, new double[this.NumOfBalances]);
 							deptExpenseTotals.Add(line.Departments[i].DeptID, new double[this.NumOfBalances]);
 						}
@@ -606,11 +606,11 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 							{
 								foreach (FinancialStateRptDeptLine deptLine in line.Departments)
 								{
-									if (isRevenueAcct)
+									if (isRevenueAcct && deptRevenueTotals.ContainsKey(deptLine.DeptID))
 									{
 										deptRevenueTotals[deptLine.DeptID][i] += deptLine.Balances[i];
 									}
-									if (isExpenseAcct)
+									if (isExpenseAcct && deptExpenseTotals.ContainsKey(deptLine.DeptID))
 									{
 										deptExpenseTotals[deptLine.DeptID][i] += deptLine.Balances[i];
 									}
@@ -1106,6 +1106,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                         {
                             foreach (FinancialStateRptDeptLine selectLine in rptLine.Departments)
                             {
+                                bool matched = false;
                                 foreach (FinancialStateRptDeptLine subLine in subDeptLines)
                                 {
                                     if (selectLine.DeptID == subLine.DeptID)
@@ -1114,8 +1115,13 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                                         {
                                             subLine.Balances[j] += selectLine.Balances[j];    
                                         }                                      
+                                        matched = true;
                                         break;
                                     }
+                                }
+                                if (!matched)
+                                {
+                                    subDeptLines.Add(selectLine);
                                 }
                             }
                         }
