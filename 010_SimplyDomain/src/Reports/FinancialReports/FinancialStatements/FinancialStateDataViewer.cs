@@ -210,7 +210,8 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             AddGeneratedRowInfo(info);
 
             // The total row becomes the line its group shows when collapsed.
-            CurrentGroupNode.CollapsedRow = info;
+            if (CurrentGroupNode != null)
+                CurrentGroupNode.CollapsedRow = info;
 
             FinancialStateRptLine rptLine = RawData.GetData(rawDataIdx) as FinancialStateRptLine;
             if (rptLine.AccountNotesIndex != 0)
@@ -488,9 +489,10 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                         GeneratedRowInfos.Add(new BlankRowInfo(DefaultStyle));
                         added++;
                     }
-                    // Adds the group's node, which stays null if no group header came before this
-                    // total.
-                    CollapseGroupNodes.Add(grandTotalGroupNode);
+                    // Adds the group's node only if a group header came before this total.
+                    if (grandTotalGroupNode != null)
+                        CollapseGroupNodes.Add(grandTotalGroupNode);
+                    grandTotalGroupNode = null;
                     CurrentGroupNode = null;
 
                     RememberNoteIndexes(noteIndexesForGrandTotal);
