@@ -148,6 +148,29 @@ namespace Accounting.Tests.Fin
             }
         }
 
+        /// <summary>
+        /// The gross margin income statement puts sub-accounts of different groups under one subtotal each into its own
+        /// section: interest (other revenue) into non-operating revenue, store sales into operating revenue.
+        /// </summary>
+        [Fact]
+        public void GrossMarginIncomeStatementPutsEachSubAccountIntoItsOwnSection()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Sql("INSERT INTO tAccount (lId, lIntrnalId, sName, cFunc, nAcctClass) VALUES " +
+                    "(42000000, 17, 'Interest', 'L', 1), (42100000, 18, 'Store Sales', 'L', 0), (42900000, 19, 'Total Other Sales', 'S', 0)");
+                company.Post(3, new DateTime(2026, 1, 15), FinCompany.Chequing, 42000000, 400);
+                company.Open();
+                ReportOptionsModel options = VersionFactoryDomain.Instance.CreateGMIncomeStatementReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                ReportBuilder builder = Build(options);
+                Func<int, int> section = acct => Enumerable.Range(0, builder.Viewer.RawData.Count())
+                    .Select(i => (FinancialStateRptLine)builder.Viewer.RawData.GetData(i)).Single(l => l.AccountNum == acct).AccountGroup;
+                Assert.Equal((int)GMIncomeStatementDataBuilder.GMISSectionsEnum.NonOperatingRevenue, section(42000000));
+                Assert.Equal((int)GMIncomeStatementDataBuilder.GMISSectionsEnum.OperatingRevenue, section(42100000));
+            }
+        }
+
         [Fact]
         public void JournalEntriesReportListsTheLinesOfTheGeneralEntriesOfThePeriod()
         {

@@ -94,9 +94,19 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                     // is dropped, since it would total accounts from different groups.
                     continueGroup = ReOrganizeSubgroups(tempSubAccts, tempSubAcctGroups);
 
-                    // The whole buffer goes into the subtotal's group, even where a sub-account's
-                    // own group differs.
-                    AddAccountsToGroup(curGroup, tempSubAccts);
+                    // When groups match, the whole buffer goes into the subtotal's group;
+                    // otherwise each sub-account goes into its own group.
+                    if (continueGroup)
+                    {
+                        AddAccountsToGroup(curGroup, tempSubAccts);
+                    }
+                    else
+                    {
+                        for (int i = 0; i < tempSubAccts.Count; i++)
+                        {
+                            AddAccountToGroup(tempSubAcctGroups[i], tempSubAccts[i]);
+                        }
+                    }
                     tempSubAccts.Clear();
                     tempSubAcctGroups.Clear();
 
