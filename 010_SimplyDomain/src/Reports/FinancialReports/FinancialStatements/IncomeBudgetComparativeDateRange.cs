@@ -296,12 +296,12 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 
             Initialize();
 
-            // The counts are compared with period IDs, not list positions, so this only catches
-            // values past the list length. Otherwise both ends reset to 1.
-            if (oldStart > StartPeriodsList.Count || oldEnd > EndPeriodsList.Count)
+            // For a budget range, saved period IDs missing from the rebuilt lists fall back to the
+            // default budget period selection.
+            if (IsBudget && EndPeriodsList.Count > 0
+                && (StartPeriodsList.FindById(oldStart) == null || EndPeriodsList.FindById(oldEnd) == null))
             {
-                StartPeriod = 1;
-                EndPeriod = 1;
+                SetDefaultBudgetPeriodSelection();
             }
             else
             {
