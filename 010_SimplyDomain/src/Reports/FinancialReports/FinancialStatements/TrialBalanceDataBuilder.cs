@@ -993,18 +993,22 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             }
             else if (ForeignLines != null)
             {
-                isInvalid = true;
+                isInvalid = false;
+                bool partInvalid;
                 for (int indx = 0; indx < ForeignLines.Count; indx++)
                 {
-                    balance += GetForeignBalance(forDebit, indx, balanceIndex, out isInvalid);
+                    balance += GetForeignBalance(forDebit, indx, balanceIndex, out partInvalid);
+                    isInvalid = isInvalid || partInvalid;
                 }
             }
             else
             {
-                isInvalid = true;
+                isInvalid = false;
+                bool partInvalid;
                 for (int indx = 0; indx < Departments.Count; indx++)
                 {
-                    balance += GetDepartmentBalance(forDebit, indx, balanceIndex, out isInvalid);
+                    balance += GetDepartmentBalance(forDebit, indx, balanceIndex, out partInvalid);
+                    isInvalid = isInvalid || partInvalid;
                 }
             }
             return balance;
@@ -1027,10 +1031,12 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             }
             else
             {
-                isInvalid = true;
+                isInvalid = false;
+                bool partInvalid;
                 for (int indx = 0; indx < ForeignLines[foreignIndex].Departments.Count; indx++)
                 {
-                    balance += GetForeignDeptBalance(forDebit, foreignIndex, indx, balanceIndex, out isInvalid);
+                    balance += GetForeignDeptBalance(forDebit, foreignIndex, indx, balanceIndex, out partInvalid);
+                    isInvalid = isInvalid || partInvalid;
                 }            
             }
             return balance;
