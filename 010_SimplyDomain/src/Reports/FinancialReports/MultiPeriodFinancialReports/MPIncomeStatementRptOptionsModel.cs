@@ -193,9 +193,9 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
                     {
                         dates.Add(periodEndDate);
                     }
-                    // Steps back without re-snapping to month end, so later end dates keep the day
-                    // of the first one.
-                    periodEndDate = SimplyBaseDate.ChangeMonths(false, periodEndDate, base.ReportPeriod + 1);
+                    // Each step re-snaps to month end, so a day such as the 30th does not leave
+                    // the last day of longer months out.
+                    periodEndDate = SimplyBaseDate.SetEndOfMonth(SimplyBaseDate.ChangeMonths(false, periodEndDate, base.ReportPeriod + 1));
                 }
             }
         }  
