@@ -102,7 +102,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 string noLocationString = SimplyLanguage.Instance.GetString("NET_AnalysisRpt", "NOLOCATION");
                 foreach (CustProdAnalRptInventRecord invtRec in notInvetList)
                 {
-                    CustAnalysisRptRecord record = new CustAnalysisRptRecord();
+                    ProdAnalysisRptRecord record = new ProdAnalysisRptRecord();
                     record.NoTrans = 0;
                     record.InventId = invtRec.InventId;
                     record.ItemNo = invtRec.PartCode;
