@@ -671,7 +671,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                 if (current != next)
                 {
                     //skip BS
-                    if (!isEmpty)
+                    if (!isEmpty && current != GMISGroupsEnum.UNKNOWN_BUFFER)
                     {
                         //grab last one and finish up
                         obj = CreateTrendData((short)current, 0, 0, CalcTrends(ty, ly));
@@ -710,7 +710,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                 isEmpty = false;
             }
 
-            if (count > 0)
+            if (count > 0 && current != GMISGroupsEnum.UNKNOWN_BUFFER)
             {
                 //grab last one and finish up
                 obj = CreateTrendData((short)current, 0, 0, CalcTrends(ty, ly));
