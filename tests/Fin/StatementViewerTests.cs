@@ -70,5 +70,21 @@ namespace Accounting.Tests.Fin
                 Assert.DoesNotContain("Farming Revenue", rows.Keys);
             }
         }
+
+        /// <summary>The default base, the same month last year, is that one month: March 2025 for a trend date in March 2026.</summary>
+        [Fact]
+        public void ForecastOnTheSameMonthLastYearTakesThatMonthOnly()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Open();
+                var options = new ForecastReportOptionsModel();
+                options.InitAsDefaultTemplate();
+                options.AsOfTrendDate.AsAtDate = new DateTime(2026, 3, 15);
+                Assert.Equal(ForecastReportOptionsModel.ReportBaseForecastEnum.SameMonthPrevYr, options.BaseForecastOn);
+                Assert.Equal(new DateTime(2025, 3, 1), options.ForecastStartDate);
+                Assert.Equal(new DateTime(2025, 3, 31), options.ForecastEndDate);
+            }
+        }
     }
 }

@@ -200,8 +200,9 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
         }
 
         /// <summary>
-        /// End of the base period: the end of the trend month, or one month earlier for every
-        /// "previous" choice. With Prev3Month and a trend date of 15 Mar this gives the end of Feb,
+        /// End of the base period: the end of the trend month, one month earlier for every
+        /// "previous" month choice, or the same month of the year before for SameMonthPrevYr.
+        /// With Prev3Month and a trend date of 15 Mar this gives the end of Feb,
         /// so the base covers Dec to Feb, three whole months.
         /// </summary>
         public DateTime? ForecastEndDate {
@@ -214,8 +215,10 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                     case ReportBaseForecastEnum.Prev2Month:
                     case ReportBaseForecastEnum.Prev3Month:
                     case ReportBaseForecastEnum.Prev6Month:
-                    case ReportBaseForecastEnum.SameMonthPrevYr:
                         retDate = SimplyBaseDate.ChangeMonths(false, retDate, 1);
+                        break;
+                    case ReportBaseForecastEnum.SameMonthPrevYr:
+                        retDate = SimplyBaseDate.SetEndOfMonth(SimplyBaseDate.ChangeMonths(false, retDate, 12));
                         break;
                     default:
                         break;
