@@ -318,7 +318,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			{
 				// The comment column index moves left by one in unpaid reports, because the entry
 				// number column is left out there.
-				int commentCol = opts.Unpaid ? 1 : 2;
+				int commentCol = opts.Unpaid ? 2 : 3;
 				if (e.Column == commentCol)
 				{
 					DrillDownInfo retVal = CreateJourHeaderLineCommentDrillDownInfo(rptRecord);
