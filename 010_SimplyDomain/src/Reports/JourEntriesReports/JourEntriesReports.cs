@@ -52,9 +52,9 @@ namespace Simply.Domain.Reports.JourEntriesReports
 
         public override object Clone()
         {
-            // The copy is always a JourEntriesReportSortFilter, even when called on a subclass,
-            // because this override builds its own type.
-            JourEntriesReportSortFilter returnValue = new JourEntriesReportSortFilter();
+            // The copy has the same runtime type as the object it was called on, so subclasses
+            // keep their own field ids.
+            JourEntriesReportSortFilter returnValue = (JourEntriesReportSortFilter)Activator.CreateInstance(GetType());
             CopyTo(returnValue);
 
             return returnValue;
@@ -854,14 +854,15 @@ namespace Simply.Domain.Reports.JourEntriesReports
     {
         public JourEntriesConsdReportOptions()
         {
-            // The company list is rebuilt whenever a template loads. Only the parameterless
-            // constructor subscribes, so options built with a book id do not refresh it.
+            // The company list is rebuilt whenever a template loads. Both constructors
+            // subscribe.
             TemplateLoaded += new EventHandler(ReportOptions_TemplateLoaded);
         }
 
         public JourEntriesConsdReportOptions(SIMPLY_BOOK_ID rptBookId)
             : base(rptBookId)
         {
+            TemplateLoaded += new EventHandler(ReportOptions_TemplateLoaded);
         }
 
 
