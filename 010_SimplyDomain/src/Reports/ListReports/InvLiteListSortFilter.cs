@@ -28,10 +28,10 @@ namespace Simply.Domain.Reports.ListReports
 			short order = 1;
 			AddSortOption("PCODE_LITE", "PCODE_LITE", order++, new ReportFilterStringType(), InvLiteListReportColumns.Item);
 			AddSortOption("NAME_LITE", "NAME_LITE", order++, new ReportFilterStringType(), InvLiteListReportColumns.Desc);
-			// The UOM option is linked to the Price column ID and the price option to the Unit
+			// The UOM option is linked to the Unit column ID and the price option to the Price
 			// column ID.
-			AddSortOption("UOM_LITE", "UOM_LITE", order++, new ReportFilterStringType(), InvLiteListReportColumns.Price);
-			AddSortOption("PRICE_LITE", "PRICE_LITE", order++, new ReportFilterStringType(), InvLiteListReportColumns.Unit);
+			AddSortOption("UOM_LITE", "UOM_LITE", order++, new ReportFilterStringType(), InvLiteListReportColumns.Unit);
+			AddSortOption("PRICE_LITE", "PRICE_LITE", order++, new ReportFilterStringType(), InvLiteListReportColumns.Price);
 
 			// The default sort is by part code, with a separate SQL string for French.
 			string rptOptnName = "SBL_RPTFLTR_INVLIST_PCODE";
