@@ -210,10 +210,11 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
         {
             UpdateProgress(10);
             IList recordList = CreateLoadRecordList();
-            // With no records nothing is loaded, and both the display and the export data stay as
-            // they were; m_exportData is not replaced.
+            // With no records nothing is loaded, and both the display and the export data are
+            // left empty.
             if (recordList.Count == 0)
             {
+                m_exportData = new ListData();
                 return new ListData();
             }
             // Load all employee income and deduct information
@@ -257,10 +258,10 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
                 empID = GetEmployeeID(record);
                 // Records and the sum list are walked together as a merge, so both must be ordered
                 // by employee ID in the same order. A record whose employee has no sum row at the
-                // current position, or any record when the sum list is empty, is exported with
+                // current position, or any record once the sum list is used up, is exported with
                 // only its record data and the sum index does not move.
-                if ((LastYear && lastSumList.Count == 0) ||
-                    (!LastYear && curSumList.Count == 0) ||
+                if ((LastYear && lastNdx >= lastSumList.Count) ||
+                    (!LastYear && curNdx >= curSumList.Count) ||
                     empID != (LastYear ? lastSumList[lastNdx].EmpId : curSumList[curNdx].EmpId))
                 {
                     exportList.Add(expData);
