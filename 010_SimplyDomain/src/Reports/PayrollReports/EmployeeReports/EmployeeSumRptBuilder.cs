@@ -463,8 +463,8 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             toRptEmpSumData.WCBRate = 0;
             // WCBRate starts at 0 and stays 0 unless an income with a name that is WCB-assessable
             // in the employee's province is found. Only the first such income sets it. This search
-            // does not check EmpId.
-            for (int ix = incomeNdx; ix < incomes.Count; ++ix)
+            // stops at the first row of another employee.
+            for (int ix = incomeNdx; ix < incomes.Count && incomes[ix].EmpId == employee.ID; ++ix)
             {
                 IncomePrlSetting incomeSetting = IncomePrlSettings.Instance.GetPayrollSettingByID(incomes[ix].IncomeID) as IncomePrlSetting;
                 if (incomeSetting.NameToUse.Length != 0 && incomeSetting.IsWCBAssessible(employee.ProvNum))
