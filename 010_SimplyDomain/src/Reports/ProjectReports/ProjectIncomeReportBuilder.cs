@@ -133,9 +133,9 @@ namespace Simply.Domain.Reports.ProjectReports
                     {
                         totalRevChangeInPeriods += projSum.Total;
                     }
-                    else
+                    else if (AccountRanges.Instance.IsExpenseAcct(acctNum))
                     {
-                        // Any account that is not revenue counts as expense here, unlike
+                        // Only accounts in the expense range count as expense here, as in
                         // GetProjBalanceForward, which checks the expense range.
                         totalExpChangeInPeriods += projSum.Total;
                     }
