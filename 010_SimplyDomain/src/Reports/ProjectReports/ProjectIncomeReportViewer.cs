@@ -30,7 +30,7 @@ namespace Simply.Domain.Reports.ProjectReports
             ProjectIncomeDetRptLine rptLine = this.RawData.GetData(rawDataIdx) as ProjectIncomeDetRptLine;
             if (rptLine != null)
             {
-                if (m_projID != rptLine.ProjectID || m_revOrExp != rptLine.RevExpGroup)
+                if (rawDataIdx == 0 || m_projID != rptLine.ProjectID || m_revOrExp != rptLine.RevExpGroup)
                 {
                     m_cumulative = rptLine.Amount;
                     m_revOrExp = rptLine.RevExpGroup;

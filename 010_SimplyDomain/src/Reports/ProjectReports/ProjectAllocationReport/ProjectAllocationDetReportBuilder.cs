@@ -425,7 +425,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
                 // The running total restarts whenever the project ID changes, so rows must arrive
                 // grouped by project. Balance forward rows count too, so the opening balance
                 // starts the cumulative total.
-                if (m_projID != data.ProjectID)
+                if (rawDataIdx == 0 || m_projID != data.ProjectID)
                 {
                     //set running total and project id
                     m_cumulative = data.Amount;
