@@ -186,7 +186,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
                 }
                 else
                 {
-                    return true;
+                    return !UserPreference.Instance.TodoSJ;
                 }
             }
         }
