@@ -55,11 +55,10 @@ namespace Simply.Domain.Reports.Support
 			if (drillFrom is VCOverdueReportOptions)
 			{
 				VCOverdueReportOptions fromOptions = drillFrom as VCOverdueReportOptions;
-				// Coming from an overdue report, the source's as-at date is carried over. Its
-				// ShowForeign is then overwritten below by this object's own setting, and only
-				// IncludeInactive survives from the source.
+				// Coming from an overdue report, the source's as-at date and ShowForeign are
+				// carried over, and IncludeInactive is also taken from the source.
 				AsAtDate = fromOptions.ReportDate.AsAtDate;
-				options.ShowForeign = fromOptions.ShowForeign;
+				ShowForeign = fromOptions.ShowForeign;
 				options.IncludeInactive = fromOptions.IncludeInactive;
 			}
 			options.ReportDate.AsAtDate = this.AsAtDate;
