@@ -268,9 +268,8 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			EmpSalesBySalespersonReportOptions cloneOpt =
 				base.Clone() as EmpSalesBySalespersonReportOptions;
 
-			// The clone shares the same category instance as the original rather than holding its
-			// own copy.
-			cloneOpt.m_selectSalespersonCategory = m_selectSalespersonCategory;
+			// The clone holds its own category instance, bound to the clone.
+			cloneOpt.m_selectSalespersonCategory = new SalesPersonCategory(cloneOpt, INACTEMP_CHKID, SHOWALLEMP_CHKID);
 
 			return cloneOpt;
 		}
