@@ -530,7 +530,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 			groups.Clear();
 			groups.Add(empGroup);
 			groups.Add(custGroup);
-			return CombineData(rptRecordList, groups, CombineDataHelper, true);
+			return CombineData(rptRecordList, groups, base.CombineDataHelper, true);
 		}
 
 		/// <summary>
