@@ -345,6 +345,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
                 rec.m_JobCatId = this.m_JobCatId;
 
                 rec.m_EmpId = this.m_EmpId;
+                rec.m_EmpName = this.m_EmpName;
                 rec.m_custId = this.m_custId;
                 rec.m_journalDate = this.m_journalDate;
                 rec.m_ITRecId = this.m_ITRecId;
