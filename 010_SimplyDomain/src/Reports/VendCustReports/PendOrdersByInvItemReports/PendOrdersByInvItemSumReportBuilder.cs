@@ -357,6 +357,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
 
             pendOrderRow.Name = pendOrder.Name;
             pendOrderRow.InventId = pendOrder.InventId;
+            pendOrderRow.InvLocId = pendOrder.InvLocId;
             pendOrderRow.Location = Locations.Instance.GetInvLocInfoById(pendOrder.InvLocId).GrpCode;
             
 			Invent inventory = new Invent(pendOrder.InventId); 
@@ -454,7 +455,8 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
 
 		protected virtual DrillDownInfo PendOrderHeaderDrillDown(RptLineData pendOrder)
         {
-			return new DrillDownToPendOrdersByInvItemDetail(pendOrder.InventId, pendOrder.InvLocId);
+			return new DrillDownToPendOrdersByInvItemDetail(pendOrder.InventId,
+				(OptionsModel as PendOrdersByInvItemReportOptions).InvtSelectWithLocation.GroupByLocation ? pendOrder.InvLocId : 0);
         }
 
         /// <summary>
