@@ -423,7 +423,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 
         /// <summary>
         /// Works out which group index is the party header. It is 0 by default, plus 2 when
-        /// departments are grouped, plus 1 for each TotalDue group. This must match the group order
+        /// departments are grouped, plus 1 for each TotalDue group before it. This must match the group order
         /// built in CreateGroups.
         /// </summary>
         protected override DrillDownInfo GetDrillDownInfoForArgs(ReportItemEventArgs e)
@@ -438,6 +438,10 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
             IBasicList critList = opts.ReportSortFilter.GetSortCriteria();
             foreach (SortCriteria sortCrit in critList)
             {
+                if (sortCrit.ID == 1)
+                {
+                    break;
+                }
                 if (sortCrit.ID == 2)
                 {
                     totalDueGroupIndex += 1;

@@ -264,8 +264,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
         protected override DrillDownInfo GetDrillDownInfoForArgs(ReportItemEventArgs e)
         {
             // Works out which group index holds the per-name total row: two levels for departments
-            // plus one if the balance-due grouping is active. With departments and a balance-due
-            // sort the total is group 3.
+            // plus one if the balance-due grouping comes before it. With departments and a
+            // balance-due sort ahead of the name sort the total is group 3.
             int noNull = 0;
             if (opts.GroupByDepartments)
                 noNull += 2;
@@ -273,6 +273,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
             IBasicList sorts = opts.ReportSortFilter.GetSortCriteria();
             foreach (SortCriteria row in sorts)
 			{
+				if (row.ID == 1)
+					break;
 				if (row.ID == 2)
 					noNull++;
 			}
