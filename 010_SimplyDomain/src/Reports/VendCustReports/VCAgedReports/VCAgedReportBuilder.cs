@@ -66,11 +66,11 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
 				{
 					s = history.HistBuildDiffStringForReport(amt, 0.0);
 				}
-				// A nonzero foreign difference replaces the home-amount text, so only one amount
-				// appears in the note.
+				// A nonzero foreign difference is added after any home-amount text, so both amounts
+				// can appear in the note.
 				if (foreign != 0.0)
 				{
-					s = history.HistBuildDiffStringForReport(0.0, foreign);
+					s += (s != "" ? " " : "") + history.HistBuildDiffStringForReport(0.0, foreign);
 				}
 			}
 
