@@ -165,6 +165,29 @@ namespace Accounting.Tests.VendCust
         }
 
         /// <summary>
+        /// The overdue detail of a customer whose first open transaction holds only a payment (50 on 1/3, its invoice line
+        /// cleared), then invoice 2 (200 on 1/5): the report is built and shows invoice 2.
+        /// </summary>
+        [Fact]
+        public void OverdueDetailWithAPaymentBeforeTheFirstInvoice()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Customer(1, "Acme");
+                books.CustTrans(10, 1, new DateTime(2026, 1, 3), "INV-1", 0, 30);
+                books.CustLine(100, 10, new DateTime(2026, 1, 3), "CHQ-1", 1, -50);
+                books.CustTrans(11, 1, new DateTime(2026, 1, 5), "INV-2", 0, 30);
+                books.CustLine(110, 11, new DateTime(2026, 1, 5), "INV-2", 0, 200);
+
+                var options = new VCOverdueReportOptions(new VCOverdueReportDiffCust());
+                options.InitializeToDoReport();
+                var rows = VendCustCompany.Report<VCAgedOverdueDetRptRecord>(options, () => options.IsSummary = false);
+
+                Assert.Equal("INV-2", Assert.Single(rows).Source);
+            });
+        }
+
+        /// <summary>
         /// One customer chosen in the options (Bolt, whose invoice of 1/2 is open and overdue): the aged and the overdue
         /// report, summary and detail, show Bolt only.
         /// </summary>

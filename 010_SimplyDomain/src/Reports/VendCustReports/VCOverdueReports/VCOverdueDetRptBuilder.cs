@@ -333,7 +333,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
 			VCTranRptData trans = null;
 			VCTranRptData previousTrans = null;
 			DateTime? dueDate = SimplyBaseDate.BDATE;
-			Money outAmt = new Money();
+			Money outAmt = new Money(0, moneyID);
 
 			// Transactions arrive in date order, so each invoice or prepayment starts a new
 			// accumulation and the following payments reduce it until the next one.
@@ -358,7 +358,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
 						{
 							//If there was already an amount accumulated before this row, build
 							//a row with the saved information.
-							if (outAmt.Amount != 0)
+							if (outAmt.Amount != 0 && hasData)
 							{
 								list.Add(BuildVCDetRptData(opts, data, trans, dueDate, outAmt, false));
 							}
