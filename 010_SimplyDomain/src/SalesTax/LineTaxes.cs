@@ -320,6 +320,7 @@ namespace Simply.Domain.SalesTax
 				if (item.TaxAuthId == s.TaxAuthId)
 				{
 					a.TaxAuthId = s.TaxAuthId;
+					a.IsExempt = s.IsExempt;
 					a.TaxAmtIncRef = s.TaxAmtIncRef + item.TaxAmtIncRef;
 					a.TaxAmtExcRef = s.TaxAmtExcRef + item.TaxAmtExcRef;
 					a.TaxAmtIncNonRef = s.TaxAmtIncNonRef + item.TaxAmtIncNonRef;
