@@ -129,6 +129,7 @@ namespace Simply.Domain.Support {
             UserContainer.ColumnState stateFound = null;
             int displayIndex = 0;
             bool found = false;
+            int hiddenIndex = userContainer.ColumnStates.Count;
 
             foreach (GridColumnInfo colInfo in this.ColumnList) {
                 // A column's position in the saved states becomes its display index; saved states
@@ -143,6 +144,7 @@ namespace Simply.Domain.Support {
                 else {
                     // Hide the column
                     colInfo.Hidden = true;
+                    colInfo.DisplayIndex = hiddenIndex++;
                 }
             }
 
