@@ -197,11 +197,11 @@ namespace Simply.Domain.Support
       // create a tmp inventory transaction object for use
       var tempInvTransLine = new InvtTransReportData();
       // The stored value at clear is passed to the parser as a starting figure, and the amount the
-      // parser returns becomes the new stored value.
+      // parser returns for this line is added to the stored value.
       tempInvTransLine.QuantityOnHand = invtExt.ValAtClr;
       // parse the line
       ITRecUtil.ParseITLineInOutData(transData, tempInvTransLine);
-      invtExt.ValAtClr = tempInvTransLine.Amount;
+      invtExt.ValAtClr += tempInvTransLine.Amount;
 
       invtExt.Save();
       return true;
