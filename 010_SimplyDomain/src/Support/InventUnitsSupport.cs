@@ -48,8 +48,7 @@ namespace Simply.Domain.Support
             {
                 return 2;
             }
-            // This third test repeats the selling-unit check, so it can never return 1.
-            if (((Invent)inventRec).GetSellUnitByLang(language).Equals(unit))
+            if (((Invent)inventRec).GetStockUnitByLang(language).Equals(unit))
             {
                 return 1;
             }
