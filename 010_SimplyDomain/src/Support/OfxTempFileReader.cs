@@ -73,6 +73,11 @@ namespace Simply.Domain.Support
 			Int32 len = Marshal.SizeOf(typeof(WinOfxHeaderStruct));
 			
 			byte[] buffer = binReader.ReadBytes(len);
+			if(buffer.Length < len)
+			{
+				binReader.Close();
+				return;
+			}
 			// The buffer is pinned so PtrToStructure can read from a fixed address. The handle is
 			// freed right after the copy.
 			GCHandle handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
@@ -93,13 +98,16 @@ namespace Simply.Domain.Support
 			len = Marshal.SizeOf(typeof(WinOfxDetailStruct));
 			
 			WinOfxDetailStruct detailStruct;
-			// The loop trusts numTrans from the header. A short file gives a short buffer for the
-			// last records.
+			// The loop trusts numTrans from the header, but stops early when the file runs short.
 			for(int i=0; i < ofxStruct.numTrans; i++)
 			{
 				buffer.Initialize();
 				
 				buffer = binReader.ReadBytes(len);
+				if(buffer.Length < len)
+				{
+					break;
+				}
 				handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
 				
 				detailStruct = (WinOfxDetailStruct)Marshal.PtrToStructure(
