@@ -203,9 +203,9 @@ public class SelectedSerialNumberModel : SelectSerialNumberModel
     public int FindSerialNumberInGridBySerialNumber(string searchString)
     {
         string searchSerialNumString = searchString.ToUpper();
-        // Starts at -1 so that after the final increment a match on the first row returns 0 and a
-        // match on the n-th row returns n - 1.
-        int lineNum = -1;
+        // Starts at 0 so that after the final increment a match on the first row returns 1 and a
+        // match on the n-th row returns n.
+        int lineNum = 0;
         bool serialNumberFound = false;
         foreach (SerialNumberLineGridData line in SerialNumListDataLines)
         {
