@@ -457,7 +457,7 @@ namespace Simply.Domain.Support.SerialNumbers
                 if (prevLotId != lineData.SerialNumLine.SerialNumberData.InvLotId)
                 {
                     // a different lot object and so save current and start over with new
-                    if (prevLotId != 0)
+                    if (serialNumTransCount > 0)
                     {
                         // first previous lot and save it. Since serialNumTransCount contains the right count of serial
                         // numbers for the shared lot
