@@ -108,9 +108,9 @@ namespace Simply.Domain.Support.SerialNumbers
                     processingNegCreditMemoReturnForInv = !((row.SerialNumTransac.OrigQuantity >= 0 && row.SerialNumTransac.NewQuantity >= 0) ||
                         (row.SerialNumTransac.OrigQuantity < 0 && row.SerialNumTransac.NewQuantity < 0));
 
-                    // The current line's original numbers are included only when its quantity kept
-                    // its sign, since a sign flip reverses their meaning for this line.
-                    if (row != currRow || !processingNegCreditMemoReturnForInv)
+                    // The current line's original numbers are included only when its quantity changed
+                    // sign, since a sign flip reverses their meaning for this line.
+                    if (row != currRow || processingNegCreditMemoReturnForInv)
                     {
                         lotList = row.SerialNumTransac.OrigInvLots;
                         for (i = 0; i < lotList.DataList.Count; i++)
