@@ -110,7 +110,7 @@ namespace Simply.Domain.Support
                     else
                     {
                         //Fail non intelligently when you can't sort it
-                        if (x.Equals(y))
+                        if (object.Equals(xVal, yVal))
                         {
                             CompVal = 0;
                         }
