@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
 using Sage.DALRONO.RALNONO.Framework.Common;
@@ -67,6 +68,9 @@ namespace Accounting.Tests.Entities
                     Assert.True(accounts.IsLast);
                     Assert.Equal("Inventory", accounts.Previous.Name);
                     Assert.Equal("Receivables", accounts.Last.Name);
+                    // each enumeration starts again from the first record
+                    Assert.Equal(new[] { "Cash", "Inventory", "Receivables" }, accounts.Select(a => a.Name));
+                    Assert.Equal(3, accounts.Count());
                 }
                 finally
                 {

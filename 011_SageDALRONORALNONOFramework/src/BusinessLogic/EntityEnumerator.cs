@@ -459,8 +459,9 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 
         public IEnumerator<ENTITY_TYPE> GetEnumerator()
         {
-            // The enumerator is its own enumerable, so two foreach loops over it share one cursor
-            // and one loaded entity.
+            // The enumerator is its own enumerable; each enumeration restarts from the first record,
+            // and all loops share one loaded entity.
+            Reset();
             return this;
         }
 
@@ -470,6 +471,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
 
         IEnumerator IEnumerable.GetEnumerator()
         {
+            Reset();
             return this;
         }
 
