@@ -17,8 +17,8 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
     private static TransactionManagerFactory s_Instance;
 
     /// <summary>
-    /// Maps a managed thread id to its TransactionManager. The Hashtable is not locked, so
-    /// concurrent first calls from different threads can race on Add.
+    /// Maps a managed thread id to its TransactionManager. Access is serialised by locking the
+    /// Hashtable itself.
     /// </summary>
     private Hashtable m_ThreadSpecificManagers;
 
@@ -40,6 +40,8 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
       // Keyed by thread id, so a manager is reused by any later thread that gets the same id.
       // Entries are never removed.
       int threadId = Thread.CurrentThread.ManagedThreadId;
+      lock ( m_ThreadSpecificManagers )
+      {
       if ( m_ThreadSpecificManagers.Contains( threadId ) )
       {
         mgr = m_ThreadSpecificManagers[ threadId ] as TransactionManager;
@@ -48,6 +50,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
       {
         mgr = CreateTransactionManager( );
         m_ThreadSpecificManagers.Add( threadId, mgr );
+      }
       }
       return mgr;
     }
@@ -61,6 +64,8 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
     {
       TransactionManager mgr = null;
       int threadId = Thread.CurrentThread.ManagedThreadId;
+      lock ( m_ThreadSpecificManagers )
+      {
       if ( m_ThreadSpecificManagers.Contains( threadId ) )
       {
         mgr = m_ThreadSpecificManagers[ threadId ] as TransactionManager;
@@ -79,6 +84,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
         mgr = CreateTransactionManager( );
         mgr.AssignDbOperation( dbOperation );
         m_ThreadSpecificManagers.Add( threadId, mgr );
+      }
       }
       return mgr;
     }
