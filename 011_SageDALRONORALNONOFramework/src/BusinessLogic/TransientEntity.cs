@@ -81,12 +81,12 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
         /// <summary>
         /// Returns a hash code for this specific instance.
         /// </summary>
-        /// <returns>base.GetHashCode</returns>
+        /// <returns>hash code of the DHO, or 0 when no DHO is set</returns>
         /// <remarks>
         /// </remarks>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_dho == null ? 0 : m_dho.GetHashCode();
         }
 
         /// <summary>
