@@ -17,6 +17,7 @@ namespace Sage.DALRONO.RALNONO.Framework.DataTypes
     private readonly ValidationProblemList m_problemList;
 
     public ValidationException( ValidationProblemList problemList )
+      : base( JoinMessages( problemList ) )
     {
       m_problemList = problemList;
     }
@@ -40,19 +41,29 @@ namespace Sage.DALRONO.RALNONO.Framework.DataTypes
     {
       get
       {
-        StringBuilder retVal = new StringBuilder( );
-        // Throws if ProblemList is null, as happens on a deserialized instance.
-        foreach ( ValidationProblem problem in ProblemList )
+        // ProblemList is null on a deserialized instance; the base message, set from the problems
+        // when the exception was made, then lists them.
+        if ( ProblemList == null )
         {
-          if ( retVal.Length > 0 )
-          {
-            // Joins messages with CRLF; for example, two problems give "a\r\nb".
-            retVal.Append( "\r\n" );
-          }
-          retVal.Append( problem.Message );
+          return ( base.Message );
         }
-        return ( retVal.ToString( ) );
+        return ( JoinMessages( ProblemList ) );
       }
+    }
+
+    private static string JoinMessages( ValidationProblemList problemList )
+    {
+      StringBuilder retVal = new StringBuilder( );
+      foreach ( ValidationProblem problem in problemList )
+      {
+        if ( retVal.Length > 0 )
+        {
+          // Joins messages with CRLF; for example, two problems give "a\r\nb".
+          retVal.Append( "\r\n" );
+        }
+        retVal.Append( problem.Message );
+      }
+      return ( retVal.ToString( ) );
     }
   }
 }
