@@ -259,6 +259,11 @@ namespace Sage.DALRONO.RALNONO.Framework.DataTypes
                 {
                     // With a snapshot, each element is compared to its cloned original. Any null
                     // mismatch or inequality counts as modified.
+                    if (m_originalValues.Length != this.Length)
+                    {
+                        return true;
+                    }
+
                     for (int loop = 0; loop < this.Length; loop++)
                     {
                         object original = m_originalValues[loop];
