@@ -427,12 +427,17 @@ namespace Ralnenex.Payclock.MessageCenter
 
 
 		/// <summary>
-		/// Rebuilds the rows from the AudioCues cache with the handlers muted, then disables save
-		/// and undo until the next edit.
+		/// Reloads the AudioCues cache from the store and rebuilds the rows from it with the handlers
+		/// muted, then disables save and undo until the next edit.
 		/// </summary>
 		private void undoButton_Click(object sender, ClickEventArgs e)
 		{
 			this.IsLoading = true;
+
+			using ( DataProvider provider = new DataProvider () )
+			{
+				this.AudioCues = provider.FetchAudioCues ( false );
+			}
 
 			this.LoadAudioGrid();
 

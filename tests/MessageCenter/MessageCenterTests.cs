@@ -242,6 +242,23 @@ namespace Accounting.Tests.MessageCenter
         }
 
         [Fact]
+        public void AudioManagerUndoShowsTheStoredNamesAgain()
+        {
+            using (PayclockFolder folder = new PayclockFolder())
+            {
+                SeedCuesAndMedia(folder);
+                frmAudioManager audio = new frmAudioManager();
+                audio.Show();
+                C1FlexGrid grid = FormDriver.Field<C1FlexGrid>(audio, "audioGrid");
+                grid.Select(new CellRange { r1 = 2, r2 = 2 });
+                FormDriver.Field<TextBox>(audio, "friendlyNameTextbox").Text = "Gong";
+                FormDriver.Field<C1Command>(audio, "undoButton").PerformClick();
+
+                Assert.Equal(new[] { "Bell", "Chime" }, grid.Rows.Skip(1).Select(r => (string)r["FriendlyNameColumn"]));
+            }
+        }
+
+        [Fact]
         public void AudioManagerRefusesDuplicateFriendlyNamesAndSavesRenamesAndRemovals()
         {
             using (PayclockFolder folder = new PayclockFolder())
