@@ -596,20 +596,16 @@ namespace Ralnenex.Payclock.MessageCenter
             var outSelection = outPunchesSoundCombobox.SelectedItem;
 
             var frmAudioManager = new frmAudioManager();
-            var result = frmAudioManager.ShowDialog();
+            frmAudioManager.ShowDialog();
             frmAudioManager.Dispose();
             using (var provider = new DataProvider())
             {
                 LoadSoundComboBoxes(provider);
             }
 
-            // The earlier choices are restored only on OK. Otherwise the combos keep whatever the
-            // reload left selected.
-            if (result == DialogResult.OK)
-            {
-                SetSelectedSoundComboItem(inSelection, inPunchesSoundCombobox);
-                SetSelectedSoundComboItem(outSelection, outPunchesSoundCombobox);
-            }
+            // The earlier choices are restored however the dialog was closed.
+            SetSelectedSoundComboItem(inSelection, inPunchesSoundCombobox);
+            SetSelectedSoundComboItem(outSelection, outPunchesSoundCombobox);
         }
 
         /// <summary>
