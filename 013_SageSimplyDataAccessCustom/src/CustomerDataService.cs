@@ -97,8 +97,7 @@ namespace Sage.Simply.DataAccess.Custom
         }
 
         /// <summary>
-        /// True only when the late-payment query returns two or more rows; a single row counts as
-        /// not paying late.
+        /// True when the late-payment query returns at least one row.
         /// </summary>
         public static bool CustomerPaysLater(int customerID, DateTime? latestDate)
         {
@@ -106,7 +105,7 @@ namespace Sage.Simply.DataAccess.Custom
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_LATEPAYCUST");            
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, customerID, curDate);
             int count = ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
-            return count >= 2;
+            return count > 0;
         }
 
         // Returns whether the customer has time slip lines matching the given status filter
