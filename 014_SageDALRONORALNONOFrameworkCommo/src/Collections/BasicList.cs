@@ -84,10 +84,8 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
         public void Sort(IComparer comparer)
         {
             //convert IComparer to IComparer<T>
-            Type current = GetType();
-            // Reads the runtime type's generic arguments, so for a subclass that is not itself
-            // generic the array is empty and MakeGenericType throws.
-            Type[] genericArgs = current.GetGenericArguments();
+            // Uses the item type T, so subclasses that are not themselves generic work as well.
+            Type[] genericArgs = new Type[] { typeof(T) };
             Type comparerConverter = typeof(ComparerConverter<>);
             Type constructedConfigType = comparerConverter.MakeGenericType(genericArgs);
             object[] args = new object[] { comparer };
@@ -161,15 +159,17 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
                 return;
             }
 
-            // Writes straight into the backing list, so no ListChanged events are raised for the
-            // added items.
+            // Adds through Add, so each item raises its own ListChanged event.
             List<T> baseList = Items as List<T>;
 
             if (baseList != null)
             {
                 // Items are added only when the backing store is a List<T>; otherwise the call
                 // does nothing.
-                baseList.AddRange(collection);
+                foreach (T item in new List<T>(collection))
+                {
+                    Add(item);
+                }
             }
         }
 
@@ -188,9 +188,10 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 
             if (baseList != null)
             {
-                // Bypasses RemoveItem, so bound controls get no notification; a bad index or count
+                // Bypasses RemoveItem, so a reset is raised afterwards; a bad index or count
                 // throws from List<T>.RemoveRange.
                 baseList.RemoveRange(index, count);
+                ResetBindings();
             }
         }
 
@@ -315,6 +316,18 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
             protected override bool SupportsSortingCore
             {
                 get { return true; }
+            }
+
+            /// <summary>
+            /// Sorts the items by the given property and direction.
+            /// </summary>
+            protected override void ApplySortCore(PropertyDescriptor prop, ListSortDirection direction)
+            {
+                ApplySortInternal(delegate(T x, T y)
+                {
+                    int result = Comparer.Default.Compare(prop.GetValue(x), prop.GetValue(y));
+                    return direction == ListSortDirection.Ascending ? result : -result;
+                });
             }
             #endregion
 
