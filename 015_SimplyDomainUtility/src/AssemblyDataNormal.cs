@@ -22,9 +22,9 @@ namespace Simply.Domain.Utility
             {
                 if (null != this.Version)
                 {
-                    // Concatenates the digits, e.g. Major 12, Revision 5 gives "12125" = 12125.
+                    // Concatenates the digits, e.g. Major 12, Minor 1, Revision 5 gives "1215" = 1215.
                     // Convert.ToInt16 throws OverflowException above 32767.
-                    string verStr = Version.Major.ToString() + Version.Major.ToString() + Version.Revision.ToString();
+                    string verStr = Version.Major.ToString() + Version.Minor.ToString() + Version.Revision.ToString();
                     return Convert.ToInt16(verStr);
                 }
                 else
