@@ -24,8 +24,8 @@ namespace Simply.Domain.Utility.Mapping{
         static public ArrayList GetCachedChildrenByType(Type objectType)
         {
             // Check if the item has already been cached
-            if (DS_ChildCache.Contains(objectType.Name))
-                return (ArrayList)DS_ChildCache[objectType.Name];
+            if (DS_ChildCache.Contains(objectType))
+                return (ArrayList)DS_ChildCache[objectType];
 
             // If the cache is full, remove the first element returned by the enumerator.
             // The removed element may be re-cached again later if it is needed.
@@ -57,7 +57,7 @@ namespace Simply.Domain.Utility.Mapping{
             }
 
             // Save the off value in the cache before exiting
-            DS_ChildCache.Add(objectType.Name, childrenList);
+            DS_ChildCache[objectType] = childrenList;
 
             return childrenList;        
         }
