@@ -55,12 +55,15 @@ namespace Simply.Domain.Utility
 			if (!MiscDll.IsFirstVowel(Actual) && Prev != null && Prev.Actual.Length > 1 && Prev.Actual[Prev.Actual.Length-1] == '\'') {
 				prev_word = Prev;
 				sval = prev_word.Actual.ToLower();
-				// An elided article becomes "la " for feminine singular. Otherwise "de l'" becomes
-				// "du " and "au l'" becomes "au ". Any other word starting with "l" is kept as it
-				// is.
-				if (sval[0] == 'l') {
+				// An elided article becomes "la " for feminine singular, "le " for masculine singular
+				// and "les " for plural. "de l'" and "au l'" keep their preposition, giving "du " and
+				// "au " for masculine singular. Any other word starting with "l" is kept as it is
+				// unless feminine singular.
+				if (sval.CompareTo("de l'") == 0 || sval.CompareTo("au l'") == 0) {
 					if (GetTenseGender(m_iterm.CurrGender) == WORD_TENSE_GENDER.FEM_SING) {
-						sval = "la ";
+						sval = (sval[0] == 'd') ? "de la " : "à la ";
+					} else if (GetTenseGender(m_iterm.CurrGender) == WORD_TENSE_GENDER.MASC_PLUR) {
+						sval = (sval[0] == 'd') ? "des " : "aux ";
 					} else {
 						switch(sval) {
 							case "de l'":
@@ -72,6 +75,12 @@ namespace Simply.Domain.Utility
 								break;
 						}
 					}
+				} else if (sval[0] == 'l') {
+					if (GetTenseGender(m_iterm.CurrGender) == WORD_TENSE_GENDER.FEM_SING) {
+						sval = "la ";
+					} else if (sval.CompareTo("l'") == 0) {
+						sval = (GetTenseGender(m_iterm.CurrGender) == WORD_TENSE_GENDER.MASC_PLUR) ? "les " : "le ";
+					}
 				} else if (sval[0] == 'd') {
 					sval = "de ";
 				}
@@ -81,12 +90,12 @@ namespace Simply.Domain.Utility
 				}
 				prev_word.Actual = sval;
 			} else if (Prev != null && Prev.WordType == WORD_TYPE.WORD_SPACE) {
-                // Assumes a word token exists before the space. Word.Actual[0] also needs that
+                // Needs a word token before the space. Word.Actual[0] also needs that
                 // word to be non-empty.
                 word = Prev.Prev;
-				aux = word.Actual.ToLower();
 				
-				if (Prev != null) {
+				if (word != null) {
+					aux = word.Actual.ToLower();
 					// Before a vowel, elided forms replace the word itself. Linking its Next
 					// straight to this term drops the space token between them.
 					if (MiscDll.IsFirstVowel(Actual)) {
