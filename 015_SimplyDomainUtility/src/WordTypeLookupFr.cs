@@ -1041,48 +1041,47 @@ namespace Simply.Domain.Utility
 					else if (WordEndsIn(s, "rts") || WordEndsIn(s, "ands") || WordEndsIn(s, "ants") || WordEndsIn(s, "ents") ||
 						WordEndsIn(s, "ards") || WordEndsIn(s, "its") || WordEndsIn(s, "és")) 
 					{
-						ReplaceEnding(s, "s", "es");
+						s = ReplaceEnding(s, "s", "es");
 					}
 					else if (WordEndsIn(s, "ils") || WordEndsIn(s, "uls") || WordEndsIn(s, "els") || WordEndsIn(s, "uels"))
 					{
-						ReplaceEnding(s, "s", "les");
+						s = ReplaceEnding(s, "s", "les");
 					}
 					else if (WordEndsIn(s, "eaux"))
 					{
-						ReplaceEnding(s, "eaux", "elles");
+						s = ReplaceEnding(s, "eaux", "elles");
 					}
 					else if (WordEndsIn(s, "oux"))
 					{
-						ReplaceEnding(s, "oux", "olles");
+						s = ReplaceEnding(s, "oux", "olles");
 					}
 					else if (WordEndsIn(s, "ieux"))
 					{
 						// This test comes before the "eux" test for the same reason as in the
 						// singular.
-						ReplaceEnding(s, "ieux", "ieilles");
+						s = ReplaceEnding(s, "ieux", "ieilles");
 					}
 					else if (WordEndsIn(s, "eux"))
 					{
-						ReplaceEnding(s, "eux", "euses");
+						s = ReplaceEnding(s, "eux", "euses");
 					}
 					else if (WordEndsIn(s, "eurs"))
 					{
-						ReplaceEnding(s, "eurs", "eures");
+						s = ReplaceEnding(s, "eurs", "eures");
 					}
 					else if (WordEndsIn(s, "iers"))
 					{
-						ReplaceEnding(s, "iers", "ières");
+						s = ReplaceEnding(s, "iers", "ières");
 					}
 					else if (WordEndsIn(s, "ons") || WordEndsIn(s, "iens"))
 					{
-						// For example, "bons" becomes "bonsnes", because the suffix is appended
-						// after the final "s".
-						s = s + "nes";
+						// For example, "bons" becomes "bonnes".
+						s = ReplaceEnding(s, "s", "nes");
 					}
 					else if (WordEndsIn(s, "aux"))
 					{
 						// For example, "généraux" maps to "générales".
-						ReplaceEnding(s, "aux", "ales");
+						s = ReplaceEnding(s, "aux", "ales");
 					}
 					else return "";
 				}
@@ -1110,35 +1109,35 @@ namespace Simply.Domain.Utility
 					{
 						// The elided "el" form is chosen before a vowel, mirroring the
 						// masculine-to-feminine rule above.
-						if (isNextWordVowel) ReplaceEnding(s, "elle", "el");
-						else ReplaceEnding(s, "elle", "eau");
+						if (isNextWordVowel) s = ReplaceEnding(s, "elle", "el");
+						else s = ReplaceEnding(s, "elle", "eau");
 					}
 					else if (WordEndsIn(s, "olle"))
 					{
-						if (isNextWordVowel) ReplaceEnding(s, "olle", "ol");
-						else ReplaceEnding(s, "olle", "ou");
+						if (isNextWordVowel) s = ReplaceEnding(s, "olle", "ol");
+						else s = ReplaceEnding(s, "olle", "ou");
 					}
 					else if (WordEndsIn(s, "ieille"))
 					{
-						if (isNextWordVowel) ReplaceEnding(s, "ieille", "ieil");
-						else ReplaceEnding(s, "ieille", "ieux");
+						if (isNextWordVowel) s = ReplaceEnding(s, "ieille", "ieil");
+						else s = ReplaceEnding(s, "ieille", "ieux");
 					}
 					else if (WordEndsIn(s, "euse"))
 					{
-						ReplaceEnding(s, "euse", "eux");
+						s = ReplaceEnding(s, "euse", "eux");
 					}
 					else if (WordEndsIn(s, "eure"))
 					{
-						ReplaceEnding(s, "eure", "eur");
+						s = ReplaceEnding(s, "eure", "eur");
 					}
 					else if (WordEndsIn(s, "ière"))
 					{
-						ReplaceEnding(s, "ière", "ier");
+						s = ReplaceEnding(s, "ière", "ier");
 					}
 					else if (WordEndsIn(s, "onne") || WordEndsIn(s, "ienne"))
 					{
 						// For example, "bonne" ends in "onne" and maps to "bon".
-						ReplaceEnding(s, "nne", "n");
+						s = ReplaceEnding(s, "nne", "n");
 					}
 					else return "";
 				}
@@ -1150,45 +1149,45 @@ namespace Simply.Domain.Utility
 								WordEndsIn(s, "entes") || WordEndsIn(s, "ardes") || WordEndsIn(s, "ites") || 
 								((WordEndsIn(s, "ses") && !WordEndsIn(s, "euses")) || WordEndsIn(s, "ées")) ))
 					{
-						ReplaceEnding(s, "es", "s");
+						s = ReplaceEnding(s, "es", "s");
 					}
 					else if ((WordEndsIn(s, "illes") && !WordEndsIn(s, "ieilles")) || WordEndsIn(s, "éelles") || WordEndsIn(s, "ulles") || WordEndsIn(s, "uelles"))
 					{
-						ReplaceEnding(s, "les", "s");
+						s = ReplaceEnding(s, "les", "s");
 					}
 					else if (WordEndsIn(s, "elles"))
 					{
-						ReplaceEnding(s, "elles", "eaux");
+						s = ReplaceEnding(s, "elles", "eaux");
 					}
 					else if (WordEndsIn(s, "olles"))
 					{
-						ReplaceEnding(s, "olles", "oux");
+						s = ReplaceEnding(s, "olles", "oux");
 					}
 					else if (WordEndsIn(s, "ieilles"))
 					{
-						ReplaceEnding(s, "ieilles", "ieux");
+						s = ReplaceEnding(s, "ieilles", "ieux");
 					}
 					else if (WordEndsIn(s, "euses"))
 					{
-						ReplaceEnding(s, "euses", "eux");
+						s = ReplaceEnding(s, "euses", "eux");
 					}
 					else if (WordEndsIn(s, "eures"))
 					{
-						ReplaceEnding(s, "eures", "eurs");
+						s = ReplaceEnding(s, "eures", "eurs");
 					}
 					else if (WordEndsIn(s, "ières"))
 					{
-						ReplaceEnding(s, "ières", "iers");
+						s = ReplaceEnding(s, "ières", "iers");
 					}
 					else if (WordEndsIn(s, "onnes") || WordEndsIn(s, "iennes"))
 					{
 						// For example, "bonnes" maps to "bons".
-						ReplaceEnding(s, "nnes", "ns");
+						s = ReplaceEnding(s, "nnes", "ns");
 					}
 					else if (WordEndsIn(s, "ales"))
 					{
 						// For example, "générales" maps to "généraux".
-						ReplaceEnding(s, "ales", "aux");
+						s = ReplaceEnding(s, "ales", "aux");
 					}
 					else return "";
 				}
