@@ -279,7 +279,18 @@ namespace Sage.Simply.DataViewerFramework.Data
 
 				m_cacheFile = new ObjectFileCache();
 
-				m_cacheFile.CacheList(m_actualData);
+				try
+				{
+					m_cacheFile.CacheList(m_actualData);
+				}
+				catch (Exception)
+				{
+					// A row that cannot be written keeps the rows in memory, as for a type that
+					// is not serializable.
+					m_cacheFile.Dispose();
+					m_cacheFile = null;
+					return;
+				}
 				lock (m_actualDataLock)
 				{
 					// The list is dropped only after every row is written, so readers see memory

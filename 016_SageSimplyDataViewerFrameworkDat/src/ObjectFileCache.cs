@@ -70,14 +70,20 @@ namespace Sage.Simply.DataViewerFramework.Data
 			FileInfo fileInfo = new FileInfo(m_cacheFile);
 			m_fileStream = fileInfo.Open(FileMode.Append, FileAccess.Write);
 
-			for (int i = 0; i < actualData.Count; i++)
+			try
 			{
-				CacheObject(actualData[i], i);
+				for (int i = 0; i < actualData.Count; i++)
+				{
+					CacheObject(actualData[i], i);
+				}
+				m_cachedCount = actualData.Count;
 			}
-			m_cachedCount = actualData.Count;
-			//close it, we want to be able to exclusively access it to delete it
-			m_fileStream.Close();
-			m_fileStream = null;
+			finally
+			{
+				//close it, we want to be able to exclusively access it to delete it
+				m_fileStream.Close();
+				m_fileStream = null;
+			}
 		}
 
 
