@@ -207,15 +207,18 @@ namespace Simply.ConnectionManagerService
             }
 
             portnum = null;
+            mut.WaitOne();
             foreach (KeyValuePair<string, DatabaseServerInst> dbInstance in m_DbServers)
             {
                 if (String.Compare(dbInstance.Value.Path, (tmpStr.EndsWith(FilePath.Instance.FilePathSeparator.ToString()) == true ?
                     tmpStr : (tmpStr + FilePath.Instance.FilePathSeparator)), true) == 0)
                 {
                     portnum = String.Copy(dbInstance.Key);
+                    mut.ReleaseMutex();
                     return true;
                 }
             }
+            mut.ReleaseMutex();
             return false;
         }
 
@@ -500,10 +503,12 @@ namespace Simply.ConnectionManagerService
         {
             Dictionary<string, string> retVal = new Dictionary<string, string>();
 
+            mut.WaitOne();
             foreach (KeyValuePair<string, DatabaseServerInst> tmpServer in m_DbServers)
             {
                 retVal.Add(tmpServer.Key, tmpServer.Value.Path);
             }
+            mut.ReleaseMutex();
             return retVal;
         }
     } // end of DatabaseServerInstanceManager class
