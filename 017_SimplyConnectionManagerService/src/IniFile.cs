@@ -296,8 +296,9 @@ namespace Simply.ConnectionManagerService
                             break;
                         }
 
-                        // Use the existing cache
-                        iniFile = tmpIniFile;
+                        // Drop the existing cache, it is rebuilt from a fresh parse below
+                        IniUnloadFile(tmpIniFile);
+                        break;
                     }
                 }
 
