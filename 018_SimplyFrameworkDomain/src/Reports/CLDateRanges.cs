@@ -232,9 +232,10 @@ namespace Simply.Framework.Domain.Reports
             {
                 Nullable<DateTime> date = CompShared.Instance.SessionDate;
                 // This is the number of days since the configured start of week. If the session
-                // weekday is earlier in the week than ReportStartOfWeek, diff is negative, and
-                // ChangeDays then receives a negative count.
+                // weekday is earlier in the week than ReportStartOfWeek, diff is wrapped into the
+                // week by adding 7.
                 int diff = (int)SimplyBaseDate.GetDayOfTheWeek(date).Value - CompOther.Instance.ReportStartOfWeek;
+                if (diff < 0) diff += 7;
                 // For example, if the weekday value is 3 and ReportStartOfWeek is 1, diff is 2, so
                 // the start is two days before the session date.
                 return SimplyBaseDate.ChangeDays(false, date, diff);
@@ -315,10 +316,9 @@ namespace Simply.Framework.Domain.Reports
                 Nullable<DateTime> quarterStart = Company.Instance.FiscalStart;
                 Nullable<DateTime> candidateStart = quarterStart;
                 // The loop steps forward three months at a time from the fiscal start and keeps
-                // the last quarter start that is earlier than the session date. If the session
-                // date equals a quarter start, the previous quarter is returned, because the
-                // comparison is strict.
-                while (candidateStart < CompShared.Instance.SessionDate)
+                // the last quarter start that is on or before the session date. If the session
+                // date equals a quarter start, that quarter is returned.
+                while (candidateStart <= CompShared.Instance.SessionDate)
                 {
                     quarterStart = candidateStart;
                     // Each step relies on ChangeMonths, so a fiscal start late in a month follows
@@ -524,6 +524,7 @@ namespace Simply.Framework.Domain.Reports
                 // ThisWeekRange uses SimplyBaseDate.GetDayOfTheWeek. Both are offset by
                 // ReportStartOfWeek.
                 int diff = ((int)date.Value.DayOfWeek - CompOther.Instance.ReportStartOfWeek);
+                if (diff < 0) diff += 7;
                 // Adding 7 to the days since start of week reaches the same weekday in the
                 // previous week. For example, with diff 2, the start is 9 days before the session
                 // date.
@@ -630,14 +631,14 @@ namespace Simply.Framework.Domain.Reports
                 // The second loop walks this year's quarters; previousCanditateStart trails
                 // quarterStart by one step, so it ends on the quarter before the current one.
                 candidateStart = Company.Instance.FiscalStart;
-                while (candidateStart < CompShared.Instance.SessionDate)
+                while (candidateStart <= CompShared.Instance.SessionDate)
                 {
                     previousCanditateStart = quarterStart;
                     quarterStart = candidateStart;
                     candidateStart = SimplyBaseDate.ChangeMonths(true, candidateStart, 3);
                 }
-                // If the session date is on or before FiscalStart, the second loop never runs, and
-                // the last quarter of the previous fiscal year is returned.
+                // If the session date is in the first fiscal quarter or before it, the last quarter
+                // of the previous fiscal year is returned.
                 return previousCanditateStart;
             }
         }
@@ -650,7 +651,7 @@ namespace Simply.Framework.Domain.Reports
                 // and one day earlier gives the last day of the previous quarter.
                 Nullable<DateTime> quarterStart = Company.Instance.FiscalStart;
                 Nullable<DateTime> candidateStart = quarterStart;
-                while (candidateStart < CompShared.Instance.SessionDate)
+                while (candidateStart <= CompShared.Instance.SessionDate)
                 {
                     quarterStart = candidateStart;
                     candidateStart = SimplyBaseDate.ChangeMonths(true, candidateStart, 3);
