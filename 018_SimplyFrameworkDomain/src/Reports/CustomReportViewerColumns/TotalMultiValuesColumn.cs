@@ -18,12 +18,12 @@ namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
         }
 
         /// <summary>
-        /// The cols argument is ignored, so Cols stays as the base sets it.
+        /// The cols argument sets the columns to total.
         /// </summary>
         public TotalMultiValuesColumn(int id, string header, int width, List<ISummaryValue> cols)
             : base(id, header, width)
         {
-
+            this.Cols = cols;
         }
 
         public override Formula CreateFormula(int rowIndex, TabularReportViewer viewer)
