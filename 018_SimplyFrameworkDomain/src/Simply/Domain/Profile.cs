@@ -158,8 +158,27 @@ namespace Simply.Domain
 
 			if( !currProfExists )
 			{
-				// Only the 110, 100, 90 and original names are searched; the later named files
-				// listed above are not checked here.
+				// Older names are searched newest first, down to the original name.
+				currProfExists = ExistingProfFile( SIMPLYINI150, out oldVersionINI );
+			}
+
+			if( !currProfExists )
+			{
+				currProfExists = ExistingProfFile( SIMPLYINI140, out oldVersionINI );
+			}
+
+			if( !currProfExists )
+			{
+				currProfExists = ExistingProfFile( SIMPLYINI130, out oldVersionINI );
+			}
+
+			if( !currProfExists )
+			{
+				currProfExists = ExistingProfFile( SIMPLYINI120, out oldVersionINI );
+			}
+
+			if( !currProfExists )
+			{
 				currProfExists = ExistingProfFile( SIMPLYINI110, out oldVersionINI );
 			}
 
