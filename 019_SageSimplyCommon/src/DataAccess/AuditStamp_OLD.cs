@@ -93,12 +93,20 @@ namespace Sage.Simply.Common.DataAccess
         }
 
         /// <summary>
-        /// Use the base class implementation of GetHashCode.
+        /// Compute the hash code from the same fields that Equals compares.
         /// </summary>
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_dtASDate.GetHashCode();
+                hash = hash * 31 + m_tmASTime.GetHashCode();
+                hash = hash * 31 + (m_sASOrgId != null ? m_sASOrgId.GetHashCode() : 0);
+                hash = hash * 31 + (m_sASUserId != null ? m_sASUserId.GetHashCode() : 0);
+                return hash;
+            }
         }
 
         /// <summary>
