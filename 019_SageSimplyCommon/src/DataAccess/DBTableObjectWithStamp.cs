@@ -91,11 +91,11 @@ namespace Sage.Simply.Common.DataAccess
                     if (attr is DBColumn)
                     {
                         // If original and up-to-date copies are different.
-                        if (!pi.GetValue(orig, null).Equals(pi.GetValue(upToDate, null)))
+                        if (!object.Equals(pi.GetValue(orig, null), pi.GetValue(upToDate, null)))
                         {
                             // If Orig and this object match... (i.e. they were the same when the user started
                             // editing and the user hasn't changed the value yet)
-							if (pi.GetValue(orig, null).Equals(pi.GetValue(this, null)))
+							if (object.Equals(pi.GetValue(orig, null), pi.GetValue(this, null)))
 							{
 								// Accept the column value from the up-to-date object.
 								pi.SetValue(returnObject, pi.GetValue(upToDate, null), null);
@@ -110,8 +110,8 @@ namespace Sage.Simply.Common.DataAccess
                 }
             }
             // Every changed column was either untouched by this user or unchanged by the other, so
-            // the merged copy is returned. A null return means a real conflict. A null property
-            // value in orig throws on Equals.
+            // the merged copy is returned. A null return means a real conflict. Null property
+            // values compare equal to each other.
             return returnObject;
         }
 
