@@ -12,8 +12,8 @@ namespace Sage.Simply.Common
 		// --------------- CALL WinHelp W/ hwndFrame
         public static void ShowHelp(Form parentForm)
         {
-			// The help file path is fixed and is not read from the install folder.
-			string helpResource = @"C:\Program Files\winsim\simply.chm";
+			// The help file path is read from the install folder.
+			string helpResource = System.IO.Path.Combine(Application.StartupPath, "simply.chm");
             // The table of contents, the index and an index search for "Access" are opened one
             // after another.
             Help.ShowHelp(parentForm, helpResource, HelpNavigator.TableOfContents);
