@@ -214,7 +214,7 @@ namespace Sage.Simply.Common
 
         public override int GetHashCode()
         {
-            return base.GetHashCode ();
+            return (m_display == null ? 0 : m_display.GetHashCode()) ^ m_value.GetHashCode();
         }
 	
 		#region Members
