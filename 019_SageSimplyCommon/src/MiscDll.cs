@@ -466,9 +466,9 @@ namespace Sage.Simply.Common
         public static long ConvertDecimalToLong(double value, short decs)
         {
             long expo = (long)Math.Pow(10.0, (double)decs);
-            // The product goes through ToString and long.Parse, so a fractional result such as
-            // 1.005 with 2 decimals throws instead of truncating.
-            return long.Parse((value * (expo)).ToString());
+            // The product is rounded to the nearest whole number, so a fractional result such as
+            // 1.005 with 2 decimals gives a whole value instead of failing.
+            return (long)Math.Round(value * (expo), MidpointRounding.AwayFromZero);
         }
 
 		// C# Equivalence: N/A
