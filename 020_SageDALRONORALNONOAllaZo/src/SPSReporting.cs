@@ -299,9 +299,9 @@ namespace Sage.DALRONO.RALNONO.AllaZo
 			{
 				response.IsFound = true;
 				DataRow row = result.Tables[0].Rows[0];
-				// Direct casts require "date", "settle_date" and "approved" to hold non-null typed
-				// values. Other columns go through ToString, so a DBNull there becomes an empty
-				// string.
+				// Direct casts require "date" and "approved" to hold non-null typed values, and a
+				// null "settle_date" is left at its default. Other columns go through ToString, so a
+				// DBNull there becomes an empty string.
 				response.Date = (DateTime)row["date"];
 				response.Name = row["name"].ToString();
 				response.Address = row["address"].ToString();
@@ -320,7 +320,8 @@ namespace Sage.DALRONO.RALNONO.AllaZo
 				response.StatusCode = row["status_code"].ToString();
 				response.TransactionCode = row["transaction_code"].ToString();
 				response.TotalAmount = row["total_amount"].ToString();
-				response.SettleDate = (DateTime)row["settle_date"];
+				if (!row.IsNull("settle_date"))
+					response.SettleDate = (DateTime)row["settle_date"];
 				response.CardType = row["card_type"].ToString();
 				response.Reference = row["reference"].ToString();
 				response.CVVCode = row["cvv_code"].ToString();
