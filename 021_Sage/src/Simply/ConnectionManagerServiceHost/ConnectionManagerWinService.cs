@@ -125,8 +125,9 @@ namespace Simply.ConnectionManagerServiceHost
 				m_channel_Tcp = new TcpChannel(props, null, null);
 				ChannelServices.RegisterChannel(m_channel_Tcp, false);
 			}
-			catch (System.Exception)
+			catch (System.Exception e)
 			{
+				ConnectionManagerService.ConnectionManagerService.WriteStartupLog("SetupTCPChannel() failed: \n\n" + e.ToString());
 			}
 			ConnectionManagerService.ConnectionManagerService.WriteStartupLog("done SetupTCPChannel()");
 		}
