@@ -151,7 +151,7 @@ namespace Simply.Framework.Domain.Reports
                     str2 = Sage.Simply.Domain.Entities.CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).ProjectName;
                 }
                 err = string.Format(err, str2);
-                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, 0x2260));
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, HelpID.ALRT_NoAccess));
             }
             return canView;
         }
@@ -235,7 +235,7 @@ namespace Simply.Framework.Domain.Reports
                 string err = SimplyLanguage.Instance.GetString("Ledger", "NOOPLED");
                 string str2 = SimplyLanguage.Instance.GetString(strFile, strID);
                 err = string.Format(err, str2);
-                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, 0x2260));
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, HelpID.ALRT_NoAccess));
             }
             return canView;
         }
@@ -291,7 +291,7 @@ namespace Simply.Framework.Domain.Reports
                 // Ampersands are doubled so the alert shows them literally rather than as
                 // access-key markers.
                 err = string.Format(err, str2).Replace("&", "&&");
-                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, 0x2260));
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, HelpID.ALRT_NoAccess));
             }
             return canView;
         }
