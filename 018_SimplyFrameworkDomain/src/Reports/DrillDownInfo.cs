@@ -141,16 +141,16 @@ namespace Simply.Framework.Domain.Reports
             if (!canView)
             {
                 string err = SimplyLanguage.Instance.GetString("Journal", bForJE ? "NOOPJOURREP" : "NOOPREP");
-                string str2 = "";
+                string bookLabel = "";
                 if (nBook != SIMPLY_BOOK_ID.PROJECT)
                 {
-                    str2 = SimplyLanguage.Instance.GetString(strFile, strID);
+                    bookLabel = SimplyLanguage.Instance.GetString(strFile, strID);
                 }
                 else
                 {
-                    str2 = Sage.Simply.Domain.Entities.CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).ProjectName;
+                    bookLabel = Sage.Simply.Domain.Entities.CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).ProjectName;
                 }
-                err = string.Format(err, str2);
+                err = string.Format(err, bookLabel);
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, HelpID.ALRT_NoAccess));
             }
             return canView;
@@ -233,8 +233,8 @@ namespace Simply.Framework.Domain.Reports
             if (!canView)
             {
                 string err = SimplyLanguage.Instance.GetString("Ledger", "NOOPLED");
-                string str2 = SimplyLanguage.Instance.GetString(strFile, strID);
-                err = string.Format(err, str2);
+                string bookLabel = SimplyLanguage.Instance.GetString(strFile, strID);
+                err = string.Format(err, bookLabel);
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, HelpID.ALRT_NoAccess));
             }
             return canView;
@@ -279,18 +279,18 @@ namespace Simply.Framework.Domain.Reports
             if (!canView)
             {
                 string err = SimplyLanguage.Instance.GetString("Ledger", "NOOPLED");
-                string str2 = "";
-                str2 = SimplyLanguage.Instance.GetString(strFile, strID);
+                string bookLabel = "";
+                bookLabel = SimplyLanguage.Instance.GetString(strFile, strID);
                 // The project label is itself a format string that takes the company's project
                 // name.
                 if (nBook == SIMPLY_BOOK_ID.PROJECT)
                 {
-                    string str3 = Sage.Simply.Domain.Entities.CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).ProjectName;
-                    str2 = string.Format(str2, str3);
+                    string projectName = Sage.Simply.Domain.Entities.CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).ProjectName;
+                    bookLabel = string.Format(bookLabel, projectName);
                 }
                 // Ampersands are doubled so the alert shows them literally rather than as
                 // access-key markers.
-                err = string.Format(err, str2).Replace("&", "&&");
+                err = string.Format(err, bookLabel).Replace("&", "&&");
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ID_ERR_OPNOTPERMITTED, err, HelpID.ALRT_NoAccess));
             }
             return canView;
