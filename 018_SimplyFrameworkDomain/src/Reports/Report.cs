@@ -164,16 +164,16 @@ namespace Simply.Framework.Domain.Reports {
                 dir = dir.Substring(0, index + 1);
             }
             // An unmatched filterIndex leaves the format field empty.
-            string str2 = "0, 0, " + dir + ", ";
+            string exportDirFormat = "0, 0, " + dir + ", ";
             foreach (ExportType type in this.m_exportTypeList)
             {
                 if (type.Position == filterIndex)
                 {
-                    str2 = str2 + SimplyLanguage.Instance.GetString("Export", type.StringID);
+                    exportDirFormat = exportDirFormat + SimplyLanguage.Instance.GetString("Export", type.StringID);
                     break;
                 }
             }
-            Simply.Domain.Profile.Instance.ExportDirFormat = str2;
+            Simply.Domain.Profile.Instance.ExportDirFormat = exportDirFormat;
         }
 
         public void SetPrinterSettings(PrinterSettings printerSettings)
@@ -230,12 +230,12 @@ namespace Simply.Framework.Domain.Reports {
             get
             {
                 string exportDirFormat = Simply.Domain.Profile.Instance.ExportDirFormat;
-                string[] strArray = exportDirFormat.Split(new char[] { ',' });
+                string[] exportFields = exportDirFormat.Split(new char[] { ',' });
                 // Needs at least three fields; reading index 2 assumes the folder contains no
                 // comma.
-                if (1 < strArray.Length)
+                if (1 < exportFields.Length)
                 {
-                    return strArray[2];
+                    return exportFields[2];
                 }
                 // Fallback folder when no format has been saved.
                 return @"C:\";
@@ -247,28 +247,28 @@ namespace Simply.Framework.Domain.Reports {
             get
             {
                 string exportDirFormat = Simply.Domain.Profile.Instance.ExportDirFormat;
-                string[] strArray = exportDirFormat.Split(new char[] { ',' });
-                string str2 = "";
-                if (2 < strArray.Length)
+                string[] exportFields = exportDirFormat.Split(new char[] { ',' });
+                string savedFormatName = "";
+                if (2 < exportFields.Length)
                 {
                     // The saved format name is matched against the localized names, so a language
                     // change yields 0.
-                    str2 = strArray[3].Trim();
+                    savedFormatName = exportFields[3].Trim();
                 }
                 else
                 {
                     return 0;
                 }
                 // Counts from 1 in list order, mirroring ExportType.Position.
-                int num = 1;
+                int position = 1;
                 foreach (ExportType type in this.m_exportTypeList)
                 {
-                    string str3 = SimplyLanguage.Instance.GetString("Export", type.StringID);
-                    if (str3 == str2)
+                    string formatName = SimplyLanguage.Instance.GetString("Export", type.StringID);
+                    if (formatName == savedFormatName)
                     {
-                        return num;
+                        return position;
                     }
-                    num++;
+                    position++;
                 }
                 return 0;
             }
