@@ -82,8 +82,7 @@ namespace Simply.Framework.Domain.Reports {
 
         public string GetHelpToolTipString()
         {
-            string str = SimplyLanguage.Instance.GetString("CompWind", "COMPACT1");
-            return (str + SimplyLanguage.Instance.GetString("Toolbar", "TB_TIP_F1"));
+            return SimplyLanguage.Instance.GetString("CompWind", "COMPACT1") + SimplyLanguage.Instance.GetString("Toolbar", "TB_TIP_F1");
         }
 
         public string GetToolTipString(string tipID)
