@@ -87,7 +87,7 @@ namespace Simply.Domain.Utility
 			{
 				msgText = SimplyLanguage.Instance.GetString("io_error", "MU_DISKFULL");
 				caption = SimplyLanguage.Instance.GetString("wintitle", "TITLE_ERRDISK");
-				helpId = 8200;
+				helpId = HelpID.ALRT_NoDisk;
 
 				SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.E91, msgText, caption, helpId));
 				return true;
@@ -238,14 +238,14 @@ namespace Simply.Domain.Utility
 			else if (e is DataCorruptionException) 
 			{
 				msgText = SimplyLanguage.Instance.GetString("io_error", "MU_CORRUPTDB");
-				helpId = 8150;
+				helpId = HelpID.ALRT_Damage;
 			}
 			//Memory exception
 			else if (e is OutOfMemoryException) 
 			{
 				msgText = SimplyLanguage.Instance.GetString("io_error", "MU_MEMORY");
 				caption = SimplyLanguage.Instance.GetString("wintitle", "TITLE_ERRMEMORY");
-				helpId = 8250;
+				helpId = HelpID.ALRT_Memory;
 			}
 
 			// Just in case msgText is not set...
