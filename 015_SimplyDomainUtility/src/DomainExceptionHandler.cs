@@ -96,18 +96,18 @@ namespace Simply.Domain.Utility
 			// Handle record/table not found on disk...this could also be handled case by case...
 			if (e is RecordNotFoundException || e is TableNotFoundException)
 			{
-				string str;
+				string resourceId;
 				if (bSingleUser)
-					str = "SU_NOTFOUND";
+					resourceId = "SU_NOTFOUND";
 				else if (SkipTableNameInMessage(tableName))
-					str = "MU_NOTFOUNDSN";
+					resourceId = "MU_NOTFOUNDSN";
 				else 
-					str = "MU_NOTFOUND";
+					resourceId = "MU_NOTFOUND";
 
-				msgText = SimplyLanguage.Instance.GetString("io_error", str);
+				msgText = SimplyLanguage.Instance.GetString("io_error", resourceId);
 				// Only the messages that include the table name get the entity name inserted; the
 				// SN form has no placeholder.
-				if (str == "SU_NOTFOUND" || str == "MU_NOTFOUND")
+				if (resourceId == "SU_NOTFOUND" || resourceId == "MU_NOTFOUND")
 					msgText = string.Format(msgText, GetEntityName(tableName));
 
 				SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.E92, msgText, caption, helpId));
@@ -117,17 +117,17 @@ namespace Simply.Domain.Utility
 			// Handle locked tables/entries
 			if (e is RecordLockedException || e is TableLockedException)
 			{
-				string str;
+				string resourceId;
 				if (bSingleUser)
-					str = "SU_LOCKED";
+					resourceId = "SU_LOCKED";
 				else if (SkipTableNameInMessage(tableName))
-					str = "MU_LOCKEDSN";
+					resourceId = "MU_LOCKEDSN";
 				else 
-					str = "MU_LOCKED";
+					resourceId = "MU_LOCKED";
 
-				msgText = SimplyLanguage.Instance.GetString("io_error", str);
+				msgText = SimplyLanguage.Instance.GetString("io_error", resourceId);
 				// Unlike the not-found case, the single-user locked message gets no entity name.
-				if (str == "MU_LOCKED")
+				if (resourceId == "MU_LOCKED")
 					msgText = string.Format(msgText, GetEntityName(tableName));
 
 				SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.E93, msgText, caption, helpId));
@@ -137,16 +137,16 @@ namespace Simply.Domain.Utility
 			// Handle Concurrency exceptions
 			if (e is ConcurrencyException)
 			{
-				string str;
+				string resourceId;
 				if (bSingleUser)
-					str = "SU_CONFLICT";
+					resourceId = "SU_CONFLICT";
 				else if (SkipTableNameInMessage(tableName))
-					str = "MU_CONFLICTSN";
+					resourceId = "MU_CONFLICTSN";
 				else 
-					str = "MU_CONFLICT";
+					resourceId = "MU_CONFLICT";
 
-				msgText = SimplyLanguage.Instance.GetString("io_error", str);
-				if (str == "MU_CONFLICT")
+				msgText = SimplyLanguage.Instance.GetString("io_error", resourceId);
+				if (resourceId == "MU_CONFLICT")
 					msgText = string.Format(msgText, GetEntityName(tableName));
 
 				SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.E94, msgText, caption, helpId));
