@@ -24,25 +24,25 @@ namespace Simply.Framework.Domain.Reports.DataViewers {
         {
             RowComponent component = base.CreateRowComponents(parent, data, displayInfo);
             TextCell cell = ((CompositeComponent) component).Components[0] as TextCell;
-            string str = "";
+            string text = "";
             // Paginated output says "printed on" only when the user preference allows it;
             // on-screen output always says "generated on".
             if (displayInfo.Paginating())
             {
                 if (UserPreference.Instance.ShwPrntOn)
                 {
-                    str = SimplyLanguage.Instance.GetString("Print", "PRINTPRINTEDON");
+                    text = SimplyLanguage.Instance.GetString("Print", "PRINTPRINTEDON");
                 }
             }
             else
             {
-                str = SimplyLanguage.Instance.GetString("Print", "PRINTGENERATEDON");
+                text = SimplyLanguage.Instance.GetString("Print", "PRINTGENERATEDON");
             }
             // The date is appended only when a label was chosen, so a suppressed print stamp
             // leaves no stray date.
-            if (str != "")
+            if (text != "")
             {
-                str = str + " " + new DateFormatReport().FormatDate(new DateTime?(DateTime.Now));
+                text = text + " " + new DateFormatReport().FormatDate(new DateTime?(DateTime.Now));
             }
             // The filter notice appears only on paginated output, and only when the preference is
             // on and this report was built with a filter.
@@ -50,13 +50,13 @@ namespace Simply.Framework.Domain.Reports.DataViewers {
             {
                 // Two spaces separate the notice from the date; with no date the notice stands
                 // alone.
-                if (str != "")
+                if (text != "")
                 {
-                    str = str + "  ";
+                    text = text + "  ";
                 }
-                str = str + SimplyLanguage.Instance.GetString("Rpt_Options", "RPTFLTR_MESSAGE");
+                text = text + SimplyLanguage.Instance.GetString("Rpt_Options", "RPTFLTR_MESSAGE");
             }
-            cell.Text = str;
+            cell.Text = text;
             return component;
         }
     }
