@@ -42,7 +42,7 @@ namespace Simply.Framework.Domain.Reports.DataViewers {
             // leaves no stray date.
             if (text != "")
             {
-                text = text + " " + new DateFormatReport().FormatDate(new DateTime?(DateTime.Now));
+                text = text + " " + new DateFormatReport().FormatDate(DateTime.Now);
             }
             // The filter notice appears only on paginated output, and only when the preference is
             // on and this report was built with a filter.
