@@ -459,33 +459,33 @@ namespace Simply.Domain.Utility
 					prev_word = Prev.Prev;
 				}
 				if (prev_word != null) {
-                    string str;
+                    string prefix;
 					// Compares only the first two characters, so "de " with a trailing space still
 					// counts as "de".
 					if (prev_word.Actual.Length > 1) {
-						str = prev_word.Actual.Substring(0, 2);
+						prefix = prev_word.Actual.Substring(0, 2);
 					} else {
-						str = prev_word.Actual.Substring(0, 1);
+						prefix = prev_word.Actual.Substring(0, 1);
 					}
-					string substring = str.ToLower();
+					string substring = prefix.ToLower();
 					if (prev_word.WordType == WordToken.WORD_TYPE.WORD_PREP) {
 						if (substring.CompareTo("de") == 0 || substring.CompareTo("d'") == 0) {
-                            bool flag = MiscDll.IsFirstVowel(Actual);
-							if (flag && (str.CompareTo("de") == 0)) {
+                            bool startsWithVowel = MiscDll.IsFirstVowel(Actual);
+							if (startsWithVowel && (prefix.CompareTo("de") == 0)) {
 								prev_word.Actual = "d'";
 								// The elided "d'" attaches directly to the term. Linking both
 								// directions drops the space token between them.
 								prev_word.Next = this;
 								Prev = prev_word;
-							} else if (flag && (str.CompareTo("De") == 0)) {
+							} else if (startsWithVowel && (prefix.CompareTo("De") == 0)) {
 								prev_word.Actual = "D'";
 								prev_word.Next = this;
 								Prev = prev_word;
-							} else if (!flag && (str.CompareTo("d'") == 0)) {
+							} else if (!startsWithVowel && (prefix.CompareTo("d'") == 0)) {
 								// Expanding back to "de " puts the space inside the token itself,
 								// since no space token follows the elided form.
 								prev_word.Actual = "de ";
-							} else if (!flag && (str.CompareTo("D'") == 0)) {
+							} else if (!startsWithVowel && (prefix.CompareTo("D'") == 0)) {
 								prev_word.Actual = "De ";
 							}
 						}
