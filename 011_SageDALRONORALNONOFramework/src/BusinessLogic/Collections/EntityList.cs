@@ -30,7 +30,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 		protected Entity m_parent;
 		protected string m_parentPropertyName;
 		protected bool   m_isSorting = false;
-		private short    m_reloadOnEntityEvent = (short)0;
+		private short    m_reloadOnEntityEvent = 0;
 		private bool     m_registeredEntitySavedEvent = false;
 		private bool     m_registeredEntityDeletedEvent = false;
 		private KeyValuePairList m_deletedItems;
@@ -598,7 +598,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
         
 		public int IndexOfKey( KeyInfoBase key )
 		{
-			return ((IKeyedDataList)this).IndexOfKey( (object)key );
+			return ((IKeyedDataList)this).IndexOfKey( key );
 		}
 		#endregion
 
