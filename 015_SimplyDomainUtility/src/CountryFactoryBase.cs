@@ -37,7 +37,7 @@ namespace Simply.Domain.Utility
         /// <summary>
         /// Static and shared; defaults to 1 (Canada) when no company is open.
         /// </summary>
-        private static short m_countryCode = 1;
+        private static short m_countryCode = m_defaultCountry;
         private const  short m_defaultCountry = 1;
 
         protected CountryFactoryBase()
