@@ -285,7 +285,7 @@ namespace Sage.Simply.DataAccess.Custom
             string sqlStr = DALResourceManager.GetSQLString("sbl_sql", NumOQForOneString);
             // The quote flag goes into the SQL as the literal text "true" or "false", not as 1 or
             // 0.
-            sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id, isQuote ? (string)"true" : "false");
+            sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id, isQuote ? "true" : "false");
 
             DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             // Counts the returned rows whose first column is not null, across every returned
