@@ -81,14 +81,14 @@ namespace Sage.Simply.DataAccess.Custom
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CHKDUPINVRCPT");
             string safeSource = source == null ? source : SimplyDLOUtilities.EscapeStringForMySQL(source);
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, type, safeSource);
-            return ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            return GenericDLO.Instance.NumberResultsOfSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static bool PriceListUsedByCustomer(int priceListID)
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQL_FINDPRCLIST_CUST");        
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, priceListID);
-            return ((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            return GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static bool CustomerHasTSActivities(int customerID)
@@ -104,7 +104,7 @@ namespace Sage.Simply.DataAccess.Custom
             string curDate = SimplyDLOUtilities.ConvertDateToSQLStr(latestDate);
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_LATEPAYCUST");            
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, customerID, curDate);
-            int count = ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            int count = GenericDLO.Instance.NumberResultsOfSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
             return count > 0;
         }
 
@@ -116,7 +116,7 @@ namespace Sage.Simply.DataAccess.Custom
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_TSRECLINEBYCUST");            
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, customerID, where);            
 
-            bool exists = ((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            bool exists = GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
             return exists;
         }
 
@@ -174,7 +174,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CENBALOWING");
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, customerID);
-            DataSet ds = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
             foreach (DataTable t in ds.Tables)
             {
@@ -195,7 +195,7 @@ namespace Sage.Simply.DataAccess.Custom
             {
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CENTRAMTBYSOURCE");
                 sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, customerID, SimplyDLOUtilities.EscapeStringForMySQL(adjOrgSource));
-                ds = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+                ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
                 foreach (DataTable t in ds.Tables)
                 {

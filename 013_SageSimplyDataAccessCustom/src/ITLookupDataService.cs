@@ -44,7 +44,7 @@ namespace Sage.Simply.DataAccess.Custom
             }
 
             // The result is the number of rows the built query returns.
-            return ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
+            return GenericDLO.Instance.NumberResultsOfSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
         }
         
         public static bool FindITRecordByInvoice(DateTime? start, DateTime? end,
@@ -69,7 +69,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                         bySource1,
                                                         "SBL_SQLSELECT_ITRECBYDATE");
                 
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
             if ( retSet.Tables.Count > 0 && retSet.Tables[0].Rows.Count > 0 )
             {
                 itRecID = (int)retSet.Tables[0].Rows[0][0];
@@ -94,7 +94,7 @@ namespace Sage.Simply.DataAccess.Custom
                 sqlstr = DALResourceManager.GetSQLString("NET_sbl_sql", "SBL_SQLSELECT_SALEINVOICECASHID");
             }
             sqlstr = string.Format(CultureInfo.InvariantCulture, sqlstr, querySource, vendCustID);
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
             foreach (DataTable tbl in retSet.Tables)
             {
                 foreach (DataRow row in tbl.Rows)
@@ -125,7 +125,7 @@ namespace Sage.Simply.DataAccess.Custom
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, inventId);
 
             // see if there are any results, if so the item is in use
-            if (((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(sqlStr,
+            if (GenericDLO.Instance.SelectQueryHasResults(sqlStr,
                                                            ConnectionManager.Instance.GlobalOperation))
             {
                 return true;

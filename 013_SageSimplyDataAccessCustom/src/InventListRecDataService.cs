@@ -17,7 +17,7 @@ namespace Sage.Simply.DataAccess.Custom
 			string sqlStr;
 			sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_INVENTBYPARTCODE");
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, SimplyDLOUtilities.EscapeStringForMySQL(partCode) );
-			DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+			DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
 			if ( retSet.Tables.Count > 0 && retSet.Tables[0].Rows.Count > 0 )
 			{
 				DataRow row = retSet.Tables[0].Rows[0];
@@ -51,7 +51,7 @@ namespace Sage.Simply.DataAccess.Custom
                 sqlstr = string.Format(CultureInfo.InvariantCulture, sqlstr, includeInactive);
             }
 
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlstr, ConnectionManager.Instance.GlobalOperation);
             foreach (DataTable tbl in retSet.Tables)
             {
                 foreach (DataRow row in tbl.Rows)

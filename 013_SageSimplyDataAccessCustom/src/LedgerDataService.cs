@@ -26,7 +26,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Placeholder {0} is the table name and {1} the escaped name; the query text must keep
             // that order.
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, this.GetTableName(), newName);
-            DataSet ds = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 System.Data.DataRow row = ds.Tables[0].Rows[0];
@@ -43,7 +43,7 @@ namespace Sage.Simply.DataAccess.Custom
             // The ledger-by-id query takes the table name three times and the id fourth, so its
             // placeholders are {0} to {2} for the table and {3} for the id.
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, this.GetTableName(), this.GetTableName(), this.GetTableName(), recID);
-            bool exists = ((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            bool exists = GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
             return exists;
         }
 
@@ -54,13 +54,13 @@ namespace Sage.Simply.DataAccess.Custom
         public virtual void DropUniqueNameIndex()
         {
             string sql = "ALTER TABLE " + this.GetTableName() + " DROP INDEX " + this.GetUniqueNameKeyName();
-            ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         public virtual void AddUniqueNameIndex()
         {
             string sql = "CREATE UNIQUE INDEX " + this.GetUniqueNameKeyName() + " on " + this.GetTableName() + "(sName)";
-            ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Sage.Simply.DataAccess.Custom
 			// the id will match the lot's id and the qty will be > 0
 			sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_QTYVAL_INVBYLN_BYLOCID");
 			sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, locID);
-			retVal = ((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(sqlStr, ConnectionManager.Instance.GlobalOperation);
+			retVal = GenericDLO.Instance.SelectQueryHasResults(sqlStr, ConnectionManager.Instance.GlobalOperation);
 			if (retVal == true)
 			{
 				return true;
@@ -30,7 +30,7 @@ namespace Sage.Simply.DataAccess.Custom
             // or the invext location is located to this location
             sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_STAT_INVEXT_BYLOCID");
 			sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, locID);
-            retVal = ((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            retVal = GenericDLO.Instance.SelectQueryHasResults(sqlStr, ConnectionManager.Instance.GlobalOperation);
 			if (retVal == true)
 			{
 				return true;
@@ -62,7 +62,7 @@ namespace Sage.Simply.DataAccess.Custom
 			{
 				sqlStr = DALResourceManager.GetSQLString("sbl_sql", sqlStrSetName);
 				sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr,locID);
-                ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
 			}
 
 		}
@@ -75,11 +75,11 @@ namespace Sage.Simply.DataAccess.Custom
 			// remove all the lot records with this location
 			sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLDELETE_INVBYLN_BYLOCID");
 			sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, locID);
-			((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+			GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
 			
 			sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLDELETE_INVEXT_BYLOCID");
 			sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, locID);
-			((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+			GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
 
 		}
 
@@ -92,7 +92,7 @@ namespace Sage.Simply.DataAccess.Custom
 			// used is written as 1 or 0 in the first placeholder, with the location id in the
 			// second.
 			sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, used ? 1 : 0, locID);
-			((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+			GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
 			
 		}
 	}

@@ -97,7 +97,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Deletes go one table at a time in array order; if one fails, earlier tables stay
             // deleted unless the global operation rolls back.
             foreach (string table in DetailTables)
-                ((SimplyDLO)GenericDLO.Instance).DeleteByID(table, name, rcHdrID, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.DeleteByID(table, name, rcHdrID, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>

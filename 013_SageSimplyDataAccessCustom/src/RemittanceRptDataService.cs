@@ -25,7 +25,7 @@ namespace Sage.Simply.DataAccess.Custom
                 SimplyDLOUtilities.ConvertDateToSQLStr(startDate), SimplyDLOUtilities.ConvertDateToSQLStr(endDate));
             // Only whether any row exists is returned; a null date is converted by
             // ConvertDateToSQLStr, whatever form that takes.
-            return ((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(commandStr,
+            return GenericDLO.Instance.SelectQueryHasResults(commandStr,
                 ConnectionManager.Instance.GlobalOperation);
         }
     }

@@ -537,7 +537,7 @@ namespace Sage.Simply.DataAccess.Custom
 
                 // Tables missing from this company's database are skipped rather than failing, so
                 // one list serves databases that lack some tables.
-                if (!(GenericDLO.Instance as SimplyDLO).TableExist(strTable, ConnectionManager.Instance.GlobalOperation))
+                if (!GenericDLO.Instance.TableExist(strTable, ConnectionManager.Instance.GlobalOperation))
                 {
                     continue;
                 }
@@ -549,7 +549,7 @@ namespace Sage.Simply.DataAccess.Custom
                     strQueryStr = string.Format(strSQL, strTable, arrFields[i], newAcctNum,
                                                 arrFields[i], origAcctNum);
 
-                    (GenericDLO.Instance as SimplyDLO).RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
+                    GenericDLO.Instance.RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
                 }
             }
 
@@ -567,7 +567,7 @@ namespace Sage.Simply.DataAccess.Custom
             {
                 strTable = arrFields[0];
 
-                if (!(GenericDLO.Instance as SimplyDLO).TableExist(strTable, ConnectionManager.Instance.GlobalOperation))
+                if (!GenericDLO.Instance.TableExist(strTable, ConnectionManager.Instance.GlobalOperation))
                 {
                     continue;
                 }
@@ -578,7 +578,7 @@ namespace Sage.Simply.DataAccess.Custom
                                             arrFields[2], origAcctNum, arrFields[1],
                                             sqlDateParam);
 
-                (GenericDLO.Instance as SimplyDLO).RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
             }
 
             // Special Table Case (tITlUse and tITLine) - Items
@@ -624,7 +624,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                     origAcctNum,
                                                     sqlDateParam);
 
-                (GenericDLO.Instance as SimplyDLO).RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
             }
 
             // The tRptOpDt statement was already run in the loop with the same first two values,
@@ -633,7 +633,7 @@ namespace Sage.Simply.DataAccess.Custom
             strSQL = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLUPDATE_RENUMBERACCOUNT_RPTOPDT");
             strQueryStr = string.Format(strSQL, newAcctNum,
                                                 origAcctNum);
-            (GenericDLO.Instance as SimplyDLO).RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(strQueryStr, ConnectionManager.Instance.GlobalOperation);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Sage.Simply.DataAccess.Custom
             strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, inventID, status, serialNumberEscaped, 0);
             
             // True only when at least one row matches the item, status and serial number.
-            bool bret = (GenericDLO.Instance as SimplyDLO).SelectQueryHasResults(strSQL, ConnectionManager.Instance.GlobalOperation);
+            bool bret = GenericDLO.Instance.SelectQueryHasResults(strSQL, ConnectionManager.Instance.GlobalOperation);
 
             return bret;
         }
@@ -38,14 +38,14 @@ namespace Sage.Simply.DataAccess.Custom
             strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, inventID, status, serialNumberEscaped, 
                                                 inventLocID);
 
-            bool bret = (GenericDLO.Instance as SimplyDLO).SelectQueryHasResults(strSQL, ConnectionManager.Instance.GlobalOperation);
+            bool bret = GenericDLO.Instance.SelectQueryHasResults(strSQL, ConnectionManager.Instance.GlobalOperation);
             return bret;
         }
 
         public static bool IsSelectSerialNumberOnLatest(int inventId, string serialNum) 
         {
             string strSql = CreateCommonQueryString_IsSelectSerialNumberOnLatest(inventId, serialNum);
-            bool bret = (GenericDLO.Instance as SimplyDLO).SelectQueryHasResults(strSql, ConnectionManager.Instance.GlobalOperation);
+            bool bret = GenericDLO.Instance.SelectQueryHasResults(strSql, ConnectionManager.Instance.GlobalOperation);
 
             return bret;
         }
@@ -59,7 +59,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string strSql = CreateCommonQueryString_IsSelectSerialNumberOnLatest(inventId, serialNum);
 
-            DataSet ds = (GenericDLO.Instance as SimplyDLO).RunSelectQuery(strSql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(strSql, ConnectionManager.Instance.GlobalOperation);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 DataRow row = ds.Tables[0].Rows[0];
@@ -103,7 +103,7 @@ namespace Sage.Simply.DataAccess.Custom
             // item filter.
             strSql = selectClause + strSql + whereClauseSerialNum;
 
-            DataSet ds = (GenericDLO.Instance as SimplyDLO).RunSelectQuery(strSql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(strSql, ConnectionManager.Instance.GlobalOperation);
 
             List<string> dupSerialNumList1 = new List<string>();
 
@@ -142,7 +142,7 @@ namespace Sage.Simply.DataAccess.Custom
                 bool usedInBuild = false;
                 strSql = string.Format(CultureInfo.InvariantCulture, strSql, inventId, serialNumEscaped,
                     serialNumId, SerialNumberStatus.Available, usedInBuild);
-                (GenericDLO.Instance as SimplyDLO).RunNonQuery(strSql, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(strSql, ConnectionManager.Instance.GlobalOperation);
             }
         }
 
@@ -164,7 +164,7 @@ namespace Sage.Simply.DataAccess.Custom
             // slot that InsertUpdateSerialNumberAvailability fills with usedInBuild.
             strSql = string.Format(strSql, inventId, sNum, serialNumId, statusToSave, isFromBOM);
 
-            (GenericDLO.Instance as SimplyDLO).RunNonQuery(strSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(strSql, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RenameSerialNumberAvailability(int serialNumId, string serialNum)
@@ -175,7 +175,7 @@ namespace Sage.Simply.DataAccess.Custom
             string strSql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQL_RENAME_SERIALNUM_LASTSTATUS");
             strSql = string.Format(strSql, serialNumEscaped, serialNumId);
 
-            (GenericDLO.Instance as SimplyDLO).RunNonQuery(strSql, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(strSql, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RemoveSerialNumberAvailability(int inventId, int serialNumId)
@@ -183,7 +183,7 @@ namespace Sage.Simply.DataAccess.Custom
             string strSQL = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQL_REMOVE_AVAIL_SERIALNUM_BYID");
             strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, inventId, serialNumId);
 
-            (GenericDLO.Instance as SimplyDLO).RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void RemoveSerialNumber(int inventId, string serialNum, int serialNumId,
@@ -206,7 +206,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                         serialNumId, status);
             }
 
-            (GenericDLO.Instance as SimplyDLO).RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
         }
 
         public static void MarkSerializedBOMDissemabled(int serialNumId)
@@ -214,7 +214,7 @@ namespace Sage.Simply.DataAccess.Custom
             string strSQL = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQL_MARK_BUILDITEM_DISSEM");
             strSQL = string.Format(strSQL, serialNumId);
 
-            (GenericDLO.Instance as SimplyDLO).RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
         }
 
         private static string CreateCommonQueryString_IsSelectSerialNumberOnLatest(int inventId, string serialNum)

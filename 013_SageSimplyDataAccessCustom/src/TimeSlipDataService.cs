@@ -17,7 +17,7 @@ namespace Sage.Simply.DataAccess.Custom
             string strSQL = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLUPDATE_TS_ACTIVITY_IT");
             strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, itRecordID);
 
-            (GenericDLO.Instance as SimplyDLO).RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, itRecID);
             
-            DataSet ds = (GenericDLO.Instance as SimplyDLO).RunSelectQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(strSQL, ConnectionManager.Instance.GlobalOperation);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 try

@@ -35,7 +35,7 @@ namespace Sage.Simply.DataAccess.Custom
         public static bool AnyUserLogRecExclusive()
         {
             string strSql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_USERLOGBYEXCLU");
-            System.Data.DataSet ds = (GenericDLO.Instance as SimplyDLO).RunSelectQuery(strSql,
+            System.Data.DataSet ds = GenericDLO.Instance.RunSelectQuery(strSql,
                                                        ConnectionManager.Instance.GlobalOperation);
 
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -57,7 +57,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Every server connection is listed here, not only application users, so each entry is
             // a connection.
             string strSql = "show processlist";
-            System.Data.DataSet ds = (GenericDLO.Instance as SimplyDLO).RunSelectQuery(strSql, ConnectionManager.Instance.GlobalOperation);
+            System.Data.DataSet ds = GenericDLO.Instance.RunSelectQuery(strSql, ConnectionManager.Instance.GlobalOperation);
 
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {

@@ -71,7 +71,7 @@ namespace Sage.Simply.DataAccess.Custom
             double retVal = 0.0;
             string sqlStr = DALResourceManager.GetSQLString("sbl_sql", TransHomeTotalStrId);
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id);
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             foreach (DataTable tbl in retSet.Tables)
             {
                 foreach (DataRow row in tbl.Rows)
@@ -94,7 +94,7 @@ namespace Sage.Simply.DataAccess.Custom
             double retVal = 0.0;
             string sqlStr = DALResourceManager.GetSQLString("sbl_sql", TransTotalStrId);
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id);
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             foreach (DataTable tbl in retSet.Tables)
             {
                 foreach (DataRow row in tbl.Rows)
@@ -120,7 +120,7 @@ namespace Sage.Simply.DataAccess.Custom
             // if found, must delete them
             string sqlStr = DALResourceManager.GetSQLString("sbl_sql", TaxClearCustVenTaxDtlSel);
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id);
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             // This only counts rows to decide whether the delete is needed; the count itself is
             // not returned.
             foreach (DataTable tbl in retSet.Tables)
@@ -140,7 +140,7 @@ namespace Sage.Simply.DataAccess.Custom
             {
                 sqlStr = DALResourceManager.GetSQLString("sbl_sql", TaxClearCustVenTaxDtlDel);
                 sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id);
-                ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             }
 
             return true;
@@ -153,7 +153,7 @@ namespace Sage.Simply.DataAccess.Custom
             // The count comes from the number of rows the query returns.
             string sqlStr = DALResourceManager.GetSQLString("sbl_sql", NumTransForOneStrId);
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id);
-            return ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sqlStr,
+            return GenericDLO.Instance.NumberResultsOfSelectQuery(sqlStr,
                                                                   ConnectionManager.Instance.GlobalOperation);
         }
 
@@ -166,7 +166,7 @@ namespace Sage.Simply.DataAccess.Custom
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, ID, type, 
                                    SimplyDLOUtilities.EscapeStringForMySQL(source));
 
-            return ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sqlStr,
+            return GenericDLO.Instance.NumberResultsOfSelectQuery(sqlStr,
                                                                   ConnectionManager.Instance.GlobalOperation);
         }
 
@@ -178,7 +178,7 @@ namespace Sage.Simply.DataAccess.Custom
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id, type,
                                    SimplyDLOUtilities.EscapeStringForMySQL(reference));
 
-            return ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sqlStr,
+            return GenericDLO.Instance.NumberResultsOfSelectQuery(sqlStr,
                                                                   ConnectionManager.Instance.GlobalOperation);
         }
 
@@ -190,7 +190,7 @@ namespace Sage.Simply.DataAccess.Custom
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, ID, type, bankAcctNum,
                                    SimplyDLOUtilities.EscapeStringForMySQL(source));
 
-            return ((SimplyDLO)GenericDLO.Instance).NumberResultsOfSelectQuery(sqlStr,
+            return GenericDLO.Instance.NumberResultsOfSelectQuery(sqlStr,
                                                                   ConnectionManager.Instance.GlobalOperation);
         }
 
@@ -230,7 +230,7 @@ namespace Sage.Simply.DataAccess.Custom
             // The same clear statement runs against five lookup tables in turn, and the result is
             // ORed together. The method returns true if any one of them changed at least one row,
             // and false only when all six statements changed nothing.
-            retVal |= (0 != ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
+            retVal |= (0 != GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
             sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CLEARITLUBYDATE");
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr,
                                                                     "tITLULi",
@@ -238,7 +238,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                                     jourTypeStr,  // journal type filter
                                                                     includeLuInTbl,
                                                                     strStartDate, strEndDate);
-            retVal |= (0 != ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
+            retVal |= (0 != GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
 
             sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CLEARITLUBYDATE");
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr,
@@ -247,7 +247,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                                     jourTypeStr,  // journal type filter
                                                                     includeLuInTbl,
                                                                     strStartDate, strEndDate);
-            retVal |= (0 != ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
+            retVal |= (0 != GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
 
             sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CLEARITLUBYDATE");
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr,
@@ -256,7 +256,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                                     jourTypeStr,  // journal type filter
                                                                     includeLuInTbl,
                                                                     strStartDate, strEndDate);
-            retVal |= (0 != ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
+            retVal |= (0 != GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
 
             sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CLEARITLUBYDATE");
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr,
@@ -265,7 +265,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                                     jourTypeStr,  // journal type filter
                                                                     includeLuInTbl,
                                                                     strStartDate, strEndDate);
-            retVal |= (0 != ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
+            retVal |= (0 != GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
 
             // luIdMarked cleared successfully, remove all luQty=luRem recs too
             sqlStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_MARKITRECBYDATE");
@@ -273,7 +273,7 @@ namespace Sage.Simply.DataAccess.Custom
                                                                  custvenStr,
                                                                  jourTypeStr, includeLuInTbl,
                                                                  strStartDate, strEndDate);
-            retVal |= (0 != ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
+            retVal |= (0 != GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation));
             return retVal;
         } //ClearMarkITByDates
 
@@ -287,7 +287,7 @@ namespace Sage.Simply.DataAccess.Custom
             // 0.
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id, isQuote ? "true" : "false");
 
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             // Counts the returned rows whose first column is not null, across every returned
             // table; it does not read a count column. An empty result gives 0.
             foreach (DataTable tbl in retSet.Tables)
@@ -347,7 +347,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             // and get the SQL
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, id, billableClause);
-            DataSet retSet = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            DataSet retSet = GenericDLO.Instance.RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             foreach (DataTable tbl in retSet.Tables)
             {
                 foreach (DataRow row in tbl.Rows)
@@ -370,7 +370,7 @@ namespace Sage.Simply.DataAccess.Custom
             // delete statement serves each ledger. The method always returns true.
             sqlStr = string.Format(CultureInfo.InvariantCulture, sqlStr, RemoveRecsByIdTbl, RemoveRecsByIdType,id);
 
-            ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             return true;
         }
     }

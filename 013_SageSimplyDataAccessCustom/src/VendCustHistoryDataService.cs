@@ -39,7 +39,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Returns 0.0 when there are no rows or the first column is null, for example when a
             // sum covers no rows.
             double retVal = 0.0;
-            DataSet results = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
+            DataSet results = GenericDLO.Instance.RunSelectQuery(sqlStr, ConnectionManager.Instance.GlobalOperation);
             if (results.Tables.Count > 0 && results.Tables[0].Rows.Count > 0)
             {
                 DataRow row = results.Tables[0].Rows[0];

@@ -72,7 +72,7 @@ namespace Sage.Simply.DataAccess.Custom
         {
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_VENUSINGACCT");
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, acctNumAsID);
-            bool ans = ((SimplyDLO)GenericDLO.Instance).SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
+            bool ans = GenericDLO.Instance.SelectQueryHasResults(sql, ConnectionManager.Instance.GlobalOperation);
             return ans;
         }
 
@@ -176,7 +176,7 @@ namespace Sage.Simply.DataAccess.Custom
                 sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, "dAmount", id, start, end, overPayment);
             }
 
-            DataSet ds = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
             foreach (DataTable t in ds.Tables)
             {
@@ -207,7 +207,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             string sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_COUNTREMIT");
             sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, operatorStr, id, end);
-            DataSet ds = ((SimplyDLO)GenericDLO.Instance).RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
+            DataSet ds = GenericDLO.Instance.RunSelectQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
             foreach (DataTable t in ds.Tables)
             {
@@ -228,11 +228,11 @@ namespace Sage.Simply.DataAccess.Custom
                 // statements.
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CLEARITLINEBYDATE4REMIT");
                 sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, operatorStr, id, end);
-                ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
 
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CLEARITRECBYDATE4REMIT");
                 sql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, operatorStr, id, end);
-                ((SimplyDLO)GenericDLO.Instance).RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
+                GenericDLO.Instance.RunNonQuery(sql, ConnectionManager.Instance.GlobalOperation);
                 return true;
             }
 
