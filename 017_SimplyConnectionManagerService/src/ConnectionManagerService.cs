@@ -267,8 +267,7 @@ namespace Simply.ConnectionManagerService
 
         public static IniFileReader GetIniFileReader()
         {
-            IniFileReader m_iniFileReader = new IniFileReader(FilePath.Instance.ConnectionManagerIniFile);
-            return m_iniFileReader;
+            return new IniFileReader(FilePath.Instance.ConnectionManagerIniFile);
         }
 
         public ConnectionManagerError SetMySQLDBPermissions(string dbFilePath, string dbFileEx)
