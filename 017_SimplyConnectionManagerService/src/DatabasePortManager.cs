@@ -51,8 +51,8 @@ namespace Simply.ConnectionManagerService
             // manager, clients assume 40 ports for this connecion manager version 
             if (m_maxRange - m_minRange > 60)
             {
-                m_minRange = 13540;
-                m_maxRange = 13579;
+                m_minRange = IniFileReader.DEFAULT_START_PORT;
+                m_maxRange = IniFileReader.DEFAULT_END_PORT;
             }
         }
 

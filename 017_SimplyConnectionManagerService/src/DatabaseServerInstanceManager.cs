@@ -42,7 +42,7 @@ namespace Simply.ConnectionManagerService
 			m_DbServers.Clear();
 
             //  Default port
-			m_DatabaseServerInstMgrPort = 13531;
+			m_DatabaseServerInstMgrPort = IniFileReader.DEFAULT_CONNECTION_MANAGER_PORT;
 
 			m_maxConnections = 0;
 			m_currConnections = 0;
@@ -56,7 +56,7 @@ namespace Simply.ConnectionManagerService
             m_PollingTimer.Enabled = true;
 
             // This is the port manager that is used internally for the Database Server Instances
-            m_dbPortMgr = new DatabasePortManager(13540, 13579);
+            m_dbPortMgr = new DatabasePortManager(IniFileReader.DEFAULT_START_PORT, IniFileReader.DEFAULT_END_PORT);
 		}
 
 		/// <summary>

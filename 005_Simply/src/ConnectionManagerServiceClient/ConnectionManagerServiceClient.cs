@@ -101,7 +101,7 @@ namespace Simply.ConnectionManagerServiceClient
                                                         ref string hostNam,
                                                         ref string port)
         {
-            port = Convert.ToString(13540);
+            port = Convert.ToString(IniFileReader.DEFAULT_START_PORT);
             ConnectionManagerError result = ConnectionManagerError.NoError;
 
             RegisterChannels();
@@ -121,7 +121,7 @@ namespace Simply.ConnectionManagerServiceClient
 
             if (result != ConnectionManagerError.NoError)
             {
-                port = Convert.ToString(13540);
+                port = Convert.ToString(IniFileReader.DEFAULT_START_PORT);
             }
 
             return result;
@@ -374,7 +374,7 @@ namespace Simply.ConnectionManagerServiceClient
             StringBuilder pszPath = new StringBuilder(255);
             IniFileReader iniReader;
 
-            int connManagerPort = 13531;
+            int connManagerPort = IniFileReader.DEFAULT_CONNECTION_MANAGER_PORT;
 
 			
 			ConnMgrServ = null;
