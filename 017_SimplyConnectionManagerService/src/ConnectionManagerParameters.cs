@@ -5,8 +5,8 @@ namespace Simply.ConnectionManagerService
     [Serializable]
     public class ConnectionManagerParameters
     {
-        private int m_connectionAttempts = 4;   // number of attempts to check database server is fisrt launched
-        private int m_bufferPoolSize = 56;  // memory allocated for buffer pool in Mega Bytes.
+        private int m_connectionAttempts = IniFileReader.DEFAULT_CONNECTION_ATTEMPTS;   // number of attempts to check database server is fisrt launched
+        private int m_bufferPoolSize = IniFileReader.DEFAULT_BUFFER_POOL_SIZE;  // memory allocated for buffer pool in Mega Bytes.
 
         /// <summary>
         /// The number of attempts when checking if the mysql server is just started.
