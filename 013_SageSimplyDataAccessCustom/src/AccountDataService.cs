@@ -101,12 +101,12 @@ namespace Sage.Simply.DataAccess.Custom
 		/// <summary>
 		/// This method returns the year description of the historical account data for the given year.
 		/// </summary>
-		/// <param name="m_year">The year whose description is to be read.</param>
+		/// <param name="year">The year whose description is to be read.</param>
 		/// <returns>The year description, or an empty string if none is found.</returns>
-		public static string GetAcctHGetDescById(int m_year)
+		public static string GetAcctHGetDescById(int year)
 		{
 			string SQLSelectQuery = DALResourceManager.GetSQLString(@"NET_sbl_sql", @"SQL_SQLSELECT_ACTHDESCBYID");
-			SQLSelectQuery = string.Format(CultureInfo.InvariantCulture, SQLSelectQuery, m_year);
+			SQLSelectQuery = string.Format(CultureInfo.InvariantCulture, SQLSelectQuery, year);
 
 			DataSet retVal = GenericDLO.Instance.RunSelectQuery(SQLSelectQuery, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			// Returns the description from the first row found; an empty result gives an empty
