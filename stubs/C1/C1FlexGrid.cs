@@ -554,7 +554,7 @@ namespace C1.Win.C1FlexGrid
             }
             if ((flags & DrawCellFlags.Content) != 0)
             {
-                object value = row < this.Rows.Fixed ? (object)this.Cols[col].Caption : this.Rows[row][col];
+                object value = row < this.Rows.Fixed ? this.Cols[col].Caption : this.Rows[row][col];
                 if (value is bool)
                 {
                     int size = Math.Min(13, bounds.Height - 2);
