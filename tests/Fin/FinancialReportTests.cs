@@ -73,7 +73,7 @@ namespace Accounting.Tests.Fin
                 company.Open();
                 TrialBalanceReportOptionsModel options = VersionFactoryDomain.Instance.CreateTrialBalanceReportOptionsModel();
                 options.InitAsDefaultTemplate();
-                options.FiscalYear = 1000; // this fiscal year
+                options.FiscalYear = CONST.REPORT_THIS_FISCYR;
                 options.FiscalAsAtDate.AsAtDate = new DateTime(2026, 1, 31);
                 Dictionary<int, double> balances = Balances(Build(options));
                 Assert.Equal(700, balances[FinCompany.Chequing], 6);

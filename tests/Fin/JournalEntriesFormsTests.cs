@@ -75,7 +75,7 @@ namespace Accounting.Tests.Fin
                 company.Sql("UPDATE tJourEnt SET lRecId = 44 WHERE lId = 2");
                 company.Open();
                 int recId = 0;
-                AcctRecTransReportBuilder.GetRecordId(MODULES.GEN, 1000, 2, string.Empty, ref recId);
+                AcctRecTransReportBuilder.GetRecordId(MODULES.GEN, CONST.REPORT_THIS_FISCYR, 2, string.Empty, ref recId);
                 Assert.Equal(44, recId);
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Sdk;
 using Accounting.Tests.Support;
+using Sage.Simply.Common;
 using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Reports.FinancialReports.REGL;
@@ -85,7 +86,7 @@ namespace Accounting.Tests.Fin
                 CompShared.Instance.Save();
                 REGLReportOptionsModel options = new REGLReportOptionsModel();
                 options.InitAsDefaultTemplate();
-                options.DateRange.FiscalYear = 1001;
+                options.DateRange.FiscalYear = CONST.REPORT_LAST_FISCYR;
                 Assert.Equal(new DateTime(2025, 1, 1), options.DateRange.StartDate);
                 ReportBuilder builder = options.CreateReportBuilder();
                 Assert.True(builder.BuildReport(new Report(options), null));
@@ -97,7 +98,7 @@ namespace Accounting.Tests.Fin
                 Assert.Contains(Enumerable.Range(1, viewer.GetBodyCount), r => viewer.GetCellByColumnIndex(r, 1)?.GetTextDisplayed() == "Total Realized Exchange Gain/Loss"
                     && viewer.GetCellByColumnIndex(r, 2)?.GetTextDisplayed() == "-25.00");
                 // this year holds none of them
-                options.DateRange.FiscalYear = 1000;
+                options.DateRange.FiscalYear = CONST.REPORT_THIS_FISCYR;
                 builder = options.CreateReportBuilder();
                 Assert.True(builder.BuildReport(new Report(options), null));
                 Assert.Empty(Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i)).OfType<REGLRptLine>());

@@ -167,7 +167,7 @@ namespace Accounting.Tests.Sdk
                 // trial balance
                 TrialBalanceReportOptionsModel trial = VersionFactoryDomain.Instance.CreateTrialBalanceReportOptionsModel();
                 trial.InitAsDefaultTemplate();
-                trial.FiscalYear = 1000; // this fiscal year
+                trial.FiscalYear = CONST.REPORT_THIS_FISCYR;
                 trial.FiscalAsAtDate.AsAtDate = end;
                 Dictionary<int, double> balances = Data<FinancialStateRptLine>(Build(trial)).Where(l => l.AccountNum != 0 && l.Balances.Count > 0)
                     .ToDictionary(l => l.AccountNum, l => l.Balances[0]);
