@@ -8,6 +8,7 @@ using Accounting.Tests.Sdk;
 using Accounting.Tests.Support;
 using Sage.DALRONO.RALNONO.AllaZo;
 using Sage.DALRONO.RALNONO.Framework.BusinessLogic;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Support;
 using Sage.Simply.InteropToLegacy;
@@ -55,7 +56,7 @@ namespace Accounting.Tests.CardPayment
                 card.Save();
                 Company.Instance.MerchantId = "M-200";
                 Company.Instance.MerchantKey = "KEY-200";
-                User.Instance.RJAccess = 3;
+                User.Instance.RJAccess = (short)AccessRights.BACCESS;
                 User.Instance.Save();
                 return true;
             })));

@@ -103,7 +103,7 @@ namespace Accounting.Tests.Fin
                 user.Username = name;
                 user.Password = encrypted;
                 // view, change and report rights on every ledger and journal
-                user.GLAccess = user.GJAccess = user.PUJAccess = user.SJAccess = user.PYJAccess = user.RJAccess = user.PRJAccess = user.IJAccess = 7;
+                user.GLAccess = user.GJAccess = user.PUJAccess = user.SJAccess = user.PYJAccess = user.RJAccess = user.PRJAccess = user.IJAccess = (short)AccessRights.AACCESS;
                 user.Save();
                 // what the host's new-company step writes: fiscal year 2026,
                 // the linked accounts (account line: receivables, payables, bank of payments and receipts; department line)

@@ -53,7 +53,7 @@ namespace Accounting.Tests.Home
                 Assert.DoesNotContain(368, customer);
 
                 // No payroll rights: no payroll reports; the other modules' stay.
-                SetRights(clerk, AccessRights.AACCESS, (AccessRights)0);
+                SetRights(clerk, AccessRights.AACCESS, AccessRights.NACCESS);
                 Assert.Empty(HomeWindowMenuTests.ReportIds(new EmployeeReportDataModel()));
                 Assert.Equal(11, HomeWindowMenuTests.ReportIds(new InventoryReportDataModel()).Count);
             }

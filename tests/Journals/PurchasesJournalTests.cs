@@ -1,6 +1,7 @@
 using System;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Simply.Domain.Journals.APARJournals.APJournals;
@@ -48,7 +49,7 @@ namespace Accounting.Tests.Journals
                 User user = new User();
                 user.ID = user.LockNextPID();
                 user.Username = "clerk";
-                user.PUJAccess = 3;
+                user.PUJAccess = (short)AccessRights.BACCESS;
                 user.Save();
                 User.Instance.Load(user.ID);
 

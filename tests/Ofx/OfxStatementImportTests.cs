@@ -6,6 +6,7 @@ using Accounting.Tests.Bank;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess.Custom;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.Domain.Entities.Reports;
 using Simply.Domain;
@@ -170,7 +171,7 @@ namespace Accounting.Tests.Ofx
                 line.FITID = "F1";
                 line.Save();
                 // the user may edit the accounts (remove needs it)
-                User.Instance.GLAccess = 3;
+                User.Instance.GLAccess = (short)AccessRights.BACCESS;
 
                 AccountLedgerModel ledger = VersionFactoryDomain.Instance.CreateAccountLedgerModel();
                 Assert.True(ledger.LoadLedgerRecByID(BankCompany.ListId(10800000)));

@@ -1,6 +1,7 @@
 using System;
 using Accounting.Tests.Support;
 using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Utility;
 using SimplySDK;
@@ -145,7 +146,7 @@ namespace Accounting.Tests.Sdk
                 Assert.Contains("one-time vendor", refused.Message);
 
                 // the clerk may also pay (the payments journal right an invoice paid at once needs)
-                Sage.Simply.Domain.Entities.User.Instance.PYJAccess = 3;
+                Sage.Simply.Domain.Entities.User.Instance.PYJAccess = (short)AccessRights.BACCESS;
                 Fill(purchases, "Northwind Paper", "P-78", "5300");
                 // Cheques are paid from a bank account: the clerk makes chequing one, the invoice open.
                 AccountLedger accounts = books.Sdk.OpenAccountLedger();

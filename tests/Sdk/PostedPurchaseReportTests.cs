@@ -5,6 +5,7 @@ using Accounting.Tests.Support;
 using Accounting.Tests.VendCust;
 using Sage.DALRONO.RALNONO.Framework.Common.Collections;
 using Sage.Simply.Common;
+using Sage.Simply.DataTypes;
 using Simply.Domain;
 using Simply.Domain.LedgersUtil;
 using Simply.Domain.Reports.FinancialReports.FinancialStatements;
@@ -36,7 +37,7 @@ namespace Accounting.Tests.Sdk
         {
             books.AddPartners();
             // the clerk may also pay (the payments journal right an invoice paid at once needs)
-            Sage.Simply.Domain.Entities.User.Instance.PYJAccess = 3;
+            Sage.Simply.Domain.Entities.User.Instance.PYJAccess = (short)AccessRights.BACCESS;
             var accounts = books.Sdk.OpenAccountLedger();
             foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Data.Odbc;
 using Accounting.Tests.Support;
+using Sage.Simply.DataTypes;
 using SimplySDK;
 
 namespace Accounting.Tests.Sdk
@@ -28,7 +29,7 @@ namespace Accounting.Tests.Sdk
             Company = company;
             try
             {
-                Company.AddUser(User, Password, 2, 3);
+                Company.AddUser(User, Password, 2, (short)AccessRights.BACCESS);
                 if (!Sdk.OpenDatabase(Company.FilePath, User, Password, multiUser, "SDK tests", "SDKTST", 1))
                 {
                     throw new InvalidOperationException("the SDK did not open " + Company.FilePath);
