@@ -46,7 +46,7 @@ namespace Accounting.Tests.Service
         [Fact]
         public void ServiceReadsSettingsOpensChannelsAndStopsOnSigterm()
         {
-            Assert.Contains("connMgrPort: 13531", File.ReadAllText(m_fixture.StartupLog));
+            Assert.Contains("connMgrPort: " + ConnectionManagerServiceFixture.ServicePort, File.ReadAllText(m_fixture.StartupLog));
             Assert.True(ConnectionManagerServiceFixture.IsPortOpen(ConnectionManagerServiceFixture.ServicePort));
             Assert.True(File.Exists(ConnectionManagerServiceFixture.IpcSocket));
             Assert.Equal(ConnectionManagerError.NoError, ConnectionManagerServiceFixture.Call(null, c => c.CheckServerVersion(240)));
