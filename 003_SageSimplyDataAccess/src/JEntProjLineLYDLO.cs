@@ -411,12 +411,12 @@ namespace Sage.Simply.DataAccess
 			using ( IDbCommand command = dbOperation.CreateCommand() )
 			{
 				command.CommandType = CommandType.Text;
-				int param1 = parentDHO.JEntId;
-				EntityDLO.AddParameter( command, false, "?JEntId", DbType.Int32, param1 );
-				short param2 = parentDHO.LineNum;
-				EntityDLO.AddParameter( command, false, "?LineNumAc", DbType.Int16, param2 );
-				int param3 = parentDHO.CompId;
-				EntityDLO.AddParameter( command, false, "?CompId", DbType.Int32, param3 );
+				int jEntId = parentDHO.JEntId;
+				EntityDLO.AddParameter( command, false, "?JEntId", DbType.Int32, jEntId );
+				short lineNumAc = parentDHO.LineNum;
+				EntityDLO.AddParameter( command, false, "?LineNumAc", DbType.Int16, lineNumAc );
+				int compId = parentDHO.CompId;
+				EntityDLO.AddParameter( command, false, "?CompId", DbType.Int32, compId );
 				// Only the table name is formatted into the text; the key values are passed as
 				// parameters. Every project line of the account line is removed, whatever its
 				// nLineNumPj.
