@@ -125,7 +125,7 @@ namespace Sage.Simply.DataAccess
         public override bool Equals(object obj)
         {
             AuditStampRevision auditStampRevObj = obj as AuditStampRevision;
-            if ((object)auditStampRevObj == null)
+            if (auditStampRevObj == null)
                 return false;
 
             // Original and previous stamps are ignored, so two revisions at different points in an

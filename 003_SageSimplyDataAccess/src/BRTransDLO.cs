@@ -565,7 +565,7 @@ namespace Sage.Simply.DataAccess
 					dho.AuditStamp.UserId = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					dho.AuditStamp.OrgId = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					dho.BRSumId = EntityDLO.GetInt32( record, currentColumn++, 0 );
-					dho.ByModule = EntityDLO.GetInt16( record, currentColumn++, (Int16)0 );
+					dho.ByModule = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					dho.Comment = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					dho.Cr = EntityDLO.GetDouble( record, currentColumn++, 0.0d );
 					dho.CurrncyId = EntityDLO.GetInt32( record, currentColumn++, 0 );
@@ -577,10 +577,10 @@ namespace Sage.Simply.DataAccess
 					dho.JourId = EntityDLO.GetInt32( record, currentColumn++, 0 );
 					dho.OnFly = EntityDLO.GetBooleanByte( record, currentColumn++, false );
 					dho.PostId = EntityDLO.GetInt32( record, currentColumn++, 0 );
-					dho.SessStat = EntityDLO.GetInt16( record, currentColumn++, (Int16)0 );
+					dho.SessStat = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					dho.Source = EntityDLO.GetString( record, currentColumn++, string.Empty );
-					dho.Status = EntityDLO.GetInt16( record, currentColumn++, (Int16)0 );
-					dho.TranType = EntityDLO.GetInt16( record, currentColumn++, (Int16)0 );
+					dho.Status = EntityDLO.GetInt16( record, currentColumn++, 0 );
+					dho.TranType = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					dho.UserSaved = EntityDLO.GetBooleanByte( record, currentColumn++, false );
 
 					// Marks the freshly loaded object as matching the database, so the assignments

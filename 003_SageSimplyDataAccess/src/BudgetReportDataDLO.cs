@@ -109,20 +109,20 @@ namespace Sage.Simply.DataAccess
             dhObj.DeptDesc = EntityDLO.GetString(record, i++, string.Empty);  // varchar
             dhObj.DeptDescAlt = EntityDLO.GetString(record, i++, string.Empty);  // varchar
             // Null period values become 0.
-            dhObj.dPeriod1 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod2 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod3 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod4 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod5 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod6 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod7 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod8 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod9 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod10 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod11 = EntityDLO.GetDouble(record, i++, (double)0);  // double
-            dhObj.dPeriod12 = EntityDLO.GetDouble(record, i++, (double)0);  // double
+            dhObj.dPeriod1 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod2 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod3 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod4 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod5 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod6 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod7 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod8 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod9 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod10 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod11 = EntityDLO.GetDouble(record, i++, 0);  // double
+            dhObj.dPeriod12 = EntityDLO.GetDouble(record, i++, 0);  // double
             // The thirteenth period is ordinal 19, so the query must return 20 columns.
-            dhObj.dPeriod13 = EntityDLO.GetDouble(record, i++, (double)0);  // double
+            dhObj.dPeriod13 = EntityDLO.GetDouble(record, i++, 0);  // double
         }
 
         /// <summary>

@@ -1054,7 +1054,7 @@ namespace Sage.Simply.DataAccess
 			AddParameter(command, isReusingCmd, "?nACInvTrk", DbType.Int16, internalDHO.ACInvTrk);
 			AddParameter(command, isReusingCmd, "?nACInvLU", DbType.Int16, internalDHO.ACInvLU);
 			AddParameter(command, isReusingCmd, "?nACMiscBLU", DbType.Int16, internalDHO.ACMiscBLU);
-			AddParameter(command, isReusingCmd, "?nGJDist", DbType.Int16, (Int16)(ProjAllocMethod)internalDHO.GJProjAllocMethod);
+			AddParameter(command, isReusingCmd, "?nGJDist", DbType.Int16, (Int16)internalDHO.GJProjAllocMethod);
 			AddParameter(command, isReusingCmd, "?nPrjBgtPrd", DbType.Int16, internalDHO.ProjectBudgetPeriod);
 			AddParameter(command, isReusingCmd, "?bNegInv", DbType.Byte, internalDHO.AllowNegativeInventory);
 			AddParameter(command, isReusingCmd, "?bEnableLU", DbType.Byte, internalDHO.EnableInvoiceLookup);
@@ -1179,7 +1179,7 @@ namespace Sage.Simply.DataAccess
                     AddParameter(command, isReusingCmd, "?nACMiscBLU", DbType.Int16, internalDHO.ACMiscBLU);
                     // The enum is stored as its Int16 value, and FillDHOFromReader casts it back
                     // the same way.
-                    AddParameter(command, isReusingCmd, "?nGJDist", DbType.Int16, (Int16)(ProjAllocMethod)internalDHO.GJProjAllocMethod);
+                    AddParameter(command, isReusingCmd, "?nGJDist", DbType.Int16, (Int16)internalDHO.GJProjAllocMethod);
                     AddParameter(command, isReusingCmd, "?nPrjBgtPrd", DbType.Int16, internalDHO.ProjectBudgetPeriod);
                     AddParameter(command, isReusingCmd, "?bNegInv", DbType.Byte, internalDHO.AllowNegativeInventory);
                     AddParameter(command, isReusingCmd, "?bEnableLU", DbType.Byte, internalDHO.EnableInvoiceLookup);

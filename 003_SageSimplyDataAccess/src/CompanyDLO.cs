@@ -601,27 +601,27 @@ namespace Sage.Simply.DataAccess
 					// Numeric NULLs load as 0, string NULLs as empty, flag NULLs as false, and
 					// date NULLs stay null. Saving therefore writes 0, empty or false back where
 					// the row held NULL, except for dates.
-					companyDHO.CmpCat = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
+					companyDHO.CmpCat = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					companyDHO.CmpLogo = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.CompName = EntityDLO.GetString( record, currentColumn++, string.Empty );
-					companyDHO.CompType = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
+					companyDHO.CompType = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					companyDHO.Country = EntityDLO.GetString( record, currentColumn++, string.Empty );
-					companyDHO.ActualCountry = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
+					companyDHO.ActualCountry = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					companyDHO.EarlyCash = EntityDLO.GetNullableDateTime( record, currentColumn++ );
 					companyDHO.Fax = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.FiscalEnd = EntityDLO.GetNullableDateTime( record, currentColumn++ );
 					companyDHO.FiscalEndLY = EntityDLO.GetNullableDateTime( record, currentColumn++ );
 					companyDHO.FedId = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.FileName = EntityDLO.GetString( record, currentColumn++, string.Empty );
-					companyDHO.Id = EntityDLO.GetInt32( record, currentColumn++, (int)0 );
-					companyDHO.IEType = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
+					companyDHO.Id = EntityDLO.GetInt32( record, currentColumn++, 0 );
+					companyDHO.IEType = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					companyDHO.ITLstClr = EntityDLO.GetNullableDateTime( record, currentColumn++ );
 					companyDHO.LULstClr = EntityDLO.GetNullableDateTime( record, currentColumn++ );
 					companyDHO.MRQID = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.Phone1 = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.Phone2 = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.PostalZip = EntityDLO.GetString( record, currentColumn++, string.Empty );
-					companyDHO.ProvNum = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
+					companyDHO.ProvNum = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					companyDHO.ProvState = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.ReadyCEN = EntityDLO.GetBooleanByte( record, currentColumn++, false );
 					companyDHO.ReadyGEN = EntityDLO.GetBooleanByte( record, currentColumn++, false );
@@ -636,7 +636,7 @@ namespace Sage.Simply.DataAccess
 					companyDHO.Street1 = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.Street2 = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					companyDHO.UseClicR = EntityDLO.GetBooleanByte( record, currentColumn++, false );
-					companyDHO.SecondarySetupFlags = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
+					companyDHO.SecondarySetupFlags = EntityDLO.GetInt16( record, currentColumn++, 0 );
 					companyDHO.MerchantId = EntityDLO.GetString( record, currentColumn++, string.Empty );
 					// This reads the stored form of the key. Both LoadInternal overloads decrypt
 					// it after the fill returns.

@@ -83,9 +83,9 @@ namespace Sage.Simply.DataAccess
 		/// </summary>
 		public override KeyInfoBase GetKeyFromReader(IDataRecord reader)
 		{
-			int lCompId = (int)EntityDLO.GetInt32(reader, 0, 0);
-			int lEmpId = (int)EntityDLO.GetInt32(reader, 1, 0);
-			int lDedId = (int)EntityDLO.GetInt32(reader, 2, 0);
+			int lCompId = EntityDLO.GetInt32(reader, 0, 0);
+			int lEmpId = EntityDLO.GetInt32(reader, 1, 0);
+			int lDedId = EntityDLO.GetInt32(reader, 2, 0);
 			return new KeyInfo<KeyInfoWrapper.PySLY2Key>(new KeyInfoWrapper.PySLY2Key(lCompId, lEmpId, lDedId));
 		}
 
@@ -224,12 +224,12 @@ namespace Sage.Simply.DataAccess
 			switch (groupNumber)
 			{
 				case 0:
-					theDHO.CompId = (int)EntityDLO.GetInt32(record, currentColumn++, (int)0);
-					theDHO.EmpId = (int)EntityDLO.GetInt32(record, currentColumn++, (int)0);
-					theDHO.DeductID = (int)EntityDLO.GetInt32(record, currentColumn++, (int)0);
+					theDHO.CompId = EntityDLO.GetInt32(record, currentColumn++, 0);
+					theDHO.EmpId = EntityDLO.GetInt32(record, currentColumn++, 0);
+					theDHO.DeductID = EntityDLO.GetInt32(record, currentColumn++, 0);
 					// A null amount reads as 0, so a stored null cannot be told apart from a true
 					// zero total.
-					theDHO.AmountYTD = (double)EntityDLO.GetDouble(record, currentColumn++, (double)0);
+					theDHO.AmountYTD = (double)EntityDLO.GetDouble(record, currentColumn++, 0);
 					theDHO.AuditStamp.Date = EntityDLO.GetNullableDateTime(record, currentColumn++);
 					theDHO.AuditStamp.Time = EntityDLO.GetNullableDateTime(record, currentColumn++);
 					theDHO.AuditStamp.UserId = EntityDLO.GetString(record, currentColumn++, string.Empty);

@@ -258,16 +258,16 @@ namespace Sage.Simply.DataAccess
 	            // an empty string.
 	            case /*FVER_GROUP_ALL*/ 0:
 					theObject.IsAccountantCopyDB = GetBooleanByte(record, currentColumn++, false);
-					theObject.DataType = GetInt16(record, currentColumn++, (short)0);
+					theObject.DataType = GetInt16(record, currentColumn++, 0);
 					theObject.DBResrvd = GetString(record, currentColumn++, String.Empty);
 					theObject.DBRsrvd2 = GetString(record, currentColumn++, String.Empty);
 					theObject.DBRsrvd3 = GetString(record, currentColumn++, String.Empty);
 					theObject.DBRsrvd4 = GetString(record, currentColumn++, String.Empty);
-					theObject.DBType = GetInt16(record, currentColumn++, (short)0);
+					theObject.DBType = GetInt16(record, currentColumn++, 0);
 					theObject.Id = GetInt32(record, currentColumn++, 0);
 					theObject.RelNum = GetString(record, currentColumn++, String.Empty);
 					theObject.Sample = GetBooleanByte(record, currentColumn++, false);
-					theObject.Vers = GetInt16(record, currentColumn++, (short)0);
+					theObject.Vers = GetInt16(record, currentColumn++, 0);
 	                // Marks the freshly loaded object as matching the database row.
 	                theObject.IsUnchanged = true;
 					break;

@@ -50,9 +50,9 @@ namespace Sage.Simply.DataAccess
 		/// </summary>
 		public override KeyInfoBase GetKeyFromReader( IDataRecord reader )
 		{
-			int keyValue0 = EntityDLO.GetInt32( reader, 0, (int)0 );
-			short keyValue1 = EntityDLO.GetInt16( reader, 1, (short)0 );
-			short keyValue2 = EntityDLO.GetInt16( reader, 2, (short)0 );
+			int keyValue0 = EntityDLO.GetInt32( reader, 0, 0 );
+			short keyValue1 = EntityDLO.GetInt16( reader, 1, 0 );
+			short keyValue2 = EntityDLO.GetInt16( reader, 2, 0 );
 			return( new KeyInfo<ITLULiPKey>( new ITLULiPKey( keyValue0, keyValue1, keyValue2 ) ) );
 		}
 
@@ -154,11 +154,11 @@ namespace Sage.Simply.DataAccess
 			switch( groupNumber )
 			{
 				case 0:
-					dho.ITRecId = EntityDLO.GetInt32( record, currentColumn++, (int)0 );
-					dho.LineNumAc = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
-					dho.LineNumPj = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
-					dho.ProjId = EntityDLO.GetInt32( record, currentColumn++, (int)0 );
-					dho.Amount = EntityDLO.GetDouble( record, currentColumn++, (double)0 );
+					dho.ITRecId = EntityDLO.GetInt32( record, currentColumn++, 0 );
+					dho.LineNumAc = EntityDLO.GetInt16( record, currentColumn++, 0 );
+					dho.LineNumPj = EntityDLO.GetInt16( record, currentColumn++, 0 );
+					dho.ProjId = EntityDLO.GetInt32( record, currentColumn++, 0 );
+					dho.Amount = EntityDLO.GetDouble( record, currentColumn++, 0 );
 					// Marks the object as matching the stored row, so freshly read records do not
 					// count as edits.
 					dho.IsUnchanged = true;

@@ -49,9 +49,9 @@ namespace Sage.Simply.DataAccess
 		/// </summary>
 		public override KeyInfoBase GetKeyFromReader( IDataRecord reader )
 		{
-			int keyValue0 = EntityDLO.GetInt32( reader, 0, (int)0 );
-			short keyValue1 = EntityDLO.GetInt16( reader, 1, (short)0 );
-			int keyValue2 = EntityDLO.GetInt32( reader, 2, (int)0 );
+			int keyValue0 = EntityDLO.GetInt32( reader, 0, 0 );
+			short keyValue1 = EntityDLO.GetInt16( reader, 1, 0 );
+			int keyValue2 = EntityDLO.GetInt32( reader, 2, 0 );
 			return( new KeyInfo<ITLULiTKey>( new ITLULiTKey( keyValue0, keyValue1, keyValue2 ) ) );
 		}
 
@@ -157,14 +157,14 @@ namespace Sage.Simply.DataAccess
 			switch( groupNumber )
 			{
 				case 0:
-					dho.ITRecId = EntityDLO.GetInt32( record, currentColumn++, (int)0 );
-					dho.LineNum = EntityDLO.GetInt16( record, currentColumn++, (short)0 );
-					dho.TaxAuth = EntityDLO.GetInt32( record, currentColumn++, (int)0 );
+					dho.ITRecId = EntityDLO.GetInt32( record, currentColumn++, 0 );
+					dho.LineNum = EntityDLO.GetInt16( record, currentColumn++, 0 );
+					dho.TaxAuth = EntityDLO.GetInt32( record, currentColumn++, 0 );
 					// The exempt flag is stored as a byte and read back as a boolean. A null reads
 					// as false.
 					dho.Exempt = EntityDLO.GetBooleanByte( record, currentColumn++, false );
-					dho.TaxAmt = EntityDLO.GetDouble( record, currentColumn++, (double)0 );
-					dho.DeptId = EntityDLO.GetInt32( record, currentColumn++, (int)0 );
+					dho.TaxAmt = EntityDLO.GetDouble( record, currentColumn++, 0 );
+					dho.DeptId = EntityDLO.GetInt32( record, currentColumn++, 0 );
 					dho.IsUnchanged = true;
 				break;
 				default:

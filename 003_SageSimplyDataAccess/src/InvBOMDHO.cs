@@ -113,10 +113,10 @@ namespace Sage.Simply.DataAccess
 			InvBOMDHO typed = (InvBOMDHO) o; //safe because of IsSameBusObject check
 
 			//need to cast both sides to (object) to avoid asking which op= overload to use
-			if (!((object) m_inventId).Equals((object) typed.m_inventId) ||
-			    !((object) m_lineNum).Equals((object) typed.m_lineNum) ||
-			    !((object) m_bldInvId).Equals((object) typed.m_bldInvId) ||
-			    !((object) m_quantity).Equals((object) typed.m_quantity))
+			if (!m_inventId.Equals((object) typed.m_inventId) ||
+			    !m_lineNum.Equals((object) typed.m_lineNum) ||
+			    !m_bldInvId.Equals((object) typed.m_bldInvId) ||
+			    !m_quantity.Equals((object) typed.m_quantity))
 			    {
 			    	return false;
 			    }

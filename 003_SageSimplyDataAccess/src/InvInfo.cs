@@ -250,7 +250,7 @@ namespace Sage.Simply.DataAccess
 			int index = 0;
 			// Column 0 of the reader is taken as the key, so the key column must be selected
 			// first.
-			index = (int)EntityDLO.GetInt32(reader, 0, 0);
+			index = EntityDLO.GetInt32(reader, 0, 0);
 			return new KeyInfo<int>(index);
 		}
 
@@ -269,31 +269,31 @@ namespace Sage.Simply.DataAccess
 			switch (enumVal)
 			{
 				case InvInfoProperty.InventId:
-					result = (string)"lInventId";
+					result = "lInventId";
 					break;
 				case InvInfoProperty.BmpLocal:
-					result = (string)"sBmpLocal";
+					result = "sBmpLocal";
 					break;
 				case InvInfoProperty.LongDesc:
-					result = (string)"sLongDesc";
+					result = "sLongDesc";
 					break;
 				case InvInfoProperty.Thumb:
-					result = (string)"sThumb";
+					result = "sThumb";
 					break;
 				case InvInfoProperty.LongDescF:
-					result = (string)"sLongDescF";
+					result = "sLongDescF";
 					break;
 				case InvInfoProperty.AuditStamp_Date:
-					result = (string)"dtASDate";
+					result = "dtASDate";
 					break;
 				case InvInfoProperty.AuditStamp_Time:
-					result = (string)"tmASTime";
+					result = "tmASTime";
 					break;
 				case InvInfoProperty.AuditStamp_UserId:
-					result = (string)"sASUserId";
+					result = "sASUserId";
 					break;
 				case InvInfoProperty.AuditStamp_OrgId:
-					result = (string)"sASOrgId";
+					result = "sASOrgId";
 					break;
 				// Unmapped enum values give null instead of throwing, so callers must check for a
 				// null column name.
@@ -422,15 +422,15 @@ namespace Sage.Simply.DataAccess
 					// Columns are read by position in the order listed in SelectFieldsForGroup for
 					// group 0; reordering either list without the other puts values in the wrong
 					// fields.
-					dho.InventId = (int)EntityDLO.GetInt32(record, currentColumn++, 0);
-					dho.BmpLocal = (string)EntityDLO.GetString(record, currentColumn++, string.Empty);
-					dho.LongDesc = (string)EntityDLO.GetString(record, currentColumn++, string.Empty);
-					dho.Thumb = (string)EntityDLO.GetString(record, currentColumn++, string.Empty);
-					dho.LongDescF = (string)EntityDLO.GetString(record, currentColumn++, string.Empty);
-					dho.AuditStamp.Date = (DateTime?)EntityDLO.GetNullableDateTime(record, currentColumn++);
-					dho.AuditStamp.Time = (DateTime?)EntityDLO.GetNullableDateTime(record, currentColumn++);
-					dho.AuditStamp.UserId = (string)EntityDLO.GetString(record, currentColumn++, string.Empty);
-					dho.AuditStamp.OrgId = (string)EntityDLO.GetString(record, currentColumn++, string.Empty);
+					dho.InventId = EntityDLO.GetInt32(record, currentColumn++, 0);
+					dho.BmpLocal = EntityDLO.GetString(record, currentColumn++, string.Empty);
+					dho.LongDesc = EntityDLO.GetString(record, currentColumn++, string.Empty);
+					dho.Thumb = EntityDLO.GetString(record, currentColumn++, string.Empty);
+					dho.LongDescF = EntityDLO.GetString(record, currentColumn++, string.Empty);
+					dho.AuditStamp.Date = EntityDLO.GetNullableDateTime(record, currentColumn++);
+					dho.AuditStamp.Time = EntityDLO.GetNullableDateTime(record, currentColumn++);
+					dho.AuditStamp.UserId = EntityDLO.GetString(record, currentColumn++, string.Empty);
+					dho.AuditStamp.OrgId = EntityDLO.GetString(record, currentColumn++, string.Empty);
 				    // A freshly loaded object is marked unchanged so that filling its fields does
 				    // not count as an edit.
 				    dho.IsUnchanged = true;
@@ -497,15 +497,15 @@ namespace Sage.Simply.DataAccess
 			// PreIncrement must run before the stamp parameters are added so the inserted row
 			// carries the new stamp.
 			dho.AuditStamp.PreIncrement();
-			EntityDLO.AddParameter(command, isReusingCmd, "?lInventId", DbType.Int32, (object)dho.InventId);
-			EntityDLO.AddParameter(command, isReusingCmd, "?sBmpLocal", DbType.String, (object)dho.BmpLocal);
-			EntityDLO.AddParameter(command, isReusingCmd, "?sLongDesc", DbType.String, (object)dho.LongDesc);
-			EntityDLO.AddParameter(command, isReusingCmd, "?sThumb", DbType.String, (object)dho.Thumb);
-			EntityDLO.AddParameter(command, isReusingCmd, "?sLongDescF", DbType.String, (object)dho.LongDescF);
-			EntityDLO.AddParameter(command, isReusingCmd, "?dtASDate", DbType.DateTime, (object)dho.AuditStamp.Date);
-			EntityDLO.AddParameter(command, isReusingCmd, "?tmASTime", DbType.DateTime, (object)dho.AuditStamp.Time);
-			EntityDLO.AddParameter(command, isReusingCmd, "?sASUserId", DbType.String, (object)dho.AuditStamp.UserId);
-			EntityDLO.AddParameter(command, isReusingCmd, "?sASOrgId", DbType.String, (object)dho.AuditStamp.OrgId);
+			EntityDLO.AddParameter(command, isReusingCmd, "?lInventId", DbType.Int32, dho.InventId);
+			EntityDLO.AddParameter(command, isReusingCmd, "?sBmpLocal", DbType.String, dho.BmpLocal);
+			EntityDLO.AddParameter(command, isReusingCmd, "?sLongDesc", DbType.String, dho.LongDesc);
+			EntityDLO.AddParameter(command, isReusingCmd, "?sThumb", DbType.String, dho.Thumb);
+			EntityDLO.AddParameter(command, isReusingCmd, "?sLongDescF", DbType.String, dho.LongDescF);
+			EntityDLO.AddParameter(command, isReusingCmd, "?dtASDate", DbType.DateTime, dho.AuditStamp.Date);
+			EntityDLO.AddParameter(command, isReusingCmd, "?tmASTime", DbType.DateTime, dho.AuditStamp.Time);
+			EntityDLO.AddParameter(command, isReusingCmd, "?sASUserId", DbType.String, dho.AuditStamp.UserId);
+			EntityDLO.AddParameter(command, isReusingCmd, "?sASOrgId", DbType.String, dho.AuditStamp.OrgId);
 		}
 		/// <summary>
 		/// This method should be used to add the parameter values for the update, but not the where clause.
@@ -529,15 +529,15 @@ namespace Sage.Simply.DataAccess
 			{
 				case 0:
 				{
-					EntityDLO.AddParameter(command, isReusingCmd, "?lInventId", DbType.Int32, (object)dho.InventId);
-					EntityDLO.AddParameter(command, isReusingCmd, "?sBmpLocal", DbType.String, (object)dho.BmpLocal);
-					EntityDLO.AddParameter(command, isReusingCmd, "?sLongDesc", DbType.String, (object)dho.LongDesc);
-					EntityDLO.AddParameter(command, isReusingCmd, "?sThumb", DbType.String, (object)dho.Thumb);
-					EntityDLO.AddParameter(command, isReusingCmd, "?sLongDescF", DbType.String, (object)dho.LongDescF);
-					EntityDLO.AddParameter(command, isReusingCmd, "?dtASDate", DbType.DateTime, (object)dho.AuditStamp.Date);
-					EntityDLO.AddParameter(command, isReusingCmd, "?tmASTime", DbType.DateTime, (object)dho.AuditStamp.Time);
-					EntityDLO.AddParameter(command, isReusingCmd, "?sASUserId", DbType.String, (object)dho.AuditStamp.UserId);
-					EntityDLO.AddParameter(command, isReusingCmd, "?sASOrgId", DbType.String, (object)dho.AuditStamp.OrgId);
+					EntityDLO.AddParameter(command, isReusingCmd, "?lInventId", DbType.Int32, dho.InventId);
+					EntityDLO.AddParameter(command, isReusingCmd, "?sBmpLocal", DbType.String, dho.BmpLocal);
+					EntityDLO.AddParameter(command, isReusingCmd, "?sLongDesc", DbType.String, dho.LongDesc);
+					EntityDLO.AddParameter(command, isReusingCmd, "?sThumb", DbType.String, dho.Thumb);
+					EntityDLO.AddParameter(command, isReusingCmd, "?sLongDescF", DbType.String, dho.LongDescF);
+					EntityDLO.AddParameter(command, isReusingCmd, "?dtASDate", DbType.DateTime, dho.AuditStamp.Date);
+					EntityDLO.AddParameter(command, isReusingCmd, "?tmASTime", DbType.DateTime, dho.AuditStamp.Time);
+					EntityDLO.AddParameter(command, isReusingCmd, "?sASUserId", DbType.String, dho.AuditStamp.UserId);
+					EntityDLO.AddParameter(command, isReusingCmd, "?sASOrgId", DbType.String, dho.AuditStamp.OrgId);
 					break;
 				}
 				default:
@@ -556,13 +556,13 @@ namespace Sage.Simply.DataAccess
 		{
 		    base.AddUpdateWhereParametersForDHO(groupNumber, baseDHO, command, dbOperation, isReusingCmd);
 			InvInfoDHO dho = (InvInfoDHO)baseDHO;
-			EntityDLO.AddParameter(command, isReusingCmd, "?WhlInventId", DbType.Int32, (object)dho.InventId);
+			EntityDLO.AddParameter(command, isReusingCmd, "?WhlInventId", DbType.Int32, dho.InventId);
 			// These are the stamp values read from the row before PreIncrement, so the where
 			// clause finds the row as it was loaded rather than as it is about to be written.
-			EntityDLO.AddParameter(command, isReusingCmd, "?WhdtASDate", DbType.DateTime, (object)dho.AuditStamp.PrevAuditStamp.Date);
-			EntityDLO.AddParameter(command, isReusingCmd, "?WhtmASTime", DbType.DateTime, (object)dho.AuditStamp.PrevAuditStamp.Time);
-			EntityDLO.AddParameter(command, isReusingCmd, "?WhsASUserId", DbType.String, (object)dho.AuditStamp.PrevAuditStamp.UserId);
-			EntityDLO.AddParameter(command, isReusingCmd, "?WhsASOrgId", DbType.String, (object)dho.AuditStamp.PrevAuditStamp.OrgId);
+			EntityDLO.AddParameter(command, isReusingCmd, "?WhdtASDate", DbType.DateTime, dho.AuditStamp.PrevAuditStamp.Date);
+			EntityDLO.AddParameter(command, isReusingCmd, "?WhtmASTime", DbType.DateTime, dho.AuditStamp.PrevAuditStamp.Time);
+			EntityDLO.AddParameter(command, isReusingCmd, "?WhsASUserId", DbType.String, dho.AuditStamp.PrevAuditStamp.UserId);
+			EntityDLO.AddParameter(command, isReusingCmd, "?WhsASOrgId", DbType.String, dho.AuditStamp.PrevAuditStamp.OrgId);
 
 		}
 		/// <summary>

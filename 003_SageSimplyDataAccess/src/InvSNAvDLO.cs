@@ -90,7 +90,7 @@ namespace Sage.Simply.DataAccess
 		
 		public override EntityDHO CreateDHO()
 		{
-			return (EntityDHO)new InvSNAvDHO();
+			return new InvSNAvDHO();
 		}
 
 		/// <summary>
@@ -234,7 +234,7 @@ namespace Sage.Simply.DataAccess
 				InvSNAvDHO.InventId = EntityDLO.GetInt32(record, currentColumn++, 0);
 				InvSNAvDHO.SerialNum = EntityDLO.GetString(record, currentColumn++, string.Empty);
 				InvSNAvDHO.InvSNumId = EntityDLO.GetInt32(record, currentColumn++, 0);
-				InvSNAvDHO.Status = EntityDLO.GetInt16(record, currentColumn++, (short)0);
+				InvSNAvDHO.Status = EntityDLO.GetInt16(record, currentColumn++, 0);
 				InvSNAvDHO.BOM = EntityDLO.GetBooleanByte(record, currentColumn++, false);
 				// The row has just been loaded, so it is marked unchanged and the setters above do
 				// not count as edits.

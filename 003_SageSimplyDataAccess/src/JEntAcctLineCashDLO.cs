@@ -94,7 +94,7 @@ namespace Sage.Simply.DataAccess
 			int alEntId  = EntityDLO.GetInt32( reader, 0, 0 );
 			// Line numbers are Int16, so a journal entry can hold at most 32767 lines per entry
 			// and company before the value overflows.
-			short aNumber = EntityDLO.GetInt16( reader, 1, (short)0);
+			short aNumber = EntityDLO.GetInt16( reader, 1, 0);
 			int aCompId= EntityDLO.GetInt32(reader, 2, 0);
 			JEntCAKey key = new JEntCAKey(alEntId, aNumber, aCompId);
 			return new KeyInfo<JEntCAKey>(key);
@@ -285,11 +285,11 @@ namespace Sage.Simply.DataAccess
 					// because each call takes the next ordinal. For example, lAcctId is ordinal 2
 					// and lCompId is ordinal 8 when the base adds no columns.
 					cashDHO.JEntId = EntityDLO.GetInt32(record, currentColumn++, 0);
-					cashDHO.LineNum = EntityDLO.GetInt16(record, currentColumn++, (short)0);
+					cashDHO.LineNum = EntityDLO.GetInt16(record, currentColumn++, 0);
 					cashDHO.AcctId = EntityDLO.GetInt32(record, currentColumn++, 0);
 					cashDHO.PerPaid = EntityDLO.GetInt32(record, currentColumn++, 0);
-					cashDHO.HomeAmount = EntityDLO.GetDouble(record, currentColumn++, (Double)0);
-					cashDHO.ForeignAmount = EntityDLO.GetDouble(record, currentColumn++, (Double)0);
+					cashDHO.HomeAmount = EntityDLO.GetDouble(record, currentColumn++, 0);
+					cashDHO.ForeignAmount = EntityDLO.GetDouble(record, currentColumn++, 0);
 					cashDHO.Comment = EntityDLO.GetString(record, currentColumn++, String.Empty);
 					cashDHO.AcctDptId = EntityDLO.GetInt32(record, currentColumn++, 0);
 					cashDHO.CompId = EntityDLO.GetInt32(record, currentColumn++, 0);

@@ -109,8 +109,8 @@ namespace Sage.Simply.DataAccess
         public override KeyInfoBase GetKeyFromReader(IDataRecord reader)
         {
             int JEntIdOrdinal = EntityDLO.GetInt32(reader, 0, 0);
-            short LineNumAcOrdinal = EntityDLO.GetInt16(reader, 1, (short) 0);
-            short LineNumPjOrdinal = EntityDLO.GetInt16(reader, 2, (short) 0);
+            short LineNumAcOrdinal = EntityDLO.GetInt16(reader, 1, 0);
+            short LineNumPjOrdinal = EntityDLO.GetInt16(reader, 2, 0);
             int CompIdOrdinal = EntityDLO.GetInt32(reader, 3, 0);
             
             return new KeyInfo<JEntCPKey>(new JEntCPKey(JEntIdOrdinal, LineNumAcOrdinal, LineNumPjOrdinal, CompIdOrdinal));

@@ -64,8 +64,8 @@ namespace Sage.Simply.DataAccess
 			// Reads the key by position 0 to 3, so the reader must return lJEntId, nLineNumAc,
 			// nLineNumPj and lCompId first, in that order. A NULL reads as zero.
 			int jEntId = GetInt32( reader, 0, 0 );
-			short lineNumAc = GetInt16( reader, 1, ( short ) 0 );
-			short lineNumPj = GetInt16( reader, 2, ( short ) 0 );
+			short lineNumAc = GetInt16( reader, 1, 0 );
+			short lineNumPj = GetInt16( reader, 2, 0 );
 			int compId = GetInt32( reader, 3, 0 );
 			return new KeyInfo<JEntLYPKey>( new JEntLYPKey( jEntId, lineNumAc, lineNumPj, compId ) );
 		}
@@ -196,8 +196,8 @@ namespace Sage.Simply.DataAccess
 			{
 				case 0:
 					dho.JEntId = GetInt32( record, ++currentColumn, 0 );
-					dho.LineNumAc = GetInt16( record, ++currentColumn, ( short ) 0 );
-					dho.LineNumPj = GetInt16( record, ++currentColumn, ( short ) 0 );
+					dho.LineNumAc = GetInt16( record, ++currentColumn, 0 );
+					dho.LineNumPj = GetInt16( record, ++currentColumn, 0 );
 					dho.ProjectID = GetInt32( record, ++currentColumn, 0 );
 					dho.HomeAmount = GetDouble( record, ++currentColumn, 0 );
 					dho.ForeignAmount = GetDouble( record, ++currentColumn, 0 );

@@ -574,7 +574,7 @@ namespace Sage.Simply.DataAccess
 			int returnCount = 0;
 			// The command comes from the given operation, so the delete runs inside that
 			// operation's transaction and connection.
-			IDbCommand command = (IDbCommand) dbOperation.CreateCommand();
+			IDbCommand command = dbOperation.CreateCommand();
 			try
 			{
 				command.CommandType = CommandType.Text;

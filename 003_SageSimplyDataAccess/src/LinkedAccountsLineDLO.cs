@@ -114,7 +114,7 @@ namespace Sage.Simply.DataAccess
 			// here must select lCompId first and nLineNum second. A NULL in either column becomes
 			// 0.
 			int nCompID = GetInt32(reader, 0, 0);
-			short nLineNum = GetInt16(reader, 1, (short)0);
+			short nLineNum = GetInt16(reader, 1, 0);
 			return new KeyInfo<KeyInfoWrapper.LinkActKey>(new KeyInfoWrapper.LinkActKey(nCompID, nLineNum));
 		}
 
@@ -569,7 +569,7 @@ namespace Sage.Simply.DataAccess
 					// one place without the other shifts every later value into the wrong
 					// property. A NULL column yields the given default, 0 for the account fields.
 					daoObject.CompId = GetInt32(record, currentColumn++, 0);
-					daoObject.LineNum = GetInt16(record, currentColumn++, (short)0);
+					daoObject.LineNum = GetInt16(record, currentColumn++, 0);
 					daoObject.AcNcashV = GetInt32(record, currentColumn++, 0);
 					daoObject.AcNcashC = GetInt32(record, currentColumn++, 0);
 					daoObject.AcNcashE = GetInt32(record, currentColumn++, 0);

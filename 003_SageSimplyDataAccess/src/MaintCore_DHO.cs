@@ -85,13 +85,13 @@ namespace Sage.Simply.DataAccess
 		/// True once AccountLines has been read, even if it has loaded no rows; it never triggers
 		/// the load itself.
 		/// </summary>
-		public bool HasAccountLinesBeenLoaded { get { return (null != (EntityDHOList) m_accountLines); } }
+		public bool HasAccountLinesBeenLoaded { get { return (null != m_accountLines); } }
 
 		public EntityDHOList AccountLines
 		{
 			get
 			{
-				if ((EntityDHOList) m_accountLines == null)
+				if (m_accountLines == null)
 				{
 					// The data source captures this entry's ID at the moment of first access, so
 					// lines read for an unsaved entry (ID 0) come back empty and stay cached after
@@ -102,13 +102,13 @@ namespace Sage.Simply.DataAccess
 			}
 		}
 
-		public bool HasTaxLinesBeenLoaded { get { return (null != (EntityDHOList) m_taxLines); } }
+		public bool HasTaxLinesBeenLoaded { get { return (null != m_taxLines); } }
 
 		public EntityDHOList TaxLines
 		{
 			get
 			{
-				if ((EntityDHOList) m_taxLines == null)
+				if (m_taxLines == null)
 				{
 					// Same lazy pattern as AccountLines: the tax line data source is bound to this
 					// entry on first access and reused until the object is discarded.
@@ -420,13 +420,13 @@ namespace Sage.Simply.DataAccess
 		#endregion
 
 		#region Child Collections
-		public bool HasProjectLinesBeenLoaded { get { return (null != (EntityDHOList) m_projectLines); } }
+		public bool HasProjectLinesBeenLoaded { get { return (null != m_projectLines); } }
 
 		public EntityDHOList ProjectLines
 		{
 			get
 			{
-				if ((EntityDHOList) m_projectLines == null)
+				if (m_projectLines == null)
 				{
 					// Project lines load lazily per account line, with the data source built from
 					// this line on first access.

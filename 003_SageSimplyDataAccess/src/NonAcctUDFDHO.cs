@@ -70,11 +70,11 @@ namespace Sage.Simply.DataAccess
             NonAcctUDFDHO other = (NonAcctUDFDHO)o;
 
 // Boxed comparison by value, so any flag that differs makes the records unequal.
-if(!object.Equals((object)this.m_popInfo1, (object)other.m_popInfo1) || 
-!object.Equals((object)this.m_popInfo2, (object)other.m_popInfo2) || 
-!object.Equals((object)this.m_popInfo3, (object)other.m_popInfo3) || 
-!object.Equals((object)this.m_popInfo4, (object)other.m_popInfo4) || 
-!object.Equals((object)this.m_popInfo5, (object)other.m_popInfo5))
+if(!object.Equals(this.m_popInfo1, other.m_popInfo1) || 
+!object.Equals(this.m_popInfo2, other.m_popInfo2) || 
+!object.Equals(this.m_popInfo3, other.m_popInfo3) || 
+!object.Equals(this.m_popInfo4, other.m_popInfo4) || 
+!object.Equals(this.m_popInfo5, other.m_popInfo5))
 {
 return false;
 }

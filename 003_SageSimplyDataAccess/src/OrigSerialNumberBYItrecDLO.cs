@@ -38,12 +38,12 @@ namespace Sage.Simply.DataAccess
 			_serialNumDHO.sASUserId = GetString(record, IndexCount++, string.Empty);
 			_serialNumDHO.sASOrgId = GetString(record, IndexCount++, string.Empty);
 			_serialNumDHO.sSerialNum = GetString(record, IndexCount++, string.Empty);
-			_serialNumDHO.nStatus = GetInt16(record, IndexCount++, (short)0);
-			_serialNumDHO.nITJour = GetInt16(record, IndexCount++, (short)0);
+			_serialNumDHO.nStatus = GetInt16(record, IndexCount++, 0);
+			_serialNumDHO.nITJour = GetInt16(record, IndexCount++, 0);
 			_serialNumDHO.szSource = GetString(record, IndexCount++, string.Empty);
 			// Byte column read as a boolean, with null falling back to false.
 			_serialNumDHO.bTrfLoc = GetBooleanByte(record, IndexCount++, false);
-			_serialNumDHO.nStatus1 = GetInt16(record, IndexCount++, (short)0);
+			_serialNumDHO.nStatus1 = GetInt16(record, IndexCount++, 0);
 		}
 
 		protected override TransientDHO CreateDHO()

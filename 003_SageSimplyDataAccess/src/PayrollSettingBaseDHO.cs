@@ -52,11 +52,11 @@ namespace Sage.Simply.DataAccess
             // The cast is reached only after base.Equals succeeds.
             PayrollSettingBaseDHO other = (PayrollSettingBaseDHO)o;
             // Every field here must match. The name is compared with ordinal string equality.
-            if (!object.Equals((object)m_id, (object)other.m_id) ||
-             !object.Equals((object)m_lnkAcAcc, (object)other.m_lnkAcAcc) ||
-             !object.Equals((object)m_lnkAcDpt, (object)other.m_lnkAcDpt) ||
-             !object.Equals((object)m_name, (object)other.m_name) ||
-             !object.Equals((object)m_system, (object)other.m_system))
+            if (!object.Equals(m_id, other.m_id) ||
+             !object.Equals(m_lnkAcAcc, other.m_lnkAcAcc) ||
+             !object.Equals(m_lnkAcDpt, other.m_lnkAcDpt) ||
+             !object.Equals(m_name, other.m_name) ||
+             !object.Equals(m_system, other.m_system))
             {
                 return false;
             }

@@ -41,7 +41,7 @@ namespace Sage.Simply.DataAccess
                 return false;
 
             PayrollSettingDHO other = (PayrollSettingDHO)o;
-            if (!object.Equals((object)m_nameF, (object)other.m_nameF))
+            if (!object.Equals(m_nameF, other.m_nameF))
             {
                 return false;
             }

@@ -44,8 +44,8 @@ namespace Sage.Simply.DataAccess
 
 			data.dBgtAmt = EntityDLO.GetDouble(record, index++, 0.0);
 
-			data.nAmtType = (short)EntityDLO.GetInt16(record, index++, 0);
-			data.nPeriod = (short)EntityDLO.GetInt16(record, index++, 0);
+			data.nAmtType = EntityDLO.GetInt16(record, index++, 0);
+			data.nPeriod = EntityDLO.GetInt16(record, index++, 0);
 		}
 
 		protected override TransientDHO CreateDHO()

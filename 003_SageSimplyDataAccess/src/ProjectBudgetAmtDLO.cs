@@ -75,8 +75,8 @@ namespace Sage.Simply.DataAccess
 		public override KeyInfoBase GetKeyFromReader(IDataRecord reader)
 		{
 			int ProjectId = GetInt32(reader, 0, 0);
-			short Period = GetInt16(reader, 1, (short)0);
-			short Year = GetInt16(reader, 2, (short)0);
+			short Period = GetInt16(reader, 1, 0);
+			short Year = GetInt16(reader, 2, 0);
 			return new KeyInfo<BgtPrjKey>(new BgtPrjKey(ProjectId,Period,Year));
 		}
 

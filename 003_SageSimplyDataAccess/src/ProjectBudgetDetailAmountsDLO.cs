@@ -42,7 +42,7 @@ namespace Sage.Simply.DataAccess
 			data.dBgtRev = EntityDLO.GetDouble(record, index++, 0.0);
 			data.dBgtExp = EntityDLO.GetDouble(record, index++, 0.0);
 
-			data.nPeriod = (short)EntityDLO.GetInt16(record, index++, 0);
+			data.nPeriod = EntityDLO.GetInt16(record, index++, 0);
 		}
 
 		protected override TransientDHO CreateDHO()

@@ -259,7 +259,7 @@ namespace Sage.Simply.DataAccess
             ProjectDHO newProject = (ProjectDHO) base.Clone();
 
 			//Now clone any deep items that this object contains.
-			if(null != m_projectBudgetAmts) newProject.m_projectBudgetAmts = (Sage.DALRONO.RALNONO.Framework.DataAccess.Collections.EntityDHOList) ((Sage.DALRONO.RALNONO.Framework.Common.Collections.DataList) m_projectBudgetAmts).Clone();
+			if(null != m_projectBudgetAmts) newProject.m_projectBudgetAmts = (Sage.DALRONO.RALNONO.Framework.DataAccess.Collections.EntityDHOList) m_projectBudgetAmts.Clone();
 
 			//Return ourselves.
 			return newProject;

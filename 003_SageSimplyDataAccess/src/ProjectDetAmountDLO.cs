@@ -93,21 +93,21 @@ namespace Sage.Simply.DataAccess
 
 			data.JournalDate = EntityDLO.GetNullableDateTime(record, index++);
 
-			data.Module = (short)EntityDLO.GetInt16(record, index++, (short)0);
+			data.Module = EntityDLO.GetInt16(record, index++, 0);
 
-			data.Type = (short)EntityDLO.GetInt16(record, index++, (short)0);
+			data.Type = EntityDLO.GetInt16(record, index++, 0);
 			data.Source = EntityDLO.GetString(record, index++, String.Empty);
 
 			data.Comment = EntityDLO.GetString(record, index++, String.Empty);
 
 			data.RecID = EntityDLO.GetInt32(record, index++, 0);
 
-			data.PaymentClass = (short)EntityDLO.GetInt16(record, index++, 0);
+			data.PaymentClass = EntityDLO.GetInt16(record, index++, 0);
 
 			data.Total = EntityDLO.GetDouble(record, index++, 0.0);
 
 			// CurrId is read as a 16-bit value although the property is an int.
-			data.CurrId = (short)EntityDLO.GetInt16(record, index++, (short)0);
+			data.CurrId = EntityDLO.GetInt16(record, index++, 0);
 		}
 
 		protected override TransientDHO CreateDHO()

@@ -61,7 +61,7 @@ namespace Sage.Simply.DataAccess
 		{
 			// Reads by position, so the key columns must be the first two in the select list.
 			Int32 rCGenId = EntityDLO.GetInt32(reader, 0, 0);
-			Int16 lineNum = EntityDLO.GetInt16(reader, 1, (Int16) 0);
+			Int16 lineNum = EntityDLO.GetInt16(reader, 1, 0);
 			return new KeyInfo<RCGenLTKey>(new RCGenLTKey(rCGenId, lineNum) );
 		}
 		
@@ -280,18 +280,18 @@ namespace Sage.Simply.DataAccess
 
 			// Add Parameters in the order that they appear in the SQL.
 			// Member Properties first.
-			AddParameter( command, isReusingCmd, "?lRCGenId", DbType.Int32, (object) dho.RCGenId );
+			AddParameter( command, isReusingCmd, "?lRCGenId", DbType.Int32, dho.RCGenId );
 			// Added in the same order as the insert columns; type is Int16 to match the key.
-			AddParameter( command, isReusingCmd, "?nLineNum", DbType.Int16, (object) dho.LineNum );
-			AddParameter( command, isReusingCmd, "?lAcctId", DbType.Int32, (object) dho.AcctId );
-			AddParameter( command, isReusingCmd, "?lTaxAuth", DbType.Int32, (object) dho.TaxAuth );
-			AddParameter( command, isReusingCmd, "?lTaxCode", DbType.Int32, (object) dho.TaxCode );
+			AddParameter( command, isReusingCmd, "?nLineNum", DbType.Int16, dho.LineNum );
+			AddParameter( command, isReusingCmd, "?lAcctId", DbType.Int32, dho.AcctId );
+			AddParameter( command, isReusingCmd, "?lTaxAuth", DbType.Int32, dho.TaxAuth );
+			AddParameter( command, isReusingCmd, "?lTaxCode", DbType.Int32, dho.TaxCode );
 			// Stored as a small integer; reading it back casts the Int16 to MODULES.
-			AddParameter( command, isReusingCmd, "?nType", DbType.Int16, (object) (Int16) dho.Type );
-			AddParameter( command, isReusingCmd, "?dTax", DbType.Double, (object) dho.Tax );
-			AddParameter( command, isReusingCmd, "?dOthTax", DbType.Double, (object) dho.OthTax );
-			AddParameter( command, isReusingCmd, "?dTaxable", DbType.Double, (object) dho.Taxable );
-            AddParameter( command, isReusingCmd, "?lAcctDptId", DbType.Int32, (object) dho.AcctDptId );
+			AddParameter( command, isReusingCmd, "?nType", DbType.Int16, (Int16) dho.Type );
+			AddParameter( command, isReusingCmd, "?dTax", DbType.Double, dho.Tax );
+			AddParameter( command, isReusingCmd, "?dOthTax", DbType.Double, dho.OthTax );
+			AddParameter( command, isReusingCmd, "?dTaxable", DbType.Double, dho.Taxable );
+            AddParameter( command, isReusingCmd, "?lAcctDptId", DbType.Int32, dho.AcctDptId );
 		}	
 		protected override void AddUpdateCommandParametersForDHO(
 			int groupNumber, 
@@ -314,18 +314,18 @@ namespace Sage.Simply.DataAccess
 				case 0:
 					// Add Parameters in the order that they appear in the SQL.
 					// Member Properties first.
-					AddParameter( command, isReusingCmd, "?lRCGenId", DbType.Int32, (object) dho.RCGenId );
+					AddParameter( command, isReusingCmd, "?lRCGenId", DbType.Int32, dho.RCGenId );
 					// The SET list also rewrites the key columns, so a changed RCGenId or LineNum
 					// moves the row; the WHERE parameters carry the values used to find it.
-					AddParameter( command, isReusingCmd, "?nLineNum", DbType.Int16, (object) dho.LineNum );
-					AddParameter( command, isReusingCmd, "?lAcctId", DbType.Int32, (object) dho.AcctId );
-					AddParameter( command, isReusingCmd, "?lTaxAuth", DbType.Int32, (object) dho.TaxAuth );
-					AddParameter( command, isReusingCmd, "?lTaxCode", DbType.Int32, (object) dho.TaxCode );
-					AddParameter( command, isReusingCmd, "?nType", DbType.Int16, (object) (Int16) dho.Type );
-					AddParameter( command, isReusingCmd, "?dTax", DbType.Double, (object) dho.Tax );
-					AddParameter( command, isReusingCmd, "?dOthTax", DbType.Double, (object) dho.OthTax );
-					AddParameter( command, isReusingCmd, "?dTaxable", DbType.Double, (object) dho.Taxable );
-            		AddParameter( command, isReusingCmd, "?lAcctDptId", DbType.Int32, (object) dho.AcctDptId );
+					AddParameter( command, isReusingCmd, "?nLineNum", DbType.Int16, dho.LineNum );
+					AddParameter( command, isReusingCmd, "?lAcctId", DbType.Int32, dho.AcctId );
+					AddParameter( command, isReusingCmd, "?lTaxAuth", DbType.Int32, dho.TaxAuth );
+					AddParameter( command, isReusingCmd, "?lTaxCode", DbType.Int32, dho.TaxCode );
+					AddParameter( command, isReusingCmd, "?nType", DbType.Int16, (Int16) dho.Type );
+					AddParameter( command, isReusingCmd, "?dTax", DbType.Double, dho.Tax );
+					AddParameter( command, isReusingCmd, "?dOthTax", DbType.Double, dho.OthTax );
+					AddParameter( command, isReusingCmd, "?dTaxable", DbType.Double, dho.Taxable );
+            		AddParameter( command, isReusingCmd, "?lAcctDptId", DbType.Int32, dho.AcctDptId );
 					break;
 				default:
 					throw new System.ApplicationException(string.Format("Group {0} is not supported by {1}.", groupNumber.ToString(), GetType().Name));
@@ -350,8 +350,8 @@ namespace Sage.Simply.DataAccess
 
 			// Wh-prefixed names keep the WHERE values apart from the SET parameters of the same
 			// columns.
-			AddParameter( command, isReusingCmd, "?WhlRCGenId", DbType.Int32, (object) dho.RCGenId );
-			AddParameter( command, isReusingCmd, "?WhnLineNum", DbType.Int16, (object) dho.LineNum );
+			AddParameter( command, isReusingCmd, "?WhlRCGenId", DbType.Int32, dho.RCGenId );
+			AddParameter( command, isReusingCmd, "?WhnLineNum", DbType.Int16, dho.LineNum );
 		}
 		
 		protected override String GetUpdateColumnsForGroup ( int groupNumber )

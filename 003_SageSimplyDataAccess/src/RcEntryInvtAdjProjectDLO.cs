@@ -79,9 +79,9 @@ namespace Sage.Simply.DataAccess
 		/// <returns>A KeyInfo object that represents just this item's key</returns>
 		public override KeyInfoBase GetKeyFromReader(IDataRecord reader)
 		{
-			Int32 rCAdjId = EntityDLO.GetInt32(reader, (int)0, 0);
-			Int16 lineNumAc = EntityDLO.GetInt16(reader, (int)1, (Int16)0);
-			Int16 lineNumPj = EntityDLO.GetInt16(reader, (int)2, (Int16)0);
+			Int32 rCAdjId = EntityDLO.GetInt32(reader, 0, 0);
+			Int16 lineNumAc = EntityDLO.GetInt16(reader, 1, 0);
+			Int16 lineNumPj = EntityDLO.GetInt16(reader, 2, 0);
 			return new KeyInfo<KeyInfoWrapper.RCAdjLPKey >(new KeyInfoWrapper.RCAdjLPKey(rCAdjId, lineNumAc, lineNumPj));
 		}
 
@@ -225,8 +225,8 @@ namespace Sage.Simply.DataAccess
 			{
 				case 0:
 					rCEntryInvtAdjProjectDHO.RCAdjId = EntityDLO.GetInt32(record, currentColumn++, 0);
-					rCEntryInvtAdjProjectDHO.LineNumAc = EntityDLO.GetInt16(record, currentColumn++, (Int16)0);
-					rCEntryInvtAdjProjectDHO.LineNumPj = EntityDLO.GetInt16(record, currentColumn++, (Int16)0);
+					rCEntryInvtAdjProjectDHO.LineNumAc = EntityDLO.GetInt16(record, currentColumn++, 0);
+					rCEntryInvtAdjProjectDHO.LineNumPj = EntityDLO.GetInt16(record, currentColumn++, 0);
 					rCEntryInvtAdjProjectDHO.ProjectID = EntityDLO.GetInt32(record, currentColumn++, 0);
 					rCEntryInvtAdjProjectDHO.Amt1 = EntityDLO.GetDouble(record, currentColumn++, 0);
 					rCEntryInvtAdjProjectDHO.Amt2 = EntityDLO.GetDouble(record, currentColumn++, 0);

@@ -196,7 +196,7 @@ namespace Sage.Simply.DataAccess
                 // Casting to object forces a reference null check, bypassing any == operator that
                 // EntityDHOList may define. It also does not trigger the lazy load that
                 // PayAccountLines would.
-                return ((object)m_payAccountLines != null);
+                return (m_payAccountLines != null);
             }
         }
 
@@ -206,7 +206,7 @@ namespace Sage.Simply.DataAccess
 			{
 				// Same reference check as HasPayAccountLinesBeenLoaded, so reading this property
 				// is what marks the lines as loaded.
-				if ((object)m_payAccountLines == null)
+				if (m_payAccountLines == null)
 				{
 					// Created on first access only. The data source is bound to this instance, so
 					// loading happens through this entry.
@@ -276,7 +276,7 @@ namespace Sage.Simply.DataAccess
 		public override Object Clone()
 		{
 			RcEntryPayDHO o = (RcEntryPayDHO)base.Clone();
-			if ((object)m_payAccountLines != null)
+			if (m_payAccountLines != null)
 			{
 				// The line list is cloned so the copy does not share the list held by this entry.
 				// An unloaded list stays null, and the copy then loads its own lines on first

@@ -658,7 +658,7 @@ namespace Sage.Simply.DataAccess
 				default:
 					throw new ApplicationException(
 						string.Format("Group {0} is not supported by {1}.",
-						groupNumber.ToString(),((object)this).GetType().Name));
+						groupNumber.ToString(),this.GetType().Name));
 			}
 
 			return retVal;
@@ -827,7 +827,7 @@ namespace Sage.Simply.DataAccess
 				default:
 					throw new ApplicationException(
 						string.Format("Group {0} is not supported by {1}.",
-						groupNumber.ToString(), ((object)this).GetType().Name));
+						groupNumber.ToString(), this.GetType().Name));
 			}
 		}
 
@@ -871,7 +871,7 @@ namespace Sage.Simply.DataAccess
 				default:
 					throw new ApplicationException(
 						string.Format("Group {0} is not supported by {1}.",
-						groupNumber.ToString(), ((object)this).GetType().Name));
+						groupNumber.ToString(), this.GetType().Name));
 			}
 
 			return retVal;

@@ -100,7 +100,7 @@ namespace Sage.Simply.DataAccess
 
             // The pregenerated ID is written onto the entry before insert, so the ?lId parameter
             // carries it.
-            rcEntryPurDHO.ID = (int)nextID;
+            rcEntryPurDHO.ID = nextID;
 
             return;
         }

@@ -69,7 +69,7 @@ namespace Sage.Simply.DataAccess
         public override KeyInfoBase GetKeyFromReader(IDataRecord reader)
         {
             int key0 = EntityDLO.GetInt32(reader, 0, 0);
-            short key1 = EntityDLO.GetInt16(reader, 1, ((short)0));
+            short key1 = EntityDLO.GetInt16(reader, 1, 0);
             return new KeyInfo<KeyInfoWrapper.SOLineKey>(new KeyInfoWrapper.SOLineKey(key0, key1));
         }
         

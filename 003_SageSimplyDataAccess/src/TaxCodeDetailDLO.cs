@@ -74,7 +74,7 @@ namespace Sage.Simply.DataAccess
       Int32 lTaxId = GetInt32(reader, 0);
       Int32 lTaxAuth = GetInt32(reader, 1);
       Int32 lFirstRev = GetInt32(reader, 2);
-      TxCdDtlKey infoWrapper = new TxCdDtlKey((Int32)lTaxId, (Int32)lTaxAuth, (Int32)lFirstRev);
+      TxCdDtlKey infoWrapper = new TxCdDtlKey(lTaxId, lTaxAuth, lFirstRev);
       return new KeyInfo<TxCdDtlKey>(infoWrapper);
     }
 

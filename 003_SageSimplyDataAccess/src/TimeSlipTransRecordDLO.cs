@@ -102,46 +102,46 @@ namespace Sage.Simply.DataAccess
 			switch (property)
 			{
 				case TimeSlipTransRecordProperty.Id :
-					colName = (string) "lId" ;
+					colName = "lId" ;
 					break ;
 				case TimeSlipTransRecordProperty.EmployeeId :
-					colName = (string) "lEmpId" ;
+					colName = "lEmpId" ;
 					break ;
 				case TimeSlipTransRecordProperty.EmployeeName :
-					colName = (string) "sEmpName" ;
+					colName = "sEmpName" ;
 					break ;
 				case TimeSlipTransRecordProperty.Date :
-					colName = (string) "dtDate" ;
+					colName = "dtDate" ;
 					break ;
 				case TimeSlipTransRecordProperty.Source :
-					colName = (string) "sSource" ;
+					colName = "sSource" ;
 					break ;
 				case TimeSlipTransRecordProperty.NextLineId :
-					colName = (string) "lNxtLineId" ;
+					colName = "lNxtLineId" ;
 					break ;
 				case TimeSlipTransRecordProperty.Printed :
-					colName = (string) "bPrinted" ;
+					colName = "bPrinted" ;
 					break ;
 				case TimeSlipTransRecordProperty.User :
-					colName = (string) "sUser" ;
+					colName = "sUser" ;
 					break ;
 				case TimeSlipTransRecordProperty.FromImport :
-					colName = (string) "bFromImp" ;
+					colName = "bFromImp" ;
 					break ;
 				case TimeSlipTransRecordProperty.AllocateToAll :
-					colName = (string) "bAlocToAll" ;
+					colName = "bAlocToAll" ;
 					break ;
 				case TimeSlipTransRecordProperty.AuditStamp_Date :
-					colName = (string) "dtASDate" ;
+					colName = "dtASDate" ;
 					break ;
 				case TimeSlipTransRecordProperty.AuditStamp_Time :
-					colName = (string) "tmASTime" ;
+					colName = "tmASTime" ;
 					break ;
 				case TimeSlipTransRecordProperty.AuditStamp_UserId :
-					colName = (string) "sASUserId" ;
+					colName = "sASUserId" ;
 					break ;
 				case TimeSlipTransRecordProperty.AuditStamp_OrgId :
-					colName = (string) "sASOrgId" ;
+					colName = "sASOrgId" ;
 					break ;
 			}
 			return colName ;
@@ -323,16 +323,16 @@ namespace Sage.Simply.DataAccess
 			// Need to add a separator comma if base columns were added
 			if (columnNames.Length > 0)
 			{
-				columnNames.Append ((string) ", ") ;
-				paramStr.Append ((string) ", ") ;
+				columnNames.Append (", ") ;
+				paramStr.Append (", ") ;
 			}
 
 			// The lId column is included, so the id held on the object is inserted as given.
-			columnNames.Append ((string) "lId, lEmpId, sEmpName, dtDate, sSource, lNxtLineId, bPrinted, sUser, bFromImp, bAlocToAll, dtASDate, " +
+			columnNames.Append ("lId, lEmpId, sEmpName, dtDate, sSource, lNxtLineId, bPrinted, sUser, bFromImp, bAlocToAll, dtASDate, " +
 						"tmASTime, sASUserId, sASOrgId") ;
 			// Each placeholder here must have a parameter of the same name added in
 			// AddInsertCommandParametersForDHO.
-			paramStr.Append ((string) "?lId, ?lEmpId, ?sEmpName, ?dtDate, ?sSource, ?lNxtLineId, ?bPrinted, ?sUser, ?bFromImp, ?bAlocToAll, ?dtASDate, " +
+			paramStr.Append ("?lId, ?lEmpId, ?sEmpName, ?dtDate, ?sSource, ?lNxtLineId, ?bPrinted, ?sUser, ?bFromImp, ?bAlocToAll, ?dtASDate, " +
 						"?tmASTime, ?sASUserId, ?sASOrgId") ;
 		}
 

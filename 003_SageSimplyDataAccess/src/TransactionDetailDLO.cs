@@ -104,11 +104,11 @@ namespace Sage.Simply.DataAccess
 			_transactionDetailDHO.lVenCusId = GetInt32(record, IndexCount++, 0);
 			_transactionDetailDHO.dtHeaderDate = GetNullableDateTime(record, IndexCount++);
 			_transactionDetailDHO.sHeaderSource = GetString(record, IndexCount++, string.Empty);
-			_transactionDetailDHO.nHeaderTranType = GetInt16(record, IndexCount++, (short)0);
+			_transactionDetailDHO.nHeaderTranType = GetInt16(record, IndexCount++, 0);
 			_transactionDetailDHO.dPreTaxAmt = GetDouble(record, IndexCount++, 0.0);
 			_transactionDetailDHO.dDiscPer = GetDouble(record, IndexCount++, 0.0);
-			_transactionDetailDHO.nDiscDay = GetInt16(record, IndexCount++, (short)0);
-			_transactionDetailDHO.nNetDay = GetInt16(record, IndexCount++, (short)0);
+			_transactionDetailDHO.nDiscDay = GetInt16(record, IndexCount++, 0);
+			_transactionDetailDHO.nNetDay = GetInt16(record, IndexCount++, 0);
 			// Boolean columns are stored as bytes, and a null column falls back to false.
 			_transactionDetailDHO.bHasDetail = GetBooleanByte(record, IndexCount++, false);
 			_transactionDetailDHO.bNotRecd = GetBooleanByte(record, IndexCount++, false);
@@ -120,7 +120,7 @@ namespace Sage.Simply.DataAccess
 			_transactionDetailDHO.lJECashId = GetInt32(record, IndexCount++, 0);
 			_transactionDetailDHO.sRef = GetString(record, IndexCount++, string.Empty);
 			_transactionDetailDHO.lOrdId = GetInt32(record, IndexCount++, 0);
-			_transactionDetailDHO.nPdType = GetInt16(record, IndexCount++, (short)0);
+			_transactionDetailDHO.nPdType = GetInt16(record, IndexCount++, 0);
 			_transactionDetailDHO.sCreditNam = GetString(record, IndexCount++, string.Empty);
 			_transactionDetailDHO.bPPFilled = GetBooleanByte(record, IndexCount++, false);
 			_transactionDetailDHO.lDetailId = GetInt32(record, IndexCount++, 0);
@@ -133,7 +133,7 @@ namespace Sage.Simply.DataAccess
 			_transactionDetailDHO.dAmount = GetDouble(record, IndexCount++, 0.0);
 			_transactionDetailDHO.dAmtHm = GetDouble(record, IndexCount++, 0.0);
 			_transactionDetailDHO.sDetailSource = GetString(record, IndexCount++, string.Empty);
-			_transactionDetailDHO.nDetailTranType = GetInt16(record, IndexCount++, (short)0);
+			_transactionDetailDHO.nDetailTranType = GetInt16(record, IndexCount++, 0);
 			_transactionDetailDHO.lBnkAcctId = GetInt32(record, IndexCount++, 0);
 			_transactionDetailDHO.bHistTran = GetBooleanByte(record, IndexCount++, false);
 			_transactionDetailDHO.bCCard = GetBooleanByte(record, IndexCount++, false);

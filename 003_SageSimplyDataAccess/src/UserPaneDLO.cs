@@ -125,7 +125,7 @@ namespace Sage.Simply.DataAccess
       // The sort order is cast to PropertySortOrder only to reach its Property, which must be a
       // UserPaneProperty.
       UserPaneProperty prop =
-        (UserPaneProperty)((PropertySortOrder)sortOrder).Property;
+        (UserPaneProperty)sortOrder.Property;
       switch (prop)
       {
         case Sage.Simply.DataTypes.PropertyEnums.UserPaneProperty.UserId:

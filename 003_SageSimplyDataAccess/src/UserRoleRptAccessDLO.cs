@@ -223,9 +223,9 @@ namespace Sage.Simply.DataAccess
 				case 0:
 					// The read order here must match the column order in SelectFieldsForGroup,
 					// since each value is read by position.
-					dho.ID = EntityDLO.GetInt32(record, currentColumn++, (int) 0);
-					dho.ReportId = EntityDLO.GetInt32(record, currentColumn++, (int) 0);
-					dho.Access = EntityDLO.GetInt16(record, currentColumn++, (Int16) 0);
+					dho.ID = EntityDLO.GetInt32(record, currentColumn++, 0);
+					dho.ReportId = EntityDLO.GetInt32(record, currentColumn++, 0);
+					dho.Access = EntityDLO.GetInt16(record, currentColumn++, 0);
 
 					// A freshly loaded row matches the database, so it starts with no pending
 					// change to save.

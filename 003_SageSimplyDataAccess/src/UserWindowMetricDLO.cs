@@ -75,7 +75,7 @@ namespace Sage.Simply.DataAccess
       // Reads column 0 as the key, with 0 as the default when it is null, so the key column must
       // come first in the reader used for keys.
       int id = GetInt32(reader, 0, 0);
-      KeyInfo<int> newKey = new KeyInfo<int>((int)id);
+      KeyInfo<int> newKey = new KeyInfo<int>(id);
       return newKey;
     }
 

@@ -335,7 +335,7 @@ namespace Sage.Simply.DataAccess
                     dho.Amount = GetDouble(record, currentColumn++, 0d);
                     dho.AmountHome = GetDouble(record, currentColumn++, 0d);
                     dho.Source = GetString(record, currentColumn++, string.Empty);
-                    dho.TransType = GetInt16(record, currentColumn++, (short)0);
+                    dho.TransType = GetInt16(record, currentColumn++, 0);
                     dho.BankAcctNumber = GetInt32(record, currentColumn++, 0);
                     dho.IsHistTrans = GetBooleanByte(record, currentColumn++, false);
                     dho.IsCreditCardTrans = GetBooleanByte(record, currentColumn++, false);

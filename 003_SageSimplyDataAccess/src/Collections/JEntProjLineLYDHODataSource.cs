@@ -137,7 +137,7 @@ namespace Sage.Simply.DataAccess.Collections
 				// A parent counts as new (unsaved) when the filter is on and any key part is still
 				// zero. For example JEntId 15, LineNum 0, CompId 2 counts as new, so no query is
 				// run.
-				return ( m_hasJEntAcctLineLYKeyBeenSet && m_jEntIdJEntAcctLineLY == ( int ) 0 ) || ( m_hasJEntAcctLineLYKeyBeenSet && m_lineNumAcJEntAcctLineLY == ( short ) 0 ) || ( m_hasJEntAcctLineLYKeyBeenSet && m_compIdJEntAcctLineLY == ( int ) 0 );
+				return ( m_hasJEntAcctLineLYKeyBeenSet && m_jEntIdJEntAcctLineLY == 0 ) || ( m_hasJEntAcctLineLYKeyBeenSet && m_lineNumAcJEntAcctLineLY == 0 ) || ( m_hasJEntAcctLineLYKeyBeenSet && m_compIdJEntAcctLineLY == 0 );
 			}
 		}
 

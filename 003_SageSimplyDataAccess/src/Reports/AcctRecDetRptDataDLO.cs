@@ -195,11 +195,11 @@ namespace Sage.Simply.DataAccess.Reports
             DHO.lBRTrId = EntityDLO.GetInt32(record, index++, 0);
             DHO.lBRSumId = EntityDLO.GetInt32(record, index++, 0);
             DHO.lAcctId = EntityDLO.GetInt32(record, index++, 0);
-            DHO.nStatus = EntityDLO.GetInt16(record, index++, (short)0);
-            DHO.nSessStat = EntityDLO.GetInt16(record, index++, (short)0);
-            DHO.nByModule = EntityDLO.GetInt16(record, index++, (short)0);
+            DHO.nStatus = EntityDLO.GetInt16(record, index++, 0);
+            DHO.nSessStat = EntityDLO.GetInt16(record, index++, 0);
+            DHO.nByModule = EntityDLO.GetInt16(record, index++, 0);
             DHO.sAddSource = EntityDLO.GetString(record, index++, string.Empty);
-            DHO.nTranType = EntityDLO.GetInt16(record, index++, (short)0);
+            DHO.nTranType = EntityDLO.GetInt16(record, index++, 0);
             DHO.sComment = EntityDLO.GetString(record, index++, string.Empty);
             DHO.dtJourDate = EntityDLO.GetNullableDateTime(record, index++);
             DHO.dDr = EntityDLO.GetDouble(record, index++, 0);

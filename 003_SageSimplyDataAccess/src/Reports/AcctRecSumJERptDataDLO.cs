@@ -65,7 +65,7 @@ namespace Sage.Simply.DataAccess.Reports
             DHO.sSource = EntityDLO.GetString(record, index++, string.Empty);
             DHO.sComment = EntityDLO.GetString(record, index++, string.Empty);
             DHO.lJourId = EntityDLO.GetInt32(record, index++, 0);
-            DHO.nBRTrTyp = EntityDLO.GetInt16(record, index++, (short)0);
+            DHO.nBRTrTyp = EntityDLO.GetInt16(record, index++, 0);
             DHO.sName = EntityDLO.GetString(record, index++, string.Empty);
         }
 

@@ -247,10 +247,10 @@ namespace Sage.Simply.DataAccess.Reports
             DHO.sComment = EntityDLO.GetString(record, index++, string.Empty);
             DHO.dDr = EntityDLO.GetDouble(record, index++, 0);
             DHO.dCr = EntityDLO.GetDouble(record, index++, 0);
-            DHO.nStatus = EntityDLO.GetInt16(record, index++, (short)0);
-            DHO.nSessStat = EntityDLO.GetInt16(record, index++, (short)0);
-            DHO.nByModule = EntityDLO.GetInt16(record, index++, (short)0);
-            DHO.nTranType = EntityDLO.GetInt16(record, index++, (short)0);
+            DHO.nStatus = EntityDLO.GetInt16(record, index++, 0);
+            DHO.nSessStat = EntityDLO.GetInt16(record, index++, 0);
+            DHO.nByModule = EntityDLO.GetInt16(record, index++, 0);
+            DHO.nTranType = EntityDLO.GetInt16(record, index++, 0);
             DHO.sAddSource = EntityDLO.GetString(record, index++, string.Empty);
             DHO.lCurrId = EntityDLO.GetInt32(record, index++, 0);
         }

@@ -97,7 +97,7 @@ namespace Sage.Simply.DataAccess.Reports
             dhObj.lPmtType = EntityDLO.GetInt32(record, i++, 0);  // bigint
             dhObj.sName = EntityDLO.GetString(record, i++, string.Empty);  // varchar
             dhObj.lCurrID = EntityDLO.GetInt32(record, i++, 0);  // bigint
-            dhObj.dAmount = EntityDLO.GetDouble(record, i++, (double)0);  // double
+            dhObj.dAmount = EntityDLO.GetDouble(record, i++, 0);  // double
             // Returns null for a null column instead of a default date.
             dhObj.dtDate = EntityDLO.GetNullableDateTime(record, i++);  // datetime
             // The smallint flag becomes a bool, and a null value reads as false.
@@ -106,7 +106,7 @@ namespace Sage.Simply.DataAccess.Reports
             dhObj.sSource = EntityDLO.GetString(record, i++, string.Empty);  // varchar
             dhObj.sUser = EntityDLO.GetString(record, i++, string.Empty);  // varchar
             // Read as a 16-bit value to match the short property.
-            dhObj.nPrinted = EntityDLO.GetInt16(record, i++, (short)0);  // smallint
+            dhObj.nPrinted = EntityDLO.GetInt16(record, i++, 0);  // smallint
             dhObj.bEntered = EntityDLO.GetBooleanByte(record, i++, false);  // smallint
             dhObj.bReversed = EntityDLO.GetBooleanByte(record, i++, false);  // smallint
             // The last ordinal is 13, so the query must return at least 14 columns.

@@ -453,7 +453,7 @@ namespace Sage.Simply.DataAccess.Reports
 		{
 			if (o == null)    	
 				return false;
-			if ((object)this == o) 
+			if (this == o) 
 				return true;
 			// Exact type check, so a derived class instance never equals a base instance.
 			if (this.GetType() != o.GetType()) 	

@@ -648,7 +648,7 @@ namespace Sage.Simply.DataAccess.Reports
 		{
 			if (o == null)    	
 				return false;
-			if ((object)this == o) 
+			if (this == o) 
 				return true;
 			// Exact type check, so an instance of a derived class never equals a base instance,
 			// even with the same field values.

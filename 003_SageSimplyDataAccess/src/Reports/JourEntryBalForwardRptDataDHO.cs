@@ -84,7 +84,7 @@ namespace Sage.Simply.DataAccess.Reports
 		{
 			if (o == null)    	
 				return false;
-			if ((object)this == o) 
+			if (this == o) 
 				return true;
 			if (this.GetType() != o.GetType()) 	
 				return false;

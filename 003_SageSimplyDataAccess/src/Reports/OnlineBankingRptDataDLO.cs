@@ -94,10 +94,10 @@ namespace Sage.Simply.DataAccess.Reports
             // The time column is read as a full DateTime, so its date part is whatever the column
             // holds.
             dhObj.tmPosted = EntityDLO.GetNullableDateTime(record, i++);  // datetime ,  Posted_Time
-            dhObj.dAmount = EntityDLO.GetDouble(record, i++, (double)0);  // double ,  Amount
+            dhObj.dAmount = EntityDLO.GetDouble(record, i++, 0);  // double ,  Amount
             dhObj.sFITID = EntityDLO.GetString(record, i++, string.Empty);  // varchar ,  FITId
             // The smallint type code is read as 16 bits; null becomes 0.
-            dhObj.nTrnType = EntityDLO.GetInt16(record, i++, (short)0);  // smallint ,  TrnType
+            dhObj.nTrnType = EntityDLO.GetInt16(record, i++, 0);  // smallint ,  TrnType
             dhObj.sChkRefNum = EntityDLO.GetString(record, i++, string.Empty);  // varchar ,  CheckNumber
             dhObj.sDesc = EntityDLO.GetString(record, i++, string.Empty);  // varchar ,  Memo
         }

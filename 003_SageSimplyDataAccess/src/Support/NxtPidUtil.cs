@@ -31,7 +31,7 @@ namespace Sage.Simply.DataAccess.Support
             // lookup.
             m_tableLookup = new List<int>();            
             // Ids come from every next-id record, loaded unsorted through the global operation.
-            List<Sage.DALRONO.RALNONO.Framework.DataAccess.EntityDHO> record = NextPIDDLO.Instance.LoadAll((Sage.DALRONO.RALNONO.Framework.Common.EntitySortOrder)null, ConnectionManager.Instance.GlobalOperation);
+            List<Sage.DALRONO.RALNONO.Framework.DataAccess.EntityDHO> record = NextPIDDLO.Instance.LoadAll(null, ConnectionManager.Instance.GlobalOperation);
             foreach (NextPIDDHO dho in record) 
             {
                 m_tableLookup.Add(dho.Id);
