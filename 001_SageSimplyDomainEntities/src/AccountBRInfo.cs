@@ -1530,7 +1530,7 @@ namespace Sage.Simply.Domain.Entities
             }
             // The cast with as never yields null here only if AcctNum implements IAcctNum;
             // otherwise SetAccountNumByBRID would receive null.
-            SetAccountNumByBRID((new AcctNum()) as IAcctNum, id);
+            SetAccountNumByBRID(new AcctNum(), id);
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>pidValue</returns>
 		public override int LockNextPID()
 		{
-			return ((SimplyDLO)AccountBudgetDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+			return AccountBudgetDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 
@@ -104,7 +104,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>pidValue</returns>
 		public override int GetNextPID()
 		{
-			return ((SimplyDLO)AccountBudgetDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+			return AccountBudgetDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>bool flag</returns>
 		public override bool IsStatusChanged()
 		{
-			return ((SimplyDLO)AccountBudgetDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+			return AccountBudgetDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
 		}
 		
 		/// <summary>
@@ -418,7 +418,7 @@ namespace Sage.Simply.Domain.Entities
 				// is rethrown inside a transaction so the transaction can fail as a whole. Outside
 				// one it goes to the domain handler, and the method returns its default value (0
 				// or false).
-				recordsDeleted = ((SimplyDLO)AccountBudgetDLO.Instance).DeleteAll(ConnectionManager.Instance.GlobalOperation);
+				recordsDeleted = AccountBudgetDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException exc)
 			{
@@ -441,7 +441,7 @@ namespace Sage.Simply.Domain.Entities
 			long countResult = 0;
 			try
 			{
-				countResult = ((SimplyDLO)AccountBudgetDLO.Instance).CountAll(ConnectionManager.Instance.GlobalOperation);
+				countResult = AccountBudgetDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException exc)
 			{
@@ -561,7 +561,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			try
 			{
-				((SimplyDLO)AccountBudgetDLO.Instance).Delete(filter, ConnectionManager.Instance.GlobalOperation);
+				AccountBudgetDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException exc)
 			{

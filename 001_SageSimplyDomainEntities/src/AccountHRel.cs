@@ -40,7 +40,7 @@ namespace Sage.Simply.Domain.Entities
         [DebuggerStepThrough]
         get
         { 
-            return (ACSFW_DataAccess.KeyInfo<int>)((ACSFW_DataAccess.EntityDHO)MyDHO).Key;
+            return (ACSFW_DataAccess.KeyInfo<int>)MyDHO.Key;
         }
     }
 

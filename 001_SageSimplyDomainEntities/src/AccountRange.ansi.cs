@@ -26,11 +26,11 @@ namespace Sage.Simply.Domain.Entities
         {
             get
             {
-                return AccountGroup.CreateAccountGroupByID((short)this.AcctClass);
+                return AccountGroup.CreateAccountGroupByID(this.AcctClass);
             }
             set
             {
-                this.AcctClass = (short)value.AccountGroupNum();
+                this.AcctClass = value.AccountGroupNum();
             }
         }
 

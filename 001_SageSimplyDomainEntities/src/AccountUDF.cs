@@ -75,7 +75,7 @@ namespace Sage.Simply.Domain.Entities
         /// <param name="id">Primary key</param>
         public AccountUDF(int id)
         {
-            ((LedgerUDFDHO)this.MyDHO).ID = id;
+            this.MyDHO.ID = id;
             this.MergeRule = TableMergeRule.LastWriteWins;
         }
 
@@ -236,7 +236,7 @@ namespace Sage.Simply.Domain.Entities
         {
             // Reloads using the ID already held in the DHO, for example one set by the id
             // constructor.
-            bool returnValue = Load(((LedgerUDFDHO)this.MyDHO).ID);
+            bool returnValue = Load(this.MyDHO.ID);
             if (returnValue)
             {
                 // Performs work necessary after loading.
@@ -266,7 +266,7 @@ namespace Sage.Simply.Domain.Entities
             // After base processing the instance is treated as new, so the key goes back to 0. The
             // next save then does not target the old row.
             base.ResetAsAddedInternal();
-            ((LedgerUDFDHO)this.MyDHO).ID = default(int);
+            this.MyDHO.ID = default(int);
         }
 
         /// <summary>

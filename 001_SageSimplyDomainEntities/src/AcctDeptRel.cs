@@ -417,7 +417,7 @@ namespace Sage.Simply.Domain.Entities {
         // Inside an active transaction the exception is rethrown so the transaction owner sees the
         // failure. Outside one it is handed to DomainExceptionHandler, and the default result is
         // returned.
-        if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction) {
+        if (SimplySystem.Instance.TransactionManager.InTransaction) {
           throw;
         }
         DomainExceptionHandler.HandleException(ex);
@@ -435,7 +435,7 @@ namespace Sage.Simply.Domain.Entities {
       try {
         count = AcctDeptRelDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
       } catch (DatabaseException ex) {
-        if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction) {
+        if (SimplySystem.Instance.TransactionManager.InTransaction) {
           throw;
         }
         DomainExceptionHandler.HandleException(ex);
@@ -452,7 +452,7 @@ namespace Sage.Simply.Domain.Entities {
       try {
         exists = AcctDeptRelDLO.Instance.DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
       } catch (DatabaseException ex) {
-        if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction) {
+        if (SimplySystem.Instance.TransactionManager.InTransaction) {
           throw;
         }
         DomainExceptionHandler.HandleException(ex);
@@ -472,7 +472,7 @@ namespace Sage.Simply.Domain.Entities {
         keys[0] = new KeyInfo<KeyInfoWrapper.ActDRelKey>(new KeyInfoWrapper.ActDRelKey(acctIntId, deptIntId));
         dlo.DeleteKeys(keys, ConnectionManager.Instance.GlobalOperation);
       } catch (DatabaseException ex) {
-        if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction) {
+        if (SimplySystem.Instance.TransactionManager.InTransaction) {
           throw;
         }
         DomainExceptionHandler.HandleException(ex);
@@ -511,7 +511,7 @@ namespace Sage.Simply.Domain.Entities {
       try {
         exists = Entity.DoesEntityExist(new KeyInfo<KeyInfoWrapper.ActDRelKey>(new KeyInfoWrapper.ActDRelKey(acctIntId, deptIntId)), AcctDeptRelDLO.Instance, ConnectionManager.Instance.GlobalOperation);
       } catch (DatabaseException ex) {
-        if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction) {
+        if (SimplySystem.Instance.TransactionManager.InTransaction) {
           throw;
         }
         DomainExceptionHandler.HandleException(ex);
@@ -528,7 +528,7 @@ namespace Sage.Simply.Domain.Entities {
         // The filter is passed through unchanged. Which rows it matches is decided by the DLO.
         AcctDeptRelDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
       } catch (DatabaseException ex) {
-        if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction) {
+        if (SimplySystem.Instance.TransactionManager.InTransaction) {
           throw;
         }
         DomainExceptionHandler.HandleException(ex);

@@ -661,7 +661,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// Inside a transaction the error is rethrown so the caller can roll back. Outside
 				// one it is handled here, and the method returns 0, false or nothing.
-				if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if (SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(e);
 			}
@@ -681,7 +681,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException e)
 			{
-				if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if (SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(e);
 			}
@@ -697,7 +697,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException e)
 			{
-				if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if (SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(e);
 			}
@@ -717,7 +717,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException e)
 			{
-				if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if (SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(e);
 			}
@@ -733,7 +733,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException e)
 			{
-				if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if (SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(e);
 			}
@@ -748,7 +748,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException e)
 			{
-				if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if (SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(e);
 			}

@@ -133,7 +133,7 @@ namespace Sage.Simply.Domain.Entities
             get 
             {
                 if (this.DeptCode == "")
-                    return new AcctNum((int)this.Id).ToString();
+                    return new AcctNum(this.Id).ToString();
                 else
                     return this.DeptCode;
             }

@@ -221,15 +221,15 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// PIDs are taken through the global operation so they share the current connection and
 			// transaction.
-			return ((SimplyDLO)Sage.Simply.DataAccess.CompMessageDLO.Instance).LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.CompMessageDLO.Instance.LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 		public override int GetNextPID()
 		{
-			return ((SimplyDLO)Sage.Simply.DataAccess.CompMessageDLO.Instance).GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.CompMessageDLO.Instance.GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 		public override bool IsStatusChanged()
 		{
-			return ((SimplyDLO)Sage.Simply.DataAccess.CompMessageDLO.Instance).IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.CompMessageDLO.Instance.IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 		#endregion
 
@@ -302,7 +302,7 @@ namespace Sage.Simply.Domain.Entities
 				throw new MergePropertyException(SimplyLanguage.Instance.EntityText.GetString("Filecode"),
 												 "none",
 												 this,
-												 (object)null);
+												 null);
 			}
 
 			object oldValue;

@@ -206,7 +206,7 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
             }
             else
             {
-                return (ProjAllocMethod)CompOther.Instance.GJProjAllocMethod;
+                return CompOther.Instance.GJProjAllocMethod;
             }
         }
 
@@ -247,7 +247,7 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
         {
 
             DateTime banner1;
-            banner1 = new DateTime(MiscDll.GetCurrentYearVersion((int)SAMisc.GetDataVersoin()), 12, 1);
+            banner1 = new DateTime(MiscDll.GetCurrentYearVersion(SAMisc.GetDataVersoin()), 12, 1);
             DateTime banner = DateTime.Now;
             // Compare < 0 or == 0 means the cutoff is at or before now.
             if ((DateTime.Compare(banner1, banner) < 0) || (DateTime.Compare(banner1, banner) == 0))
@@ -442,7 +442,7 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
             if (useLongDate)
             {
                 // The stored short is widened to int to match the list item ids.
-                IListItem dateFormatIndex = longDates.FindById((int)(CompOther.Instance.LongDateFormat));
+                IListItem dateFormatIndex = longDates.FindById(CompOther.Instance.LongDateFormat);
                 if (dateFormatIndex != null)
                 {
                     dateFormat = dateFormatIndex.DisplayString;
@@ -450,14 +450,14 @@ public const int LENGTH_BILLING_BOSS_GUID = 70;
             }
             else
             {
-                IListItem dateFormatIndex = shortDates.FindById((int)(CompOther.Instance.ShortDateFormat));
+                IListItem dateFormatIndex = shortDates.FindById(CompOther.Instance.ShortDateFormat);
                 if (dateFormatIndex != null)
                 {
                     dateFormat = dateFormatIndex.DisplayString;
 
                     // The separator is applied only when a short format was found. A missing
                     // separator id leaves the label's spaces in place.
-                    IListItem sepIndex = shortSeps.FindById((int)(CompOther.Instance.ShortDateSeparator));
+                    IListItem sepIndex = shortSeps.FindById(CompOther.Instance.ShortDateSeparator);
                     if (sepIndex != null)
                     {
                         // Every space in the format label becomes the separator's display string,

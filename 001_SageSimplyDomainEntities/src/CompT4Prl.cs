@@ -1626,7 +1626,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// All three id methods below pass the shared global operation from ConnectionManager
 			// to the data layer object.
-			return ((SimplyDLO)CompT4PrlDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+			return CompT4PrlDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 		
 		/// <summary>
@@ -1634,7 +1634,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override int GetNextPID()
 		{
-			return ((SimplyDLO)CompT4PrlDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+			return CompT4PrlDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 		
 		/// <summary>
@@ -1642,7 +1642,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override bool IsStatusChanged()
         {
-        	return ((SimplyDLO)CompT4PrlDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+        	return CompT4PrlDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
 		
@@ -2627,14 +2627,14 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// This deletes every record the data layer object covers, using the global
 				// operation.
-				result = ((SimplyDLO)CompT4PrlDLO.Instance).DeleteAll(ConnectionManager.Instance.GlobalOperation);
+				result = CompT4PrlDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException exc)
 			{
 				// Inside a transaction, the database exception is passed up to the caller. Outside
 				// one, it goes to DomainExceptionHandler, and 0 is returned unless the handler
 				// throws. The static methods below use the same rule.
-				if (((TransactionManager)global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager).InTransaction)
+				if (global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction)
 				{
 					throw;
 				}
@@ -2655,11 +2655,11 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// The count is limited to the current company scope, as the data layer object
 				// defines it.
-				result = ((SimplyDLO)CompT4PrlDLO.Instance).CountAll(ConnectionManager.Instance.GlobalOperation);
+				result = CompT4PrlDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException exc)
 			{
-				if (((TransactionManager)global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager).InTransaction)
+				if (global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction)
 				{
 					throw;
 				}
@@ -2685,7 +2685,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException exc)
 			{
-				if (((TransactionManager)global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager).InTransaction)
+				if (global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction)
 				{
 					throw;
 				}
@@ -2711,7 +2711,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException exc)
 			{
-				if (((TransactionManager)global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager).InTransaction)
+				if (global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction)
 				{
 					throw;
 				}
@@ -2762,7 +2762,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch (DatabaseException exc)
 			{
-				if (((TransactionManager)global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager).InTransaction)
+				if (global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction)
 				{
 					throw;
 				}
@@ -2780,11 +2780,11 @@ namespace Sage.Simply.Domain.Entities
 		{
 			try
 			{
-				((SimplyDLO)CompT4PrlDLO.Instance).Delete(filter, ConnectionManager.Instance.GlobalOperation);
+				CompT4PrlDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException exc)
 			{
-				if (((TransactionManager)global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager).InTransaction)
+				if (global::Simply.Domain.Utility.SimplySystem.Instance.TransactionManager.InTransaction)
 				{
 					throw;
 				}

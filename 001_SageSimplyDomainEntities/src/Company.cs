@@ -48,12 +48,12 @@ namespace Sage.Simply.Domain.Entities
 		/// <summary>
 		/// These codes are compared against ActualCountry, not against the Country string.
 		/// </summary>
-		private const short AUSTRALIA = (short)5;
-		private const short INDIA = (short)6;
-		private const short AFRICA = (short)7;
-		private const short UNITEDKINGDOM = (short)8;
-		private const short OTHERCOUNTRY = (short)9;
-		private const short ASIA = (short)10;
+		private const short AUSTRALIA = 5;
+		private const short INDIA = 6;
+		private const short AFRICA = 7;
+		private const short UNITEDKINGDOM = 8;
+		private const short OTHERCOUNTRY = 9;
+		private const short ASIA = 10;
 
 		/// <summary>
 		/// Contact has no storage of its own and always reads CompName.

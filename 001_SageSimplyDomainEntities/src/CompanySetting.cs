@@ -39,7 +39,7 @@ namespace Sage.Simply.Domain.Entities
 
 		public virtual void SaveSetting()
 		{
-			((Entity)this).Save();
+			this.Save();
 		}
 
 		/// <summary>

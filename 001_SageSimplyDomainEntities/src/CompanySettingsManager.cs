@@ -11,7 +11,7 @@ namespace Sage.Simply.Domain.Entities
 	/// </summary>
 	public class CompanySettingsManager
 	{
-		public const short  DEFAULTCOMPID = (short) 1;
+		public const short  DEFAULTCOMPID = 1;
 		private static CompanySettingsManager m_instance;
 		private ArrayList				m_settings;
 		private ArrayList				m_updatedSettings;

@@ -555,17 +555,17 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         override public int LockNextPID()
         {
-            return ((ConsdCurrencyDLO)ConsdCurrencyDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return ConsdCurrencyDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         override public int GetNextPID()
         {
-            return ((ConsdCurrencyDLO)ConsdCurrencyDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return ConsdCurrencyDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         override public bool IsStatusChanged()
         {
-            return ((ConsdCurrencyDLO)ConsdCurrencyDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return ConsdCurrencyDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
         override public SimplyEntity CreateInstance()
@@ -828,7 +828,7 @@ namespace Sage.Simply.Domain.Entities
                 if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
                 else
-				DomainExceptionHandler.HandleException((System.Exception)de);
+				DomainExceptionHandler.HandleException(de);
    
             }
             return deleteCount;
@@ -846,7 +846,7 @@ namespace Sage.Simply.Domain.Entities
                 if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
                 else
-				DomainExceptionHandler.HandleException((System.Exception)de);
+				DomainExceptionHandler.HandleException(de);
    
             }
             return countAll;
@@ -864,7 +864,7 @@ namespace Sage.Simply.Domain.Entities
                 if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
                 else
-				DomainExceptionHandler.HandleException((System.Exception)de);
+				DomainExceptionHandler.HandleException(de);
    
             }
             return exists;
@@ -884,7 +884,7 @@ namespace Sage.Simply.Domain.Entities
                 if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
                 else
-				DomainExceptionHandler.HandleException((System.Exception)de);
+				DomainExceptionHandler.HandleException(de);
    
             }
         }
@@ -926,7 +926,7 @@ namespace Sage.Simply.Domain.Entities
                 if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
                 else
-				DomainExceptionHandler.HandleException((System.Exception)de);
+				DomainExceptionHandler.HandleException(de);
    
             }
             return exists;
@@ -946,7 +946,7 @@ namespace Sage.Simply.Domain.Entities
                 if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
                 else
-				DomainExceptionHandler.HandleException((System.Exception)de);
+				DomainExceptionHandler.HandleException(de);
    
             }
         }

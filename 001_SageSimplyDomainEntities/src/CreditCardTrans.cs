@@ -132,7 +132,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
     	public new KeyInfo<KeyInfoWrapper.CreditCardTransKey> Key
     	{
-    		get { return (KeyInfo<KeyInfoWrapper.CreditCardTransKey>)(((EntityDHO)MyDHO).Key); }
+    		get { return (KeyInfo<KeyInfoWrapper.CreditCardTransKey>)(MyDHO.Key); }
     	}
 
     	#region Base Entity Implementation
@@ -1048,7 +1048,7 @@ namespace Sage.Simply.Domain.Entities
 	    	{
 				entityExist = Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity.DoesEntityExist(
 					new KeyInfo<KeyInfoWrapper.CreditCardTransKey>(new KeyInfoWrapper.CreditCardTransKey(sPSTransId, sPSTransType)),
-					(EntityDLO) CreditCardTransDLO.Instance, ConnectionManager.Instance.GlobalOperation);
+					CreditCardTransDLO.Instance, ConnectionManager.Instance.GlobalOperation);
 	    	}
 	    	catch(DatabaseException e)
 	    	{

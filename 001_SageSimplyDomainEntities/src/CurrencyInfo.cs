@@ -1218,7 +1218,7 @@ namespace Sage.Simply.Domain.Entities
         {
             string key = "";
 
-            switch ((short)Freq)
+            switch (Freq)
             {
                 case (short)TrackExchRateFrequency.TRACK_DAILY:
                     key = "CURRONEDAY";

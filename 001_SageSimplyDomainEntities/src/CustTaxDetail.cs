@@ -72,7 +72,7 @@ namespace Sage.Simply.Domain.Entities
 			[DebuggerStepThrough]
 			get
 			{
-				return (KeyInfo<KeyInfoWrapper.CusTxDtKey>) ((EntityDHO) MyDHO).Key;
+				return (KeyInfo<KeyInfoWrapper.CusTxDtKey>) MyDHO.Key;
 			}
 		}
 
@@ -407,7 +407,7 @@ namespace Sage.Simply.Domain.Entities
 			// rather than any unsaved edits made here.
 			srcInstance.LoadByKey(DHO.Key);
 
-			return (Entity) srcInstance;
+			return srcInstance;
 		}
 		
 		/// <summary>

@@ -449,17 +449,17 @@ namespace Sage.Simply.Domain.Entities
         {
           // This PID call and the ones below always use the shared CustomerDLO and the global
           // operation, whatever the state of this instance.
-          return ((SimplyDLO)CustomerDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+          return CustomerDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override int GetNextPID()
         {
-          return ((SimplyDLO)CustomerDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+          return CustomerDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override bool IsStatusChanged()
         {
-          return ((SimplyDLO)CustomerDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+          return CustomerDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override SimplyEntity CreateInstance()

@@ -405,7 +405,7 @@ namespace Sage.Simply.Domain.Entities
 			int rowsDeleted = 0;
 			try
 			{
-				rowsDeleted = ((Sage.Simply.DataAccess.CustomerUDFDLO)Sage.Simply.DataAccess.CustomerUDFDLO.Instance).DeleteAll(Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				rowsDeleted = Sage.Simply.DataAccess.CustomerUDFDLO.Instance.DeleteAll(Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException e)
 			{
@@ -425,7 +425,7 @@ namespace Sage.Simply.Domain.Entities
 			long count = 0;
 			try
 			{
-				count = ((Sage.Simply.DataAccess.CustomerUDFDLO)Sage.Simply.DataAccess.CustomerUDFDLO.Instance).CountAll(Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				count = Sage.Simply.DataAccess.CustomerUDFDLO.Instance.CountAll(Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException e)
 			{
@@ -537,7 +537,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			try
 			{
-				((Sage.Simply.DataAccess.CustomerUDFDLO)Sage.Simply.DataAccess.CustomerUDFDLO.Instance).Delete(filter, Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				Sage.Simply.DataAccess.CustomerUDFDLO.Instance.Delete(filter, Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException e)
 			{

@@ -619,7 +619,7 @@ namespace Sage.Simply.Domain.Entities
 		{
             // Loads by the key already in the DHO. It returns false, without posting a change,
             // when no row matches.
-            bool bResult = Load((int) MyDHO.CompId,(int) MyDHO.ID);
+            bool bResult = Load(MyDHO.CompId,MyDHO.ID);
 			if(bResult)
 			{
 				// The empty property name with a null value is posted only after a successful

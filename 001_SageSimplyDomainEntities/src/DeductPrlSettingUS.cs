@@ -141,7 +141,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("BalFwdDate", BalFwdDate, value);
           try
           {
-            MyDHO.BalFwdDate = (DateTime?)value;
+            MyDHO.BalFwdDate = value;
           }
           finally
           {
@@ -169,7 +169,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("BalFwdIsUsed", BalFwdIsUsed, value);
           try
           {
-            MyDHO.BalFwdIsUsed = (Boolean)value;
+            MyDHO.BalFwdIsUsed = value;
           }
           finally
           {
@@ -214,7 +214,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("PayAuthId", PayAuthId, value);
           try
           {
-            MyDHO.PayAuthId = (Int32)value;
+            MyDHO.PayAuthId = value;
           }
           finally
           {
@@ -242,7 +242,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("SSMed", SSMed, value);
           try
           {
-            MyDHO.SSMed = (Boolean)value;
+            MyDHO.SSMed = value;
           }
           finally
           {
@@ -270,7 +270,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("FIT", FIT, value);
           try
           {
-            MyDHO.FIT = (Boolean)value;
+            MyDHO.FIT = value;
           }
           finally
           {
@@ -298,7 +298,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("SIT", SIT, value);
           try
           {
-            MyDHO.SIT = (Boolean)value;
+            MyDHO.SIT = value;
           }
           finally
           {
@@ -326,7 +326,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("SDI", SDI, value);
           try
           {
-            MyDHO.SDI = (Int32)value;
+            MyDHO.SDI = value;
           }
           finally
           {
@@ -354,7 +354,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("CompId", CompId, value);
           try
           {
-            MyDHO.CompId = (Int32)value;
+            MyDHO.CompId = value;
           }
           finally
           {
@@ -382,7 +382,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("ByAmt", ByAmt, value);
           try
           {
-            MyDHO.ByAmt = (Boolean)value;
+            MyDHO.ByAmt = value;
           }
           finally
           {
@@ -410,7 +410,7 @@ public class DeductPrlSettingUS : PayrollSettingBase
           PrePropertySet("SUTA", SUTA, value);
           try
           {
-            MyDHO.SUTA = (Boolean)value;
+            MyDHO.SUTA = value;
           }
           finally
           {

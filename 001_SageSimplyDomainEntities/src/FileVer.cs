@@ -835,7 +835,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException de)
             {
                 // Only handle the exception outside of a transaction.
-                if (!((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (!SimplySystem.Instance.TransactionManager.InTransaction)
                 {
                     DomainExceptionHandler.HandleException(de);
                 }
@@ -864,7 +864,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException de)
             {
                 // Only handle the exception outside of a transaction.
-                if (!((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (!SimplySystem.Instance.TransactionManager.InTransaction)
                 {
                     DomainExceptionHandler.HandleException(de);
                 }
@@ -893,7 +893,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException de)
             {
                 // Only handle the exception outside of a transaction.
-                if (!((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (!SimplySystem.Instance.TransactionManager.InTransaction)
                 {
                     DomainExceptionHandler.HandleException(de);
                 }
@@ -923,7 +923,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException de)
             {
                 // Only handle the exception outside of a transaction.
-                if (!((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (!SimplySystem.Instance.TransactionManager.InTransaction)
                 {
                     DomainExceptionHandler.HandleException(de);
                 }
@@ -975,7 +975,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException de)
             {
                 // Only handle the exception outside of a transaction.
-                if (!((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (!SimplySystem.Instance.TransactionManager.InTransaction)
                 {
                     DomainExceptionHandler.HandleException(de);
                 }
@@ -1002,7 +1002,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException de)
             {
                 // Only handle the exception outside of a transaction.
-                if (!((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (!SimplySystem.Instance.TransactionManager.InTransaction)
                 {
                     DomainExceptionHandler.HandleException(de);
                 }

@@ -379,7 +379,7 @@ namespace Sage.Simply.Domain.Entities
     /// <param name="keyInfo">KeyInfo to use to load.</param>
     private void LoadByKey(Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfoBase keyInfo)
     {
-      ((Entity)this).Load(keyInfo);
+      this.Load(keyInfo);
     }
 
     /// <summary>

@@ -122,7 +122,7 @@ namespace Sage.Simply.Domain.Entities
                     // throws, so the pre and post notifications always come in pairs.
                     try	
                     {
-                        this.MyDHO.GrpExpId = (Int32 )value;
+                        this.MyDHO.GrpExpId = value;
                     }
                     finally
                     {
@@ -150,7 +150,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("HolAcId",this.HolAcId,value);
                     try	
                     {
-                        this.MyDHO.HolAcId = (Int32 )value;
+                        this.MyDHO.HolAcId = value;
                     }
                     finally
                     {
@@ -178,7 +178,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("HolDpId",this.HolDpId,value);
                     try	
                     {
-                        this.MyDHO.HolDpId = (Int32 )value;
+                        this.MyDHO.HolDpId = value;
                     }
                     finally
                     {
@@ -206,7 +206,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("RegAcId",this.RegAcId,value);
                     try	
                     {
-                        this.MyDHO.RegAcId = (Int32 )value;
+                        this.MyDHO.RegAcId = value;
                     }
                     finally
                     {
@@ -234,7 +234,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("RegDpId",this.RegDpId,value);
                     try	
                     {
-                        this.MyDHO.RegDpId = (Int32 )value;
+                        this.MyDHO.RegDpId = value;
                     }
                     finally
                     {
@@ -262,7 +262,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("OvtAcId",this.OvtAcId,value);
                     try	
                     {
-                        this.MyDHO.OvtAcId = (Int32 )value;
+                        this.MyDHO.OvtAcId = value;
                     }
                     finally
                     {
@@ -290,7 +290,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("OvtDpId",this.OvtDpId,value);
                     try	
                     {
-                        this.MyDHO.OvtDpId = (Int32 )value;
+                        this.MyDHO.OvtDpId = value;
                     }
                     finally
                     {
@@ -318,7 +318,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("Ovt2AcId",this.Ovt2AcId,value);
                     try	
                     {
-                        this.MyDHO.Ovt2AcId = (Int32 )value;
+                        this.MyDHO.Ovt2AcId = value;
                     }
                     finally
                     {
@@ -346,7 +346,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("Ovt2DpId",this.Ovt2DpId,value);
                     try	
                     {
-                        this.MyDHO.Ovt2DpId = (Int32 )value;
+                        this.MyDHO.Ovt2DpId = value;
                     }
                     finally
                     {
@@ -374,7 +374,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncAAcId",this.IncAAcId,value);
                     try	
                     {
-                        this.MyDHO.IncAAcId = (Int32 )value;
+                        this.MyDHO.IncAAcId = value;
                     }
                     finally
                     {
@@ -402,7 +402,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncADpId",this.IncADpId,value);
                     try	
                     {
-                        this.MyDHO.IncADpId = (Int32 )value;
+                        this.MyDHO.IncADpId = value;
                     }
                     finally
                     {
@@ -430,7 +430,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncBAcId",this.IncBAcId,value);
                     try	
                     {
-                        this.MyDHO.IncBAcId = (Int32 )value;
+                        this.MyDHO.IncBAcId = value;
                     }
                     finally
                     {
@@ -458,7 +458,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncBDpId",this.IncBDpId,value);
                     try	
                     {
-                        this.MyDHO.IncBDpId = (Int32 )value;
+                        this.MyDHO.IncBDpId = value;
                     }
                     finally
                     {
@@ -486,7 +486,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncCAcId",this.IncCAcId,value);
                     try	
                     {
-                        this.MyDHO.IncCAcId = (Int32 )value;
+                        this.MyDHO.IncCAcId = value;
                     }
                     finally
                     {
@@ -514,7 +514,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncCDpId",this.IncCDpId,value);
                     try	
                     {
-                        this.MyDHO.IncCDpId = (Int32 )value;
+                        this.MyDHO.IncCDpId = value;
                     }
                     finally
                     {
@@ -542,7 +542,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncDAcId",this.IncDAcId,value);
                     try	
                     {
-                        this.MyDHO.IncDAcId = (Int32 )value;
+                        this.MyDHO.IncDAcId = value;
                     }
                     finally
                     {
@@ -570,7 +570,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncDDpId",this.IncDDpId,value);
                     try	
                     {
-                        this.MyDHO.IncDDpId = (Int32 )value;
+                        this.MyDHO.IncDDpId = value;
                     }
                     finally
                     {
@@ -598,7 +598,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncEAcId",this.IncEAcId,value);
                     try	
                     {
-                        this.MyDHO.IncEAcId = (Int32 )value;
+                        this.MyDHO.IncEAcId = value;
                     }
                     finally
                     {
@@ -626,7 +626,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncEDpId",this.IncEDpId,value);
                     try	
                     {
-                        this.MyDHO.IncEDpId = (Int32 )value;
+                        this.MyDHO.IncEDpId = value;
                     }
                     finally
                     {
@@ -654,7 +654,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncFAcId",this.IncFAcId,value);
                     try	
                     {
-                        this.MyDHO.IncFAcId = (Int32 )value;
+                        this.MyDHO.IncFAcId = value;
                     }
                     finally
                     {
@@ -682,7 +682,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncFDpId",this.IncFDpId,value);
                     try	
                     {
-                        this.MyDHO.IncFDpId = (Int32 )value;
+                        this.MyDHO.IncFDpId = value;
                     }
                     finally
                     {
@@ -710,7 +710,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncGAcId",this.IncGAcId,value);
                     try	
                     {
-                        this.MyDHO.IncGAcId = (Int32 )value;
+                        this.MyDHO.IncGAcId = value;
                     }
                     finally
                     {
@@ -738,7 +738,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncGDpId",this.IncGDpId,value);
                     try	
                     {
-                        this.MyDHO.IncGDpId = (Int32 )value;
+                        this.MyDHO.IncGDpId = value;
                     }
                     finally
                     {
@@ -766,7 +766,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncHAcId",this.IncHAcId,value);
                     try	
                     {
-                        this.MyDHO.IncHAcId = (Int32 )value;
+                        this.MyDHO.IncHAcId = value;
                     }
                     finally
                     {
@@ -794,7 +794,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncHDpId",this.IncHDpId,value);
                     try	
                     {
-                        this.MyDHO.IncHDpId = (Int32 )value;
+                        this.MyDHO.IncHDpId = value;
                     }
                     finally
                     {
@@ -822,7 +822,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncIAcId",this.IncIAcId,value);
                     try	
                     {
-                        this.MyDHO.IncIAcId = (Int32 )value;
+                        this.MyDHO.IncIAcId = value;
                     }
                     finally
                     {
@@ -850,7 +850,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncIDpId",this.IncIDpId,value);
                     try	
                     {
-                        this.MyDHO.IncIDpId = (Int32 )value;
+                        this.MyDHO.IncIDpId = value;
                     }
                     finally
                     {
@@ -878,7 +878,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncJAcId",this.IncJAcId,value);
                     try	
                     {
-                        this.MyDHO.IncJAcId = (Int32 )value;
+                        this.MyDHO.IncJAcId = value;
                     }
                     finally
                     {
@@ -906,7 +906,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncJDpId",this.IncJDpId,value);
                     try	
                     {
-                        this.MyDHO.IncJDpId = (Int32 )value;
+                        this.MyDHO.IncJDpId = value;
                     }
                     finally
                     {
@@ -934,7 +934,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncKAcId",this.IncKAcId,value);
                     try	
                     {
-                        this.MyDHO.IncKAcId = (Int32 )value;
+                        this.MyDHO.IncKAcId = value;
                     }
                     finally
                     {
@@ -962,7 +962,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncKDpId",this.IncKDpId,value);
                     try	
                     {
-                        this.MyDHO.IncKDpId = (Int32 )value;
+                        this.MyDHO.IncKDpId = value;
                     }
                     finally
                     {
@@ -990,7 +990,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncLAcId",this.IncLAcId,value);
                     try	
                     {
-                        this.MyDHO.IncLAcId = (Int32 )value;
+                        this.MyDHO.IncLAcId = value;
                     }
                     finally
                     {
@@ -1018,7 +1018,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncLDpId",this.IncLDpId,value);
                     try	
                     {
-                        this.MyDHO.IncLDpId = (Int32 )value;
+                        this.MyDHO.IncLDpId = value;
                     }
                     finally
                     {
@@ -1046,7 +1046,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncMAcId",this.IncMAcId,value);
                     try	
                     {
-                        this.MyDHO.IncMAcId = (Int32 )value;
+                        this.MyDHO.IncMAcId = value;
                     }
                     finally
                     {
@@ -1074,7 +1074,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncMDpId",this.IncMDpId,value);
                     try	
                     {
-                        this.MyDHO.IncMDpId = (Int32 )value;
+                        this.MyDHO.IncMDpId = value;
                     }
                     finally
                     {
@@ -1102,7 +1102,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncNAcId",this.IncNAcId,value);
                     try	
                     {
-                        this.MyDHO.IncNAcId = (Int32 )value;
+                        this.MyDHO.IncNAcId = value;
                     }
                     finally
                     {
@@ -1130,7 +1130,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncNDpId",this.IncNDpId,value);
                     try	
                     {
-                        this.MyDHO.IncNDpId = (Int32 )value;
+                        this.MyDHO.IncNDpId = value;
                     }
                     finally
                     {
@@ -1158,7 +1158,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncOAcId",this.IncOAcId,value);
                     try	
                     {
-                        this.MyDHO.IncOAcId = (Int32 )value;
+                        this.MyDHO.IncOAcId = value;
                     }
                     finally
                     {
@@ -1186,7 +1186,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncODpId",this.IncODpId,value);
                     try	
                     {
-                        this.MyDHO.IncODpId = (Int32 )value;
+                        this.MyDHO.IncODpId = value;
                     }
                     finally
                     {
@@ -1214,7 +1214,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncPAcId",this.IncPAcId,value);
                     try	
                     {
-                        this.MyDHO.IncPAcId = (Int32 )value;
+                        this.MyDHO.IncPAcId = value;
                     }
                     finally
                     {
@@ -1242,7 +1242,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncPDpId",this.IncPDpId,value);
                     try	
                     {
-                        this.MyDHO.IncPDpId = (Int32 )value;
+                        this.MyDHO.IncPDpId = value;
                     }
                     finally
                     {
@@ -1270,7 +1270,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncQAcId",this.IncQAcId,value);
                     try	
                     {
-                        this.MyDHO.IncQAcId = (Int32 )value;
+                        this.MyDHO.IncQAcId = value;
                     }
                     finally
                     {
@@ -1298,7 +1298,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncQDpId",this.IncQDpId,value);
                     try	
                     {
-                        this.MyDHO.IncQDpId = (Int32 )value;
+                        this.MyDHO.IncQDpId = value;
                     }
                     finally
                     {
@@ -1326,7 +1326,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncRAcId",this.IncRAcId,value);
                     try	
                     {
-                        this.MyDHO.IncRAcId = (Int32 )value;
+                        this.MyDHO.IncRAcId = value;
                     }
                     finally
                     {
@@ -1354,7 +1354,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncRDpId",this.IncRDpId,value);
                     try	
                     {
-                        this.MyDHO.IncRDpId = (Int32 )value;
+                        this.MyDHO.IncRDpId = value;
                     }
                     finally
                     {
@@ -1382,7 +1382,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncSAcId",this.IncSAcId,value);
                     try	
                     {
-                        this.MyDHO.IncSAcId = (Int32 )value;
+                        this.MyDHO.IncSAcId = value;
                     }
                     finally
                     {
@@ -1410,7 +1410,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncSDpId",this.IncSDpId,value);
                     try	
                     {
-                        this.MyDHO.IncSDpId = (Int32 )value;
+                        this.MyDHO.IncSDpId = value;
                     }
                     finally
                     {
@@ -1438,7 +1438,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncTAcId",this.IncTAcId,value);
                     try	
                     {
-                        this.MyDHO.IncTAcId = (Int32 )value;
+                        this.MyDHO.IncTAcId = value;
                     }
                     finally
                     {
@@ -1466,7 +1466,7 @@ namespace Sage.Simply.Domain.Entities
                     this.PrePropertySet("IncTDpId",this.IncTDpId,value);
                     try	
                     {
-                        this.MyDHO.IncTDpId = (Int32 )value;
+                        this.MyDHO.IncTDpId = value;
                     }
                     finally
                     {
@@ -1481,17 +1481,17 @@ namespace Sage.Simply.Domain.Entities
         {
             // Goes through the shared data-layer singleton and the global operation, so it does
             // not depend on this instance's state.
-            return ((SimplyDLO)GroupExpenseIncomeAcctsDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return GroupExpenseIncomeAcctsDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override int GetNextPID()
         {
-            return ((SimplyDLO)GroupExpenseIncomeAcctsDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return GroupExpenseIncomeAcctsDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override bool IsStatusChanged()
         {
-            return ((SimplyDLO)GroupExpenseIncomeAcctsDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return GroupExpenseIncomeAcctsDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
 	    #endregion DHO Exposure

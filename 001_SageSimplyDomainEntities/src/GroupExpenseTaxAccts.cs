@@ -61,7 +61,7 @@ namespace Sage.Simply.Domain.Entities
 
 		public KeyInfo<System.Int32> Key
 		{
-			get	{ return (KeyInfo<System.Int32>)((EntityDHO)MyDHO).Key; }
+			get	{ return (KeyInfo<System.Int32>)MyDHO.Key; }
 		}
 
 		protected override EntityDLO DLO

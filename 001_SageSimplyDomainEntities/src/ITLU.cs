@@ -105,7 +105,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// The key is read through the EntityDHO view and cast to an int key, since ITRecId is
 			// the only key field.
-			return (KeyInfo<int>)((EntityDHO)MyDHO).Key;
+			return (KeyInfo<int>)MyDHO.Key;
 		}
 	}
 

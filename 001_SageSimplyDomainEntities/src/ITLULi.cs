@@ -673,7 +673,7 @@ namespace Sage.Simply.Domain.Entities
         {
 			// Each entity owns its DHO; MyDHO casts it back to ITLULiDHO, so no other DHO type may
 			// be returned here.
-			return (EntityDHO) new ITLULiDHO();
+			return new ITLULiDHO();
         }
 
         /// <summary>Load based on primary key fields.</summary>

@@ -255,7 +255,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// Uses the shared global operation, so the PID lock takes part in whatever operation
 			// is current.
-			return ((SimplyDLO)ITLULiPDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+			return ITLULiPDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -264,7 +264,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>Returns the key to use as the PID.</returns>
 		public override int GetNextPID()
 		{
-			return ((SimplyDLO)ITLULiPDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+			return ITLULiPDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -273,7 +273,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>True if this entity has been changed.</returns>
 		public override bool IsStatusChanged()
 		{
-			return ((SimplyDLO)ITLULiPDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+			return ITLULiPDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -710,7 +710,7 @@ namespace Sage.Simply.Domain.Entities
 			// as DeleteAll would.
 			try
 			{
-                ((SimplyDLO)ITLULiPDLO.Instance).Delete(filter, ConnectionManager.Instance.GlobalOperation);
+                ITLULiPDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
 			}
 			catch(DatabaseException de)
 			{

@@ -168,17 +168,17 @@ namespace Sage.Simply.Domain.Entities
 		}
 		public override int LockNextPID()
 		{
-			return ((Sage.Simply.DataAccess.SimplyDLO)Sage.Simply.DataAccess.ITLULiTDLO.Instance).LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.ITLULiTDLO.Instance.LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}	
 
 		public override int GetNextPID()
 		{
-			return ((Sage.Simply.DataAccess.SimplyDLO)Sage.Simply.DataAccess.ITLULiTDLO.Instance).GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.ITLULiTDLO.Instance.GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}	
 
 		public override bool IsStatusChanged()
 		{
-			return ((Sage.Simply.DataAccess.SimplyDLO)Sage.Simply.DataAccess.ITLULiTDLO.Instance).IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.ITLULiTDLO.Instance.IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}	
 
 		public override SimplyEntity CreateInstance()

@@ -321,7 +321,7 @@ namespace Sage.Simply.Domain.Entities
             {
                 // The value is one less than the first user-defined ID (9), so user-defined
                 // numbering starts at 1.
-                return (int)IncomePrlSetting.Ovt2; // 8
+                return IncomePrlSetting.Ovt2; // 8
             }
         }
         public bool GetUseInPaySlipDefault(int provNum)
@@ -1415,7 +1415,7 @@ namespace Sage.Simply.Domain.Entities
             int retVal = 0;
             try
             {
-                retVal = (Int32)IncomePrlSettingDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
+                retVal = IncomePrlSettingDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException ex)
             {

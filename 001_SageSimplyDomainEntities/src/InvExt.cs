@@ -96,7 +96,7 @@ namespace Sage.Simply.Domain.Entities
         {
             get
             {
-                return (EntityDLO)InvExtDLO.Instance;
+                return InvExtDLO.Instance;
             }
         }
 
@@ -593,7 +593,7 @@ namespace Sage.Simply.Domain.Entities
         {
             // Uses the global operation, so the lock joins whatever transaction that operation is
             // running.
-            return ((SimplyDLO)InvExtDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return InvExtDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace Sage.Simply.Domain.Entities
         /// <returns>The next sequential value.</returns>
         public override int GetNextPID()
         {
-            return ((SimplyDLO)InvExtDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return InvExtDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public override bool IsStatusChanged()
         {
-            return ((SimplyDLO)InvExtDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return InvExtDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>

@@ -485,7 +485,7 @@ public const int LENGTH_GRP_DESC_F = 255;
 			InvLocation fromRealDisk = fromDisk as InvLocation;
 			if (fromRealDisk == null)
 			{
-				throw new MergePropertyException( "InvLocation", "none", this, (Object) null );
+				throw new MergePropertyException( "InvLocation", "none", this, null );
 			}
 			bool hasOriginalValue;
 			System.Object origValue;

@@ -474,7 +474,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 
             // This call makes the subclass a place to implement any additional merge operation not automatically generated.
-            this.PerformSpecialMerging((object)from, throwIfMergeRequired);
+            this.PerformSpecialMerging(from, throwIfMergeRequired);
 		}
 
         /// <summary>

@@ -93,7 +93,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// Casts to the typed key; InventId and SerialNum together form the key used by
 				// Load, Delete and DoesExist.
-				return (KeyInfo<InvSNAvKey>)((EntityDHO)this.MyDHO).Key;
+				return (KeyInfo<InvSNAvKey>)this.MyDHO.Key;
 			}
 		}
 

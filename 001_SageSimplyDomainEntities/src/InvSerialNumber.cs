@@ -543,7 +543,7 @@ namespace Sage.Simply.Domain.Entities
 				// Inside a transaction the error is rethrown so the caller can roll back. Outside
 				// one it is handled here and the default of 0 is returned, which looks the same as
 				// nothing deleted.
-				if(((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if(SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(ex);
 			}
@@ -565,7 +565,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// The same rule applies: a handled failure outside a transaction returns 0 as if
 				// the table were empty.
-				if(((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if(SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(ex);
 			}
@@ -587,7 +587,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// A handled failure outside a transaction returns false, which cannot be told
 				// apart from no rows.
-				if(((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if(SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(ex);
 			}
@@ -610,7 +610,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// Outside a transaction, a failed delete is handled here and the caller is not
 				// told.
-				if(((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if(SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(ex);
 			}
@@ -656,7 +656,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch(DatabaseException ex)
 			{
-				if(((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if(SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(ex);
 			}
@@ -675,7 +675,7 @@ namespace Sage.Simply.Domain.Entities
 			}
 			catch(DatabaseException ex)
 			{
-				if(((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+				if(SimplySystem.Instance.TransactionManager.InTransaction)
 					throw;
 				DomainExceptionHandler.HandleException(ex);
 			}

@@ -418,7 +418,7 @@ namespace Sage.Simply.Domain.Entities
                     {
                         // The ID difference is clamped to -1, 0 or 1; for example IDs 7 and 3 give
                         // 1.
-                        sign = Math.Min(Math.Max((int)(item.ID - rec2.ID), -1), 1);
+                        sign = Math.Min(Math.Max(item.ID - rec2.ID, -1), 1);
                     }
                 }
 
@@ -454,7 +454,7 @@ namespace Sage.Simply.Domain.Entities
 
                 if (sign == 0)
                 {
-                    sign = Math.Min(Math.Max((int)(item.ID - rec2.ID), -1), 1);
+                    sign = Math.Min(Math.Max(item.ID - rec2.ID, -1), 1);
                 }
 
                 return sign;

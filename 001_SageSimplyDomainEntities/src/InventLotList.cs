@@ -237,7 +237,7 @@ namespace Sage.Simply.Domain.Entities
                 {
                     // The slice is a clone of the lot carrying only the consumed quantity and its
                     // cost.
-                    InvLot newInvLot = ((ValidatingComponent)lot).Clone() as InvLot;
+                    InvLot newInvLot = lot.Clone() as InvLot;
                     newInvLot.Qty = appliedQty;
                     newInvLot.Value = MiscDll.DiscardDecs(appliedQty * lot.UnitCost, currDec);
                     lotList.DataList.Add(newInvLot);
@@ -273,7 +273,7 @@ namespace Sage.Simply.Domain.Entities
                             // it is fully consumed, use the negative cost layer, else create a new one
                             if (lastLot != negativeLot)
                             {
-                                InvLot newInvLot = ((ValidatingComponent)negativeLot).Clone() as InvLot;
+                                InvLot newInvLot = negativeLot.Clone() as InvLot;
                                 lotList.DataList.Add(newInvLot);
                                 newInvLot.Qty = qty;
                                 newInvLot.Value = 0;

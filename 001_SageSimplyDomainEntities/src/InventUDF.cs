@@ -193,7 +193,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// Both PID calls go through the shared global operation. A lock taken here belongs to
 			// that connection context, not to this instance.
-			return ((Sage.Simply.DataAccess.SimplyDLO)Sage.Simply.DataAccess.InventUDFDLO.Instance).LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.InventUDFDLO.Instance.LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 		
 		/// <summary>
@@ -204,7 +204,7 @@ namespace Sage.Simply.Domain.Entities
 		/// of a subsequent Save.</returns>
 		public override int GetNextPID()
 		{
-			return ((Sage.Simply.DataAccess.SimplyDLO)Sage.Simply.DataAccess.InventUDFDLO.Instance).GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.InventUDFDLO.Instance.GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 		
 		/// <summary>
@@ -217,7 +217,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// The instance only forwards to the DLO singleton with the global operation. Nothing
 			// specific to this record is passed.
-			return ((Sage.Simply.DataAccess.SimplyDLO)Sage.Simply.DataAccess.InventUDFDLO.Instance).IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.InventUDFDLO.Instance.IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -321,131 +321,131 @@ namespace Sage.Simply.Domain.Entities
 			// keeps "C" without a conflict.
 			hasOldValue = this.GetOriginalFieldValue("ID", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).ID;
+				originalValue = this.MyDHO.ID;
 			// If no original exists, originalValue equals the current value. The conflict test
 			// below then cannot fire, and the disk value simply replaces the local one.
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).ID))
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.ID))
 			{
 				// A throw here stops the merge part way through. Fields handled earlier keep their
 				// merged values, and later fields and PerformSpecialMerging are not reached.
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).ID, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).ID))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "ID", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).ID, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).ID);
+				if(hasOldValue && !object.Equals(this.MyDHO.ID, mergeVersion.MyDHO.ID))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "ID", this.MyDHO.ID, mergeVersion.MyDHO.ID);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).ID = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).ID;
+					this.MyDHO.ID = mergeVersion.MyDHO.ID;
 			}
 			
 			// The five user defined text fields follow the same rule as the key. object.Equals
 			// treats two nulls as equal, so a null on both sides is not a change.
 			hasOldValue = this.GetOriginalFieldValue("UsrDfnd1", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd1;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd1))
+				originalValue = this.MyDHO.UsrDfnd1;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.UsrDfnd1))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd1, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd1))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd1", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd1, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd1);
+				if(hasOldValue && !object.Equals(this.MyDHO.UsrDfnd1, mergeVersion.MyDHO.UsrDfnd1))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd1", this.MyDHO.UsrDfnd1, mergeVersion.MyDHO.UsrDfnd1);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd1 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd1;
+					this.MyDHO.UsrDfnd1 = mergeVersion.MyDHO.UsrDfnd1;
 			}
 				
 			hasOldValue = this.GetOriginalFieldValue("UsrDfnd2", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd2;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd2))
+				originalValue = this.MyDHO.UsrDfnd2;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.UsrDfnd2))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd2, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd2))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd2", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd2, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd2);
+				if(hasOldValue && !object.Equals(this.MyDHO.UsrDfnd2, mergeVersion.MyDHO.UsrDfnd2))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd2", this.MyDHO.UsrDfnd2, mergeVersion.MyDHO.UsrDfnd2);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd2 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd2;
+					this.MyDHO.UsrDfnd2 = mergeVersion.MyDHO.UsrDfnd2;
 			}
 				
 			hasOldValue = this.GetOriginalFieldValue("UsrDfnd3", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd3;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd3))
+				originalValue = this.MyDHO.UsrDfnd3;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.UsrDfnd3))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd3, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd3))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd3", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd3, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd3);
+				if(hasOldValue && !object.Equals(this.MyDHO.UsrDfnd3, mergeVersion.MyDHO.UsrDfnd3))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd3", this.MyDHO.UsrDfnd3, mergeVersion.MyDHO.UsrDfnd3);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd3 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd3;
+					this.MyDHO.UsrDfnd3 = mergeVersion.MyDHO.UsrDfnd3;
 			}
 				
 			hasOldValue = this.GetOriginalFieldValue("UsrDfnd4", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd4;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd4))
+				originalValue = this.MyDHO.UsrDfnd4;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.UsrDfnd4))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd4, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd4))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd4", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd4, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd4);
+				if(hasOldValue && !object.Equals(this.MyDHO.UsrDfnd4, mergeVersion.MyDHO.UsrDfnd4))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd4", this.MyDHO.UsrDfnd4, mergeVersion.MyDHO.UsrDfnd4);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd4 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd4;
+					this.MyDHO.UsrDfnd4 = mergeVersion.MyDHO.UsrDfnd4;
 			}
 				
 			hasOldValue = this.GetOriginalFieldValue("UsrDfnd5", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd5;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd5))
+				originalValue = this.MyDHO.UsrDfnd5;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.UsrDfnd5))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd5, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd5))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd5", ((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd5, ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd5);
+				if(hasOldValue && !object.Equals(this.MyDHO.UsrDfnd5, mergeVersion.MyDHO.UsrDfnd5))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "UsrDfnd5", this.MyDHO.UsrDfnd5, mergeVersion.MyDHO.UsrDfnd5);
 				else
-					((Sage.Simply.DataAccess.LedgerUDFDHO)this.MyDHO).UsrDfnd5 = ((Sage.Simply.DataAccess.LedgerUDFDHO)mergeVersion.MyDHO).UsrDfnd5;
+					this.MyDHO.UsrDfnd5 = mergeVersion.MyDHO.UsrDfnd5;
 			}
 
 			// The PopInfo fields live on the same DHO and are merged by the same rule, though this
 			// class exposes no properties for them.
 			hasOldValue = this.GetOriginalFieldValue("PopInfo1", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1))
+				originalValue = this.MyDHO.PopInfo1;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.PopInfo1))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo1", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1);
+				if(hasOldValue && !object.Equals(this.MyDHO.PopInfo1, mergeVersion.MyDHO.PopInfo1))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo1", this.MyDHO.PopInfo1, mergeVersion.MyDHO.PopInfo1);
 				else
-					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo1 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo1;
+					this.MyDHO.PopInfo1 = mergeVersion.MyDHO.PopInfo1;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo2", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2))
+				originalValue = this.MyDHO.PopInfo2;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.PopInfo2))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo2", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2);
+				if(hasOldValue && !object.Equals(this.MyDHO.PopInfo2, mergeVersion.MyDHO.PopInfo2))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo2", this.MyDHO.PopInfo2, mergeVersion.MyDHO.PopInfo2);
 				else
-					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo2 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo2;
+					this.MyDHO.PopInfo2 = mergeVersion.MyDHO.PopInfo2;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo3", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3))
+				originalValue = this.MyDHO.PopInfo3;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.PopInfo3))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo3", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3);
+				if(hasOldValue && !object.Equals(this.MyDHO.PopInfo3, mergeVersion.MyDHO.PopInfo3))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo3", this.MyDHO.PopInfo3, mergeVersion.MyDHO.PopInfo3);
 				else
-					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo3 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo3;
+					this.MyDHO.PopInfo3 = mergeVersion.MyDHO.PopInfo3;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo4", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4))
+				originalValue = this.MyDHO.PopInfo4;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.PopInfo4))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo4", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4);
+				if(hasOldValue && !object.Equals(this.MyDHO.PopInfo4, mergeVersion.MyDHO.PopInfo4))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo4", this.MyDHO.PopInfo4, mergeVersion.MyDHO.PopInfo4);
 				else
-					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo4 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo4;
+					this.MyDHO.PopInfo4 = mergeVersion.MyDHO.PopInfo4;
 			}
 			
 			hasOldValue = this.GetOriginalFieldValue("PopInfo5", ref originalValue);
 			if(!hasOldValue)
-				originalValue = ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5;
-			if(!object.Equals(originalValue, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5))
+				originalValue = this.MyDHO.PopInfo5;
+			if(!object.Equals(originalValue, mergeVersion.MyDHO.PopInfo5))
 			{
-				if(hasOldValue && !object.Equals(((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5))
-					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo5", ((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5, ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5);
+				if(hasOldValue && !object.Equals(this.MyDHO.PopInfo5, mergeVersion.MyDHO.PopInfo5))
+					throw new Sage.DALRONO.RALNONO.Framework.DataTypes.MergePropertyException("InventUDF", "PopInfo5", this.MyDHO.PopInfo5, mergeVersion.MyDHO.PopInfo5);
 				else
-					((Sage.Simply.DataAccess.NonAcctUDFDHO)this.MyDHO).PopInfo5 = ((Sage.Simply.DataAccess.NonAcctUDFDHO)mergeVersion.MyDHO).PopInfo5;
+					this.MyDHO.PopInfo5 = mergeVersion.MyDHO.PopInfo5;
 			}
 		
 			// This runs last, after every field above has been reconciled without a conflict. It

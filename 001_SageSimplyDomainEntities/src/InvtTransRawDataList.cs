@@ -20,7 +20,7 @@ namespace Sage.Simply.Domain.Entities
         public void Load(IList inventoryIds, bool byLoc, System.DateTime? start, System.DateTime? end, List<IT_JOURTYPES> types)
         {
             InvtTransRawDataDLO dlo = new InvtTransRawDataDLO();
-            IList DHOList = dlo.LoadInvtTrans(ConnectionManager.Instance.GlobalOperation, inventoryIds, byLoc, (IList)null, start, end, types);
+            IList DHOList = dlo.LoadInvtTrans(ConnectionManager.Instance.GlobalOperation, inventoryIds, byLoc, null, start, end, types);
             TransformDHOList(DHOList);
         }
 

@@ -304,7 +304,7 @@ namespace Sage.Simply.Domain.Entities
         public JEntProjLine AddNewProjectLine()
         {
             JEntProjLine newProjLine = CreateJEntProjLine();
-            ((System.Collections.IList)ProjectLines).Add(newProjLine);
+            ProjectLines.Add(newProjLine);
             return newProjLine;
         }
     }

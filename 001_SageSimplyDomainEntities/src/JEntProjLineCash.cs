@@ -176,8 +176,8 @@ namespace Sage.Simply.Domain.Entities
 			base.ResetAsAddedInternal();
 
 		    MyDHO.JEntId = 0;
-		    MyDHO.LineNumAc = (short)0;
-		    MyDHO.LineNumPj = (short)0;
+		    MyDHO.LineNumAc = 0;
+		    MyDHO.LineNumPj = 0;
 		    MyDHO.CompId = 0;
 		}
 
@@ -378,7 +378,7 @@ namespace Sage.Simply.Domain.Entities
 			int retVal = 0;
 			try
 			{
-				retVal = (int)JEntProjLineCashDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
+				retVal = JEntProjLineCashDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException dbExc)
 			{

@@ -209,8 +209,8 @@ namespace Sage.Simply.Domain.Entities
 			base.ResetAsAddedInternal();
 
 		        MyDHO.JEntId = 0;
-		        MyDHO.LineNumAc = (short) 0;
-		        MyDHO.LineNumPj = (short) 0;
+		        MyDHO.LineNumAc = 0;
+		        MyDHO.LineNumPj = 0;
 		        MyDHO.CompId = 0;
 		}		
 	

@@ -176,7 +176,7 @@ namespace Sage.Simply.Domain.Entities
 					{
                         strMess = SimplyLanguage.Instance.GetString("Journal", "BALZEROINHOME");
 						strMess = string.Format(strMess, Currencies.Instance.GetHomeCurrency().Description);
-						SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage((SimplyMessageId)SageMessageId.BALZEROINHOME, strMess));                        
+						SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SageMessageId.BALZEROINHOME, strMess));                        
 						return false;
 					}
 				}

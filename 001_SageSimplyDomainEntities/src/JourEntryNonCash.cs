@@ -309,7 +309,7 @@ namespace Sage.Simply.Domain.Entities
                 JEntTax tax = (JEntTax)JournalTaxes[ix];
                 // Each assignment goes through the tracked setter, so only lines whose number
                 // actually changes are marked as changed.
-                tax.LineNum = (short)(++lineNum);
+                tax.LineNum = ++lineNum;
                 }
             }
 

@@ -79,7 +79,7 @@ namespace Sage.Simply.Domain.Entities
 			// PostPropertySet sits in a finally block, so it runs even when the DHO assignment
 			// throws, and every PrePropertySet is always matched. Merge assigns through these
 			// setters, so values taken from disk are tracked like user edits.
-			set { if (CompId != value) { PrePropertySet("CompId", (Object)CompId, value); try { MyDHO.CompId = value; } finally { PostPropertySet("CompId", value); } } }
+			set { if (CompId != value) { PrePropertySet("CompId", CompId, value); try { MyDHO.CompId = value; } finally { PostPropertySet("CompId", value); } } }
 		}
 
 		/// <summary>Provides access to the LineNum property.</summary>
@@ -89,7 +89,7 @@ namespace Sage.Simply.Domain.Entities
 			get { return MyDHO.LineNum; }
 			// LineNum is half of the primary key with CompId. Changing it through this setter is
 			// tracked, and Merge compares it like any other field.
-			set { if (LineNum != value) { PrePropertySet("LineNum", (Object)LineNum, value); try { MyDHO.LineNum = value; } finally { PostPropertySet("LineNum", value); } } }
+			set { if (LineNum != value) { PrePropertySet("LineNum", LineNum, value); try { MyDHO.LineNum = value; } finally { PostPropertySet("LineNum", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNcashV property.</summary>
@@ -100,7 +100,7 @@ namespace Sage.Simply.Domain.Entities
 			// Every account property below has the same pattern. The equality check suppresses
 			// no-op notifications, and Pre/PostPropertySet bracket the DHO write inside
 			// try/finally.
-			set { if (AcNcashV != value) { PrePropertySet("AcNcashV", (Object)AcNcashV, value); try { MyDHO.AcNcashV = value; } finally { PostPropertySet("AcNcashV", value); } } }
+			set { if (AcNcashV != value) { PrePropertySet("AcNcashV", AcNcashV, value); try { MyDHO.AcNcashV = value; } finally { PostPropertySet("AcNcashV", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNcashC property.</summary>
@@ -108,7 +108,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNcashC
 		{
 			get { return MyDHO.AcNcashC; }
-			set { if (AcNcashC != value) { PrePropertySet("AcNcashC", (Object)AcNcashC, value); try { MyDHO.AcNcashC = value; } finally { PostPropertySet("AcNcashC", value); } } }
+			set { if (AcNcashC != value) { PrePropertySet("AcNcashC", AcNcashC, value); try { MyDHO.AcNcashC = value; } finally { PostPropertySet("AcNcashC", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNcashE property.</summary>
@@ -116,7 +116,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNcashE
 		{
 			get { return MyDHO.AcNcashE; }
-			set { if (AcNcashE != value) { PrePropertySet("AcNcashE", (Object)AcNcashE, value); try { MyDHO.AcNcashE = value; } finally { PostPropertySet("AcNcashE", value); } } }
+			set { if (AcNcashE != value) { PrePropertySet("AcNcashE", AcNcashE, value); try { MyDHO.AcNcashE = value; } finally { PostPropertySet("AcNcashE", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNaccRec property.</summary>
@@ -124,7 +124,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNaccRec
 		{
 			get { return MyDHO.AcNaccRec; }
-			set { if (AcNaccRec != value) { PrePropertySet("AcNaccRec", (Object)AcNaccRec, value); try { MyDHO.AcNaccRec = value; } finally { PostPropertySet("AcNaccRec", value); } } }
+			set { if (AcNaccRec != value) { PrePropertySet("AcNaccRec", AcNaccRec, value); try { MyDHO.AcNaccRec = value; } finally { PostPropertySet("AcNaccRec", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNaccPay property.</summary>
@@ -132,7 +132,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNaccPay
 		{
 			get { return MyDHO.AcNaccPay; }
-			set { if (AcNaccPay != value) { PrePropertySet("AcNaccPay", (Object)AcNaccPay, value); try { MyDHO.AcNaccPay = value; } finally { PostPropertySet("AcNaccPay", value); } } }
+			set { if (AcNaccPay != value) { PrePropertySet("AcNaccPay", AcNaccPay, value); try { MyDHO.AcNaccPay = value; } finally { PostPropertySet("AcNaccPay", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNholOwe property.</summary>
@@ -140,7 +140,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNholOwe
 		{
 			get { return MyDHO.AcNholOwe; }
-			set { if (AcNholOwe != value) { PrePropertySet("AcNholOwe", (Object)AcNholOwe, value); try { MyDHO.AcNholOwe = value; } finally { PostPropertySet("AcNholOwe", value); } } }
+			set { if (AcNholOwe != value) { PrePropertySet("AcNholOwe", AcNholOwe, value); try { MyDHO.AcNholOwe = value; } finally { PostPropertySet("AcNholOwe", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNqTipPy property.</summary>
@@ -148,7 +148,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNqTipPy
 		{
 			get { return MyDHO.AcNqTipPy; }
-			set { if (AcNqTipPy != value) { PrePropertySet("AcNqTipPy", (Object)AcNqTipPy, value); try { MyDHO.AcNqTipPy = value; } finally { PostPropertySet("AcNqTipPy", value); } } }
+			set { if (AcNqTipPy != value) { PrePropertySet("AcNqTipPy", AcNqTipPy, value); try { MyDHO.AcNqTipPy = value; } finally { PostPropertySet("AcNqTipPy", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNretErn property.</summary>
@@ -156,7 +156,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNretErn
 		{
 			get { return MyDHO.AcNretErn; }
-			set { if (AcNretErn != value) { PrePropertySet("AcNretErn", (Object)AcNretErn, value); try { MyDHO.AcNretErn = value; } finally { PostPropertySet("AcNretErn", value); } } }
+			set { if (AcNretErn != value) { PrePropertySet("AcNretErn", AcNretErn, value); try { MyDHO.AcNretErn = value; } finally { PostPropertySet("AcNretErn", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNcurErn property.</summary>
@@ -164,7 +164,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNcurErn
 		{
 			get { return MyDHO.AcNcurErn; }
-			set { if (AcNcurErn != value) { PrePropertySet("AcNcurErn", (Object)AcNcurErn, value); try { MyDHO.AcNcurErn = value; } finally { PostPropertySet("AcNcurErn", value); } } }
+			set { if (AcNcurErn != value) { PrePropertySet("AcNcurErn", AcNcurErn, value); try { MyDHO.AcNcurErn = value; } finally { PostPropertySet("AcNcurErn", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNFrRev property.</summary>
@@ -172,7 +172,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNFrRev
 		{
 			get { return MyDHO.AcNFrRev; }
-			set { if (AcNFrRev != value) { PrePropertySet("AcNFrRev", (Object)AcNFrRev, value); try { MyDHO.AcNFrRev = value; } finally { PostPropertySet("AcNFrRev", value); } } }
+			set { if (AcNFrRev != value) { PrePropertySet("AcNFrRev", AcNFrRev, value); try { MyDHO.AcNFrRev = value; } finally { PostPropertySet("AcNFrRev", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNsalDis property.</summary>
@@ -180,7 +180,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNsalDis
 		{
 			get { return MyDHO.AcNsalDis; }
-			set { if (AcNsalDis != value) { PrePropertySet("AcNsalDis", (Object)AcNsalDis, value); try { MyDHO.AcNsalDis = value; } finally { PostPropertySet("AcNsalDis", value); } } }
+			set { if (AcNsalDis != value) { PrePropertySet("AcNsalDis", AcNsalDis, value); try { MyDHO.AcNsalDis = value; } finally { PostPropertySet("AcNsalDis", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNFrExp property.</summary>
@@ -188,7 +188,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNFrExp
 		{
 			get { return MyDHO.AcNFrExp; }
-			set { if (AcNFrExp != value) { PrePropertySet("AcNFrExp", (Object)AcNFrExp, value); try { MyDHO.AcNFrExp = value; } finally { PostPropertySet("AcNFrExp", value); } } }
+			set { if (AcNFrExp != value) { PrePropertySet("AcNFrExp", AcNFrExp, value); try { MyDHO.AcNFrExp = value; } finally { PostPropertySet("AcNFrExp", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNuicExp property.</summary>
@@ -196,7 +196,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNuicExp
 		{
 			get { return MyDHO.AcNuicExp; }
-			set { if (AcNuicExp != value) { PrePropertySet("AcNuicExp", (Object)AcNuicExp, value); try { MyDHO.AcNuicExp = value; } finally { PostPropertySet("AcNuicExp", value); } } }
+			set { if (AcNuicExp != value) { PrePropertySet("AcNuicExp", AcNuicExp, value); try { MyDHO.AcNuicExp = value; } finally { PostPropertySet("AcNuicExp", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNcppExp property.</summary>
@@ -204,7 +204,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNcppExp
 		{
 			get { return MyDHO.AcNcppExp; }
-			set { if (AcNcppExp != value) { PrePropertySet("AcNcppExp", (Object)AcNcppExp, value); try { MyDHO.AcNcppExp = value; } finally { PostPropertySet("AcNcppExp", value); } } }
+			set { if (AcNcppExp != value) { PrePropertySet("AcNcppExp", AcNcppExp, value); try { MyDHO.AcNcppExp = value; } finally { PostPropertySet("AcNcppExp", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNqppExp property.</summary>
@@ -212,7 +212,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNqppExp
 		{
 			get { return MyDHO.AcNqppExp; }
-			set { if (AcNqppExp != value) { PrePropertySet("AcNqppExp", (Object)AcNqppExp, value); try { MyDHO.AcNqppExp = value; } finally { PostPropertySet("AcNqppExp", value); } } }
+			set { if (AcNqppExp != value) { PrePropertySet("AcNqppExp", AcNqppExp, value); try { MyDHO.AcNqppExp = value; } finally { PostPropertySet("AcNqppExp", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNwcbExp property.</summary>
@@ -220,7 +220,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNwcbExp
 		{
 			get { return MyDHO.AcNwcbExp; }
-			set { if (AcNwcbExp != value) { PrePropertySet("AcNwcbExp", (Object)AcNwcbExp, value); try { MyDHO.AcNwcbExp = value; } finally { PostPropertySet("AcNwcbExp", value); } } }
+			set { if (AcNwcbExp != value) { PrePropertySet("AcNwcbExp", AcNwcbExp, value); try { MyDHO.AcNwcbExp = value; } finally { PostPropertySet("AcNwcbExp", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNqHipEx property.</summary>
@@ -228,7 +228,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNqHipEx
 		{
 			get { return MyDHO.AcNqHipEx; }
-			set { if (AcNqHipEx != value) { PrePropertySet("AcNqHipEx", (Object)AcNqHipEx, value); try { MyDHO.AcNqHipEx = value; } finally { PostPropertySet("AcNqHipEx", value); } } }
+			set { if (AcNqHipEx != value) { PrePropertySet("AcNqHipEx", AcNqHipEx, value); try { MyDHO.AcNqHipEx = value; } finally { PostPropertySet("AcNqHipEx", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNehtExp property.</summary>
@@ -236,7 +236,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNehtExp
 		{
 			get { return MyDHO.AcNehtExp; }
-			set { if (AcNehtExp != value) { PrePropertySet("AcNehtExp", (Object)AcNehtExp, value); try { MyDHO.AcNehtExp = value; } finally { PostPropertySet("AcNehtExp", value); } } }
+			set { if (AcNehtExp != value) { PrePropertySet("AcNehtExp", AcNehtExp, value); try { MyDHO.AcNehtExp = value; } finally { PostPropertySet("AcNehtExp", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNadcExp property.</summary>
@@ -244,7 +244,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNadcExp
 		{
 			get { return MyDHO.AcNadcExp; }
-			set { if (AcNadcExp != value) { PrePropertySet("AcNadcExp", (Object)AcNadcExp, value); try { MyDHO.AcNadcExp = value; } finally { PostPropertySet("AcNadcExp", value); } } }
+			set { if (AcNadcExp != value) { PrePropertySet("AcNadcExp", AcNadcExp, value); try { MyDHO.AcNadcExp = value; } finally { PostPropertySet("AcNadcExp", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNpurDis property.</summary>
@@ -252,7 +252,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNpurDis
 		{
 			get { return MyDHO.AcNpurDis; }
-			set { if (AcNpurDis != value) { PrePropertySet("AcNpurDis", (Object)AcNpurDis, value); try { MyDHO.AcNpurDis = value; } finally { PostPropertySet("AcNpurDis", value); } } }
+			set { if (AcNpurDis != value) { PrePropertySet("AcNpurDis", AcNpurDis, value); try { MyDHO.AcNpurDis = value; } finally { PostPropertySet("AcNpurDis", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNinvAdj property.</summary>
@@ -260,7 +260,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNinvAdj
 		{
 			get { return MyDHO.AcNinvAdj; }
-			set { if (AcNinvAdj != value) { PrePropertySet("AcNinvAdj", (Object)AcNinvAdj, value); try { MyDHO.AcNinvAdj = value; } finally { PostPropertySet("AcNinvAdj", value); } } }
+			set { if (AcNinvAdj != value) { PrePropertySet("AcNinvAdj", AcNinvAdj, value); try { MyDHO.AcNinvAdj = value; } finally { PostPropertySet("AcNinvAdj", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNTkDuty property.</summary>
@@ -268,7 +268,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNTkDuty
 		{
 			get { return MyDHO.AcNTkDuty; }
-			set { if (AcNTkDuty != value) { PrePropertySet("AcNTkDuty", (Object)AcNTkDuty, value); try { MyDHO.AcNTkDuty = value; } finally { PostPropertySet("AcNTkDuty", value); } } }
+			set { if (AcNTkDuty != value) { PrePropertySet("AcNTkDuty", AcNTkDuty, value); try { MyDHO.AcNTkDuty = value; } finally { PostPropertySet("AcNTkDuty", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNActCon property.</summary>
@@ -276,7 +276,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNActCon
 		{
 			get { return MyDHO.AcNActCon; }
-			set { if (AcNActCon != value) { PrePropertySet("AcNActCon", (Object)AcNActCon, value); try { MyDHO.AcNActCon = value; } finally { PostPropertySet("AcNActCon", value); } } }
+			set { if (AcNActCon != value) { PrePropertySet("AcNActCon", AcNActCon, value); try { MyDHO.AcNActCon = value; } finally { PostPropertySet("AcNActCon", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNinTran property.</summary>
@@ -284,7 +284,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNinTran
 		{
 			get { return MyDHO.AcNinTran; }
-			set { if (AcNinTran != value) { PrePropertySet("AcNinTran", (Object)AcNinTran, value); try { MyDHO.AcNinTran = value; } finally { PostPropertySet("AcNinTran", value); } } }
+			set { if (AcNinTran != value) { PrePropertySet("AcNinTran", AcNinTran, value); try { MyDHO.AcNinTran = value; } finally { PostPropertySet("AcNinTran", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNPrePyC property.</summary>
@@ -292,7 +292,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNPrePyC
 		{
 			get { return MyDHO.AcNPrePyC; }
-			set { if (AcNPrePyC != value) { PrePropertySet("AcNPrePyC", (Object)AcNPrePyC, value); try { MyDHO.AcNPrePyC = value; } finally { PostPropertySet("AcNPrePyC", value); } } }
+			set { if (AcNPrePyC != value) { PrePropertySet("AcNPrePyC", AcNPrePyC, value); try { MyDHO.AcNPrePyC = value; } finally { PostPropertySet("AcNPrePyC", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNPrePay property.</summary>
@@ -300,7 +300,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNPrePay
 		{
 			get { return MyDHO.AcNPrePay; }
-			set { if (AcNPrePay != value) { PrePropertySet("AcNPrePay", (Object)AcNPrePay, value); try { MyDHO.AcNPrePay = value; } finally { PostPropertySet("AcNPrePay", value); } } }
+			set { if (AcNPrePay != value) { PrePropertySet("AcNPrePay", AcNPrePay, value); try { MyDHO.AcNPrePay = value; } finally { PostPropertySet("AcNPrePay", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNPrePyP property.</summary>
@@ -308,7 +308,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNPrePyP
 		{
 			get { return MyDHO.AcNPrePyP; }
-			set { if (AcNPrePyP != value) { PrePropertySet("AcNPrePyP", (Object)AcNPrePyP, value); try { MyDHO.AcNPrePyP = value; } finally { PostPropertySet("AcNPrePyP", value); } } }
+			set { if (AcNPrePyP != value) { PrePropertySet("AcNPrePyP", AcNPrePyP, value); try { MyDHO.AcNPrePyP = value; } finally { PostPropertySet("AcNPrePyP", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpAP property.</summary>
@@ -316,7 +316,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpAP
 		{
 			get { return MyDHO.AcNUExpAP; }
-			set { if (AcNUExpAP != value) { PrePropertySet("AcNUExpAP", (Object)AcNUExpAP, value); try { MyDHO.AcNUExpAP = value; } finally { PostPropertySet("AcNUExpAP", value); } } }
+			set { if (AcNUExpAP != value) { PrePropertySet("AcNUExpAP", AcNUExpAP, value); try { MyDHO.AcNUExpAP = value; } finally { PostPropertySet("AcNUExpAP", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpBP property.</summary>
@@ -324,7 +324,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpBP
 		{
 			get { return MyDHO.AcNUExpBP; }
-			set { if (AcNUExpBP != value) { PrePropertySet("AcNUExpBP", (Object)AcNUExpBP, value); try { MyDHO.AcNUExpBP = value; } finally { PostPropertySet("AcNUExpBP", value); } } }
+			set { if (AcNUExpBP != value) { PrePropertySet("AcNUExpBP", AcNUExpBP, value); try { MyDHO.AcNUExpBP = value; } finally { PostPropertySet("AcNUExpBP", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpCP property.</summary>
@@ -332,7 +332,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpCP
 		{
 			get { return MyDHO.AcNUExpCP; }
-			set { if (AcNUExpCP != value) { PrePropertySet("AcNUExpCP", (Object)AcNUExpCP, value); try { MyDHO.AcNUExpCP = value; } finally { PostPropertySet("AcNUExpCP", value); } } }
+			set { if (AcNUExpCP != value) { PrePropertySet("AcNUExpCP", AcNUExpCP, value); try { MyDHO.AcNUExpCP = value; } finally { PostPropertySet("AcNUExpCP", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpDP property.</summary>
@@ -340,7 +340,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpDP
 		{
 			get { return MyDHO.AcNUExpDP; }
-			set { if (AcNUExpDP != value) { PrePropertySet("AcNUExpDP", (Object)AcNUExpDP, value); try { MyDHO.AcNUExpDP = value; } finally { PostPropertySet("AcNUExpDP", value); } } }
+			set { if (AcNUExpDP != value) { PrePropertySet("AcNUExpDP", AcNUExpDP, value); try { MyDHO.AcNUExpDP = value; } finally { PostPropertySet("AcNUExpDP", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpEP property.</summary>
@@ -348,7 +348,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpEP
 		{
 			get { return MyDHO.AcNUExpEP; }
-			set { if (AcNUExpEP != value) { PrePropertySet("AcNUExpEP", (Object)AcNUExpEP, value); try { MyDHO.AcNUExpEP = value; } finally { PostPropertySet("AcNUExpEP", value); } } }
+			set { if (AcNUExpEP != value) { PrePropertySet("AcNUExpEP", AcNUExpEP, value); try { MyDHO.AcNUExpEP = value; } finally { PostPropertySet("AcNUExpEP", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpAE property.</summary>
@@ -356,7 +356,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpAE
 		{
 			get { return MyDHO.AcNUExpAE; }
-			set { if (AcNUExpAE != value) { PrePropertySet("AcNUExpAE", (Object)AcNUExpAE, value); try { MyDHO.AcNUExpAE = value; } finally { PostPropertySet("AcNUExpAE", value); } } }
+			set { if (AcNUExpAE != value) { PrePropertySet("AcNUExpAE", AcNUExpAE, value); try { MyDHO.AcNUExpAE = value; } finally { PostPropertySet("AcNUExpAE", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpBE property.</summary>
@@ -364,7 +364,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpBE
 		{
 			get { return MyDHO.AcNUExpBE; }
-			set { if (AcNUExpBE != value) { PrePropertySet("AcNUExpBE", (Object)AcNUExpBE, value); try { MyDHO.AcNUExpBE = value; } finally { PostPropertySet("AcNUExpBE", value); } } }
+			set { if (AcNUExpBE != value) { PrePropertySet("AcNUExpBE", AcNUExpBE, value); try { MyDHO.AcNUExpBE = value; } finally { PostPropertySet("AcNUExpBE", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpCE property.</summary>
@@ -372,7 +372,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpCE
 		{
 			get { return MyDHO.AcNUExpCE; }
-			set { if (AcNUExpCE != value) { PrePropertySet("AcNUExpCE", (Object)AcNUExpCE, value); try { MyDHO.AcNUExpCE = value; } finally { PostPropertySet("AcNUExpCE", value); } } }
+			set { if (AcNUExpCE != value) { PrePropertySet("AcNUExpCE", AcNUExpCE, value); try { MyDHO.AcNUExpCE = value; } finally { PostPropertySet("AcNUExpCE", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpDE property.</summary>
@@ -380,7 +380,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpDE
 		{
 			get { return MyDHO.AcNUExpDE; }
-			set { if (AcNUExpDE != value) { PrePropertySet("AcNUExpDE", (Object)AcNUExpDE, value); try { MyDHO.AcNUExpDE = value; } finally { PostPropertySet("AcNUExpDE", value); } } }
+			set { if (AcNUExpDE != value) { PrePropertySet("AcNUExpDE", AcNUExpDE, value); try { MyDHO.AcNUExpDE = value; } finally { PostPropertySet("AcNUExpDE", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNUExpEE property.</summary>
@@ -388,7 +388,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNUExpEE
 		{
 			get { return MyDHO.AcNUExpEE; }
-			set { if (AcNUExpEE != value) { PrePropertySet("AcNUExpEE", (Object)AcNUExpEE, value); try { MyDHO.AcNUExpEE = value; } finally { PostPropertySet("AcNUExpEE", value); } } }
+			set { if (AcNUExpEE != value) { PrePropertySet("AcNUExpEE", AcNUExpEE, value); try { MyDHO.AcNUExpEE = value; } finally { PostPropertySet("AcNUExpEE", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNRQPay property.</summary>
@@ -396,7 +396,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNRQPay
 		{
 			get { return MyDHO.AcNRQPay; }
-			set { if (AcNRQPay != value) { PrePropertySet("AcNRQPay", (Object)AcNRQPay, value); try { MyDHO.AcNRQPay = value; } finally { PostPropertySet("AcNRQPay", value); } } }
+			set { if (AcNRQPay != value) { PrePropertySet("AcNRQPay", AcNRQPay, value); try { MyDHO.AcNRQPay = value; } finally { PostPropertySet("AcNRQPay", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNRQBank property.</summary>
@@ -404,7 +404,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNRQBank
 		{
 			get { return MyDHO.AcNRQBank; }
-			set { if (AcNRQBank != value) { PrePropertySet("AcNRQBank", (Object)AcNRQBank, value); try { MyDHO.AcNRQBank = value; } finally { PostPropertySet("AcNRQBank", value); } } }
+			set { if (AcNRQBank != value) { PrePropertySet("AcNRQBank", AcNRQBank, value); try { MyDHO.AcNRQBank = value; } finally { PostPropertySet("AcNRQBank", value); } } }
 		}
 
 		/// <summary>Provides access to the AcNQpipEx property.</summary>
@@ -412,7 +412,7 @@ namespace Sage.Simply.Domain.Entities
 		public virtual System.Int32 AcNQpipEx
 		{
 			get { return MyDHO.AcNQpipEx; }
-			set { if (AcNQpipEx != value) { PrePropertySet("AcNQpipEx", (Object)AcNQpipEx, value); try { MyDHO.AcNQpipEx = value; } finally { PostPropertySet("AcNQpipEx", value); } } }
+			set { if (AcNQpipEx != value) { PrePropertySet("AcNQpipEx", AcNQpipEx, value); try { MyDHO.AcNQpipEx = value; } finally { PostPropertySet("AcNQpipEx", value); } } }
 		}
 		#endregion
 

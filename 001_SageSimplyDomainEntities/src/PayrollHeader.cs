@@ -348,7 +348,7 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public override int LockNextPID()
         {
-            return ((SimplyDLO)PayrollHeaderDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return PayrollHeaderDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -356,12 +356,12 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public override int GetNextPID()
         {
-            return ((SimplyDLO)PayrollHeaderDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return PayrollHeaderDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override bool IsStatusChanged()
         {
-            return ((SimplyDLO)PayrollHeaderDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return PayrollHeaderDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
         #endregion
 

@@ -129,7 +129,7 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public bool LoadWithChildren( int empId )
         {
-            return ( bool )base.LoadWithChildren( new KeyInfo<int>( empId ) );
+            return base.LoadWithChildren( new KeyInfo<int>( empId ) );
         }
 
         public override void RejectChanges()

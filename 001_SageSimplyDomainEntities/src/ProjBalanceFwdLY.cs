@@ -383,7 +383,7 @@ namespace Sage.Simply.Domain.Entities
 
             try
             {
-                exists = ((EntityDLO)ProjBalanceFwdLYDLO.Instance).DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
+                exists = ProjBalanceFwdLYDLO.Instance.DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException ex)
             {

@@ -206,7 +206,7 @@ namespace Sage.Simply.Domain.Entities
         {
             base.ResetAsAddedInternal();
             MyDHO.ProjectId = 0;
-            MyDHO.HistSet = (short)0;
+            MyDHO.HistSet = 0;
         }
 	    /// <summary>
 	    /// Three-way merge of each field: the on-disk value wins unless this instance has also

@@ -94,7 +94,7 @@ namespace Sage.Simply.Domain.Entities
         {
             get
             {
-                return (KeyInfo<KeyInfoWrapper.BgtPrjKey>)((EntityDHO)MyDHO).Key;
+                return (KeyInfo<KeyInfoWrapper.BgtPrjKey>)MyDHO.Key;
             }
         }
 		/// <summary>

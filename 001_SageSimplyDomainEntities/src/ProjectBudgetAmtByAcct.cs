@@ -121,7 +121,7 @@ namespace Sage.Simply.Domain.Entities
 					PrePropertySet("PrjId", PrjId, value);
 					try
 					{
-						MyDHO.PrjId = (int) value;
+						MyDHO.PrjId = value;
 					}
 					finally
 					{
@@ -150,7 +150,7 @@ namespace Sage.Simply.Domain.Entities
 					PrePropertySet("AcctId", AcctId, value);
 					try
 					{
-						MyDHO.AcctId = (int) value;
+						MyDHO.AcctId = value;
 					}
 					finally
 					{
@@ -177,7 +177,7 @@ namespace Sage.Simply.Domain.Entities
 					PrePropertySet("DptId", DptId, value);
 					try
 					{
-						MyDHO.DptId = (int) value;
+						MyDHO.DptId = value;
 					}
 					finally
 					{
@@ -204,7 +204,7 @@ namespace Sage.Simply.Domain.Entities
 					PrePropertySet("Year", Year, value);
 					try
 					{
-						MyDHO.Year = (short) value;
+						MyDHO.Year = value;
 					}
 					finally
 					{
@@ -231,7 +231,7 @@ namespace Sage.Simply.Domain.Entities
 					PrePropertySet("Period", Period, value);
 					try
 					{
-						MyDHO.Period = (short) value;
+						MyDHO.Period = value;
 					}
 					finally
 					{
@@ -288,7 +288,7 @@ namespace Sage.Simply.Domain.Entities
 					PrePropertySet("AmtType", AmtType, value);
 					try
 					{
-						MyDHO.AmtType = (short) value;
+						MyDHO.AmtType = value;
 					}
 					finally
 					{

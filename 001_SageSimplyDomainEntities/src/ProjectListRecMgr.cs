@@ -192,7 +192,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// Placeholder {0} takes the record's display text and {1} takes the project ledger
 			// name in the current language.
-			return String.Format(msg, (object)listRec.DisplayString, CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).ProjectName);
+			return String.Format(msg, listRec.DisplayString, CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).ProjectName);
 		}
 
 		/// <summary>

@@ -85,7 +85,7 @@ namespace Sage.Simply.Domain.Entities
         public new KeyInfo<int> Key
         {
             [System.Diagnostics.DebuggerStepThrough()]
-            get { return (KeyInfo<int>)((EntityDHO)MyDHO).Key; }
+            get { return (KeyInfo<int>)MyDHO.Key; }
         }
 
 
@@ -147,19 +147,19 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public override int LockNextPID()
         {
-            return ((SimplyDLO)ProjectUDFDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return ProjectUDFDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
 
         public override int GetNextPID()
         {
-            return ((SimplyDLO)ProjectUDFDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return ProjectUDFDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
 
         public override bool IsStatusChanged()
         {
-            return ((SimplyDLO)ProjectUDFDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return ProjectUDFDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
 
@@ -470,12 +470,12 @@ namespace Sage.Simply.Domain.Entities
                 // Each static data call uses the same error rule: inside a transaction the
                 // DatabaseException is rethrown so the caller can roll back; outside one it goes
                 // to DomainExceptionHandler and the default return value stands.
-                retVal = ((SimplyDLO)ProjectUDFDLO.Instance).DeleteAll(ConnectionManager.Instance.GlobalOperation);
+                retVal = ProjectUDFDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbex)
             {
                 // Resolve the exception.
-                if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
 
                 DomainExceptionHandler.HandleException(dbex);
@@ -496,12 +496,12 @@ namespace Sage.Simply.Domain.Entities
 
             try
             {
-                retVal = ((SimplyDLO)ProjectUDFDLO.Instance).CountAll(ConnectionManager.Instance.GlobalOperation);
+                retVal = ProjectUDFDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbex)
             {
                 // Resolve the exception.
-                if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
 
                 DomainExceptionHandler.HandleException(dbex);
@@ -522,12 +522,12 @@ namespace Sage.Simply.Domain.Entities
 
             try
             {
-                retVal = ((EntityDLO)ProjectUDFDLO.Instance).DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
+                retVal = ProjectUDFDLO.Instance.DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbex)
             {
                 // Resolve the exception.
-                if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
 
                 DomainExceptionHandler.HandleException(dbex);
@@ -553,7 +553,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException dbex)
             {
                 // Resolve the exception.
-                if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
 
                 DomainExceptionHandler.HandleException(dbex);
@@ -609,7 +609,7 @@ namespace Sage.Simply.Domain.Entities
             catch (DatabaseException dbex)
             {
                 // Resolve the exception.
-                if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
 
                 DomainExceptionHandler.HandleException(dbex);
@@ -629,12 +629,12 @@ namespace Sage.Simply.Domain.Entities
         {
             try
             {
-                ((SimplyDLO)ProjectUDFDLO.Instance).Delete(filter, ConnectionManager.Instance.GlobalOperation);
+                ProjectUDFDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbex)
             {
                 // Resolve the exception.
-                if (((TransactionManager)SimplySystem.Instance.TransactionManager).InTransaction)
+                if (SimplySystem.Instance.TransactionManager.InTransaction)
                     throw;
 
                 DomainExceptionHandler.HandleException(dbex);

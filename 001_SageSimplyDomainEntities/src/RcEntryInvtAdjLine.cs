@@ -410,7 +410,7 @@ namespace Sage.Simply.Domain.Entities
     /// <exception cref="Sage.DALRONO.ACS.Framework.DataTypes.DatabaseException">Thrown when a database error has occurred.</exception>
 	public Boolean LoadWithChildren(Int32 rCAdjId, Int16 lineNum)
 	{
-    return this.LoadWithChildren((KeyInfoBase)new KeyInfo<RCAdjLKey>(new RCAdjLKey(rCAdjId, lineNum)));
+    return this.LoadWithChildren(new KeyInfo<RCAdjLKey>(new RCAdjLKey(rCAdjId, lineNum)));
 	}
 
     public override void RejectChanges()
@@ -873,7 +873,7 @@ namespace Sage.Simply.Domain.Entities
 
     private void LoadByKey(KeyInfoBase keyInfo)
     {
-      ((Entity)this).Load(keyInfo);
+      this.Load(keyInfo);
     }
     #endregion
 
@@ -982,7 +982,7 @@ namespace Sage.Simply.Domain.Entities
     public Boolean Load(Int32 rCAdjId, Int16 lineNum)
     {
 	  // TryLoad returns false when no row matches, so a missing record is not an error here.
-	  Boolean success = this.TryLoad((KeyInfoBase)new KeyInfo<RCAdjLKey>(new RCAdjLKey(rCAdjId, lineNum)));
+	  Boolean success = this.TryLoad(new KeyInfo<RCAdjLKey>(new RCAdjLKey(rCAdjId, lineNum)));
 	  if(success)
 	  {
 		  this.PostPropertySet("", null);

@@ -214,7 +214,7 @@ namespace Sage.Simply.Domain.Entities
 		public override int LockNextPID()
 		{
 			// The DLO singleton is cast to SimplyDLO; the call fails unless the DLO really is one.
-			return (int) ( (SimplyDLO) RcEntryInvtAdjProjectDLO.Instance ).LockNextPID( ConnectionManager.Instance.GlobalOperation );
+			return ( RcEntryInvtAdjProjectDLO.Instance ).LockNextPID( ConnectionManager.Instance.GlobalOperation );
 		}
 
 		/// <summary>
@@ -222,7 +222,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override int GetNextPID()
 		{
-			return (int) ( (SimplyDLO) RcEntryInvtAdjProjectDLO.Instance ).GetNextPID( ConnectionManager.Instance.GlobalOperation );
+			return ( RcEntryInvtAdjProjectDLO.Instance ).GetNextPID( ConnectionManager.Instance.GlobalOperation );
 		}
 		
 		/// <summary>
@@ -230,7 +230,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override bool IsStatusChanged()
 		{
-			return ( (SimplyDLO) RcEntryInvtAdjProjectDLO.Instance ).IsStatusChanged( ConnectionManager.Instance.GlobalOperation );
+			return ( RcEntryInvtAdjProjectDLO.Instance ).IsStatusChanged( ConnectionManager.Instance.GlobalOperation );
 		}
 
 		#endregion

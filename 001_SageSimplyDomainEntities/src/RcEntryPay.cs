@@ -1633,7 +1633,7 @@ namespace Sage.Simply.Domain.Entities
         /// <param name="id">The id.</param>
         public void LoadExists(int id)
         {
-            ((Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity)this).Load(new Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>(id));
+            this.Load(new Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>(id));
             // The notification is raised unconditionally after the base Load, with no found-or-not
             // check at this level.
             PostPropertySet(string.Empty, null);

@@ -102,7 +102,7 @@ namespace Sage.Simply.Domain.Entities
 		{			
 			// The passed DHO is attached before the merge rule is set, so this instance works on
 			// the caller's data holder rather than making a fresh one.
-			SetDHO((EntityDHO)dho);
+			SetDHO(dho);
 			MergeRule = TableMergeRule.FavourDisk;
 		}
 

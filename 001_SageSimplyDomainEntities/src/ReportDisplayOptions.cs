@@ -91,7 +91,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public virtual int CompId 
 		{
-			get {return (int)this.MyDHO.CompId;} 
+			get {return this.MyDHO.CompId;} 
 			set 
 			{
 				if (this.CompId != value)
@@ -111,7 +111,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int PosColor 
 		{
-			get {return (int)this.MyDHO.PosColor;} 
+			get {return this.MyDHO.PosColor;} 
 			set 
 			{
 				if (this.PosColor != value)
@@ -131,7 +131,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int NegColor 
 		{
-			get {return (int)this.MyDHO.NegColor;} 
+			get {return this.MyDHO.NegColor;} 
 			set 
 			{
 				if (this.NegColor != value)
@@ -151,7 +151,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int TTColor 
 		{
-			get {return (int)this.MyDHO.TTColor;} 
+			get {return this.MyDHO.TTColor;} 
 			set 
 			{
 				if (this.TTColor != value)
@@ -198,7 +198,7 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public virtual short TTPoint 
 		{
-			get {return (short)this.MyDHO.TTPoint;} 
+			get {return this.MyDHO.TTPoint;} 
 			set 
 			{
 				if (this.TTPoint != value)
@@ -218,7 +218,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool TTBold 
 		{
-			get {return (bool)this.MyDHO.TTBold;} 
+			get {return this.MyDHO.TTBold;} 
 			set 
 			{
 				if (this.TTBold != value)
@@ -238,7 +238,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool TTItalic 
 		{
-			get {return (bool)this.MyDHO.TTItalic;} 
+			get {return this.MyDHO.TTItalic;} 
 			set 
 			{
 				if (this.TTItalic != value)
@@ -258,7 +258,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int CTColor 
 		{
-			get {return (int)this.MyDHO.CTColor;} 
+			get {return this.MyDHO.CTColor;} 
 			set 
 			{
 				if (this.CTColor != value)
@@ -299,7 +299,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual short CTPoint 
 		{
-			get {return (short)this.MyDHO.CTPoint;} 
+			get {return this.MyDHO.CTPoint;} 
 			set 
 			{
 				if (this.CTPoint != value)
@@ -319,7 +319,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool CTBold 
 		{
-			get {return (bool)this.MyDHO.CTBold;} 
+			get {return this.MyDHO.CTBold;} 
 			set 
 			{
 				if (this.CTBold != value)
@@ -339,7 +339,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool CTItalic 
 		{
-			get {return (bool)this.MyDHO.CTItalic;} 
+			get {return this.MyDHO.CTItalic;} 
 			set 
 			{
 				if (this.CTItalic != value)
@@ -359,7 +359,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int DLColor 
 		{
-			get {return (int)this.MyDHO.DLColor;} 
+			get {return this.MyDHO.DLColor;} 
 			set 
 			{
 				if (this.DLColor != value)
@@ -400,7 +400,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual short DLPoint 
 		{
-			get {return (short)this.MyDHO.DLPoint;} 
+			get {return this.MyDHO.DLPoint;} 
 			set 
 			{
 				if (this.DLPoint != value)
@@ -420,7 +420,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool DLBold 
 		{
-			get {return (bool)this.MyDHO.DLBold;} 
+			get {return this.MyDHO.DLBold;} 
 			set 
 			{
 				if (this.DLBold != value)
@@ -440,7 +440,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool DLItalic 
 		{
-			get {return (bool)this.MyDHO.DLItalic;} 
+			get {return this.MyDHO.DLItalic;} 
 			set 
 			{
 				if (this.DLItalic != value)
@@ -460,7 +460,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int STColor 
 		{
-			get {return (int)this.MyDHO.STColor;} 
+			get {return this.MyDHO.STColor;} 
 			set 
 			{
 				if (this.STColor != value)
@@ -501,7 +501,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual short STPoint 
 		{
-			get {return (short)this.MyDHO.STPoint;} 
+			get {return this.MyDHO.STPoint;} 
 			set 
 			{
 				if (this.STPoint != value)
@@ -521,7 +521,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool STBold 
 		{
-			get {return (bool)this.MyDHO.STBold;} 
+			get {return this.MyDHO.STBold;} 
 			set 
 			{
 				if (this.STBold != value)
@@ -541,7 +541,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool STItalic 
 		{
-			get {return (bool)this.MyDHO.STItalic;} 
+			get {return this.MyDHO.STItalic;} 
 			set 
 			{
 				if (this.STItalic != value)
@@ -561,7 +561,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int FTColor 
 		{
-			get {return (int)this.MyDHO.FTColor;} 
+			get {return this.MyDHO.FTColor;} 
 			set 
 			{
 				if (this.FTColor != value)
@@ -602,7 +602,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual short FTPoint 
 		{
-			get {return (short)this.MyDHO.FTPoint;} 
+			get {return this.MyDHO.FTPoint;} 
 			set 
 			{
 				if (this.FTPoint != value)
@@ -622,7 +622,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool FTBold 
 		{
-			get {return (bool)this.MyDHO.FTBold;} 
+			get {return this.MyDHO.FTBold;} 
 			set 
 			{
 				if (this.FTBold != value)
@@ -642,7 +642,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool FTItalic 
 		{
-			get {return (bool)this.MyDHO.FTItalic;} 
+			get {return this.MyDHO.FTItalic;} 
 			set 
 			{
 				if (this.FTItalic != value)
@@ -662,7 +662,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int HDColor 
 		{
-			get {return (int)this.MyDHO.HDColor;} 
+			get {return this.MyDHO.HDColor;} 
 			set 
 			{
 				if (this.HDColor != value)
@@ -703,7 +703,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual short HDPoint 
 		{
-			get {return (short)this.MyDHO.HDPoint;} 
+			get {return this.MyDHO.HDPoint;} 
 			set 
 			{
 				if (this.HDPoint != value)
@@ -723,7 +723,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool HDBold 
 		{
-			get {return (bool)this.MyDHO.HDBold;} 
+			get {return this.MyDHO.HDBold;} 
 			set 
 			{
 				if (this.HDBold != value)
@@ -743,7 +743,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool HDItalic 
 		{
-			get {return (bool)this.MyDHO.HDItalic;} 
+			get {return this.MyDHO.HDItalic;} 
 			set 
 			{
 				if (this.HDItalic != value)
@@ -763,7 +763,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual Sage.Simply.DataTypes.HAlign CompanyNameAlign 
 		{
-			get {return (Sage.Simply.DataTypes.HAlign)this.MyDHO.CompanyNameAlign;} 
+			get {return this.MyDHO.CompanyNameAlign;} 
 			set 
 			{
 				if (this.CompanyNameAlign != value)
@@ -783,7 +783,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual Sage.Simply.DataTypes.HAlign ReportTitleAlign 
 		{
-			get {return (Sage.Simply.DataTypes.HAlign)this.MyDHO.ReportTitleAlign;} 
+			get {return this.MyDHO.ReportTitleAlign;} 
 			set 
 			{
 				if (this.ReportTitleAlign != value)
@@ -803,7 +803,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual Sage.Simply.DataTypes.HAlign ReportFooterAlign 
 		{
-			get {return (Sage.Simply.DataTypes.HAlign)this.MyDHO.ReportFooterAlign;} 
+			get {return this.MyDHO.ReportFooterAlign;} 
 			set 
 			{
 				if (this.ReportFooterAlign != value)
@@ -826,7 +826,7 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public virtual short PrintOrientation 
 		{
-			get {return (short)this.MyDHO.PrintOrientation;} 
+			get {return this.MyDHO.PrintOrientation;} 
 			set 
 			{
 				if (this.PrintOrientation != value)
@@ -846,7 +846,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int LeftMargin 
 		{
-			get {return (int)this.MyDHO.LeftMargin;} 
+			get {return this.MyDHO.LeftMargin;} 
 			set 
 			{
 				if (this.LeftMargin != value)
@@ -866,7 +866,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual int TopMargin 
 		{
-			get {return (int)this.MyDHO.TopMargin;} 
+			get {return this.MyDHO.TopMargin;} 
 			set 
 			{
 				if (this.TopMargin != value)
@@ -886,7 +886,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool UsePrinterOrientation 
 		{
-			get {return (bool)this.MyDHO.UsePrinterOrientation;} 
+			get {return this.MyDHO.UsePrinterOrientation;} 
 			set 
 			{
 				if (this.UsePrinterOrientation != value)
@@ -906,7 +906,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool UseCompMargin 
 		{
-			get {return (bool)this.MyDHO.UseCompMargin;} 
+			get {return this.MyDHO.UseCompMargin;} 
 			set 
 			{
 				if (this.UseCompMargin != value)
@@ -926,7 +926,7 @@ namespace Sage.Simply.Domain.Entities
 
         public virtual bool UseCompFont 
 		{
-			get {return (bool)this.MyDHO.UseCompFont;} 
+			get {return this.MyDHO.UseCompFont;} 
 			set 
 			{
 				if (this.UseCompFont != value)
@@ -946,7 +946,7 @@ namespace Sage.Simply.Domain.Entities
 
 		public virtual int ReportOptionsID 
 		{
-			get {return (int)this.MyDHO.ReportOptionsID;} 
+			get {return this.MyDHO.ReportOptionsID;} 
 			set 
 			{
 				if (this.ReportOptionsID != value)
@@ -966,7 +966,7 @@ namespace Sage.Simply.Domain.Entities
 
 		public virtual int ReportID 
 		{
-			get {return (int)this.MyDHO.ReportID;} 
+			get {return this.MyDHO.ReportID;} 
 			set 
 			{
 				if (this.ReportID != value)

@@ -108,7 +108,7 @@ namespace Sage.Simply.Domain.Entities
         {
             // The entry is trimmed and lowered before the lookup, so the list must hold lower-case
             // names for a match; a null list makes this throw.
-            return ((System.Collections.IList)m_validRcNames).Contains(enteredText.Trim().ToLower());
+            return m_validRcNames.Contains(enteredText.Trim().ToLower());
         }
 
     }

@@ -66,7 +66,7 @@ namespace Sage.Simply.Domain.Entities
 
         public override EntityList CreateEntityList()
         {
-            return (EntityList)new UserFormList();
+            return new UserFormList();
         }
 
         public override void PurgeSetting()

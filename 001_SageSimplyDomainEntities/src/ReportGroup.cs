@@ -198,19 +198,19 @@ namespace Sage.Simply.Domain.Entities
 		/// <summary>Calls the stored procedure "LOCK NEXT PID"</summary>
 		public override int LockNextPID()
 		{
-			return ((SimplyDLO)ReportGroupDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+			return ReportGroupDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>Gets the next PID for this entity type</summary>
 		public override int GetNextPID()
 		{
-			return ((SimplyDLO)ReportGroupDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+			return ReportGroupDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>Determines whether the 'Status' columns have changed in any records</summary>
 		public override bool IsStatusChanged()
 		{
-			return ((SimplyDLO)ReportGroupDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+			return ReportGroupDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		#endregion

@@ -37,7 +37,7 @@ namespace Sage.Simply.Domain.Entities
 
         protected override EntityDLO DLO
         {
-            get { return (EntityDLO)ReportOptionsDataDLO.Instance; }
+            get { return ReportOptionsDataDLO.Instance; }
         }
 
         /// <summary> 
@@ -984,17 +984,17 @@ namespace Sage.Simply.Domain.Entities
 
         public override int LockNextPID()
         {
-            return ((SimplyDLO)ReportOptionsDataDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return ReportOptionsDataDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override int GetNextPID()
         {
-            return ((SimplyDLO)ReportOptionsDataDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return ReportOptionsDataDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override bool IsStatusChanged()
         {
-            return ((SimplyDLO)ReportOptionsDataDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return ReportOptionsDataDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override SimplyEntity CreateInstance()
@@ -1592,7 +1592,7 @@ namespace Sage.Simply.Domain.Entities
             int results = 0;
             try
             {
-                results = ((SimplyDLO)ReportOptionsDataDLO.Instance).DeleteAll(
+                results = ReportOptionsDataDLO.Instance.DeleteAll(
                     ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbEx)
@@ -1619,7 +1619,7 @@ namespace Sage.Simply.Domain.Entities
             long results = 0;
             try
             {
-                results = ((SimplyDLO)ReportOptionsDataDLO.Instance).CountAll(
+                results = ReportOptionsDataDLO.Instance.CountAll(
                     ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbEx)
@@ -1644,7 +1644,7 @@ namespace Sage.Simply.Domain.Entities
             bool results = false;
             try
             {
-                results = ((EntityDLO)ReportOptionsDataDLO.Instance).DoesAnyExist(
+                results = ReportOptionsDataDLO.Instance.DoesAnyExist(
                     ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbEx)
@@ -1716,7 +1716,7 @@ namespace Sage.Simply.Domain.Entities
         {
             try
             {
-                ((SimplyDLO)ReportOptionsDataDLO.Instance).Delete(filter,
+                ReportOptionsDataDLO.Instance.Delete(filter,
                    ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException dbEx)

@@ -184,7 +184,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// Uses the global operation from ConnectionManager, so the PID is locked within
 			// whatever operation is current.
-			return ((ReportOptionsDetailDLO)ReportOptionsDetailDLO.Instance).LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return ReportOptionsDetailDLO.Instance.LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -193,7 +193,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>The PID for the BLO.</returns>
 		public override int GetNextPID()
 		{
-			return ((ReportOptionsDetailDLO)ReportOptionsDetailDLO.Instance).GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return ReportOptionsDetailDLO.Instance.GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -205,7 +205,7 @@ namespace Sage.Simply.Domain.Entities
 		public override bool IsStatusChanged()
 		{
 			// Asks the shared DLO under the global operation rather than this instance's DHO.
-			return ((SimplyDLO)ReportOptionsDetailDLO.Instance).IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return ReportOptionsDetailDLO.Instance.IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 		#endregion
 
@@ -581,7 +581,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			try
 			{
-				((SimplyDLO)ReportOptionsDetailDLO.Instance).Delete(filter, ConnectionManager.Instance.GlobalOperation);
+				ReportOptionsDetailDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException ex)
 			{

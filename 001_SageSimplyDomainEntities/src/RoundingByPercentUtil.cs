@@ -109,7 +109,7 @@ namespace Sage.Simply.Domain.Entities.Support
 			
 			// Each line absorbs at most one unit, so a gap larger than the line count is left
 			// alone.
-			if (count == 0 || MiscDll.Fabs((double)count) > m_lines.Count)	// In case
+			if (count == 0 || MiscDll.Fabs(count) > m_lines.Count)	// In case
 				return;
 			
 			// Sets the unit's sign to move the total toward the target. Allocating 100.00 with a

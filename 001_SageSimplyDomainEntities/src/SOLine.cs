@@ -79,7 +79,7 @@ namespace Sage.Simply.Domain.Entities
 		public KeyInfo<KeyInfoWrapper.SOLineKey> Key
 		{
             [DebuggerStepThrough]
-            get { return (KeyInfo<KeyInfoWrapper.SOLineKey>)((EntityDHO)this.MyDHO).Key; }
+            get { return (KeyInfo<KeyInfoWrapper.SOLineKey>)this.MyDHO.Key; }
 
 		}
 		

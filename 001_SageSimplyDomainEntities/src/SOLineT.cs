@@ -90,21 +90,21 @@ namespace Sage.Simply.Domain.Entities {
         public override int LockNextPID() {
             // The DLO is cast to SimplyDLO because the PID calls exist only on that type. Any
             // other DLO instance would throw InvalidCastException here.
-            return ((SimplyDLO)(SOLineTDLO.Instance)).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return SOLineTDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
         
         /// <summary>
         ///Used for tables whose primary key is just a PID.
         ///</summary>
         public override int GetNextPID() {
-            return ((SimplyDLO)(SOLineTDLO.Instance)).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return SOLineTDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
         ///Checks this Order Quote Line's status.
         ///</summary>
         public override bool IsStatusChanged() {
-            return ((SimplyDLO)(SOLineTDLO.Instance)).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return SOLineTDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace Sage.Simply.Domain.Entities {
         public static int DeleteAll() {
             int retVal = 0;
             try {
-                retVal = ((SimplyDLO)(SOLineTDLO.Instance)).DeleteAll(ConnectionManager.Instance.GlobalOperation);
+                retVal = SOLineTDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException e1) {
                 // Inside a transaction the error is rethrown so the caller can roll back. Outside
@@ -337,7 +337,7 @@ namespace Sage.Simply.Domain.Entities {
         public static long CountAll() {
             long retVal = 0;
             try {
-                retVal = ((SimplyDLO)(SOLineTDLO.Instance)).CountAll(ConnectionManager.Instance.GlobalOperation);
+                retVal = SOLineTDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException e1) {
                 if ((SimplySystem.Instance.TransactionManager.InTransaction == true)) {
@@ -438,7 +438,7 @@ namespace Sage.Simply.Domain.Entities {
         /// <param name="filter">Deletes all Line Tax records that match this filter.</param>
         public static void Delete(EntityFilter filter) {
             try {
-                ((SimplyDLO)(SOLineTDLO.Instance)).Delete(filter, ConnectionManager.Instance.GlobalOperation);
+                SOLineTDLO.Instance.Delete(filter, ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException e) {
                 if ((SimplySystem.Instance.TransactionManager.InTransaction == true)) {

@@ -208,7 +208,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// Uses the global operation's connection so the PID lock takes part in whatever
 			// transaction is current.
-			return ((SimplyDLO)ShipperDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+			return ShipperDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		///<summary>
@@ -216,7 +216,7 @@ namespace Sage.Simply.Domain.Entities
 		///<summary>
 		public override int GetNextPID() 
 		{
-			return ((SimplyDLO)ShipperDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+			return ShipperDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		///<summary>
@@ -224,7 +224,7 @@ namespace Sage.Simply.Domain.Entities
 		///<summary>
 		public override bool IsStatusChanged() 
 		{
-			return ((SimplyDLO)ShipperDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+			return ShipperDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>

@@ -115,17 +115,17 @@ namespace Sage.Simply.Domain.Entities
             // The cast to SimplyDLO reaches the PID methods through the base DLO type; the call
             // runs on the global operation, so it shares whatever transaction that operation
             // holds.
-            return ((SimplyDLO) StatusDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation) ;
+            return StatusDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation) ;
         }
 
         public override int GetNextPID()
         {
-            return ((SimplyDLO)StatusDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return StatusDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override bool IsStatusChanged()
         {
-            return ((SimplyDLO)StatusDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return StatusDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }
 
         public override SimplyEntity CreateInstance()

@@ -347,7 +347,7 @@ namespace Sage.Simply.Domain.Entities {
             // The key is read before anything is loaded, so the copy comes from the record this
             // entity was stored under.
             current.LoadByKey(this.DHO.Key);
-            return ((Entity)(current));
+            return current;
         }
 
         /// <summary>

@@ -365,7 +365,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>Returns true if the entity could be loaded.</returns>
 		public bool LoadWithChildren(int tSTransRecordId)
 		{
-			return LoadWithChildren((KeyInfoBase)new KeyInfo<int>(tSTransRecordId));
+			return LoadWithChildren(new KeyInfo<int>(tSTransRecordId));
 		}
 
 		public override void RejectChanges()
@@ -659,7 +659,7 @@ namespace Sage.Simply.Domain.Entities
 			{
 				// Passes a single key in the array, so exactly one row is targeted. An id with no
 				// row is passed through to the DLO as is.
-				TimeSlipTransRecordDLO.Instance.DeleteKeys(new KeyInfoBase[] {(KeyInfoBase)new KeyInfo<int>(tSTransRecordId),}
+				TimeSlipTransRecordDLO.Instance.DeleteKeys(new KeyInfoBase[] {new KeyInfo<int>(tSTransRecordId),}
 					, ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException exc)
@@ -678,7 +678,7 @@ namespace Sage.Simply.Domain.Entities
 		{ 
 			// TryLoad returns false for a missing row, whereas LoadExists below uses base.Load,
 			// which its summary says throws in that case.
-			bool isLoaded = TryLoad((KeyInfoBase) new KeyInfo<int>(tSTransRecordId));
+			bool isLoaded = TryLoad(new KeyInfo<int>(tSTransRecordId));
 			if (isLoaded)
 			{
 			    PostPropertySet("", null); 
@@ -690,7 +690,7 @@ namespace Sage.Simply.Domain.Entities
 		/// <param name="tSTransRecordId">The TSTransRecordId value.</param>
 		public void LoadExists(int tSTransRecordId)
 		{
-			base.Load((KeyInfoBase) new KeyInfo<int>(tSTransRecordId));
+			base.Load(new KeyInfo<int>(tSTransRecordId));
 			PostPropertySet("", null); 			
 		}
 

@@ -480,7 +480,7 @@ namespace Sage.Simply.Domain.Entities
         /// <returns>The next PID to use</returns>
         public override int LockNextPID()
         {
-            return ((SimplyDLO) UserFormDLO.Instance).LockNextPID(ConnectionManager.Instance.GlobalOperation);
+            return UserFormDLO.Instance.LockNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace Sage.Simply.Domain.Entities
         /// <returns>The next PID to use for this entity.</returns>
         public override int GetNextPID()
         {
-            return ((SimplyDLO) UserFormDLO.Instance).GetNextPID(ConnectionManager.Instance.GlobalOperation);
+            return UserFormDLO.Instance.GetNextPID(ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace Sage.Simply.Domain.Entities
         /// <returns>True if another process has changed this object else returns false.</returns>
         public override bool IsStatusChanged()
         {
-            return ((SimplyDLO) UserFormDLO.Instance).IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
+            return UserFormDLO.Instance.IsStatusChanged(ConnectionManager.Instance.GlobalOperation);
         }        
 		
         /// <summary>

@@ -299,7 +299,7 @@ namespace Sage.Simply.Domain.Entities {
 		#region CreateDHO 
 		protected override EntityDHO CreateDHO() {
 			UserLogDHO dho = new UserLogDHO();
-			return (EntityDHO)dho;
+			return dho;
 		}
 		#endregion
 

@@ -3397,7 +3397,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			// Reserves an id and locks the table through the global operation. The lock is held
 			// within that operation, not by this object.
-			return ((SimplyDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.UserPreferenceDLO.Instance.LockNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -3407,7 +3407,7 @@ namespace Sage.Simply.Domain.Entities
 		public override Int32 GetNextPID()
 		{
 			// Reads the next id without taking the lock that LockNextPID takes.
-			return ((SimplyDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.UserPreferenceDLO.Instance.GetNextPID(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 
 		/// <summary>
@@ -3416,7 +3416,7 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override bool IsStatusChanged()
 		{
-			return ((SimplyDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+			return Sage.Simply.DataAccess.UserPreferenceDLO.Instance.IsStatusChanged(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 		}
 					
 		public override SimplyEntity CreateInstance()
@@ -5739,7 +5739,7 @@ namespace Sage.Simply.Domain.Entities
 			Int32 numOfRecordsDeleted = 0;
 			try 
 			{
-				numOfRecordsDeleted = ((SimplyDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).DeleteAll(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				numOfRecordsDeleted = Sage.Simply.DataAccess.UserPreferenceDLO.Instance.DeleteAll(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			} 
 			catch (DatabaseException ex) 
 			{								
@@ -5767,7 +5767,7 @@ namespace Sage.Simply.Domain.Entities
 			Int64 numOfRecords = 0;
 			try 
 			{
-				numOfRecords = ((SimplyDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).CountAll(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				numOfRecords = Sage.Simply.DataAccess.UserPreferenceDLO.Instance.CountAll(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			} 
 			catch (DatabaseException ex) 
 			{								
@@ -5791,7 +5791,7 @@ namespace Sage.Simply.Domain.Entities
 			Boolean exists = false;
 			try
 			{
-				exists = ((EntityDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).DoesAnyExist(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				exists = Sage.Simply.DataAccess.UserPreferenceDLO.Instance.DoesAnyExist(Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException ex) 
 			{								
@@ -5815,7 +5815,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			try 
 			{
-				((EntityDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).DeleteKeys(new KeyInfoBase[] {new KeyInfo<Int32>(userId)}, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				Sage.Simply.DataAccess.UserPreferenceDLO.Instance.DeleteKeys(new KeyInfoBase[] {new KeyInfo<Int32>(userId)}, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException ex) 
 			{								
@@ -5919,7 +5919,7 @@ namespace Sage.Simply.Domain.Entities
 		{
 			try 
 			{
-				((SimplyDLO)Sage.Simply.DataAccess.UserPreferenceDLO.Instance).Delete(filter, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				Sage.Simply.DataAccess.UserPreferenceDLO.Instance.Delete(filter, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException ex) 
 			{								

@@ -256,7 +256,7 @@ namespace Sage.Simply.Domain.Entities
             try
             {
                 // The cast to int assumes the deleted row count fits in an int.
-                affectedRecords = (int) UserRoleRptAccessDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
+                affectedRecords = UserRoleRptAccessDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
             }
             catch (DatabaseException e)
             {

@@ -57,7 +57,7 @@ namespace Sage.Simply.Domain.Entities {
 		/// </summary>
 		public VendTrans(		int id) {
 		
-			((Sage.Simply.DataAccess.APARTransDHO)(MyDHO)).ID = id;
+			MyDHO.ID = id;
 		
 					
 			MergeRule = TableMergeRule.Standard;
@@ -186,7 +186,7 @@ namespace Sage.Simply.Domain.Entities {
 			// The ID is read from the DHO, so an instance built with VendTrans(int id) can call
 			// Load() directly. PostPropertySet with an empty name and null value runs only after a
 			// successful load.
-			bool result = this.Load(((Sage.Simply.DataAccess.APARTransDHO)(this.MyDHO)).ID);
+			bool result = this.Load(this.MyDHO.ID);
 			if (result) {
 				PostPropertySet(string.Empty, null);
 			}
@@ -214,7 +214,7 @@ namespace Sage.Simply.Domain.Entities {
 			// The base reset runs first, and then the ID goes back to 0. This lets the row be
 			// inserted as new instead of colliding with the old key.
 			base.ResetAsAddedInternal();
-			((Sage.Simply.DataAccess.APARTransDHO)(this.MyDHO)).ID = 0;
+			this.MyDHO.ID = 0;
 			
 		}
 		

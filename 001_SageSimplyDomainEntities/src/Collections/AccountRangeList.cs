@@ -53,7 +53,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 
 		public void Remove(AccountRange accountRange)
 		{
-			ListInterface.Remove((Entity)accountRange);
+			ListInterface.Remove(accountRange);
 		}
 
 		public void Insert(int index, AccountRange accountRange)
@@ -63,12 +63,12 @@ namespace Sage.Simply.Domain.Entities.Collections
 
 		public int IndexOf(AccountRange accountRange)
 		{
-			return base.IndexOf((Entity)accountRange);
+			return base.IndexOf(accountRange);
 		}
 
 		public bool Contains(AccountRange accountRange)
 		{
-			return base.Contains((Entity)accountRange);
+			return base.Contains(accountRange);
 		}
 
 		public void CopyTo(AccountRange[] array, int startIndex)

@@ -116,7 +116,7 @@ public class CompTermList : SimplyEntityList {
 	/// <param name="array">The target array.</param>
 	/// <param name="startIndex">The zero-based index in array at which copying begins.</param>
 	public void CopyTo(CompTerm[] array, int startIndex) {
-		this.ListInterface.CopyTo((Array)array, startIndex);
+		this.ListInterface.CopyTo(array, startIndex);
 	}
 
 	/// <summary>

@@ -54,7 +54,7 @@ namespace Sage.Simply.Domain.Entities.Collections
     /// <param name="dataSource">the CollectionDataSource</param>
     /// <param name="wantsPages">A flag to tell whether to get pages or not</param>
     public ConsdCurrencyList( ConsdCurrencyDHODataSource dataSource, bool wantsPages )
-      : base(new EntityDHOList((CollectionDataSource) dataSource), wantsPages)
+      : base(new EntityDHOList(dataSource), wantsPages)
     {      
     }
     #endregion constructors

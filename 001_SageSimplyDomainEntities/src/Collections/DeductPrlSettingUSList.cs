@@ -84,12 +84,12 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// </summary>
         public Int32 IndexOf(DeductPrlSettingUS deductPrlSettingUS)
         {
-            return base.IndexOf((Entity)deductPrlSettingUS);
+            return base.IndexOf(deductPrlSettingUS);
         }
 
         public Boolean Contains(DeductPrlSettingUS deductPrlSettingUS)
         {
-            return base.Contains((Entity)deductPrlSettingUS);
+            return base.Contains(deductPrlSettingUS);
         }
 
         public void CopyTo(DeductPrlSettingUS[] array, Int32 startIndex)

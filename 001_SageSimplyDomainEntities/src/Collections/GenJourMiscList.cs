@@ -45,7 +45,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		protected override Entity TransformDHO(EntityDHO dho)
 		{
 			Sage.Simply.DataAccess.GenJourMiscDHO miscDHO = (Sage.Simply.DataAccess.GenJourMiscDHO)dho;
-			return new Sage.Simply.Domain.Entities.GenJourMisc( (ITracksChanges) this, "Data", miscDHO );
+			return new Sage.Simply.Domain.Entities.GenJourMisc( this, "Data", miscDHO );
 		}
 	
 		public int Add(GenJourMisc genJourMisc)

@@ -158,7 +158,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		{
 			get
 			{
-				return (EntityDLO)InvInfoDLO.Instance;
+				return InvInfoDLO.Instance;
 			}
 		}
 		#endregion

@@ -71,7 +71,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 			InvtTaxDetailDHO myDho = (InvtTaxDetailDHO) dho;
 			// Each row is wrapped with this list as its change-tracking parent under the property
 			// name "Data", so edits to the item report to the list.
-			return new InvtTaxDetail((ITracksChanges) this, "Data", myDho);
+			return new InvtTaxDetail(this, "Data", myDho);
 		}
 
 		/// <summary>

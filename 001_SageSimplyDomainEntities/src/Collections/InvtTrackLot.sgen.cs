@@ -133,7 +133,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		public int IndexOf(InvtTrackLot invtTrackLot)
 		{
 			// The cast selects the base Entity overload rather than calling this method again.
-			return base.IndexOf((Entity)invtTrackLot);
+			return base.IndexOf(invtTrackLot);
 		}
 
 		/// <summary>
@@ -148,7 +148,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		public bool Contains(InvtTrackLot invtTrackLot)
 		{
 			// The cast here also selects the base overload and avoids recursion.
-			return base.Contains((Entity)invtTrackLot);
+			return base.Contains(invtTrackLot);
 		}
 		
 		/// <summary>

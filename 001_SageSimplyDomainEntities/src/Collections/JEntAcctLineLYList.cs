@@ -76,7 +76,7 @@ namespace Sage.Simply.Domain.Entities.Collections
             #region JEntAcctLineLYDHO
             // Reaches the concrete data source through two wrapper layers; the casts throw if the
             // list was built on some other source.
-            JEntAcctLineLYDHODataSource inner = ( JEntAcctLineLYDHODataSource )( ( DataList )( EntityDHOList )DataSource ).DataSource ;
+            JEntAcctLineLYDHODataSource inner = ( JEntAcctLineLYDHODataSource )( ( EntityDHOList )DataSource ).DataSource ;
             // Only a JournalEntryLY parent filters the query by its ID and CompId; with any other
             // parent the filter is left as it was.
             if ( parent is JournalEntryLY )

@@ -206,7 +206,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		protected override EntityDLO DLO
 		{
 			// All lists of this type share the single JEntAcctLineTYDLO instance for data access.
-			get { return (EntityDLO) JEntAcctLineTYDLO.Instance; }
+			get { return JEntAcctLineTYDLO.Instance; }
 		}
 		#endregion
 

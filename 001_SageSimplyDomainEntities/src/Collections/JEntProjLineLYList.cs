@@ -99,7 +99,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 			// The filter lives on the typed data source inside the DHO list, so it must be reached
 			// through two casts; the default constructors always supply a
 			// JEntProjLineLYDHODataSource.
-			global::Sage.Simply.DataAccess.Collections.JEntProjLineLYDHODataSource subsidiaryDataSource = (global::Sage.Simply.DataAccess.Collections.JEntProjLineLYDHODataSource)((global::Sage.DALRONO.RALNONO.Framework.Common.Collections.DataList) dhoList).DataSource;	
+			global::Sage.Simply.DataAccess.Collections.JEntProjLineLYDHODataSource subsidiaryDataSource = (global::Sage.Simply.DataAccess.Collections.JEntProjLineLYDHODataSource)dhoList.DataSource;	
 
 				//** NOTE: Be sure that the property set below correspond 1:1 to the key columns and man type required for each one
 

@@ -70,12 +70,12 @@ namespace Sage.Simply.Domain.Entities.Collections
 		{
 			// The cast picks the base Entity overload; without it the call would resolve back to
 			// this method and recurse.
-			return base.IndexOf((Entity)pOLine);
+			return base.IndexOf(pOLine);
 		}
 
         public bool Contains(POLine pOLine)
 		{
-			return base.Contains((Entity)pOLine);
+			return base.Contains(pOLine);
 		}
 
         public void CopyTo(POLine[] array, int startIndex)

@@ -84,7 +84,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 
 		public void CopyTo(POToT[] array, int startIndex)
 		{
-			base.ListInterface.CopyTo((POToT[])array, startIndex);
+			base.ListInterface.CopyTo(array, startIndex);
 		}
 
 		public POToT GetByKey(POToTKey key)

@@ -32,7 +32,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// wantsPages is true.
         /// </summary>
         public PayrollHeaderList(Sage.Simply.DataAccess.Collections.PayrollHeaderDHODataSource dataSource, bool wantsPages)
-            : base(new EntityDHOList((CollectionDataSource)dataSource), wantsPages)
+            : base(new EntityDHOList(dataSource), wantsPages)
         {
         }
         #endregion Constructors
@@ -48,7 +48,7 @@ namespace Sage.Simply.Domain.Entities.Collections
             PayrollHeaderDHO d = (PayrollHeaderDHO)dho;
             // The new entity reports its changes to this list under the "Data" name, so edits to a
             // header mark the list as changed.
-            return new PayrollHeader((Sage.DALRONO.RALNONO.Framework.BusinessLogic.ITracksChanges)this, "Data", d);
+            return new PayrollHeader(this, "Data", d);
         }
 
         public int Add(PayrollHeader payrollHeader)

@@ -60,7 +60,7 @@ namespace Sage.Simply.Domain.Entities.Collections
             // The constructors pass PriceListDHODataSource, so every DHO reaching here is expected
             // to be a PriceListDHO.
             DataAccess.PriceListDHO priceListDHO = (DataAccess.PriceListDHO)dho;
-            return new Sage.Simply.Domain.Entities.PriceList(this as ITracksChanges, "Data", priceListDHO);
+            return new Sage.Simply.Domain.Entities.PriceList(this, "Data", priceListDHO);
         }
 
         #endregion

@@ -22,7 +22,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		public ProjectBudgetAmtList()
 			: base(
 				new EntityDHOList(
-					(CollectionDataSource) new ProjectBudgetAmtDHODataSource()))
+					new ProjectBudgetAmtDHODataSource()))
 		{
 		}
 
@@ -50,7 +50,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		/// <param name="dataSource">The data source for the ProjectBudgetAmtList</param>
 		/// <param name="wantsPages">If it should use paging</param>
 		public ProjectBudgetAmtList(ProjectBudgetAmtDHODataSource dataSource, bool wantsPages)
-			: base(new EntityDHOList((CollectionDataSource) dataSource), wantsPages)
+			: base(new EntityDHOList(dataSource), wantsPages)
 		{
 		}
 		#endregion constructors

@@ -20,7 +20,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		/// <summary>
 		/// Default constructor, creates a new domain object list with an empty underlying data-provider list containing the default data columns
 		/// </summary>
-		public PyYTDHList() : base(new EntityDHOList((CollectionDataSource) new PyYTDHDHODataSource())) {}
+		public PyYTDHList() : base(new EntityDHOList(new PyYTDHDHODataSource())) {}
 			// EntityDHOList collection wrapper class (providing all standard data-provider-independent collection functionality)
 			// wrapping the default-provider-specific PyYTDHDHODataSource collection data source (which itself supplies only default-provider-specific
 			// implementations of data collection behaviour).
@@ -47,7 +47,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		/// </summary>
 		/// <param name="dataSource">PyYTDHDHODataSource data source, using the default data-provider, that the object list is to wrap</param>
 		/// <param name="wantsPages">boolean flag indicating whether or not to wrap the provided data-provider list in a paged collection</param>
-		public PyYTDHList(PyYTDHDHODataSource dataSource, bool wantsPages) : base(new EntityDHOList((CollectionDataSource) dataSource), wantsPages)
+		public PyYTDHList(PyYTDHDHODataSource dataSource, bool wantsPages) : base(new EntityDHOList(dataSource), wantsPages)
 			// EntityDHOList collection wrapper class (providing all standard data-provider-independent collection functionality)
 			// wrapping the provided PyYTDHDHODataSource data source.
 		{}
@@ -134,7 +134,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 		{
 			// The typed array is passed as a plain Array, so the element type is checked only when
 			// copying; too small an array or a startIndex past the end fails inside the list.
-			ListInterface.CopyTo((Array) array, startIndex);
+			ListInterface.CopyTo(array, startIndex);
 		}
 		
 		/// <summary>

@@ -80,7 +80,7 @@ namespace Sage.Simply.Domain.Entities.Collections
 
 				// This cast assumes the list was built with an RcEntryGJAccountDHODataSource. A
 				// list wrapping some other data source fails here.
-				RcEntryGJAccountDHODataSource ds = (RcEntryGJAccountDHODataSource) ((DataList) myDHO).DataSource;
+				RcEntryGJAccountDHODataSource ds = (RcEntryGJAccountDHODataSource) myDHO.DataSource;
 
 				// Only an RcEntryGJ parent scopes the data source. Any other parent leaves the
 				// filter untouched, so a later load is not limited to one entry.

@@ -111,7 +111,7 @@ namespace Sage.Simply.Domain.Entities.Collections {
         public bool Contains(TaxAuth taxAuth) {
             // Matching is by primary key, so another instance with the same key is treated as
             // present.
-            return base.Contains(((Entity)(taxAuth)));
+            return base.Contains(taxAuth);
         }
 
         /// <summary>

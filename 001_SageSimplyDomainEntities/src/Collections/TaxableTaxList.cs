@@ -111,7 +111,7 @@ namespace Sage.Simply.Domain.Entities.Collections {
         public bool Contains(TaxableTax taxableTax) {
             // Matching is by primary key, so a separate instance with the same key counts as
             // contained.
-            return base.Contains(((Entity)(taxableTax)));
+            return base.Contains(taxableTax);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Sage.Simply.Domain.Entities.Collections
         /// Constructs a new instance of this class.
         /// </summary>
         public UserRptAccessList()
-            : base(new EntityDHOList(new UserRptAccessDHODataSource() as CollectionDataSource))
+            : base(new EntityDHOList(new UserRptAccessDHODataSource()))
         {
         }
 

@@ -101,7 +101,7 @@ namespace Sage.Simply.Domain.Entities.Collections
       {
         // Cast to Entity so the base lookup is used; a null argument gives the base behaviour for
         // null.
-        return base.IndexOf( vendTrans as Entity );
+        return base.IndexOf( vendTrans );
       }
 
       /// <summary>
@@ -109,7 +109,7 @@ namespace Sage.Simply.Domain.Entities.Collections
       /// </summary>
       public bool Contains( VendTrans vendTrans )
       {
-        return base.Contains( vendTrans as Entity );
+        return base.Contains( vendTrans );
       }
 
       /// <summary>

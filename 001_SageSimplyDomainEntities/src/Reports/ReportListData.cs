@@ -613,7 +613,7 @@ namespace Sage.Simply.Domain.Entities.Reports
 		/// Initializes a new instance of the InvGrpListRptData class
 		/// </summary>
 		public InvGrpListRptData(InvGrpListRptDataDHO dho)
-			: base((TransientDHO)dho)
+			: base(dho)
 		{
 		}
 
@@ -1125,7 +1125,7 @@ namespace Sage.Simply.Domain.Entities.Reports
 		/// Initializes a new instance of the PrjGrpListRptData class
 		/// </summary>
 		public PrjGrpListRptData(PrjGrpListRptDataDHO dho)
-			: base((TransientDHO)dho)
+			: base(dho)
 		{
 		}
 
@@ -1411,7 +1411,7 @@ namespace Sage.Simply.Domain.Entities.Reports
 			TransientDHO = dho;
 		}
 		public MaxMinJEntNumOfCompRptData(MaxMinJEntNumOfCompRptDataDHO dho)
-			: base((TransientDHO)dho)
+			: base(dho)
 		{
 		}
 		public int MinJNum
@@ -1505,7 +1505,7 @@ namespace Sage.Simply.Domain.Entities.Reports
 			TransientDHO = dho;
 		}
 		public MaxMinJEntNumRptData(MaxMinJEntNumRptDataDHO dho)
-			: base((TransientDHO)dho)
+			: base(dho)
 		{
 		}
 		public int MinJNum

@@ -15,13 +15,13 @@ namespace Sage.Simply.Domain.Entities.Support
 		/// </summary>
 		public override string EnglishName
 		{
-			get { return (string)this.Invent.Name;}
-			set { this.Invent.Name = (string)value;}
+			get { return this.Invent.Name;}
+			set { this.Invent.Name = value;}
 		}
 		public override string FrenchName
 		{
-			get { return (string)this.Invent.NameF;}
-			set { this.Invent.NameF = (string)value;}
+			get { return this.Invent.NameF;}
+			set { this.Invent.NameF = value;}
 		}
 	}
 }

@@ -15,13 +15,13 @@ namespace Sage.Simply.Domain.Entities.Support
 		/// </summary>
 		public override string EnglishName
 		{
-			get { return (string)this.Invent.StockUnit;}
-			set { this.Invent.StockUnit = (string) value;}
+			get { return this.Invent.StockUnit;}
+			set { this.Invent.StockUnit = value;}
 		}
 		public override string FrenchName
 		{
-			get { return (string)this.Invent.StockUntF;}
-			set { this.Invent.StockUntF = (string)value;}
+			get { return this.Invent.StockUntF;}
+			set { this.Invent.StockUntF = value;}
 		}
 	}
 }

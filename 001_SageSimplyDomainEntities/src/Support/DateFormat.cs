@@ -542,7 +542,7 @@ protected abstract class FormatADate
         if (actualMonth == 0)
           return false;
         list.Add (actualMonth);
-        list.Add ((short)MONTH);
+        list.Add (MONTH);
         fieldCount++;
       } else {
         // Only position checks are done here: the first and third numbers must look like years

@@ -142,7 +142,7 @@ namespace Sage.Simply.Domain.Entities.Support
 			// An in-range offset whose month or day does not form a real date, such as month 13 or
 			// 31 February, makes the DateTime constructor throw.
 			chYear += 1900;
-            this.Date = new Nullable<DateTime>(new DateTime((int)chYear, (int)chMonth, (int)chDay));
+            this.Date = new Nullable<DateTime>(new DateTime(chYear, chMonth, chDay));
 		}
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace Sage.Simply.Domain.Entities.Support
         {
             // The decimal count comes from the amount's currency, so the bounds are shown with
             // that currency's precision.
-            return CheckFltBounds( toCheck.Amount, lowerbound, upperbound, ( int )( toCheck.Currency.DecPlace ), strID, strFile, null );
+            return CheckFltBounds( toCheck.Amount, lowerbound, upperbound, ( toCheck.Currency.DecPlace ), strID, strFile, null );
         }
 
         /// <summary>

@@ -196,7 +196,7 @@ namespace Sage.Simply.Domain.Entities.Support
         private static bool IsBackKey(char character)
         {
             // can't use keys at this level
-            return (8 == (int)character);
+            return (8 == character);
         }
 
         private static bool IsMinusSign(char character)
