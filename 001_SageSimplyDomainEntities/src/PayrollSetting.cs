@@ -113,12 +113,12 @@ namespace Sage.Simply.Domain.Entities
          {
             int offset = 0;
             // Index 9 of type 1 can only have come from ID 29, since IDs 9–28 are type 2.
-            int second=9;
+            int socSecEe1Tag=9;
             
             switch(payLiabType)
             {
                case 1: // PC_DEDUCTION
-                  if(tag == second)
+                  if(tag == socSecEe1Tag)
                   {
                      offset = 20; // PC_SOCSEC_EE_1
                   }

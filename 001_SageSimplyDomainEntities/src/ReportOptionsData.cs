@@ -1817,8 +1817,8 @@ namespace Sage.Simply.Domain.Entities
             SimplyAssert.Precondition(index >= 1 && index <= CheckOptions_MaxLength, "Parameter index must be between 1 to " + CheckOptions_MaxLength);
             // Only the character '1' counts as checked. '0' or any other character reads as
             // unchecked.
-            Char dummy = CheckOptions[index - 1];
-            if (dummy == '1')
+            Char optionChar = CheckOptions[index - 1];
+            if (optionChar == '1')
                 return true;
             else
                 return false;

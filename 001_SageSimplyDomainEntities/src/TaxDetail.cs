@@ -1082,10 +1082,10 @@ namespace Sage.Simply.Domain.Entities
 
         public static int DeleteAll()
         {
-            int deleteeds = 0;
+            int rowsDeleted = 0;
             try
             {
-                deleteeds = Sage.Simply.DataAccess.TaxDetailDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
+                rowsDeleted = Sage.Simply.DataAccess.TaxDetailDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
             }
             catch (global::Sage.DALRONO.RALNONO.Framework.DataTypes.DatabaseException ex)
             {
@@ -1096,7 +1096,7 @@ namespace Sage.Simply.Domain.Entities
                     throw;
                 DomainExceptionHandler.HandleException(ex);
             }
-            return deleteeds;
+            return rowsDeleted;
         }
 
         public static long CountAll()

@@ -51,8 +51,8 @@ namespace Sage.Simply.DataAccess
         {
             // The class adds no fields of its own, so the base copy is complete. Only the return
             // type is narrowed.
-            AccountBudgetLYDHO husk = (AccountBudgetLYDHO)base.Clone();
-            return husk;
+            AccountBudgetLYDHO copy = (AccountBudgetLYDHO)base.Clone();
+            return copy;
         }
 
 

@@ -49,10 +49,10 @@ namespace Sage.Simply.Domain.Entities.Collections
 		{
 			// The cast throws InvalidCastException if the data source yields any DHO other than
 			// BRSumJEDHO.
-			BRSumJEDHO careful = (BRSumJEDHO) dho;
+			BRSumJEDHO typedDho = (BRSumJEDHO) dho;
 			// Each wrapped row gets this list as its change-tracking parent, under the property
 			// name "Data".
-			return new BRSumJE(this, "Data", careful);
+			return new BRSumJE(this, "Data", typedDho);
 		}
 
 		#endregion
