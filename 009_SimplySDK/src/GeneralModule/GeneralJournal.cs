@@ -273,7 +273,7 @@ namespace SimplySDK.GeneralModule
                 // The account is matched by its display string, so the caller must pass exactly
                 // the text the account list shows.
                 IListItem accountItem =
-                    (m_model.AccountListModel as ListItemCollectionBase).
+                    m_model.AccountListModel.
                         FindItemByDisplayString(account);
 
                 if (accountItem == null)
@@ -306,7 +306,7 @@ namespace SimplySDK.GeneralModule
 
             // A null result is allowed here and tested only after the empty-account case.
             IAcctListItem accountItem = (IAcctListItem)
-                (m_model.AccountListModel as ListItemCollectionBase).
+                m_model.AccountListModel.
                     FindItemByDisplayString(account);
 
             object line = GetLineByLineNumber(lineNum);

@@ -53,7 +53,7 @@ namespace SimplySDK.InventoryModule
             { 
                 // The ledger record is reached by casting the model's Ledger to Invent; the getter
                 // reads the part code straight from that record.
-                return (((m_inventoryModel as Simply.Domain.Ledgers.LedgerModel).Ledger as Invent) as Invent).PartCode; 
+                return (m_inventoryModel.Ledger as Invent).PartCode; 
             }
             set
             {
@@ -69,7 +69,7 @@ namespace SimplySDK.InventoryModule
                         if (!CanModifyLedger || IsLedgerMutexed)
                             throw (new SimplyNoAccessException());
 
-                        (((m_inventoryModel as Simply.Domain.Ledgers.LedgerModel).Ledger as Invent) as Invent).PartCode = value;
+                        (m_inventoryModel.Ledger as Invent).PartCode = value;
                     }
                     catch (Exception e)
                     {
@@ -176,7 +176,7 @@ namespace SimplySDK.InventoryModule
                             throw (new SimplyNoAccessException());
 
                         m_inventoryModel.ServActivity = value;
-                        (((m_inventoryModel as Simply.Domain.Ledgers.LedgerModel).Ledger as Invent) as Invent).FlatFee = value ? 1 : 0;
+                        (m_inventoryModel.Ledger as Invent).FlatFee = value ? 1 : 0;
                     }
                     catch (Exception e)
                     {
@@ -190,7 +190,7 @@ namespace SimplySDK.InventoryModule
         {
             get 
             { 
-                return (((m_inventoryModel as Simply.Domain.Ledgers.LedgerModel).Ledger as Invent) as Invent).StockUnit; 
+                return (m_inventoryModel.Ledger as Invent).StockUnit; 
             }
             set
             {
@@ -217,7 +217,7 @@ namespace SimplySDK.InventoryModule
         {
             get 
             { 
-                return (((m_inventoryModel as Simply.Domain.Ledgers.LedgerModel).Ledger as Invent) as Invent).StockUntF; 
+                return (m_inventoryModel.Ledger as Invent).StockUntF; 
             }
             set
             {

@@ -79,7 +79,7 @@ namespace SimplySDK.PayableModule
         {
             // The model's DutyTotal is cast to Money; it throws if the model holds another type
             // there.
-            get { return ((Money)m_purchasesModel.DutyTotal).Amount; }
+            get { return m_purchasesModel.DutyTotal.Amount; }
         }
 
         //*****************************************************************

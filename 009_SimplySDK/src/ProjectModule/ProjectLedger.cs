@@ -97,7 +97,7 @@ namespace SimplySDK.ProjectModule
         {
             get 
             { 
-                return (((m_projectModel as LedgerModel).Ledger as Project) as Project).Start; 
+                return (m_projectModel.Ledger as Project).Start; 
             }
             set
             {
@@ -109,7 +109,7 @@ namespace SimplySDK.ProjectModule
                     {
                         if (!CanModifyLedger || IsLedgerMutexed)
                             throw (new SimplyNoAccessException());
-                        (((m_projectModel as LedgerModel).Ledger as Project) as Project).Start = value;
+                        (m_projectModel.Ledger as Project).Start = value;
                     }
                     catch (Exception e)
                     {

@@ -169,7 +169,7 @@ namespace SimplySDK.ReceivableModule
                 if (ShowShipToList)
                 {
                     IListItem shiptoNameItem = 
-                        (m_salesModel.ShiptoNameList as ListItemCollectionBase).
+                        m_salesModel.ShiptoNameList.
                             FindItemByDisplayString(addressname);
 
                     if (shiptoNameItem != null)
@@ -237,7 +237,7 @@ namespace SimplySDK.ReceivableModule
                 }
 
                 IListItem salesmanItem = 
-                    (m_salesModel.SalesmenList as ListItemCollectionBase).
+                    m_salesModel.SalesmenList.
                         FindItemByDisplayString(salesman);
 
                 if (salesmanItem != null)
@@ -277,7 +277,7 @@ namespace SimplySDK.ReceivableModule
             {
                 // If SalesmanID matches no list entry, salesmanItem is null and "" is
                 // returned.
-                IListItem salesmanItem = (m_salesModel.SalesmenList as ListItemCollection).FindById(m_salesModel.SalesmanID);
+                IListItem salesmanItem = m_salesModel.SalesmenList.FindById(m_salesModel.SalesmanID);
                 if (salesmanItem != null)
                 {
                     return salesmanItem.DisplayString;

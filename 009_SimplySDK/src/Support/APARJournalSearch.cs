@@ -56,8 +56,8 @@ namespace SimplySDK.Support
         {
             // Casts the ledger list model to a concrete collection in order to search by ID, and
             // returns an empty string when no ledger is selected or the ID is not found.
-            IListItem vendorCustomer = ((ListItemCollection) ((ITJournalLookupOption)
-                                            SearchModel.CurrentOption).LedgerListModel).FindById(((ITJournalLookupOption)
+            IListItem vendorCustomer = ((ITJournalLookupOption)
+                                            SearchModel.CurrentOption).LedgerListModel.FindById(((ITJournalLookupOption)
                                             SearchModel.CurrentOption).SelectedLedgerID);
 
             if (vendorCustomer != null)

@@ -828,7 +828,7 @@ namespace SimplySDK.Support
                 }
                 else
                 {
-                    invoiceLine.SetupNewUnit((short)0, unit);
+                    invoiceLine.SetupNewUnit(0, unit);
                 }
                 return GetUnit(line);
             }
@@ -1133,7 +1133,7 @@ namespace SimplySDK.Support
 
         public double GetTaxTotalAmount()
         {
-            return (APARInvoiceModel.APARInvoiceUtil as InvoiceUtil).TotalTaxAmt.Amount;
+            return APARInvoiceModel.APARInvoiceUtil.TotalTaxAmt.Amount;
         }
 
         #region freight
@@ -1188,7 +1188,7 @@ namespace SimplySDK.Support
             {
                 // Freight tax 1 can be set only when the first tax is shown and freight tax is
                 // enabled for it. Tax 2 follows the same rule with the second tax.
-                if ((APARInvoiceModel.APARInvoiceUtil as InvoiceUtil).ShowFirstTax && APARInvoiceModel.APARInvoiceUtil.FirstFreightTaxEnabled)
+                if (APARInvoiceModel.APARInvoiceUtil.ShowFirstTax && APARInvoiceModel.APARInvoiceUtil.FirstFreightTaxEnabled)
                 {
                     MiscStuff.VerifyDoubleValue(amount, 9, APARInvoiceModel.CurrencyUsed.DecPlace);
                     APARInvoiceModel.APARInvoiceUtil.FreightFirstTaxTotal = new Money(amount, APARInvoiceModel.CurrencyUsed);
@@ -1215,7 +1215,7 @@ namespace SimplySDK.Support
         {
             try
             {
-                if ((APARInvoiceModel.APARInvoiceUtil as InvoiceUtil).ShowSecondTax && APARInvoiceModel.APARInvoiceUtil.SecondFreightTaxEnabled)
+                if (APARInvoiceModel.APARInvoiceUtil.ShowSecondTax && APARInvoiceModel.APARInvoiceUtil.SecondFreightTaxEnabled)
                 {
                     MiscStuff.VerifyDoubleValue(amount, 9, APARInvoiceModel.CurrencyUsed.DecPlace);
                     APARInvoiceModel.APARInvoiceUtil.FreightSecondTaxTotal = new Money(amount, APARInvoiceModel.CurrencyUsed);

@@ -91,13 +91,13 @@ namespace SimplySDK.Reports.InventoryAndServices
         /// </summary>
         public bool CheckPriceList()
         {
-            PriceListReportOptions.GroupBy = (short)1;
+            PriceListReportOptions.GroupBy = 1;
             return this.IsPriceListChecked();
         }
 
         public bool CheckCurrency()
         {
-            PriceListReportOptions.GroupBy = (short)2;
+            PriceListReportOptions.GroupBy = 2;
             return this.IsCurrencyChecked();
         }
 
@@ -117,25 +117,25 @@ namespace SimplySDK.Reports.InventoryAndServices
         /// </summary>
         public bool CheckAllItems()
         {
-            PriceListReportOptions.InventoryType = (short)1;
+            PriceListReportOptions.InventoryType = 1;
             return this.IsAllItemsChecked();
         }
 
         public bool CheckInventoryItems()
         {
-            PriceListReportOptions.InventoryType = (short)2;
+            PriceListReportOptions.InventoryType = 2;
             return this.IsInventoryItemsChecked();
         }
 
         public bool CheckServiceItems()
         {
-            PriceListReportOptions.InventoryType = (short)3;
+            PriceListReportOptions.InventoryType = 3;
             return this.IsServiceItemsChecked();
         }
 
         public bool CheckActivities()
         {
-            PriceListReportOptions.InventoryType = (short)4;
+            PriceListReportOptions.InventoryType = 4;
             return this.IsActivitiesChecked();
         }
 

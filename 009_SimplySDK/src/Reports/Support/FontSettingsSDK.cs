@@ -63,7 +63,7 @@ namespace SimplySDK.Reports.Support
                     ReportTextStyle HeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptHeader);
                     // Unknown colour names become black, and a null name throws in ToUpper.
                     HeaderTxtStyle.Color = SetColorType(value);
-                    m_model.SetTextStyle((ITextStyle)HeaderTxtStyle, RowType.RptHeader);
+                    m_model.SetTextStyle(HeaderTxtStyle, RowType.RptHeader);
                 }
             }
         }
@@ -79,7 +79,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle HeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptHeader);
                     HeaderTxtStyle.FontFace = value;
-                    m_model.SetTextStyle((ITextStyle)HeaderTxtStyle, RowType.RptHeader);
+                    m_model.SetTextStyle(HeaderTxtStyle, RowType.RptHeader);
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle HeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptHeader);
                     HeaderTxtStyle.FontSize = value;
-                    m_model.SetTextStyle((ITextStyle)HeaderTxtStyle, RowType.RptHeader);
+                    m_model.SetTextStyle(HeaderTxtStyle, RowType.RptHeader);
                 }
             }
         }
@@ -111,7 +111,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle HeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptHeader);
                     HeaderTxtStyle.IsBold = value;
-                    m_model.SetTextStyle((ITextStyle)HeaderTxtStyle, RowType.RptHeader);
+                    m_model.SetTextStyle(HeaderTxtStyle, RowType.RptHeader);
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle HeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptHeader);
                     HeaderTxtStyle.IsItalic = value;
-                    m_model.SetTextStyle((ITextStyle)HeaderTxtStyle, RowType.RptHeader);
+                    m_model.SetTextStyle(HeaderTxtStyle, RowType.RptHeader);
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle TitleTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptTitle);
                     TitleTxtStyle.Color = SetColorType(value);
-                    m_model.SetTextStyle((ITextStyle)TitleTxtStyle, RowType.RptTitle);
+                    m_model.SetTextStyle(TitleTxtStyle, RowType.RptTitle);
                 }
             }
         }
@@ -195,7 +195,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle TitleTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptTitle);
                     TitleTxtStyle.FontFace = value;
-                    m_model.SetTextStyle((ITextStyle)TitleTxtStyle, RowType.RptTitle);
+                    m_model.SetTextStyle(TitleTxtStyle, RowType.RptTitle);
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle TitleTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptTitle);
                     TitleTxtStyle.FontSize = value;
-                    m_model.SetTextStyle((ITextStyle)TitleTxtStyle, RowType.RptTitle);
+                    m_model.SetTextStyle(TitleTxtStyle, RowType.RptTitle);
                 }
             }
         }
@@ -227,7 +227,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle TitleTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptTitle);
                     TitleTxtStyle.IsBold = value;
-                    m_model.SetTextStyle((ITextStyle)TitleTxtStyle, RowType.RptTitle);
+                    m_model.SetTextStyle(TitleTxtStyle, RowType.RptTitle);
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle TitleTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptTitle);
                     TitleTxtStyle.IsItalic = value;
-                    m_model.SetTextStyle((ITextStyle)TitleTxtStyle, RowType.RptTitle);
+                    m_model.SetTextStyle(TitleTxtStyle, RowType.RptTitle);
                 }
             }
         }
@@ -289,7 +289,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle PgHeaderCaptionTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.PgHeadCaption);
                     PgHeaderCaptionTxtStyle.Color = SetColorType(value);
-                    m_model.SetTextStyle((ITextStyle)PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
+                    m_model.SetTextStyle(PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
                 }
             }
         }
@@ -305,7 +305,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle PgHeaderCaptionTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.PgHeadCaption);
                     PgHeaderCaptionTxtStyle.FontFace = value;
-                    m_model.SetTextStyle((ITextStyle)PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
+                    m_model.SetTextStyle(PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
                 }
             }
         }
@@ -321,7 +321,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle PgHeaderCaptionTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.PgHeadCaption);
                     PgHeaderCaptionTxtStyle.FontSize = value;
-                    m_model.SetTextStyle((ITextStyle)PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
+                    m_model.SetTextStyle(PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
                 }
             }
         }
@@ -337,7 +337,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle PgHeaderCaptionTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.PgHeadCaption);
                     PgHeaderCaptionTxtStyle.IsBold = value;
-                    m_model.SetTextStyle((ITextStyle)PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
+                    m_model.SetTextStyle(PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
                 }
             }
         }
@@ -353,7 +353,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle PgHeaderCaptionTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.PgHeadCaption);
                     PgHeaderCaptionTxtStyle.IsItalic = value;
-                    m_model.SetTextStyle((ITextStyle)PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
+                    m_model.SetTextStyle(PgHeaderCaptionTxtStyle, RowType.PgHeadCaption);
                 }
             }
         }
@@ -371,11 +371,11 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle SectionHeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionHeader);
                     SectionHeaderTxtStyle.Color = SetColorType(value);
-                    m_model.SetTextStyle((ITextStyle)SectionHeaderTxtStyle, RowType.SectionHeader);
+                    m_model.SetTextStyle(SectionHeaderTxtStyle, RowType.SectionHeader);
 
                     ReportTextStyle SectionTotalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionTotal);
                     SectionTotalTxtStyle.Color = SetColorType(value);
-                    m_model.SetTextStyle((ITextStyle)SectionTotalTxtStyle, RowType.SectionTotal);
+                    m_model.SetTextStyle(SectionTotalTxtStyle, RowType.SectionTotal);
                 }
             }
         }
@@ -393,11 +393,11 @@ namespace SimplySDK.Reports.Support
                     // so the two always get the same value.
                     ReportTextStyle SectionHeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionHeader);
                     SectionHeaderTxtStyle.FontFace = value;
-                    m_model.SetTextStyle((ITextStyle)SectionHeaderTxtStyle, RowType.SectionHeader);
+                    m_model.SetTextStyle(SectionHeaderTxtStyle, RowType.SectionHeader);
 
                     ReportTextStyle SectionTotalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionTotal);
                     SectionTotalTxtStyle.FontFace = value;
-                    m_model.SetTextStyle((ITextStyle)SectionTotalTxtStyle, RowType.SectionTotal); 
+                    m_model.SetTextStyle(SectionTotalTxtStyle, RowType.SectionTotal); 
                 }
             }
         }
@@ -413,11 +413,11 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle SectionHeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionHeader);
                     SectionHeaderTxtStyle.FontSize = value;
-                    m_model.SetTextStyle((ITextStyle)SectionHeaderTxtStyle, RowType.SectionHeader);
+                    m_model.SetTextStyle(SectionHeaderTxtStyle, RowType.SectionHeader);
 
                     ReportTextStyle SectionTotalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionTotal);
                     SectionTotalTxtStyle.FontSize = value;
-                    m_model.SetTextStyle((ITextStyle)SectionTotalTxtStyle, RowType.SectionTotal);
+                    m_model.SetTextStyle(SectionTotalTxtStyle, RowType.SectionTotal);
                 }
             }
         }
@@ -433,11 +433,11 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle SectionHeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionHeader);
                     SectionHeaderTxtStyle.IsBold = value;
-                    m_model.SetTextStyle((ITextStyle)SectionHeaderTxtStyle, RowType.SectionHeader);
+                    m_model.SetTextStyle(SectionHeaderTxtStyle, RowType.SectionHeader);
 
                     ReportTextStyle SectionTotalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionTotal);
                     SectionTotalTxtStyle.IsBold = value;
-                    m_model.SetTextStyle((ITextStyle)SectionTotalTxtStyle, RowType.SectionTotal);
+                    m_model.SetTextStyle(SectionTotalTxtStyle, RowType.SectionTotal);
                 }
             }
         }
@@ -453,11 +453,11 @@ namespace SimplySDK.Reports.Support
                {
                    ReportTextStyle SectionHeaderTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionHeader);
                    SectionHeaderTxtStyle.IsItalic = value;
-                   m_model.SetTextStyle((ITextStyle)SectionHeaderTxtStyle, RowType.SectionHeader);
+                   m_model.SetTextStyle(SectionHeaderTxtStyle, RowType.SectionHeader);
 
                    ReportTextStyle SectionTotalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.SectionTotal);
                    SectionTotalTxtStyle.IsItalic = value;
-                   m_model.SetTextStyle((ITextStyle)SectionTotalTxtStyle, RowType.SectionTotal);
+                   m_model.SetTextStyle(SectionTotalTxtStyle, RowType.SectionTotal);
                }
             }
         }
@@ -475,7 +475,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle NormalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.Normal);
                     NormalTxtStyle.Color = SetColorType(value);
-                    m_model.SetTextStyle((ITextStyle)NormalTxtStyle, RowType.Normal);
+                    m_model.SetTextStyle(NormalTxtStyle, RowType.Normal);
                 }
             }
         }
@@ -491,7 +491,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle NormalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.Normal);
                     NormalTxtStyle.FontFace = value;
-                    m_model.SetTextStyle((ITextStyle)NormalTxtStyle, RowType.Normal);
+                    m_model.SetTextStyle(NormalTxtStyle, RowType.Normal);
                 }
             }
         }
@@ -507,7 +507,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle NormalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.Normal);
                     NormalTxtStyle.FontSize = value;
-                    m_model.SetTextStyle((ITextStyle)NormalTxtStyle, RowType.Normal);
+                    m_model.SetTextStyle(NormalTxtStyle, RowType.Normal);
                 }
             }
         }
@@ -523,7 +523,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle NormalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.Normal);
                     NormalTxtStyle.IsBold = value;
-                    m_model.SetTextStyle((ITextStyle)NormalTxtStyle, RowType.Normal);
+                    m_model.SetTextStyle(NormalTxtStyle, RowType.Normal);
                 }
             }
         }
@@ -539,7 +539,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle NormalTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.Normal);
                     NormalTxtStyle.IsItalic = value;
-                    m_model.SetTextStyle((ITextStyle)NormalTxtStyle, RowType.Normal);
+                    m_model.SetTextStyle(NormalTxtStyle, RowType.Normal);
                 }
             }
         }
@@ -621,7 +621,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle RptFooterTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptFooter);
                     RptFooterTxtStyle.Color = SetColorType(value);
-                    m_model.SetTextStyle((ITextStyle)RptFooterTxtStyle, RowType.RptFooter);
+                    m_model.SetTextStyle(RptFooterTxtStyle, RowType.RptFooter);
                 }
             }
         }
@@ -637,7 +637,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle RptFooterTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptFooter);
                     RptFooterTxtStyle.FontFace = value;
-                    m_model.SetTextStyle((ITextStyle)RptFooterTxtStyle, RowType.RptFooter);
+                    m_model.SetTextStyle(RptFooterTxtStyle, RowType.RptFooter);
                 }
             }
         }
@@ -653,7 +653,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle RptFooterTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptFooter);
                     RptFooterTxtStyle.FontSize = value;
-                    m_model.SetTextStyle((ITextStyle)RptFooterTxtStyle, RowType.RptFooter);
+                    m_model.SetTextStyle(RptFooterTxtStyle, RowType.RptFooter);
                 }
             }
         }
@@ -669,7 +669,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle RptFooterTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptFooter);
                     RptFooterTxtStyle.IsBold = value;
-                    m_model.SetTextStyle((ITextStyle)RptFooterTxtStyle, RowType.RptFooter);
+                    m_model.SetTextStyle(RptFooterTxtStyle, RowType.RptFooter);
                 }
             }
         }
@@ -685,7 +685,7 @@ namespace SimplySDK.Reports.Support
                 {
                     ReportTextStyle RptFooterTxtStyle = (ReportTextStyle)m_model.GetTextStyle(RowType.RptFooter);
                     RptFooterTxtStyle.IsItalic = value;
-                    m_model.SetTextStyle((ITextStyle)RptFooterTxtStyle, RowType.RptFooter);
+                    m_model.SetTextStyle(RptFooterTxtStyle, RowType.RptFooter);
                 }
             }
         }

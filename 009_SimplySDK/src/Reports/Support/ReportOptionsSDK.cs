@@ -153,7 +153,7 @@ namespace SimplySDK.Reports.Support
         public bool ClickOKButton()
             {
             var cancel = new CancelEventArgs();
-            ((GenericDialogModel)m_model).OnOKClicked(this, cancel);
+            m_model.OnOKClicked(this, cancel);
             return !cancel.Cancel;
             }
 

@@ -46,11 +46,11 @@ namespace SimplySDK.Reports.VendCustReports.PendOrdersByVCReports
                 // VCMultiSelect is cast to SelectCategory, so this throws InvalidCastException if
                 // it holds another type.
                 return
-                    ((Simply.Domain.Reports.Support.SelectCategory)PendOrdersByVCReportOptions.VCMultiSelect).IncludeInactive;
+                    PendOrdersByVCReportOptions.VCMultiSelect.IncludeInactive;
             }
             set
             {
-                ((Simply.Domain.Reports.Support.SelectCategory)PendOrdersByVCReportOptions.VCMultiSelect).IncludeInactive = value;
+                PendOrdersByVCReportOptions.VCMultiSelect.IncludeInactive = value;
             }
         }
 

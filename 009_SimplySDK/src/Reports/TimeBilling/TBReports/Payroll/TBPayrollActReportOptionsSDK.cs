@@ -192,7 +192,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
         {
             if (IsGroupByDateEnabled())
             {
-                TBPayrollActReportOptions.CategoryGroupBy = (short)1;
+                TBPayrollActReportOptions.CategoryGroupBy = 1;
             }
             return IsGroupByDateSelected();
         }
@@ -206,7 +206,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
         {
             if (IsGroupByCustomerEnabled())
             {
-                TBPayrollActReportOptions.CategoryGroupBy = (short)4;
+                TBPayrollActReportOptions.CategoryGroupBy = 4;
             }
             return IsGroupByCustomerSelected();
         }
@@ -220,7 +220,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
         {
             if (IsGroupByEmployeeEnabled())
             {
-                TBPayrollActReportOptions.CategoryGroupBy = (short)3;
+                TBPayrollActReportOptions.CategoryGroupBy = 3;
             }
             return IsGroupByEmployeeSelected();
         }
@@ -234,7 +234,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Payroll
         {
             if (IsGroupByIncomeEnabled())
             {
-                TBPayrollActReportOptions.CategoryGroupBy = (short)5;
+                TBPayrollActReportOptions.CategoryGroupBy = 5;
             }
             return IsGroupByIncomeSelected();
         }
