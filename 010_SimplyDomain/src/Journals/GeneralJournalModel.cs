@@ -681,7 +681,7 @@ namespace	Simply.Domain.Journals {
 				taxDetail.Tax = taxRateDetail.Refundable ? taxLine.TaxAmount.ConvertToHomeAmount(ExchRate) : new Money(0.0); 
 				taxDetail.NonRef = !taxRateDetail.Refundable ? taxLine.TaxAmount.ConvertToHomeAmount(ExchRate) : new Money(0.0);
 				taxDetail.TotalTax = (taxLine.TaxAmount + taxLine.OtherTaxAmt).ConvertToHomeAmount(ExchRate);
-				taxDetail.Version = (int)FileVer.Instance.Vers;
+				taxDetail.Version = FileVer.Instance.Vers;
 				// Uses next number minus one, which is the number of the entry being posted.
 				taxDetail.JourId = GetNextJourEntNumber() - 1;
 				taxDetail.RecId = 0;
@@ -760,7 +760,7 @@ namespace	Simply.Domain.Journals {
 			if (CompOther.Instance.UseMultiCurr && acctLine.NumberOfProjLines > 0 && AllocationMethod == ProjAllocMethod.EXCHANGE_RATE) {
 				foreach (JEntProjEdit projLine in acctLine.JEntProjEdits) {
 					if (isForeign) {
-						JEntProjEdit projEditLine = (JEntProjEdit)projLine;
+						JEntProjEdit projEditLine = projLine;
 						if (m_currencyUtil.CurrencyPrevious.ID != CurrencyUsed.ID) {
 							projEditLine.ForeignAmount = new Money(projEditLine.HomeAmount.Amount, CurrencyUsed);
 						}
@@ -1610,7 +1610,7 @@ namespace	Simply.Domain.Journals {
 			bool taxAcctRemoved = false;		// check single user mode and tax was changed
 			bool taxRemoved = false;			// check if tax was changed
 			// The first tax line decides sales or purchase for the whole entry.
-			SalesTaxModel.IsSales = (CurrentRcEntry.TaxLines[0] as RcEntryGJTax).IsSalesTax;
+			SalesTaxModel.IsSales = CurrentRcEntry.TaxLines[0].IsSalesTax;
 			foreach (RcEntryGJTax taxLine in CurrentRcEntry.TaxLines) {
 				// Tax lines whose account no longer has valid taxes are skipped, and one warning
 				// covers all of them.

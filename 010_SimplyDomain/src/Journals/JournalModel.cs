@@ -1428,8 +1428,8 @@ namespace Simply.Domain.Journals
         #region Creates a new JournalEntry Instance bassed on journal year
         protected virtual JourEntryNonCash CreateJournalEntry(int jourEntID , int compID)
         {
-            return this.OriginalLY ? (JourEntryNonCash)new JournalEntryLY(jourEntID, compID) :
-                (JourEntryNonCash)new JournalEntryTY(jourEntID, compID);
+            return this.OriginalLY ? new JournalEntryLY(jourEntID, compID) :
+                new JournalEntryTY(jourEntID, compID);
         }
         #endregion Creates a new JournalEntry Instance bassed on journal year
 

@@ -188,7 +188,7 @@ namespace Simply.Domain.Journals.APARJournals
 					// Price is stored truncated to 4 decimals, so 1.23456 is kept as 1.2345. The
 					// change test compares the untruncated value, so setting 1.23456 again still
 					// marks the row edited.
-					m_price = MiscDll.DiscardDecs(value, (short)4);
+					m_price = MiscDll.DiscardDecs(value, 4);
 				}
 			}
 		}
@@ -501,19 +501,19 @@ namespace Simply.Domain.Journals.APARJournals
                 return true;
             }
 
-            if (newQty == MiscDll.DiscardDecs(Ordered, (short)4))
+            if (newQty == MiscDll.DiscardDecs(Ordered, 4))
             {
                 newQty = Ordered;
             }
-            else if (newQty == MiscDll.DiscardDecs(BackOrdered, (short)4))
+            else if (newQty == MiscDll.DiscardDecs(BackOrdered, 4))
             {
                 newQty = BackOrdered;
             }
-            else if (newQty == MiscDll.DiscardDecs(OriginalQty, (short)4))
+            else if (newQty == MiscDll.DiscardDecs(OriginalQty, 4))
             {
                 newQty = OriginalQty;
             }
-            else if (newQty == MiscDll.DiscardDecs(Quantity, (short)4))
+            else if (newQty == MiscDll.DiscardDecs(Quantity, 4))
             {
                 newQty = Quantity;
             }
@@ -554,8 +554,8 @@ namespace Simply.Domain.Journals.APARJournals
 
 				oldQuantity -= toStockConvertHelper.ConvertFromStockQuantity(InventID, OriginalQty);
 				newQty -= toStockConvertHelper.ConvertFromStockQuantity(InventID, OriginalQty);
-				oldQuantity = MiscDll.DiscardDecs(oldQuantity, (short)6);
-				newQty = MiscDll.DiscardDecs(newQty, (short)6);
+				oldQuantity = MiscDll.DiscardDecs(oldQuantity, 6);
+				newQty = MiscDll.DiscardDecs(newQty, 6);
 			}
 
 			SetDefaultDiscount(oldQuantity);
@@ -584,15 +584,15 @@ namespace Simply.Domain.Journals.APARJournals
 				return false;
 			}
 
-			if (newOrder == MiscDll.DiscardDecs(oldOrder, (short)4))
+			if (newOrder == MiscDll.DiscardDecs(oldOrder, 4))
 			{
 				newOrder = oldOrder;
 			}
-			else if (newOrder == MiscDll.DiscardDecs(BackOrdered, (short)4))
+			else if (newOrder == MiscDll.DiscardDecs(BackOrdered, 4))
 			{
 				newOrder = BackOrdered;
 			}
-			else if (newOrder == MiscDll.DiscardDecs(Quantity, (short)4))
+			else if (newOrder == MiscDll.DiscardDecs(Quantity, 4))
 			{
 				newOrder = Quantity;
 			}
@@ -609,7 +609,7 @@ namespace Simply.Domain.Journals.APARJournals
 				// The back-order moves by the same delta as Ordered and is clamped to the range 0
 				// to Ordered. For example, BackOrdered 4, Ordered 10 changed to 7 gives min(7,
 				// max(0, 1)) = 1.
-				BackOrdered = Math.Min(Ordered, Math.Max(0, MiscDll.DiscardDecs(BackOrdered - oldOrder + newOrder, (short)6)));
+				BackOrdered = Math.Min(Ordered, Math.Max(0, MiscDll.DiscardDecs(BackOrdered - oldOrder + newOrder, 6)));
 			}
 			SetDefaultDiscount(oldOrder);
 			if (Price != 0)
@@ -626,23 +626,23 @@ namespace Simply.Domain.Journals.APARJournals
 		/// </summary>
 		public bool SetupNewRemaining(double newQty)
 		{
-			if (newQty < 0 || newQty > MiscDll.DiscardDecs(Ordered, (short)4))
+			if (newQty < 0 || newQty > MiscDll.DiscardDecs(Ordered, 4))
 			{
 				SimplySystem.Instance.AlertInstance.StopAlert(
 					new SimplyMessage(SimplyMessageId.CSTMP_ERROR, "SalOrder", "OENEGREMAIN"));
 				return false;
 			}
 
-			if (newQty == MiscDll.DiscardDecs(BackOrdered, (short)4))
+			if (newQty == MiscDll.DiscardDecs(BackOrdered, 4))
 			{
 				return true;
 			}
 
-			if (newQty == MiscDll.DiscardDecs(Ordered, (short)4))
+			if (newQty == MiscDll.DiscardDecs(Ordered, 4))
 			{
 				BackOrdered = Ordered;
 			}
-			else if (newQty == MiscDll.DiscardDecs(Quantity, (short)4))
+			else if (newQty == MiscDll.DiscardDecs(Quantity, 4))
 			{
 				BackOrdered = Quantity;
 			}
@@ -1116,7 +1116,7 @@ namespace Simply.Domain.Journals.APARJournals
 						qtyLeft += row.OriginalQty * (IsInventoryDecreasing(1) ? -1 : 1);
 					}
 				}
-				qtyLeft = MiscDll.DiscardDecs(qtyLeft, (short)6);
+				qtyLeft = MiscDll.DiscardDecs(qtyLeft, 6);
 
 				invRecord.Load(InventID);
 				invtByLocation.GetQtyCostOneLoc(InventID, invModel.LookupInvLocID);
@@ -1511,7 +1511,7 @@ namespace Simply.Domain.Journals.APARJournals
 				}
 
 			}
-			return MiscDll.DiscardDecs(tmpQty, (short)4);
+			return MiscDll.DiscardDecs(tmpQty, 4);
 		}
 
 		/// <summary>
@@ -1548,8 +1548,8 @@ namespace Simply.Domain.Journals.APARJournals
 
 			string errorString = SimplyLanguage.Instance.GetString("Alert", "ALRT_QTYRANGE");
 			errorString = string.Format(errorString
-												, SimplyFormat.FormatNegFloat(rangeBottom, (short)4, 4u)
-												, SimplyFormat.FormatNegFloat(rangeTop, (short)4, 4u));
+												, SimplyFormat.FormatNegFloat(rangeBottom, 4, 4u)
+												, SimplyFormat.FormatNegFloat(rangeTop, 4, 4u));
 			SimplySystem.Instance.AlertInstance.StopAlert(
 				new SimplyMessage(SimplyMessageId.CSTMP_QTY_NOT_ALLOWED
 									, errorString));

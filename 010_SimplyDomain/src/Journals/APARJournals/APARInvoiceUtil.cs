@@ -436,7 +436,7 @@ namespace Simply.Domain.Journals.APARJournals
         {
             //preferred langauge
             int oldLangPref = PreferredLanguage;
-            bool findLedger = (APARJournal.APARDiff.CreateAPARDataService() as LedgerDataService).IsLedgerRecExists(originalLedgerID);
+            bool findLedger = APARJournal.APARDiff.CreateAPARDataService().IsLedgerRecExists(originalLedgerID);
 
             InvoiceLookup itLookup = new InvoiceLookup();
             itLookup.Load(APARJournal.CurrentJournalLookupOption.ITRecord.Id);
@@ -1281,7 +1281,7 @@ namespace Simply.Domain.Journals.APARJournals
 
             // Reversed is a flag bit in the entry Type, so the type is masked rather than compared
             // for equality.
-            return (short)(jourEntryRec1.Type & JOURNALTYPES.Reversed) != 0;//whether prepay is being unpaid
+            return (jourEntryRec1.Type & JOURNALTYPES.Reversed) != 0;//whether prepay is being unpaid
         }
         #endregion
 
@@ -1326,7 +1326,7 @@ namespace Simply.Domain.Journals.APARJournals
             if (transHeader.IsCash)
             {
                 JournalEntryCash tempJeCashRec = new JournalEntryCash();
-                transHeader.JECashID = (int)tempJeCashRec.GetNextPID();
+                transHeader.JECashID = tempJeCashRec.GetNextPID();
             }
 
         }
@@ -1383,7 +1383,7 @@ namespace Simply.Domain.Journals.APARJournals
             {
                 HeaderText = GetQuantityColumnHeaderName(),
                 ColumnID = QuantityGridColumnID,
-                Decimals = (short)QTY_DECIMALS,
+                Decimals = QTY_DECIMALS,
                 Format = (uint)(CtrlDataType.DblDataType | CtrlDataType.NeutralNumberFormat),
                 Width = 84,
                 MaxLength = CNT_UNIT_LENGTH,
@@ -1399,7 +1399,7 @@ namespace Simply.Domain.Journals.APARJournals
             {
                 HeaderText = SimplyLanguage.Instance.GetString("Containr", "CNTORDER"),
                 ColumnID = OrderGridColumnID,
-                Decimals = (short)QTY_DECIMALS,
+                Decimals = QTY_DECIMALS,
                 Format = (uint)(CtrlDataType.DblDataType | CtrlDataType.NeutralNumberFormat),
                 Width = 42,
                 MaxLength = CNT_UNIT_LENGTH,
@@ -1416,7 +1416,7 @@ namespace Simply.Domain.Journals.APARJournals
             {
                 HeaderText = SimplyLanguage.Instance.GetString("Containr", "CNTREMAIN"),
                 ColumnID = BackOrderGridColumnID,
-                Decimals = (short)QTY_DECIMALS,
+                Decimals = QTY_DECIMALS,
                 Format = (uint)(CtrlDataType.DblDataType | CtrlDataType.NeutralNumberFormat),
                 Width = 42,
                 MaxLength = CNT_UNIT_LENGTH,
@@ -1756,7 +1756,7 @@ namespace Simply.Domain.Journals.APARJournals
             returnValue.AmountUsed = InvoiceJournal.TotalAmount-InvoiceJournal.DiscountAmt-InvoiceJournal.PrePayAmount;
             returnValue.AmountHome = new Money(MiscDll.DiscardDecs(returnValue.AmountUsed.Amount * ExchRate, Currencies.Instance.GetHomeCurrencyDec()));
             // PaidByType is offset by one from the cheque header's PaidType numbering.
-            returnValue.PaidType = (short)((int)InvoiceJournal.PaidByType - 1);
+            returnValue.PaidType = (short)(InvoiceJournal.PaidByType - 1);
             return returnValue;
         }
 

@@ -499,7 +499,7 @@ namespace Simply.Domain.Journals.APARJournals
                     {
                         // Stores a clone, so later changes to the caller's object do not reach
                         // this journal.
-                        m_paidByAcct = ((ICloneable)value).Clone() as IAcctNum;
+                        m_paidByAcct = value.Clone() as IAcctNum;
                         SetNextChequeNumber();
                         RebuildJournalEntry();
                     }
@@ -513,7 +513,7 @@ namespace Simply.Domain.Journals.APARJournals
 
         public IAcctNum PaidByAccountOnly
         {
-            set { m_paidByAcct = ((ICloneable)value).Clone() as IAcctNum; }
+            set { m_paidByAcct = value.Clone() as IAcctNum; }
         }
 
         [DependsOn("PaidByType")]
@@ -738,7 +738,7 @@ namespace Simply.Domain.Journals.APARJournals
 
         public virtual Color WindowBackGroundColor
         {
-            get { return Color.FromArgb((int)198, (int)227, (int)254); }
+            get { return Color.FromArgb(198, 227, 254); }
         }
         #endregion
 
@@ -1102,7 +1102,7 @@ namespace Simply.Domain.Journals.APARJournals
             double amtSign = APARDiff.ReverseJourEditAmountSign(acctToUse) ? -1.0 : 1.0;
             jeAcctEdit.HomeAmount = new Money(amtSign * homeCurrencyAmount, CompOther.Instance.HomeCurrencyID);
 
-            ((IList)newJour.JEntAcctEdits).Insert(0,jeAcctEdit);
+            newJour.JEntAcctEdits.Insert(0,jeAcctEdit);
 
             JEntAcctEdit jeAcctEdit2 = jeAcctEdit.Clone() as JEntAcctEdit;
 
@@ -1116,7 +1116,7 @@ namespace Simply.Domain.Journals.APARJournals
 
             jeAcctEdit2.AccountNum = LinkedAccounts.Instance.AcNTrackConv;
 
-            ((IList)newJour.JEntAcctEdits).Insert(1, jeAcctEdit2);
+            newJour.JEntAcctEdits.Insert(1, jeAcctEdit2);
 
             string str = "";
             // Chooses the comment text by whether this posting and the original fall in the same
@@ -1235,7 +1235,7 @@ namespace Simply.Domain.Journals.APARJournals
             {
                 jeAcctEdit.ForeignAmount = new Money(-1.0 * foreignCurrencyAmount, currencyID);
             }
-            ((IList)newJour.JEntAcctEdits).Insert(0, jeAcctEdit);
+            newJour.JEntAcctEdits.Insert(0, jeAcctEdit);
 
             JEntAcctEdit jeAcctEdit2 = jeAcctEdit.Clone() as JEntAcctEdit;
             double amtSign = APARDiff.ReverseJourEditAmountSign(APARDiff.ModuleDiscountAccount) ? -1.0 : 1.0;
@@ -1245,7 +1245,7 @@ namespace Simply.Domain.Journals.APARJournals
                 jeAcctEdit2.ForeignAmount = new Money(amtSign * foreignCurrencyAmount, currencyID);
             }
             jeAcctEdit2.AccountNum = APARDiff.ModuleDiscountAccount;
-            ((IList)newJour.JEntAcctEdits).Insert(1, jeAcctEdit2);
+            newJour.JEntAcctEdits.Insert(1, jeAcctEdit2);
 
 
             // The fiscal year comes from the invoice date. A null date or one before FiscalStartLY
@@ -1286,7 +1286,7 @@ namespace Simply.Domain.Journals.APARJournals
                 {
                     // The rate is derived from the discount line, to 7 decimals. For example, home
                     // 130.00 over foreign 100.00 gives 1.3.
-                    chequeExchRate = MiscDll.DiscardDecs(jeAcctEdit2.HomeAmount / jeAcctEdit2.ForeignAmount, (short)7);
+                    chequeExchRate = MiscDll.DiscardDecs(jeAcctEdit2.HomeAmount / jeAcctEdit2.ForeignAmount, 7);
                     currency = currencyID;
                 }
                 newJour.ExchRate = chequeExchRate;
@@ -1842,7 +1842,7 @@ namespace Simply.Domain.Journals.APARJournals
                     = m_ledgerChoose.LedgerFactory.GetListRecManager().LedgerRecordExisting(newName);
                 int index = 0;
                 if (tmpLedger == null && SimplySystem.Instance.SharedMode &&
-                    (APARDiff.CreateAPARDataService() as LedgerDataService).FindNameNoCase(newName, true, ref index))
+                    APARDiff.CreateAPARDataService().FindNameNoCase(newName, true, ref index))
                 {
                     APARLedger newLedger =
                         m_ledgerChoose.LedgerFactory.CreateLedger() as APARLedger;
@@ -1936,7 +1936,7 @@ namespace Simply.Domain.Journals.APARJournals
             }
 
             //{ Check exchange rate }
-            if (checkExchRate && IsForeignEntry && MiscDll.DiscardDecs(ExchRate, (short)7) == 0)
+            if (checkExchRate && IsForeignEntry && MiscDll.DiscardDecs(ExchRate, 7) == 0)
             {
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.COMM_VALIDATION, "Currency", "CURRNOEXCHRATE"));
                 return false;
@@ -1982,7 +1982,7 @@ namespace Simply.Domain.Journals.APARJournals
                     return false;
                 }
                 //{ Check for empty entry }
-                if (NeedToCheckForeignEmptyJourEntry() && ((ICollection)this.JourEditRec.JEntAcctEdits).Count == 0)
+                if (NeedToCheckForeignEmptyJourEntry() && this.JourEditRec.JEntAcctEdits.Count == 0)
                 {
                     SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.COMM_ALERT, "Alert", IsForeignEntry ? "ALRTFORNONUM" : "ALRTENTNONUM"));
                     return false;

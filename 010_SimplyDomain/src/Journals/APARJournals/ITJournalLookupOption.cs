@@ -306,7 +306,7 @@ namespace Simply.Domain.Journals.APARJournals
 			{
 				// A selected index is trusted only when lines exist. Otherwise the stored record
 				// ID is used.
-				if (SelectedIndex >= 0 && ((ICollection)LookupLines).Count > 0)
+				if (SelectedIndex >= 0 && LookupLines.Count > 0)
 				{
 					return ((ITJournalLookupOption.ITJournalLookupLine)LookupLines[SelectedIndex]).ITRecordID;
 				}
@@ -326,7 +326,7 @@ namespace Simply.Domain.Journals.APARJournals
 		{
 			get
 			{
-                if (SelectedIndex >= 0 && ((ICollection)LookupLines).Count > 0)
+                if (SelectedIndex >= 0 && LookupLines.Count > 0)
 				{
 					return base.SelectedDate;
 				}

@@ -1331,7 +1331,7 @@ namespace Simply.Domain.Journals.APARJournals
             get
             {
                 // Negative or zero IDs (one-time or new ledgers) are compared as 0.
-                int apARLedgerIdToUse = (APARLedgerID > 0) ? (int)APARLedgerID : 0;
+                int apARLedgerIdToUse = (APARLedgerID > 0) ? APARLedgerID : 0;
                 return apARLedgerIdToUse != CurrentJournalLookupOption.ITRecord.VenCusId;
             }
         }
@@ -3321,7 +3321,7 @@ namespace Simply.Domain.Journals.APARJournals
 
         protected virtual void CopyOverInvtTrackData(ITRec trackRecord, bool isOrder, int orderId)
         {
-            int apARLedgerIdToUse = (IsCurrentAPARLedOnFile) ? (int)APARLedgerID : 0;
+            int apARLedgerIdToUse = (IsCurrentAPARLedOnFile) ? APARLedgerID : 0;
 
             int jend = 0;
             if (this.JourEditRec.JEntAcctEdits.Count > 0)
@@ -4656,7 +4656,7 @@ namespace Simply.Domain.Journals.APARJournals
             {
                 bool dontdoit = false;
                 int venCusIdLookup = CurrentJournalLookupOption.ITRecord.VenCusId;
-                int venCusIdActual = IsCurrentAPARLedOnFile ? (int)APARLedgerID : -1;
+                int venCusIdActual = IsCurrentAPARLedOnFile ? APARLedgerID : -1;
 
                 newName = MiscDll.StripTrailingBlanks(newName);
 

@@ -103,7 +103,7 @@ namespace Simply.Domain.Journals.APARJournals
                     // so need to change the debit credit side according to the current line 
                     // and ledger chosen
                     IsEdited = true;
-                    m_acctNum = (IAcctNum)((ICloneable)value).Clone();
+                    m_acctNum = (IAcctNum)value.Clone();
                 }
             }
         }

@@ -1374,7 +1374,7 @@ namespace Simply.Domain.Journals.APARJournals
             header.LedgerID = APARJournal.APARLedgerID;
             // Payment type is always 1 for invoice cheque headers.
             header.PaymentType = 1;
-            header.Version = (int)FileVer.Instance.Vers;
+            header.Version = FileVer.Instance.Vers;
             header.JournalType = (short)APARJournal.BookID;
             header.User = User.Instance.Username;
             // In adjust mode this carries the original cheque ID; otherwise 0.

@@ -513,7 +513,7 @@ namespace Simply.Domain.Journals.APARJournals
 
             // set the freight line
             if (Model.APARInvoiceUtil.FreightLine.LineAmount.NotZero())
-                FillOrderQuoteLine(dataRecord, (APARInvoiceRow)Model.APARInvoiceUtil.FreightLine, true);
+                FillOrderQuoteLine(dataRecord, Model.APARInvoiceUtil.FreightLine, true);
 
             // Add the tax lines
             foreach (LineTaxCalcResult totTaxLine in Model.APARInvoiceUtil.TotalTaxes.LineTaxCalcResult)

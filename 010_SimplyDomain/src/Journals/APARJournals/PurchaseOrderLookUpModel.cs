@@ -101,7 +101,7 @@ namespace Simply.Domain.Journals.APARJournals
         {
             get { return UserPreference.Instance.PUJPOQF; }
             // The value is saved through the base model's SaveOptions, inside a transaction.
-            set { UserPreference.Instance.PUJPOQF = (short)value; }
+            set { UserPreference.Instance.PUJPOQF = value; }
         }
 
 

@@ -101,7 +101,7 @@ namespace Simply.Domain.Journals.APARJournals
         {
             get { return UserPreference.Instance.SJSOQF; }
             // The value is written back as 0, 1 or 2 by SaveOptions in the base model.
-            set { UserPreference.Instance.SJSOQF = (short)value; }
+            set { UserPreference.Instance.SJSOQF = value; }
         }
 
         /// <summary>

@@ -277,7 +277,7 @@ namespace Simply.Domain.Journals.APARJournals
         /// </summary>
         protected override bool IsLoadingLedgerActive(APARLedger ledger)
         {
-            return ((Ledger)ledger).Inactive == false &&
+            return ledger.Inactive == false &&
                    (VersionFactoryDomainData.Instance.AllowInternalCustomer() == false || ((Customer)ledger).IntCust == false);
         }
 
@@ -435,11 +435,11 @@ namespace Simply.Domain.Journals.APARJournals
                     if (Model.IsInvoice || (Model.IsOrder && dataRecord.IsQuote))
                     {
                         recallUtil.IsAtLoading = true;
-                        if (!recallUtil.CheckInactiveLedger((Ledger)ledgerRecord))
+                        if (!recallUtil.CheckInactiveLedger(ledgerRecord))
                         {
                             return false;
                         }
-                        if (!recallUtil.CheckInternalLedger((Ledger)ledgerRecord))
+                        if (!recallUtil.CheckInternalLedger(ledgerRecord))
                         {
                             return false;
                         }

@@ -71,7 +71,7 @@ namespace Simply.Domain.Journals.JournalSupport
 		public static bool IsInventAmountOK(double quantity, double amount,
 			short unitType, Invent invent, InventByLocation byLocation)
 		{
-            quantity = MiscDll.DiscardDecs(quantity, (short)6);
+            quantity = MiscDll.DiscardDecs(quantity, 6);
             amount = MiscDll.DiscardDecs(amount, Currencies.Instance.GetHomeCurrencyDec());
 
             if (!invent.IsValidAmount(byLocation, quantity, CompOther.Instance.AllowNegativeInventory))
@@ -83,7 +83,7 @@ namespace Simply.Domain.Journals.JournalSupport
 			byLocation.CostStk = MiscDll.DiscardDecs(byLocation.CostStk,
 				Currencies.Instance.GetHomeCurrencyDec());
 
-            byLocation.InStock = MiscDll.DiscardDecs(byLocation.InStock, (short)6);
+            byLocation.InStock = MiscDll.DiscardDecs(byLocation.InStock, 6);
             // With no stock on hand, the value cannot change unless quantity changes too.
             if (byLocation.InStock <= 0d && quantity == 0d && amount != 0d)
             {

@@ -60,7 +60,7 @@ namespace Simply.Domain.Journals.JournalSupport
             if (alertStopped)
             {
                 SimplySystem.Instance.DoTransactionWithAlertSilent(
-                    (TransactionMethod)UserPreference2.Instance.SetNotShowNextAvailNumMessage);
+                    UserPreference2.Instance.SetNotShowNextAvailNumMessage);
 
                 SADataSync.ReloadSNUserPref(User.Instance.ID, false);
             }
@@ -96,7 +96,7 @@ namespace Simply.Domain.Journals.JournalSupport
             SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(
                                                 SimplyMessageId.NoMessage,
                                                 message,
-                                                (ISimplyString)SimplyTitleString.StandardInfo));
+                                                SimplyTitleString.StandardInfo));
         }
     }
 }

@@ -217,7 +217,7 @@ namespace Simply.Domain.Journals.JournalSupport
         {
           // The user is offered a copy of the tracking number only when one is present, is not
           // just whitespace, and the user answers Yes.
-          if( (null != m_shipTrackNumber) && (0 < m_shipTrackNumber.Trim().Length) && ( (AlertResult) SimplySystem.Instance.AlertInstance.AskAlert (
+          if( (null != m_shipTrackNumber) && (0 < m_shipTrackNumber.Trim().Length) && ( SimplySystem.Instance.AlertInstance.AskAlert (
                      new SimplyMessage (SimplyMessageId.NoMessage, "Misc", "MISCSHPCOPYTRKNO")) == AlertResult.Yes))
           {
             Clipboard.SetDataObject (m_shipTrackNumber, true);

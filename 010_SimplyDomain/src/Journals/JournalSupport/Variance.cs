@@ -134,13 +134,13 @@ namespace Simply.Domain.Journals.JournalSupport
             get { return m_acNasset; }
             // Stores a clone, so later edits to the caller's account object do not change this
             // variance. The value must implement ICloneable or the cast throws.
-            set { m_acNasset = ((ICloneable)value).Clone() as IAcctNum; }
+            set { m_acNasset = value.Clone() as IAcctNum; }
         }
 
         public IAcctNum VarianceAccount
         {
             get { return m_acNvariance; }
-            set { m_acNvariance = ((ICloneable)value).Clone() as IAcctNum; }
+            set { m_acNvariance = value.Clone() as IAcctNum; }
         }
 
         /// <summary>

@@ -350,7 +350,7 @@ namespace Simply.Domain.Journals.APARJournals.APARSupport
             taxRecord.RecId = APARJournal.APARLedgerID;
             taxRecord.Date = APARJournal.JournalDate;
             taxRecord.Comment = APARJournal.CurrentAPARLedger.Name;
-            taxRecord.Version = (int)FileVer.Instance.Vers;
+            taxRecord.Version = FileVer.Instance.Vers;
             // Each detail record takes the next journal entry number from APARJournal.
             taxRecord.JourId = APARJournal.GetNextJourEntNumber();
         }

@@ -250,7 +250,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals
 					{
 						if (IsLoadingLedgerActive(aLedger))
 						{
-							ledgerRecallUtil.AddRefreshOneLstRec((Ledger)aLedger);
+							ledgerRecallUtil.AddRefreshOneLstRec(aLedger);
 						}
 					}
 				}

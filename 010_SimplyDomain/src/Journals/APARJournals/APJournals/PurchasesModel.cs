@@ -1010,7 +1010,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals
                 {
                     if (row.SerialNumTransac.CurrentTransacLineNum >= 0)
                     {
-                        InvtSerialNumberTransac serialNumLine = SerialNumTransLines[(int)row.SerialNumTransac.CurrentTransacLineNum];
+                        InvtSerialNumberTransac serialNumLine = SerialNumTransLines[row.SerialNumTransac.CurrentTransacLineNum];
                         double serialCost = 0;
                         bool success = false;
                         if (serialNumLine.Post(JournalDate, new InventLotList(), ref serialCost, ref success))

@@ -91,11 +91,11 @@ namespace Simply.Domain.Journals.APARJournals.APJournals {
         public override Sage.Simply.Domain.Entities.Money AmountToAlloc {
             get {
                 if (!Sage.Simply.Domain.Entities.AccountRanges.Instance.IsDebitType(this.AccountNum)) {
-                    return ((Sage.Simply.Domain.Entities.Money)(this.ExpenseAmount * -1));
+                    return this.ExpenseAmount * -1;
                 }
                 // On an account that is not a debit type, the expense is allocated with its sign
                 // reversed.
-                return ((Sage.Simply.Domain.Entities.Money)(this.ExpenseAmount));
+                return this.ExpenseAmount;
             }
         }
         
@@ -146,7 +146,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals {
             
             // Example: RealAmount 200 with rate 5 gives a duty of 10. This goes through the
             // DutyAmount setter, which marks the row edited.
-            this.DutyAmount = ((Sage.Simply.Domain.Entities.Money)(((this.RealAmount * dutyRate) / 100)));
+            this.DutyAmount = ((this.RealAmount * dutyRate) / 100);
             
             if (this.ItemRecord.SerialNum) {
                 this.SerialNumTransac.NewUnitCost = this.GetBaseUnitCost();
@@ -269,7 +269,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals {
             
             // Duty is worked out only when the journal charges duty. Example: RealAmount 80 at
             // 12.5 gives 10.
-            this.DutyAmount = ((Sage.Simply.Domain.Entities.Money)(((this.RealAmount * this.DutyRate) / 100)));
+            this.DutyAmount = ((this.RealAmount * this.DutyRate) / 100);
         }
         
         public void SetTaxAmount12(Sage.Simply.Domain.Entities.CurrencyInfo currency) {
@@ -289,8 +289,8 @@ namespace Simply.Domain.Journals.APARJournals.APJournals {
         public override void CopyDataToITLines(Sage.Simply.Domain.Entities.ITRLine recLine, Sage.Simply.Domain.Entities.InvoiceLookupLine lookupLine) {
             base.CopyDataToITLines(recLine, lookupLine);
 
-            ((Sage.Simply.Domain.Entities.ITLULi)(lookupLine)).DutyAmt = this.DutyAmount.Amount;
-            ((Sage.Simply.Domain.Entities.ITLULi)(lookupLine)).DutyPer = this.DutyRate;
+            lookupLine.DutyAmt = this.DutyAmount.Amount;
+            lookupLine.DutyPer = this.DutyRate;
 
             // Add expense amount to the cost value
             recLine.Cost = this.ExpenseAmount.Amount;
@@ -718,7 +718,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals {
 
                 // The quantity and amount are negated before IsInventAmountOK is called, and the
                 // amount is given in home currency.
-                return Simply.Domain.Journals.JournalSupport.InvtLotPostUtil.IsInventAmountOK(-(this.GetQuantityInStockUnit()), -lineItemAmount, (short)this.UnitType, invent, ibl);
+                return Simply.Domain.Journals.JournalSupport.InvtLotPostUtil.IsInventAmountOK(-(this.GetQuantityInStockUnit()), -lineItemAmount, this.UnitType, invent, ibl);
             }
 
             return true;
@@ -766,7 +766,7 @@ namespace Simply.Domain.Journals.APARJournals.APJournals {
 
             // When the total is not negative and this is not adjust mode, no stock is removed, so
             // no check is needed.
-            if ((oldQuantityPerStock >= (double)0) && !this.InvoiceUtility.IsAdjustMode) {
+            if ((oldQuantityPerStock >= 0) && !this.InvoiceUtility.IsAdjustMode) {
                 return true;
             }
             

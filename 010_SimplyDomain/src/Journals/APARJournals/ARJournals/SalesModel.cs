@@ -2493,7 +2493,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 
 			if (IsOneTimeLedger)
 			{
-				((APARLedger)CurrentCustomer).TaxCodeID = CompVC.Instance.DefTaxCode;
+				CurrentCustomer.TaxCodeID = CompVC.Instance.DefTaxCode;
 			}
 		}
 
@@ -2867,7 +2867,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 			{
 				// Source type 0 limits the duplicate check to invoices.
 				if (CustomerDataService.NumOfInvoiceTransBySource(
-					InvoiceNumber, (short)0) > 0)
+					InvoiceNumber, 0) > 0)
 				{
 					if (SimplySystem.Instance.AlertInstance.AskAlert(
 							new SimplyMessage(SimplyMessageId.Ask, SimplyMessageCategory.Alert, "ALRTDUPINVRCPT_CEN")) != AlertResult.Yes)
@@ -3272,7 +3272,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 		                    InvtSerialNumberTransac serialNumLine = null;
 		                    if (row.SerialNumTransac.CurrentTransacLineNum >= 0)
 		                    {
-			                    serialNumLine = SerialNumTransLines[(int)row.SerialNumTransac.CurrentTransacLineNum];
+			                    serialNumLine = SerialNumTransLines[row.SerialNumTransac.CurrentTransacLineNum];
 		                    }
 		                    if (row.Quantity < 0)
 		                    {
@@ -3368,7 +3368,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 			// The customer is checked for late payment up to the third aging period before the
 			// later of the last transaction and session date.
 			bool isPaysLater = CustomerDataService.CustomerPaysLater(APARLedgerID,
-				SimplyBaseDate.ChangeDays(false, d, (int)CompVC.Instance.ARAgePrd3));
+				SimplyBaseDate.ChangeDays(false, d, CompVC.Instance.ARAgePrd3));
 
 			// If settings is turned on and customer pays later
 			if (isPaysLater)

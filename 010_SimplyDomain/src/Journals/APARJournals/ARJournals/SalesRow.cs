@@ -195,7 +195,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 			get { return m_expenseAcct; }
 			// The account is copied on assignment, so later changes to the caller's object don't
 			// reach this row. Passing null throws.
-			set { m_expenseAcct = ((ICloneable)value).Clone() as IAcctNum; }
+			set { m_expenseAcct = value.Clone() as IAcctNum; }
 		}
 
 		/// <summary>
@@ -214,7 +214,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 		/// </summary>
 		public IAcctNum CreditCardAssetAcct {
 			get { return m_creditCardAssetAcct; }
-			set { m_creditCardAssetAcct = ((ICloneable)value).Clone() as IAcctNum; }
+			set { m_creditCardAssetAcct = value.Clone() as IAcctNum; }
 		}
 
 		public InventLotList InventLotsList {

@@ -874,7 +874,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
             double amountLessTax = 0.0;
             double taxAmount = 0.0;
             double taxAmountCad = 0.0;
-            salesRow.TaxDetails.LineTaxCalcResult = new SalesTaxCalculator(m_salesModel.APARLedgerID).CalculateTaxes(ref taxedAmount, salesRow.TaxCodeID, ((Sage.Simply.Domain.Entities.Ledger)salesRow.ItemRecord).ID, salesRow.TaxRevision, Sage.Simply.Domain.Entities.Currencies.Instance.GetCurrencyDec(0), ref amountLessTax, ref taxAmount, ref taxAmountCad);
+            salesRow.TaxDetails.LineTaxCalcResult = new SalesTaxCalculator(m_salesModel.APARLedgerID).CalculateTaxes(ref taxedAmount, salesRow.TaxCodeID, salesRow.ItemRecord.ID, salesRow.TaxRevision, Sage.Simply.Domain.Entities.Currencies.Instance.GetCurrencyDec(0), ref amountLessTax, ref taxAmount, ref taxAmountCad);
             salesRow.RealAmount = new Money(taxedAmount, m_salesModel.CurrencyUsed);
             salesRow.TaxLineAmount = new Money(taxAmountCad, m_salesModel.CurrencyUsed);
         }
