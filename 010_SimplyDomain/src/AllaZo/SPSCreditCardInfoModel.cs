@@ -271,7 +271,7 @@ namespace Simply.Domain.AllaZo
 
         public string DateString
         {
-            get { return ((SimplyBaseDate)Date).DateString; }
+            get { return Date.DateString; }
         }
 
         public string CreditCardNumber

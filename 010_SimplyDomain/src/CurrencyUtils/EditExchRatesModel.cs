@@ -126,7 +126,7 @@ namespace Simply.Domain.CurrencyUtils
 				m_exchRates.RemoveAt( i );
 			}
 			//Add a new empty line
-			ExchRateGridLine.AddDataGridLineAtPosition( ((ICollection)m_gridLines).Count, m_gridLines, currency.ID );
+			ExchRateGridLine.AddDataGridLineAtPosition( m_gridLines.Count, m_gridLines, currency.ID );
 		}
 
 		#endregion
@@ -187,7 +187,7 @@ namespace Simply.Domain.CurrencyUtils
 
 		public void ExchRate_ValidLine(object sender, GridValidEventArgs args)
 		{
-			ExchRateGridLine gridLine = ((GridEventArgs) args).SelectedLine as ExchRateGridLine;
+			ExchRateGridLine gridLine = args.SelectedLine as ExchRateGridLine;
 
 			if (!IsValidExchRateLine( gridLine ) )
 			{

@@ -111,15 +111,15 @@ namespace Simply.Domain.Ledgers
 		[Sage.DALRONO.RALNONO.Framework.DataTypes.ValidationMethod("ValidateAccountNameEnglish", typeof(AccountLedgerModel))]
 		public string AccountName
 		{
-			get { return ((Ledger)CurrentAcctLedRec).Name; }
+			get { return CurrentAcctLedRec.Name; }
 			set
 			{
-				if (!((Ledger)CurrentAcctLedRec).Name.Equals(value))
+				if (!CurrentAcctLedRec.Name.Equals(value))
 				{
 					this.PrePropertySet("AccountName", AccountName, value);
 					try
 					{
-						((Ledger)CurrentAcctLedRec).Name = value;
+						CurrentAcctLedRec.Name = value;
 						// Filling the alternate name when it is empty keeps both language names
 						// non-empty. The French setter mirrors this.
 						if (CurrentAcctLedRec.NameAlt == string.Empty)
@@ -150,9 +150,9 @@ namespace Simply.Domain.Ledgers
 					try
 					{
 						CurrentAcctLedRec.NameAlt = value;
-						if (((Ledger)CurrentAcctLedRec).Name == string.Empty)
+						if (CurrentAcctLedRec.Name == string.Empty)
 						{
-							((Ledger)CurrentAcctLedRec).Name = value;
+							CurrentAcctLedRec.Name = value;
 						}
 					}
 					finally
@@ -537,7 +537,7 @@ namespace Simply.Domain.Ledgers
 				}
                 // The duplicate-number lookup runs only when requested. Updates request it only if
                 // the number changed, so an unchanged number does not match itself.
-                if (checkDupNum && ((AccountDataService) new AccountDataService()).IsAccountRecExists(this.AcctNum))
+                if (checkDupNum && new AccountDataService().IsAccountRecExists(this.AcctNum))
 				{
 					LedgerModel.LedgerErrorMessage(SimplyMessageId.ALRT_ALREADYUSED_ID, SimplyLanguage.Instance.GetString("Alert", "ALRTUSEDID"), SimplyLanguage.Instance.GetString("Alert", "ALRTACCT"), SimplyLanguage.Instance.GetString("Alert", "ALRTNUM"), "TITLE_SAMEENTRY");
 					return false;
@@ -712,7 +712,7 @@ namespace Simply.Domain.Ledgers
 			bool returnValue = true;
 		
 			brSum.AcctNum = this.AcctNum;
-            brSum.Version = (int)AssemblyData.CreateAssemlbyData().VersionNumber;
+            brSum.Version = AssemblyData.CreateAssemlbyData().VersionNumber;
 			brSum.JEAdjust.Source = SimplyLanguage.Instance.GetString("Brec", "BRJSOURCE");
 			returnValue = brSum.AddAccountRecSumIncJE();
 			
@@ -1188,7 +1188,7 @@ namespace Simply.Domain.Ledgers
 		{
             // Existing accounts list classes from the original record, so they are offered the
             // classes valid for their stored number.
-            if (((Ledger)this.CurrentAcctLedRec).IsNewRecord())
+            if (this.CurrentAcctLedRec.IsNewRecord())
             {
 			    return CurrentAcctLedRec.GetAccountClassList();
             }
@@ -1722,7 +1722,7 @@ namespace Simply.Domain.Ledgers
 					// opening balance, when the account is a foreign-currency bank/cash account.
 					// It asks whether to save when exactly one of the home and foreign opening
 					// balances is zero.
-					if (((Ledger)CurrentAcctLedRec).Inactive && startBal == 0 || !((Ledger)CurrentAcctLedRec).Inactive)
+					if (CurrentAcctLedRec.Inactive && startBal == 0 || !CurrentAcctLedRec.Inactive)
 					{
 						if (CurrentAcctLedRec.IsBankCashClassType() && CompOther.Instance.HomeCurrencyID != CurrentAcctLedRec.Currency.ID)
 						{
@@ -1738,7 +1738,7 @@ namespace Simply.Domain.Ledgers
 				}
 				// An inactive account cannot have an opening balance; under multi-currency the
 				// foreign opening balance counts too.
-				if (hasOB && ((Ledger)CurrentAcctLedRec).Inactive) 
+				if (hasOB && CurrentAcctLedRec.Inactive) 
 				{
 					SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.ALRT_NOMODIFY_ID, "Alert", "ALRTNOINACTIVE_BALANCE"));
 					return false;
@@ -2271,7 +2271,7 @@ namespace Simply.Domain.Ledgers
 		protected bool AccountNumberStillInRange()
 		{
 			bool retVal = CreditCards.Instance.UsedInCreditCards(OriginalAcctLedRec.AcctNum);
-			bool firm = (LinkedAccounts.Instance.IsLinkedAccount(OriginalAcctLedRec.AcctNum) || GroupExpenseUtil.AccountUsed(((Ledger)OriginalAcctLedRec).ID));
+			bool firm = (LinkedAccounts.Instance.IsLinkedAccount(OriginalAcctLedRec.AcctNum) || GroupExpenseUtil.AccountUsed(OriginalAcctLedRec.ID));
 			// Accounts referenced elsewhere must stay in the same account group when renumbered.
 			// Other accounts only need to land in any valid range.
 			if (firm || retVal || (OriginalAcctLedRec.WageExp) || (OriginalAcctLedRec.AcctNum.IsTrackingOrInFrgnBank()

@@ -691,7 +691,7 @@ namespace Simply.Domain.Ledgers
             IBasicList histAcctListRecords = GetHistAcctListRecsByYear(actHist.HistSet);
             ListItemCollection list = new HistAcctRecListItems(new BasicList<AcctListRecHistory>());
             GLHistAccountSetUsedFlag(actHist.HistSet, actHist.ActHDatID, actHist.ActHIntId);
-            AccountGroup grp = AccountRanges.Instance.GetAccountGroup((IAcctNum)OriginalAcctLedRec.AcctNum);
+            AccountGroup grp = AccountRanges.Instance.GetAccountGroup(OriginalAcctLedRec.AcctNum);
 
             foreach (AcctListRecHistory histRec in histAcctListRecords)
             {

@@ -160,7 +160,7 @@ namespace Simply.Domain.Ledgers
             get
             {
                 // A new data service is created on every read of this property.
-                return (LedgerDataService)(new ProjectDataService());
+                return new ProjectDataService();
             }
         }
 
@@ -351,7 +351,7 @@ namespace Simply.Domain.Ledgers
             // Status codes 0 through 3 are listed, with each code as the item's data value.
             for (short i = 0; i < 4; i++)
             {
-                c.AddOneDataLine(Project.GetStatusString(i), (int)i);
+                c.AddOneDataLine(Project.GetStatusString(i), i);
             }
             return c;
         }
@@ -642,7 +642,7 @@ namespace Simply.Domain.Ledgers
         {
             int listIndex = 0;
             string bilingualName = BilingualUtil.BilingualString(((ProjectLedRec)CommitLedgerRec).Name, ((ProjectLedRec)CommitLedgerRec).NameF);
-            ((NonInventListRecMgr)(SortByNameListRecMgr)ListRecMgr).FindNdxByName(bilingualName, out listIndex);
+            ((SortByNameListRecMgr)ListRecMgr).FindNdxByName(bilingualName, out listIndex);
             return listIndex;
         }
         #endregion
@@ -943,7 +943,7 @@ namespace Simply.Domain.Ledgers
                 {
                     // Period numbers are stored starting at 1, while the accessors above index
                     // from 0.
-                    BudgetAmounts.Add(new ProjectBudgetAmt(ID, (short)(i + 1), (short)0));
+                    BudgetAmounts.Add(new ProjectBudgetAmt(ID, (short)(i + 1), 0));
                 }
             }
             #endregion

@@ -77,9 +77,9 @@ namespace Simply.Domain.LedgersUtil
             AcctNumDeptID anDept = (AcctNumDeptID)key;
             ListItemAcctDept litem = item as ListItemAcctDept;
 
-            if (litem.IAcctNum.Equals(anDept as IAcctNum))
+            if (litem.IAcctNum.Equals(anDept))
             {
-                int ndeptID = AcctNum.GetDepartmentID(anDept as IAcctNum);
+                int ndeptID = AcctNum.GetDepartmentID(anDept);
                 if (litem.Department == null && ndeptID == 0)
                     return true;
 

@@ -150,7 +150,7 @@ namespace Simply.Domain.LedgersUtil
 		/// <returns></returns>
 		protected override IListItem CreateListItem()
 		{
-			return VersionFactoryDomainData.Instance.CreateAccountListRec() as IListItem;
+			return VersionFactoryDomainData.Instance.CreateAccountListRec();
 		}
 
 		protected override string StringIDForSetActiveMsg()
@@ -183,7 +183,7 @@ namespace Simply.Domain.LedgersUtil
 		{
 			// Binary search assumes the list is in account-number order; after a name sort the
 			// index may not point at the record.
-			index = BinarySearch(new ComparerByAcctNum(), (IListItem)listRec);
+			index = BinarySearch(new ComparerByAcctNum(), listRec);
 			if (index < 0 || index >= ListCollection.Count)
 				return false;
 			// The hit must be the same record by ID, not merely an equal position.

@@ -97,7 +97,7 @@ namespace Simply.Domain.LedgersUtil
                     {
                         m_categoryList.AddOneDataLine(inventCategory.CategoryNameInCurrentLang, inventCategory.Id);
                     }
-                    (m_categoryList as ListItemCollectionBase).SortByDisplayString();
+                    m_categoryList.SortByDisplayString();
                     m_categoryList.InsertOneDataLine(0, SimplyLanguage.Instance.GetString("Misc", "MISC_ALL"), -1);
                 }
                 return m_categoryList;

@@ -227,7 +227,7 @@ public const int ADD_ONE_TIME_ITEM_FROM_CONTINUE = -6;
 	    // toggles the flag, it must only run when bypass differs from the current default.
 	    if(bypass == DefaultBypassSearch)
 			return;
-        TransactionManager transactionManager = (TransactionManager) SimplySystem.Instance.TransactionManager;
+        TransactionManager transactionManager = SimplySystem.Instance.TransactionManager;
         transactionManager.DoTransaction(new BoolTransactionMethod(ChangeByPassSearch));
 	}
     private bool ChangeByPassSearch()

@@ -61,7 +61,7 @@ namespace Simply.Domain.QBConversion
     private void SaveBudgetSettings()
     {
       CompOther.Instance.BudgetGL = true;
-      CompOther.Instance.AcctBudgetPeriod = (short)12;
+      CompOther.Instance.AcctBudgetPeriod = 12;
     }
 
     private void MapBudget(Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks.Schema.BudgetDataSet.BudgetDataTable budgetTable)

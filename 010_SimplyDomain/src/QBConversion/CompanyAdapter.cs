@@ -1021,16 +1021,16 @@ namespace Simply.Domain.QBConversion
                         {
                             Account tempAccount = GetAccountForKey(payrollRow.AccountExpense);
                             if (payrollRow.PayrollItemType == "ADVNCPAY")
-                                payrollRow.AccountExpense = GetValidAccountNum((short)AccountGroup.Assets, tempAccount);
+                                payrollRow.AccountExpense = GetValidAccountNum(AccountGroup.Assets, tempAccount);
                             else
-                                payrollRow.AccountExpense = GetValidAccountNum((short)AccountGroup.ExpenseDirect, tempAccount);
+                                payrollRow.AccountExpense = GetValidAccountNum(AccountGroup.ExpenseDirect, tempAccount);
                         }
                         // A liability account that is not in the Liabilities group is likewise
                         // reset to 0.
                         if (payrollRow.AccountLiability != 0)
                         {
                             Account tempAccount = GetAccountForKey(payrollRow.AccountLiability);
-                            payrollRow.AccountLiability = GetValidAccountNum((short)AccountGroup.Liabilities, tempAccount);
+                            payrollRow.AccountLiability = GetValidAccountNum(AccountGroup.Liabilities, tempAccount);
                         }
 
                         if (payrollRow.SpecialItem.ToUpper() == "VACRETAINED")

@@ -98,7 +98,7 @@ namespace Simply.Domain.QBConversion
                 // it.
                 if (currencySet.ReferenceNum == "5" && currencySet.ExchangeRate == 1.0)
                 {
-                    m_currency.Load((int)1);
+                    m_currency.Load(1);
 
                     m_currency.CurrCode         = currencySet.CurrencyInfo.CurrCode;
                     m_currency.DecPlace         = currencySet.CurrencyInfo.DecPlace;

@@ -1432,20 +1432,20 @@ namespace Simply.Domain.QBConversion
                     case (short)DataTypes.AccountClass.RECEIVABLE:
                     case (short)DataTypes.AccountClass.BANK:
                     case (short)DataTypes.AccountClass.OTHER_CURRENT_ASSETS:
-                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, CurrentAssetsList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, CurrentAssetsList, acctClass, retNoSameClass);
                         break;
                     case (short)DataTypes.AccountClass.FIXED_ASSETS:
-                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, CapitalAssetsList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, CapitalAssetsList, acctClass, retNoSameClass);
                         break;
                     case (short)DataTypes.AccountClass.OTHER_ASSETS:
                     case (short)DataTypes.AccountClass.OTHER_ASSETS_27:
                     // "default" shares this branch, so unknown asset classes go to the
                     // other-assets list. The case after it is still matched normally.
                     default:
-                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, OtherAssetsList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, OtherAssetsList, acctClass, retNoSameClass);
                         break;
                     case (short)DataTypes.AccountClass.ASSETS_INVENTORY:
-                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, m_inventoryAssetsList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, AssetsGroupList, m_inventoryAssetsList, acctClass, retNoSameClass);
                         break;
                 }
             }
@@ -1461,10 +1461,10 @@ namespace Simply.Domain.QBConversion
                     case (short)DataTypes.AccountClass.NON_CURRENT_LIAB_24:
                     case (short)DataTypes.AccountClass.NON_CURRENT_LIAB_25:
                     default:
-                        toReturn = GetFirstAccountInList(acctName, LiabGroupList, CurrentLiabList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, LiabGroupList, CurrentLiabList, acctClass, retNoSameClass);
                         break;
                     case (short)DataTypes.AccountClass.OTHER_LIABILITY:
-                        toReturn = GetFirstAccountInList(acctName, LiabGroupList, LongTermLiabList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, LiabGroupList, LongTermLiabList, acctClass, retNoSameClass);
                         break;
                 }
             }
@@ -1475,7 +1475,7 @@ namespace Simply.Domain.QBConversion
                     case (short)DataTypes.AccountClass.NONE:
                     case (short)DataTypes.AccountClass.EQUITY_NEW:
                     default:
-                        toReturn = GetFirstAccountInList(acctName, EquityGroupList, EquitiesList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, EquityGroupList, EquitiesList, acctClass, retNoSameClass);
                         break;
                 }
             }
@@ -1484,18 +1484,18 @@ namespace Simply.Domain.QBConversion
                 switch (acctClass)
                 {
                     case (short)DataTypes.AccountClass.COGS:
-                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, COGSGroupList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, COGSGroupList, acctClass, retNoSameClass);
                         break;
                     case (short)DataTypes.AccountClass.EXPENSE:
                     case (short)DataTypes.AccountClass.NON_OPERATING_EXPENSE:
-                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, PayrollExpGroupList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, PayrollExpGroupList, acctClass, retNoSameClass);
                         break;
                     case (short)DataTypes.AccountClass.NONE:
                     case (short)DataTypes.AccountClass.DEPRECIATION_EXPENSE:
-                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, GeneralAdminExpenseGroupList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, GeneralAdminExpenseGroupList, acctClass, retNoSameClass);
                         break;
                     default:
-                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, OtherExpenseList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, ExpenseGroupList, OtherExpenseList, acctClass, retNoSameClass);
                         break;
                 }
             }
@@ -1504,11 +1504,11 @@ namespace Simply.Domain.QBConversion
                 switch (acctClass)
                 {
                     case (short)DataTypes.AccountClass.NONE:
-                        toReturn = GetFirstAccountInList(acctName, RevenueGroupList, IncomeList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, RevenueGroupList, IncomeList, acctClass, retNoSameClass);
                         break;
                     case (short)DataTypes.AccountClass.OTHER_EXPENSE:
                     default:
-                        toReturn = GetFirstAccountInList(acctName, RevenueGroupList, OtherIncomeList, acctClass, retNoSameClass) as Account;
+                        toReturn = GetFirstAccountInList(acctName, RevenueGroupList, OtherIncomeList, acctClass, retNoSameClass);
                         break;
                 }
             }
@@ -1785,7 +1785,7 @@ namespace Simply.Domain.QBConversion
             try
             {
                 // A missing key, or any other failure, returns tax code 1.
-                return (int)m_taxCodeMapDictionary[key];
+                return m_taxCodeMapDictionary[key];
             }
             catch (KeyNotFoundException e)
             {

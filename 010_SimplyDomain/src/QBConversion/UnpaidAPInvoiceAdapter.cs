@@ -983,7 +983,7 @@ namespace Simply.Domain.QBConversion
                     //If the discount is equal or greater than the month's end-day and the month's end and is greater than the Discount
                     //before number use the following...
                     if (row.DiscountBefore <= SimplyBaseDate.EndOfMonth(new DateTime(origInvDate.Year, origInvDate.Month, 1)))
-                        discDays = (short)((new DateTime(origInvDate.Year, origInvDate.Month, (int)row.DiscountBefore)) - newInvDate).Value.Days;//Current Day of the Month
+                        discDays = (short)((new DateTime(origInvDate.Year, origInvDate.Month, row.DiscountBefore)) - newInvDate).Value.Days;//Current Day of the Month
                     else
                         discDays = (short)((new DateTime(origInvDate.Year, origInvDate.Month, SimplyBaseDate.EndOfMonth(new DateTime(origInvDate.Year, origInvDate.Month, 1)))) - newInvDate).Value.Days;
 

@@ -880,7 +880,7 @@ namespace Simply.Domain.QBConversion
 			else
 			{
 				// net days run from the new invoice date to the due date
-				timeSpan = ((TimeSpan)(((DateTime)dueDate) - ((DateTime)newInvDate)));
+				timeSpan = ((DateTime)dueDate) - ((DateTime)newInvDate);
 				netDay = (short)timeSpan.Days;
 			}
 

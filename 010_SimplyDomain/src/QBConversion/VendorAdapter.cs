@@ -398,7 +398,7 @@ namespace Simply.Domain.QBConversion
             // Name is truncated to the same 52 characters as GenerateUniqueIDs, so the suffixed
             // unique name written to the row is kept.
             vendor.Name = StringUtilities.Head(currentRow.Name.Trim(), 52).Trim();
-            vendor.CompID = (short)1;
+            vendor.CompID = 1;
             vendor.Inactive = ((currentRow.Inactive == "T") ? true : false);
 
             SimplyAddress address = ConvertQBAddressToSimplyAddress(currentRow.Address1, currentRow.Address2, currentRow.Address3, currentRow.Address4, currentRow.Address5);

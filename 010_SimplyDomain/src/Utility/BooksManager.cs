@@ -190,7 +190,7 @@ namespace Simply.Domain.Utility
             if (!IsInventoryLedgerOpen())
                 return false;
 
-            ListRec listRec = InventListRecMgr.Instance.LedgerRecordExisting(partCode) as ListRec;
+            ListRec listRec = InventListRecMgr.Instance.LedgerRecordExisting(partCode);
             if (listRec == null) return false;
 
             // The cast is null if the registered inventory model is not a LedgerModel, and the

@@ -238,7 +238,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
                 // at the first position.
                 foreach (AccountListRec listRec in ListModel.ListCollection)
                 {
-                    if (listRec.AcctNum.AcctNumAsID == ((IncomePrlSetting)IncomePayrollSetting).LinkedAcctNum.AcctNumAsID)
+                    if (listRec.AcctNum.AcctNumAsID == IncomePayrollSetting.LinkedAcctNum.AcctNumAsID)
                     {
                         return assoIndex;
                     }
@@ -250,7 +250,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
             {
                 // The setter treats its value as an account record ID, not a list position.
                 AcctListRec accounts = AccountListRecMgr.Instance.GetRecById(value) as AcctListRec;
-                ((IncomePrlSetting)IncomePayrollSetting).LinkedAcctNum = accounts.AcctNum;
+                IncomePayrollSetting.LinkedAcctNum = accounts.AcctNum;
             }
         }
 
@@ -739,7 +739,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
         /// <returns></returns>
         public bool CanRemove()
         {
-            return !((PayrollSettingBase)IncomePayrollSetting).IsSystemGenerated;
+            return !IncomePayrollSetting.IsSystemGenerated;
         }
 
         /// <summary>

@@ -1034,7 +1034,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 			public bool AccountNumberNotExist(int number)
 			{
 				// Test account number already exist
-				if (((Ledger)Account).IsNewRecord())
+				if (Account.IsNewRecord())
 					return true;
 
 				AcctNum keyAcctNum = new AcctNum(number);

@@ -217,7 +217,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 				SecSetupVendorModel.VendSecSetupGridLine line = new VendSecSetupGridLine(Vendors.GetByKey(vendorListRec.ID), retCol, this);
 				// Balance owing comes from the list record rather than the vendor entity, so the
 				// grid shows the list manager's cached balance.
-				line.BalanceOwingAsAt = new MoneyForDisplay(((APARListRec)vendorListRec).Balance, true);
+				line.BalanceOwingAsAt = new MoneyForDisplay(vendorListRec.Balance, true);
 				retCol.Add(line);
 			}
 

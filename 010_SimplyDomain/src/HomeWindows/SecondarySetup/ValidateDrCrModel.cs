@@ -31,7 +31,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
             // stays 0, and OK will refuse to close until the user picks an account.
             if (LinkedAccounts.Instance.RetainedEarning.AcctNumAsID != 0)
             {
-                AccountListRec currAcct = AccountListRecMgr.Instance.GetRecByAcctNum(LinkedAccounts.Instance.RetainedEarning) as AccountListRec;
+                AccountListRec currAcct = AccountListRecMgr.Instance.GetRecByAcctNum(LinkedAccounts.Instance.RetainedEarning);
                 if (currAcct != null)
                 {
                     AccountInternalID = currAcct.ID;
@@ -98,7 +98,7 @@ namespace Simply.Domain.HomeWindows.SecondarySetup
 			
             // Ready the G/L account
             Account acct = new Account();
-            acct.Load(((AccountListRec)AccountListRecMgr.Instance.FindListRecByAcctNum(acctInternalID)).ID);
+            acct.Load(AccountListRecMgr.Instance.FindListRecByAcctNum(acctInternalID).ID);
 
             // Keep the balances as they were before the adjustment. They are needed to measure
             // what was actually applied and to carry existing activity into the new current

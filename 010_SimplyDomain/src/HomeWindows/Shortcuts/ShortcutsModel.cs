@@ -121,7 +121,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				// An empty list always reports -1, whatever was stored before, so callers never
 				// index an empty list.
 				if(m_shortCuts.Count == 0)
-				    m_shortcut = (int)-1;
+				    m_shortcut = -1;
 
 				return m_shortcut; 
 			}
@@ -1074,8 +1074,8 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				}
 				
 				//-1 for the sep. ID
-				m_saveShortcutID[SelectedShortCut+1] = (short)-1;
-				m_saveGroupShortcutID[SelectedShortCut+1] = (short)-1;
+				m_saveShortcutID[SelectedShortCut+1] = -1;
+				m_saveGroupShortcutID[SelectedShortCut+1] = -1;
 				
 				// Moves the selection onto the new separator, so that several separators can be
 				// added in a row.
@@ -1089,7 +1089,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 		/// <param name="e"></param>
 		public override void OnOKClicked(object sender, CancelEventArgs e)
 		{
-			TransactionManager tm = SimplySystem.Instance.TransactionManager as TransactionManager;
+			TransactionManager tm = SimplySystem.Instance.TransactionManager;
 			tm.DoTransaction(SaveOptions);
             // Reloads the current user's preferences into the legacy side after the save, so that
             // it sees the shortcuts just written.
@@ -1201,7 +1201,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
                 tempGroupId = (int)ShortcutGroup.MyReports;
 				tempId = id2;
 				temp = getShortCutFromDB(tempId);
-				m_shortCuts.AddOneItem(new ListItemNodes(temp, (int)tempId, tempGroupId));
+				m_shortCuts.AddOneItem(new ListItemNodes(temp, tempId, tempGroupId));
 				counter++;
 			}
 			else if(id2 != 0 && groupId2 !=0 )//The group ID was blank also and cause an Out of memeory bug
@@ -1213,7 +1213,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				{
 					m_saveShortcutID[counter] = id2;
 					m_saveGroupShortcutID[counter] = groupId2;
-					m_shortCuts.AddOneItem(new ListItemNodes(temp, (int)id2, (int)groupId2));
+					m_shortCuts.AddOneItem(new ListItemNodes(temp, id2, groupId2));
 					counter++;
 				}
 			}

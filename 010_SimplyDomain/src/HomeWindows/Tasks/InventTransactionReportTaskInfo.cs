@@ -28,7 +28,7 @@ namespace Simply.Domain.HomeWindows.Tasks
             // items when the item is inactive.
             model.InitAsReportCenterTemplate(ReportId);
 
-            InvList theRec = (InvList)((InventListRecMgr)InventListRecMgr.Instance).GetRecById(RecordID);
+            InvList theRec = (InvList)InventListRecMgr.Instance.GetRecById(RecordID);
 
             if (theRec.Inactive)
             {

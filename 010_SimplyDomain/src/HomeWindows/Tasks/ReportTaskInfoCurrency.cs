@@ -36,7 +36,7 @@ namespace Simply.Domain.HomeWindows.Tasks
 
             // The record is looked up only to read its inactive flag; the cast assumes RecordID
             // names a vendor.
-            VendList theRec = (VendList)((VendorListRecMgr)VendorListRecMgr.Instance).GetRecById(RecordID);
+            VendList theRec = (VendList)VendorListRecMgr.Instance.GetRecById(RecordID);
             // An inactive vendor would otherwise be filtered out of its own report, so inactive
             // records are switched on first.
             if (theRec.Inactive)
@@ -77,7 +77,7 @@ namespace Simply.Domain.HomeWindows.Tasks
         {
             model.InitAsReportCenterTemplate(ReportId);
 
-            AcctList theRec = (AcctList)((AccountListRecMgr)AccountListRecMgr.Instance).GetRecById(RecordID);
+            AcctList theRec = (AcctList)AccountListRecMgr.Instance.GetRecById(RecordID);
             // Without this, an inactive account would be dropped from the report that was opened
             // for it.
             if (theRec.Inactive)

@@ -359,7 +359,7 @@ namespace Simply.Domain.Ledgers.CustomerLedger
                 // The duplicate lookup ignores case, so names that differ only in letter case
                 // count as the same name.
                 if (checkForDups == true &&
-                    (new CustomerDataService() as LedgerDataService).FindNameNoCase(Name, true, ref ndx))
+                    new CustomerDataService().FindNameNoCase(Name, true, ref ndx))
                 {
                     LedgerErrorMessage(SimplyMessageId.TextMustBeUnique, 
 
@@ -456,7 +456,7 @@ namespace Simply.Domain.Ledgers.CustomerLedger
             base.InitializeMembersOfNewLedger();
             // Defaults are written to the original record, so a new ledger does not start out
             // dirty compared with it.
-            CustomerLedRec custLedRec = OriginalCustomerLedRec as CustomerLedRec;
+            CustomerLedRec custLedRec = OriginalCustomerLedRec;
 
 		    // defaults the CrLimit fields to -1
             custLedRec.CrLimit = -1;

@@ -287,7 +287,7 @@ namespace Simply.Domain.Ledgers.EmployeeLedger
                 emppsList.Load(prlFilter);
                 // The first payroll summary row is the one passed to the gross year-to-date
                 // calculation.
-                emppsRec = (PayrollSumBase) emppsList[0];
+                emppsRec = emppsList[0];
 
                 // look at grossYTD 
                 double empGrossYTD = empToDel.CalcGrossYtd(emppnList, emppsRec, prevYear);
@@ -839,7 +839,7 @@ namespace Simply.Domain.Ledgers.EmployeeLedger
                     {
                         tmpInc.WcbRate = wcbrate;
                     }
-                    tmpInc.UseInSlip = ipsRec.GetUseInPaySlipDefault((int) this.ProvNum);
+                    tmpInc.UseInSlip = ipsRec.GetUseInPaySlipDefault(this.ProvNum);
                     tmpInc.Type = ipsRec.IncomeTypeDisplayable;
                     // Unit-type incomes start at 1.0 units per period; every other type starts at
                     // 0.
@@ -863,7 +863,7 @@ namespace Simply.Domain.Ledgers.EmployeeLedger
                 foreach (DeductPrlSetting dpsRec in DeductPrlSettings.Instance.Settings)
                 {
                     tmpDed = new EmpDeductSum(1, ID, dpsRec.ID);
-                    tmpDed.UseInSlip = dpsRec.GetUseInPaySlipDefault((int) this.ProvNum);
+                    tmpDed.UseInSlip = dpsRec.GetUseInPaySlipDefault(this.ProvNum);
                     tmpDed.CompId = 1;
                     tmpDed.DeductID = dpsRec.ID;
                     m_deductSummary.Add(tmpDed);

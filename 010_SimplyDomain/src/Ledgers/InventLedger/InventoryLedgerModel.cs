@@ -1362,8 +1362,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 					LedgerErrorMessage(SimplyMessageId.OJBlankEntriesNotAllowed,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTNOACCOUNT"),
 						SimplyLanguage.Instance.GetString("Misc", "MISCASSET"), 
-						AcctNum.AcctNDigits(asstRange.StartAcctNum.AcctNumAsID,(short)CompOther.Instance.AcctNumLen).ToString(), 
-						AcctNum.AcctNDigits(asstRange.EndAcctNum.AcctNumAsID,(short)CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(asstRange.StartAcctNum.AcctNumAsID,CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(asstRange.EndAcctNum.AcctNumAsID,CompOther.Instance.AcctNumLen).ToString(), 
 						"TITLE_REQENTRY");
 					return false;
 				}
@@ -1373,8 +1373,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 					LedgerErrorMessage(SimplyMessageId.OJImproperValueEntered,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTBADASS"),
 						SimplyLanguage.Instance.GetString("Misc", "MISCASSET"), 
-						AcctNum.AcctNDigits(asstRange.StartAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
-						AcctNum.AcctNDigits(asstRange.EndAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(asstRange.StartAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(asstRange.EndAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
 						"TITLE_INVALIDENTRY");
 					return false;
 				}
@@ -1389,8 +1389,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 					LedgerErrorMessage(SimplyMessageId.OJImproperValueEntered,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTBADASS"),
 						SimplyLanguage.Instance.GetString("Misc", "MISCREV"), 
-						AcctNum.AcctNDigits(revRange.StartAcctNum.AcctNumAsID,(short)CompOther.Instance.AcctNumLen).ToString(), 
-						AcctNum.AcctNDigits(revRange.EndAcctNum.AcctNumAsID,(short)CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(revRange.StartAcctNum.AcctNumAsID,CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(revRange.EndAcctNum.AcctNumAsID,CompOther.Instance.AcctNumLen).ToString(), 
 						"TITLE_INVALIDENTRY");
 					return false;
 				}
@@ -1403,8 +1403,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 					LedgerErrorMessage(SimplyMessageId.OJBlankEntriesNotAllowed,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTNOACCOUNT"),
 						SimplyLanguage.Instance.GetString("Misc", "MISCCOGS"), 
-						AcctNum.AcctNDigits(expRange.StartAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
-						AcctNum.AcctNDigits(expRange.EndAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(expRange.StartAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(expRange.EndAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
 						"TITLE_REQENTRY");
 					return false;
 				}
@@ -1418,8 +1418,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 					LedgerErrorMessage(SimplyMessageId.OJImproperValueEntered,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTBADASS"),
 						SimplyLanguage.Instance.GetString("Misc", "MISCCOGS"), 
-						AcctNum.AcctNDigits(expRange.StartAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
-						AcctNum.AcctNDigits(expRange.EndAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(expRange.StartAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(expRange.EndAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
 						"TITLE_INVALIDENTRY");
 					return false;
 				}
@@ -1433,8 +1433,8 @@ namespace Simply.Domain.Ledgers.InventLedger
 					LedgerErrorMessage(SimplyMessageId.OJImproperValueEntered,
 						SimplyLanguage.Instance.GetString("Alert", "ALRTBADASS"),
 						SimplyLanguage.Instance.GetString("Misc", "MISCVAR"), 
-						AcctNum.AcctNDigits(expRange.StartAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
-						AcctNum.AcctNDigits(expRange.EndAcctNum.AcctNumAsID, (short)CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(expRange.StartAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
+						AcctNum.AcctNDigits(expRange.EndAcctNum.AcctNumAsID, CompOther.Instance.AcctNumLen).ToString(), 
 						"TITLE_INVALIDENTRY");
 					return false;
 				}

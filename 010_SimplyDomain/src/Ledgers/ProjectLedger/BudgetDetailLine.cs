@@ -248,7 +248,7 @@ namespace Simply.Domain.Ledgers.ProjectLedger
         /// </summary>
         protected Money GetTotalAmount()
         {
-            Money tot = new Money((double)0);
+            Money tot = new Money(0);
             if (m_budgetAmts != null)
                 for (short i = 0; i < m_budgetAmts.Count; i++)
                     tot = tot + GetPeriodAmount(i);

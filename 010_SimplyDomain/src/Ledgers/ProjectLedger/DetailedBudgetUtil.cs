@@ -255,7 +255,7 @@ namespace Simply.Domain.Ledgers.ProjectLedger
 
 		public AccountListModel CreateAccountListModel()
 		{
-			return (AccountListModel) VersionFactoryDomain.Instance.CreateAccountListModel(CreateAccountListFilter());
+			return VersionFactoryDomain.Instance.CreateAccountListModel(CreateAccountListFilter());
 		}
 
 		protected abstract IListRecFilter CreateAccountListFilter();
@@ -300,7 +300,7 @@ namespace Simply.Domain.Ledgers.ProjectLedger
 			BudgetDetailLine line = CreateBudgetDetailLine(null, lines);
 			IBasicList amts = new BasicList<ProjectBudgetAmtByAcct>();
 			ProjectBudgetAmtByAcct newAmt;
-			IAcctNum newAcct = new AcctNum((int) 0);
+			IAcctNum newAcct = new AcctNum(0);
 			for (short i=1; i <=CompOther.Instance.ProjectBudgetPeriod; i++)
 			{
 				newAmt = new ProjectBudgetAmtByAcct(ProjectModel.Ledger.ID, newAcct.AcctNumAsID, 0, 0, i);

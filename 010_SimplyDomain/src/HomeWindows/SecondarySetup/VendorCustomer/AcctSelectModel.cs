@@ -132,8 +132,8 @@ namespace Simply.Domain.HomeWindows.SecondarySetup.VendorCustomer
                 // Expects AccountInternalID to name an existing account record. OnOKClicked
                 // rejects 0 before derived handlers read this.
                 ListRec currAcct = AccountListRecMgr.Instance.GetRecById(AccountInternalID);
-                AccountListRec lisRec = (AccountListRec)(currAcct as AcctListRec);
-                return lisRec.AcctNum as IAcctNum;
+                AccountListRec lisRec = currAcct as AcctListRec;
+                return lisRec.AcctNum;
             }
         }
 
