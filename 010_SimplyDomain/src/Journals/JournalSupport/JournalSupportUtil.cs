@@ -14,25 +14,25 @@ namespace Simply.Domain.Journals.JournalSupport
         /// </summary>
         public static bool IsInvOpenAndDirtyOnInvLed(string partcode, string msgId)
         {
-            string text = "";
-            bool flag = false;
+            string message = "";
+            bool isOpenAndDirty = false;
             // The check goes to the books manager when company data loads from the database, and
             // to the legacy call otherwise.
             if (CompanySetting.LoadFromDatabase)
             {
-                flag = BooksManager.Instance.IsInventoryLedgerOpenAndDirty(partcode);
+                isOpenAndDirty = BooksManager.Instance.IsInventoryLedgerOpenAndDirty(partcode);
             }
             else
             {
-                flag = SAMisc.IsInvOpenAndDirtyOnInvLed(IntPtr.Zero, partcode);
+                isOpenAndDirty = SAMisc.IsInvOpenAndDirtyOnInvLed(IntPtr.Zero, partcode);
             }
-            if (flag)
+            if (isOpenAndDirty)
             {
-                text = SimplyLanguage.Instance.GetString("Alert", msgId);
-                text = string.Format(text, partcode);
-                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.SYSITEMINVENTORYLEDGERISOPEN, text));
+                message = SimplyLanguage.Instance.GetString("Alert", msgId);
+                message = string.Format(message, partcode);
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.SYSITEMINVENTORYLEDGERISOPEN, message));
             }
-            return flag;
+            return isOpenAndDirty;
         }
     }
 }
