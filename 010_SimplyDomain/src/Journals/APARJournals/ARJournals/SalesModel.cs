@@ -3129,7 +3129,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
         private bool UpdateInventCostAndAmount()
         {
 	        var inventory = new Invent();
-	        double field1Amount = 0;
+	        double inventAmount = 0;
 	        InvLot invLot;
 	        SalesRow salesLine = null;
 	        InventByLocation inventoryUnitStockLocation;
@@ -3182,7 +3182,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 
             foreach (SalesRow row in JournalLines)
             {
-				field1Amount = 0;
+				inventAmount = 0;
 
 				if (row.InventID > 0)
 				{
@@ -3249,14 +3249,14 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 		                    // truncated to home decimals.
 		                    if ((CompOther.Instance.AllowNegativeInventory || row.ItemCostStk != 0) && row.ItemInStock != 0)
 		                    {
-			                    field1Amount = MiscDll.DiscardDecs(row.ItemCostStk *
+			                    inventAmount = MiscDll.DiscardDecs(row.ItemCostStk *
 			                                     row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity) /
 			                                     row.ItemInStock,
 			                                    Currencies.Instance.GetHomeCurrencyDec());
 		                    }
 		                    else
 		                    {
-			                    field1Amount = MiscDll.DiscardDecs(row.ItemLastCost *
+			                    inventAmount = MiscDll.DiscardDecs(row.ItemLastCost *
 			                                      row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity),
 			                                    Currencies.Instance.GetHomeCurrencyDec());
 		                    }
@@ -3266,7 +3266,7 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 		                    //DefectFix : Serial number and lot number of sales can cause OOM when posting.
 		                    //Added the flag to store serial numbers which have been already posted
 
-							field1Amount = 0;
+							inventAmount = 0;
 							row.InventLotsList.CleanLots();
 
 		                    InvtSerialNumberTransac serialNumLine = null;
@@ -3281,14 +3281,14 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 
 		                    bool success = false;
 		                    // serialNumLine is null when CurrentTransacLineNum is negative.
-		                    if (serialNumLine.Post(JournalDate, row.InventLotsList, ref field1Amount, ref success))
+		                    if (serialNumLine.Post(JournalDate, row.InventLotsList, ref inventAmount, ref success))
 		                    {
 			                    serialNumLine.CheckVariance(row.InventID, row.ItemRecord, IsAdjustMode);
 							}
 	                    }
 	                    else
 	                    {
-							field1Amount = 0;
+							inventAmount = 0;
 		                    foreach (InvLot lot in row.InventLotsList.DataList)
 		                    {
 			                    invLot = new InvLot();
@@ -3316,11 +3316,11 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 					                    invLot.Save();
 				                    }
 			                    }
-			                    field1Amount += MiscDll.DiscardDecs(lot.UnitCost * lot.Qty, Currencies.Instance.GetHomeCurrencyDec());
+			                    inventAmount += MiscDll.DiscardDecs(lot.UnitCost * lot.Qty, Currencies.Instance.GetHomeCurrencyDec());
 		                    }
 	                    }
 
-	                    row.InventAmount = field1Amount;
+	                    row.InventAmount = inventAmount;
 
                         inventory.Clone();
 
@@ -3341,14 +3341,14 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 
 	                    // The stock value falls by this line's cost, and last cost is recalculated
 	                    // from the remaining value.
-	                    inventoryUnitStockLocation.CostStk = MiscDll.DiscardDecs(inventoryUnitStockLocation.CostStk - field1Amount, Currencies.Instance.GetHomeCurrencyDec());
+	                    inventoryUnitStockLocation.CostStk = MiscDll.DiscardDecs(inventoryUnitStockLocation.CostStk - inventAmount, Currencies.Instance.GetHomeCurrencyDec());
 	                    inventoryUnitStockLocation.LastCost = inventoryUnitStockLocation.CalcInvItemCost();
 	                    inventory.Save();
 	                    inventoryUnitStockLocation.Save();//save to invntlocation table
                     }
 
                     // Foreign sales are converted to home currency for year-to-date values.
-                    UpdateITYTDVals(row.InventID, LocationID, JournalDate, row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity), field1Amount, IsForeignEntry ? (row.RealAmount.Amount * ExchRate) : row.RealAmount.Amount, isReversed: false);
+                    UpdateITYTDVals(row.InventID, LocationID, JournalDate, row.ItemRecord.CreateToUnitHelper(row.UnitType).ConvertToStockQuantity(row.InventID, row.Quantity), inventAmount, IsForeignEntry ? (row.RealAmount.Amount * ExchRate) : row.RealAmount.Amount, isReversed: false);
                 }
             }
 
