@@ -135,7 +135,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
             {
                 // Income 4 always shows the vacation-earned string, whatever NameToUse holds. The
                 // setter still writes NameToUse, but the getter never returns it for this id.
-                if (IncomeId == 4)
+                if (IncomeId == IncomePrlSetting.VacatAccrd)
                 {
                     return SimplyLanguage.Instance.GetString("PayrollDef", "STRID_INC_VACATION_EARNED"); ;
                 }
@@ -261,7 +261,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
         {
             // Only incomes 2 and 3 can be saved without a linked account. IsOKToSave applies the
             // same rule.
-            get { return ((IncomeId != 2) && (IncomeId != 3)); }
+            get { return ((IncomeId != IncomePrlSetting.Benef) && (IncomeId != IncomePrlSetting.BenefQ)); }
         }
 
 		/// <summary>
@@ -385,7 +385,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
                 // not locked, are not ids 6 to 8, and are not hourly, differential, other or
                 // salary. UpdateIncomeCalcs sets this flag itself for those types.
                 return ((Type != (int)INCOME_CLASS.CLASS_REIMB) && (IncomePayrollSetting.IncomeTypeDisplayable != -1)
-                     && (IncomeId != 6) && (IncomeId != 7) && (IncomeId != 8) && (Type != (int)INCOME_CLASS.CLASS_DIFF_RATE) && (Type != (int)INCOME_CLASS.CLASS_OTHER)
+                     && (IncomeId != IncomePrlSetting.Reg) && (IncomeId != IncomePrlSetting.Ovt1) && (IncomeId != IncomePrlSetting.Ovt2) && (Type != (int)INCOME_CLASS.CLASS_DIFF_RATE) && (Type != (int)INCOME_CLASS.CLASS_OTHER)
                      && (Type != (int)INCOME_CLASS.CLASS_HOURLY) && (Type != (int)INCOME_CLASS.CLASS_SALARY));
             }
         }
@@ -631,7 +631,7 @@ namespace Simply.Domain.HomeWindows.Payroll_Improvements
 
 			// The link is checked by whether the linked account is found in the account list, not
 			// by its list position.
-			if (!HasLinkedAccountInList() && (IncomeId != 2) && (IncomeId != 3))
+			if (!HasLinkedAccountInList() && (IncomeId != IncomePrlSetting.Benef) && (IncomeId != IncomePrlSetting.BenefQ))
 			{
 				// Type -1 means a system income (ids 1 to 5), which gets its own alert text.
 				if (Type == -1)
