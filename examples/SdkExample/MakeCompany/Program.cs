@@ -1,6 +1,7 @@
 using System;
 using Sage.Simply.Common;
 using Sage.Simply.DataAccess;
+using Sage.Simply.DataTypes;
 using Sage.Simply.Domain.DataTypes;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.InteropToLegacy;
@@ -98,11 +99,11 @@ namespace SdkExample.MakeCompany
                 user.Username = args[1];
                 user.Password = encrypted;
                 user.ThirdParty = 2;
-                // every right (view, modify and report: 7) in every ledger and journal, as the host's first user has
+                // every right (view, modify and report) in every ledger and journal, as the host's first user has
                 user.IsFullAccess = true;
-                user.GLAccess = user.PAAccess = user.REAccess = user.PRAccess = user.INAccess = user.PJAccess = user.TBAccess = 7;
-                user.GJAccess = user.PUJAccess = user.SJAccess = user.RJAccess = user.PYJAccess = user.PRJAccess = user.IJAccess = 7;
-                user.BRAccess = user.DSAccess = 7;
+                user.GLAccess = user.PAAccess = user.REAccess = user.PRAccess = user.INAccess = user.PJAccess = user.TBAccess = (short)AccessRights.AACCESS;
+                user.GJAccess = user.PUJAccess = user.SJAccess = user.RJAccess = user.PYJAccess = user.PRJAccess = user.IJAccess = (short)AccessRights.AACCESS;
+                user.BRAccess = user.DSAccess = (short)AccessRights.AACCESS;
                 user.Save();
             }
             finally
