@@ -78,16 +78,16 @@ namespace Simply.Domain.Support
         /// </summary>
         public static double CalcMarginOrMarkup(double price, double cost)
         {
-            double num = 0.0;
+            double marginOrMarkup = 0.0;
             if (CompOther.Instance.UseMarkup)
             {
-                num = CalcMarkup(price, cost);
+                marginOrMarkup = CalcMarkup(price, cost);
             }
             else
             {
-                num = CalcMargin(price, cost);
+                marginOrMarkup = CalcMargin(price, cost);
             }
-            return MiscDll.DiscardDecs(num, 2);
+            return MiscDll.DiscardDecs(marginOrMarkup, 2);
         }
 
         public static double CalcMarginOrMarkup(Money price, Money cost)
@@ -125,10 +125,10 @@ namespace Simply.Domain.Support
         /// </summary>
         public static bool InvQtyAllowed(Invent inv, short unitType, double qty)
         {
-            double num = 1.0;
+            double unitRelation = 1.0;
             double minQtyAllowed = 0.0001;
             double maxQtyAllowed = 999999999.0;
-            double num2 = 1.0;
+            double convertedQty = 1.0;
             bool result = true;
             if (qty == 0.0 || inv.ID <= 0)
             {
@@ -144,16 +144,16 @@ namespace Simply.Domain.Support
                 switch (unitType)
                 {
                     case 1:
-                        num = CreateToUnitHelper(inv, 2).StockRelation(toStock: false);
+                        unitRelation = CreateToUnitHelper(inv, 2).StockRelation(toStock: false);
                         break;
                     case 2:
                     case 3:
-                        num = CreateToUnitHelper(inv, unitType).StockRelation(toStock: true);
+                        unitRelation = CreateToUnitHelper(inv, unitType).StockRelation(toStock: true);
                         break;
                 }
                 // The first check is on the quantity converted through one unit relation.
-                num2 = num * qty;
-                result = num2 >= minQtyAllowed && num2 <= maxQtyAllowed;
+                convertedQty = unitRelation * qty;
+                result = convertedQty >= minQtyAllowed && convertedQty <= maxQtyAllowed;
                 if (result)
                 {
                     // The second check chains on to the remaining unit: sell goes to stock and
@@ -161,19 +161,19 @@ namespace Simply.Domain.Support
                     switch (unitType)
                     {
                         case 3:
-                            num = CreateToUnitHelper(inv, 2).StockRelation(toStock: false);
-                            num2 = num * num2;
+                            unitRelation = CreateToUnitHelper(inv, 2).StockRelation(toStock: false);
+                            convertedQty = unitRelation * convertedQty;
                             break;
                         case 1:
-                            num = CreateToUnitHelper(inv, 3).StockRelation(toStock: false);
-                            num2 = num * qty;
+                            unitRelation = CreateToUnitHelper(inv, 3).StockRelation(toStock: false);
+                            convertedQty = unitRelation * qty;
                             break;
                         case 2:
-                            num = CreateToUnitHelper(inv, 3).StockRelation(toStock: false);
-                            num2 = num * num2;
+                            unitRelation = CreateToUnitHelper(inv, 3).StockRelation(toStock: false);
+                            convertedQty = unitRelation * convertedQty;
                             break;
                     }
-                    result = num2 >= minQtyAllowed && num2 <= maxQtyAllowed;
+                    result = convertedQty >= minQtyAllowed && convertedQty <= maxQtyAllowed;
                 }
             }
             return result;
@@ -188,22 +188,22 @@ namespace Simply.Domain.Support
             // These are inverse relations used to express a price per buying unit.
             double toStock = 1.0 / CreateToUnitHelper(item, 2).StockRelation();
             double num = 1.0 / CreateToUnitHelper(item, 3).StockRelation(toStock: true);
-            double num2 = 0.0;
+            double buyingUnitPrice = 0.0;
             switch (unitType)
             {
                 default:
-                    num2 = price;
+                    buyingUnitPrice = price;
                     break;
                 case 3:
-                    num2 = toStock * num * price;
+                    buyingUnitPrice = toStock * num * price;
                     break;
                 case 1:
-                    num2 = toStock * price;
+                    buyingUnitPrice = toStock * price;
                     break;
             }
             // A buying-unit price passes through unchanged. All results are truncated to 4
             // decimals.
-            return MiscDll.DiscardDecs(num2, 4);
+            return MiscDll.DiscardDecs(buyingUnitPrice, 4);
         }
 
         public static bool IsQtyFractional(double quantity)
@@ -217,31 +217,31 @@ namespace Simply.Domain.Support
         /// </summary>
         public static void GetInvRangeAllowed(Invent invent, short unitType, out double minQty, out double maxQty)
         {
-            double num = 0.0;
-            double num2 = 0.0;
+            double firstRelation = 0.0;
+            double secondRelation = 0.0;
             switch (unitType)
             {
                 default:
-                    num = CreateToUnitHelper(invent, 3).StockRelation();
-                    num2 = CreateToUnitHelper(invent, 2).StockRelation();
+                    firstRelation = CreateToUnitHelper(invent, 3).StockRelation();
+                    secondRelation = CreateToUnitHelper(invent, 2).StockRelation();
                     break;
                 case 3:
-                    num = CreateToUnitHelper(invent, unitType).StockRelation(toStock: true);
-                    num2 = num * CreateToUnitHelper(invent, 2).StockRelation();
+                    firstRelation = CreateToUnitHelper(invent, unitType).StockRelation(toStock: true);
+                    secondRelation = firstRelation * CreateToUnitHelper(invent, 2).StockRelation();
                     break;
                 case 2:
-                    num = CreateToUnitHelper(invent, unitType).StockRelation(toStock: true);
-                    num2 = num * CreateToUnitHelper(invent, 3).StockRelation();
+                    firstRelation = CreateToUnitHelper(invent, unitType).StockRelation(toStock: true);
+                    secondRelation = firstRelation * CreateToUnitHelper(invent, 3).StockRelation();
                     break;
             }
             // The minimum uses 4-decimal steps. For example, with a ratio of 0.5 the smallest
             // input is ceil(2)/10000 = 0.0002.
-            double num3 = Math.Ceiling(1.0 / num) / 10000.0;
-            double num4 = Math.Ceiling(1.0 / num2) / 10000.0;
-            double a = Math.Floor(9999999990000.0 / num) / 10000.0;
-            double a2 = Math.Floor(9999999990000.0 / num2) / 10000.0;
-            minQty = Math.Max(0.0001, Math.Max(num3, num4));
-            maxQty = Math.Min(999999999.0, Math.Min(a, a2));
+            double firstMinQty = Math.Ceiling(1.0 / firstRelation) / 10000.0;
+            double secondMinQty = Math.Ceiling(1.0 / secondRelation) / 10000.0;
+            double firstMaxQty = Math.Floor(9999999990000.0 / firstRelation) / 10000.0;
+            double secondMaxQty = Math.Floor(9999999990000.0 / secondRelation) / 10000.0;
+            minQty = Math.Max(0.0001, Math.Max(firstMinQty, secondMinQty));
+            maxQty = Math.Min(999999999.0, Math.Min(firstMaxQty, secondMaxQty));
         }
 
         /// <summary>
@@ -255,18 +255,18 @@ namespace Simply.Domain.Support
 
         public static string ConstructNoNegAmtMsg(string msgBase, Invent currInv, short unitOfMeasure, double quantity, string location)
         {
-            string text = "";
-            string arg = "";
-            arg = currInv.GetInventDescriptionUsedInMsg();
+            string unitName = "";
+            string itemDescription = "";
+            itemDescription = currInv.GetInventDescriptionUsedInMsg();
             UnitConversionHelperBase unitConversionHelperBase = CreateToUnitHelper(currInv, unitOfMeasure);
-            text = unitConversionHelperBase.GetUnitName();
+            unitName = unitConversionHelperBase.GetUnitName();
             // The message format takes the location as {0} only when a location is given;
             // otherwise the description, unit and quantity shift down to {0} through {2}.
             if (!(location == "") && location != null)
             {
-                return string.Format(msgBase, location, arg, text, unitConversionHelperBase.ConvertFromStockQuantity(currInv.ID, quantity));
+                return string.Format(msgBase, location, itemDescription, unitName, unitConversionHelperBase.ConvertFromStockQuantity(currInv.ID, quantity));
             }
-            return string.Format(msgBase, arg, text, unitConversionHelperBase.ConvertFromStockQuantity(currInv.ID, quantity));
+            return string.Format(msgBase, itemDescription, unitName, unitConversionHelperBase.ConvertFromStockQuantity(currInv.ID, quantity));
         }
     }
 }

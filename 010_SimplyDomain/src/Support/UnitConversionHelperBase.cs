@@ -51,33 +51,33 @@ namespace Simply.Domain.Support
             {
                 return quantity;
             }
-            double num = ConvertFromStockQuantity(inventId, quantity);
-            if (isSerialized && InventUnitsSupport.IsQtyFractional(num))
+            double convertedQty = ConvertFromStockQuantity(inventId, quantity);
+            if (isSerialized && InventUnitsSupport.IsQtyFractional(convertedQty))
             {
-                double num2 = MiscDll.DiscardDecs(num, 0);
-                double num3 = ConvertToStockQuantity(inventId, num2);
-                if (num3 == quantity)
+                double wholeQty = MiscDll.DiscardDecs(convertedQty, 0);
+                double roundTripQty = ConvertToStockQuantity(inventId, wholeQty);
+                if (roundTripQty == quantity)
                 {
-                    num = num2;
+                    convertedQty = wholeQty;
                 }
                 else
                 {
-                    num3 = MiscDll.DiscardDecs(num3, 4);
-                    if (num3 == quantity)
+                    roundTripQty = MiscDll.DiscardDecs(roundTripQty, 4);
+                    if (roundTripQty == quantity)
                     {
-                        num = num2;
+                        convertedQty = wholeQty;
                     }
                 }
             }
-            return num;
+            return convertedQty;
         }
 
         public double QuantityToSerializedQty(int inventId, double quantity)
         {
-            double one = 0.0;
-            double two = 0.0;
-            double thr = 1.0;
-            double num = 0.0;
+            double ratSellToStock = 0.0;
+            double ratBuyToStock = 0.0;
+            double ratStkToStk = 1.0;
+            double smallRat = 0.0;
             double result = 0.0;
             if (inventId <= 0)
             {
@@ -86,27 +86,27 @@ namespace Simply.Domain.Support
             // Each relation is turned into a ratio in one direction, inverting it when the unit is
             // defined as to-stock. The smallest of the sell ratio, the buy ratio and 1 gives the
             // finest unit.
-            two = ((!m_inventRec.BuyToStk) ? m_inventRec.BuyRel : (1.0 / m_inventRec.BuyRel));
-            one = ((!m_inventRec.SellToStk) ? m_inventRec.SellRel : (1.0 / m_inventRec.SellRel));
-            num = Math.Min(one, two);
-            num = Math.Min(num, thr);
-            result = ConvertToSerializedQuantity(true, quantity, num, one, two, thr);
+            ratBuyToStock = ((!m_inventRec.BuyToStk) ? m_inventRec.BuyRel : (1.0 / m_inventRec.BuyRel));
+            ratSellToStock = ((!m_inventRec.SellToStk) ? m_inventRec.SellRel : (1.0 / m_inventRec.SellRel));
+            smallRat = Math.Min(ratSellToStock, ratBuyToStock);
+            smallRat = Math.Min(smallRat, ratStkToStk);
+            result = ConvertToSerializedQuantity(true, quantity, smallRat, ratSellToStock, ratBuyToStock, ratStkToStk);
             // The same round-trip rule as ConvertFromStockQuantity is used here, with the whole
             // part checked through SerializedQtyToQtyType.
             if (InventUnitsSupport.IsQtyFractional(result))
             {
-                double num2 = MiscDll.DiscardDecs(result, 0);
-                double num3 = SerializedQtyToQtyType(inventId, num2);
-                if (num3 == quantity)
+                double wholeQty = MiscDll.DiscardDecs(result, 0);
+                double roundTripQty = SerializedQtyToQtyType(inventId, wholeQty);
+                if (roundTripQty == quantity)
                 {
-                    result = num2;
+                    result = wholeQty;
                 }
                 else
                 {
-                    num3 = MiscDll.DiscardDecs(num3, 4);
-                    if (num3 == quantity)
+                    roundTripQty = MiscDll.DiscardDecs(roundTripQty, 4);
+                    if (roundTripQty == quantity)
                     {
-                        result = num2;
+                        result = wholeQty;
                     }
                 }
             }
@@ -115,19 +115,19 @@ namespace Simply.Domain.Support
 
         public double SerializedQtyToQtyType(int inventId, double serializedQty)
         {
-            double one = 0.0;
-            double two = 0.0;
-            double thr = 1.0;
-            double num = 0.0;
+            double ratSellToStock = 0.0;
+            double ratBuyToStock = 0.0;
+            double ratStkToStk = 1.0;
+            double smallRat = 0.0;
             if (inventId <= 0)
             {
                 return serializedQty;
             }
-            two = ((!m_inventRec.BuyToStk) ? m_inventRec.BuyRel : (1.0 / m_inventRec.BuyRel));
-            one = ((!m_inventRec.SellToStk) ? m_inventRec.SellRel : (1.0 / m_inventRec.SellRel));
-            num = Math.Min(one, two);
-            num = Math.Min(num, thr);
-            return ConvertToSerializedQuantity(false, serializedQty, num, one, two, thr);
+            ratBuyToStock = ((!m_inventRec.BuyToStk) ? m_inventRec.BuyRel : (1.0 / m_inventRec.BuyRel));
+            ratSellToStock = ((!m_inventRec.SellToStk) ? m_inventRec.SellRel : (1.0 / m_inventRec.SellRel));
+            smallRat = Math.Min(ratSellToStock, ratBuyToStock);
+            smallRat = Math.Min(smallRat, ratStkToStk);
+            return ConvertToSerializedQuantity(false, serializedQty, smallRat, ratSellToStock, ratBuyToStock, ratStkToStk);
         }
 
         public abstract string GetUnitNameByLanguage(SimplyLanguage.LANGUAGE language);

@@ -127,8 +127,8 @@ namespace Simply.Domain.Reports.GroupedListReports{
 					// handle the UserDefined columns, which have no single ColumnID value each
 					if (col.ID >= (int)EmployeeGroupedListColumns.ColumnID.UserDefinedStart &&
 						col.ID <= (int)EmployeeGroupedListColumns.ColumnID.UserDefinedStart + CompNames.Instance.GetByLanguage(SimplyLanguage.Instance).EmployeeTitles.NumTitles - 1) {
-						int num = col.ID - (int)EmployeeGroupedListColumns.ColumnID.UserDefinedStart + 1;
-						colremap = ConvertToTextColumn(col, "UsrDfnd" + num); // Iterate through the UsrDef columns
+						int userDefinedNumber = col.ID - (int)EmployeeGroupedListColumns.ColumnID.UserDefinedStart + 1;
+						colremap = ConvertToTextColumn(col, "UsrDfnd" + userDefinedNumber); // Iterate through the UsrDef columns
 					}
 					break;
 			}

@@ -53,8 +53,8 @@ namespace Simply.Domain.Reports.GroupedListReports
             string name = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_NAME);
             string dept = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_DEPT);
             string con = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_CONTACT);
-            string str = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_STREET);
-            string str2 = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_STREET2);
+            string street = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_STREET);
+            string street2 = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_STREET2);
             string city = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_CITY);
             string prov = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_PROV);
             string counry = SimplyLanguage.Instance.GetString(LangFolders.rpt_options, LangKeys.RPTCOL_CENGRP_COUNTRY);
@@ -76,8 +76,8 @@ namespace Simply.Domain.Reports.GroupedListReports
             // that omit that argument.
             AllColumns.Add(new SimplyReportColumn(Department, Department, 30, dept, dept, HAlign.Left, HAlign.Left, false));
             AllColumns.Add(new SimplyReportColumn(Contact, Contact, ReportColumns.StatusWidth, con, con, HAlign.Left, HAlign.Left));
-            AllColumns.Add(new SimplyReportColumn(Street1, Street1, ReportColumns.StatusWidth, str, str, HAlign.Left, HAlign.Left));
-            AllColumns.Add(new SimplyReportColumn(Street2, Street2, ReportColumns.NumTransWidth, str2, str2, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(Street1, Street1, ReportColumns.StatusWidth, street, street, HAlign.Left, HAlign.Left));
+            AllColumns.Add(new SimplyReportColumn(Street2, Street2, ReportColumns.NumTransWidth, street2, street2, HAlign.Left, HAlign.Left));
             AllColumns.Add(new SimplyReportColumn(City, City, ReportColumns.StatusWidth, city, city, HAlign.Left, HAlign.Left));
             AllColumns.Add(new SimplyReportColumn(Prov, Prov, 18, prov, prov, HAlign.Left, HAlign.Left));
             AllColumns.Add(new SimplyReportColumn(Country, Country, 30, counry, counry, HAlign.Left, HAlign.Left, false));

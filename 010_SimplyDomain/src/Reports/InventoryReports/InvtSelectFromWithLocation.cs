@@ -101,10 +101,10 @@ namespace Simply.Domain.Reports.InventoryReports
 			{
 				// This compares the raw radio value, not the getter, so grouping can still be
 				// cleared while location info is off.
-				bool flag = SelectWithLocation.GroupByLocationRdBtn == GRPBYINVLOC;
-				if (flag != value)
+				bool groupByLocation = SelectWithLocation.GroupByLocationRdBtn == GRPBYINVLOC;
+				if (groupByLocation != value)
 				{
-					PrePropertySet("GroupByLocation", flag, value);
+					PrePropertySet("GroupByLocation", groupByLocation, value);
 					try
 					{
 						SelectWithLocation.GroupByLocationRdBtn = value ? GRPBYINVLOC : GROUPBYNONE;

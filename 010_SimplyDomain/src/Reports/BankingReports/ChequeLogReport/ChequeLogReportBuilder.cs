@@ -23,16 +23,16 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     /// </summary>
     protected override string BuildReportTitle()
     {
-      string str1 = this.OptionsModel.ReportTitle;
-      string str2 = SimplyLanguage.Instance.GetString("Misc", "MISCTO");
+      string reportTitle = this.OptionsModel.ReportTitle;
+      string toText = SimplyLanguage.Instance.GetString("Misc", "MISCTO");
       string format = SimplyLanguage.Instance.GetString("Chqlog", "CHQLOGHEADER");
-      string str3 = string.Format(format, (object) this.Opts.Account.GetDisplayString());
+      string accountHeader = string.Format(format, (object) this.Opts.Account.GetDisplayString());
       DateFormatReport dateFormatReport = new DateFormatReport();
-      DateTime? startDate = this.Opts.DateRange.StartDate;
-      string str4 = dateFormatReport.FormatDate(startDate);
-      startDate = this.Opts.DateRange.EndDate;
-      string str5 = dateFormatReport.FormatDate(startDate);
-      return str1 + " " + str3 + " " + str4 + " " + str2 + " " + str5;
+      DateTime? date = this.Opts.DateRange.StartDate;
+      string startText = dateFormatReport.FormatDate(date);
+      date = this.Opts.DateRange.EndDate;
+      string endText = dateFormatReport.FormatDate(date);
+      return reportTitle + " " + accountHeader + " " + startText + " " + toText + " " + endText;
     }
 
     /// <summary>

@@ -27,10 +27,10 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
     {
       IBasicList reportData = this.GetReportData();
       List<object> data = new List<object>();
-      int num = 0;
+      int rowIndex = 0;
       foreach (ILogRptData ilogRptData in (IEnumerable) reportData)
       {
-        this.UpdateProgress(num++ * 1000 / ((ICollection) reportData).Count);
+        this.UpdateProgress(rowIndex++ * 1000 / ((ICollection) reportData).Count);
         data.Add((object) ilogRptData);
       }
       // The default sort uses id -1, ascending.

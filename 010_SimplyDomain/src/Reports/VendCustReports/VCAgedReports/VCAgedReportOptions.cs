@@ -69,17 +69,17 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
         {
             get
             {
-                int num = 0;
+                int numOfDays = 0;
                 try
                 {
                     // A value of Text1 that is empty or not a number is read as 0 instead of
                     // failing.
-                    num = Int32.Parse(ReportOptions.Text1);
+                    numOfDays = Int32.Parse(ReportOptions.Text1);
                 }
                 catch (Exception)
                 {   // If the value set is invalid and cannot be parsed, 0x will be displayed in the grid.
                 }
-                return num;
+                return numOfDays;
             }
             set
             {   // string validation done in Text1 property setter
