@@ -20,8 +20,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.GEN);
             }
             set
             {
@@ -37,8 +36,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals();
-                return temp;
+                return User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals();
             }
             set
             {
@@ -78,8 +76,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.CanReportGeneralJournals();
-                return temp;
+                return User.Instance.CanReportGeneralJournals();
             }
             set
             {
@@ -158,14 +155,12 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GEN) ||
+                return User.Instance.IncludeModule(MODULES.GEN) ||
                         User.Instance.IncludeModule(MODULES.VEN) ||
                         User.Instance.IncludeModule(MODULES.CEN) ||
                         User.Instance.IncludeModule(MODULES.MEN) ||
                         User.Instance.IncludeModule(MODULES.INVENT) ||
                         User.Instance.IncludeModule(MODULES.JEN);
-                        
-                return temp;
             }
             set
             {
@@ -181,13 +176,11 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GEN) ||
+                return User.Instance.IncludeModule(MODULES.GEN) ||
                         User.Instance.IncludeModule(MODULES.VEN) ||
                         User.Instance.IncludeModule(MODULES.CEN) ||
                         User.Instance.IncludeModule(MODULES.MEN) ||
                         User.Instance.IncludeModule(MODULES.INVENT);
-                        
-                return temp;
             }
             set
             {
@@ -236,8 +229,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.GEN);
             }
             set
             {
@@ -253,8 +245,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = CAListVisible && VersionFactoryDomainData.Instance.CanReportChartOfAccounts();
-                return temp;
+                return CAListVisible && VersionFactoryDomainData.Instance.CanReportChartOfAccounts();
             }
             set
             {
@@ -266,8 +257,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.GEN);
             }
             set
             {
@@ -279,8 +269,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = AccountListVisible && VersionFactoryDomainData.Instance.CanReportAccountList();
-                return temp;
+                return AccountListVisible && VersionFactoryDomainData.Instance.CanReportAccountList();
             }
             set
             {
@@ -291,8 +280,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.VEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.VEN);
             }
             set
             {
@@ -307,8 +295,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = VendorListVisible && User.Instance.CanReportVendorLedger();
-                return temp;
+                return VendorListVisible && User.Instance.CanReportVendorLedger();
             }
             set
             {
@@ -319,9 +306,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.CEN);
-
-                return temp;
+                return User.Instance.IncludeModule(MODULES.CEN);
             }
 
             set
@@ -333,8 +318,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = CustomerListVisible && User.Instance.CanReportCustomerLedger();
-                return temp;
+                return CustomerListVisible && User.Instance.CanReportCustomerLedger();
             }
             set
             {
@@ -345,8 +329,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.MEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.MEN);
             }
             set
             {
@@ -357,8 +340,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = EmployeeListVisible && User.Instance.CanReportEmployeeLedger();
-                return temp;
+                return EmployeeListVisible && User.Instance.CanReportEmployeeLedger();
             }
             set
             {
@@ -369,8 +351,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.INVENT);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.INVENT);
             }
             set
             {
@@ -381,8 +362,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = InventListVisible && User.Instance.CanReportInventoryLedger();
-                return temp;
+                return InventListVisible && User.Instance.CanReportInventoryLedger();
             }
             set
             {
@@ -393,8 +373,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.JEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.JEN);
             }
             set
             {
@@ -405,8 +384,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = ProjectListVisible && User.Instance.CanReportProjectLedger();
-                return temp;
+                return ProjectListVisible && User.Instance.CanReportProjectLedger();
             }
             set
             {
@@ -429,8 +407,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.CEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.CEN);
             }
             set
             {
@@ -523,8 +500,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = ReceivablesVisible && !CompVC.Instance.HideSalesOrder && User.Instance.CanReportSalesJournal();
-                return temp;
+                return ReceivablesVisible && !CompVC.Instance.HideSalesOrder && User.Instance.CanReportSalesJournal();
             }
             set
             {
@@ -561,8 +537,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp =  PendingSOVisible && VersionFactoryDomain.Instance.PendingSOByInventItemMenuVisible;
-                return temp;
+                return  PendingSOVisible && VersionFactoryDomain.Instance.PendingSOByInventItemMenuVisible;
             }
             set
             {
@@ -584,9 +559,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.VEN);
-
-                return temp;
+                return User.Instance.IncludeModule(MODULES.VEN);
             }
             set
             {
@@ -688,9 +661,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = !CompVC.Instance.HidePurchaseOrder && User.Instance.CanReportPurchaseJournal();
-
-                return temp;
+                return !CompVC.Instance.HidePurchaseOrder && User.Instance.CanReportPurchaseJournal();
             }
             set
             {
@@ -727,8 +698,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp =  PendingPOVisible && VersionFactoryDomain.Instance.PendingPOByInventItemMenuVisible;                
-                return temp;
+                return  PendingPOVisible && VersionFactoryDomain.Instance.PendingPOByInventItemMenuVisible;                
             }
             set
             {
@@ -1443,8 +1413,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.JEN) && User.Instance.CanReportProjectLedger();
-                return temp;
+                return User.Instance.IncludeModule(MODULES.JEN) && User.Instance.CanReportProjectLedger();
             }
             set
             {
@@ -1524,7 +1493,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = ((User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals()) ||
+                return ((User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals()) ||
                     (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal()) ||
                     (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportReceiptsJournal() && User.Instance.CanEditReceiptsJournal()) ||
                     (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal()) ||
@@ -1532,8 +1501,6 @@ namespace Simply.Domain.Reports.Support
                     (User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals()) ||
                     (User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals()) ||
                     (User.Instance.IncludeModule(MODULES.TIM) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal()));
-
-                return temp;
             }
             set
             {
@@ -1751,8 +1718,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.MEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.MEN);
             }
             set
             {
@@ -1763,8 +1729,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = PayrollVisible && User.Instance.CanReportPayrollJournals();
-                return temp;
+                return PayrollVisible && User.Instance.CanReportPayrollJournals();
             }
             set
             {
@@ -1775,8 +1740,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = PayrollVisible &&  User.Instance.CanReportPayrollJournals();
-                return temp;
+                return PayrollVisible &&  User.Instance.CanReportPayrollJournals();
             }
             set
             {
@@ -1787,8 +1751,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = PayrollVisible && User.Instance.CanReportPayrollJournals();
-                return temp;
+                return PayrollVisible && User.Instance.CanReportPayrollJournals();
             }
             set
             {
@@ -1799,8 +1762,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = PayrollVisible && User.Instance.CanReportPayrollJournals();
-                return temp;
+                return PayrollVisible && User.Instance.CanReportPayrollJournals();
             }
             set
             {
@@ -1811,8 +1773,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = PayrollVisible && User.Instance.CanReportPayrollJournals();
-                return temp;
+                return PayrollVisible && User.Instance.CanReportPayrollJournals();
             }
             set
             {
@@ -1828,8 +1789,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.GEN);
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.GEN);
             }
             set
             {
@@ -1903,9 +1863,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.VEN);
-
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.VEN);
             }
             set
             {
@@ -1916,8 +1874,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = PurchaseEntriesVisible && User.Instance.CanReportPurchaseJournal();
-                return temp;
+                return PurchaseEntriesVisible && User.Instance.CanReportPurchaseJournal();
             }
             set
             {
@@ -1928,8 +1885,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.VEN);
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.VEN);
             }
             set
             {
@@ -1940,8 +1896,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = PaymentEntriesVisible && User.Instance.CanReportPaymentJournal();
-                return temp;
+                return PaymentEntriesVisible && User.Instance.CanReportPaymentJournal();
             }
             set
             {
@@ -1952,8 +1907,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.CEN);
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.CEN);
             }
             set
             {
@@ -1964,8 +1918,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = SalesEntriesVisible && User.Instance.CanReportSalesJournal();
-                return temp;
+                return SalesEntriesVisible && User.Instance.CanReportSalesJournal();
             }
             set
             {
@@ -1976,8 +1929,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.CEN);
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.CEN);
             }
             set
             {
@@ -1988,8 +1940,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = ReceiptEntriesVisible && User.Instance.CanReportReceiptsJournal();
-                return temp;
+                return ReceiptEntriesVisible && User.Instance.CanReportReceiptsJournal();
             }
             set
             {
@@ -2000,8 +1951,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.MEN);
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.MEN);
             }
             set
             {
@@ -2012,8 +1962,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = PayrollEntriesVisible && User.Instance.CanReportPayrollJournals();
-                return temp;
+                return PayrollEntriesVisible && User.Instance.CanReportPayrollJournals();
             }
             set
             {
@@ -2024,8 +1973,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INVENT);
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INVENT);
             }
             set
             {
@@ -2036,8 +1984,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = AssemblyEntriesVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return AssemblyEntriesVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2048,8 +1995,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INVENT);
-                return temp;
+                return TransDetailMenuItemVisible && User.Instance.IncludeModule(MODULES.INVENT);
             }
             set
             {
@@ -2060,8 +2006,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = InventAdjEntriesVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventAdjEntriesVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2088,8 +2033,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.INVENT);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.INVENT);
             }
             set
             {
@@ -2104,8 +2048,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = InventServVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventServVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2131,8 +2074,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {             
-                bool temp = InventFIFOVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventFIFOVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2160,8 +2102,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = InventSNumVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventSNumVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2172,8 +2113,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = InventServVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventServVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2184,8 +2124,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {                
-                bool temp = InventServVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventServVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2196,8 +2135,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = InventServVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventServVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2208,8 +2146,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = InventServVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventServVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2220,8 +2157,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = InventServVisible && User.Instance.CanReportInventoryJournals();
-                return temp;
+                return InventServVisible && User.Instance.CanReportInventoryJournals();
             }
             set
             {
@@ -2232,8 +2168,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.JEN);
-                return temp;
+                return User.Instance.IncludeModule(MODULES.JEN);
             }
             set
             {
@@ -2244,8 +2179,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = ProjectVisible && User.Instance.CanReportProjectLedger();
-                return temp;
+                return ProjectVisible && User.Instance.CanReportProjectLedger();
             }
             set
             {
@@ -2261,16 +2195,14 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = ProjectVisible && VersionFactoryDomain.Instance.ProjectHoursByEmployeeMenuVisible && CompPayroll.Instance.ProjDistMethod == ProjAllocMethod.Emp;
-                return temp;
+                return ProjectVisible && VersionFactoryDomain.Instance.ProjectHoursByEmployeeMenuVisible && CompPayroll.Instance.ProjDistMethod == ProjAllocMethod.Emp;
             }
         }
         public bool ProjHoursByEmpEnabled
         {
             get
             {
-                bool temp = ProjHoursByEmpVisible && User.Instance.CanReportProjectLedger();
-                return temp;
+                return ProjHoursByEmpVisible && User.Instance.CanReportProjectLedger();
             }
             set
             {
@@ -2281,8 +2213,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = ProjectVisible && VersionFactoryDomain.Instance.ProjectUnallocatedAmountsMenuVisible;
-                return temp;
+                return ProjectVisible && VersionFactoryDomain.Instance.ProjectUnallocatedAmountsMenuVisible;
             }
             set
             {
@@ -2293,8 +2224,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = ProjUnallocVisible && User.Instance.CanReportProjectLedger();
-                return temp;
+                return ProjUnallocVisible && User.Instance.CanReportProjectLedger();
             }
             set
             {
@@ -2305,8 +2235,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.TIM) && VersionFactoryDomain.Instance.TimeAndBillingMenuVisible; 
-                return temp;
+                return User.Instance.IncludeModule(MODULES.TIM) && VersionFactoryDomain.Instance.TimeAndBillingMenuVisible; 
             }
             set
             {
@@ -2317,8 +2246,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TSBillingVisible && User.Instance.CanReportTimeBillingJournal();
-                return temp;
+                return TSBillingVisible && User.Instance.CanReportTimeBillingJournal();
             }
             set
             {
@@ -2332,8 +2260,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = TSBillingVisible; 
-                return temp;
+                return TSBillingVisible; 
             }
             set
             {
@@ -2348,8 +2275,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.CanReportTimeBillingJournal();
-                return temp;
+                return User.Instance.CanReportTimeBillingJournal();
             }
             set
             {
@@ -2363,14 +2289,12 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = User.Instance.IncludeModule(MODULES.GEN) || 
+                return User.Instance.IncludeModule(MODULES.GEN) || 
                             User.Instance.IncludeModule(MODULES.VEN) || 
                             User.Instance.IncludeModule(MODULES.CEN) || 
                             User.Instance.IncludeModule(MODULES.MEN) ||
                             User.Instance.IncludeModule(MODULES.INVENT) ||
                             User.Instance.IncludeModule(MODULES.TIM);
-
-                return temp;
             }
             set
             {
@@ -2386,16 +2310,13 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = (User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals()) ||
+                return (User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals()) ||
                     (User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal()) ||
                     (User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal()) ||
                     (User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal()) ||
                     (User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals())||
                     (User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals()) ||
                     (User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal());
-                    
-
-                return temp;
             }
             set
             {
@@ -2458,9 +2379,8 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                bool temp = CompOther.Instance.IsCashAccounting && 
+                return CompOther.Instance.IsCashAccounting && 
                     (User.Instance.IncludeModule(MODULES.VEN) || User.Instance.IncludeModule(MODULES.CEN));
-                return temp;
             }
             set
             {

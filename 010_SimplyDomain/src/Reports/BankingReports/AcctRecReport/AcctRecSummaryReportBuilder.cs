@@ -361,9 +361,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             List<DataSort> sorts = new List<DataSort>(1);
 
             // Do not allow custom col sorts for this report
-            short flag = sortID;
-
-            if (flag == -1)
+            if (sortID == -1)
             {
                 // Only the report's own sort ID -1 adds a sort; any column sort ID gives no
                 // sorting.
