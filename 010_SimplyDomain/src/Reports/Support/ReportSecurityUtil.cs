@@ -1485,7 +1485,7 @@ namespace Simply.Domain.Reports.Support
         
         /// <summary>
         /// True when at least one journal type has its module plus both report and edit rights, so
-        /// it holds for a single journal where the combined item from recurringReportCount does
+        /// it holds for a single journal where the combined item from HasSeveralRecurringJournals does
         /// not. The time-slip term also requires the TS module, unlike RecurEntriesEnabled, which
         /// checks rights without modules.
         /// </summary>
@@ -1511,7 +1511,7 @@ namespace Simply.Domain.Reports.Support
         {
             get
             {
-                return recurringReportCount();
+                return HasSeveralRecurringJournals();
             }
             set
             {
@@ -1525,47 +1525,47 @@ namespace Simply.Domain.Reports.Support
         /// module, report right and edit right, the count is 1 and the result is false. With
         /// General and Sales both qualifying the count is 2 and the result is true.
         /// </summary>
-        private bool recurringReportCount()
+        private bool HasSeveralRecurringJournals()
         {
-            int temp = 0;
+            int journalCount = 0;
 
             if(User.Instance.IncludeModule(MODULES.GEN) && User.Instance.CanReportGeneralJournals() && User.Instance.CanEditGeneralJournals())
             {
-                temp++;
+                journalCount++;
             }
             if (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPurchaseJournal() && User.Instance.CanEditPurchaseJournal())
             {
-                temp++;
+                journalCount++;
             }
             if (User.Instance.IncludeModule(MODULES.VEN) && User.Instance.CanReportPaymentJournal() && User.Instance.CanEditPaymentJournal())
             {
-                temp++;
+                journalCount++;
             }
             if (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportSalesJournal() && User.Instance.CanEditSalesJournal())
             {
-                temp++;
+                journalCount++;
             }
             if (User.Instance.IncludeModule(MODULES.CEN) && User.Instance.CanReportReceiptsJournal() && User.Instance.CanEditReceiptsJournal())
             {
-                temp++;
+                journalCount++;
             }
 
             if (User.Instance.IncludeModule(MODULES.MEN) && User.Instance.CanReportPayrollJournals() && User.Instance.CanEditPayrollJournals())
             {
-                temp++;
+                journalCount++;
             }
             if (User.Instance.IncludeModule(MODULES.INVENT) && User.Instance.CanReportInventoryJournals() && User.Instance.CanEditInventoryJournals())
             {
-                temp++;
+                journalCount++;
             }
             if (User.Instance.IncludeModule(MODULES.TIM) && User.Instance.CanReportTimeBillingJournal() && User.Instance.CanEditTimeBillingJournal())
             {
-                temp++;
+                journalCount++;
             }
 
             // The threshold is strictly greater than one; zero or one qualifying journal both give
             // false.
-            if(temp > 1)
+            if(journalCount > 1)
             {
                 return true;
             }
@@ -1646,7 +1646,7 @@ namespace Simply.Domain.Reports.Support
         }
         /// <summary>
         /// Shares the TS rule used for time slips in ReportCenterRecurringTransReportVisible and
-        /// recurringReportCount.
+        /// HasSeveralRecurringJournals.
         /// </summary>
         public bool ReportCenterRCTimeBillingeportVisible
         {
