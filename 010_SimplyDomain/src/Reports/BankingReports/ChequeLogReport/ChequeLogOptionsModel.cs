@@ -24,8 +24,8 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       {
         // This filter limits the account picker to the accounts that the flag value allows. A new
         // model is built on each read.
-        ReportAccountListModel reportAccountListModel = new ReportAccountListModel((IListRecFilter) new AcctEnterListFilter(131072 /*0x020000*/));
-        return (AccountListModel) reportAccountListModel;
+        ReportAccountListModel reportAccountListModel = new ReportAccountListModel(new AcctEnterListFilter(131072 /*0x020000*/));
+        return reportAccountListModel;
       }
     }
 
@@ -37,20 +37,20 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     {
       get
       {
-        return this.IDLists[(object) (short) 0] is IBasicList IDList && ((ICollection) IDList).Count > 0 ? (int) ((IList) IDList)[0] : 0;
+        return this.IDLists[(short) 0] is IBasicList IDList && IDList.Count > 0 ? (int) IDList[0] : 0;
       }
       set
       {
         // An unchanged value returns early so that no change notification is raised.
         if (this.AccountInternalID == value)
           return;
-        this.PrePropertySet("AccountInternalID", (object) this.AccountInternalID, (object) value);
-        if (this.IDLists[(object) (short) 0] is IBasicList IDList)
+        this.PrePropertySet("AccountInternalID", this.AccountInternalID, value);
+        if (this.IDLists[(short) 0] is IBasicList IDList)
         {
-          ((IList) IDList).Clear();
-          ((IList) IDList).Add((object) value);
+          IDList.Clear();
+          IDList.Add(value);
         }
-        this.PostPropertySet("AccountInternalID", (object) value);
+        this.PostPropertySet("AccountInternalID", value);
       }
     }
 
@@ -60,7 +60,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       {
         // This casts the lookup result with "as" and then dereferences it, so an id with no
         // matching record throws.
-        return (AcctNum) (((ListRecMgr) AccountListRecMgr.Instance).GetRecById(this.AccountInternalID) as AccountListRec).IAcctNum;
+        return (AcctNum) (AccountListRecMgr.Instance.GetRecById(this.AccountInternalID) as AccountListRec).IAcctNum;
       }
     }
 
@@ -107,7 +107,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
 
     protected override ReportInfo CreateDefaultReportInfo()
     {
-      return (ReportInfo) new ChequeLogReportInfo((ReportOptionsModel) this);
+      return new ChequeLogReportInfo(this);
     }
 
     protected override int CreateReportTypeID() => 312;

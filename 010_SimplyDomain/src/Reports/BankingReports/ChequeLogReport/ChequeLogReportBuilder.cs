@@ -26,7 +26,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       string reportTitle = this.OptionsModel.ReportTitle;
       string toText = SimplyLanguage.Instance.GetString("Misc", "MISCTO");
       string format = SimplyLanguage.Instance.GetString("Chqlog", "CHQLOGHEADER");
-      string accountHeader = string.Format(format, (object) this.Opts.Account.GetDisplayString());
+      string accountHeader = string.Format(format, this.Opts.Account.GetDisplayString());
       DateFormatReport dateFormatReport = new DateFormatReport();
       DateTime? date = this.Opts.DateRange.StartDate;
       string startText = dateFormatReport.FormatDate(date);
@@ -43,10 +43,10 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     {
       List<DataSort> nonColumnSort = new List<DataSort>(2);
       DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
-      if (sortID == (short) -1)
+      if (sortID == -1)
       {
-        nonColumnSort.Add(new DataSort((ISortable) new PropertySort("JournalNum"), direction));
-        nonColumnSort.Add(new DataSort((ISortable) new PropertySort("JournalDate"), direction));
+        nonColumnSort.Add(new DataSort(new PropertySort("JournalNum"), direction));
+        nonColumnSort.Add(new DataSort(new PropertySort("JournalDate"), direction));
       }
       return nonColumnSort;
     }
@@ -57,7 +57,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       // The permission flags are passed in so that the data list can leave out the payment or
       // payroll cheques this user may not see.
       chequeLogRptDataList.Load(this.Opts.IncludePayments, this.Opts.IncludePayroll, this.Opts.Account.AcctNumAsID, this.Opts.DateRange.StartDate, this.Opts.DateRange.EndDate, this.Opts.ReportSortFilter.GetSortCriteria(), this.Opts.ReportSortFilter.GetFilterCriteria());
-      return (IBasicList) chequeLogRptDataList;
+      return chequeLogRptDataList;
     }
 
     /// <summary>
@@ -67,22 +67,22 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     /// </summary>
     protected override TableColumn CreateColumnForIDHelper(SimplyReportColumn col)
     {
-      TableColumn columnForIdHelper = (TableColumn) null;
+      TableColumn columnForIdHelper = null;
       switch (col.ID)
       {
         // The column shows ChequeNum but sorts by ChequeNumComparable, so cheque numbers do not
         // sort as plain text.
         case 0:
           columnForIdHelper = this.ConvertToTextColumn(col, "ChequeNum");
-          ((PropertyColumn) (columnForIdHelper as TextColumn)).DataValue = (ColumnReflectionValue) new ColumnPropertyValue("ChequeNum", "ChequeNumComparable");
+          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("ChequeNum", "ChequeNumComparable");
           break;
         case 5:
           columnForIdHelper = this.ConvertToTextColumn(col, "User");
           break;
         case 6:
           // The print count is a whole number, so it is shown with no decimals.
-          columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", (string) null);
-          (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = (short) 0;
+          columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
+          (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = 0;
           break;
         case 7:
           columnForIdHelper = this.ConvertToTextColumn(col, "EnteredString");
@@ -90,7 +90,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
         case 8:
           // The column shows the journal number text but sorts by the numeric JournalNum.
           columnForIdHelper = this.ConvertToTextColumn(col, "JournalNumString");
-          ((PropertyColumn) (columnForIdHelper as TextColumn)).DataValue = (ColumnReflectionValue) new ColumnPropertyValue("JournalNumString", "JournalNum");
+          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
           break;
         case 9:
           columnForIdHelper = this.ConvertToDateColumn(col, "JournalDate");

@@ -34,8 +34,8 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     public override object Clone()
     {
       ChequeLogReportColumns logReportColumns = new ChequeLogReportColumns();
-      this.CopyTo((object) logReportColumns);
-      return (object) logReportColumns;
+      this.CopyTo(logReportColumns);
+      return logReportColumns;
     }
 
     /// <summary>

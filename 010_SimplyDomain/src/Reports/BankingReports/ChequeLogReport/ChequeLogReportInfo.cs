@@ -23,14 +23,14 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
 
     public override IBasicList CreateReportColumnsColl()
     {
-      IBasicList reportColumnsColl = (IBasicList) new BasicList<ReportColumns>();
-      reportColumnsColl.Add((object) new ChequeLogReportColumns());
+      IBasicList reportColumnsColl = new BasicList<ReportColumns>();
+      reportColumnsColl.Add(new ChequeLogReportColumns());
       return reportColumnsColl;
     }
 
     public override ReportSortFilter CreateReportSortFilter()
     {
-      ReportSortFilter reportSortFilter = (ReportSortFilter) new ChequeLogReportSortFilter();
+      ReportSortFilter reportSortFilter = new ChequeLogReportSortFilter();
       return reportSortFilter;
     }
 
@@ -41,7 +41,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
 
     public override ReportBuilder CreateReportBuilder()
     {
-      return (ReportBuilder) new ChequeLogReportBuilder();
+      return new ChequeLogReportBuilder();
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       UserListItemList userListItemList = new UserListItemList();
       userListItemList.Load();
       bool hisColumn = userListItemList.Count > 1;
-      (this.ReportColumnsColl[0] as ReportColumns).HideColumn((short) 5, !hisColumn);
+      (this.ReportColumnsColl[0] as ReportColumns).HideColumn(5, !hisColumn);
     }
   }
 }

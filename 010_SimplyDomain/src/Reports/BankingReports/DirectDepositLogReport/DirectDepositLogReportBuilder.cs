@@ -30,13 +30,13 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
       int rowIndex = 0;
       foreach (ILogRptData ilogRptData in (IEnumerable) reportData)
       {
-        this.UpdateProgress(rowIndex++ * 1000 / ((ICollection) reportData).Count);
-        data.Add((object) ilogRptData);
+        this.UpdateProgress(rowIndex++ * 1000 / reportData.Count);
+        data.Add(ilogRptData);
       }
       // The default sort uses id -1, ascending.
       return new ListData(data)
       {
-        Sort = this.CreateNonColumnSort((short) -1, false)
+        Sort = this.CreateNonColumnSort(-1, false)
       };
     }
 
@@ -44,12 +44,12 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
     {
       List<DataSort> nonColumnSort = new List<DataSort>(2);
       DataSort.SORT_DIRECTION direction = descending ? DataSort.SORT_DIRECTION.DESCENDING : DataSort.SORT_DIRECTION.ASCENDING;
-      if (sortID == (short) -1)
+      if (sortID == -1)
       {
         // By default rows are sorted by source and then by journal number. SourceComparable is
         // used so that sources do not sort as plain text.
-        nonColumnSort.Add(new DataSort((ISortable) new PropertySort("SourceComparable"), direction));
-        nonColumnSort.Add(new DataSort((ISortable) new PropertySort("JournalNum"), direction));
+        nonColumnSort.Add(new DataSort(new PropertySort("SourceComparable"), direction));
+        nonColumnSort.Add(new DataSort(new PropertySort("JournalNum"), direction));
       }
       return nonColumnSort;
     }
@@ -58,7 +58,7 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
     {
       DirectDepositLogRptDataList depositLogRptDataList = new DirectDepositLogRptDataList();
       depositLogRptDataList.Load(this.Options.DateRange.StartDate, this.Options.DateRange.EndDate, this.Options.ReportSortFilter.GetSortCriteria(), this.Options.ReportSortFilter.GetFilterCriteria());
-      return (IBasicList) depositLogRptDataList;
+      return depositLogRptDataList;
     }
 
     /// <summary>
@@ -77,7 +77,7 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
           forID = this.ConvertToTextColumn(col, "Name");
           break;
         case 3:
-          forID = this.ConvertToMoneyColumn(col, "MoneyAmount", (string) null);
+          forID = this.ConvertToMoneyColumn(col, "MoneyAmount", null);
           (forID as MoneyColumn).ShowOnlyForeign = false;
           (forID as MoneyColumn).ShowSymbol = true;
           break;
@@ -97,12 +97,12 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
     /// </summary>
     protected virtual TableColumn CreateColumnForIDHelper(SimplyReportColumn col)
     {
-      TableColumn columnForIdHelper = (TableColumn) null;
+      TableColumn columnForIdHelper = null;
       switch (col.ID)
       {
         case 0:
           columnForIdHelper = this.ConvertToTextColumn(col, "Source");
-          ((PropertyColumn) (columnForIdHelper as TextColumn)).DataValue = (ColumnReflectionValue) new ColumnPropertyValue("Source", "SourceComparable");
+          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("Source", "SourceComparable");
           break;
         case 5:
           columnForIdHelper = this.ConvertToDateColumn(col, "Deposited");
@@ -111,15 +111,15 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
           columnForIdHelper = this.ConvertToTextColumn(col, "User");
           break;
         case 7:
-          columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", (string) null);
-          (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = (short) 0;
+          columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
+          (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = 0;
           break;
         case 8:
           columnForIdHelper = this.ConvertToTextColumn(col, "EnteredString");
           break;
         case 9:
           columnForIdHelper = this.ConvertToTextColumn(col, "JournalNumString");
-          ((PropertyColumn) (columnForIdHelper as TextColumn)).DataValue = (ColumnReflectionValue) new ColumnPropertyValue("JournalNumString", "JournalNum");
+          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
           break;
         case 10:
           columnForIdHelper = this.ConvertToDateColumn(col, "JournalDate");
