@@ -24,7 +24,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       {
         // This filter limits the account picker to the accounts that the flag value allows. A new
         // model is built on each read.
-        ReportAccountListModel reportAccountListModel = new ReportAccountListModel(new AcctEnterListFilter(131072 /*0x020000*/));
+        ReportAccountListModel reportAccountListModel = new ReportAccountListModel(new AcctEnterListFilter(AcctEnterListFilter.qBANK));
         return reportAccountListModel;
       }
     }
