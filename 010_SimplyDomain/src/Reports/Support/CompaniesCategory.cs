@@ -83,7 +83,7 @@ namespace Simply.Domain.Reports.Support
 			}
 			// A change notice with null name and value is sent after each selection change, even
 			// when no flag changed.
-			this.PostPropertySet((string)null, (object)null);
+			this.PostPropertySet(null, null);
 		}
 	}
 }

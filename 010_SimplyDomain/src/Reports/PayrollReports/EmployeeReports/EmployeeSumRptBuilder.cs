@@ -81,12 +81,12 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 
         protected override int GetEmployeeID(object record)
         {
-            return ((Ledger)(record as Employee)).ID;
+            return (record as Employee).ID;
         }
 
         protected override short GetProvNum(object record)
         {
-            return ((Employee)(record as Employee)).ProvNum;
+            return (record as Employee).ProvNum;
         }
 
         #endregion

@@ -530,7 +530,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 
             CopyTo(clone);
 
-            return (object)clone;
+            return clone;
         }
 
         public override bool Equals(Object o)
@@ -678,7 +678,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 
             CopyTo(clone);
 
-            return (object)clone;
+            return clone;
         }
 
         public override bool Equals(Object o)
