@@ -224,16 +224,16 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
             {
                 // EmpSalesRptRecord is an inner-subclass of EmpSalesReportBuilder, hence it can 
                 // be access withtou namespace.
-                EmpSalesRptRecord helloStar = e.Data as EmpSalesRptRecord;
-                DrillDownInfo ddInfo = new DrillDownToEmpSaleByJobCatReport(helloStar.JobCatId);
+                EmpSalesRptRecord salesRecord = e.Data as EmpSalesRptRecord;
+                DrillDownInfo ddInfo = new DrillDownToEmpSaleByJobCatReport(salesRecord.JobCatId);
                 return ddInfo;
             }
             else if (e.Group == (int)ReportSection.kDetail && e.Row != Row.kLastInvisibleRowKey && e.Data != null)
             {
                 // EmpSalesRptRecord is an inner-subclass of EmpSalesReportBuilder, hence it can 
                 // be access withtou namespace.
-                EmpSalesRptRecord helloStar = e.Data as EmpSalesRptRecord;
-                DrillDownInfo ddInfo = new DrillDownToEmpSaleBySalespersonReport(helloStar.EmpId,
+                EmpSalesRptRecord salesRecord = e.Data as EmpSalesRptRecord;
+                DrillDownInfo ddInfo = new DrillDownToEmpSaleBySalespersonReport(salesRecord.EmpId,
                     opts.DateRange,
                     true);
                 return ddInfo;
