@@ -72,27 +72,27 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       {
         // The column shows ChequeNum but sorts by ChequeNumComparable, so cheque numbers do not
         // sort as plain text.
-        case 0:
+        case ChequeLogReportColumns.ChequeNum:
           columnForIdHelper = this.ConvertToTextColumn(col, "ChequeNum");
           (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("ChequeNum", "ChequeNumComparable");
           break;
-        case 5:
+        case ChequeLogReportColumns.User:
           columnForIdHelper = this.ConvertToTextColumn(col, "User");
           break;
-        case 6:
+        case ChequeLogReportColumns.TimesPrinted:
           // The print count is a whole number, so it is shown with no decimals.
           columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
           (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = 0;
           break;
-        case 7:
+        case ChequeLogReportColumns.Entered:
           columnForIdHelper = this.ConvertToTextColumn(col, "EnteredString");
           break;
-        case 8:
+        case ChequeLogReportColumns.JournalNumber:
           // The column shows the journal number text but sorts by the numeric JournalNum.
           columnForIdHelper = this.ConvertToTextColumn(col, "JournalNumString");
           (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
           break;
-        case 9:
+        case ChequeLogReportColumns.JournalDate:
           columnForIdHelper = this.ConvertToDateColumn(col, "JournalDate");
           break;
       }

@@ -24,11 +24,11 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       base.InitDefault();
       // The first two arguments are the column id and its position. Both match the constants
       // above.
-      this.AllColumns.Add(new SimplyReportColumn(5, 5, this.UserWidth, this.User_Name, this.User_Header));
-      this.AllColumns.Add(new SimplyReportColumn(6, 6, this.TimesPrintedWidth, this.TimesPrinted_Name, this.TimesPrinted_Header));
-      this.AllColumns.Add(new SimplyReportColumn(7, 7, this.EnteredWidth, this.Entered_Name, this.Entered_Header));
-      this.AllColumns.Add(new SimplyReportColumn(8, 8, this.ChqLogJourNumWidth, this.JournalNumber_Name, this.JournalNumber_Header));
-      this.AllColumns.Add(new SimplyReportColumn(9, 9, ReportColumns.DateWidth, this.JournalDate_Name, this.JournalDate_Header));
+      this.AllColumns.Add(new SimplyReportColumn(User, User, this.UserWidth, this.User_Name, this.User_Header));
+      this.AllColumns.Add(new SimplyReportColumn(TimesPrinted, TimesPrinted, this.TimesPrintedWidth, this.TimesPrinted_Name, this.TimesPrinted_Header));
+      this.AllColumns.Add(new SimplyReportColumn(Entered, Entered, this.EnteredWidth, this.Entered_Name, this.Entered_Header));
+      this.AllColumns.Add(new SimplyReportColumn(JournalNumber, JournalNumber, this.ChqLogJourNumWidth, this.JournalNumber_Name, this.JournalNumber_Header));
+      this.AllColumns.Add(new SimplyReportColumn(JournalDate, JournalDate, ReportColumns.DateWidth, this.JournalDate_Name, this.JournalDate_Header));
     }
 
     public override object Clone()

@@ -53,7 +53,7 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
       UserListItemList userListItemList = new UserListItemList();
       userListItemList.Load();
       bool hisColumn = userListItemList.Count > 1;
-      (this.ReportColumnsColl[0] as ReportColumns).HideColumn(5, !hisColumn);
+      (this.ReportColumnsColl[0] as ReportColumns).HideColumn(ChequeLogReportColumns.User, !hisColumn);
     }
   }
 }

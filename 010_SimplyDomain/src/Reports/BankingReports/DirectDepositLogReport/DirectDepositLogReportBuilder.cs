@@ -70,18 +70,18 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
       TableColumn forID;
       switch (col.ID)
       {
-        case 1:
+        case DirectDepositLogReportColumns.ChequeType:
           forID = this.ConvertToTextColumn(col, "PmtTypeString");
           break;
-        case 2:
+        case DirectDepositLogReportColumns.Payee:
           forID = this.ConvertToTextColumn(col, "Name");
           break;
-        case 3:
+        case DirectDepositLogReportColumns.Amount:
           forID = this.ConvertToMoneyColumn(col, "MoneyAmount", null);
           (forID as MoneyColumn).ShowOnlyForeign = false;
           (forID as MoneyColumn).ShowSymbol = true;
           break;
-        case 4:
+        case DirectDepositLogReportColumns.ChequeDate:
           forID = this.ConvertToDateColumn(col, "Date");
           break;
         default:
@@ -100,28 +100,28 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
       TableColumn columnForIdHelper = null;
       switch (col.ID)
       {
-        case 0:
+        case DirectDepositLogReportColumns.ChequeNum:
           columnForIdHelper = this.ConvertToTextColumn(col, "Source");
           (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("Source", "SourceComparable");
           break;
-        case 5:
+        case DirectDepositLogReportColumns.DirectDepositDate:
           columnForIdHelper = this.ConvertToDateColumn(col, "Deposited");
           break;
-        case 6:
+        case DirectDepositLogReportColumns.User:
           columnForIdHelper = this.ConvertToTextColumn(col, "User");
           break;
-        case 7:
+        case DirectDepositLogReportColumns.TimesPrinted:
           columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
           (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = 0;
           break;
-        case 8:
+        case DirectDepositLogReportColumns.Entered:
           columnForIdHelper = this.ConvertToTextColumn(col, "EnteredString");
           break;
-        case 9:
+        case DirectDepositLogReportColumns.JournalNumber:
           columnForIdHelper = this.ConvertToTextColumn(col, "JournalNumString");
           (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
           break;
-        case 10:
+        case DirectDepositLogReportColumns.JournalDate:
           columnForIdHelper = this.ConvertToDateColumn(col, "JournalDate");
           break;
       }

@@ -157,13 +157,13 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
 
     public override void InitDefault()
     {
-      this.AllColumns.Add(new SimplyReportColumn(0, 0, this.ChequeNumWidth, this.ChequeNum_Name, this.ChequeNum_Header));
-      this.AllColumns.Add(new SimplyReportColumn(1, 1, this.ChequeTypeWidth, this.ChequeType_Name, this.ChequeType_Header));
-      this.AllColumns.Add(new SimplyReportColumn(2, 2, this.PayeeWidth, this.Payee_Name, this.Payee_Header));
+      this.AllColumns.Add(new SimplyReportColumn(ChequeNum, ChequeNum, this.ChequeNumWidth, this.ChequeNum_Name, this.ChequeNum_Header));
+      this.AllColumns.Add(new SimplyReportColumn(ChequeType, ChequeType, this.ChequeTypeWidth, this.ChequeType_Name, this.ChequeType_Header));
+      this.AllColumns.Add(new SimplyReportColumn(Payee, Payee, this.PayeeWidth, this.Payee_Name, this.Payee_Header));
       // The amount column is right-aligned in both its header and its data so that the figures
       // line up.
-      this.AllColumns.Add(new SimplyReportColumn(3, 3, ReportColumns.MoneyWidth, this.Amount_Name, this.Amount_Header, hHeaderAlign: Sage.Simply.DataTypes.HAlign.Right, hDataAlign: Sage.Simply.DataTypes.HAlign.Right));
-      this.AllColumns.Add(new SimplyReportColumn(4, 4, ReportColumns.DateWidth, this.ChequeDate_Name, this.ChequeDate_Header));
+      this.AllColumns.Add(new SimplyReportColumn(Amount, Amount, ReportColumns.MoneyWidth, this.Amount_Name, this.Amount_Header, hHeaderAlign: Sage.Simply.DataTypes.HAlign.Right, hDataAlign: Sage.Simply.DataTypes.HAlign.Right));
+      this.AllColumns.Add(new SimplyReportColumn(ChequeDate, ChequeDate, ReportColumns.DateWidth, this.ChequeDate_Name, this.ChequeDate_Header));
     }
   }
 }
