@@ -49,7 +49,7 @@ namespace Simply.Domain.Reports.ListReports{
 		public override void ShowHideColumns() {
 			// Only the first column set is adjusted; the cast assumes the collection holds at
 			// least one ReportColumns.
-			ReportColumns rc = ((IList)ReportColumnsColl)[0] as ReportColumns;
+			ReportColumns rc = ReportColumnsColl[0] as ReportColumns;
 			rc.HideColumn(1, !CompOther.Instance.UseDepartments);
 		}
 	}

@@ -34,7 +34,7 @@ namespace Simply.Domain.Reports.ListReports{
 			// The base call runs first so the department rule still applies before the extra
 			// columns are hidden.
 			base.ShowHideColumns();
-			ReportColumns rc = ((IList)ReportColumnsColl)[0] as ReportColumns;
+			ReportColumns rc = ReportColumnsColl[0] as ReportColumns;
 			rc.HideColumn((int)CustomerGroupedListColumns.Salesperson, true);
 			rc.HideColumn((int)CustomerGroupedListColumns.PriceList, true);
 		}

@@ -43,7 +43,7 @@ namespace Simply.Domain.Reports.ListReports{
 		}
 
 		public override void ShowHideColumns() {
-			ReportColumns rc = ((IList)ReportColumnsColl)[0] as ReportColumns;
+			ReportColumns rc = ReportColumnsColl[0] as ReportColumns;
 			// Column 20 is the Department ID in EmployeeGroupedListColumns.ColumnID; it is hidden
 			// when departments are off.
 			rc.HideColumn(20, !CompOther.Instance.UseDepartments);

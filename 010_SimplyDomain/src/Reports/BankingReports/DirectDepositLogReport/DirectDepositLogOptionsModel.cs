@@ -43,7 +43,7 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
 
     protected override ReportInfo CreateDefaultReportInfo()
     {
-      return (ReportInfo) new DirectDepositLogReportInfo((ReportOptionsModel) this);
+      return new DirectDepositLogReportInfo(this);
     }
 
     /// <summary>
@@ -52,7 +52,7 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
     /// </summary>
     private void InitDateRange()
     {
-      this.m_dateRange = new ReportDateRange((ReportOptionsModel) this);
+      this.m_dateRange = new ReportDateRange(this);
       this.FillDatesList(this.m_dateRange.StartDatesList);
       this.FillDatesList(this.m_dateRange.EndDatesList);
       this.m_dateRange.MinDate = Company.Instance.ConversionDate;

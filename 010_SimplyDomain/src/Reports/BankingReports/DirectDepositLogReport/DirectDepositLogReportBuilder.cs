@@ -28,7 +28,7 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
       IBasicList reportData = this.GetReportData();
       List<object> data = new List<object>();
       int rowIndex = 0;
-      foreach (ILogRptData ilogRptData in (IEnumerable) reportData)
+      foreach (ILogRptData ilogRptData in reportData)
       {
         this.UpdateProgress(rowIndex++ * 1000 / reportData.Count);
         data.Add(ilogRptData);

@@ -182,7 +182,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
             TabularReportGrouping rptGroup = new TabularReportGrouping("Date", "DateFormatString", 0);
             rptGroup.GroupColumns = new List<Sage.Simply.DataViewerFramework.Domain.DataViewers.TableColumn>();
             rptGroup.GroupColumns.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.DateColumn(-1, "", "Date", 200));
-            rptGroup.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.CompanyNameRow);
+            rptGroup.Style = Options.CreateTextualStyle(RowType.CompanyNameRow);
             rptGroup.RepeatHorizontal = true;
             rptGroup.Direction = Sage.Simply.DataViewerFramework.Data.DataSort.SORT_DIRECTION.ASCENDING;
             rptGroups.Add(rptGroup);

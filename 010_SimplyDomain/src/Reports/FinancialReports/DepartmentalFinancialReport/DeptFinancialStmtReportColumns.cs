@@ -33,10 +33,10 @@ namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
             // totalColumnOrder and the one after, are cleared in the full and default lists.
             if (!deptOptions.ShowAccountTotal)
             {
-                (((IList)AllColumns)[totalColumnOrder] as SimplyReportColumn).Selected = false;
-                (((IList)AllColumns)[totalColumnOrder + 1] as SimplyReportColumn).Selected = false;
-                (((IList)DefaultColumns)[totalColumnOrder] as SimplyReportColumn).Selected = false;
-                (((IList)DefaultColumns)[totalColumnOrder + 1] as SimplyReportColumn).Selected = false;
+                (AllColumns[totalColumnOrder] as SimplyReportColumn).Selected = false;
+                (AllColumns[totalColumnOrder + 1] as SimplyReportColumn).Selected = false;
+                (DefaultColumns[totalColumnOrder] as SimplyReportColumn).Selected = false;
+                (DefaultColumns[totalColumnOrder + 1] as SimplyReportColumn).Selected = false;
             }
 
             bool showPercent = false;
@@ -62,9 +62,9 @@ namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
             IBasicList selectedDepts = deptOptions.SelectDepts.SelectedItemIdList;
             // balanceIndex goes up by one for each department, which keeps columns in the same
             // order as the balances from the data builder.
-            for (int i = 0; i < ((ICollection)selectedDepts).Count; i++)
+            for (int i = 0; i < selectedDepts.Count; i++)
             {
-                LeftBalanceColumnHeaderName = Departments.Instance.GetDeptDispStrById((int)((IList)selectedDepts)[i], false);
+                LeftBalanceColumnHeaderName = Departments.Instance.GetDeptDispStrById((int)selectedDepts[i], false);
                 RightBalanceColumnHeaderName = "";
                 deptColumnIndex = CurrentColumnIndex;
                 CreateBalanceColumns(balanceIndex++, true);

@@ -266,7 +266,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         public override IBasicList CreateReportColumnsColl()
         {
             IBasicList collection = new BasicList<ReportColumns>();
-            ((IList)collection).Add(new TrialBalanceReportColumnsPro());
+            collection.Add(new TrialBalanceReportColumnsPro());
             return collection;
         }
     }

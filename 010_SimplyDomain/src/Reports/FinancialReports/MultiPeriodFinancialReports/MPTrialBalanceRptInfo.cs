@@ -56,7 +56,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
 		public override IBasicList CreateReportColumnsColl()
 		{
 			IBasicList listRC = new BasicList<ReportColumns>();
-			((IList)listRC).Add(new MPTrialBalanceReportColumns());
+			listRC.Add(new MPTrialBalanceReportColumns());
 
 			return listRC;
 		}
@@ -67,7 +67,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
 		/// </summary>
 		public override void ShowHideColumns()
 		{
-			ReportColumns mpRc = ((IList)ReportColumnsColl)[0] as ReportColumns;
+			ReportColumns mpRc = ReportColumnsColl[0] as ReportColumns;
 		    if (mpRc != null) mpRc.HideColumn(4, !CompOther.Instance.AcctInRpt);
 		}
 		#endregion

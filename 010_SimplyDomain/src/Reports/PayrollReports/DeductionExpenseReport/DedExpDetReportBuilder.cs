@@ -255,7 +255,7 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
         {
             List<DataGrouping> result = new List<DataGrouping>();
             TabularReportGrouping grp = new TabularReportGrouping("lItemId", "ItemName", 0);
-            grp.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.LabelRow);
+            grp.Style = Options.CreateTextualStyle(RowType.LabelRow);
             grp.RepeatHorizontal = true;//We must repeat this, since it is the first grouping
             grp.Direction = DataSort.SORT_DIRECTION.DESCENDING;//Reverse the order of the records in each of the section.
                                                     result.Add(grp);
@@ -264,7 +264,7 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
 
             grp.GroupColumns = new List<TableColumn>();
             grp.GroupColumns.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.DateColumn(-1, "", "dtDate", 200));
-            grp.Style = ((ReportOptionsModel)Options).CreateTextualStyle(RowType.LabelRow);
+            grp.Style = Options.CreateTextualStyle(RowType.LabelRow);
             grp.RepeatHorizontal = true;
             result.Add(grp);
             return result;

@@ -89,7 +89,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
         /// </summary>
         private void SetInUseColumns(bool lastYear)
         {
-            EmployeeDetailColumns columns = ((IList) OptionsModel.ReportColumnsColl)[0] as EmployeeDetailColumns;
+            EmployeeDetailColumns columns = OptionsModel.ReportColumnsColl[0] as EmployeeDetailColumns;
 
             columns.ShowInUseOnly = EmployeeOptionsData.ShowOnlyInUse;
             if (EmployeeOptionsData.ShowOnlyInUse)

@@ -116,7 +116,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
 
 			foreach ( int projectID in projectIds )
 			{
-				string projName = ( (ListRecMgr)ProjectListRecMgr.Instance ).GetRecById( projectID ).DisplayString;
+				string projName = ProjectListRecMgr.Instance.GetRecById( projectID ).DisplayString;
 
 				// Append a header-only line
 				ProjectActualBudgetDetailRptLine headerOnlyAcctLine = new ProjectActualBudgetDetailRptLine();
@@ -239,7 +239,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
 		private double AddAmountsLinesToReport( int projectId, ProjectAccountActualAmountsList actualList, ref int actIdx, ProjectAccountBudgetAmountsList budgetList,
 										ref int budgetIdx, List<ProjectActualBudgetDetailRptLine> rawData, bool isRevenue )
 		{
-			string projName = ( (ListRecMgr)ProjectListRecMgr.Instance ).GetRecById( projectId ).DisplayString;
+			string projName = ProjectListRecMgr.Instance.GetRecById( projectId ).DisplayString;
 			double totalBudget = 0.0d;
 
 			// step through the actual lines for this project ID.

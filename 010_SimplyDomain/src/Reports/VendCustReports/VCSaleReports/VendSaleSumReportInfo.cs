@@ -34,7 +34,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
             // Only the first column set is used. Indexes 3–5 show only with inventory categories,
             // 7 shows location only when locations are in use, shown and not grouped, and 8 shows
             // only with foreign amounts.
-            ReportColumns cols = ((IList)this.ReportColumnsColl)[0] as ReportColumns;
+            ReportColumns cols = this.ReportColumnsColl[0] as ReportColumns;
 
             cols.HideColumn(3, !(OptionsModel as VCSaleReportOptions).IncludeCatInventory);
             cols.HideColumn(4, !(OptionsModel as VCSaleReportOptions).IncludeCatInventory);
