@@ -60,7 +60,7 @@ namespace Simply.Domain.Reports.ProjectReports
 
 			// The lines are handed to the viewer as a plain IList, so GetReportData must return an
 			// object that also implements IList.
-			ListData data = new ListData((IList)lines);
+			ListData data = new ListData(lines);
 
 			// Rows sort first by BalanceForwardIndex, so lines marked -2 (opening balance) come
 			// before -1 (per-transaction balance forward) and before ordinary lines, which keep

@@ -122,7 +122,7 @@ namespace Simply.Domain.Reports.FinancialReports.REGL
         protected override RawData CreateRawData()
         {
             IBasicList reportData = GetReportData();
-            ListData data = new ListData((IList)reportData);
+            ListData data = new ListData(reportData);
             // Sorted by payment date, then transaction number, then cheque ID, so lines from one
             // transaction stay together.
             data.Sort.Add(new DataSort(new PropertySort("PaymentDate")));

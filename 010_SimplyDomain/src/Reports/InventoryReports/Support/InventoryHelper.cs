@@ -206,7 +206,7 @@ namespace Simply.Domain.Reports.InventoryReports.Support
             {
                 if (isLoadSalesTran)
                 {
-                    trans.Load(inventoryIds, isLoadSalesTran, (IList)invtSelectWithLocUnit.LocationCategory.SelectedItemIdList, start, end, types);
+                    trans.Load(inventoryIds, isLoadSalesTran, invtSelectWithLocUnit.LocationCategory.SelectedItemIdList, start, end, types);
                 }
                 else
                 {
