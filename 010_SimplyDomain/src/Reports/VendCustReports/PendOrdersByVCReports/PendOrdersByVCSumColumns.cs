@@ -90,28 +90,28 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
                                                    Environment.NewLine +
                                                    SimplyLanguage.Instance.GetString("NET_Vencenag", "VENCENCURRCODE2");
 
-            this.AllColumns.Add(new SimplyReportColumn(0, 0,
+            this.AllColumns.Add(new SimplyReportColumn(OrderNumber, 0,
                 OrdNumColWidth,
                 ordNumColName, ordNumHdr, HAlign.Left, HAlign.Left));
 
-            this.AllColumns.Add(new SimplyReportColumn(1, 1,
+            this.AllColumns.Add(new SimplyReportColumn(Location, 1,
                 LocationColWidth,
                 locationColName, locationHdr, HAlign.Left, HAlign.Left));
 
-            this.AllColumns.Add(new SimplyReportColumn(2, 2,
+            this.AllColumns.Add(new SimplyReportColumn(OrderDate, 2,
                                     DateColWidth,
                                     ordDateColName, ordDateHdr, HAlign.Left, HAlign.Left));
 
-            this.AllColumns.Add(new SimplyReportColumn(3, 3,
+            this.AllColumns.Add(new SimplyReportColumn(ShipDate, 3,
                                     DateColWidth,
                                     shipDateColName, shipDateHdr, HAlign.Left, HAlign.Left));
 
             // ID 9 at position 4 with width 6: the currency code sits just left of the amount.
-            this.AllColumns.Add(new SimplyReportColumn(9, 4,
+            this.AllColumns.Add(new SimplyReportColumn(CurrCode, 4,
                                     6,
                                     currCodeColName, currHdr, HAlign.Right, HAlign.Right));
 
-            this.AllColumns.Add(new SimplyReportColumn(4, 5,
+            this.AllColumns.Add(new SimplyReportColumn(OriginalAmt, 5,
                                     OrigAmtColWidth,
                                     origAmtColName, origAmtHdr, HAlign.Right, HAlign.Right));
         }

@@ -53,7 +53,7 @@ public class AcctRecTransReportColumns
       ("rpt_options", "RPTCOL_ACCTRECDETAIL_DATE");
     string strHeader = SimplyLanguage.Instance.GetString
       ("rpt_options", "RPTCOL_ACCTRECDETAIL_DATE");
-    AllColumns.Add(new SimplyReportColumn(0, 0,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_DATE, RPTCOL_ACCTRECTRANS_DATE,
       RPTCOL_ACCTRECTRANS_DATE_WIDTH, strHeader, strTitle,
       HAlign.Left, HAlign.Left));
     // jour id
@@ -67,7 +67,7 @@ public class AcctRecTransReportColumns
       "rpt_options",
       UserPreference.Instance.AcctTerms ?
         "RPTCOL_ACCTRECOUTSTAND_JE" : "RPTCOL_ACCTRECTRANS_TRANSNUM");
-    AllColumns.Add(new SimplyReportColumn(1, 1,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_TRANSNUM, RPTCOL_ACCTRECTRANS_TRANSNUM,
       RPTCOL_ACCTRECTRANS_TRANSNUM_WIDTH, strHeader, strTitle,
       HAlign.Left, HAlign.Left));
     // comment
@@ -75,7 +75,7 @@ public class AcctRecTransReportColumns
       ("rpt_options", "RPTCOL_ACCTRECDETAIL_CMT");
     strHeader = SimplyLanguage.Instance.GetString
       ("rpt_options", "RPTCOL_ACCTRECDETAIL_CMT");
-    AllColumns.Add(new SimplyReportColumn(2, 2,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_COMMENT, RPTCOL_ACCTRECTRANS_COMMENT,
       RPTCOL_ACCTRECTRANS_COMMENT_WIDTH, strHeader, strTitle,
       HAlign.Left, HAlign.Left));
     // source
@@ -83,7 +83,7 @@ public class AcctRecTransReportColumns
       ("NET_rpt_options", "RPTCOL_ACCTRECTRANS_HEAD_SRC");
     strHeader = SimplyLanguage.Instance.GetString
       ("rpt_options", "RPTCOL_ACCTRECDETAIL_SRC");
-    AllColumns.Add(new SimplyReportColumn(3, 3,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_SRC, RPTCOL_ACCTRECTRANS_SRC,
       RPTCOL_ACCTRECTRANS_SRC_WIDTH, strHeader, strTitle,
       HAlign.Left, HAlign.Left));
 
@@ -92,7 +92,7 @@ public class AcctRecTransReportColumns
       ("NET_rpt_options", "RPTCOL_ACCTRECTRANS_HEAD_DEPOSIT");
     strHeader = SimplyLanguage.Instance.GetString
       ("rpt_options", "RPTCOL_ACCTRECTRANS_DEPOSIT");
-    AllColumns.Add(new SimplyReportColumn(4, 4,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_DEPOSIT, RPTCOL_ACCTRECTRANS_DEPOSIT,
       RPTCOL_ACCTRECTRANS_DEPOSIT_WIDTH, strHeader, strTitle,
       HAlign.Right, HAlign.Right));
 
@@ -101,7 +101,7 @@ public class AcctRecTransReportColumns
       ("NET_rpt_options", "RPTCOL_ACCTRECTRANS_HEAD_WDW");
     strHeader = SimplyLanguage.Instance.GetString
       ("rpt_options", "RPTCOL_ACCTRECTRANS_WDW");
-    AllColumns.Add(new SimplyReportColumn(5, 5,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_WDW, RPTCOL_ACCTRECTRANS_WDW,
       RPTCOL_ACCTRECTRANS_WDW_WIDTH, strHeader, strTitle,
       HAlign.Right, HAlign.Right));
 
@@ -109,13 +109,13 @@ public class AcctRecTransReportColumns
     strTitle = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTCOL_ACCTRECOUTSTAND_HEAD_NUM");
     strHeader = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_ACCTRECOUTSTAND_NUM");
 
-    AllColumns.Add(new SimplyReportColumn(6, 6, RPTCOL_ACCTRECTRANS_DEPOSITNUM_WIDTH, strHeader, strTitle,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_DEPOSITNUM, RPTCOL_ACCTRECTRANS_DEPOSITNUM, RPTCOL_ACCTRECTRANS_DEPOSITNUM_WIDTH, strHeader, strTitle,
       HAlign.Left, HAlign.Left));
 
     //cleared
     strTitle = SimplyLanguage.Instance.GetString("NET_rpt_options", "RPTOPTN_BANKRECDET_CLRD");
     strHeader = SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_ACCTRECTRANS_CLR");
-    AllColumns.Add(new SimplyReportColumn(7, 7,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_CLR, RPTCOL_ACCTRECTRANS_CLR,
       RPTCOL_ACCTRECTRANS_CLR_WIDTH, strHeader, strTitle,
       HAlign.Left, HAlign.Left));
     // status
@@ -123,7 +123,7 @@ public class AcctRecTransReportColumns
       SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_ACCTRECTRANS_STAT");
     strHeader =
       SimplyLanguage.Instance.GetString("rpt_options", "RPTCOL_ACCTRECTRANS_STAT");
-    AllColumns.Add(new SimplyReportColumn(8, 8,
+    AllColumns.Add(new SimplyReportColumn(RPTCOL_ACCTRECTRANS_STAT, RPTCOL_ACCTRECTRANS_STAT,
       RPTCOL_ACCTRECTRANS_STAT_WIDTH, strHeader, strTitle,
       HAlign.Left, HAlign.Left));
   }
