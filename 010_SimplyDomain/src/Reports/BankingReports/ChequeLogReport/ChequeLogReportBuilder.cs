@@ -67,36 +67,36 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     /// </summary>
     protected override TableColumn CreateColumnForIDHelper(SimplyReportColumn col)
     {
-      TableColumn columnForIdHelper = null;
+      TableColumn tableColumn = null;
       switch (col.ID)
       {
         // The column shows ChequeNum but sorts by ChequeNumComparable, so cheque numbers do not
         // sort as plain text.
         case ChequeLogReportColumns.ChequeNum:
-          columnForIdHelper = this.ConvertToTextColumn(col, "ChequeNum");
-          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("ChequeNum", "ChequeNumComparable");
+          tableColumn = this.ConvertToTextColumn(col, "ChequeNum");
+          (tableColumn as TextColumn).DataValue = new ColumnPropertyValue("ChequeNum", "ChequeNumComparable");
           break;
         case ChequeLogReportColumns.User:
-          columnForIdHelper = this.ConvertToTextColumn(col, "User");
+          tableColumn = this.ConvertToTextColumn(col, "User");
           break;
         case ChequeLogReportColumns.TimesPrinted:
           // The print count is a whole number, so it is shown with no decimals.
-          columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
-          (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = 0;
+          tableColumn = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
+          (tableColumn as DoubleColumn).DecFormat.NumDecs = 0;
           break;
         case ChequeLogReportColumns.Entered:
-          columnForIdHelper = this.ConvertToTextColumn(col, "EnteredString");
+          tableColumn = this.ConvertToTextColumn(col, "EnteredString");
           break;
         case ChequeLogReportColumns.JournalNumber:
           // The column shows the journal number text but sorts by the numeric JournalNum.
-          columnForIdHelper = this.ConvertToTextColumn(col, "JournalNumString");
-          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
+          tableColumn = this.ConvertToTextColumn(col, "JournalNumString");
+          (tableColumn as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
           break;
         case ChequeLogReportColumns.JournalDate:
-          columnForIdHelper = this.ConvertToDateColumn(col, "JournalDate");
+          tableColumn = this.ConvertToDateColumn(col, "JournalDate");
           break;
       }
-      return columnForIdHelper;
+      return tableColumn;
     }
 
     /// <summary>

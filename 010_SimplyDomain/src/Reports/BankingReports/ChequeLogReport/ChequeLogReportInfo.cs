@@ -52,8 +52,8 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     {
       UserListItemList userListItemList = new UserListItemList();
       userListItemList.Load();
-      bool hisColumn = userListItemList.Count > 1;
-      (this.ReportColumnsColl[0] as ReportColumns).HideColumn(ChequeLogReportColumns.User, !hisColumn);
+      bool hasSeveralUsers = userListItemList.Count > 1;
+      (this.ReportColumnsColl[0] as ReportColumns).HideColumn(ChequeLogReportColumns.User, !hasSeveralUsers);
     }
   }
 }

@@ -67,28 +67,28 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
     /// </summary>
     protected override TableColumn CreateColumnForID(SimplyReportColumn col)
     {
-      TableColumn forID;
+      TableColumn tableColumn;
       switch (col.ID)
       {
         case DirectDepositLogReportColumns.ChequeType:
-          forID = this.ConvertToTextColumn(col, "PmtTypeString");
+          tableColumn = this.ConvertToTextColumn(col, "PmtTypeString");
           break;
         case DirectDepositLogReportColumns.Payee:
-          forID = this.ConvertToTextColumn(col, "Name");
+          tableColumn = this.ConvertToTextColumn(col, "Name");
           break;
         case DirectDepositLogReportColumns.Amount:
-          forID = this.ConvertToMoneyColumn(col, "MoneyAmount", null);
-          (forID as MoneyColumn).ShowOnlyForeign = false;
-          (forID as MoneyColumn).ShowSymbol = true;
+          tableColumn = this.ConvertToMoneyColumn(col, "MoneyAmount", null);
+          (tableColumn as MoneyColumn).ShowOnlyForeign = false;
+          (tableColumn as MoneyColumn).ShowSymbol = true;
           break;
         case DirectDepositLogReportColumns.ChequeDate:
-          forID = this.ConvertToDateColumn(col, "Date");
+          tableColumn = this.ConvertToDateColumn(col, "Date");
           break;
         default:
-          forID = this.CreateColumnForIDHelper(col);
+          tableColumn = this.CreateColumnForIDHelper(col);
           break;
       }
-      return forID;
+      return tableColumn;
     }
 
     /// <summary>
@@ -97,35 +97,35 @@ namespace Simply.Domain.Reports.BankingReports.DirectDepositLogReport
     /// </summary>
     protected virtual TableColumn CreateColumnForIDHelper(SimplyReportColumn col)
     {
-      TableColumn columnForIdHelper = null;
+      TableColumn tableColumn = null;
       switch (col.ID)
       {
         case DirectDepositLogReportColumns.ChequeNum:
-          columnForIdHelper = this.ConvertToTextColumn(col, "Source");
-          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("Source", "SourceComparable");
+          tableColumn = this.ConvertToTextColumn(col, "Source");
+          (tableColumn as TextColumn).DataValue = new ColumnPropertyValue("Source", "SourceComparable");
           break;
         case DirectDepositLogReportColumns.DirectDepositDate:
-          columnForIdHelper = this.ConvertToDateColumn(col, "Deposited");
+          tableColumn = this.ConvertToDateColumn(col, "Deposited");
           break;
         case DirectDepositLogReportColumns.User:
-          columnForIdHelper = this.ConvertToTextColumn(col, "User");
+          tableColumn = this.ConvertToTextColumn(col, "User");
           break;
         case DirectDepositLogReportColumns.TimesPrinted:
-          columnForIdHelper = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
-          (columnForIdHelper as DoubleColumn).DecFormat.NumDecs = 0;
+          tableColumn = this.ConvertToDoubleColumn(col, "TimesPrinted", null);
+          (tableColumn as DoubleColumn).DecFormat.NumDecs = 0;
           break;
         case DirectDepositLogReportColumns.Entered:
-          columnForIdHelper = this.ConvertToTextColumn(col, "EnteredString");
+          tableColumn = this.ConvertToTextColumn(col, "EnteredString");
           break;
         case DirectDepositLogReportColumns.JournalNumber:
-          columnForIdHelper = this.ConvertToTextColumn(col, "JournalNumString");
-          (columnForIdHelper as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
+          tableColumn = this.ConvertToTextColumn(col, "JournalNumString");
+          (tableColumn as TextColumn).DataValue = new ColumnPropertyValue("JournalNumString", "JournalNum");
           break;
         case DirectDepositLogReportColumns.JournalDate:
-          columnForIdHelper = this.ConvertToDateColumn(col, "JournalDate");
+          tableColumn = this.ConvertToDateColumn(col, "JournalDate");
           break;
       }
-      return columnForIdHelper;
+      return tableColumn;
     }
   }
 }
