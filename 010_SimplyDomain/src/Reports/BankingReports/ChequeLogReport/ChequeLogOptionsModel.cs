@@ -72,8 +72,8 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     {
       get
       {
-        User instance = User.Instance;
-        return instance.IsAdmin || instance.IsFullAccess || instance.CanReportVendorLedger();
+        User user = User.Instance;
+        return user.IsAdmin || user.IsFullAccess || user.CanReportVendorLedger();
       }
     }
 
@@ -85,8 +85,8 @@ namespace Simply.Domain.Reports.BankingReports.ChequeLogReport
     {
       get
       {
-        User instance = User.Instance;
-        return instance.IsAdmin || instance.IsFullAccess || instance.CanReportPayrollJournals();
+        User user = User.Instance;
+        return user.IsAdmin || user.IsFullAccess || user.CanReportPayrollJournals();
       }
     }
 
