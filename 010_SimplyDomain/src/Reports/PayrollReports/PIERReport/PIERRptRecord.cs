@@ -142,7 +142,7 @@ namespace Simply.Domain.Reports.PayrollReports.PIERReport
         {
             get
             {
-                return (bool)(m_pensionEarnings == -1);
+                return m_pensionEarnings == -1;
             }
             set
             {
@@ -191,7 +191,7 @@ namespace Simply.Domain.Reports.PayrollReports.PIERReport
                case "NoPenEarn":
                    // Keeps the unmodified field test rather than PensionEarnings, because
                    // PensionEarnings has already turned -1 into 0.
-                   return (bool)NoPenEarn;
+                   return NoPenEarn;
                default:
                {
                    return PropertyValueExceptionHandler.GetPropertyByReflectionAndAssert(this, property);
