@@ -64,9 +64,9 @@ namespace Sage.Simply.DataViewerFramework.Domain
 						p.DashStyle = DashStyle.Dash;
 
 						int msgHeight = cell.ActualY + cell.Bounds.Height;
-						Point pt1 = new Point((int)cell.ActualX + width, (int)msgHeight);
+						Point pt1 = new Point(cell.ActualX + width, msgHeight);
 						// The next cell's text is measured with this cell's style, not its own.
-						Point pt2 = new Point((int)nextCell.ActualX + nextCell.Bounds.Width - (int)displayInfo.MeasureString(nextCellString, cell.Style).Width, (int)msgHeight);
+						Point pt2 = new Point(nextCell.ActualX + nextCell.Bounds.Width - (int)displayInfo.MeasureString(nextCellString, cell.Style).Width, msgHeight);
 
 						// A dotted line is used when printing; on screen the line is dashed.
 						if (displayInfo is IPrintDisplayInfo)

@@ -173,7 +173,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
         public override IComparable GetCompareValue(object obj)
         {
             // The double is boxed so that rows sort numerically by the calculated result.
-            return (IComparable)GetValue(obj);
+            return GetValue(obj);
         }
 
         public override CellComponent CreateCell(object obj)

@@ -119,7 +119,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 
         public override IComparable GetCompareValue(object obj)
         {
-            return (IComparable)GetValue(obj);
+            return GetValue(obj);
         }
 
         public override CellComponent CreateCell(object obj)

@@ -56,7 +56,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
         public override IComparable GetCompareValue(object obj)
         {
             // Every row compares as equal, so sorting by this column keeps the existing order.
-            return (IComparable)0;
+            return 0;
         }
 
         public override CellComponent CreateSummaryCell(object value)

@@ -151,7 +151,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
 				pdfTextObject.Attribute( "Bottom" ).Value = PointTwipHelper.ConvertYPointToTwip( cellTopPosition + height );
 				pdfTextObject.Attribute( "HorzAlign" ).Value = GetAlignmentValue( cell.TextStyle );
 				pdfTextObject.Attribute( "VertAlign" ).Value = 2; //AlignmentVertTop
-				pdfTextObject.Attribute( "Text" ).Value = (string) lines[count];
+				pdfTextObject.Attribute( "Text" ).Value = lines[count];
 				pdfTextObject.Attribute( "TextColor" ).Value = textColor;
 
 				cellTopPosition += height;

@@ -87,7 +87,7 @@ namespace Simply.Domain.Support
 			handle.Free();
 			
 			OfxHeader.AcctNum = new AcctNum(ofxStruct.acctNum);
-			OfxHeader.NumOfTransactions = (int) ofxStruct.numTrans;
+			OfxHeader.NumOfTransactions = ofxStruct.numTrans;
 			OfxHeader.Id = ofxStruct.hdrId;
 			simDate = new SimplyDate(ofxStruct.start);
 			OfxHeader.Start = simDate.Date;

@@ -150,7 +150,7 @@ namespace Simply.Domain.Reports.GroupedListReports
         {
             InventoryGroupedListColumns clone = new InventoryGroupedListColumns();
             this.CopyTo(clone);
-            return (Object)clone;
+            return clone;
         }
         
         /// <summary>
@@ -238,7 +238,7 @@ namespace Simply.Domain.Reports.GroupedListReports
         {
             string filterOption = "RPTOPTN_GRPINVLIST_" + optionPostFix;
             string filterSQLParam = "SBL_RPTFLTR_GRPINV_" + SQLPostFix;
-            AddField(order, filterOption, filterSQLParam, (IReportFilterType)filterType, colID, true);
+            AddField(order, filterOption, filterSQLParam, filterType, colID, true);
         }
     }
     #endregion

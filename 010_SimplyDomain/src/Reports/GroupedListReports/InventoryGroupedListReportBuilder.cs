@@ -82,7 +82,7 @@ namespace Simply.Domain.Reports.GroupedListReports
                 }
                 case (int)InventoryGroupedListColumns.ColumnID.AvgCost:
                 {
-                        createdCol = ConvertToDoubleColumn(col, "AvgCost", (string)null);
+                        createdCol = ConvertToDoubleColumn(col, "AvgCost", null);
                         break;
                 }
                 case (int)InventoryGroupedListColumns.ColumnID.Group:

@@ -15,7 +15,7 @@ namespace Simply.Domain.Reports.GroupedListReports
 
 			string groupBy = "SBL_RPTFLTR_GRPVEN_" + SQLPostFix;
 
-			AddField(order, key, groupBy, (Sage.Simply.Common.Interfaces.IReportFilterType)filterType, colID, true);
+			AddField(order, key, groupBy, filterType, colID, true);
 		}
 
 		public override SortCriteria InitDefault()

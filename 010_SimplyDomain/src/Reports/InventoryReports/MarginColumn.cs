@@ -36,7 +36,7 @@ namespace Simply.Domain.Reports.InventoryReports
         {
             // The viewer must be a ReportDataViewer, since its FormulaCellMap resolves the cells;
             // any other viewer makes the cast throw.
-            return new MarginFormula(((ReportDataViewer)viewer).FormulaCellMap, rowIndex, Column1.ID, Column2.ID);
+            return new MarginFormula(viewer.FormulaCellMap, rowIndex, Column1.ID, Column2.ID);
         }
 
         #endregion

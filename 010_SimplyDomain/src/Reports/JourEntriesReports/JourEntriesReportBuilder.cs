@@ -374,7 +374,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			{
 				allJEList.LoadByDateCash(
 					opts.FiscalData.FiscalYear,
-					(int)opts.Module,
+					opts.Module,
 					opts.FiscalData.StartDate,
 					opts.FiscalData.EndDate,
 					opts.ShowCorrections,
@@ -387,7 +387,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			{
 				allJEList.LoadByDate(
 					opts.FiscalData.FiscalYear,
-					(int)opts.Module,
+					opts.Module,
 					opts.FiscalData.StartDate,
 					opts.FiscalData.EndDate,
 					opts.ShowCorrections,
@@ -400,7 +400,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 			{  // ByJourNum
 				allJEList.LoadByJourNum(
 					opts.FiscalData.FiscalYear,
-					(int)opts.Module,
+					opts.Module,
 					opts.FiscalData.StartNum,
 					opts.FiscalData.FinishNum,
 					opts.ShowCorrections,

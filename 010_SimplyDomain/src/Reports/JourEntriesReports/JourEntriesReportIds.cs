@@ -28,22 +28,22 @@ namespace Simply.Domain.Reports.JourEntriesReports
     /// </summary>
     public enum JourRefs : short
     {
-        MODGEN = (short)MODULES.GEN,
-        MODPURCH = (short)MODULES.VEN,
-        MODSALES = (short)MODULES.CEN,
-        MODINVT = (short)MODULES.INVENT,
-        MODDEPOSIT = (short)MODULES.DSLIP
+        MODGEN = MODULES.GEN,
+        MODPURCH = MODULES.VEN,
+        MODSALES = MODULES.CEN,
+        MODINVT = MODULES.INVENT,
+        MODDEPOSIT = MODULES.DSLIP
     }
 
     /// <summary>The entry type (nType) a journal-entries report selects within its module (JOURNALTYPES).</summary>
-    public enum GLJourEntryType : short { GEN = (short)JOURNALTYPES.GENERAL }
-    public enum RECONJourEntryType : short { RECON = (short)JOURNALTYPES.BRPOSTED }
-    public enum DEPOSITJourEntryType : short { DEPOSIT = (short)JOURNALTYPES.GENERAL }
-    public enum PURCHJourEntryType : short { PURCH = (short)JOURNALTYPES.INVOICE }
-    public enum PMNTJourEntryType : short { SUPPLIER = (short)JOURNALTYPES.PAYMENT }
-    public enum SALESJourEntryType : short { SALES = (short)JOURNALTYPES.INVOICE }
-    public enum RECEIPTJourEntryType : short { RECEIPT = (short)JOURNALTYPES.PAYMENT }
-    public enum INVTJourEntryType : short { BUILD = (short)JOURNALTYPES.TRANSFER, ADJ = (short)JOURNALTYPES.ADJUST }
+    public enum GLJourEntryType : short { GEN = JOURNALTYPES.GENERAL }
+    public enum RECONJourEntryType : short { RECON = JOURNALTYPES.BRPOSTED }
+    public enum DEPOSITJourEntryType : short { DEPOSIT = JOURNALTYPES.GENERAL }
+    public enum PURCHJourEntryType : short { PURCH = JOURNALTYPES.INVOICE }
+    public enum PMNTJourEntryType : short { SUPPLIER = JOURNALTYPES.PAYMENT }
+    public enum SALESJourEntryType : short { SALES = JOURNALTYPES.INVOICE }
+    public enum RECEIPTJourEntryType : short { RECEIPT = JOURNALTYPES.PAYMENT }
+    public enum INVTJourEntryType : short { BUILD = JOURNALTYPES.TRANSFER, ADJ = JOURNALTYPES.ADJUST }
 
     /// <summary>
     /// The payment class (nPymtClass) of a payment entry line, as the journals write it (PMNT_CLASS).
@@ -52,11 +52,11 @@ namespace Simply.Domain.Reports.JourEntriesReports
     /// </summary>
     public enum PAYMENTCLASS
     {
-        InvoicePayment = (int)PMNT_CLASS.PMNT_PAID,
-        OtherPayment = (int)PMNT_CLASS.PMNT_OTHER,
-        CreditCardPayment = (int)PMNT_CLASS.PmntClassNone + 1,
-        RemittancePayment = (int)PMNT_CLASS.PmntClassNone + 2,
-        InvTotalCorrection = (int)PMNT_CLASS.PmntClassNone + 3
+        InvoicePayment = PMNT_CLASS.PMNT_PAID,
+        OtherPayment = PMNT_CLASS.PMNT_OTHER,
+        CreditCardPayment = PMNT_CLASS.PmntClassNone + 1,
+        RemittancePayment = PMNT_CLASS.PmntClassNone + 2,
+        InvTotalCorrection = PMNT_CLASS.PmntClassNone + 3
     }
 
     /// <summary>

@@ -168,7 +168,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 
         protected override int GetJEEntryType(JourEntAllRptData jourEntAllRptData)
         {
-            return (int)this.m_reportHistUtil
+            return this.m_reportHistUtil
                 .GetJourEntEntryType(jourEntAllRptData.Id, jourEntAllRptData.Module, false);
         }
 
@@ -189,12 +189,12 @@ namespace Simply.Domain.Reports.JourEntriesReports
             // both; the company id and the current filter criteria are passed in either case.
             if (this.opts.FiscalData.ByJourDate)
             {
-                jeReportDataList.LoadByDate(this.opts.FiscalData.FiscalYear, (int)this.opts.Module, this.opts.FiscalData.StartDate, this.opts.FiscalData.EndDate,
+                jeReportDataList.LoadByDate(this.opts.FiscalData.FiscalYear, this.opts.Module, this.opts.FiscalData.StartDate, this.opts.FiscalData.EndDate,
                     this.opts.ShowCorrections, bOnlyAftYrEnd, this.opts.CompanyId, this.opts.ReportSortFilter.GetFilterCriteria(), true);
             }
             else
             {
-                jeReportDataList.LoadByJourNum(this.opts.FiscalData.FiscalYear, (int)this.opts.Module, this.opts.FiscalData.StartNum, this.opts.FiscalData.FinishNum,
+                jeReportDataList.LoadByJourNum(this.opts.FiscalData.FiscalYear, this.opts.Module, this.opts.FiscalData.StartNum, this.opts.FiscalData.FinishNum,
                     this.opts.ShowCorrections, bOnlyAftYrEnd, this.opts.CompanyId, this.opts.ReportSortFilter.GetFilterCriteria(), true);
             }
             return jeReportDataList;

@@ -131,7 +131,7 @@ namespace Simply.Domain.Reports.ListReports
 
                 AccountGroup acctGroup = AccountRanges.Instance.GetAccountGroup(acctNum);
                 // The group comes from the account-number range, not from a stored field.
-                item.Group = (int)acctGroup.AccountGroupNum();
+                item.Group = acctGroup.AccountGroupNum();
                 // Throws on an empty Func string because the first character is read.
                 item.FuncStr = ReportMiscUtil.GetFuncChar(item.Func[0]).ToString();
 

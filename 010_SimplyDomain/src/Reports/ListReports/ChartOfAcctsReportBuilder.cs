@@ -256,7 +256,7 @@ namespace Simply.Domain.Reports.ListReports
 
                             val.YearIdx = yearIdx;
                             val.YearId = yearID;
-                            val.Group = (int)ag.AccountGroupNum();
+                            val.Group = ag.AccountGroupNum();
                             // Only the first character of Func is used, so an empty Func would
                             // throw here.
                             val.FuncStr = ReportMiscUtil.GetFuncChar(val.Func[0]).ToString();

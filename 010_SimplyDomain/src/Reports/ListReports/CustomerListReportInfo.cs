@@ -35,8 +35,8 @@ namespace Simply.Domain.Reports.ListReports{
 			// columns are hidden.
 			base.ShowHideColumns();
 			ReportColumns rc = ReportColumnsColl[0] as ReportColumns;
-			rc.HideColumn((int)CustomerGroupedListColumns.Salesperson, true);
-			rc.HideColumn((int)CustomerGroupedListColumns.PriceList, true);
+			rc.HideColumn(CustomerGroupedListColumns.Salesperson, true);
+			rc.HideColumn(CustomerGroupedListColumns.PriceList, true);
 		}
 	}
 }

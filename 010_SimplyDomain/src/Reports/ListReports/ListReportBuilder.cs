@@ -137,7 +137,7 @@ namespace Simply.Domain.Reports.ListReports
             if (CompShared.Instance.DateLatestTrans == null)
                 return "";
             return string.Format(msg.ToLower(), " ") +
-                            new DateFormatReport().FormatDate((DateTime)((DateTime?)CompShared.Instance.DateLatestTrans));
+                            new DateFormatReport().FormatDate((DateTime)CompShared.Instance.DateLatestTrans);
         }
         private List<DataGrouping> CreateGroups(GroupedListReportOptions opts)
         {

@@ -14,15 +14,15 @@ namespace Simply.Domain.Reports.ProjectReports
 	{
 		public override SortCriteria InitDefault()
 		{
-			AddField((short) 1,
+			AddField(1,
 				"RPTOPTN_PRJINCALLOC_DATE",
 				"SBL_RPTFLTR_JPROJ_DATE",
 				new ReportFilterDateType());
-			AddField((short) 2,
+			AddField(2,
 				"RPTOPTN_PRJINCALLOC_JNUM",
 				"SBL_RPTFLTR_JENTRYCON_JNUM",
 				new ReportFilterNumericType());
-			AddField((short) 3,
+			AddField(3,
 				"RPTOPTN_PRJINCALLOC_SOURCE",
 				"SBL_RPTFLTR_PRJINCALLOC_SOURCE",
 				new ReportFilterStringType());

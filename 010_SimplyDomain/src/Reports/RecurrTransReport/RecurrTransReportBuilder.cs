@@ -56,7 +56,7 @@ namespace Simply.Domain.Reports.RecurrTransReport
 				groupter.Style = opt.CreateTextualStyle(RowType.TotalRow);
                 dataDescriptor.Groupings.Add(groupter);
 			}
-			return (DataViewerDescriptor) dataDescriptor;
+			return dataDescriptor;
 		}
 
 		protected override RawData CreateRawData()

@@ -64,7 +64,7 @@ namespace Simply.Domain.Reports.Support
 
         private bool CanUseHistAccount(AcctListRec listRec)
         {
-            return ((AccountListRec)listRec).AccountType.IsPostable() &&
+            return listRec.AccountType.IsPostable() &&
                         (!listRec.Inactive || IncludeInactive);
         }
 

@@ -54,7 +54,7 @@ namespace Simply.Domain.Reports.Support
 				{
 					Sage.Simply.Domain.Entities.HistFiscalYear histFiscalYear = histFiscalYearList[i];
 
-					itemList.AddOneDataLine(histFiscalYear.YearDesc, (int)histFiscalYear.HistSet);
+					itemList.AddOneDataLine(histFiscalYear.YearDesc, histFiscalYear.HistSet);
 				}
 			}
 

@@ -118,7 +118,7 @@ namespace Simply.Domain.Reports.Support {
             //refresh for fiscal dates in shared mode
             //for new fiscal year
             if (SimplySystem.Instance.SharedMode)
-                ((SimplyEntity)Sage.Simply.Domain.Entities.CompShared.Instance).Load();
+                Sage.Simply.Domain.Entities.CompShared.Instance.Load();
 
             ReportHistoryUtil util = CreateReportHistoryUtil(FiscalYear);
             SimplyAssert.IsTrue(util != null,

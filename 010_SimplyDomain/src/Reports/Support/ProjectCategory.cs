@@ -57,7 +57,7 @@ namespace Simply.Domain.Reports.Support
             // The list follows the current include-inactive setting, so it has to be rebuilt when
             // that setting changes.
             ProjectListModel list = new ProjectListModel(this.IncludeInactive);
-            return (ListItemCollection)list;
+            return list;
         }
     }
 }

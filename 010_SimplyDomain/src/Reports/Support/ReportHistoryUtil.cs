@@ -256,21 +256,21 @@ namespace Simply.Domain.Reports.Support
                 get{ FiscYearDatesRptDataList rows = GetFiscYearDatesData(); 
                      // When no fiscal-date row is stored for this year, the property returns null
                      // rather than throwing.
-                     return rows.Count > 0 ? rows[0].SDate : (DateTime?)null; 
+                     return rows.Count > 0 ? rows[0].SDate : null; 
                 }
             }
 
             public override DateTime? FiscalEndDate
             {
                 get{ FiscYearDatesRptDataList rows = GetFiscYearDatesData();
-                     return rows.Count > 0  ? rows[0].FDate : (DateTime?)null;
+                     return rows.Count > 0  ? rows[0].FDate : null;
                 }
             }
 
             public override DateTime? EarliestTransDate
             {
                 get { FiscYearDatesRptDataList rows = GetFiscYearDatesData();
-                    return rows.Count > 0 ? rows[0].CDate : (DateTime?)null; 
+                    return rows.Count > 0 ? rows[0].CDate : null; 
                 }
             }
 

@@ -449,7 +449,7 @@ namespace Simply.Domain.Reports.TimeBilling
 				    return dtt;
             }
 		    }
-      return GetDrillDownInfoForRow(groupings, e.Group, (TimeBillingRptData)dataL.Data);
+      return GetDrillDownInfoForRow(groupings, e.Group, dataL.Data);
       }
       return null;
     }
@@ -570,7 +570,7 @@ namespace Simply.Domain.Reports.TimeBilling
 					if(this.m_data.PayRate == 0)
 						this.m_incomeName = SimplyLanguage.Instance.GetString("Misc", "TBNONPAYROLL");
 					else						
-						this.m_incomeName = ((PayrollSetting)IncomePrlSettings.Instance.GetByPayRate(m_data.PayRate)).EditableNameToUse;				  
+						this.m_incomeName = (IncomePrlSettings.Instance.GetByPayRate(m_data.PayRate)).EditableNameToUse;				  
 				} }
 
 			public string Source{ get{ return this.m_Source;} set{m_Source = value;} }

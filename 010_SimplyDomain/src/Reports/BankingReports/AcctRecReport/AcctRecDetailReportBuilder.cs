@@ -214,7 +214,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                     newRecord.AcctType = acctType;
                     newRecord.SectionType = sectionType;
                     newRecord.EntryType = entryType;
-                    newRecord.AmtType = (short)0;
+                    newRecord.AmtType = 0;
                     // Only rows merged by GroupByDSNum qualify: JourId is 0 and the comment is the
                     // grouping text. A real row that happened to have both would be flagged as
                     // well.
@@ -227,7 +227,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 
             if (!hasDebits)
             {
-                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, entryType, (short)0);
+                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, entryType, 0);
             }
 
             foreach (AcctRecDetRptData dt in brDetList)
@@ -259,7 +259,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                     newRecord.AcctType = acctType;
                     newRecord.SectionType = sectionType;
                     newRecord.EntryType = entryType;
-                    newRecord.AmtType = (short)1;
+                    newRecord.AmtType = 1;
                     newRecord.GroupedDep = (Opts.GroupByDepositNumber && dt.JourId == 0 && depositTranComment == dt.Comment);
 
                     data.Add(newRecord);
@@ -269,7 +269,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 
             if (!hasCredits)
             {
-                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, entryType, (short)1);
+                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, entryType, 1);
             }
         }
 
@@ -299,7 +299,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             else
                 brDetList.LoadAccountRecTrOStdAtPost(brSumInfoData.AcctId, brSumInfoData.Id, brSumInfoData.Posted, minDate, maxDate, false);
 
-            WriteTransactions(ref data, brSumInfoData, brDetList, true, (short)0, sectionType, (short)0);
+            WriteTransactions(ref data, brSumInfoData, brDetList, true, 0, sectionType, 0);
         }
 
         protected void WriteGLTransactions(ref List<object> data, AcctRecSumInfoRptData brSumInfoData, bool afterStmtEnd)
@@ -316,11 +316,11 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             else
                 brDetList.LoadAccountRecTrAtPost(brSumInfoData.AcctId, brSumInfoData.Id, minDate, maxDate, true);
 
-            WriteTransactions(ref data, brSumInfoData, brDetList, true, (short)1, sectionType, (short)0);
+            WriteTransactions(ref data, brSumInfoData, brDetList, true, 1, sectionType, 0);
 
             // This placeholder is always added with EntryType 1, even when transactions were
             // written, so the EntryType 1 heading always appears in the GL section.
-            AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, (short)1, sectionType, (short)1, (short)0);
+            AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, 1, sectionType, 1, 0);
         }
 
         /// <summary>
@@ -334,8 +334,8 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             // or LastRC, with no extra day added.
             DateTime? minDate = afterStmtEnd ? brSumInfoData.StatEnd : brSumInfoData.LastRC;
             DateTime? maxDate = afterStmtEnd ? brSumInfoData.DatePosted : brSumInfoData.StatEnd;
-            AcctRecSumJERptDataList brSumJEDebitList = brSumJEList.GetSumJEByType((short)0);
-            AcctRecSumJERptDataList brSumJECreditList = brSumJEList.GetSumJEByType((short)1);
+            AcctRecSumJERptDataList brSumJEDebitList = brSumJEList.GetSumJEByType(0);
+            AcctRecSumJERptDataList brSumJECreditList = brSumJEList.GetSumJEByType(1);
             short acctType = forGL ? (short)1 : (short)0;
             short sectionType = afterStmtEnd ? (short)2 : (short)0;
             bool hasJEDebits = false;
@@ -361,8 +361,8 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                         newRecord.RunningBal = new Money(RunningBalance, Acct.Currency.ID);
                         newRecord.AcctType = acctType;
                         newRecord.SectionType = sectionType;
-                        newRecord.EntryType = (short)2;
-                        newRecord.AmtType = (short)0;
+                        newRecord.EntryType = 2;
+                        newRecord.AmtType = 0;
 
                         data.Add(newRecord);
                         hasJEDebits = true;
@@ -372,7 +372,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             if (!hasJEDebits)
             {
                 //Dummy Header
-                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, (short)2, (short)0);
+                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, 2, 0);
             }
 
             if (maxDate != null)
@@ -393,8 +393,8 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                         newRecord.RunningBal = new Money(RunningBalance, Acct.Currency.ID);
                         newRecord.AcctType = acctType;
                         newRecord.SectionType = sectionType;
-                        newRecord.EntryType = (short)2;
-                        newRecord.AmtType = (short)1;
+                        newRecord.EntryType = 2;
+                        newRecord.AmtType = 1;
 
                         data.Add(newRecord);
                         hasJECredits = true;
@@ -404,7 +404,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             if (!hasJECredits)
             {
                 //Dummy Header
-                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, (short)2, (short)1);
+                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, sectionType, 2, 1);
             }
         }
 
@@ -414,7 +414,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
         /// </summary>
         protected void WriteAdjustmentRequired(ref List<object> data, AcctRecSumInfoRptData brSumInfoData, AcctRecSumJERptDataList brSumJEList, bool forGL)
         {
-            AcctRecSumJERptDataList brSumJEAdjReqList = brSumJEList.GetSumJEByType((short)2);
+            AcctRecSumJERptDataList brSumJEAdjReqList = brSumJEList.GetSumJEByType(2);
             short acctType = forGL ? (short)1 : (short)0;
             bool hasJE = false;
 
@@ -436,9 +436,9 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                     RunningBalance = MiscDll.DiscardDecs(RunningBalance + newRecord.Amount.Amount, Acct.Currency.DecPlace);
                     newRecord.RunningBal = new Money(RunningBalance, Acct.Currency.ID);
                     newRecord.AcctType = acctType;
-                    newRecord.SectionType = (short)0;
-                    newRecord.EntryType = (short)3;
-                    newRecord.AmtType = (short)0;
+                    newRecord.SectionType = 0;
+                    newRecord.EntryType = 3;
+                    newRecord.AmtType = 0;
 
                     data.Add(newRecord);
                     hasJE = true;
@@ -448,7 +448,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             if (!hasJE)
             {
                 //Dummy Header
-                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, (short)0, (short)3, (short)0);
+                AddDetailDummyGroupHeaderLine(ref data, brSumInfoData, acctType, 0, 3, 0);
             }
         }
 
@@ -462,10 +462,10 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             AcctRecDetailReportRecord newRecord = CreateDetailHeaderOnlyLine(brSumInfoData);
             newRecord.BalFwd = new Money(BalFwd, Acct.Currency.ID);
             newRecord.RunningBal = new Money(RunningBalance, Acct.Currency.ID);
-            newRecord.AcctType = (short)1;
-            newRecord.SectionType = (short)3;
-            newRecord.EntryType = (short)0;
-            newRecord.AmtType = (short)0;
+            newRecord.AcctType = 1;
+            newRecord.SectionType = 3;
+            newRecord.EntryType = 0;
+            newRecord.AmtType = 0;
             // The value 2 in nAsterisk3 marks the row as data that was converted from an older
             // version.
             newRecord.nAsterisk3 = 2;
@@ -487,10 +487,10 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             int sortedBrId = 0;
 
             InitBrReportVars();
-            brSumInfoList.Load(((AcctRecOptionsModel)Opts).AccountDateRange.Account.AcctNumAsID,
-                                                    ((AcctRecOptionsModel)Opts).AccountDateRange.StartDate,
-                                                    ((AcctRecOptionsModel)Opts).AccountDateRange.EndDate,
-                                                    ((AcctRecOptionsModel)Opts).ReportByReconDate,
+            brSumInfoList.Load(Opts.AccountDateRange.Account.AcctNumAsID,
+                                                    Opts.AccountDateRange.StartDate,
+                                                    Opts.AccountDateRange.EndDate,
+                                                    Opts.ReportByReconDate,
                                                     false); // status >= OPEN & STMT_END <> ''
 
             RecCount = brSumInfoList.Count;
@@ -502,7 +502,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                 // loading, or entries would carry over from one reconciliation to the next.
                 brSumJEList.Clear();
                 brSumJEList.Load(brSumInfoData.Id);
-                AcctRecSumJERptDataList brSumJEAdjReqList = brSumJEList.GetSumJEByType((short)2);
+                AcctRecSumJERptDataList brSumJEAdjReqList = brSumJEList.GetSumJEByType(2);
 
                 // Only the first type-2 entry's comment is read, so Load is expected to return at
                 // least one adjustment-required row for every reconciliation; an empty list throws
@@ -673,55 +673,55 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 
             sortingNonColumnGroup1.GroupColumns[0].Width = 400; //Bank Acct Name
             sortingNonColumnGroup1.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup1).Style = Opts.CreateTextualStyle(RowType.LabelRow);
+            sortingNonColumnGroup1.Style = Opts.CreateTextualStyle(RowType.LabelRow);
             grouping.Add(sortingNonColumnGroup1);
 
             TabularReportGrouping sortingNonColumnGroup2 = new TabularReportGrouping("AcctType", "AcctTypeHeading", 0); //Summary Acct Type
 
             sortingNonColumnGroup2.GroupColumns[0].Width = 400; //Heading
             sortingNonColumnGroup2.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup2).Style = Opts.CreateTextualStyle(RowType.LabelRow);
+            sortingNonColumnGroup2.Style = Opts.CreateTextualStyle(RowType.LabelRow);
             grouping.Add(sortingNonColumnGroup2);
 
             TabularReportGrouping sortingNonColumnGroup3 = new TabularReportGrouping("SectionType", "SectionTypeHeading", 5); //Section Heading
 
             sortingNonColumnGroup3.GroupColumns[0].Width = 400; //Section Heading
             sortingNonColumnGroup3.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup3).Style = Opts.CreateTextualStyle(RowType.LabelRow);
+            sortingNonColumnGroup3.Style = Opts.CreateTextualStyle(RowType.LabelRow);
 
             List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary> colSummaries1 = new List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary>();
             // The section total starts from the balance forward and adds the amounts, so it shows
             // the section's closing balance rather than just the sum of its rows.
-            colSummaries1.Add(new InitializedMoneySummary((short)10, SubSectAmtCol, BalFwdCol));
+            colSummaries1.Add(new InitializedMoneySummary(10, SubSectAmtCol, BalFwdCol));
             Sage.Simply.DataViewerFramework.Domain.DataSummary.ReportSummary newSummary1 = new ReportSummaryProperty("{0}", colSummaries1, "SectionTypeTotalLabel");
             newSummary1.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.LabelRow);
-            ((ReportDataGrouping)sortingNonColumnGroup3).AddSummary(newSummary1);
+            sortingNonColumnGroup3.AddSummary(newSummary1);
             grouping.Add(sortingNonColumnGroup3);
 
             TabularReportGrouping sortingNonColumnGroup4 = new TabularReportGrouping("EntryType", "EntryTypeHeading", 10); //Entry Heading
 
             sortingNonColumnGroup4.GroupColumns[0].Width = 400; //Heading
             sortingNonColumnGroup4.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup4).Style = Opts.CreateTextualStyle(RowType.DetailRow);
+            sortingNonColumnGroup4.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 
             List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary> colSummaries2 = new List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary>();
-            colSummaries2.Add(new MoneySummary((short)10, (short)8, SubSectAmtCol));
+            colSummaries2.Add(new MoneySummary(10, 8, SubSectAmtCol));
             Sage.Simply.DataViewerFramework.Domain.DataSummary.ReportSummary newSummary2 = new ReportSummaryProperty("{0}", colSummaries2, "EntryTypeTotalLabel");
             newSummary2.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
-            ((ReportDataGrouping)sortingNonColumnGroup4).AddSummary(newSummary2);
+            sortingNonColumnGroup4.AddSummary(newSummary2);
             grouping.Add(sortingNonColumnGroup4);
 
             TabularReportGrouping sortingNonColumnGroup5 = new TabularReportGrouping("AmtType", "AmtTypeHeading", 15); //Amount Heading
 
             sortingNonColumnGroup5.GroupColumns[0].Width = 400; //Heading
             sortingNonColumnGroup5.RepeatHorizontal = true;
-            ((ReportDataGrouping)sortingNonColumnGroup5).Style = Opts.CreateTextualStyle(RowType.DetailRow);
+            sortingNonColumnGroup5.Style = Opts.CreateTextualStyle(RowType.DetailRow);
 
             List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary> colSummaries3 = new List<Sage.Simply.DataViewerFramework.Domain.DataSummary.ColSummary>();
-            colSummaries3.Add(new MoneySummary((short)8, (short)6, SubSectAmtCol));
+            colSummaries3.Add(new MoneySummary(8, 6, SubSectAmtCol));
             Sage.Simply.DataViewerFramework.Domain.DataSummary.ReportSummary newSummary3 = new ReportSummaryProperty("{0}", colSummaries3, "AmtTypeTotalLabel");
             newSummary3.SummaryTextStyle = OptionsModel.CreateTextualStyle(RowType.DetailRow);
-            ((ReportDataGrouping)sortingNonColumnGroup5).AddSummary(newSummary3);
+            sortingNonColumnGroup5.AddSummary(newSummary3);
             grouping.Add(sortingNonColumnGroup5);
 
             descriptor.Groupings = grouping;
@@ -752,7 +752,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                 switch (e.Column)
                 {
                     case 2: //GL/Bank via Ref column
-                        if (newObject.EntryType == (short)0 || newObject.EntryType == (short)2 || newObject.EntryType == (short)3)
+                        if (newObject.EntryType == 0 || newObject.EntryType == 2 || newObject.EntryType == 3)
                         {
                             // Merged deposit rows and placeholder rows have no single journal to
                             // open, because their JourId is 0.
@@ -765,7 +765,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                         return base.GetDrillDownInfoForArgs(e);
 
                     case 3: //GL via Reconciliation column
-                        if (newObject.EntryType == (short)0 && !newObject.GroupedDep)
+                        if (newObject.EntryType == 0 && !newObject.GroupedDep)
                         {
                             brecId = newObject.JourId;
                             // Sales and purchases rows in the reconciliation column do not drill
@@ -779,7 +779,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
                         return base.GetDrillDownInfoForArgs(e);
 
                     case 4: //Aged Details for line item
-                        if (newObject.EntryType == (short)0 && !newObject.GroupedDep)
+                        if (newObject.EntryType == 0 && !newObject.GroupedDep)
                         {
                             DrillDownInfo detailDrillDown = ModuleDrillDown.Create(newObject.ByModule).GetAgedDetailReportDrillDown();
                             if ((detailDrillDown != null))

@@ -9,32 +9,32 @@ namespace Simply.Domain.Reports.BankingReports
     /// </summary>
     public enum SessionStatus : short
     {
-        BK_CLEARED = (short)BankRecStatusType.bsCleared,
-        BK_NSF = (short)BankRecStatusType.bsNSF,
-        BK_DEP_ERR = (short)BankRecStatusType.bsDepositError,
-        BK_PMT_ERR = (short)BankRecStatusType.bsPaymentError,
-        BK_VOID = (short)BankRecStatusType.bsVoided,
-        BK_ADJMT = (short)BankRecStatusType.bsAdjustment,
-        BK_REV_ERR = (short)BankRecStatusType.bsReversed,
-        BK_OUTSTD = (short)BankRecStatusType.bsUnresolved
+        BK_CLEARED = BankRecStatusType.bsCleared,
+        BK_NSF = BankRecStatusType.bsNSF,
+        BK_DEP_ERR = BankRecStatusType.bsDepositError,
+        BK_PMT_ERR = BankRecStatusType.bsPaymentError,
+        BK_VOID = BankRecStatusType.bsVoided,
+        BK_ADJMT = BankRecStatusType.bsAdjustment,
+        BK_REV_ERR = BankRecStatusType.bsReversed,
+        BK_OUTSTD = BankRecStatusType.bsUnresolved
     }
 
     /// <summary>The same session status codes under the transaction report's names.</summary>
     public enum AcctRecSessStatTypes : short
     {
-        BRSESSSTAT_CLEAN = (short)BankRecStatusType.bsCleared,
-        BRSESSSTAT_POSTED_NSF = (short)BankRecStatusType.bsNSF,
-        BRSESSSTAT_DEPOSIT_POSTED_IN_ERROR = (short)BankRecStatusType.bsDepositError,
-        BRSESSSTAT_PAYMENT_POSTED_IN_ERROR = (short)BankRecStatusType.bsPaymentError,
-        BRSESSSTAT_VOID = (short)BankRecStatusType.bsVoided,
-        BRSESSSTAT_ADJUSTING = (short)BankRecStatusType.bsAdjustment,
-        BRSESSSTAT_POSTED_TO_GL_REVERSED = (short)BankRecStatusType.bsReversed
+        BRSESSSTAT_CLEAN = BankRecStatusType.bsCleared,
+        BRSESSSTAT_POSTED_NSF = BankRecStatusType.bsNSF,
+        BRSESSSTAT_DEPOSIT_POSTED_IN_ERROR = BankRecStatusType.bsDepositError,
+        BRSESSSTAT_PAYMENT_POSTED_IN_ERROR = BankRecStatusType.bsPaymentError,
+        BRSESSSTAT_VOID = BankRecStatusType.bsVoided,
+        BRSESSSTAT_ADJUSTING = BankRecStatusType.bsAdjustment,
+        BRSESSSTAT_POSTED_TO_GL_REVERSED = BankRecStatusType.bsReversed
     }
 
     /// <summary>Status (nStatus, nSessStat) of a cleared reconciliation transaction.</summary>
     public enum TranStatus : short
     {
-        Cleared = (short)BankRecStatusType.bsCleared
+        Cleared = BankRecStatusType.bsCleared
     }
 
     /// <summary>Not-voided state of a journal entry a reconciliation line drills to (DrillDownToJournal).</summary>
@@ -59,8 +59,8 @@ namespace Simply.Domain.Reports.BankingReports
     /// </summary>
     public enum Account_Type : short
     {
-        ASSET = (short)AcctRecAcctTypes.BRACCT_STAT,
-        LIABILITY = (short)AcctRecAcctTypes.BRACCT_BOOK
+        ASSET = AcctRecAcctTypes.BRACCT_STAT,
+        LIABILITY = AcctRecAcctTypes.BRACCT_BOOK
     }
 
     /// <summary>
@@ -102,11 +102,11 @@ namespace Simply.Domain.Reports.BankingReports
     /// </summary>
     public enum AcctRecTransTypes : short
     {
-        BRTRANS_TYPE_STMT_BEGINNING = (short)BR_SectionType.RECORDED,
-        BRTRANS_TYPE_BOOK_BEGINNING = (short)BR_SectionType.RECORDED,
-        BRTRANS_TYPE_STMT_ENDING = (short)BR_SectionType.OSTD_BEFORE_END_OF_STMT,
-        BRTRANS_TYPE_ADJUSTED_STMT_BAL = (short)BR_SectionType.OSTD_AFTER_END_OF_STMT,
-        BRTRANS_TYPE_BOOKBAL = (short)BR_SectionType.Y2K_OLD_GL,
+        BRTRANS_TYPE_STMT_BEGINNING = BR_SectionType.RECORDED,
+        BRTRANS_TYPE_BOOK_BEGINNING = BR_SectionType.RECORDED,
+        BRTRANS_TYPE_STMT_ENDING = BR_SectionType.OSTD_BEFORE_END_OF_STMT,
+        BRTRANS_TYPE_ADJUSTED_STMT_BAL = BR_SectionType.OSTD_AFTER_END_OF_STMT,
+        BRTRANS_TYPE_BOOKBAL = BR_SectionType.Y2K_OLD_GL,
         BRTRANS_TYPE_ADJBANKBAL = 3  // Sect_Current
     }
 
@@ -116,8 +116,8 @@ namespace Simply.Domain.Reports.BankingReports
     /// </summary>
     public enum AcctRecEntryType : short
     {
-        BRENT_OUTSTD = (short)BR_EntryType.CHKBK_PMT,
-        BRENT_CR_TRANSFER = (short)BR_EntryType.DEPOSIT
+        BRENT_OUTSTD = BR_EntryType.CHKBK_PMT,
+        BRENT_CR_TRANSFER = BR_EntryType.DEPOSIT
     }
 
     /// <summary>

@@ -62,35 +62,35 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             // These narrow, untitled columns are attached to the amount and total columns below
             // and reuse the Asterisk ids, so those ids must stay unique among all columns.
             Data.SimplyReportColumn trueDivideColumn
-                = new Data.SimplyReportColumn((int)Asterisk1,
-                                              (int)Asterisk1, 3, "", "", HAlign.Left, HAlign.Left);
+                = new Data.SimplyReportColumn(Asterisk1,
+                                              Asterisk1, 3, "", "", HAlign.Left, HAlign.Left);
             Data.SimplyReportColumn trueDivideColumn2
-                = new Data.SimplyReportColumn((int)Asterisk2,
-                                              (int)Asterisk2, 3, "", "", HAlign.Left, HAlign.Left);
+                = new Data.SimplyReportColumn(Asterisk2,
+                                              Asterisk2, 3, "", "", HAlign.Left, HAlign.Left);
 
 
-            AllColumns.Add(new Data.SimplyReportColumn((int)DepNum,
-                (int)DepNum, BR_DEPNUMWIDTH, depNum, btn));
+            AllColumns.Add(new Data.SimplyReportColumn(DepNum,
+                DepNum, BR_DEPNUMWIDTH, depNum, btn));
 
-            AllColumns.Add(new Data.SimplyReportColumn((int)Date,
-                (int)Date, BR_DATEWIDTH, date, bdate));
+            AllColumns.Add(new Data.SimplyReportColumn(Date,
+                Date, BR_DATEWIDTH, date, bdate));
 
-            AllColumns.Add(new Data.SimplyReportColumn((int)TranNum,
-                (int)TranNum, BR_TRANNUMWIDTH, tranNum, btran));
+            AllColumns.Add(new Data.SimplyReportColumn(TranNum,
+                TranNum, BR_TRANNUMWIDTH, tranNum, btran));
 
-            AllColumns.Add(new Data.SimplyReportColumn((int)Source,
-                (int)Source, BR_SOURCEWIDTH, source, bsrc));
+            AllColumns.Add(new Data.SimplyReportColumn(Source,
+                Source, BR_SOURCEWIDTH, source, bsrc));
 
-            AllColumns.Add(new Data.SimplyReportColumn((int)Comment,
-                (int)Comment, BR_COMMENTWIDTH, comment, bcmt));
+            AllColumns.Add(new Data.SimplyReportColumn(Comment,
+                Comment, BR_COMMENTWIDTH, comment, bcmt));
 
             // The amount and total columns are right-aligned and carry the attached column, while
             // the text columns above use the constructor's default alignment.
-            AllColumns.Add(new Data.SimplyReportColumnWithAttached((int)Amount,
-                (int)Amount, BR_AMOUNTWIDTH, main, bmain, HAlign.Right, HAlign.Right, trueDivideColumn));
+            AllColumns.Add(new Data.SimplyReportColumnWithAttached(Amount,
+                Amount, BR_AMOUNTWIDTH, main, bmain, HAlign.Right, HAlign.Right, trueDivideColumn));
 
-            AllColumns.Add(new Data.SimplyReportColumnWithAttached((int)Total,
-                (int)Total, BR_TOTALWIDTH, amt, bamt, HAlign.Right, HAlign.Right, trueDivideColumn2));
+            AllColumns.Add(new Data.SimplyReportColumnWithAttached(Total,
+                Total, BR_TOTALWIDTH, amt, bamt, HAlign.Right, HAlign.Right, trueDivideColumn2));
         }
     }
 }

@@ -151,8 +151,8 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 		{
 			DateTime? fromDate = afterStmtEnd ? brSumInfoData.StatEnd : brSumInfoData.LastRC;
 			DateTime? toDate = afterStmtEnd ? brSumInfoData.DatePosted : brSumInfoData.StatEnd;
-			AcctRecSumJERptDataList bankDepositList = brSumJEList.GetSumJEByType((short)0);
-			AcctRecSumJERptDataList bankIOList = brSumJEList.GetSumJEByType((short)1);
+			AcctRecSumJERptDataList bankDepositList = brSumJEList.GetSumJEByType(0);
+			AcctRecSumJERptDataList bankIOList = brSumJEList.GetSumJEByType(1);
 
 			short acctType = forGL ? (short)1 : (short)0;
 			short sectionType = afterStmtEnd ? (short)2 : (short)0;
@@ -215,7 +215,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 		/// </summary>
 		protected void WriteAdjustmentRequired(ref List<object> data, AcctRecSumInfoRptData brSumInfoData, AcctRecSumJERptDataList brSumJEList, bool forGL)
 		{
-			AcctRecSumJERptDataList reversingJEList = brSumJEList.GetSumJEByType((short)2);
+			AcctRecSumJERptDataList reversingJEList = brSumJEList.GetSumJEByType(2);
 
 			AcctRecSummaryReportRecord adjustmentRecord = new AcctRecSummaryReportRecord(brSumInfoData, Acct.Currency.ID);
 			
@@ -259,7 +259,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 			reportRecord.SectionType = 3;
 			reportRecord.EntryType = 0;
 			reportRecord.EntryType = 0;
-			reportRecord.nAsterisk2 = (short)2;
+			reportRecord.nAsterisk2 = 2;
 			data.Add(reportRecord);
 		}
 
@@ -278,8 +278,8 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 			// Load the Reconciliation info for the supplied account
 			// Each transaction is later extracted from the items in this list
 			brSumInfoList.Load(Opts.AccountDateRange.Account.AcctNumAsID,
-							(DateTime?)Opts.AccountDateRange.StartDate,
-							(DateTime?)Opts.AccountDateRange.EndDate,
+							Opts.AccountDateRange.StartDate,
+							Opts.AccountDateRange.EndDate,
 							Opts.ReportByReconDate, false);
 
 			RecCount = brSumInfoList.Count;
@@ -293,7 +293,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 				brSumJEList.Load(brSumInfoData.Id);
 
 				// Journal entries holding the comment for this reconciliation
-				AcctRecSumJERptDataList preferencesList = brSumJEList.GetSumJEByType((short)2);
+				AcctRecSumJERptDataList preferencesList = brSumJEList.GetSumJEByType(2);
 
 				// Assumes each reconciliation has at least one type 2 journal entry; an empty list
 				// throws here.

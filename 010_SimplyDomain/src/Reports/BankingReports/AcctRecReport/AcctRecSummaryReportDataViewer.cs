@@ -135,14 +135,14 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
     {
       // The date column always carries the balance row. The reference number column is added only
       // for oldGL, which also double-underlines the date column.
-      ColumnsToInclude.Add((int)AcctRecSummaryReportColumns.COLIDX_DATE);
+      ColumnsToInclude.Add(AcctRecSummaryReportColumns.COLIDX_DATE);
 
       if (oldGL)
       {
-        ColumnsToInclude.Add((int)AcctRecSummaryReportColumns.COLIDX_REFNUMBER);
+        ColumnsToInclude.Add(AcctRecSummaryReportColumns.COLIDX_REFNUMBER);
 
         List<int> colsToUnderline = new List<int>();
-        colsToUnderline.Add((int)AcctRecSummaryReportColumns.COLIDX_DATE);
+        colsToUnderline.Add(AcctRecSummaryReportColumns.COLIDX_DATE);
 
         ColsToUnderline = colsToUnderline;
         DoubleUnderline = true;
@@ -200,14 +200,14 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
         base(origRowIdx, grpIdx, colIdx, viewer, balance)
     {
       ColumnsToInclude.Add(
-        (int)AcctRecSumOutStandReportColumns.COLIDX_SECTION);
+        AcctRecSumOutStandReportColumns.COLIDX_SECTION);
 
       // The asterisk column is included only when the caller asks for it; the section column is
       // always included.
       if (showAsterisk)
       {
         ColumnsToInclude.Add(
-          (int)AcctRecSumOutStandReportColumns.COLIDX_ASTERISK);
+          AcctRecSumOutStandReportColumns.COLIDX_ASTERISK);
       }
 
       m_isHdr = isHdr;

@@ -162,13 +162,13 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
                     // The deposit and withdrawal columns are kept in fields because
                     // CreateSummaryCols builds the totals from them; they must be created before
                     // the descriptor.
-                    result = m_depositCol = (MoneyColumn)ConvertToMoneyColumn(col, "DrMoney", "-");
+                    result = m_depositCol = ConvertToMoneyColumn(col, "DrMoney", "-");
                     (result as MoneyColumn).ShowOnlyForeign = false;
                     (result as MoneyColumn).ShowSymbol = false;
                     (result as MoneyColumn).ExportZeroString = true;
                     break;
                 case 5: //Withdrawals
-                    result = m_withdrawalCol = (MoneyColumn)ConvertToMoneyColumn(col, "CrMoney", "-");
+                    result = m_withdrawalCol = ConvertToMoneyColumn(col, "CrMoney", "-");
                     (result as MoneyColumn).ShowOnlyForeign = false;
                     (result as MoneyColumn).ShowSymbol = false;
                     (result as MoneyColumn).ExportZeroString = true;

@@ -36,7 +36,7 @@ namespace Simply.Domain.Reports.BankingReports.DepositSlipReport
         {
             // RadioBtn2 stores 1 for by date and 2 for by number; any other stored value reads as
             // by number.
-            get { return OptionData.RadioBtn2 == (short) 1; }
+            get { return OptionData.RadioBtn2 == 1; }
             set
             {
                 // Setting the same value does nothing. A change resets the number range, date

@@ -134,7 +134,7 @@ namespace Simply.Domain.Reports.BankingReports.OnlineAcctStatementsReport
             {
                 bool userSet = false;
                 TableColumn c = null;
-                switch ((int)col.ID)
+                switch (col.ID)
                 {
                     case (int)OnlineAcctStatementsColumnIDs.Status:
                         c = ConvertToTextColumn(col, "Status");

@@ -754,7 +754,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
         {
             for (int index = list.Count - 1; index >= 0; index-- )
             {
-                if (MiscDll.DiscardDecs(list[index].Amount, (short)2) == 0)
+                if (MiscDll.DiscardDecs(list[index].Amount, 2) == 0)
                     list.RemoveAt(index);
             }
         }

@@ -130,8 +130,8 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
         public string GetPaymentDescription(int transType, string source, int venCusId)
         {
             ListRecMgr mgr = Journal == (int)SIMPLY_BOOK_ID.SALESJ
-                ? (ListRecMgr)CustomerListRecMgr.Instance
-                : (ListRecMgr)VendorListRecMgr.Instance;
+                ? CustomerListRecMgr.Instance
+                : VendorListRecMgr.Instance;
             ListRec rec = mgr.GetRecById(venCusId);
             string name = rec == null ? "" : rec.DisplayString;
             return string.IsNullOrEmpty(source) ? name : source + ", " + name;

@@ -28,7 +28,7 @@ namespace Simply.Domain.Reports.FinancialReports.DepartmentalFinancialReport
         protected override bool GetDLDrillDownDates(int column, out DateTime? startDate, out DateTime? endDate, out int fiscalYear)
         {
             // Drill-down uses the fiscal start rather than the base date used for the data.
-            startDate = (DateTime?)Company.Instance.FiscalStart;
+            startDate = Company.Instance.FiscalStart;
             endDate = (DateTime?)(OptionsModel as DeptBalanceTrialRptOptionsModel).AsAtDate.AsAtDate;
             fiscalYear = (int)SimplyConstants.FinStates.ThisYear;
 

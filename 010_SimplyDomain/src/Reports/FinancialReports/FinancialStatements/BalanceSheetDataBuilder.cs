@@ -144,9 +144,9 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             {
                 line = lines[i];
 
-                if( line.AccountGroup != (short)AccountGroup.qASSET && 
-                    line.AccountGroup != (short)AccountGroup.qLIAB && 
-                    line.AccountGroup != (short)AccountGroup.qEQUITY )
+                if( line.AccountGroup != AccountGroup.qASSET && 
+                    line.AccountGroup != AccountGroup.qLIAB && 
+                    line.AccountGroup != AccountGroup.qEQUITY )
                 {
                     // The post-decrement steps the index back so the line that moves into the
                     // removed slot is still checked.
@@ -267,9 +267,9 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 
         protected override void AddNotesToAcctLine(FinancialStateRptLine line, GLAccountRptData data)
         {
-            if( line.AccountGroup ==  (short)AccountGroup.qASSET || 
-                line.AccountGroup ==  (short)AccountGroup.qLIAB || 
-                line.AccountGroup == (short)AccountGroup.qEQUITY )
+            if( line.AccountGroup ==  AccountGroup.qASSET || 
+                line.AccountGroup ==  AccountGroup.qLIAB || 
+                line.AccountGroup == AccountGroup.qEQUITY )
             {
                 base.AddNotesToAcctLine(line, data);
             }

@@ -178,10 +178,10 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
                     // With four columns and a difference column between each pair, ranges 3 and 4
                     // shift right by one. For example, in AmountsOnly range 3 is column 1002, and
                     // otherwise it is 1003.
-                    int col3 = (int)IncomeOptions.ReportOn == (int)FinancialStateReportOptionsModel.ReportOnEnum.AmountsOnly
+                    int col3 = IncomeOptions.ReportOn == (int)FinancialStateReportOptionsModel.ReportOnEnum.AmountsOnly
                              ? begColumn + 2
                              : begColumn + 3;
-                    int col4 = (int)IncomeOptions.ReportOn == (int)FinancialStateReportOptionsModel.ReportOnEnum.AmountsOnly
+                    int col4 = IncomeOptions.ReportOn == (int)FinancialStateReportOptionsModel.ReportOnEnum.AmountsOnly
                              ? begColumn + 3
                              : begColumn + 4;
 

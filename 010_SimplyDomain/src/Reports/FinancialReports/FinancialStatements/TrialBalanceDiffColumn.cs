@@ -18,7 +18,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
 
         public override Sage.Simply.DataViewerFramework.Domain.DisplayInfos.Formula CreateFormula(int rowIndex, Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportViewer viewer)
         {
-            return new DiffFormula(((ReportDataViewer)viewer).FormulaCellMap, rowIndex, DebitColumn1.ID, CreditColumn1.ID, DebitColumn2.ID, CreditColumn2.ID);
+            return new DiffFormula(viewer.FormulaCellMap, rowIndex, DebitColumn1.ID, CreditColumn1.ID, DebitColumn2.ID, CreditColumn2.ID);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         {
             // The second pair is passed as the numerator and the first pair as the denominator, so
             // the formula matches Calc, where val2 is divided by val1.
-            return new PercentFormula(((ReportDataViewer)viewer).FormulaCellMap, rowIndex, DebitColumn2.ID, CreditColumn2.ID, DebitColumn1.ID, CreditColumn1.ID);
+            return new PercentFormula(viewer.FormulaCellMap, rowIndex, DebitColumn2.ID, CreditColumn2.ID, DebitColumn1.ID, CreditColumn1.ID);
         }
 
         protected override double Calc(double val1, double val2)

@@ -21,7 +21,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
         {
             // Here the first pair is the numerator and the second pair is the base. This is the
             // reverse of the ordering in TrialBalancePercentColumn.
-            return new PercentDiffFormula(((ReportDataViewer)viewer).FormulaCellMap, rowIndex, DebitColumn1.ID, CreditColumn1.ID, DebitColumn2.ID, CreditColumn2.ID);
+            return new PercentDiffFormula(viewer.FormulaCellMap, rowIndex, DebitColumn1.ID, CreditColumn1.ID, DebitColumn2.ID, CreditColumn2.ID);
         }
 
         protected override double Calc(double val1, double val2)

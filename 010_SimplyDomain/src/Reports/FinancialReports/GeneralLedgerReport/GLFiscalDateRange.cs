@@ -52,12 +52,12 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
     {
       get
       {
-        return (int)OptionData.ComboBox2;
+        return OptionData.ComboBox2;
       }
 
       set
       {
-        OptionData.ComboBox2 = (int)value;
+        OptionData.ComboBox2 = value;
       }
     }
 

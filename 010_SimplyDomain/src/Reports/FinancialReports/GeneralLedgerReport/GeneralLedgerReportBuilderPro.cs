@@ -150,8 +150,8 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
             jeTotalEntries.SumAcctDeptJourEntryAmountsByIdDate(BuildUtil.GetJourEntTBName(), BuildUtil.GetJourEntAcctTBName(), acctNum, sectionId, startDate, endDate);
             // Reads only the first row, so the summing call is expected to always return at least
             // one row.
-            runningTotal = ((JourEntryBalForwardRptData)jeTotalEntries[0]).Amt;
-            forRunningTotal = ((JourEntryBalForwardRptData)jeTotalEntries[0]).AmtFor;
+            runningTotal = jeTotalEntries[0].Amt;
+            forRunningTotal = jeTotalEntries[0].AmtFor;
         }
 
         protected override bool AllowAddSection(int sectionId)

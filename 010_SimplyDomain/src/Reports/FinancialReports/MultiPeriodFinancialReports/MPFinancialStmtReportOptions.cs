@@ -68,7 +68,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
     {
       get
       {
-        return (int)this.ReportOptions.ComboBox2;
+        return this.ReportOptions.ComboBox2;
       }
       set
       {
@@ -104,7 +104,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
     {
       get
       {
-        return (int)this.ReportOptions.ComboBox3;
+        return this.ReportOptions.ComboBox3;
       }
       set
       {
@@ -140,7 +140,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
     {
       get
       {
-        return (int)this.ReportOptions.ComboBox4;
+        return this.ReportOptions.ComboBox4;
       }
       set
       {
@@ -175,7 +175,7 @@ namespace Simply.Domain.Reports.FinancialReports.MultiPeriodFinancialReports
     {
       get
       {
-        return (int)this.ReportOptions.ComboBox5;
+        return this.ReportOptions.ComboBox5;
       }
       set
       {

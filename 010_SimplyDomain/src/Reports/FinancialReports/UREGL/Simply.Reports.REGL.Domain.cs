@@ -446,7 +446,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
 
         protected DoubleColumn ConvertToUREGLDoubleColumn(SimplyReportColumn col, string propertyName, string zeroString)
         {
-            UREGLDoubleColumn colInfo = new UREGLDoubleColumn(col.ID, col.Header, propertyName, (int)CalcColWidthInPts(col));
+            UREGLDoubleColumn colInfo = new UREGLDoubleColumn(col.ID, col.Header, propertyName, CalcColWidthInPts(col));
             AddAdditionalDoubleInfo(col, colInfo, zeroString);
             return colInfo;
         }

@@ -28,7 +28,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 
             var reportColumns = ReportColumnsColl[0] as ReportColumns;
             // Column 12 is hidden whenever departments are not in use.
-            reportColumns.HideColumn((short)12, !CompOther.Instance.UseDepartments);
+            reportColumns.HideColumn(12, !CompOther.Instance.UseDepartments);
         }
     }
 }

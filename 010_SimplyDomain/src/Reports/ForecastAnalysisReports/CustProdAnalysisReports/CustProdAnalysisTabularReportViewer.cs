@@ -27,7 +27,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 			Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping grouping = null;
 			// A negative index means there is no grouping for this level.
 			if (groupIdx >= 0)
-				grouping = ((Sage.Simply.DataViewerFramework.Domain.DataViewers.DataViewerDescriptor)this.TabularDescriptor).Groupings[groupIdx] as Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping;
+				grouping = this.TabularDescriptor.Groupings[groupIdx] as Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping;
 
 			if (grouping == null && subItems <= 1)
 				return;
@@ -62,7 +62,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 		{
 			Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping grouping = null;
 			if (groupIdx >= 0)
-				grouping = ((Sage.Simply.DataViewerFramework.Domain.DataViewers.DataViewerDescriptor)this.TabularDescriptor).Groupings[groupIdx] as Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping;
+				grouping = this.TabularDescriptor.Groupings[groupIdx] as Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping;
 
 			// The summary row is added first so the blank row follows it.
 			base.AddSummaryRowInfo ( groupIdx, startDataId, count, groupStartRowID, subItems );
@@ -89,7 +89,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
 		{
 			if (groupIdx >= 0)
 			{
-				Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping grouping = ((Sage.Simply.DataViewerFramework.Domain.DataViewers.DataViewerDescriptor)this.TabularDescriptor).Groupings[groupIdx] as Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping;
+				Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping grouping = this.TabularDescriptor.Groupings[groupIdx] as Sage.Simply.DataViewerFramework.Domain.DataViewers.TabularReportGrouping;
 			}
 			if (count <= 1)
 				return;

@@ -460,7 +460,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
         {
             // The line gets account id 0, account number 0 and class 0. It is a group or total
             // row, not a real account.
-            return CreateFinanicalStateRptLine(acctGroup, acctGroupName, acctType, acctName, 0, 0, (short)0, numBalances);
+            return CreateFinanicalStateRptLine(acctGroup, acctGroupName, acctType, acctName, 0, 0, 0, numBalances);
         }
 
         /// <summary>

@@ -29,9 +29,9 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.SalesReceiptsReport
             // own id cast to short. All three come out equal to the column id.
             AllColumns.Add(new SimplyReportColumn(SalesReceiptsReportColumns.Description, 0, SALESSYNSUMITEM_DESCWIDTH, sDesc, sDesc, Sage.Simply.DataTypes.HAlign.Left, Sage.Simply.DataTypes.HAlign.Left));
 
-            AllColumns.Add(new SimplyReportColumn(SalesReceiptsReportColumns.NumTrans, (short)SalesReceiptsReportColumns.NumTrans, SALESSYNSUMITEM_NUMTRANWIDTH, sNumTran, sNumTran, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right));
+            AllColumns.Add(new SimplyReportColumn(SalesReceiptsReportColumns.NumTrans, SalesReceiptsReportColumns.NumTrans, SALESSYNSUMITEM_NUMTRANWIDTH, sNumTran, sNumTran, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right));
 
-            AllColumns.Add(new SimplyReportColumn(SalesReceiptsReportColumns.Amount, (short)SalesReceiptsReportColumns.Amount, SALESSYNSUMITEM_AMTWIDTH, sAmt, sAmt, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right));
+            AllColumns.Add(new SimplyReportColumn(SalesReceiptsReportColumns.Amount, SalesReceiptsReportColumns.Amount, SALESSYNSUMITEM_AMTWIDTH, sAmt, sAmt, Sage.Simply.DataTypes.HAlign.Right, Sage.Simply.DataTypes.HAlign.Right));
         }
     }
 }

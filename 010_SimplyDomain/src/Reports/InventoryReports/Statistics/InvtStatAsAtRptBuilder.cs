@@ -76,14 +76,14 @@ namespace Simply.Domain.Reports.InventoryReports.Statistics
 						data.SumYTDNumTx += 1;
 						short htncDec = Currencies.Instance.GetHomeCurrencyDec();
 						short HTIput = (short)CompOther.Instance.HomeCurrencyID;
-						double qty = helper.ConvertFromStockQuantity((int)data.InventId, rawData.Qty);
+						double qty = helper.ConvertFromStockQuantity(data.InventId, rawData.Qty);
 						
 						// Rounding is applied after every addition, so the totals match amounts
 						// rounded one at a time, using the home currency's number of decimals.
 						data.SumYTDCOGS = MiscDll.DiscardDecs(data.SumYTDCOGS + rawData.Cost, htncDec);
 
 						// Quantities keep 6 decimal places.
-						data.SumYTDUntSld = MiscDll.DiscardDecs(data.SumYTDUntSld + qty, (short)6);
+						data.SumYTDUntSld = MiscDll.DiscardDecs(data.SumYTDUntSld + qty, 6);
 
 						// calculate revenue if this is a credit note or get amount if this is an invoice
 						double sold = 0;

@@ -208,10 +208,10 @@ namespace Simply.Domain.Reports.InventoryReports.Statistics
 			data.StockUnit = helper.GetUnitName();
 
 			// set qty colId units (if we aren't converting units then we don't really need the helper)
-			data.SumQtyAtFStr = helper.ConvertFromStockQuantity((int)data.InventId, data.SumQtyAtFStr);
-			data.SumQtyAtClr = helper.ConvertFromStockQuantity((int)data.InventId, data.SumQtyAtClr);
-			data.SumYTDUntSld= helper.ConvertFromStockQuantity((int)data.InventId, data.SumYTDUntSld);
-			data.SumPrUntSld = helper.ConvertFromStockQuantity((int)data.InventId, data.SumPrUntSld);
+			data.SumQtyAtFStr = helper.ConvertFromStockQuantity(data.InventId, data.SumQtyAtFStr);
+			data.SumQtyAtClr = helper.ConvertFromStockQuantity(data.InventId, data.SumQtyAtClr);
+			data.SumYTDUntSld= helper.ConvertFromStockQuantity(data.InventId, data.SumYTDUntSld);
+			data.SumPrUntSld = helper.ConvertFromStockQuantity(data.InventId, data.SumPrUntSld);
 		}
 		#endregion
 

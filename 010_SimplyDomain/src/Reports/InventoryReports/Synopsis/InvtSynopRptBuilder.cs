@@ -110,7 +110,7 @@ namespace Simply.Domain.Reports.InventoryReports.Synopsis
         {
             UpdateProgress(10);
             Dictionary<int, List<InvtSynopRptDataBase>> locLookup = null;
-            if(!((GenericDialogModel)OptionsModel).EnableOKButton) {
+            if(!OptionsModel.EnableOKButton) {
                 // The OK button is disabled when the inventory selection is invalid, so an empty
                 // list is returned rather than loading data for an impossible selection.
                 return new ListData(new List<object>());

@@ -209,7 +209,7 @@ namespace Simply.Domain.Reports.InventoryReports.Transactions
                             return new DrillDownToSalesJournal(item.ITRecID);
                     }
 
-                    return new DrillDownToJourEntriesReports((SIMPLY_BOOK_ID)ITMiscDll.GetJourFromIT((int)item.JournalType),
+                    return new DrillDownToJourEntriesReports((SIMPLY_BOOK_ID)ITMiscDll.GetJourFromIT(item.JournalType),
                                                              item.JourNumInteger, item.Date)
                                {ShowForeign = item.CurrId != Sage.Simply.Domain.Entities.CompOther.Instance.HomeCurrencyID};
                 }

@@ -149,7 +149,7 @@ namespace Simply.Domain.Reports.InventoryReports.Transactions
             ListData lData = ProcessRawListData(datas);
             // Balance-forward lines are added after the subclass has processed the list, so they
             // are appended to its output rather than passed through it.
-            AddBalanceForwardLines((List<object>)lData.ActualData, usedData);
+            AddBalanceForwardLines(lData.ActualData, usedData);
             return lData;
         }
 

@@ -183,14 +183,14 @@ namespace Simply.Domain.Reports.PayrollReports.DeductionExpenseReport
             TableColumn theColumn = null;
             switch (col.ID)
             {
-                case (int)DedExpSumReportColumns.DedExpName:
+                case DedExpSumReportColumns.DedExpName:
                     theColumn = ConvertToTextColumn(col, "ItemName");
                     break;
                 // Dollar Amount . . . XXXX.XX
-                case (int)DedExpSumReportColumns.Amount:
+                case DedExpSumReportColumns.Amount:
                     theColumn = m_amountCol = ConvertToDoubleColumn(col, "dAmt", null);
                     break;
-                case (int)DedExpSumReportColumns.NumEmp:
+                case DedExpSumReportColumns.NumEmp:
                     // Shows the count of distinct employees taken from the UniqueEmpList property.
                     theColumn = m_numEmployeeCol = ConvertToCountListDoubleColumn(col, "UniqueEmpList", null);
                     break;

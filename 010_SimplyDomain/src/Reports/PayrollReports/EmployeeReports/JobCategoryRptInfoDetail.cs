@@ -46,12 +46,12 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             const int INCOME_ROW_ID_FIRST = 9;
             const int INCOME_ROW_ID_LAST = 28;
             // Income row 9 maps to column 39 (SAL), and row 28 maps to column 58 (INCTHRS).
-            const int INCOME_COLUMN_ID_FIRST = (int)JobCategoryDetColumns.RPTCOL_CDJOBDET_SAL;
+            const int INCOME_COLUMN_ID_FIRST = JobCategoryDetColumns.RPTCOL_CDJOBDET_SAL;
 
             const int DEDUCT_ROW_ID_FIRST = 9;
             const int DEDUCT_ROW_ID_LAST = 28;
             // Deduction row 9 maps to column 16 (DEDA), and row 28 maps to column 35 (DEDT).
-            const int DEDUCT_COLUMN_ID_FIRST = (int)JobCategoryDetColumns.RPTCOL_CDJOBDET_DEDA;
+            const int DEDUCT_COLUMN_ID_FIRST = JobCategoryDetColumns.RPTCOL_CDJOBDET_DEDA;
 
 
             int rowID = INCOME_ROW_ID_FIRST;

@@ -497,7 +497,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
             AddAdditionalHeaderInfo(col, column);
             // Decimals are forced to zero after the currency format is made, so employee counts
             // show as whole numbers.
-            column.DecFormat.NumDecs = (short)0;
+            column.DecFormat.NumDecs = 0;
             return column;
         }
         

@@ -276,13 +276,13 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
 			// Group levels are authority, remittance, date and payment flag, in that order. The
 			// drill down code tests level 0 and level 2 by these positions.
 			payAuthGroup = new TabularReportGrouping("PayAuthName", 0);
-			payAuthGroup.Style = ((Simply.Framework.Domain.Reports.ReportOptionsModel)Options).CreateTextualStyle(RowType.DetailRow);
+			payAuthGroup.Style = Options.CreateTextualStyle(RowType.DetailRow);
 			payAuthGroup.RepeatHorizontal = true;
 			payAuthGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
 			dataGroupings.Add(payAuthGroup);
 
 			remittanceGroup = new TabularReportGrouping("RemittanceComparable", "RemitName", 10);
-			remittanceGroup.Style = ((Simply.Framework.Domain.Reports.ReportOptionsModel)Options).CreateTextualStyle(RowType.DetailRow);
+			remittanceGroup.Style = Options.CreateTextualStyle(RowType.DetailRow);
 			remittanceGroup.RepeatHorizontal = true;
 			// Remittances sort in descending order by their comparable, not by name.
 			remittanceGroup.Direction = DataSort.SORT_DIRECTION.DESCENDING;
@@ -292,7 +292,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
 			dateGroup = new TabularReportGrouping("Date", "DateFormatString", 20);
 			dateGroup.GroupColumns = new List<TableColumn>();
 			dateGroup.GroupColumns.Add(dateCol);
-			dateGroup.Style = ((Simply.Framework.Domain.Reports.ReportOptionsModel)Options).CreateTextualStyle(RowType.DetailRow);
+			dateGroup.Style = Options.CreateTextualStyle(RowType.DetailRow);
 			dateGroup.RepeatHorizontal = true;
 			dateGroup.Direction = DataSort.SORT_DIRECTION.ASCENDING;
 			dataGroupings.Add(dateGroup);

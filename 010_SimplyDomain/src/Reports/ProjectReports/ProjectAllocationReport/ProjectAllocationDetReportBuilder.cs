@@ -316,17 +316,17 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectAllocationReport
                 short type,short paymentClass, int recordID, double amount, int currId)
         {
             ProjectAllocationDetRptLine retLine = new ProjectAllocationDetRptLine();
-            retLine.ProjectID = (int)projectData.ProjectId;
+            retLine.ProjectID = projectData.ProjectId;
 
             // The project name follows the user interface language: Name for English, NameF
             // otherwise.
             if (SimplyLanguage.Instance.UseEnglish())
             {
-                retLine.ProjectName = (string)projectData.Name;
+                retLine.ProjectName = projectData.Name;
             }
             else
             {
-                retLine.ProjectName = (string)projectData.NameF;
+                retLine.ProjectName = projectData.NameF;
             }
 
             //set account lines infornmation

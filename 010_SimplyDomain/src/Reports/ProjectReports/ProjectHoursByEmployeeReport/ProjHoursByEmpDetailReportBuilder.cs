@@ -122,7 +122,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
             // AnyNonHourlyAllocatedData was set.
             string label = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_DTL_NONHRALLOCATIONS");
             viewer.AddReportRow(label,
-                                ((ProjHoursByEmpReportOptions) Options).CreateTextualStyle(RowType.FooterRow));
+                                Options.CreateTextualStyle(RowType.FooterRow));
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
 			var result = new List<DataGrouping>();
 
 		    var reportGrouping = new TabularReportGrouping("ProjectName", "ProjectName", (int)DetailReportOption.ProjectName);
-			reportGrouping.Style = ((ProjHoursByEmpReportOptions)Options).CreateTextualStyle(RowType.LabelRow);
+			reportGrouping.Style = Options.CreateTextualStyle(RowType.LabelRow);
 			reportGrouping.RepeatHorizontal = true;
 			string grouptotal = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_TOTAL");
 			ReportSummary reportTotal = new ReportSummary(grouptotal, reportGrouping.Style, colSummaries);
@@ -145,7 +145,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
 			result.Add(reportGrouping);
 
 			reportGrouping = new TabularReportGrouping("EmployeeName", "EmployeeName", (int)DetailReportOption.EmployeeName);
-			reportGrouping.Style = ((ProjHoursByEmpReportOptions)Options).CreateTextualStyle(RowType.LabelRow);
+			reportGrouping.Style = Options.CreateTextualStyle(RowType.LabelRow);
 			reportGrouping.RepeatHorizontal = true;
 			grouptotal = SimplyLanguage.Instance.GetString("NET_ProjectHours", "PROJHRS_RPT_SUBTOTAL");
 			reportTotal = new ReportSummary(grouptotal, reportGrouping.Style, colSummaries);

@@ -59,7 +59,7 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectHoursByEmployeeReport
             base.InitAsDefaultTemplate();
             ProjectCategory.Initialize();
             EmployeeCategory.Initialize();
-            ((ReportDateBase)DateRange).InitAsDefaultTemplate();
+            DateRange.InitAsDefaultTemplate();
         }
 
         protected override ReportInfo CreateSummaryReportInfo()

@@ -274,7 +274,7 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 			// MODULE_INVALID and the row is dropped from the report.
 			if (module == (short) MODULES.GEN && type == (short)JOURNALTYPES.PURCHN)
 			{
-				return (short) MODULE_GENERAL;
+				return MODULE_GENERAL;
 			}
 
 			if (module == (short) MODULES.VEN && type == (short) JOURNALTYPES.INADJUST)

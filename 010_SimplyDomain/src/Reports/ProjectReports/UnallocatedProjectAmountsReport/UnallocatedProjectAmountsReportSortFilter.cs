@@ -28,15 +28,15 @@ namespace Simply.Domain.Reports.ProjectReports.UnallocatedProjectAmountsReport
 		public override SortCriteria InitDefault()
 		{
 			//Sort and Filter fields
-			AddField((short) 1, 
+			AddField(1, 
 				"RPTOPTN_PRJUNALLOC_DATE",
 				"SBL_RPTFLTR_JPROJ_DATE",
 				new ReportFilterDateType());
-			AddField((short) 2, 
+			AddField(2, 
 				"RPTOPTN_PRJUNALLOC_JENT",
 				"SBL_RPTFLTR_JENTRYCON_JNUM",
 				new ReportFilterNumericType());
-			AddField((short) 3, 
+			AddField(3, 
 				"RPTOPTN_PRJUNALLOC_SOURCE",
 				"SBL_RPTFLTR_PRJINCALLOC_SOURCE",
 				new ReportFilterStringType());

@@ -161,7 +161,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
         protected override TableColumn CreateColumnForID(SimplyReportColumn col)
         {
             TableColumn tableColumn = null;
-            switch ((int)col.ID)
+            switch (col.ID)
             {
                 case 0:
                     tableColumn = ConvertToTextColumn(col, "EmpName");
@@ -296,7 +296,7 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
         protected override TableColumn CreateColumnForID(SimplyReportColumn col)
         {
             TableColumn tableColumn = null;
-            switch ((int)col.ID)
+            switch (col.ID)
             {
                 case 0:
                     tableColumn = ConvertToDateColumn(col, "JournalDate");

@@ -200,8 +200,8 @@ namespace Simply.Domain.Reports.VendCustReports.EmpSalesReports
 		{
 			base.InitForVerticalReport(name);
 
-			ReportOptions.RadioBtn1 = (short)1;
-			ReportOptions.RadioBtn2 = (short)1;
+			ReportOptions.RadioBtn1 = 1;
+			ReportOptions.RadioBtn2 = 1;
 
 			ReportOptions.SetCheckBoxOption(SHOWALLEMP_CHKID, false);
 			ReportOptions.SetCheckBoxOption(CATINV_CHKID, true);

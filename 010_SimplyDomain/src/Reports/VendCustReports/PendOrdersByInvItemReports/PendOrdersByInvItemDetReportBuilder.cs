@@ -27,10 +27,10 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
 			TableColumn tc = null;
 			switch( col.ID )
 			{
-				case (int)PendOrdersByInvItemColumns.OrderNumber:
+				case PendOrdersByInvItemColumns.OrderNumber:
 					tc = ConvertToTextColumn( col, "OrderNumber" );
 					break;
-				case (int)PendOrdersByInvItemColumns.Date:
+				case PendOrdersByInvItemColumns.Date:
 					tc = ConvertToDateColumn( col, "Date" );
 					break;
 				default:

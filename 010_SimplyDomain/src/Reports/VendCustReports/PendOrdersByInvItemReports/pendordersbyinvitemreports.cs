@@ -54,8 +54,8 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
 			// Location is hidden when location info is off, and also when rows are grouped by
 			// location, since the group header already shows it.
 			ReportColumns reportColumns = ReportColumnsColl[0] as ReportColumns;
-			reportColumns.HideColumn( (int)PendOrdersByInvItemColumns.Location, !( OptionsModel as PendOrdersByInvItemReportOptions ).InvtSelectWithLocation.ShowLocationInfo || (OptionsModel as PendOrdersByInvItemReportOptions).InvtSelectWithLocation.GroupByLocation );
-			reportColumns.HideColumn( (int)PendOrdersByInvItemColumns.CurrencyCode, !( OptionsModel as PendOrdersByInvItemReportOptions ).ShowForeign );
+			reportColumns.HideColumn( PendOrdersByInvItemColumns.Location, !( OptionsModel as PendOrdersByInvItemReportOptions ).InvtSelectWithLocation.ShowLocationInfo || (OptionsModel as PendOrdersByInvItemReportOptions).InvtSelectWithLocation.GroupByLocation );
+			reportColumns.HideColumn( PendOrdersByInvItemColumns.CurrencyCode, !( OptionsModel as PendOrdersByInvItemReportOptions ).ShowForeign );
 		}
 		
 		protected PendOrdersByInvItemReportVCDiff VCDiff

@@ -60,8 +60,8 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
 		{
 			base.ShowHideColumns();
 			ReportColumns reportColumns = ReportColumnsColl[0] as ReportColumns;
-			reportColumns.HideColumn( (int)PendOrdersByInvItemColumns.OrderNumber, true );
-			reportColumns.HideColumn( (int)PendOrdersByInvItemColumns.Date, true );
+			reportColumns.HideColumn( PendOrdersByInvItemColumns.OrderNumber, true );
+			reportColumns.HideColumn( PendOrdersByInvItemColumns.Date, true );
 		}
 	}
 

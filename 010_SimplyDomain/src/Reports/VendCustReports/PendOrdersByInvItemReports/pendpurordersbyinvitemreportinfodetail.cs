@@ -56,8 +56,8 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByInvItemReports
 		{
 			base.ShowHideColumns();
 			ReportColumns reportColumns = ReportColumnsColl[0] as ReportColumns;
-			reportColumns.HideColumn( (int)PendOrdersByInvItemColumns.OrderNumber, false );
-			reportColumns.HideColumn( (int)PendOrdersByInvItemColumns.Date, false );
+			reportColumns.HideColumn( PendOrdersByInvItemColumns.OrderNumber, false );
+			reportColumns.HideColumn( PendOrdersByInvItemColumns.Date, false );
 		}
 	}
 	

@@ -33,7 +33,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 		public PendOrdersByVCReportOptions( PendOrdersByVCReportDiff vcDiff )
 		{
 			m_VCDiff = vcDiff;
-			VCMultiSelect = vcDiff.CreateSelectCategory( this, (int)RT_PO_INACTIVE );
+			VCMultiSelect = vcDiff.CreateSelectCategory( this, RT_PO_INACTIVE );
 			SelectDepts.DispLabelString = VCMultiSelect.DisplayName.ToLower();
 		}
 		
@@ -87,7 +87,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 		{
 			get
 			{
-				return (int)RT_PO_INCDEPT;
+				return RT_PO_INCDEPT;
 			}
 		}
 		
@@ -95,7 +95,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 		{
 			get
 			{
-				return (int)RT_PO_SHOWFOR;
+				return RT_PO_SHOWFOR;
 			}
 		}
 

@@ -25,14 +25,14 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
             : base(vcDiff)
         {
             // There is no range on the dates for aged reports.
-            ((Framework.Domain.Reports.ReportDateBase)ReportDate).MinDate = SimplyBaseDate.NEWBDATE;
+            ReportDate.MinDate = SimplyBaseDate.NEWBDATE;
             // In shared mode the maximum date is the fiscal end. Otherwise it is the later of the
             // latest transaction date and the session date, so a report can reach transactions
             // posted after the session date.
             if (SimplySystem.Instance.SharedMode)
-                ((Framework.Domain.Reports.ReportDateBase)ReportDate).MaxDate = Company.Instance.FiscalEnd;
+                ReportDate.MaxDate = Company.Instance.FiscalEnd;
             else
-                ((Framework.Domain.Reports.ReportDateBase)ReportDate).MaxDate = 
+                ReportDate.MaxDate = 
                     SimplyBaseDate.MaxOf(CompShared.Instance.DateLatestTrans, CompShared.Instance.SessionDate);
         }
 

@@ -27,8 +27,8 @@ namespace Simply.Domain.Reports.VendCustReports.VCOverdueReports
             // on the next line.
             VCMultiSelect = vcDiff.CreateSelectCategory(this, 2);
             SelectDepts.DispLabelString = VCMultiSelect.DisplayName.ToLower();
-            ((Simply.Framework.Domain.Reports.ReportDateBase)ReportDate).MinDate = SimplyBaseDate.NEWBDATE;
-            ((Simply.Framework.Domain.Reports.ReportDateBase)ReportDate).MaxDate = CompShared.Instance.DateLatestTrans.Value.AddYears(1);
+            ReportDate.MinDate = SimplyBaseDate.NEWBDATE;
+            ReportDate.MaxDate = CompShared.Instance.DateLatestTrans.Value.AddYears(1);
         }
 
         #endregion

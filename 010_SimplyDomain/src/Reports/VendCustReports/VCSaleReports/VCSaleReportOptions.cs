@@ -72,15 +72,15 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 		/// </summary>
 		public override short InventoryTypeRdBtn {
 			get {
-				if (ReportOptions.RadioBtn2 == (short)InvtLocUnitSumDetOptionsModel.RadioBtns.ItemAndService) {
-					return (short)InvtLocUnitSumDetOptionsModel.RadioBtns.Service;
+				if (ReportOptions.RadioBtn2 == InvtLocUnitSumDetOptionsModel.RadioBtns.ItemAndService) {
+					return InvtLocUnitSumDetOptionsModel.RadioBtns.Service;
 				}
 
 				return ReportOptions.RadioBtn2;
 			}
 			set {
-				if (value == (short)InvtLocUnitSumDetOptionsModel.RadioBtns.Service) {
-					ReportOptions.RadioBtn2 = (short)InvtLocUnitSumDetOptionsModel.RadioBtns.ItemAndService;
+				if (value == InvtLocUnitSumDetOptionsModel.RadioBtns.Service) {
+					ReportOptions.RadioBtn2 = InvtLocUnitSumDetOptionsModel.RadioBtns.ItemAndService;
 				}
 				else {
 					ReportOptions.RadioBtn2 = value;
@@ -89,19 +89,19 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 		}
 
 		public override int IncludeInactiveChkId {
-			get { return (int)InvtLocUnitSumDetOptionsModel.Checks.IncludeInactiveItem; }
+			get { return InvtLocUnitSumDetOptionsModel.Checks.IncludeInactiveItem; }
 		}
 
 		public bool IncludeCatInventory {
 			// The getter resyncs the check box with the item selection: any selected item forces
 			// it on, and an empty selection forces it off, refreshing the columns when it changes.
 			get {
-				if (ReportOptions.GetCheckBoxOption((int)Checks.IncludeCatInventory) != InvtSelectWithLocUnit.ItemCategory.SelectedItemIdList.Count > 0) {
-					ReportOptions.SetCheckBoxOption((int)Checks.IncludeCatInventory, InvtSelectWithLocUnit.ItemCategory.SelectedItemIdList.Count > 0);
+				if (ReportOptions.GetCheckBoxOption(Checks.IncludeCatInventory) != InvtSelectWithLocUnit.ItemCategory.SelectedItemIdList.Count > 0) {
+					ReportOptions.SetCheckBoxOption(Checks.IncludeCatInventory, InvtSelectWithLocUnit.ItemCategory.SelectedItemIdList.Count > 0);
 					ShowHideColumns();
 				}
 
-				return ReportOptions.GetCheckBoxOption((int)Checks.IncludeCatInventory);
+				return ReportOptions.GetCheckBoxOption(Checks.IncludeCatInventory);
 			}
 			set {
 				// Checking selects every item category and unchecking clears the selection, so the
@@ -110,7 +110,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 					PrePropertySet("IncludeCatInventory", IncludeCatInventory, value);
 
 					try {
-						ReportOptions.SetCheckBoxOption((int)Checks.IncludeCatInventory, value);
+						ReportOptions.SetCheckBoxOption(Checks.IncludeCatInventory, value);
 						if (value) {
 							InvtSelectWithLocUnit.ItemCategory.SelectAll();
 						}
@@ -129,23 +129,23 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 		}
 
 		public bool IncludeCatFreight {
-			get { return ReportOptions.GetCheckBoxOption((int)Checks.IncludeCatFreight); }
-			set { ReportOptions.SetCheckBoxOption((int)Checks.IncludeCatFreight, value); }
+			get { return ReportOptions.GetCheckBoxOption(Checks.IncludeCatFreight); }
+			set { ReportOptions.SetCheckBoxOption(Checks.IncludeCatFreight, value); }
 		}
 
 		public bool IncludeCatNonInv {
-			get { return ReportOptions.GetCheckBoxOption((int)Checks.IncludeCatNonInv); }
-			set { ReportOptions.SetCheckBoxOption((int)Checks.IncludeCatNonInv, value); }
+			get { return ReportOptions.GetCheckBoxOption(Checks.IncludeCatNonInv); }
+			set { ReportOptions.SetCheckBoxOption(Checks.IncludeCatNonInv, value); }
 		}
 
 		public bool ShowForeignAmt {
-			get { return ReportOptions.GetCheckBoxOption((int)Checks.ShowForeignAmount); }
+			get { return ReportOptions.GetCheckBoxOption(Checks.ShowForeignAmount); }
 			set { 
 				if (ShowForeignAmt != value) {
 					PrePropertySet("ShowForeignAmt", ShowForeignAmt, value);
 
 					try {
-						ReportOptions.SetCheckBoxOption((int)Checks.ShowForeignAmount, value);
+						ReportOptions.SetCheckBoxOption(Checks.ShowForeignAmount, value);
 						ShowHideColumns();
 					} finally {
 						PostPropertySet("ShowForeignAmt", value);
@@ -156,7 +156,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 
 		public override int ShowLocationCheckBoxIndx {
 			get {
-				return (int)Checks.ShowLocation;
+				return Checks.ShowLocation;
 			}
 		}
 
@@ -282,7 +282,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports {
 			// example 10.00 at rate 1.25 gives 12.50, with extra decimals beyond the home
 			// currency's places discarded.
 			if (CompOther.Instance.UseMultiCurr && rawData.CurIdUsed != CompOther.Instance.HomeCurrencyID && !ShowForeignAmt) {
-				freightData.Revenue = MiscDll.DiscardDecs(freightData.Revenue * ((InvtSalesRawData)vcRawData).ExchRate, Currencies.Instance.GetHomeCurrencyDec());
+				freightData.Revenue = MiscDll.DiscardDecs(freightData.Revenue * vcRawData.ExchRate, Currencies.Instance.GetHomeCurrencyDec());
 			}
 
 			freightData.COGS = 0;

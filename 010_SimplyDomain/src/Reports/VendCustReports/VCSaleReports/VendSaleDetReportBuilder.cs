@@ -119,7 +119,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
                     {
                         // The journal type stored on the line is mapped to a book ID before the
                         // journal entries report is opened for that entry number and date.
-                        DrillDownToJourEntriesReports drillDownToJournal = new DrillDownToJourEntriesReports((SIMPLY_BOOK_ID)ITMiscDll.GetJourFromIT((int)data.JournalType), data.JourNumInteger, data.Date);
+                        DrillDownToJourEntriesReports drillDownToJournal = new DrillDownToJourEntriesReports((SIMPLY_BOOK_ID)ITMiscDll.GetJourFromIT(data.JournalType), data.JourNumInteger, data.Date);
                         // Foreign amounts are shown only when the line's currency differs from the
                         // home currency.
                         drillDownToJournal.ShowForeign = data.CurrencyID != CompOther.Instance.HomeCurrencyID;

@@ -252,7 +252,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport.InMemAcctRecTr
       bool bShowForeign = (this.OptionsModel as InMemAcctRecTransReportOptions).ShowForeign;
       // Column 4 of the first column set is hidden for home-currency accounts and shown when
       // ShowForeign is true.
-      columns.HideColumn((short)4, !bShowForeign);
+      columns.HideColumn(4, !bShowForeign);
     }
   }
 
