@@ -47,7 +47,7 @@ namespace Simply.Domain.Reports.JourEntriesReports
 
             // -1 is passed as the default sort field, so no added field is selected as the initial
             // sort.
-            return new SortCriteria((short)-1, simplySQLString, false);
+            return new SortCriteria(-1, simplySQLString, false);
         }
 
         public override object Clone()

@@ -739,7 +739,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             List<ColSummary> sectSummList = new List<ColSummary>();
             // Section totals are written in column 9. Entry-type totals read column 7 and write
             // into column 9.
-            sectSummList.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.MoneySummary(9, this.SubSectAmtCol as ISummaryValue));
+            sectSummList.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.MoneySummary(9, this.SubSectAmtCol));
             ReportSummary sectSummary = new ReportSummaryProperty("{0}", sectSummList, "SectionTypeTotalLabel");
             sectSummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.LabelRow);
             (sectSummary as ReportSummaryProperty).DoubleLineAfter = true;
@@ -751,7 +751,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
             entryGrouping.RepeatHorizontal = true;
             entryGrouping.Style = this.Opts.CreateTextualStyle(RowType.LabelRow);
             List<ColSummary> entrySummList = new List<ColSummary>();
-            entrySummList.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.MoneySummary(9, 7, this.SubSectAmtCol as ISummaryValue));
+            entrySummList.Add(new Simply.Framework.Domain.Reports.CustomReportViewerColumns.MoneySummary(9, 7, this.SubSectAmtCol));
             ReportSummary entrySummary = new ReportSummaryProperty("{0}", entrySummList, "EntryTypeTotalLabel");
             entrySummary.SummaryTextStyle = this.OptionsModel.CreateTextualStyle(RowType.LabelRow);
             entryGrouping.AddSummary(entrySummary);

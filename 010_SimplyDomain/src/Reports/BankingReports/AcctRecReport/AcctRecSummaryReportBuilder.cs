@@ -352,7 +352,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecReport
 			ListData listData = new ListData(data);
 			// The sort ID -1 orders rows by AmtType only, so within each group debits, deposits
 			// and income come before credits, withdrawals and expenses.
-			listData.Sort = this.CreateNonColumnSort((short) -1, false);
+			listData.Sort = this.CreateNonColumnSort(-1, false);
 			return listData;
 		}
 

@@ -227,7 +227,7 @@ namespace Simply.Domain.Reports.BankingReports.AcctRecTransReport
                             // nowhere.
                             if (drillToID == 0)
                                 return null;
-                            (rptDrill as DrillDownToReport).ColumnIDs.Add((int)AcctRecTransRptColumnStorage.eID.Comment);
+                            rptDrill.ColumnIDs.Add((int)AcctRecTransRptColumnStorage.eID.Comment);
                             if (rptDrill is DrillDownVCDetail)
                             {
                                 (rptDrill as DrillDownVCDetail).AsAtDate = z.JourDate;

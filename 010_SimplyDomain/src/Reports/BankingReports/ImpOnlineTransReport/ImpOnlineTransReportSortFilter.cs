@@ -53,7 +53,7 @@ namespace Simply.Domain.Reports.BankingReports.ImpOnlineTransReport
 
             // Default sort id -1 is the non-column sort handled in
             // ImpOnlineTransReportBuilder.CreateNonColumnSort.
-            return new SortCriteria((Int16)(-1), "SBL_RPTSORTDEF_BSTMT", false);
+            return new SortCriteria(-1, "SBL_RPTSORTDEF_BSTMT", false);
 		}
 		#endregion
     }

@@ -50,7 +50,7 @@ namespace Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport
         #region Public Methods
         public double GetOpeningBalanceAmount()
         {
-            AcctNum AcctNum = new AcctNum(m_reportModel.AcctNum as IAcctNum);
+            AcctNum AcctNum = new AcctNum(m_reportModel.AcctNum);
             Account account = new Account();
             account.Load(AcctNum);
 

@@ -77,7 +77,7 @@ namespace Simply.Domain.Reports.FinancialReports.FinancialStatements
             if (acctGroup == 8)
             {
                 TotalTableRowInfo tableRowInfo = GeneratedRowInfos[GeneratedRowInfos.Count - 1] as TotalTableRowInfo;
-               (tableRowInfo as TableRowInfo).DoubleUnderline = true;
+               tableRowInfo.DoubleUnderline = true;
             }
         }
 

@@ -410,7 +410,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
                 case UREGLReportColumns.ColumnID.ForeignAmount:
                     // Shows only the foreign amount, since the home amount is carried by the
                     // revalue and original columns.
-                    m_foreignAmountColumn = ConvertToMoneyColumn(col, "ForeignAmount", "-") as DoubleColumn;
+                    m_foreignAmountColumn = ConvertToMoneyColumn(col, "ForeignAmount", "-");
                     (m_foreignAmountColumn as MoneyColumn).ShowOnlyForeign = true;
                     tableColumn = m_foreignAmountColumn;
                     break;
@@ -597,7 +597,7 @@ namespace Simply.Domain.Reports.FinancialReports.UREGL
 
             // The cast gives null if ReportDataLines is not a List<FinancialStateRptLine>, and the
             // foreach in GetReportData would then throw.
-            return builder.ReportDataLines as List<FinancialStateRptLine>;
+            return builder.ReportDataLines;
         }
 
         IBasicList GetReportData()

@@ -476,7 +476,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
         protected TabularReportGrouping CreateDetailRankGroup()
         {
             TabularReportGrouping rankGroup = null;
-            switch ((CustProdOptions as CustProdAnalysisReportOptions).RankBy)
+            switch (CustProdOptions.RankBy)
             {
             case CustProdAnalysisReportOptions.RptRankBy.Revenue:
                 rankGroup = new TabularReportGrouping("Revenue", "", 0);
@@ -494,7 +494,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                 break;
             }
 
-            if ((CustProdOptions as CustProdAnalysisReportOptions).ShowTop)
+            if (CustProdOptions.ShowTop)
             {
                 rankGroup.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }
@@ -513,7 +513,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
         private TabularReportGrouping CreateRankGroup()
         {
             TabularReportGrouping rankGroup = null;
-            switch ((CustProdOptions as CustProdAnalysisReportOptions).RankBy)
+            switch (CustProdOptions.RankBy)
             {
                 case CustProdAnalysisReportOptions.RptRankBy.Revenue:
                     rankGroup = new TabularReportGrouping("RevForRank", "", 0);
@@ -531,7 +531,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.CustProdAnalysisReports
                     break;
             }
             
-            if ((CustProdOptions as CustProdAnalysisReportOptions).ShowTop)
+            if (CustProdOptions.ShowTop)
             {
                 rankGroup.Direction = DataSort.SORT_DIRECTION.DESCENDING;
             }

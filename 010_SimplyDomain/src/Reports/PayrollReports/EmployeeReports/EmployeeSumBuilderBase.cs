@@ -538,7 +538,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
             for (int i = 0; i < 5; i++)
             {
                 list.Add(CreateEntitlementColumn(columnId++,
-                            (entitlements[i] as UserDefinedEntitlement).Name, i, ReportColumns.MoneyWidth,
+                            entitlements[i].Name, i, ReportColumns.MoneyWidth,
                             HAlign.Right));
             }
             return list;

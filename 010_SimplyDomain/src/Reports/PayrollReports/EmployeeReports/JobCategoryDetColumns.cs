@@ -99,7 +99,7 @@ namespace Simply.Domain.Reports.PayrollReports.EmployeeReports
 
         public override void InitDefault()
         {
-            (AllColumns as IList).Clear();
+            AllColumns.Clear();
             int order = 0;
             CreateDateColumn(RPTCOL_CDJOBDET_DATE, order++);
             // The IDs from 1 (gross pay) through 12 (QPP) are created in sequence, and order keeps

@@ -354,7 +354,7 @@ namespace Simply.Domain.Reports.PayrollReports.PIERReport
                 return base.CreateColumnForID(col);
             }
 
-            PenEarningsColumn pencol = new PenEarningsColumn(col.ID, col.Header, ((col as DoubleColumnInfo) as PropertyColumnInfo).PropertyName, this.CalcColWidthInPts(col));        
+            PenEarningsColumn pencol = new PenEarningsColumn(col.ID, col.Header, (col as DoubleColumnInfo).PropertyName, this.CalcColWidthInPts(col));        
 			base.AddAdditionalDoubleInfo(col, pencol, (col as DoubleColumnInfo).ZeroString);
 			this.AddColumnSummary((col as PropertyColumnInfo), pencol);
 			return pencol;

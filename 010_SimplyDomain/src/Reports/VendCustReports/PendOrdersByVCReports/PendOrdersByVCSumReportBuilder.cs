@@ -96,7 +96,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 				}
 			}
 			ListData data = new ListData( list );
-			data.Sort = CreateNonColumnSort( ( short ) -1, false );
+			data.Sort = CreateNonColumnSort( -1, false );
 			return data;
 		}
 		
@@ -107,7 +107,7 @@ namespace Simply.Domain.Reports.VendCustReports.PendOrdersByVCReports
 			{
 				// Only -1, the default sort, has a sort on lId; any other ID gets an empty list,
 				// so those rows keep their current order.
-				case ( short ) -1 :
+				case -1 :
 					list.Add( new DataSort( new PropertySort( "lId" ) ) );
 					break;
 			}

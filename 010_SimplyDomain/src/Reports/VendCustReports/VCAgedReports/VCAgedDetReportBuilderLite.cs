@@ -111,7 +111,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCAgedReports
             }
 
             ListData listData = new ListData(reportData);
-            listData.Sort = CreateNonColumnSort((short)-1, false);
+            listData.Sort = CreateNonColumnSort(-1, false);
             return listData;
         }
 

@@ -406,7 +406,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
             SimplySQLString str = new SimplySQLString("sbl_filter", "SBL_RPTSORTDEF_VENPURCUSSALE");
             // Sort key -1 with the default-order text from the resource string; the false flag is
             // passed to SortCriteria unchanged.
-            return new SortCriteria((short)-1, str, false);
+            return new SortCriteria(-1, str, false);
         }
 
         public override Object Clone()

@@ -65,9 +65,9 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
             List<DataGrouping> list = new List<DataGrouping>(1);
             VCSaleReportOptions option = OptionsModel as VCSaleReportOptions;
             if (option.ShowForeignAmt == true)
-                list.Add(CreateGroup("VCNameWithCurrency") as DataGrouping);
+                list.Add(CreateGroup("VCNameWithCurrency"));
             else
-                list.Add(CreateGroup("VCName") as DataGrouping);
+                list.Add(CreateGroup("VCName"));
             (list[0] as TabularReportGrouping).Summaries[0].DoubleLineAfter = true;
 
             //If group by locations needed

@@ -54,7 +54,7 @@ namespace Simply.Domain.Reports.VendCustReports.VCSaleReports
         public override IBasicList CreateReportColumnsColl()
         {
             IBasicList reportCols = new BasicList<ReportColumns>();
-            (reportCols as IList).Add(new VendSaleSumReportColumns());
+            reportCols.Add(new VendSaleSumReportColumns());
             return reportCols;
         }
 
