@@ -57,7 +57,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             // The select may match more rows than the exact number, so each row is checked again
             // below.
-            DataSet dSet = ((Sage.Simply.DataAccess.SimplyDLO)(Sage.Simply.DataAccess.GenericDLO.Instance))
+            DataSet dSet = Sage.Simply.DataAccess.GenericDLO.Instance
                                 .RunSelectQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
 
             // An empty result, meaning no table or no rows in the first table, goes straight to
@@ -107,7 +107,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Fill parameter into the string
             commandStr = string.Format(CultureInfo.InvariantCulture, commandStr, order);
 
-            DataSet dSet = ((Sage.Simply.DataAccess.SimplyDLO)(Sage.Simply.DataAccess.GenericDLO.Instance))
+            DataSet dSet = Sage.Simply.DataAccess.GenericDLO.Instance
                                 .RunSelectQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
 
             if (dSet.Tables.Count > 0 && dSet.Tables[0].Rows.Count > 0)
@@ -144,7 +144,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Fill parameter into the string
             commandStr = string.Format(CultureInfo.InvariantCulture, commandStr,  ordNum);
 
-            ((SimplyDLO)(GenericDLO.Instance)).RunNonQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace Sage.Simply.DataAccess.Custom
             // Fill parameter into the string
             commandStr = string.Format(CultureInfo.InvariantCulture, commandStr, orderID);
 
-            ((SimplyDLO)(GenericDLO.Instance)).RunNonQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
+            GenericDLO.Instance.RunNonQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace Sage.Simply.DataAccess.Custom
             commandStr = string.Format(CultureInfo.InvariantCulture, commandStr, orderId);
 
             // Only whether any row comes back matters; the row contents are never read.
-            DataSet dSet = ((Sage.Simply.DataAccess.SimplyDLO)(Sage.Simply.DataAccess.GenericDLO.Instance))
+            DataSet dSet = Sage.Simply.DataAccess.GenericDLO.Instance
                                 .RunSelectQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
 
             if (dSet.Tables.Count > 0 && dSet.Tables[0].Rows.Count > 0)

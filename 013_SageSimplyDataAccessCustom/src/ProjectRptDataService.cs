@@ -19,7 +19,7 @@ namespace Sage.Simply.DataAccess.Custom
             string commandStr = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_EARLIESTPROJDATE");
 
             // Run the query and return the date
-            DateTime? date = (Nullable<DateTime>)((SimplyDLO)(GenericDLO.Instance)).RunScalerQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
+            DateTime? date = (Nullable<DateTime>)GenericDLO.Instance.RunScalerQuery(commandStr, ConnectionManager.Instance.GlobalOperation);
 
             // A cast from a boxed value gives null only when the scalar comes back as null; a
             // database null object would make the cast throw.

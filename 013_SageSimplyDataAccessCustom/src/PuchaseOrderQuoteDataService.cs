@@ -62,11 +62,11 @@ namespace Sage.Simply.DataAccess.Custom
         /// <param name="id"></param>
         public override void DeleteOrderLinesByID(int id)
         {
-            ((SimplyDLO)(GenericDLO.Instance)).DeleteByID("SBL_TBL_PURORDERLINE", "lPOId", id,
+            GenericDLO.Instance.DeleteByID("SBL_TBL_PURORDERLINE", "lPOId", id,
                                     ConnectionManager.Instance.GlobalOperation);
-            ((SimplyDLO)(GenericDLO.Instance)).DeleteByID("SBL_TBL_PURORDERTOTTAX", "lPOId", id,
+            GenericDLO.Instance.DeleteByID("SBL_TBL_PURORDERTOTTAX", "lPOId", id,
                                     ConnectionManager.Instance.GlobalOperation);
-            ((SimplyDLO)(GenericDLO.Instance)).DeleteByID("SBL_TBL_PURORDERLINETAX", "lPORecId", id,
+            GenericDLO.Instance.DeleteByID("SBL_TBL_PURORDERLINETAX", "lPORecId", id,
                                     ConnectionManager.Instance.GlobalOperation);
         }
         #endregion

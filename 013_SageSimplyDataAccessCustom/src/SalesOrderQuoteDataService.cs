@@ -60,11 +60,11 @@ namespace Sage.Simply.DataAccess.Custom
         /// <param name="id"></param>
         public override void DeleteOrderLinesByID(int id)
         {
-            ((SimplyDLO)(GenericDLO.Instance)).DeleteByID("SBL_TBL_SALORDERLINE", "lSOId", id,
+            GenericDLO.Instance.DeleteByID("SBL_TBL_SALORDERLINE", "lSOId", id,
                                     ConnectionManager.Instance.GlobalOperation);
-            ((SimplyDLO)(GenericDLO.Instance)).DeleteByID("SBL_TBL_SALORDERTOTTAX", "lSORecId", id,
+            GenericDLO.Instance.DeleteByID("SBL_TBL_SALORDERTOTTAX", "lSORecId", id,
                                     ConnectionManager.Instance.GlobalOperation);
-            ((SimplyDLO)(GenericDLO.Instance)).DeleteByID("SBL_TBL_SALORDERLINETAX", "lSORecId", id,
+            GenericDLO.Instance.DeleteByID("SBL_TBL_SALORDERLINETAX", "lSORecId", id,
                                     ConnectionManager.Instance.GlobalOperation);
         }
         #endregion

@@ -70,7 +70,7 @@ namespace Sage.Simply.DataAccess.Custom
                 status = (short)row["nStatus"];
                 // bBOM is read as a byte, and any non-zero value counts as used for a build.
                 byte byteValue = (byte)row["bBOM"];
-                if (byteValue != (byte)0)
+                if (byteValue != 0)
                 {
                     isUsedForBOM = true;
                 }
@@ -157,7 +157,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             // remove firstly
             RemoveSerialNumber(inventId, serialNum, serialNumId,
-                                            (short)status, isFromBOM, usedInBuild);
+                                            status, isFromBOM, usedInBuild);
 
             string strSql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQL_INSERT_SERIALNUM_AVAILABLE");
             // Unlike the other calls this format has no invariant culture, and isFromBOM fills the
