@@ -300,7 +300,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
                     bool isLastKey;
                     // The next key is found from the current entity's DHO, so stepping depends on
                     // m_entity still holding the last loaded record.
-                    KeyInfoBase keyInfo = GetNextKey(dbOperation, ((ValidatingComponent)EntityInstance).DHO, out isLastKey);
+                    KeyInfoBase keyInfo = GetNextKey(dbOperation, EntityInstance.DHO, out isLastKey);
 
                     // On reaching the end, m_entity keeps the last record's data; only m_isPastEnd
                     // hides it from Current.
@@ -377,7 +377,7 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
                 using (DbOperationContext dbOperation = DbManager.Instance.GetOperationContext(true))
                 {
                     bool isFirstKey;
-                    KeyInfoBase keyInfo = GetPreviousKey(dbOperation, ((ValidatingComponent)EntityInstance).DHO, out isFirstKey);
+                    KeyInfoBase keyInfo = GetPreviousKey(dbOperation, EntityInstance.DHO, out isFirstKey);
                     
                     if (keyInfo == null)
                     {

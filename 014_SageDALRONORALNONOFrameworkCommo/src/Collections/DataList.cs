@@ -281,7 +281,7 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 		/// </summary>
 		public void LoadAll()
 		{
-			LoadAll((EntityFilter)null);
+			LoadAll(null);
 		}
 
 		/// <summary>Reads the items the filter selects (as LoadAll).</summary>

@@ -220,7 +220,7 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
 			lock (m_lock)
 			{
 				ArrayList snapshot = new ArrayList();
-				foreach (object item in (IEnumerable)GetBaseEnumerable())
+				foreach (object item in GetBaseEnumerable())
 					snapshot.Add(item);
 				return snapshot.GetEnumerator();
 			}
