@@ -37,11 +37,11 @@ namespace Simply.Framework.Domain.Reports {
             add
             {
                 // CombineUnique keeps a handler from being subscribed twice.
-                this.UpdateUIDelegate = (SafeDelegate)SafeDelegate.CombineUnique(this.UpdateUIDelegate, value);
+                this.UpdateUIDelegate = SafeDelegate.CombineUnique(this.UpdateUIDelegate, value);
             }
             remove
             {
-                this.UpdateUIDelegate = (SafeDelegate)SafeDelegate.Remove(this.UpdateUIDelegate, value);
+                this.UpdateUIDelegate = SafeDelegate.Remove(this.UpdateUIDelegate, value);
             }
         }
 

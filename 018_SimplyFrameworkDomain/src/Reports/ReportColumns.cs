@@ -332,7 +332,7 @@ namespace Simply.Framework.Domain.Reports
             refreshed.AllColumns.Clear();
             if (refreshed is ReportColumns)
             {
-                ((ReportColumns)refreshed).InitDefault();
+                refreshed.InitDefault();
             }
             foreach (SimplyReportColumn col in refreshed.AllColumns)
             {

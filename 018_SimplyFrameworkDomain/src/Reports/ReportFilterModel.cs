@@ -405,7 +405,7 @@ namespace Simply.Framework.Domain.Reports
 
             //  set filter to new as unchanged
             if (!dirty && IsDirty)
-                ((SimplyEntity)ReportFilter).ResetAsUnchanged(); 
+                ReportFilter.ResetAsUnchanged(); 
         }
         #endregion
     }

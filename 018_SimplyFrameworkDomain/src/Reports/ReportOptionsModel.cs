@@ -423,7 +423,7 @@ namespace Simply.Framework.Domain.Reports
             m_reportOptions.ReportTypeID = CreateReportTypeID();
             foreach (IBasicList list in m_idLists.Values)
             {
-                ((IList)list).Clear();
+                list.Clear();
             }
             m_exchRates.Clear();
             m_customizedDisplayOptions = null;
@@ -463,7 +463,7 @@ namespace Simply.Framework.Domain.Reports
             m_reportOptions = data;
             foreach (IBasicList list in m_idLists.Values)
             {
-                ((IList)list).Clear();
+                list.Clear();
             }
             ReportOptionsDetailList details = new ReportOptionsDetailList();
             details.SortAndFilter(new Sage.Simply.DataAccess.EntityFilters.ReportOptionsByRptOptIdFilter(reportOptionsID));

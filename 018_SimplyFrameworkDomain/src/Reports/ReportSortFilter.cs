@@ -439,15 +439,15 @@ namespace Simply.Framework.Domain.Reports
 			sortFilter.m_availableFields=((ICloneable)this.m_availableFields).Clone() as IBasicList;
 			if(this.m_defaultSortCriteria!=null)
 			{
-				sortFilter.m_defaultSortCriteria=((SortFilterCriteriaBase)this.m_defaultSortCriteria).Clone() as SortCriteria;
+				sortFilter.m_defaultSortCriteria=this.m_defaultSortCriteria.Clone() as SortCriteria;
 			}
 			if(this.m_sort!=null)
 			{
-				sortFilter.m_sort=((ValidatingComponent)this.m_sort).Clone() as ReportSort;
+				sortFilter.m_sort=this.m_sort.Clone() as ReportSort;
 			}
 			if(this.m_filter!=null)
 			{
-				sortFilter.m_filter=((ValidatingComponent)this.m_filter).Clone() as ReportFilter;
+				sortFilter.m_filter=this.m_filter.Clone() as ReportFilter;
 			}
 		}
 		/// <summary>

@@ -355,7 +355,7 @@ namespace Simply.Framework.Domain.Reports
 			{
 				// Setting a value equal to the current one does nothing and raises no property
 				// events. Values outside the short range make Convert.ToInt16 throw.
-				if ( Sort != ( int ) value )
+				if ( Sort != value )
 				{
 					PrePropertySet( "Sort", Sort, value );
 					SortInEntity = Convert.ToInt16( value );

@@ -174,7 +174,7 @@ namespace Simply.Framework.Domain.Reports
                              "Alert",
                              "ALRT_RPTTEMP_EMPTYNAME"
                          ));
-                     ((CancelEventArgs)e).Cancel = true;
+                     e.Cancel = true;
                      this.FocusID = FOCUS_SAVEASNAME;
                      return;
                  }
@@ -197,7 +197,7 @@ namespace Simply.Framework.Domain.Reports
                      }
                      else
                      {
-                         ((CancelEventArgs)e).Cancel = true;
+                         e.Cancel = true;
                          this.FocusID = FOCUS_SAVEASNAME;
                          return;
                      }

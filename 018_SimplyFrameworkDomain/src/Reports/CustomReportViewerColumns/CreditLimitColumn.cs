@@ -19,7 +19,7 @@ namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
 		// cell keeps the original bounds and export column.
 		if ( d.Value == -1 )
 		{
-		    return new TextCell( ( DisplayComponent ) null, SimplyLanguage.Instance.GetString( "Misc", "MISC_NONE" ), d.Bounds, ( short ) d.ExportColumn );
+		    return new TextCell( null, SimplyLanguage.Instance.GetString( "Misc", "MISC_NONE" ), d.Bounds, ( short ) d.ExportColumn );
 		}
 		return d;
 	    }

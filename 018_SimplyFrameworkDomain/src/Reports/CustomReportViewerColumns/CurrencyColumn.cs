@@ -42,7 +42,7 @@ namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
 					// built from their own currency.
 					if ( row.CurrencyID != CompOther.Instance.HomeCurrencyID )
 					{
-						d.DecFormat = (DecFormat)m_builder.CreateCurrencyDecFormat(d.DecFormat, d.DecFormat.ZeroString, Currencies.Instance.GetCurrency(row.CurrencyID));
+						d.DecFormat = m_builder.CreateCurrencyDecFormat(d.DecFormat, d.DecFormat.ZeroString, Currencies.Instance.GetCurrency(row.CurrencyID));
 					}
 					// The currency is recorded even for home-currency rows, because the summary
 					// cell uses the currency of the last row shown.
@@ -65,7 +65,7 @@ namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
 					// The summary takes the currency of the most recently created cell, so it is
 					// only right when all rows in the group share one currency. If no cell was
 					// created yet, the ID is still 0.
-					d.DecFormat = ( DecFormat ) m_builder.CreateCurrencyDecFormat( d.DecFormat, d.DecFormat.ZeroString, Currencies.Instance.GetCurrency( m_lastCellCreatedCurrencyID ) );
+					d.DecFormat = m_builder.CreateCurrencyDecFormat( d.DecFormat, d.DecFormat.ZeroString, Currencies.Instance.GetCurrency( m_lastCellCreatedCurrencyID ) );
 					cell = d;
 				}
 			}

@@ -18,7 +18,7 @@ namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
         {
             // The viewer must be a ReportDataViewer; the formula keeps the Column1 minus Column2
             // order.
-            return new DiffFormula(((ReportDataViewer)viewer).FormulaCellMap, rowIndex, this.Column1.ID, this.Column2.ID);
+            return new DiffFormula(viewer.FormulaCellMap, rowIndex, this.Column1.ID, this.Column2.ID);
         }
 
         protected override double Calc(double val1, double val2)

@@ -16,7 +16,7 @@ namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
         public override Formula CreateFormula(int rowIndex, TabularReportViewer viewer)
         {
             // The viewer must be a ReportDataViewer, or this cast throws.
-            return new PercentDiffFormula(((ReportDataViewer)viewer).FormulaCellMap, rowIndex, this.Column1.ID, this.Column2.ID);
+            return new PercentDiffFormula(viewer.FormulaCellMap, rowIndex, this.Column1.ID, this.Column2.ID);
         }
 
         /// <summary>

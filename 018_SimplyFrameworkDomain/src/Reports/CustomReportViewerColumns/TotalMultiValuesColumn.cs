@@ -37,7 +37,7 @@ namespace Simply.Framework.Domain.Reports.CustomReportViewerColumns
                 colIDs.Add(val.ID);
             }
             // The exported formula adds the columns with PLUS in Cols order, matching Calc.
-            return new OperatorCompositeFormula(((ReportDataViewer)viewer).FormulaCellMap, OperatorCompositeFormula.OperatorType.Add, rowIndex, colIDs);
+            return new OperatorCompositeFormula(viewer.FormulaCellMap, OperatorCompositeFormula.OperatorType.Add, rowIndex, colIDs);
         }
 
         protected override double Calc(List<double> vals)

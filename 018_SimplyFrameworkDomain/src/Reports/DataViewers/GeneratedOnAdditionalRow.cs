@@ -23,7 +23,7 @@ namespace Simply.Framework.Domain.Reports.DataViewers {
         protected override RowComponent CreateRowComponents(DisplayComponent parent, RawData data, DisplayInfo displayInfo)
         {
             RowComponent component = base.CreateRowComponents(parent, data, displayInfo);
-            TextCell cell = ((CompositeComponent) component).Components[0] as TextCell;
+            TextCell cell = component.Components[0] as TextCell;
             string text = "";
             // Paginated output says "printed on" only when the user preference allows it;
             // on-screen output always says "generated on".

@@ -47,7 +47,7 @@ namespace Simply.Framework.Domain.Reports.DataViewers
                 {
                     // The row index is taken before adding, so it equals this row's position in
                     // GeneratedRowInfos.
-                    this.AddGeneratedRowInfo(new SubDetailRowInfo((TableRowInfo)origRowInfo, this, i, base.GeneratedRowInfos.Count));
+                    this.AddGeneratedRowInfo(new SubDetailRowInfo(origRowInfo, this, i, base.GeneratedRowInfos.Count));
                 }
 
                 if (AddBlankLine)
