@@ -434,7 +434,7 @@ namespace Sage.Simply.Common
 
 			int startLoc = 0;
 			int endLoc = ListCollection.Count - 1;
-			int diskLoc = (int) (startLoc + ((endLoc - startLoc) / 2));
+			int diskLoc = startLoc + ((endLoc - startLoc) / 2);
 			
 			while ((endLoc > startLoc) && ((diskLoc != startLoc) || (diskLoc != endLoc)))
 			{
@@ -451,7 +451,7 @@ namespace Sage.Simply.Common
 					else // Item comes last. 
 						startLoc = Math.Min(ListCollection.Count - 1, diskLoc+1);
 
-					diskLoc = (int) (startLoc + ((endLoc - startLoc) / 2));
+					diskLoc = startLoc + ((endLoc - startLoc) / 2);
 				}
 			}
 

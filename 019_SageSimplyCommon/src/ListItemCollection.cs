@@ -45,22 +45,22 @@ namespace Sage.Simply.Common
         #region Public Methods
         public void AddOneDataLine(string displayString, int selValue)
         {
-            ((IList)ListCollection).Add(new ListItemBase(displayString, selValue));
+            ListCollection.Add(new ListItemBase(displayString, selValue));
         }
 
         public void AddOneItem(ListItemBase item)
         {
-            ((IList)ListCollection).Add(item);
+            ListCollection.Add(item);
         }
 
         public void InsertOneDataLine(int index, string displayString, int selValue)
         {
-            ((IList)ListCollection).Insert(index, new ListItemBase(displayString, selValue));
+            ListCollection.Insert(index, new ListItemBase(displayString, selValue));
         }
         
         public void InsertOneItem(int index, ListItemBase item)
         {
-            ((IList)ListCollection).Insert(index, item);
+            ListCollection.Insert(index, item);
         }
         #endregion // Public Methods
 

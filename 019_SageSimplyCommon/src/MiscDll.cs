@@ -465,7 +465,7 @@ namespace Sage.Simply.Common
 		/// <returns>The converted integer value.</returns>
         public static long ConvertDecimalToLong(double value, short decs)
         {
-            long expo = (long)Math.Pow(10.0, (double)decs);
+            long expo = (long)Math.Pow(10.0, decs);
             // The product is rounded to the nearest whole number, so a fractional result such as
             // 1.005 with 2 decimals gives a whole value instead of failing.
             return (long)Math.Round(value * (expo), MidpointRounding.AwayFromZero);
@@ -481,7 +481,7 @@ namespace Sage.Simply.Common
 		/// <returns>The double value after conversion.</returns>
         public static double ConvertLongToDouble(long value, short decs)
         {
-            double expo = Math.Pow(10.0, (double)decs);
+            double expo = Math.Pow(10.0, decs);
             // For example, 12345 with 2 decimals gives 123.45.
             double dbl = value / expo;
             return dbl;
@@ -513,7 +513,7 @@ namespace Sage.Simply.Common
             if (fullVerNumber > 8500 && fullVerNumber < 9000)
             {
                 intVer = fullVerNumber / 100;
-                year = (double)intVer / 10.0;
+                year = intVer / 10.0;
             }
             else
             {

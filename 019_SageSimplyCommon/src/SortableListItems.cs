@@ -101,7 +101,7 @@ namespace Sage.Simply.Common
 
         public void AddOneDataLine(string displayString, int selValue, ComparerBase comparer)
         {
-            ((IList)ListCollection).Add(new ListItemComparer(displayString, selValue, comparer));
+            ListCollection.Add(new ListItemComparer(displayString, selValue, comparer));
         }
 
 
