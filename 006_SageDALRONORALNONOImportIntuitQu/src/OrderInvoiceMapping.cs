@@ -798,7 +798,7 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
 
                 // If parameter cannot be cast to EntityKey return false.
                 EntityKey p = obj as EntityKey;
-                if ((object)p == null)
+                if (p == null)
                 {
                     return false;
                 }

@@ -124,7 +124,7 @@ namespace Simply.ConnectionManagerService
 				string  groupName = "";
 				//since this is a "local machine" or "well knwon SID " use it to lookup group name (SecurityGroup)
 				byte[] everyone_sid =
-					{ 1, (byte)1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0 }; 
+					{ 1, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0 }; 
 
 				if(GetSecurityGroupName(everyone_sid, ref groupName))
 				{
