@@ -124,7 +124,7 @@ namespace Ralnenex.Payclock.MessageCenter
                 // TrackBar.Value throws if the stored volume is outside Minimum..Maximum. Call
                 // SwitchToPC600Mode or SwitchToPC60Mode before this method so the range admits the
                 // saved value. For example, 50 fails under the PC600 maximum of 4.
-                audioVolumeTrackbar.Value = (int)environment.AudioVolume;
+                audioVolumeTrackbar.Value = environment.AudioVolume;
                 // 0 selects messages by in/out punches and 1 by time ranges. Any other value
                 // leaves both radio buttons as they were.
                 switch (environment.MessagesBy)
@@ -622,7 +622,7 @@ namespace Ralnenex.Payclock.MessageCenter
                 else
                 {
                     var audioCue = audioCues.FirstOrDefault(x => x.FriendlyName == (item as AudioCueEntity).FriendlyName);
-                    GenericUIUtilities.SelectEntity(box, audioCue != null ? audioCue : (object)Constants.EmptyText);
+                    GenericUIUtilities.SelectEntity(box, audioCue != null ? audioCue : Constants.EmptyText);
                 }
             }
             else
