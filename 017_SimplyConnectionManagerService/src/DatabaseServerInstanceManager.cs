@@ -200,8 +200,8 @@ namespace Simply.ConnectionManagerService
         public bool IsServerRunning(string dbPath, ref string portnum)
         {
             // Make sure the path is valida nd converted to uniform "\"
-            string tmpStr = DatabaseServerInst.ToLongFolderName(dbPath);
-            if (tmpStr.Equals(String.Empty))
+            string longFolderName = DatabaseServerInst.ToLongFolderName(dbPath);
+            if (longFolderName.Equals(String.Empty))
             {
                 return false;
             }
@@ -210,8 +210,8 @@ namespace Simply.ConnectionManagerService
             mut.WaitOne();
             foreach (KeyValuePair<string, DatabaseServerInst> dbInstance in m_DbServers)
             {
-                if (String.Compare(dbInstance.Value.Path, (tmpStr.EndsWith(FilePath.Instance.FilePathSeparator.ToString()) == true ?
-                    tmpStr : (tmpStr + FilePath.Instance.FilePathSeparator)), true) == 0)
+                if (String.Compare(dbInstance.Value.Path, (longFolderName.EndsWith(FilePath.Instance.FilePathSeparator.ToString()) == true ?
+                    longFolderName : (longFolderName + FilePath.Instance.FilePathSeparator)), true) == 0)
                 {
                     portnum = String.Copy(dbInstance.Key);
                     mut.ReleaseMutex();
@@ -331,19 +331,19 @@ namespace Simply.ConnectionManagerService
 		public ConnectionManagerError CloseServerByPath(string path, bool bCheckConnections)
         {
             ConnectionManagerError retVal = ConnectionManagerError.No_Error;
-			string  tmpStr = null;
+			string  portNumber = null;
 
 			//  Get the portnum
 			mut.WaitOne();
-			if (IsServerRunning(path, ref tmpStr) == true)
+			if (IsServerRunning(path, ref portNumber) == true)
 			{
                 DatabaseServerInst myServer;
-                if (m_DbServers.TryGetValue(tmpStr, out myServer))
+                if (m_DbServers.TryGetValue(portNumber, out myServer))
 				{
 					retVal = myServer.CloseServer(m_dbPortMgr, bCheckConnections);
 					if (retVal == ConnectionManagerError.No_Error)
 					{
-						m_DbServers.Remove(tmpStr);
+						m_DbServers.Remove(portNumber);
 					}
 				}
 			}

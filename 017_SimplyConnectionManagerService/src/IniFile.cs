@@ -719,10 +719,10 @@ namespace Simply.ConnectionManagerService
                 public override bool AddTo(IniFileInfo iniFileInfo)
                 {
                     // Add ourselves to the correct seciton - these are at the list tail already
-                    int temp = iniFileInfo.NumSections;
-                    if (temp > 0)
+                    int sectionCount = iniFileInfo.NumSections;
+                    if (sectionCount > 0)
                     {
-                        iniFileInfo.Sections[temp - 1].Keys.Add(this);
+                        iniFileInfo.Sections[sectionCount - 1].Keys.Add(this);
                         return true;
                     }
                     return false;
