@@ -554,12 +554,12 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
                     Dictionary<string, MethodInfo> affectedProps = props[propName];
                     foreach (KeyValuePair<string, MethodInfo> item in affectedProps)
                     {
-                        object obj = null;
+                        object changedValue = null;
                         if (item.Value != null)
                         {
-                            obj = item.Value.Invoke(this, null);
+                            changedValue = item.Value.Invoke(this, null);
                         }
-                        PostPropertySet(item.Key, obj);
+                        PostPropertySet(item.Key, changedValue);
                     }
                 }
             }
@@ -654,12 +654,12 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
         {
             get
             {
-                bool temp = m_trackChanges;
+                bool trackChanges = m_trackChanges;
                 if (this.Parent != null)
                 {
-                    temp = this.Parent.TrackChanges;
+                    trackChanges = this.Parent.TrackChanges;
                 }
-                return temp;
+                return trackChanges;
             }
             set
             {
@@ -850,13 +850,13 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic
         protected virtual object GetPropertyValueByName(string propertyName)
         {
             PropertyBindingInfo rtn = PropertyBindingInfoFor(this, propertyName);
-            object obj = null;
+            object value = null;
             if (rtn != null)
             {
-                obj = rtn.Getter.Invoke(this, null);
+                value = rtn.Getter.Invoke(this, null);
             }
 
-            return obj;
+            return value;
         }
 
         /// <summary>

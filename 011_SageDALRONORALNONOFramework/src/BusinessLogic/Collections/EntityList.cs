@@ -1075,13 +1075,13 @@ namespace Sage.DALRONO.RALNONO.Framework.BusinessLogic.Collections
 			{
 				// With no parent the list counts as tracked; otherwise it follows its parent's
 				// setting.
-				bool val = true;
+				bool trackChanges = true;
 				Entity parent = Parent;
 				if (parent != null)
 				{
-					val = parent.TrackChanges;
+					trackChanges = parent.TrackChanges;
 				}
-				return val;
+				return trackChanges;
 			}
 			[System.Diagnostics.DebuggerStepThrough]
 			set
