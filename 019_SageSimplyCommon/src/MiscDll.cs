@@ -563,18 +563,18 @@ namespace Sage.Simply.Common
                 {
                     // The digits at odd positions form a four-digit number that is doubled. The
                     // digits of that product are then summed, which is the Luhn doubling step.
-                    string s = SIN[1].ToString() + SIN[3].ToString() + SIN[5].ToString() + SIN[7].ToString();
-                    if (!Int32.TryParse(s, out NumCheck))
+                    string oddDigits = SIN[1].ToString() + SIN[3].ToString() + SIN[5].ToString() + SIN[7].ToString();
+                    if (!Int32.TryParse(oddDigits, out NumCheck))
                     {
                         return false;
                     }
                     NumCheck = NumCheck * 2;
-                    string temp = NumCheck.ToString();
+                    string doubledDigits = NumCheck.ToString();
                     NumCheck = 0;
-                    for (int i = 0; i < temp.Length; i++)
+                    for (int i = 0; i < doubledDigits.Length; i++)
                     {
                         int digit;
-                        if (!Int32.TryParse(temp[i].ToString(), out digit))
+                        if (!Int32.TryParse(doubledDigits[i].ToString(), out digit))
                         {
                             return false;
                         }

@@ -399,8 +399,8 @@ namespace Sage.DALRONO.RALNONO.Framework.Common.Collections
                             // the loaded value is kept without touching the source.
                             kvp = oldDataList[index];
                         }
-                        int index2 = this.Data.Add(kvp);
-                        this.DataMap[kvp.Key] = index2;
+                        int newIndex = this.Data.Add(kvp);
+                        this.DataMap[kvp.Key] = newIndex;
                     }
                 }
                 else
