@@ -458,19 +458,19 @@ namespace Simply.Domain.Utility
         /// </summary>
         protected virtual string ToUpperCase(string basis, string orig)
         {
-            // baseCase means every letter of basis is uppercase, so orig becomes all caps;
-            // logicHazard means every word of basis starts uppercase, so each word of orig is
-            // capitalized. For "Debits", baseCase is false (the 'e') and logicHazard stays true.
-            bool baseCase = true;
-            bool logicHazard = true;
+            // allCaps means every letter of basis is uppercase, so orig becomes all caps;
+            // titleCase means every word of basis starts uppercase, so each word of orig is
+            // capitalized. For "Debits", allCaps is false (the 'e') and titleCase stays true.
+            bool allCaps = true;
+            bool titleCase = true;
             string s = orig;
             if (!Char.IsUpper(basis[0]))
             {
-                baseCase = false;
-                logicHazard = false;
+                allCaps = false;
+                titleCase = false;
             }
 
-            if (logicHazard)
+            if (titleCase)
             {
                 for (int i = 0; i < basis.Length; i++)
                 {
@@ -482,21 +482,21 @@ namespace Simply.Domain.Utility
                         if (i >= basis.Length || Char.IsUpper(basis[i]))
                             continue;
 
-                        baseCase = false;
-                        logicHazard = false;
+                        allCaps = false;
+                        titleCase = false;
                         break;
                     }
                     // A lowercase letter inside a word only rules out all caps; title case can
                     // still apply.
                     if (!Char.IsUpper(basis[i]))
                     {
-                        baseCase = false;
+                        allCaps = false;
                         break;
                     }
                 }
             }
 
-            if (baseCase)
+            if (allCaps)
             {
                 s = "";
                 for (int i = 0; i < orig.Length; i++)
@@ -508,7 +508,7 @@ namespace Simply.Domain.Utility
 
             // Title casing is also subject to the language's own rule; when neither applies, s
             // stays orig, possibly already first-letter capitalized by FormatTermString.
-            if (logicHazard && AllowUpperCaseOfTerms())
+            if (titleCase && AllowUpperCaseOfTerms())
             {
                 s = "";
                 for (int i = 0; i < orig.Length; i++)
