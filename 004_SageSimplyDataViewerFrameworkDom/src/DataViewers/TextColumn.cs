@@ -29,16 +29,16 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 
         public override CellComponent CreateCell(object obj)
         {
-            string val = "";
-            object tmpVal = DataValue.DisplayValue(obj);
-            if (tmpVal != null)
+            string text = "";
+            object displayValue = DataValue.DisplayValue(obj);
+            if (displayValue != null)
             {
-                val = tmpVal.ToString();
+                text = displayValue.ToString();
             }
             // Both null and empty values give no cell, so blank text produces no component at all.
-            if (val != null && val != "")
+            if (text != null && text != "")
             {
-                return new TextCell(val);
+                return new TextCell(text);
             }
 
             return null;

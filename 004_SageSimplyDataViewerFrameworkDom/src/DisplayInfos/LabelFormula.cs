@@ -47,12 +47,12 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
             // alone is still a formula.
             get
             {
-                bool b = true;
+                bool allValid = true;
                 foreach (Formula f in FormulaList)
                 {
-                    b &= f.IsFormulaValid; 
+                    allValid &= f.IsFormulaValid; 
                 }
-                return b; 
+                return allValid; 
             }
         }
 

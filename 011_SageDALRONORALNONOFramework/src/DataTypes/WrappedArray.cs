@@ -47,15 +47,15 @@ namespace Sage.DALRONO.RALNONO.Framework.DataTypes
         {
             // Wrappers are created lazily. The first read of a slot builds its wrapper and caches
             // it, so later reads return the same instance.
-            object o = this.WrapperArray.GetValue(index);
+            object wrapper = this.WrapperArray.GetValue(index);
 
-            if (o == null)
+            if (wrapper == null)
             {
-                o = this.CreateWrapperForItemAt(index);
-                this.WrapperArray.SetValue(o, index);
+                wrapper = this.CreateWrapperForItemAt(index);
+                this.WrapperArray.SetValue(wrapper, index);
             }
 
-            return o;
+            return wrapper;
         }
 
         /// <summary>
