@@ -154,27 +154,27 @@ namespace Sage.Simply.DataViewerFramework.Domain.DisplayInfos
 
 		private string EscapeText( string printText )
 		{
-			string sztemp = "";
+			string escapedText = "";
 			foreach ( char c in printText )
 			{
 				// Only ASCII letters, digits and line breaks pass through unchanged; everything
 				// else becomes a numeric character reference, so "<" turns into &#60;.
 				if( DontFixChar( c ) )
 				{
-					sztemp += c;
+					escapedText += c;
 				}
 				else
 				{
 					int i = c;
-					sztemp += "&#" + i.ToString()  + ";";
+					escapedText += "&#" + i.ToString()  + ";";
 				}
 			}
 			
 			// Line breaks are turned into BR tags after escaping, because CR and LF pass through
 			// escaping unchanged.
-			sztemp = sztemp.Replace( Environment.NewLine, "<BR/>" );
+			escapedText = escapedText.Replace( Environment.NewLine, "<BR/>" );
 
-			return sztemp;
+			return escapedText;
 		}
 
 		private bool DontFixChar( char c )

@@ -31,10 +31,10 @@ namespace Simply.Framework.Domain.Reports
       {
          // The collection always starts with exactly one column set, so it fills index 0 used by
          // ReadCustomizeOptions.
-         IBasicList momus = new BasicList<ReportColumns>();
-         momus.Add(new COLS());
+         IBasicList reportColumnsCollection = new BasicList<ReportColumns>();
+         reportColumnsCollection.Add(new COLS());
 
-         return momus;
+         return reportColumnsCollection;
       }
    }
 }
