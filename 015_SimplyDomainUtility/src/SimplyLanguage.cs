@@ -95,9 +95,9 @@ namespace Simply.Domain.Utility
         /// does not match the English because a separate word, 'de', was inserted, and
         /// and 'Entreprise' was reversed from 'Company'. 
         /// </summary>
-        /// <param name="recrod">the record name</param>
+        /// <param name="record">the record name</param>
         /// <param name="field">the field name</param>
-        public abstract string ConstructRecordName(string recrod, string field);
+        public abstract string ConstructRecordName(string record, string field);
 
         /// <summary>Returns current language code.</summary>
         public abstract LANGUAGE LanguageCode();
