@@ -392,7 +392,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataViewers
 		/// <summary>
 		/// Reports the progress of the row generation (0 to 1000); false stops it.
 		/// </summary>
-		protected virtual bool CheckStatus(int i)
+		protected virtual bool CheckStatus(int progress)
 		{
 			return true;
 		}

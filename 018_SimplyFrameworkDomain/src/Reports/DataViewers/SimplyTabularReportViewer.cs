@@ -113,21 +113,21 @@ namespace Simply.Framework.Domain.Reports.DataViewers
         /// This function can be overriden to provide the cancel functionality
         /// REMARK: This was overwritten to allow progress information to be shown in the stand alone progress
         /// </summary>
-        /// <param name="i"> </param>
+        /// <param name="progress"> </param>
         /// <returns> </returns>
-        protected override bool CheckStatus(int i)
+        protected override bool CheckStatus(int progress)
         {
             // When a standalone progress is attached it takes over from the base progress and its
             // abort flag cancels row formatting.
             if (m_progress != null)
             {
-                m_progress.SetProgress((int)SimplyTabularReport.REPORTPROGRESSTASKS.FORMATROWS, i);
+                m_progress.SetProgress((int)SimplyTabularReport.REPORTPROGRESSTASKS.FORMATROWS, progress);
                 // Returns false to stop once the user has aborted.
                 return !m_progress.IsAborted;
             }
             else
             {
-                return base.CheckStatus(i);
+                return base.CheckStatus(progress);
             }
         }
 
