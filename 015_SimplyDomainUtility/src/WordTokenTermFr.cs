@@ -420,11 +420,11 @@ namespace Simply.Domain.Utility
 			}
 			
 			if (foundArticle) {
-                bool state = false;
-				// The lookup sets state when the new article is elided. The token after the
+                bool deleteSpace = false;
+				// The lookup sets deleteSpace when the new article is elided. The token after the
 				// article, the space, is then unlinked.
-				curr_word.Actual = WordTypeLookupFr.GetNewArticle(curr_word.Actual, GetTenseGender(m_iterm.DefaultGender), GetTenseGender(m_iterm.CurrGender), curr_word.NextWordStartsWithVowel(), ref state);
-				if (state) {
+				curr_word.Actual = WordTypeLookupFr.GetNewArticle(curr_word.Actual, GetTenseGender(m_iterm.DefaultGender), GetTenseGender(m_iterm.CurrGender), curr_word.NextWordStartsWithVowel(), ref deleteSpace);
+				if (deleteSpace) {
 					curr_word.Next = curr_word.Next.Next;
 				}
 			}
