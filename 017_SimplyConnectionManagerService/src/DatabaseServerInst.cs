@@ -491,7 +491,7 @@ namespace Simply.ConnectionManagerService
         /// <param name="path"></param>
         public static string ToLongFolderName(string path)
         {
-            string p = string.Empty;
+            string longName = string.Empty;
             try
             {
                 string file = path;
@@ -502,17 +502,17 @@ namespace Simply.ConnectionManagerService
                         file = path.Remove(path.Length - 1, 1);
                     }
                 }
-                string[] ps = Directory.GetDirectories(System.IO.Path.GetDirectoryName(file), System.IO.Path.GetFileName(file));
-                if (ps != null && ps.Length > 0)
+                string[] matchingFolders = Directory.GetDirectories(System.IO.Path.GetDirectoryName(file), System.IO.Path.GetFileName(file));
+                if (matchingFolders != null && matchingFolders.Length > 0)
                 {
-                    p = ps[0];
+                    longName = matchingFolders[0];
                 }
             }
             catch (Exception)
             {
-                p = (string)path.Clone();
+                longName = (string)path.Clone();
             }
-            return p;
+            return longName;
         }
 
         private static void GetProcessId(string filepath, ref string pid)

@@ -242,8 +242,8 @@ namespace Sage.DALRONO.RALNONO.Framework.DataTypes
                 {
                     for (int loop = 0; loop < this.Length; loop++)
                     {
-                        object v = GetValue(loop);
-                        ITracksChanges holder = v as ITracksChanges;
+                        object wrapper = GetValue(loop);
+                        ITracksChanges holder = wrapper as ITracksChanges;
 
                         if (holder == null)
                         {
