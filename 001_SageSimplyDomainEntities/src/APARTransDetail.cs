@@ -471,9 +471,9 @@ namespace Sage.Simply.Domain.Entities
 				#endregion
 				#region Merging
 				/// <summary>
-				/// Three-way merge against the stored copy. For each field, "val" is the original
-				/// value if one was recorded, else the current value. If the stored copy equals
-				/// val, nothing changed on disk and local edits stand. Otherwise the disk value is
+				/// Three-way merge against the stored copy. For each field, "original" holds the recorded
+				/// original value if there is one, else the current value. If the stored copy equals
+				/// original, nothing changed on disk and local edits stand. Otherwise the disk value is
 				/// taken, unless this field was edited locally to something different, which
 				/// throws.
 				/// </summary>
@@ -485,148 +485,148 @@ namespace Sage.Simply.Domain.Entities
 					if (entity == null)
 						throw new MergePropertyException("APARTransDetail", "none", this, null);
 					
-					object val = null;
+					object original = null;
 					// GetOriginalFieldValue returning false means this field was never edited
 					// locally; falling back to the current value makes a disk difference always
 					// overwrite it without conflict.
-					bool origVal = GetOriginalFieldValue("ChequeID", out val);
-					if (!origVal)
-						val = ChequeID;
-					if (!Object.Equals(val, entity.ChequeID))
+					bool hasOriginal = GetOriginalFieldValue("ChequeID", out original);
+					if (!hasOriginal)
+						original = ChequeID;
+					if (!Object.Equals(original, entity.ChequeID))
 					{
 						// Conflict only when the field has an original value and both sides moved
 						// to different values. Example: original 5, local 7, disk 9 throws; local
 						// 9, disk 9 is not a conflict and the assignment below is a no-op.
-						if ((origVal) && (!Object.Equals(ChequeID, entity.ChequeID)))
+						if ((hasOriginal) && (!Object.Equals(ChequeID, entity.ChequeID)))
 							throw new MergePropertyException("APARTransDetail", "ChequeID", ChequeID, entity.ChequeID);
 						ChequeID = entity.ChequeID;
 					}
-					origVal = GetOriginalFieldValue("IsCreditCardTrans", out val);
-					if (!origVal)
-						val = IsCreditCardTrans;
-					if (!Object.Equals(val, entity.IsCreditCardTrans))
+					hasOriginal = GetOriginalFieldValue("IsCreditCardTrans", out original);
+					if (!hasOriginal)
+						original = IsCreditCardTrans;
+					if (!Object.Equals(original, entity.IsCreditCardTrans))
 					{
-						if ((origVal) && (!Object.Equals(IsCreditCardTrans, entity.IsCreditCardTrans)))
+						if ((hasOriginal) && (!Object.Equals(IsCreditCardTrans, entity.IsCreditCardTrans)))
 							throw new MergePropertyException("APARTransDetail", "IsCreditCardTrans", IsCreditCardTrans, entity.IsCreditCardTrans);
 						IsCreditCardTrans = entity.IsCreditCardTrans;
 					}
-					origVal = GetOriginalFieldValue("AmtOwing", out val);
-					if (!origVal)
-						val = AmtOwing;
-					if (!Object.Equals(val, entity.AmtOwing))
+					hasOriginal = GetOriginalFieldValue("AmtOwing", out original);
+					if (!hasOriginal)
+						original = AmtOwing;
+					if (!Object.Equals(original, entity.AmtOwing))
 					{
-						if ((origVal) && (!Object.Equals(AmtOwing, entity.AmtOwing)))
+						if ((hasOriginal) && (!Object.Equals(AmtOwing, entity.AmtOwing)))
 							throw new MergePropertyException("APARTransDetail", "AmtOwing", AmtOwing, entity.AmtOwing);
 						AmtOwing = entity.AmtOwing;
 					}
-					origVal = GetOriginalFieldValue("BankDeptID", out val);
-					if (!origVal)
-						val = BankDeptID;
-					if (!Object.Equals(val, entity.BankDeptID))
+					hasOriginal = GetOriginalFieldValue("BankDeptID", out original);
+					if (!hasOriginal)
+						original = BankDeptID;
+					if (!Object.Equals(original, entity.BankDeptID))
 					{
-						if ((origVal) && (!Object.Equals(BankDeptID, entity.BankDeptID)))
+						if ((hasOriginal) && (!Object.Equals(BankDeptID, entity.BankDeptID)))
 							throw new MergePropertyException("APARTransDetail", "BankDeptID", BankDeptID, entity.BankDeptID);
 						BankDeptID = entity.BankDeptID;
 					}
-					origVal = GetOriginalFieldValue("IsReversed", out val);
-					if (!origVal)
-						val = IsReversed;
-					if (!Object.Equals(val, entity.IsReversed))
+					hasOriginal = GetOriginalFieldValue("IsReversed", out original);
+					if (!hasOriginal)
+						original = IsReversed;
+					if (!Object.Equals(original, entity.IsReversed))
 					{
-						if ((origVal) && (!Object.Equals(IsReversed, entity.IsReversed)))
+						if ((hasOriginal) && (!Object.Equals(IsReversed, entity.IsReversed)))
 							throw new MergePropertyException("APARTransDetail", "IsReversed", IsReversed, entity.IsReversed);
 						IsReversed = entity.IsReversed;
 					}
-					origVal = GetOriginalFieldValue("BankAcctNumber", out val);
-					if (!origVal)
-						val = BankAcctNumber;
-					if (!Object.Equals(val, entity.BankAcctNumber))
+					hasOriginal = GetOriginalFieldValue("BankAcctNumber", out original);
+					if (!hasOriginal)
+						original = BankAcctNumber;
+					if (!Object.Equals(original, entity.BankAcctNumber))
 					{
-						if ((origVal) && (!Object.Equals(BankAcctNumber, entity.BankAcctNumber)))
+						if ((hasOriginal) && (!Object.Equals(BankAcctNumber, entity.BankAcctNumber)))
 							throw new MergePropertyException("APARTransDetail", "BankAcctNumber", BankAcctNumber, entity.BankAcctNumber);
 						BankAcctNumber = entity.BankAcctNumber;
 					}
-					origVal = GetOriginalFieldValue("IsHistTrans", out val);
-					if (!origVal)
-						val = IsHistTrans;
-					if (!Object.Equals(val, entity.IsHistTrans))
+					hasOriginal = GetOriginalFieldValue("IsHistTrans", out original);
+					if (!hasOriginal)
+						original = IsHistTrans;
+					if (!Object.Equals(original, entity.IsHistTrans))
 					{
-						if ((origVal) && (!Object.Equals(IsHistTrans, entity.IsHistTrans)))
+						if ((hasOriginal) && (!Object.Equals(IsHistTrans, entity.IsHistTrans)))
 							throw new MergePropertyException("APARTransDetail", "IsHistTrans", IsHistTrans, entity.IsHistTrans);
 						IsHistTrans = entity.IsHistTrans;
 					}
-					origVal = GetOriginalFieldValue("Source", out val);
-					if (!origVal)
-						val = Source;
-					if (!Object.Equals(val, entity.Source))
+					hasOriginal = GetOriginalFieldValue("Source", out original);
+					if (!hasOriginal)
+						original = Source;
+					if (!Object.Equals(original, entity.Source))
 					{
-						if ((origVal) && (!Object.Equals(Source, entity.Source)))
+						if ((hasOriginal) && (!Object.Equals(Source, entity.Source)))
 							throw new MergePropertyException("APARTransDetail", "Source", Source, entity.Source);
 						Source = entity.Source;
 					}
-					origVal = GetOriginalFieldValue("TransType", out val);
-					if (!origVal)
-						val = TransType;
-					if (!Object.Equals(val, entity.TransType))
+					hasOriginal = GetOriginalFieldValue("TransType", out original);
+					if (!hasOriginal)
+						original = TransType;
+					if (!Object.Equals(original, entity.TransType))
 					{
-						if ((origVal) && (!Object.Equals(TransType, entity.TransType)))
+						if ((hasOriginal) && (!Object.Equals(TransType, entity.TransType)))
 							throw new MergePropertyException("APARTransDetail", "TransType", TransType, entity.TransType);
 						TransType = entity.TransType;
 					}
-					origVal = GetOriginalFieldValue("Amount", out val);
-					if (!origVal)
-						val = Amount;
-					if (!Object.Equals(val, entity.Amount))
+					hasOriginal = GetOriginalFieldValue("Amount", out original);
+					if (!hasOriginal)
+						original = Amount;
+					if (!Object.Equals(original, entity.Amount))
 					{
-						if ((origVal) && (!Object.Equals(Amount, entity.Amount)))
+						if ((hasOriginal) && (!Object.Equals(Amount, entity.Amount)))
 							throw new MergePropertyException("APARTransDetail", "Amount", Amount, entity.Amount);
 						Amount = entity.Amount;
 					}
-					origVal = GetOriginalFieldValue("Date", out val);
-					if (!origVal)
-						val = Date;
-					if (!Object.Equals(val, entity.Date))
+					hasOriginal = GetOriginalFieldValue("Date", out original);
+					if (!hasOriginal)
+						original = Date;
+					if (!Object.Equals(original, entity.Date))
 					{
-						if ((origVal) && (!Object.Equals(Date, entity.Date)))
+						if ((hasOriginal) && (!Object.Equals(Date, entity.Date)))
 							throw new MergePropertyException("APARTransDetail", "Date", Date, entity.Date);
 						Date = entity.Date;
 					}
 					// AmountHome is compared as Money objects, so Object.Equals here depends on
 					// Money's equality rather than the stored double that the setter records as
 					// the original.
-					origVal = GetOriginalFieldValue("AmountHome", out val);
-					if (!origVal)
-						val = AmountHome;
-					if (!Object.Equals(val, entity.AmountHome))
+					hasOriginal = GetOriginalFieldValue("AmountHome", out original);
+					if (!hasOriginal)
+						original = AmountHome;
+					if (!Object.Equals(original, entity.AmountHome))
 					{
-						if ((origVal) && (!Object.Equals(AmountHome, entity.AmountHome)))
+						if ((hasOriginal) && (!Object.Equals(AmountHome, entity.AmountHome)))
 							throw new MergePropertyException("APARTransDetail", "AmountHome", AmountHome, entity.AmountHome);
 						AmountHome = entity.AmountHome;
 					}
-					origVal = GetOriginalFieldValue("ExchRate", out val);
-					if (!origVal)
-						val = ExchRate;
-					if (!Object.Equals(val, entity.ExchRate))
+					hasOriginal = GetOriginalFieldValue("ExchRate", out original);
+					if (!hasOriginal)
+						original = ExchRate;
+					if (!Object.Equals(original, entity.ExchRate))
 					{
-						if ((origVal) && (!Object.Equals(ExchRate, entity.ExchRate)))
+						if ((hasOriginal) && (!Object.Equals(ExchRate, entity.ExchRate)))
 							throw new MergePropertyException("APARTransDetail", "ExchRate", ExchRate, entity.ExchRate);
 						ExchRate = entity.ExchRate;
 					}
-					origVal = GetOriginalFieldValue("TransID", out val);
-					if (!origVal)
-						val = TransID;
-					if (!Object.Equals(val, entity.TransID))
+					hasOriginal = GetOriginalFieldValue("TransID", out original);
+					if (!hasOriginal)
+						original = TransID;
+					if (!Object.Equals(original, entity.TransID))
 					{
-						if ((origVal) && (!Object.Equals(TransID, entity.TransID)))
+						if ((hasOriginal) && (!Object.Equals(TransID, entity.TransID)))
 							throw new MergePropertyException("APARTransDetail", "TransID", TransID, entity.TransID);
 						TransID = entity.TransID;
 					}
-					origVal = GetOriginalFieldValue("ID", out val);
-					if (!origVal)
-						val = ID;
-					if (!Object.Equals(val, entity.ID))
+					hasOriginal = GetOriginalFieldValue("ID", out original);
+					if (!hasOriginal)
+						original = ID;
+					if (!Object.Equals(original, entity.ID))
 					{
-						if ((origVal) && (!Object.Equals(ID, entity.ID)))
+						if ((hasOriginal) && (!Object.Equals(ID, entity.ID)))
 							throw new MergePropertyException("APARTransDetail", "ID", ID, entity.ID);
 						ID = entity.ID;
 					}

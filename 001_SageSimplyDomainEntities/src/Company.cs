@@ -1185,13 +1185,13 @@ namespace Sage.Simply.Domain.Entities
 				throw new MergePropertyException("Company", "none", this, null);
 			}
 			
-			bool flag;
+			bool hasOriginal;
 			object orig;
 			// When no original value was recorded for the field, the current value stands in as
 			// the original. A changed stored value is then always taken, never reported as a
 			// conflict.
-			flag = GetOriginalFieldValue("BusType", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("BusType", out orig);
+			if (!hasOriginal)
 			{
 				orig = BusType;
 			}
@@ -1200,7 +1200,7 @@ namespace Sage.Simply.Domain.Entities
 				// A conflict needs both a recorded original and a current value that differs from
 				// storage. If the edit happens to equal the stored value, the assignment below
 				// does nothing, because the setter skips equal values.
-				if (flag && !Object.Equals(BusType, disk.BusType))
+				if (hasOriginal && !Object.Equals(BusType, disk.BusType))
 				{
 					throw new MergePropertyException("Company", "BusType", BusType, disk.BusType);
 				}
@@ -1209,14 +1209,14 @@ namespace Sage.Simply.Domain.Entities
 					BusType = disk.BusType;
 				}
 			}
-			flag = GetOriginalFieldValue("BusTypeF", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("BusTypeF", out orig);
+			if (!hasOriginal)
 			{
 				orig = BusTypeF;
 			}
 			if (!Object.Equals(orig, disk.BusTypeF))
 			{
-				if (flag && !Object.Equals(BusTypeF, disk.BusTypeF))
+				if (hasOriginal && !Object.Equals(BusTypeF, disk.BusTypeF))
 				{
 					throw new MergePropertyException("Company", "BusTypeF", BusTypeF, disk.BusTypeF);
 				}
@@ -1225,14 +1225,14 @@ namespace Sage.Simply.Domain.Entities
 					BusTypeF = disk.BusTypeF;
 				}
 			}
-			flag = GetOriginalFieldValue("CashDate", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("CashDate", out orig);
+			if (!hasOriginal)
 			{
 				orig = CashDate;
 			}
 			if (!Object.Equals(orig, disk.CashDate))
 			{
-				if (flag && !Object.Equals(CashDate, disk.CashDate))
+				if (hasOriginal && !Object.Equals(CashDate, disk.CashDate))
 				{
 					throw new MergePropertyException("Company", "CashDate", CashDate, disk.CashDate);
 				}
@@ -1241,14 +1241,14 @@ namespace Sage.Simply.Domain.Entities
 					CashDate = disk.CashDate;
 				}
 			}
-			flag = GetOriginalFieldValue("ConversionDate", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ConversionDate", out orig);
+			if (!hasOriginal)
 			{
 				orig = ConversionDate;
 			}
 			if (!Object.Equals(orig, disk.ConversionDate))
 			{
-				if (flag && !Object.Equals(ConversionDate, disk.ConversionDate))
+				if (hasOriginal && !Object.Equals(ConversionDate, disk.ConversionDate))
 				{
 					throw new MergePropertyException("Company", "ConversionDate", ConversionDate, disk.ConversionDate);
 				}
@@ -1257,14 +1257,14 @@ namespace Sage.Simply.Domain.Entities
 					ConversionDate = disk.ConversionDate;
 				}
 			}
-			flag = GetOriginalFieldValue("CDateLY", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("CDateLY", out orig);
+			if (!hasOriginal)
 			{
 				orig = CDateLY;
 			}
 			if (!Object.Equals(orig, disk.CDateLY))
 			{
-				if (flag && !Object.Equals(CDateLY, disk.CDateLY))
+				if (hasOriginal && !Object.Equals(CDateLY, disk.CDateLY))
 				{
 					throw new MergePropertyException("Company", "CDateLY", CDateLY, disk.CDateLY);
 				}
@@ -1273,14 +1273,14 @@ namespace Sage.Simply.Domain.Entities
 					CDateLY = disk.CDateLY;
 				}
 			}
-			flag = GetOriginalFieldValue("City", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("City", out orig);
+			if (!hasOriginal)
 			{
 				orig = City;
 			}
 			if (!Object.Equals(orig, disk.City))
 			{
-				if (flag && !Object.Equals(City, disk.City))
+				if (hasOriginal && !Object.Equals(City, disk.City))
 				{
 					throw new MergePropertyException("Company", "City", City, disk.City);
 				}
@@ -1289,14 +1289,14 @@ namespace Sage.Simply.Domain.Entities
 					City = disk.City;
 				}
 			}
-			flag = GetOriginalFieldValue("CmpCat", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("CmpCat", out orig);
+			if (!hasOriginal)
 			{
 				orig = CmpCat;
 			}
 			if (!Object.Equals(orig, disk.CmpCat))
 			{
-				if (flag && !Object.Equals(CmpCat, disk.CmpCat))
+				if (hasOriginal && !Object.Equals(CmpCat, disk.CmpCat))
 				{
 					throw new MergePropertyException("Company", "CmpCat", CmpCat, disk.CmpCat);
 				}
@@ -1305,14 +1305,14 @@ namespace Sage.Simply.Domain.Entities
 					CmpCat = disk.CmpCat;
 				}
 			}
-			flag = GetOriginalFieldValue("CmpLogo", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("CmpLogo", out orig);
+			if (!hasOriginal)
 			{
 				orig = CmpLogo;
 			}
 			if (!Object.Equals(orig, disk.CmpLogo))
 			{
-				if (flag && !Object.Equals(CmpLogo, disk.CmpLogo))
+				if (hasOriginal && !Object.Equals(CmpLogo, disk.CmpLogo))
 				{
 					throw new MergePropertyException("Company", "CmpLogo", CmpLogo, disk.CmpLogo);
 				}
@@ -1321,14 +1321,14 @@ namespace Sage.Simply.Domain.Entities
 					CmpLogo = disk.CmpLogo;
 				}
 			}
-			flag = GetOriginalFieldValue("CompName", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("CompName", out orig);
+			if (!hasOriginal)
 			{
 				orig = CompName;
 			}
 			if (!Object.Equals(orig, disk.CompName))
 			{
-				if (flag && !Object.Equals(CompName, disk.CompName))
+				if (hasOriginal && !Object.Equals(CompName, disk.CompName))
 				{
 					throw new MergePropertyException("Company", "CompName", CompName, disk.CompName);
 				}
@@ -1337,14 +1337,14 @@ namespace Sage.Simply.Domain.Entities
 					CompName = disk.CompName;
 				}
 			}
-			flag = GetOriginalFieldValue("CompType", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("CompType", out orig);
+			if (!hasOriginal)
 			{
 				orig = CompType;
 			}
 			if (!Object.Equals(orig, disk.CompType))
 			{
-				if (flag && !Object.Equals(CompType, disk.CompType))
+				if (hasOriginal && !Object.Equals(CompType, disk.CompType))
 				{
 					throw new MergePropertyException("Company", "CompType", CompType, disk.CompType);
 				}
@@ -1353,14 +1353,14 @@ namespace Sage.Simply.Domain.Entities
 					CompType = disk.CompType;
 				}
 			}
-			flag = GetOriginalFieldValue("Country", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("Country", out orig);
+			if (!hasOriginal)
 			{
 				orig = Country;
 			}
 			if (!Object.Equals(orig, disk.Country))
 			{
-				if (flag && !Object.Equals(Country, disk.Country))
+				if (hasOriginal && !Object.Equals(Country, disk.Country))
 				{
 					throw new MergePropertyException("Company", "Country", Country, disk.Country);
 				}
@@ -1369,14 +1369,14 @@ namespace Sage.Simply.Domain.Entities
 					Country = disk.Country;
 				}
 			}
-			flag = GetOriginalFieldValue("ActualCountry", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ActualCountry", out orig);
+			if (!hasOriginal)
 			{
 				orig = ActualCountry;
 			}
 			if (!Object.Equals(orig, disk.ActualCountry))
 			{
-				if (flag && !Object.Equals(ActualCountry, disk.ActualCountry))
+				if (hasOriginal && !Object.Equals(ActualCountry, disk.ActualCountry))
 				{
 					throw new MergePropertyException("Company", "ActualCountry", ActualCountry, disk.ActualCountry);
 				}
@@ -1385,14 +1385,14 @@ namespace Sage.Simply.Domain.Entities
 					ActualCountry = disk.ActualCountry;
 				}
 			}
-			flag = GetOriginalFieldValue("EarlyCash", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("EarlyCash", out orig);
+			if (!hasOriginal)
 			{
 				orig = EarlyCash;
 			}
 			if (!Object.Equals(orig, disk.EarlyCash))
 			{
-				if (flag && !Object.Equals(EarlyCash, disk.EarlyCash))
+				if (hasOriginal && !Object.Equals(EarlyCash, disk.EarlyCash))
 				{
 					throw new MergePropertyException("Company", "EarlyCash", EarlyCash, disk.EarlyCash);
 				}
@@ -1401,14 +1401,14 @@ namespace Sage.Simply.Domain.Entities
 					EarlyCash = disk.EarlyCash;
 				}
 			}
-			flag = GetOriginalFieldValue("Fax", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("Fax", out orig);
+			if (!hasOriginal)
 			{
 				orig = Fax;
 			}
 			if (!Object.Equals(orig, disk.Fax))
 			{
-				if (flag && !Object.Equals(Fax, disk.Fax))
+				if (hasOriginal && !Object.Equals(Fax, disk.Fax))
 				{
 					throw new MergePropertyException("Company", "Fax", Fax, disk.Fax);
 				}
@@ -1417,14 +1417,14 @@ namespace Sage.Simply.Domain.Entities
 					Fax = disk.Fax;
 				}
 			}
-			flag = GetOriginalFieldValue("FiscalEnd", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("FiscalEnd", out orig);
+			if (!hasOriginal)
 			{
 				orig = FiscalEnd;
 			}
 			if (!Object.Equals(orig, disk.FiscalEnd))
 			{
-				if (flag && !Object.Equals(FiscalEnd, disk.FiscalEnd))
+				if (hasOriginal && !Object.Equals(FiscalEnd, disk.FiscalEnd))
 				{
 					throw new MergePropertyException("Company", "FiscalEnd", FiscalEnd, disk.FiscalEnd);
 				}
@@ -1433,14 +1433,14 @@ namespace Sage.Simply.Domain.Entities
 					FiscalEnd = disk.FiscalEnd;
 				}
 			}
-			flag = GetOriginalFieldValue("FiscalEndLY", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("FiscalEndLY", out orig);
+			if (!hasOriginal)
 			{
 				orig = FiscalEndLY;
 			}
 			if (!Object.Equals(orig, disk.FiscalEndLY))
 			{
-				if (flag && !Object.Equals(FiscalEndLY, disk.FiscalEndLY))
+				if (hasOriginal && !Object.Equals(FiscalEndLY, disk.FiscalEndLY))
 				{
 					throw new MergePropertyException("Company", "FiscalEndLY", FiscalEndLY, disk.FiscalEndLY);
 				}
@@ -1449,14 +1449,14 @@ namespace Sage.Simply.Domain.Entities
 					FiscalEndLY = disk.FiscalEndLY;
 				}
 			}
-			flag = GetOriginalFieldValue("FedId", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("FedId", out orig);
+			if (!hasOriginal)
 			{
 				orig = FedId;
 			}
 			if (!Object.Equals(orig, disk.FedId))
 			{
-				if (flag && !Object.Equals(FedId, disk.FedId))
+				if (hasOriginal && !Object.Equals(FedId, disk.FedId))
 				{
 					throw new MergePropertyException("Company", "FedId", FedId, disk.FedId);
 				}
@@ -1465,14 +1465,14 @@ namespace Sage.Simply.Domain.Entities
 					FedId = disk.FedId;
 				}
 			}
-			flag = GetOriginalFieldValue("FileName", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("FileName", out orig);
+			if (!hasOriginal)
 			{
 				orig = FileName;
 			}
 			if (!Object.Equals(orig, disk.FileName))
 			{
-				if (flag && !Object.Equals(FileName, disk.FileName))
+				if (hasOriginal && !Object.Equals(FileName, disk.FileName))
 				{
 					throw new MergePropertyException("Company", "FileName", FileName, disk.FileName);
 				}
@@ -1483,14 +1483,14 @@ namespace Sage.Simply.Domain.Entities
 			}
 			// Id is merged like every other field. A stored Id that differs from an untouched Id
 			// replaces it.
-			flag = GetOriginalFieldValue("Id", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("Id", out orig);
+			if (!hasOriginal)
 			{
 				orig = Id;
 			}
 			if (!Object.Equals(orig, disk.Id))
 			{
-				if (flag && !Object.Equals(Id, disk.Id))
+				if (hasOriginal && !Object.Equals(Id, disk.Id))
 				{
 					throw new MergePropertyException("Company", "Id", Id, disk.Id);
 				}
@@ -1499,14 +1499,14 @@ namespace Sage.Simply.Domain.Entities
 					Id = disk.Id;
 				}
 			}
-			flag = GetOriginalFieldValue("IEType", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("IEType", out orig);
+			if (!hasOriginal)
 			{
 				orig = IEType;
 			}
 			if (!Object.Equals(orig, disk.IEType))
 			{
-				if (flag && !Object.Equals(IEType, disk.IEType))
+				if (hasOriginal && !Object.Equals(IEType, disk.IEType))
 				{
 					throw new MergePropertyException("Company", "IEType", IEType, disk.IEType);
 				}
@@ -1515,14 +1515,14 @@ namespace Sage.Simply.Domain.Entities
 					IEType = disk.IEType;
 				}
 			}
-			flag = GetOriginalFieldValue("ITLstClr", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ITLstClr", out orig);
+			if (!hasOriginal)
 			{
 				orig = ITLstClr;
 			}
 			if (!Object.Equals(orig, disk.ITLstClr))
 			{
-				if (flag && !Object.Equals(ITLstClr, disk.ITLstClr))
+				if (hasOriginal && !Object.Equals(ITLstClr, disk.ITLstClr))
 				{
 					throw new MergePropertyException("Company", "ITLstClr", ITLstClr, disk.ITLstClr);
 				}
@@ -1531,14 +1531,14 @@ namespace Sage.Simply.Domain.Entities
 					ITLstClr = disk.ITLstClr;
 				}
 			}
-			flag = GetOriginalFieldValue("LULstClr", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("LULstClr", out orig);
+			if (!hasOriginal)
 			{
 				orig = LULstClr;
 			}
 			if (!Object.Equals(orig, disk.LULstClr))
 			{
-				if (flag && !Object.Equals(LULstClr, disk.LULstClr))
+				if (hasOriginal && !Object.Equals(LULstClr, disk.LULstClr))
 				{
 					throw new MergePropertyException("Company", "LULstClr", LULstClr, disk.LULstClr);
 				}
@@ -1547,14 +1547,14 @@ namespace Sage.Simply.Domain.Entities
 					LULstClr = disk.LULstClr;
 				}
 			}
-			flag = GetOriginalFieldValue("MRQID", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("MRQID", out orig);
+			if (!hasOriginal)
 			{
 				orig = MRQID;
 			}
 			if (!Object.Equals(orig, disk.MRQID))
 			{
-				if (flag && !Object.Equals(MRQID, disk.MRQID))
+				if (hasOriginal && !Object.Equals(MRQID, disk.MRQID))
 				{
 					throw new MergePropertyException("Company", "MRQID", MRQID, disk.MRQID);
 				}
@@ -1563,14 +1563,14 @@ namespace Sage.Simply.Domain.Entities
 					MRQID = disk.MRQID;
 				}
 			}
-			flag = GetOriginalFieldValue("Phone1", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("Phone1", out orig);
+			if (!hasOriginal)
 			{
 				orig = Phone1;
 			}
 			if (!Object.Equals(orig, disk.Phone1))
 			{
-				if (flag && !Object.Equals(Phone1, disk.Phone1))
+				if (hasOriginal && !Object.Equals(Phone1, disk.Phone1))
 				{
 					throw new MergePropertyException("Company", "Phone1", Phone1, disk.Phone1);
 				}
@@ -1579,14 +1579,14 @@ namespace Sage.Simply.Domain.Entities
 					Phone1 = disk.Phone1;
 				}
 			}
-			flag = GetOriginalFieldValue("Phone2", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("Phone2", out orig);
+			if (!hasOriginal)
 			{
 				orig = Phone2;
 			}
 			if (!Object.Equals(orig, disk.Phone2))
 			{
-				if (flag && !Object.Equals(Phone2, disk.Phone2))
+				if (hasOriginal && !Object.Equals(Phone2, disk.Phone2))
 				{
 					throw new MergePropertyException("Company", "Phone2", Phone2, disk.Phone2);
 				}
@@ -1595,14 +1595,14 @@ namespace Sage.Simply.Domain.Entities
 					Phone2 = disk.Phone2;
 				}
 			}
-			flag = GetOriginalFieldValue("PostalZip", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("PostalZip", out orig);
+			if (!hasOriginal)
 			{
 				orig = PostalZip;
 			}
 			if (!Object.Equals(orig, disk.PostalZip))
 			{
-				if (flag && !Object.Equals(PostalZip, disk.PostalZip))
+				if (hasOriginal && !Object.Equals(PostalZip, disk.PostalZip))
 				{
 					throw new MergePropertyException("Company", "PostalZip", PostalZip, disk.PostalZip);
 				}
@@ -1611,14 +1611,14 @@ namespace Sage.Simply.Domain.Entities
 					PostalZip = disk.PostalZip;
 				}
 			}
-			flag = GetOriginalFieldValue("ProvNum", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ProvNum", out orig);
+			if (!hasOriginal)
 			{
 				orig = ProvNum;
 			}
 			if (!Object.Equals(orig, disk.ProvNum))
 			{
-				if (flag && !Object.Equals(ProvNum, disk.ProvNum))
+				if (hasOriginal && !Object.Equals(ProvNum, disk.ProvNum))
 				{
 					throw new MergePropertyException("Company", "ProvNum", ProvNum, disk.ProvNum);
 				}
@@ -1627,14 +1627,14 @@ namespace Sage.Simply.Domain.Entities
 					ProvNum = disk.ProvNum;
 				}
 			}
-			flag = GetOriginalFieldValue("ProvState", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ProvState", out orig);
+			if (!hasOriginal)
 			{
 				orig = ProvState;
 			}
 			if (!Object.Equals(orig, disk.ProvState))
 			{
-				if (flag && !Object.Equals(ProvState, disk.ProvState))
+				if (hasOriginal && !Object.Equals(ProvState, disk.ProvState))
 				{
 					throw new MergePropertyException("Company", "ProvState", ProvState, disk.ProvState);
 				}
@@ -1643,14 +1643,14 @@ namespace Sage.Simply.Domain.Entities
 					ProvState = disk.ProvState;
 				}
 			}
-			flag = GetOriginalFieldValue("ReadyCEN", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ReadyCEN", out orig);
+			if (!hasOriginal)
 			{
 				orig = ReadyCEN;
 			}
 			if (!Object.Equals(orig, disk.ReadyCEN))
 			{
-				if (flag && !Object.Equals(ReadyCEN, disk.ReadyCEN))
+				if (hasOriginal && !Object.Equals(ReadyCEN, disk.ReadyCEN))
 				{
 					throw new MergePropertyException("Company", "ReadyCEN", ReadyCEN, disk.ReadyCEN);
 				}
@@ -1659,14 +1659,14 @@ namespace Sage.Simply.Domain.Entities
 					ReadyCEN = disk.ReadyCEN;
 				}
 			}
-			flag = GetOriginalFieldValue("ReadyGEN", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ReadyGEN", out orig);
+			if (!hasOriginal)
 			{
 				orig = ReadyGEN;
 			}
 			if (!Object.Equals(orig, disk.ReadyGEN))
 			{
-				if (flag && !Object.Equals(ReadyGEN, disk.ReadyGEN))
+				if (hasOriginal && !Object.Equals(ReadyGEN, disk.ReadyGEN))
 				{
 					throw new MergePropertyException("Company", "ReadyGEN", ReadyGEN, disk.ReadyGEN);
 				}
@@ -1675,14 +1675,14 @@ namespace Sage.Simply.Domain.Entities
 					ReadyGEN = disk.ReadyGEN;
 				}
 			}
-			flag = GetOriginalFieldValue("ReadyINV", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ReadyINV", out orig);
+			if (!hasOriginal)
 			{
 				orig = ReadyINV;
 			}
 			if (!Object.Equals(orig, disk.ReadyINV))
 			{
-				if (flag && !Object.Equals(ReadyINV, disk.ReadyINV))
+				if (hasOriginal && !Object.Equals(ReadyINV, disk.ReadyINV))
 				{
 					throw new MergePropertyException("Company", "ReadyINV", ReadyINV, disk.ReadyINV);
 				}
@@ -1691,14 +1691,14 @@ namespace Sage.Simply.Domain.Entities
 					ReadyINV = disk.ReadyINV;
 				}
 			}
-			flag = GetOriginalFieldValue("ReadyJEN", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ReadyJEN", out orig);
+			if (!hasOriginal)
 			{
 				orig = ReadyJEN;
 			}
 			if (!Object.Equals(orig, disk.ReadyJEN))
 			{
-				if (flag && !Object.Equals(ReadyJEN, disk.ReadyJEN))
+				if (hasOriginal && !Object.Equals(ReadyJEN, disk.ReadyJEN))
 				{
 					throw new MergePropertyException("Company", "ReadyJEN", ReadyJEN, disk.ReadyJEN);
 				}
@@ -1707,14 +1707,14 @@ namespace Sage.Simply.Domain.Entities
 					ReadyJEN = disk.ReadyJEN;
 				}
 			}
-			flag = GetOriginalFieldValue("ReadyMEN", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ReadyMEN", out orig);
+			if (!hasOriginal)
 			{
 				orig = ReadyMEN;
 			}
 			if (!Object.Equals(orig, disk.ReadyMEN))
 			{
-				if (flag && !Object.Equals(ReadyMEN, disk.ReadyMEN))
+				if (hasOriginal && !Object.Equals(ReadyMEN, disk.ReadyMEN))
 				{
 					throw new MergePropertyException("Company", "ReadyMEN", ReadyMEN, disk.ReadyMEN);
 				}
@@ -1723,14 +1723,14 @@ namespace Sage.Simply.Domain.Entities
 					ReadyMEN = disk.ReadyMEN;
 				}
 			}
-			flag = GetOriginalFieldValue("ReadyVEN", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("ReadyVEN", out orig);
+			if (!hasOriginal)
 			{
 				orig = ReadyVEN;
 			}
 			if (!Object.Equals(orig, disk.ReadyVEN))
 			{
-				if (flag && !Object.Equals(ReadyVEN, disk.ReadyVEN))
+				if (hasOriginal && !Object.Equals(ReadyVEN, disk.ReadyVEN))
 				{
 					throw new MergePropertyException("Company", "ReadyVEN", ReadyVEN, disk.ReadyVEN);
 				}
@@ -1739,14 +1739,14 @@ namespace Sage.Simply.Domain.Entities
 					ReadyVEN = disk.ReadyVEN;
 				}
 			}
-			flag = GetOriginalFieldValue("SBusNum", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("SBusNum", out orig);
+			if (!hasOriginal)
 			{
 				orig = SBusNum;
 			}
 			if (!Object.Equals(orig, disk.SBusNum))
 			{
-				if (flag && !Object.Equals(SBusNum, disk.SBusNum))
+				if (hasOriginal && !Object.Equals(SBusNum, disk.SBusNum))
 				{
 					throw new MergePropertyException("Company", "SBusNum", SBusNum, disk.SBusNum);
 				}
@@ -1755,14 +1755,14 @@ namespace Sage.Simply.Domain.Entities
 					SBusNum = disk.SBusNum;
 				}
 			}
-			flag = GetOriginalFieldValue("FiscalStart", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("FiscalStart", out orig);
+			if (!hasOriginal)
 			{
 				orig = FiscalStart;
 			}
 			if (!Object.Equals(orig, disk.FiscalStart))
 			{
-				if (flag && !Object.Equals(FiscalStart, disk.FiscalStart))
+				if (hasOriginal && !Object.Equals(FiscalStart, disk.FiscalStart))
 				{
 					throw new MergePropertyException("Company", "FiscalStart", FiscalStart, disk.FiscalStart);
 				}
@@ -1771,14 +1771,14 @@ namespace Sage.Simply.Domain.Entities
 					FiscalStart = disk.FiscalStart;
 				}
 			}
-			flag = GetOriginalFieldValue("FiscalStartLY", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("FiscalStartLY", out orig);
+			if (!hasOriginal)
 			{
 				orig = FiscalStartLY;
 			}
 			if (!Object.Equals(orig, disk.FiscalStartLY))
 			{
-				if (flag && !Object.Equals(FiscalStartLY, disk.FiscalStartLY))
+				if (hasOriginal && !Object.Equals(FiscalStartLY, disk.FiscalStartLY))
 				{
 					throw new MergePropertyException("Company", "FiscalStartLY", FiscalStartLY, disk.FiscalStartLY);
 				}
@@ -1787,14 +1787,14 @@ namespace Sage.Simply.Domain.Entities
 					FiscalStartLY = disk.FiscalStartLY;
 				}
 			}
-			flag = GetOriginalFieldValue("StatId", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("StatId", out orig);
+			if (!hasOriginal)
 			{
 				orig = StatId;
 			}
 			if (!Object.Equals(orig, disk.StatId))
 			{
-				if (flag && !Object.Equals(StatId, disk.StatId))
+				if (hasOriginal && !Object.Equals(StatId, disk.StatId))
 				{
 					throw new MergePropertyException("Company", "StatId", StatId, disk.StatId);
 				}
@@ -1803,14 +1803,14 @@ namespace Sage.Simply.Domain.Entities
 					StatId = disk.StatId;
 				}
 			}
-			flag = GetOriginalFieldValue("Street1", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("Street1", out orig);
+			if (!hasOriginal)
 			{
 				orig = Street1;
 			}
 			if (!Object.Equals(orig, disk.Street1))
 			{
-				if (flag && !Object.Equals(Street1, disk.Street1))
+				if (hasOriginal && !Object.Equals(Street1, disk.Street1))
 				{
 					throw new MergePropertyException("Company", "Street1", Street1, disk.Street1);
 				}
@@ -1819,14 +1819,14 @@ namespace Sage.Simply.Domain.Entities
 					Street1 = disk.Street1;
 				}
 			}
-			flag = GetOriginalFieldValue("Street2", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("Street2", out orig);
+			if (!hasOriginal)
 			{
 				orig = Street2;
 			}
 			if (!Object.Equals(orig, disk.Street2))
 			{
-				if (flag && !Object.Equals(Street2, disk.Street2))
+				if (hasOriginal && !Object.Equals(Street2, disk.Street2))
 				{
 					throw new MergePropertyException("Company", "Street2", Street2, disk.Street2);
 				}
@@ -1835,14 +1835,14 @@ namespace Sage.Simply.Domain.Entities
 					Street2 = disk.Street2;
 				}
 			}
-			flag = GetOriginalFieldValue("UseClicR", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("UseClicR", out orig);
+			if (!hasOriginal)
 			{
 				orig = UseClicR;
 			}
 			if (!Object.Equals(orig, disk.UseClicR))
 			{
-				if (flag && !Object.Equals(UseClicR, disk.UseClicR))
+				if (hasOriginal && !Object.Equals(UseClicR, disk.UseClicR))
 				{
 					throw new MergePropertyException("Company", "UseClicR", UseClicR, disk.UseClicR);
 				}
@@ -1851,14 +1851,14 @@ namespace Sage.Simply.Domain.Entities
 					UseClicR = disk.UseClicR;
 				}
 			}
-			flag = GetOriginalFieldValue("SecondarySetupFlags", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("SecondarySetupFlags", out orig);
+			if (!hasOriginal)
 			{
 				orig = SecondarySetupFlags;
 			}
 			if (!Object.Equals(orig, disk.SecondarySetupFlags))
 			{
-				if (flag && !Object.Equals(SecondarySetupFlags, disk.SecondarySetupFlags))
+				if (hasOriginal && !Object.Equals(SecondarySetupFlags, disk.SecondarySetupFlags))
 				{
 					throw new MergePropertyException("Company", "SecondarySetupFlags", SecondarySetupFlags, disk.SecondarySetupFlags);
 				}
@@ -1867,14 +1867,14 @@ namespace Sage.Simply.Domain.Entities
 					SecondarySetupFlags = disk.SecondarySetupFlags;
 				}
 			}
-			flag = GetOriginalFieldValue("MerchantId", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("MerchantId", out orig);
+			if (!hasOriginal)
 			{
 				orig = MerchantId;
 			}
 			if (!Object.Equals(orig, disk.MerchantId))
 			{
-				if (flag && !Object.Equals(MerchantId, disk.MerchantId))
+				if (hasOriginal && !Object.Equals(MerchantId, disk.MerchantId))
 				{
 					throw new MergePropertyException("Company", "MerchantId", MerchantId, disk.MerchantId);
 				}
@@ -1883,14 +1883,14 @@ namespace Sage.Simply.Domain.Entities
 					MerchantId = disk.MerchantId;
 				}
 			}
-			flag = GetOriginalFieldValue("MerchantKey", out orig);
-			if (!flag)
+			hasOriginal = GetOriginalFieldValue("MerchantKey", out orig);
+			if (!hasOriginal)
 			{
 				orig = MerchantKey;
 			}
 			if (!Object.Equals(orig, disk.MerchantKey))
 			{
-				if (flag && !Object.Equals(MerchantKey, disk.MerchantKey))
+				if (hasOriginal && !Object.Equals(MerchantKey, disk.MerchantKey))
 				{
 					throw new MergePropertyException("Company", "MerchantKey", MerchantKey, disk.MerchantKey);
 				}
