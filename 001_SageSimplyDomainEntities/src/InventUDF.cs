@@ -611,12 +611,12 @@ namespace Sage.Simply.Domain.Entities
 		/// <returns>True if a row exists in the backing store</returns>
 		public static bool DoesExist(int id)
 		{
-			bool flag = false;
+			bool exists = false;
 			try
 			{
 				// The existence check uses the static helper and the DLO, so it does not disturb
 				// any loaded instance.
-				flag = Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity.DoesEntityExist(new Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>(id), Sage.Simply.DataAccess.InventUDFDLO.Instance, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
+				exists = Sage.DALRONO.RALNONO.Framework.BusinessLogic.Entity.DoesEntityExist(new Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<int>(id), Sage.Simply.DataAccess.InventUDFDLO.Instance, Sage.Simply.DataAccess.ConnectionManager.Instance.GlobalOperation);
 			}
 			catch(Sage.DALRONO.RALNONO.Framework.DataTypes.DatabaseException e)
 			{
@@ -627,7 +627,7 @@ namespace Sage.Simply.Domain.Entities
 				global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(e);
 			}
 			// False is also returned when the check failed outside a transaction.
-			return flag;
+			return exists;
 		}
 
 		#region DLO Operations with EntityFilter

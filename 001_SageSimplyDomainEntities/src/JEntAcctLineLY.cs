@@ -488,10 +488,10 @@ namespace Sage.Simply.Domain.Entities
     /// <returns>The number of records deleted.</returns>
     public static int DeleteAll()
     {
-      int val = 0;
+      int deleted = 0;
       try
       {
-        val = JEntAcctLineLYDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
+        deleted = JEntAcctLineLYDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
       }
       catch (DatabaseException e)
       {
@@ -501,7 +501,7 @@ namespace Sage.Simply.Domain.Entities
           throw;
         global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(e);
       }
-      return val;
+      return deleted;
     }
 
     /// <summary>
@@ -510,10 +510,10 @@ namespace Sage.Simply.Domain.Entities
     /// <returns>The number of records in the JEntAcctLineLY table.</returns>
     public static long CountAll()
     {
-      long val = 0;
+      long count = 0;
       try
       {
-        val = JEntAcctLineLYDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
+        count = JEntAcctLineLYDLO.Instance.CountAll(ConnectionManager.Instance.GlobalOperation);
       }
       catch (DatabaseException e)
       {
@@ -521,7 +521,7 @@ namespace Sage.Simply.Domain.Entities
           throw;
         global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(e);
       }
-      return val;
+      return count;
     }
 
     /// <summary>
@@ -530,10 +530,10 @@ namespace Sage.Simply.Domain.Entities
     /// <returns><code>true</code> if one or more JEntAcctLineLY exist in the database, otherwise <code>false</code>.</returns>
     public static bool DoesAnyExist()
     {
-      bool val = false;
+      bool anyExist = false;
       try
       {
-        val = JEntAcctLineLYDLO.Instance.DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
+        anyExist = JEntAcctLineLYDLO.Instance.DoesAnyExist(ConnectionManager.Instance.GlobalOperation);
       }
       catch (DatabaseException e)
       {
@@ -541,7 +541,7 @@ namespace Sage.Simply.Domain.Entities
           throw;
         global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(e);
       }
-      return val;
+      return anyExist;
     }
 
 
@@ -608,10 +608,10 @@ ConnectionManager.Instance.GlobalOperation);
     /// <returns><code>true</code> if the JEntAcctLineLY exists in the database, otherwise <code>false</code>.</returns>
     public static bool DoesExist(int jEntId, short lineNum, int compId)
     {
-      bool val = false;
+      bool exists = false;
       try
       {
-        val = DoesEntityExist(new Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.JEntLYAKey>(
+        exists = DoesEntityExist(new Sage.DALRONO.RALNONO.Framework.DataAccess.KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.JEntLYAKey>(
         new Sage.Simply.DataAccess.KeyInfoWrapper.JEntLYAKey(jEntId, lineNum, compId)), JEntAcctLineLYDLO.Instance, ConnectionManager.Instance.GlobalOperation);
       }
       catch (DatabaseException e)
@@ -620,7 +620,7 @@ ConnectionManager.Instance.GlobalOperation);
           throw;
         global::Simply.Domain.Utility.DomainExceptionHandler.HandleException(e);
       }
-      return val;
+      return exists;
     }
 
     /// <summary>

@@ -870,10 +870,10 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public static int DeleteAll()
 		{
-			int num = 0;
+			int deleted = 0;
 			try
 			{
-				num = TimeSlipLineDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
+				deleted = TimeSlipLineDLO.Instance.DeleteAll(ConnectionManager.Instance.GlobalOperation);
 			}
 			catch (DatabaseException ex)
 			{
@@ -885,7 +885,7 @@ namespace Sage.Simply.Domain.Entities
 				DomainExceptionHandler.HandleException(ex);
 
 			}
-			return num;
+			return deleted;
 		}
 
 
