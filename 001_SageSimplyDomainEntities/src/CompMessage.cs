@@ -251,14 +251,14 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public override bool Load()
 		{
-			bool val = Load(MyDHO.CompId, MyDHO.MsgType);
-			if (val)
+			bool loaded = Load(MyDHO.CompId, MyDHO.MsgType);
+			if (loaded)
 			{
 			    // An empty property name with a null value signals that the whole entity changed,
 			    // not one field.
 			    this.PostPropertySet("", null);
 			}
-			return val;
+			return loaded;
 		}
 
 		public bool LoadWithChildren(int compId, short msgType)
@@ -500,12 +500,12 @@ namespace Sage.Simply.Domain.Entities
 		/// </summary>
 		public bool Load(int compId, short msgType) 
 		{
-			bool val = TryLoad(new KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.CompMsgKey> (new Sage.Simply.DataAccess.KeyInfoWrapper.CompMsgKey(compId, msgType)));
-			if (val)
+			bool loaded = TryLoad(new KeyInfo<Sage.Simply.DataAccess.KeyInfoWrapper.CompMsgKey> (new Sage.Simply.DataAccess.KeyInfoWrapper.CompMsgKey(compId, msgType)));
+			if (loaded)
 			{
 				this.PostPropertySet("", null);
 			}
-			return val;
+			return loaded;
 		}
 
 		public void LoadExists(int compId, short msgType) 

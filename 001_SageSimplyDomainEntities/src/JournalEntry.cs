@@ -833,11 +833,11 @@ namespace Sage.Simply.Domain.Entities
         {
             // The ID is saved first because ResetAsAdded could clear it, and it is written back
             // right after; the company is forced to 1.
-            int num = this.ID ;
+            int savedId = this.ID ;
 
             this.ResetAsAdded ( ) ;
 
-            this.ID = num ;
+            this.ID = savedId ;
             this.CompId = 1 ;
 
 
