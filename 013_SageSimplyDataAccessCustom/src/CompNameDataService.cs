@@ -48,8 +48,8 @@ namespace Sage.Simply.DataAccess.Custom
         {
             // this method is very fragile, eg, if a resource id missing then an exception will 
             // be thrown.
-            string num = (fieldIdx + 1).ToString();
-            return DALResourceManager.GetSQLString("sbl_filter", "SBL_RPTSRTFLTR_USRDEF_FIELD"+num);
+            string fieldNumber = (fieldIdx + 1).ToString();
+            return DALResourceManager.GetSQLString("sbl_filter", "SBL_RPTSRTFLTR_USRDEF_FIELD"+fieldNumber);
         }
 
         /// <summary>

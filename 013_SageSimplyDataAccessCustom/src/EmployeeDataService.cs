@@ -122,8 +122,8 @@ namespace Sage.Simply.DataAccess.Custom
             // {0} is this ledger's table name from GetTableName, and {1} is the account's
             // AcctNumAsID. The SQL template relies on that order.
             selectQuery = String.Format(CultureInfo.InvariantCulture, selectQuery, new object[] {GetTableName(), acctNum.AcctNumAsID});
-            bool val = GenericDLO.Instance.SelectQueryHasResults(selectQuery, ConnectionManager.Instance.GlobalOperation);
-			return val;
+            bool inUse = GenericDLO.Instance.SelectQueryHasResults(selectQuery, ConnectionManager.Instance.GlobalOperation);
+			return inUse;
 		}
 
 		public void RenumEmpExpAcct(IAcctNum oldAcctNum, IAcctNum newAcctNum)

@@ -116,8 +116,8 @@ namespace Sage.Simply.DataAccess.Custom
 
                     // Values come back unescaped as stored, not in the escaped form sent in the
                     // query.
-                    string str = (string)row["sSerialNum"];
-                    dupSerialNumList1.Add(str);
+                    string serialNumber = (string)row["sSerialNum"];
+                    dupSerialNumList1.Add(serialNumber);
                 }
 
             }
