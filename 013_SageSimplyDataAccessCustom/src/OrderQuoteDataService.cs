@@ -36,10 +36,10 @@ namespace Sage.Simply.DataAccess.Custom
         /// <summary>
         /// Find order/quote number
         /// </summary>
-        /// <param name="num">Order number</param>
+        /// <param name="orderNumber">Order number</param>
         /// <param name="id">Record ID of the order/quote</param>
         /// <returns>true if order/quote found.</returns>
-        public bool FindOrderNumber(string num, ref int id)
+        public bool FindOrderNumber(string orderNumber, ref int id)
         {
             // The out value is reset first, so a caller that gets false always sees id 0, never a
             // value left from an earlier call.
@@ -50,7 +50,7 @@ namespace Sage.Simply.DataAccess.Custom
 
             // The number is escaped before being spliced into the SQL text, because the query is
             // built with string.Format rather than bound parameters.
-            string order = SimplyDLOUtilities.EscapeStringForMySQL(num);
+            string order = SimplyDLOUtilities.EscapeStringForMySQL(orderNumber);
 
             // Fill parameter into the string
             commandStr = string.Format(CultureInfo.InvariantCulture, commandStr, order);
@@ -71,7 +71,7 @@ namespace Sage.Simply.DataAccess.Custom
                         // Only an exact, case-sensitive, ordinal match on column 1 counts; rows
                         // the query returned that differ in case or in characters the database
                         // compares loosely are skipped.
-                        if (String.Compare(num, (string)row[1]) == 0)
+                        if (String.Compare(orderNumber, (string)row[1]) == 0)
                         {
                             // Column 0 is taken as the record ID and column 1 as the order number,
                             // so the resource query must keep that column order.
@@ -91,9 +91,9 @@ namespace Sage.Simply.DataAccess.Custom
         /// <summary>
         /// Count the number of records with this order number.
         /// </summary>
-        /// <param name="num"></param>
+        /// <param name="orderNumber"></param>
         /// <returns></returns>
-        public int CountOrderRecord(string num)
+        public int CountOrderRecord(string orderNumber)
         {
             // Stays 0 when the query returns nothing.
             int count = 0;
@@ -102,7 +102,7 @@ namespace Sage.Simply.DataAccess.Custom
             String commandStr = DALResourceManager.GetSQLString("sbl_sql", this.FindOrderQuoteQuery);
 
             // Escaped for the same reason as in FindOrderNumber; this method runs the same query.
-            string order = SimplyDLOUtilities.EscapeStringForMySQL(num);
+            string order = SimplyDLOUtilities.EscapeStringForMySQL(orderNumber);
 
             // Fill parameter into the string
             commandStr = string.Format(CultureInfo.InvariantCulture, commandStr, order);
@@ -119,7 +119,7 @@ namespace Sage.Simply.DataAccess.Custom
                         // Same exact comparison as FindOrderNumber, so the count can be lower than
                         // the number of rows returned, for example 3 rows where 2 match exactly
                         // gives 2.
-                        if (String.Compare(num, (string)row[1]) == 0)
+                        if (String.Compare(orderNumber, (string)row[1]) == 0)
                             count++;
                     }
                 }
@@ -132,14 +132,14 @@ namespace Sage.Simply.DataAccess.Custom
         /// <summary>
         /// Mark the order/quote as removed
         /// </summary>
-        /// <param name="num">order number</param>
-        public void MarkOrderQuoteRemoved(string num)
+        /// <param name="orderNumber">order number</param>
+        public void MarkOrderQuoteRemoved(string orderNumber)
         {
             // Get sql query string
             String commandStr = DALResourceManager.GetSQLString("sbl_sql", this.ClearOrderQuoteQuerry);
 
             // The order number is escaped because it is formatted straight into the SQL text.
-            string ordNum = SimplyDLOUtilities.EscapeStringForMySQL(num);
+            string ordNum = SimplyDLOUtilities.EscapeStringForMySQL(orderNumber);
 
             // Fill parameter into the string
             commandStr = string.Format(CultureInfo.InvariantCulture, commandStr,  ordNum);
