@@ -151,20 +151,20 @@ public class GenJourMiscLYDLO : SimplyDLO
 	protected override string SelectFieldsForGroup(int groupNumber)
 	{
 		// Base columns come first, so the reader ordinals in FillDHOFromReader start after them.
-		string str = base.SelectFieldsForGroup(groupNumber); // bring in properties from parent group (revision settings)
+		string fields = base.SelectFieldsForGroup(groupNumber); // bring in properties from parent group (revision settings)
 
-		if (str != null && str.Length > 0)
-			str += ", ";
+		if (fields != null && fields.Length > 0)
+			fields += ", ";
 
 		switch (groupNumber)
 		{
 			case 0:
-				str +=  "lJEntID, bAlocToAll, lCompId";
+				fields +=  "lJEntID, bAlocToAll, lCompId";
 				break;
 			default:
 				throw new ApplicationException(String.Format("Group {0} is not supported by {1}.", groupNumber.ToString(), this.GetType().Name));
 		}
-		return str;
+		return fields;
 	}
 
 	protected override void GetInsertColumns(StringBuilder columnNames, StringBuilder paramStr)
@@ -226,36 +226,36 @@ public class GenJourMiscLYDLO : SimplyDLO
 
 	protected override string GetUpdateColumnsForGroup(int groupNumber)
 	{
-		string str = base.GetUpdateColumnsForGroup(groupNumber);
+		string columns = base.GetUpdateColumnsForGroup(groupNumber);
 
-		if (str != null && str.Length > 0)
-			str += ", ";
+		if (columns != null && columns.Length > 0)
+			columns += ", ";
 
 		switch (groupNumber)
 		{
 			case 0:
-				str += "lJEntID = ?lJEntID, bAlocToAll = ?bAlocToAll, lCompId = ?lCompId";
+				columns += "lJEntID = ?lJEntID, bAlocToAll = ?bAlocToAll, lCompId = ?lCompId";
 				break;
 			default:
 				throw new ApplicationException(String.Format("Group {0} is not supported by {1}.", groupNumber.ToString(), this.GetType().Name));
 		}
-		return str;
+		return columns;
 	}
 
 	protected override string GetWhereClause()
 	{
-		string str = base.GetWhereClause();
+		string clause = base.GetWhereClause();
 
 		// Get more specific where clause for this version
 		string whereClause = "lJEntID = ?WhlJEntID AND lCompId = ?WhlCompId";
 
 		// With no base clause this key match stands alone; otherwise both clauses are combined
 		// with AND.
-		if (str==null || str.Length == 0)
-			str = whereClause;
+		if (clause==null || clause.Length == 0)
+			clause = whereClause;
 		else
-			str = String.Format("({0}) AND ({1})", str, whereClause);
-		return str;
+			clause = String.Format("({0}) AND ({1})", clause, whereClause);
+		return clause;
 	}
 
 	/// <summary>

@@ -184,22 +184,22 @@ public class GroupExpenseDLO : SimplyDLO
 
 	protected override string SelectFieldsForGroup(int groupNumber)
 	{
-		string str = base.SelectFieldsForGroup(groupNumber); // bring in properties from parent group (revision settings)
+		string fields = base.SelectFieldsForGroup(groupNumber); // bring in properties from parent group (revision settings)
 
-		if (str != null && str.Length > 0)
-			str += ", ";
+		if (fields != null && fields.Length > 0)
+			fields += ", ";
 
 		switch (groupNumber)
 		{
 			case 0:
 				// Order differs from the insert list; FillDHOFromReader relies on this order, the
 				// insert relies on named placeholders.
-				str +=  "dtASDate, tmASTime, sASUserId, sASOrgId, sDesc, sDescF, lId";
+				fields +=  "dtASDate, tmASTime, sASUserId, sASOrgId, sDesc, sDescF, lId";
 				break;
 			default:
 				throw new ApplicationException(String.Format("Group {0} is not supported by {1}.", groupNumber.ToString(), this.GetType().Name));
 		}
-		return str;
+		return fields;
 	}
 
 	protected override void GetInsertColumns(StringBuilder columnNames, StringBuilder paramStr)
@@ -278,34 +278,34 @@ public class GroupExpenseDLO : SimplyDLO
 
 	protected override string GetUpdateColumnsForGroup(int groupNumber)
 	{
-		string str = base.GetUpdateColumnsForGroup(groupNumber);
+		string columns = base.GetUpdateColumnsForGroup(groupNumber);
 
-		if (str != null && str.Length > 0)
-			str += ", ";
+		if (columns != null && columns.Length > 0)
+			columns += ", ";
 
 		switch (groupNumber)
 		{
 			case 0:
-				str += "lId = ?lId, sDesc = ?sDesc, sDescF = ?sDescF, dtASDate = ?dtASDate, tmASTime = ?tmASTime, sASUserId = ?sASUserId, sASOrgId = ?sASOrgId";
+				columns += "lId = ?lId, sDesc = ?sDesc, sDescF = ?sDescF, dtASDate = ?dtASDate, tmASTime = ?tmASTime, sASUserId = ?sASUserId, sASOrgId = ?sASOrgId";
 				break;
 			default:
 				throw new ApplicationException(String.Format("Group {0} is not supported by {1}.", groupNumber.ToString(), this.GetType().Name));
 		}
-		return str;
+		return columns;
 	}
 
 	protected override string GetWhereClause()
 	{
-		string str = base.GetWhereClause();
+		string clause = base.GetWhereClause();
 
 		// Get more specific where clause for this version
 		string whereClause = "lId = ?WhlId AND (dtASDate IS NULL OR 0 = TIMESTAMPDIFF(DAY, ?WhdtASDate, dtASDate) ) AND (tmASTime IS NULL OR 0 = TIMESTAMPDIFF(SECOND, ?WhtmASTime, tmASTime) ) AND (sASUserId = ?WhsASUserId OR sASUserId IS NULL) AND (sASOrgId = ?WhsASOrgId OR sASOrgId IS NULL)";
 
-		if (str==null || str.Length == 0)
-			str = whereClause;
+		if (clause==null || clause.Length == 0)
+			clause = whereClause;
 		else
-			str = String.Format("({0}) AND ({1})", str, whereClause);
-		return str;
+			clause = String.Format("({0}) AND ({1})", clause, whereClause);
+		return clause;
 	}
 
 	/// <summary>
