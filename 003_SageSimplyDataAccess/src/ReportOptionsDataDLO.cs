@@ -86,8 +86,8 @@ namespace Sage.Simply.DataAccess
 		{
 			// The key is read from ordinal 0 with a fallback of 0. This assumes the key column is
 			// the first column of the reader passed in.
-			int val = GetInt32(reader, 0, 0);
-			return new KeyInfo<int>(val);
+			int id = GetInt32(reader, 0, 0);
+			return new KeyInfo<int>(id);
 		}
 
 		/// <summary>

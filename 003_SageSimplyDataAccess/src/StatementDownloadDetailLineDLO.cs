@@ -97,39 +97,39 @@ namespace Sage.Simply.DataAccess
     /// </summary>
     protected override string ColumnNameFromEnum(Enum value)
     {
-      string val = null;
+      string columnName = null;
       switch ((StatementDownloadDetailLineProperty)value)
       {
         case StatementDownloadDetailLineProperty.Id :
-          val = "lId";
+          columnName = "lId";
           break;
         case StatementDownloadDetailLineProperty.SDHdrId :
-          val = "lSDHdrId";
+          columnName = "lSDHdrId";
           break;
         case StatementDownloadDetailLineProperty.Posted :
-          val = "dtPosted";
+          columnName = "dtPosted";
           break;
         case StatementDownloadDetailLineProperty.Posted1 :
-          val = "tmPosted";
+          columnName = "tmPosted";
           break;
         case StatementDownloadDetailLineProperty.Amount :
-          val = "dAmount";
+          columnName = "dAmount";
           break;
         case StatementDownloadDetailLineProperty.FITID :
-          val = "sFITID";
+          columnName = "sFITID";
           break;
         case StatementDownloadDetailLineProperty.TrnType :
-          val = "nTrnType";
+          columnName = "nTrnType";
           break;
         case StatementDownloadDetailLineProperty.ChkRefNum :
-          val = "sChkRefNum";
+          columnName = "sChkRefNum";
           break;
         case StatementDownloadDetailLineProperty.Desc :
-          val = "sDesc";
+          columnName = "sDesc";
           break;
       }
 
-      return val;
+      return columnName;
     }
 
     /// <summary>
