@@ -977,64 +977,64 @@ namespace Sage.Simply.DataAccess
             // This cast assumes the base check already ruled out null and objects of another type;
             // if the base ever accepts a different subclass or a null, this line throws instead of
             // returning false.
-            ITRecDHO val = ((ITRecDHO)(o));
+            ITRecDHO other = ((ITRecDHO)(o));
             // Values are boxed and compared with object.Equals, so doubles compare exactly: 0.1 +
             // 0.2 and 0.3 differ, and for two NaN amounts the result is true even though NaN ==
             // NaN is false. Strings compare by value and case-sensitively, and two null dates
             // count as equal while a null and a set date do not.
-            if (!object.Equals(this.m_cashAccnt, val.m_cashAccnt) || 
-                !object.Equals(this.m_cashTrans, val.m_cashTrans) || 
-                !object.Equals(this.m_challan, val.m_challan) || 
-                !object.Equals(this.m_chqId, val.m_chqId) || 
-                !object.Equals(this.m_comment, val.m_comment) || 
-                !object.Equals(this.m_curIdUsed, val.m_curIdUsed) || 
-                !object.Equals(this.m_data, val.m_data) || 
-                !object.Equals(this.m_discAmt, val.m_discAmt) || 
-                !object.Equals(this.m_discBfTax, val.m_discBfTax) || 
-                !object.Equals(this.m_discDay, val.m_discDay) || 
-                !object.Equals(this.m_discPer, val.m_discPer) || 
-                !object.Equals(this.m_dSProc, val.m_dSProc) || 
-                !object.Equals(this.m_emailed, val.m_emailed) || 
-                !object.Equals(this.m_exchRate, val.m_exchRate) || 
-                !object.Equals(this.m_freight, val.m_freight) || 
-                !object.Equals(this.m_fromImp, val.m_fromImp) || 
-                !object.Equals(this.m_fromPO, val.m_fromPO) || 
-                !object.Equals(this.m_id, val.m_id) || 
-                !object.Equals(this.m_invAmt, val.m_invAmt) || 
-                !object.Equals(this.m_invLocId, val.m_invLocId) || 
-                !object.Equals(this.m_jourId, val.m_jourId) || 
-                !object.Equals(this.m_journal, val.m_journal) || 
-                !object.Equals(this.m_journal1, val.m_journal1) || 
-                !object.Equals(this.m_lUCleared, val.m_lUCleared) || 
-                !object.Equals(this.m_netDay, val.m_netDay) || 
-                !object.Equals(this.m_ordType, val.m_ordType) || 
-                !object.Equals(this.m_origPPId, val.m_origPPId) || 
-                !object.Equals(this.m_paidByWeb, val.m_paidByWeb) || 
-                !object.Equals(this.m_pdByCash, val.m_pdByCash) || 
-                !object.Equals(this.m_pdbyCC, val.m_pdbyCC) || 
-                !object.Equals(this.m_pPId, val.m_pPId) || 
-                !object.Equals(this.m_prePaid, val.m_prePaid) || 
-                !object.Equals(this.m_prePAmt, val.m_prePAmt) || 
-                !object.Equals(this.m_printed, val.m_printed) || 
-                !object.Equals(this.m_pSPrintd, val.m_pSPrintd) || 
-                !object.Equals(this.m_pSRmBPLst, val.m_pSRmBPLst) || 
-                !object.Equals(this.m_ref, val.m_ref) || 
-                !object.Equals(this.m_reversal, val.m_reversal) || 
-                !object.Equals(this.m_reversed, val.m_reversed) || 
-                !object.Equals(this.m_rmBPLst, val.m_rmBPLst) || 
-                !object.Equals(this.m_soldBy, val.m_soldBy) || 
-                !object.Equals(this.m_soldBy1, val.m_soldBy1) || 
-                !object.Equals(this.m_source1, val.m_source1) || 
-                !object.Equals(this.m_source2, val.m_source2) || 
-                !object.Equals(this.m_source3, val.m_source3) || 
-                !object.Equals(this.m_storeDuty, val.m_storeDuty) || 
-                !object.Equals(this.m_trfLoc, val.m_trfLoc) || 
-                !object.Equals(this.m_tsfIn, val.m_tsfIn) || 
-                !object.Equals(this.m_useMCurr, val.m_useMCurr) || 
-                !object.Equals(this.m_user, val.m_user) || 
-                !object.Equals(this.m_using, val.m_using) || 
-                !object.Equals(this.m_venCusId, val.m_venCusId) || 
-                !object.Equals(this.BBDataId, val.BBDataId))
+            if (!object.Equals(this.m_cashAccnt, other.m_cashAccnt) || 
+                !object.Equals(this.m_cashTrans, other.m_cashTrans) || 
+                !object.Equals(this.m_challan, other.m_challan) || 
+                !object.Equals(this.m_chqId, other.m_chqId) || 
+                !object.Equals(this.m_comment, other.m_comment) || 
+                !object.Equals(this.m_curIdUsed, other.m_curIdUsed) || 
+                !object.Equals(this.m_data, other.m_data) || 
+                !object.Equals(this.m_discAmt, other.m_discAmt) || 
+                !object.Equals(this.m_discBfTax, other.m_discBfTax) || 
+                !object.Equals(this.m_discDay, other.m_discDay) || 
+                !object.Equals(this.m_discPer, other.m_discPer) || 
+                !object.Equals(this.m_dSProc, other.m_dSProc) || 
+                !object.Equals(this.m_emailed, other.m_emailed) || 
+                !object.Equals(this.m_exchRate, other.m_exchRate) || 
+                !object.Equals(this.m_freight, other.m_freight) || 
+                !object.Equals(this.m_fromImp, other.m_fromImp) || 
+                !object.Equals(this.m_fromPO, other.m_fromPO) || 
+                !object.Equals(this.m_id, other.m_id) || 
+                !object.Equals(this.m_invAmt, other.m_invAmt) || 
+                !object.Equals(this.m_invLocId, other.m_invLocId) || 
+                !object.Equals(this.m_jourId, other.m_jourId) || 
+                !object.Equals(this.m_journal, other.m_journal) || 
+                !object.Equals(this.m_journal1, other.m_journal1) || 
+                !object.Equals(this.m_lUCleared, other.m_lUCleared) || 
+                !object.Equals(this.m_netDay, other.m_netDay) || 
+                !object.Equals(this.m_ordType, other.m_ordType) || 
+                !object.Equals(this.m_origPPId, other.m_origPPId) || 
+                !object.Equals(this.m_paidByWeb, other.m_paidByWeb) || 
+                !object.Equals(this.m_pdByCash, other.m_pdByCash) || 
+                !object.Equals(this.m_pdbyCC, other.m_pdbyCC) || 
+                !object.Equals(this.m_pPId, other.m_pPId) || 
+                !object.Equals(this.m_prePaid, other.m_prePaid) || 
+                !object.Equals(this.m_prePAmt, other.m_prePAmt) || 
+                !object.Equals(this.m_printed, other.m_printed) || 
+                !object.Equals(this.m_pSPrintd, other.m_pSPrintd) || 
+                !object.Equals(this.m_pSRmBPLst, other.m_pSRmBPLst) || 
+                !object.Equals(this.m_ref, other.m_ref) || 
+                !object.Equals(this.m_reversal, other.m_reversal) || 
+                !object.Equals(this.m_reversed, other.m_reversed) || 
+                !object.Equals(this.m_rmBPLst, other.m_rmBPLst) || 
+                !object.Equals(this.m_soldBy, other.m_soldBy) || 
+                !object.Equals(this.m_soldBy1, other.m_soldBy1) || 
+                !object.Equals(this.m_source1, other.m_source1) || 
+                !object.Equals(this.m_source2, other.m_source2) || 
+                !object.Equals(this.m_source3, other.m_source3) || 
+                !object.Equals(this.m_storeDuty, other.m_storeDuty) || 
+                !object.Equals(this.m_trfLoc, other.m_trfLoc) || 
+                !object.Equals(this.m_tsfIn, other.m_tsfIn) || 
+                !object.Equals(this.m_useMCurr, other.m_useMCurr) || 
+                !object.Equals(this.m_user, other.m_user) || 
+                !object.Equals(this.m_using, other.m_using) || 
+                !object.Equals(this.m_venCusId, other.m_venCusId) || 
+                !object.Equals(this.BBDataId, other.BBDataId))
             {
                 return false;
             }
