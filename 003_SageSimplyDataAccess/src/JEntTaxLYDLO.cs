@@ -58,8 +58,8 @@ namespace Sage.Simply.DataAccess
 		protected override String ColumnNameFromEnum(Enum value)
 		{
 			String retval = null;
-			JEntTaxLYProperty val = (JEntTaxLYProperty)((Object)value);
-			switch (val)
+			JEntTaxLYProperty property = (JEntTaxLYProperty)((Object)value);
+			switch (property)
 			{
 				case JEntTaxLYProperty.JEntId:
 					retval = "lJEntId";
@@ -109,8 +109,8 @@ namespace Sage.Simply.DataAccess
 		{
 			JEntTaxLYDHO currentDHO = (JEntTaxLYDHO)dho;
 			IDbDataParameter parameter = command.CreateParameter();
-			JEntTaxLYProperty val = (JEntTaxLYProperty)((Object)sortOrder.Property);
-			switch (val)
+			JEntTaxLYProperty property = (JEntTaxLYProperty)((Object)sortOrder.Property);
+			switch (property)
 			{
 				case JEntTaxLYProperty.JEntId:
 					parameter.Value = currentDHO.JEntId;

@@ -108,9 +108,9 @@ namespace Sage.Simply.DataAccess
 			// An unmapped property falls through and returns null rather than throwing.
 			string colName = null;
 
-			UserRoleRptAccessProperty val = (UserRoleRptAccessProperty) value;
+			UserRoleRptAccessProperty property = (UserRoleRptAccessProperty) value;
 
-			switch (val)
+			switch (property)
 			{
 				case UserRoleRptAccessProperty.ID:
 					colName = "lUsrRoleId";
@@ -154,9 +154,9 @@ namespace Sage.Simply.DataAccess
 
 			IDbDataParameter param = command.CreateParameter ();
 
-			UserRoleRptAccessProperty val = (UserRoleRptAccessProperty) sortOrder.Property;
+			UserRoleRptAccessProperty property = (UserRoleRptAccessProperty) sortOrder.Property;
 
-			switch (val)
+			switch (property)
 			{
 				case UserRoleRptAccessProperty.ID:
 					param.Value = vaveDHO.ID;

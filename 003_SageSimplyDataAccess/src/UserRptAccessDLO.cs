@@ -103,9 +103,9 @@ namespace Sage.Simply.DataAccess
 			// An unmapped property falls through and returns null rather than throwing.
 			string colName = null;
 
-			UserRptAccessProperty val = (UserRptAccessProperty) value;
+			UserRptAccessProperty property = (UserRptAccessProperty) value;
 
-			switch (val)
+			switch (property)
 			{
 				case UserRptAccessProperty.ID:
 					colName = "lUserId";
@@ -148,9 +148,9 @@ namespace Sage.Simply.DataAccess
 
 			IDbDataParameter param = command.CreateParameter ();
 
-			UserRptAccessProperty val = (UserRptAccessProperty) sortOrder.Property;
+			UserRptAccessProperty property = (UserRptAccessProperty) sortOrder.Property;
 
-			switch (val)
+			switch (property)
 			{
 				case UserRptAccessProperty.ID:
 					param.Value = vaveDHO.ID;

@@ -93,8 +93,8 @@ namespace Sage.Simply.DataAccess
     {
       // Enum values that have no case here return null instead of a column name.
       string result = null;
-      UserWindowMetricProperty val =  (UserWindowMetricProperty)value;
-      switch(val)
+      UserWindowMetricProperty property =  (UserWindowMetricProperty)value;
+      switch(property)
       {
         case UserWindowMetricProperty.Height:
         {
@@ -152,8 +152,8 @@ namespace Sage.Simply.DataAccess
     {
       UserWindowMetricDHO myDHO = (UserWindowMetricDHO)dho;
       IDbDataParameter valParam = command.CreateParameter();
-      UserWindowMetricProperty val =  (UserWindowMetricProperty) sortOrder.Property;
-      switch(val)
+      UserWindowMetricProperty property =  (UserWindowMetricProperty) sortOrder.Property;
+      switch(property)
       {
         case UserWindowMetricProperty.Height:
         {
