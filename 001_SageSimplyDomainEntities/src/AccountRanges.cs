@@ -213,10 +213,10 @@ namespace Sage.Simply.Domain.Entities
             }
             return false;
         }
-        public bool IsAcctInValidRange(AcctNum acctNum, int flag)
+        public bool IsAcctInValidRange(AcctNum acctNum, int rangeFlags)
         {
-            // True when the number's class flag shares at least one bit with the given flag mask.
-            return !((flag & GetAcctClassFlag(acctNum)) == 0);
+            // True when the number's class flag shares at least one bit with the rangeFlags mask.
+            return !((rangeFlags & GetAcctClassFlag(acctNum)) == 0);
         }
         public bool IsAssetAcct(IAcctNum acctNum)
         {
