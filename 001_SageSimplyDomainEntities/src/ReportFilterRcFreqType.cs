@@ -95,12 +95,12 @@ namespace Sage.Simply.Domain.Entities
             try
             {
                 // check it exists and has one of the RcFrequency objects
-                short val = Convert.ToInt16(storedString);
+                short freqValue = Convert.ToInt16(storedString);
                 // Only numbers that are defined frequency values are turned into text; any other
                 // number, or text that does not convert to a short, is returned unchanged.
-                if (Enum.IsDefined(typeof(RC_FREQUENCY_TYPES), val))
+                if (Enum.IsDefined(typeof(RC_FREQUENCY_TYPES), freqValue))
                 {
-                    RcFrequency rcFreq = RcFrequency.Create((RC_FREQUENCY_TYPES)(val));
+                    RcFrequency rcFreq = RcFrequency.Create((RC_FREQUENCY_TYPES)(freqValue));
                     if (rcFreq != null)
                     {
                         return rcFreq.GetFrequencyString();
@@ -124,14 +124,14 @@ namespace Sage.Simply.Domain.Entities
         internal override string DisplayToStored(string displayString)
         {
             // we can do it here, as it's only a few lines of non repetitive code
-            short val = (short)(RcFrequency.DescriptionToEnum(displayString));
+            short freqValue = (short)(RcFrequency.DescriptionToEnum(displayString));
             // When the description is not known, the converted value is undefined and the original
             // text is stored instead of a number.
-            if (Enum.IsDefined(typeof(RC_FREQUENCY_TYPES), val))
+            if (Enum.IsDefined(typeof(RC_FREQUENCY_TYPES), freqValue))
             {
                 // A recognised description is stored as its numeric value, the same form
                 // StoredToDisplay reads back.
-                return val.ToString();
+                return freqValue.ToString();
             }
             return displayString;
         }

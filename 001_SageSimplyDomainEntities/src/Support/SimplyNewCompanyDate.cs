@@ -61,9 +61,9 @@ namespace Sage.Simply.Domain.Entities.Support
                !IsLesserEqualTo(result, latest)))
             {
                 DateFormatNewCompany df = new DateFormatNewCompany();
-                string str = SimplyLanguage.Instance.GetString("Alert",  "ALRTWRDATE");
-                str = string.Format(str, dateType, df.FormatDate(earliest), df.FormatDate(latest));
-                SimplySystem.Instance.NewCompanyAlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.WrongFentryDlgText, str));
+                string message = SimplyLanguage.Instance.GetString("Alert",  "ALRTWRDATE");
+                message = string.Format(message, dateType, df.FormatDate(earliest), df.FormatDate(latest));
+                SimplySystem.Instance.NewCompanyAlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.WrongFentryDlgText, message));
                 return false;
             }
             // we've passed all the tests, so set our internal date members
@@ -81,9 +81,9 @@ namespace Sage.Simply.Domain.Entities.Support
             // Length is read.
             if ((0 != dateString.Length) && (!valid || !date.HasValue))
             {
-                string str = SimplyLanguage.Instance.GetString("Alert",  "ALRTBADDATE");
-                str = string.Format(str, dateType);
-                SimplySystem.Instance.NewCompanyAlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.WrongFentryDlgText, str, (int)FormHelp.BadWarningDate));
+                string message = SimplyLanguage.Instance.GetString("Alert",  "ALRTBADDATE");
+                message = string.Format(message, dateType);
+                SimplySystem.Instance.NewCompanyAlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.WrongFentryDlgText, message, (int)FormHelp.BadWarningDate));
                 return false;
             }
             return true;
