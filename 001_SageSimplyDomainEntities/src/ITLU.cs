@@ -667,12 +667,12 @@ namespace Sage.Simply.Domain.Entities
 
 	 set
 	 {
-		DateTime? temp1 = ShipDate;
-DateTime? temp2 = value;
+		DateTime? oldValue = ShipDate;
+DateTime? newValue = value;
 
 		// Treats two nulls as equal and a null against a date as a change, so clearing or setting
 		// the date always fires the change notifications; 1036 and 1067 apply the same rule.
-		if (!((temp1.HasValue == temp2.HasValue && (!temp1.HasValue || temp1.GetValueOrDefault() == temp2.GetValueOrDefault()))))
+		if (!((oldValue.HasValue == newValue.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == newValue.GetValueOrDefault()))))
 		{
 			PrePropertySet("ShipDate", ShipDate, value);
 			try
@@ -1040,10 +1040,10 @@ DateTime? temp2 = value;
 
 	 set
 	 {
-		DateTime? temp1 = TSEnd;
-DateTime? temp2 = value;
+		DateTime? oldValue = TSEnd;
+DateTime? newValue = value;
 
-		if (!((temp1.HasValue == temp2.HasValue && (!temp1.HasValue || temp1.GetValueOrDefault() == temp2.GetValueOrDefault()))))
+		if (!((oldValue.HasValue == newValue.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == newValue.GetValueOrDefault()))))
 		{
 			PrePropertySet("TSEnd", TSEnd, value);
 			try
@@ -1071,10 +1071,10 @@ DateTime? temp2 = value;
 
 	 set
 	 {
-		DateTime? temp1 = TSStart;
-DateTime? temp2 = value;
+		DateTime? oldValue = TSStart;
+DateTime? newValue = value;
 
-		if (!((temp1.HasValue == temp2.HasValue && (!temp1.HasValue || temp1.GetValueOrDefault() == temp2.GetValueOrDefault()))))
+		if (!((oldValue.HasValue == newValue.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == newValue.GetValueOrDefault()))))
 		{
 			PrePropertySet("TSStart", TSStart, value);
 			try
