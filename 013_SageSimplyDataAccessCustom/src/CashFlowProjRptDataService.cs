@@ -22,21 +22,21 @@ namespace Sage.Simply.DataAccess.Custom
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_RCAMTHOME");
                 sql = string.Format(CultureInfo.InvariantCulture, sql, acctId, homeCurrId, headerId);
                 value = GenericDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
-                double value1 = 0;
+                double homeAmount = 0;
                 if (value != null)
                 {
-                    value1 = (double)value;
+                    homeAmount = (double)value;
                 }
                 sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_RCAMTFRGN");
                 sql = string.Format(CultureInfo.InvariantCulture, sql, acctId, homeCurrId, headerId);
                 value = GenericDLO.Instance.RunScalerQuery(sql, ConnectionManager.Instance.GlobalOperation);
-                double value2 = 0;
+                double foreignAmount = 0;
                 if (value != null)
                 {
-                    value2 = (double)value;
+                    foreignAmount = (double)value;
                 }
                 // For example, 120.5 home plus 30 foreign gives 150.5.
-                amount = value1 + value2;
+                amount = homeAmount + foreignAmount;
             }
             else
             {
