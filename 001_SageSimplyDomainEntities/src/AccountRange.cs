@@ -125,8 +125,8 @@ namespace Sage.Simply.Domain.Entities
                     - AcctNum.AcctNDigits(StartAcct, GetDigits()) < m)
                 {
                     s = SimplyLanguage.Instance.GetString("Alert", "ALRT_RANGETOSMALL");
-                    string s1 = string.Format(s, m);
-                    SimplyMessage greatAlert = new SimplyMessage(SimplyMessageId.MsgIdAlert, s1);
+                    string message = string.Format(s, m);
+                    SimplyMessage greatAlert = new SimplyMessage(SimplyMessageId.MsgIdAlert, message);
                     SimplySystem.Instance.AlertInstance.StopAlert(greatAlert);
                     return false;
                 }
@@ -162,16 +162,16 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         private void AlertNotAllowable()
         {
-            long ret = 0;
-            long ret1 = 0;
+            long lowest = 0;
+            long highest = 0;
 
-            string out_ = SimplyLanguage.Instance.GetString("Alert", "ALRT_OUTOFRANGE");
-            ret = AcctNum.AcctNDigits(10000000, GetDigits());
-            ret1 = AcctNum.AcctNDigits(99999999, GetDigits());
+            string format = SimplyLanguage.Instance.GetString("Alert", "ALRT_OUTOFRANGE");
+            lowest = AcctNum.AcctNDigits(10000000, GetDigits());
+            highest = AcctNum.AcctNDigits(99999999, GetDigits());
 
-            string out_1 = string.Format(out_, ret, ret1);
+            string message = string.Format(format, lowest, highest);
 
-            SimplyMessage greatAlert = new SimplyMessage(SimplyMessageId.MsgIdReminder, out_1);
+            SimplyMessage greatAlert = new SimplyMessage(SimplyMessageId.MsgIdReminder, message);
             SimplySystem.Instance.AlertInstance.StopAlert(greatAlert);
         }
         

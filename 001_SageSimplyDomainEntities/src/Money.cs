@@ -178,8 +178,8 @@ namespace Sage.Simply.Domain.Entities
             return new Money(obj1.m_amount - obj2.m_amount, obj1.Currency);
 	    }
 
-        public static Money operator -(Money obj1, double obj2) {
-            return new Money(obj1.m_amount - obj2, obj1.Currency);
+        public static Money operator -(Money obj1, double amount) {
+            return new Money(obj1.m_amount - amount, obj1.Currency);
         }
 
 	    public static Money	operator * (Money obj1, double timeWith) {
