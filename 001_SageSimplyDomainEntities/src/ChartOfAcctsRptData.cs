@@ -120,9 +120,9 @@ namespace Sage.Simply.Domain.Entities
                         reportHeader = AccountDataService.GetAcctHGetDescById(this.m_yearId);
                         break;
                 }
-                string tmp = SimplyLanguage.Instance.GetString("Bookrep", "CHARTACTS");
-                tmp = string.Format("{0} - {1}", tmp, reportHeader);
-                return tmp;
+                string title = SimplyLanguage.Instance.GetString("Bookrep", "CHARTACTS");
+                title = string.Format("{0} - {1}", title, reportHeader);
+                return title;
             }
         }
         /// <summary>

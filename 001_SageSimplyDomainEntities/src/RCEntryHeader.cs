@@ -411,13 +411,13 @@ namespace Sage.Simply.Domain.Entities {
 
                 // Candidate next due date is one period after the boundary that justPosted falls
                 // in.
-                DateTime? tmp = rcFrequency.RCNextPeriod(nextDueDateWork, true, this.EndOfMonth);   // DynamicsTR50547 (RecurringEntry dates are wrong)
+                DateTime? candidateDue = rcFrequency.RCNextPeriod(nextDueDateWork, true, this.EndOfMonth);   // DynamicsTR50547 (RecurringEntry dates are wrong)
                 // When the previous posting already covers that boundary and lies before the
                 // candidate, skip one more period so the same period is not scheduled twice.
-                if( this.LastPosted >= nextDueDateWork && SimplyBaseDate.IsGreaterThan(tmp, this.LastPosted))
-                    this.NextDue = rcFrequency.RCNextPeriod(tmp, true, this.EndOfMonth);
+                if( this.LastPosted >= nextDueDateWork && SimplyBaseDate.IsGreaterThan(candidateDue, this.LastPosted))
+                    this.NextDue = rcFrequency.RCNextPeriod(candidateDue, true, this.EndOfMonth);
                 else
-                    this.NextDue = tmp;
+                    this.NextDue = candidateDue;
             }
 
             // LastPosted is updated last, because the check above compares against the previous
