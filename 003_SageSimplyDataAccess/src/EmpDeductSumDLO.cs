@@ -92,48 +92,48 @@ namespace Sage.Simply.DataAccess
 		{
 			// An unknown property falls through to the default case and returns null instead of
 			// throwing.
-			string s = null;
+			string columnName = null;
 			DataEnums.EmpDeductSumProperty testValue  = (DataEnums.EmpDeductSumProperty)value;
 			switch (testValue)
 			{
 				case DataEnums.EmpDeductSumProperty.CompId :
-					s = "lCompId";
+					columnName = "lCompId";
 					break;
 				case DataEnums.EmpDeductSumProperty.EmpId :
-					s = "lEmpId";
+					columnName = "lEmpId";
 					break;
 				case DataEnums.EmpDeductSumProperty.DeductID :
-					s = "lDedId";
+					columnName = "lDedId";
 					break;
 				case DataEnums.EmpDeductSumProperty.UseInSlip :
-					s = "bUseInSlip";
+					columnName = "bUseInSlip";
 					break;
 				case DataEnums.EmpDeductSumProperty.DedPerPd :
-					s = "dDedPerPd";
+					columnName = "dDedPerPd";
 					break;
 				case DataEnums.EmpDeductSumProperty.AmtHist :
-					s = "dAmtHist";
+					columnName = "dAmtHist";
 					break;
 				case DataEnums.EmpDeductSumProperty.AmountYTD :
-					s = "dAmtYtd";
+					columnName = "dAmtYtd";
 					break;
 				case DataEnums.EmpDeductSumProperty.AuditStamp_Date :
-					s = "dtASDate";
+					columnName = "dtASDate";
 					break;
 				case DataEnums.EmpDeductSumProperty.AuditStamp_Time :
-					s = "tmASTime";
+					columnName = "tmASTime";
 					break;
 				case DataEnums.EmpDeductSumProperty.AuditStamp_UserId :
-					s = "sASUserId";
+					columnName = "sASUserId";
 					break;
 				case DataEnums.EmpDeductSumProperty.AuditStamp_OrgId :
-					s = "sASOrgId";
+					columnName = "sASOrgId";
 					break;
 
 				default :
 					break;
 			}
-			return s;
+			return columnName;
 		}
 
 		/// <summary />
