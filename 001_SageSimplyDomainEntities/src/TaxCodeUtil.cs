@@ -100,12 +100,12 @@ namespace Sage.Simply.Domain.Entities
 				{
 					if(validating == null || validating(taxCodeWithDetail, info))
 					{
-						string s = taxCodeWithDetail.Code;
+						string displayText = taxCodeWithDetail.Code;
 						if(!MiscDll.IsStringAllBlanks(taxCodeWithDetail.Description))
 						{
-							s += SimplyFormat.GetDashString() + taxCodeWithDetail.Description;
+							displayText += SimplyFormat.GetDashString() + taxCodeWithDetail.Description;
 						}
-						result.AddOneDataLine(s, taxCodeWithDetail.ID);
+						result.AddOneDataLine(displayText, taxCodeWithDetail.ID);
 					}
 				}
 			}

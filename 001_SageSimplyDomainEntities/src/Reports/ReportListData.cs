@@ -440,11 +440,11 @@ namespace Sage.Simply.Domain.Entities.Reports
 				// The resource string is a composite format: {0} is the discount, {1} the discount
 				// days, {2} the net days. If the resource has fewer placeholders, later values are
 				// dropped; if it has more than three, string.Format throws.
-				string s = SimplyLanguage.Instance.GetString("Misc", "CENEARLYPAYMENT");
+				string format = SimplyLanguage.Instance.GetString("Misc", "CENEARLYPAYMENT");
 				// The discount is formatted with two decimals before insertion, so the resource
 				// does not control its precision.
 				string pay = SimplyFormat.FormatNegFloat(DiscPay, 2, 4u);
-				return string.Format(s, pay, DiscDay, NetDay);
+				return string.Format(format, pay, DiscDay, NetDay);
 			}
 		}
 

@@ -260,10 +260,10 @@ namespace Sage.Simply.Domain.Entities.Reports {
     /// </summary>
     public string EarlyPaymentTerms {
       get {
-        string s = SimplyLanguage.Instance.GetString("Misc", "VENEARLYPAYMENT");
+        string format = SimplyLanguage.Instance.GetString("Misc", "VENEARLYPAYMENT");
         // Formats the rate using the two arguments 2 and 4u.
         string rate = SimplyFormat.FormatNegFloat(DiscPay, 2, 4u);
-        return String.Format(s, rate, DiscDay, NetDay);
+        return String.Format(format, rate, DiscDay, NetDay);
       }
     }
 
