@@ -451,332 +451,332 @@ namespace Sage.Simply.Domain.Entities
             if(entityFromDisk == null)
                 throw new MergePropertyException("PayrollHeader", "none", this, null);
 
-            bool exists;
-            object t;
+            bool hasOriginal;
+            object original;
 
             // Each field below uses the same three-way rule. The original value is what this
             // entity last read, or the current value when no original was recorded. If disk still
             // matches that original, local edits win and nothing is copied. If disk differs and
             // the field was edited locally to something other than the disk value, the change
             // conflicts and an exception is thrown. Otherwise the disk value is taken.
-            exists = GetOriginalFieldValue("ChequeID", out t);
-            if(!exists)
-                t = ChequeID;
+            hasOriginal = GetOriginalFieldValue("ChequeID", out original);
+            if(!hasOriginal)
+                original = ChequeID;
             // Comparison goes through object.Equals on boxed values, so value types such as ids,
             // flags and amounts compare by value rather than by reference.
-            if(!object.Equals(t, entityFromDisk.ChequeID))
+            if(!object.Equals(original, entityFromDisk.ChequeID))
             {
                 // Example: original Name "A", local edit "B", disk "C" throws; local "A"
                 // (unedited), disk "C" copies "C"; local "C", disk "C" copies without conflict.
-                if(exists && !object.Equals(ChequeID, entityFromDisk.ChequeID))
+                if(hasOriginal && !object.Equals(ChequeID, entityFromDisk.ChequeID))
                     throw new MergePropertyException("PayrollHeader", "ChequeID", ChequeID, entityFromDisk.ChequeID);
                 ChequeID = entityFromDisk.ChequeID;
             }
 
 
-            exists = GetOriginalFieldValue("LedgerID", out t);
-            if(!exists)
-                t = LedgerID;
-            if(!object.Equals(t, entityFromDisk.LedgerID))
+            hasOriginal = GetOriginalFieldValue("LedgerID", out original);
+            if(!hasOriginal)
+                original = LedgerID;
+            if(!object.Equals(original, entityFromDisk.LedgerID))
             {
-                if(exists && !object.Equals(LedgerID, entityFromDisk.LedgerID))
+                if(hasOriginal && !object.Equals(LedgerID, entityFromDisk.LedgerID))
                     throw new MergePropertyException("PayrollHeader", "LedgerID", LedgerID, entityFromDisk.LedgerID);
                 LedgerID = entityFromDisk.LedgerID;
             }
 
 
-            exists = GetOriginalFieldValue("PaymentType", out t);
-            if(!exists)
-                t = PaymentType;
-            if(!object.Equals(t, entityFromDisk.PaymentType))
+            hasOriginal = GetOriginalFieldValue("PaymentType", out original);
+            if(!hasOriginal)
+                original = PaymentType;
+            if(!object.Equals(original, entityFromDisk.PaymentType))
             {
-                if(exists && !object.Equals(PaymentType, entityFromDisk.PaymentType))
+                if(hasOriginal && !object.Equals(PaymentType, entityFromDisk.PaymentType))
                     throw new MergePropertyException("PayrollHeader", "PaymentType", PaymentType, entityFromDisk.PaymentType);
                 PaymentType = entityFromDisk.PaymentType;
             }
 
 
-            exists = GetOriginalFieldValue("Date", out t);
-            if(!exists)
-                t = Date;
-            if(!object.Equals(t, entityFromDisk.Date))
+            hasOriginal = GetOriginalFieldValue("Date", out original);
+            if(!hasOriginal)
+                original = Date;
+            if(!object.Equals(original, entityFromDisk.Date))
             {
-                if(exists && !object.Equals(Date, entityFromDisk.Date))
+                if(hasOriginal && !object.Equals(Date, entityFromDisk.Date))
                     throw new MergePropertyException("PayrollHeader", "Date", Date, entityFromDisk.Date);
                 Date = entityFromDisk.Date;
             }
 
 
-            exists = GetOriginalFieldValue("Source", out t);
-            if(!exists)
-                t = Source;
-            if(!object.Equals(t, entityFromDisk.Source))
+            hasOriginal = GetOriginalFieldValue("Source", out original);
+            if(!hasOriginal)
+                original = Source;
+            if(!object.Equals(original, entityFromDisk.Source))
             {
-                if(exists && !object.Equals(Source, entityFromDisk.Source))
+                if(hasOriginal && !object.Equals(Source, entityFromDisk.Source))
                     throw new MergePropertyException("PayrollHeader", "Source", Source, entityFromDisk.Source);
                 Source = entityFromDisk.Source;
             }
 
 
-            exists = GetOriginalFieldValue("Name", out t);
-            if(!exists)
-                t = Name;
-            if(!object.Equals(t, entityFromDisk.Name))
+            hasOriginal = GetOriginalFieldValue("Name", out original);
+            if(!hasOriginal)
+                original = Name;
+            if(!object.Equals(original, entityFromDisk.Name))
             {
-                if(exists && !object.Equals(Name, entityFromDisk.Name))
+                if(hasOriginal && !object.Equals(Name, entityFromDisk.Name))
                     throw new MergePropertyException("PayrollHeader", "Name", Name, entityFromDisk.Name);
                 Name = entityFromDisk.Name;
             }
 
 
-            exists = GetOriginalFieldValue("Address1", out t);
-            if(!exists)
-                t = Address1;
-            if(!object.Equals(t, entityFromDisk.Address1))
+            hasOriginal = GetOriginalFieldValue("Address1", out original);
+            if(!hasOriginal)
+                original = Address1;
+            if(!object.Equals(original, entityFromDisk.Address1))
             {
-                if(exists && !object.Equals(Address1, entityFromDisk.Address1))
+                if(hasOriginal && !object.Equals(Address1, entityFromDisk.Address1))
                     throw new MergePropertyException("PayrollHeader", "Address1", Address1, entityFromDisk.Address1);
                 Address1 = entityFromDisk.Address1;
             }
 
 
-            exists = GetOriginalFieldValue("Address2", out t);
-            if(!exists)
-                t = Address2;
-            if(!object.Equals(t, entityFromDisk.Address2))
+            hasOriginal = GetOriginalFieldValue("Address2", out original);
+            if(!hasOriginal)
+                original = Address2;
+            if(!object.Equals(original, entityFromDisk.Address2))
             {
-                if(exists && !object.Equals(Address2, entityFromDisk.Address2))
+                if(hasOriginal && !object.Equals(Address2, entityFromDisk.Address2))
                     throw new MergePropertyException("PayrollHeader", "Address2", Address2, entityFromDisk.Address2);
                 Address2 = entityFromDisk.Address2;
             }
 
 
-            exists = GetOriginalFieldValue("Address3", out t);
-            if(!exists)
-                t = Address3;
-            if(!object.Equals(t, entityFromDisk.Address3))
+            hasOriginal = GetOriginalFieldValue("Address3", out original);
+            if(!hasOriginal)
+                original = Address3;
+            if(!object.Equals(original, entityFromDisk.Address3))
             {
-                if(exists && !object.Equals(Address3, entityFromDisk.Address3))
+                if(hasOriginal && !object.Equals(Address3, entityFromDisk.Address3))
                     throw new MergePropertyException("PayrollHeader", "Address3", Address3, entityFromDisk.Address3);
                 Address3 = entityFromDisk.Address3;
             }
 
 
-            exists = GetOriginalFieldValue("Address4", out t);
-            if(!exists)
-                t = Address4;
-            if(!object.Equals(t, entityFromDisk.Address4))
+            hasOriginal = GetOriginalFieldValue("Address4", out original);
+            if(!hasOriginal)
+                original = Address4;
+            if(!object.Equals(original, entityFromDisk.Address4))
             {
-                if(exists && !object.Equals(Address4, entityFromDisk.Address4))
+                if(hasOriginal && !object.Equals(Address4, entityFromDisk.Address4))
                     throw new MergePropertyException("PayrollHeader", "Address4", Address4, entityFromDisk.Address4);
                 Address4 = entityFromDisk.Address4;
             }
 
 
-            exists = GetOriginalFieldValue("Address5", out t);
-            if(!exists)
-                t = Address5;
-            if(!object.Equals(t, entityFromDisk.Address5))
+            hasOriginal = GetOriginalFieldValue("Address5", out original);
+            if(!hasOriginal)
+                original = Address5;
+            if(!object.Equals(original, entityFromDisk.Address5))
             {
-                if(exists && !object.Equals(Address5, entityFromDisk.Address5))
+                if(hasOriginal && !object.Equals(Address5, entityFromDisk.Address5))
                     throw new MergePropertyException("PayrollHeader", "Address5", Address5, entityFromDisk.Address5);
                 Address5 = entityFromDisk.Address5;
             }
 
 
-            exists = GetOriginalFieldValue("Comment", out t);
-            if(!exists)
-                t = Comment;
-            if(!object.Equals(t, entityFromDisk.Comment))
+            hasOriginal = GetOriginalFieldValue("Comment", out original);
+            if(!hasOriginal)
+                original = Comment;
+            if(!object.Equals(original, entityFromDisk.Comment))
             {
-                if(exists && !object.Equals(Comment, entityFromDisk.Comment))
+                if(hasOriginal && !object.Equals(Comment, entityFromDisk.Comment))
                     throw new MergePropertyException("PayrollHeader", "Comment", Comment, entityFromDisk.Comment);
                 Comment = entityFromDisk.Comment;
             }
 
 
-            exists = GetOriginalFieldValue("BankAcct", out t);
-            if(!exists)
-                t = BankAcct;
-            if(!object.Equals(t, entityFromDisk.BankAcct))
+            hasOriginal = GetOriginalFieldValue("BankAcct", out original);
+            if(!hasOriginal)
+                original = BankAcct;
+            if(!object.Equals(original, entityFromDisk.BankAcct))
             {
-                if(exists && !object.Equals(BankAcct, entityFromDisk.BankAcct))
+                if(hasOriginal && !object.Equals(BankAcct, entityFromDisk.BankAcct))
                     throw new MergePropertyException("PayrollHeader", "BankAcct", BankAcct, entityFromDisk.BankAcct);
                 BankAcct = entityFromDisk.BankAcct;
             }
 
 
-            exists = GetOriginalFieldValue("CurrencyID", out t);
-            if(!exists)
-                t = CurrencyID;
-            if(!object.Equals(t, entityFromDisk.CurrencyID))
+            hasOriginal = GetOriginalFieldValue("CurrencyID", out original);
+            if(!hasOriginal)
+                original = CurrencyID;
+            if(!object.Equals(original, entityFromDisk.CurrencyID))
             {
-                if(exists && !object.Equals(CurrencyID, entityFromDisk.CurrencyID))
+                if(hasOriginal && !object.Equals(CurrencyID, entityFromDisk.CurrencyID))
                     throw new MergePropertyException("PayrollHeader", "CurrencyID", CurrencyID, entityFromDisk.CurrencyID);
                 CurrencyID = entityFromDisk.CurrencyID;
             }
 
 
-            exists = GetOriginalFieldValue("Amount", out t);
-            if(!exists)
-                t = Amount;
-            if(!object.Equals(t, entityFromDisk.Amount))
+            hasOriginal = GetOriginalFieldValue("Amount", out original);
+            if(!hasOriginal)
+                original = Amount;
+            if(!object.Equals(original, entityFromDisk.Amount))
             {
-                if(exists && !object.Equals(Amount, entityFromDisk.Amount))
+                if(hasOriginal && !object.Equals(Amount, entityFromDisk.Amount))
                     throw new MergePropertyException("PayrollHeader", "Amount", Amount, entityFromDisk.Amount);
                 Amount = entityFromDisk.Amount;
             }
 
 
-            exists = GetOriginalFieldValue("AmountHome", out t);
-            if(!exists)
-                t = AmountHome;
-            if(!object.Equals(t, entityFromDisk.AmountHome))
+            hasOriginal = GetOriginalFieldValue("AmountHome", out original);
+            if(!hasOriginal)
+                original = AmountHome;
+            if(!object.Equals(original, entityFromDisk.AmountHome))
             {
-                if(exists && !object.Equals(AmountHome, entityFromDisk.AmountHome))
+                if(hasOriginal && !object.Equals(AmountHome, entityFromDisk.AmountHome))
                     throw new MergePropertyException("PayrollHeader", "AmountHome", AmountHome, entityFromDisk.AmountHome);
                 AmountHome = entityFromDisk.AmountHome;
             }
 
 
-            exists = GetOriginalFieldValue("IsPrinted", out t);
-            if(!exists)
-                t = IsPrinted;
-            if(!object.Equals(t, entityFromDisk.IsPrinted))
+            hasOriginal = GetOriginalFieldValue("IsPrinted", out original);
+            if(!hasOriginal)
+                original = IsPrinted;
+            if(!object.Equals(original, entityFromDisk.IsPrinted))
             {
-                if(exists && !object.Equals(IsPrinted, entityFromDisk.IsPrinted))
+                if(hasOriginal && !object.Equals(IsPrinted, entityFromDisk.IsPrinted))
                     throw new MergePropertyException("PayrollHeader", "IsPrinted", IsPrinted, entityFromDisk.IsPrinted);
                 IsPrinted = entityFromDisk.IsPrinted;
             }
 
 
-            exists = GetOriginalFieldValue("IsEmailed", out t);
-            if(!exists)
-                t = IsEmailed;
-            if(!object.Equals(t, entityFromDisk.IsEmailed))
+            hasOriginal = GetOriginalFieldValue("IsEmailed", out original);
+            if(!hasOriginal)
+                original = IsEmailed;
+            if(!object.Equals(original, entityFromDisk.IsEmailed))
             {
-                if(exists && !object.Equals(IsEmailed, entityFromDisk.IsEmailed))
+                if(hasOriginal && !object.Equals(IsEmailed, entityFromDisk.IsEmailed))
                     throw new MergePropertyException("PayrollHeader", "IsEmailed", IsEmailed, entityFromDisk.IsEmailed);
                 IsEmailed = entityFromDisk.IsEmailed;
             }
 
 
-            exists = GetOriginalFieldValue("IsReversed", out t);
-            if(!exists)
-                t = IsReversed;
-            if(!object.Equals(t, entityFromDisk.IsReversed))
+            hasOriginal = GetOriginalFieldValue("IsReversed", out original);
+            if(!hasOriginal)
+                original = IsReversed;
+            if(!object.Equals(original, entityFromDisk.IsReversed))
             {
-                if(exists && !object.Equals(IsReversed, entityFromDisk.IsReversed))
+                if(hasOriginal && !object.Equals(IsReversed, entityFromDisk.IsReversed))
                     throw new MergePropertyException("PayrollHeader", "IsReversed", IsReversed, entityFromDisk.IsReversed);
                 IsReversed = entityFromDisk.IsReversed;
             }
 
 
-            exists = GetOriginalFieldValue("User", out t);
-            if(!exists)
-                t = User;
-            if(!object.Equals(t, entityFromDisk.User))
+            hasOriginal = GetOriginalFieldValue("User", out original);
+            if(!hasOriginal)
+                original = User;
+            if(!object.Equals(original, entityFromDisk.User))
             {
-                if(exists && !object.Equals(User, entityFromDisk.User))
+                if(hasOriginal && !object.Equals(User, entityFromDisk.User))
                     throw new MergePropertyException("PayrollHeader", "User", User, entityFromDisk.User);
                 User = entityFromDisk.User;
             }
 
 
-            exists = GetOriginalFieldValue("Printed1", out t);
-            if(!exists)
-                t = Printed1;
-            if(!object.Equals(t, entityFromDisk.Printed1))
+            hasOriginal = GetOriginalFieldValue("Printed1", out original);
+            if(!hasOriginal)
+                original = Printed1;
+            if(!object.Equals(original, entityFromDisk.Printed1))
             {
-                if(exists && !object.Equals(Printed1, entityFromDisk.Printed1))
+                if(hasOriginal && !object.Equals(Printed1, entityFromDisk.Printed1))
                     throw new MergePropertyException("PayrollHeader", "Printed1", Printed1, entityFromDisk.Printed1);
                 Printed1 = entityFromDisk.Printed1;
             }
 
 
-            exists = GetOriginalFieldValue("IsEntered", out t);
-            if(!exists)
-                t = IsEntered;
-            if(!object.Equals(t, entityFromDisk.IsEntered))
+            hasOriginal = GetOriginalFieldValue("IsEntered", out original);
+            if(!hasOriginal)
+                original = IsEntered;
+            if(!object.Equals(original, entityFromDisk.IsEntered))
             {
-                if(exists && !object.Equals(IsEntered, entityFromDisk.IsEntered))
+                if(hasOriginal && !object.Equals(IsEntered, entityFromDisk.IsEntered))
                     throw new MergePropertyException("PayrollHeader", "IsEntered", IsEntered, entityFromDisk.IsEntered);
                 IsEntered = entityFromDisk.IsEntered;
             }
 
 
-            exists = GetOriginalFieldValue("JourEntID", out t);
-            if(!exists)
-                t = JourEntID;
-            if(!object.Equals(t, entityFromDisk.JourEntID))
+            hasOriginal = GetOriginalFieldValue("JourEntID", out original);
+            if(!hasOriginal)
+                original = JourEntID;
+            if(!object.Equals(original, entityFromDisk.JourEntID))
             {
-                if(exists && !object.Equals(JourEntID, entityFromDisk.JourEntID))
+                if(hasOriginal && !object.Equals(JourEntID, entityFromDisk.JourEntID))
                     throw new MergePropertyException("PayrollHeader", "JourEntID", JourEntID, entityFromDisk.JourEntID);
                 JourEntID = entityFromDisk.JourEntID;
             }
 
 
-            exists = GetOriginalFieldValue("BankDptID", out t);
-            if(!exists)
-                t = BankDptID;
-            if(!object.Equals(t, entityFromDisk.BankDptID))
+            hasOriginal = GetOriginalFieldValue("BankDptID", out original);
+            if(!hasOriginal)
+                original = BankDptID;
+            if(!object.Equals(original, entityFromDisk.BankDptID))
             {
-                if(exists && !object.Equals(BankDptID, entityFromDisk.BankDptID))
+                if(hasOriginal && !object.Equals(BankDptID, entityFromDisk.BankDptID))
                     throw new MergePropertyException("PayrollHeader", "BankDptID", BankDptID, entityFromDisk.BankDptID);
                 BankDptID = entityFromDisk.BankDptID;
             }
 
 
-            exists = GetOriginalFieldValue("ExchRate", out t);
-            if(!exists)
-                t = ExchRate;
-            if(!object.Equals(t, entityFromDisk.ExchRate))
+            hasOriginal = GetOriginalFieldValue("ExchRate", out original);
+            if(!hasOriginal)
+                original = ExchRate;
+            if(!object.Equals(original, entityFromDisk.ExchRate))
             {
-                if(exists && !object.Equals(ExchRate, entityFromDisk.ExchRate))
+                if(hasOriginal && !object.Equals(ExchRate, entityFromDisk.ExchRate))
                     throw new MergePropertyException("PayrollHeader", "ExchRate", ExchRate, entityFromDisk.ExchRate);
                 ExchRate = entityFromDisk.ExchRate;
             }
 
 
-            exists = GetOriginalFieldValue("PaidType", out t);
-            if(!exists)
-                t = PaidType;
-            if(!object.Equals(t, entityFromDisk.PaidType))
+            hasOriginal = GetOriginalFieldValue("PaidType", out original);
+            if(!hasOriginal)
+                original = PaidType;
+            if(!object.Equals(original, entityFromDisk.PaidType))
             {
-                if(exists && !object.Equals(PaidType, entityFromDisk.PaidType))
+                if(hasOriginal && !object.Equals(PaidType, entityFromDisk.PaidType))
                     throw new MergePropertyException("PayrollHeader", "PaidType", PaidType, entityFromDisk.PaidType);
                 PaidType = entityFromDisk.PaidType;
             }
 
 
-            exists = GetOriginalFieldValue("CreditCardName", out t);
-            if(!exists)
-                t = CreditCardName;
-            if(!object.Equals(t, entityFromDisk.CreditCardName))
+            hasOriginal = GetOriginalFieldValue("CreditCardName", out original);
+            if(!hasOriginal)
+                original = CreditCardName;
+            if(!object.Equals(original, entityFromDisk.CreditCardName))
             {
-                if(exists && !object.Equals(CreditCardName, entityFromDisk.CreditCardName))
+                if(hasOriginal && !object.Equals(CreditCardName, entityFromDisk.CreditCardName))
                     throw new MergePropertyException("PayrollHeader", "CreditCardName", CreditCardName, entityFromDisk.CreditCardName);
                 CreditCardName = entityFromDisk.CreditCardName;
             }
 
 
-            exists = GetOriginalFieldValue("IsForDeposit", out t);
-            if(!exists)
-                t = IsForDeposit;
-            if(!object.Equals(t, entityFromDisk.IsForDeposit))
+            hasOriginal = GetOriginalFieldValue("IsForDeposit", out original);
+            if(!hasOriginal)
+                original = IsForDeposit;
+            if(!object.Equals(original, entityFromDisk.IsForDeposit))
             {
-                if(exists && !object.Equals(IsForDeposit, entityFromDisk.IsForDeposit))
+                if(hasOriginal && !object.Equals(IsForDeposit, entityFromDisk.IsForDeposit))
                     throw new MergePropertyException("PayrollHeader", "IsForDeposit", IsForDeposit, entityFromDisk.IsForDeposit);
                 IsForDeposit = entityFromDisk.IsForDeposit;
             }
 
 
-            exists = GetOriginalFieldValue("Deposited", out t);
-            if(!exists)
-                t = Deposited;
-            if(!object.Equals(t, entityFromDisk.Deposited))
+            hasOriginal = GetOriginalFieldValue("Deposited", out original);
+            if(!hasOriginal)
+                original = Deposited;
+            if(!object.Equals(original, entityFromDisk.Deposited))
             {
-                if(exists && !object.Equals(Deposited, entityFromDisk.Deposited))
+                if(hasOriginal && !object.Equals(Deposited, entityFromDisk.Deposited))
                     throw new MergePropertyException("PayrollHeader", "Deposited", Deposited, entityFromDisk.Deposited);
                 Deposited = entityFromDisk.Deposited;
             }
@@ -784,111 +784,111 @@ namespace Sage.Simply.Domain.Entities
 
             // Version is merged like any other field, so a disk-side version bump is adopted
             // whenever the local copy has not edited Version itself.
-            exists = GetOriginalFieldValue("Version", out t);
-            if(!exists)
-                t = Version;
-            if(!object.Equals(t, entityFromDisk.Version))
+            hasOriginal = GetOriginalFieldValue("Version", out original);
+            if(!hasOriginal)
+                original = Version;
+            if(!object.Equals(original, entityFromDisk.Version))
             {
-                if(exists && !object.Equals(Version, entityFromDisk.Version))
+                if(hasOriginal && !object.Equals(Version, entityFromDisk.Version))
                     throw new MergePropertyException("PayrollHeader", "Version", Version, entityFromDisk.Version);
                 Version = entityFromDisk.Version;
             }
 
 
-            exists = GetOriginalFieldValue("IsReversal", out t);
-            if(!exists)
-                t = IsReversal;
-            if(!object.Equals(t, entityFromDisk.IsReversal))
+            hasOriginal = GetOriginalFieldValue("IsReversal", out original);
+            if(!hasOriginal)
+                original = IsReversal;
+            if(!object.Equals(original, entityFromDisk.IsReversal))
             {
-                if(exists && !object.Equals(IsReversal, entityFromDisk.IsReversal))
+                if(hasOriginal && !object.Equals(IsReversal, entityFromDisk.IsReversal))
                     throw new MergePropertyException("PayrollHeader", "IsReversal", IsReversal, entityFromDisk.IsReversal);
                 IsReversal = entityFromDisk.IsReversal;
             }
 
 
-            exists = GetOriginalFieldValue("JournalType", out t);
-            if(!exists)
-                t = JournalType;
-            if(!object.Equals(t, entityFromDisk.JournalType))
+            hasOriginal = GetOriginalFieldValue("JournalType", out original);
+            if(!hasOriginal)
+                original = JournalType;
+            if(!object.Equals(original, entityFromDisk.JournalType))
             {
-                if(exists && !object.Equals(JournalType, entityFromDisk.JournalType))
+                if(hasOriginal && !object.Equals(JournalType, entityFromDisk.JournalType))
                     throw new MergePropertyException("PayrollHeader", "JournalType", JournalType, entityFromDisk.JournalType);
                 JournalType = entityFromDisk.JournalType;
             }
 
 
-            exists = GetOriginalFieldValue("IsInvReversed", out t);
-            if(!exists)
-                t = IsInvReversed;
-            if(!object.Equals(t, entityFromDisk.IsInvReversed))
+            hasOriginal = GetOriginalFieldValue("IsInvReversed", out original);
+            if(!hasOriginal)
+                original = IsInvReversed;
+            if(!object.Equals(original, entityFromDisk.IsInvReversed))
             {
-                if(exists && !object.Equals(IsInvReversed, entityFromDisk.IsInvReversed))
+                if(hasOriginal && !object.Equals(IsInvReversed, entityFromDisk.IsInvReversed))
                     throw new MergePropertyException("PayrollHeader", "IsInvReversed", IsInvReversed, entityFromDisk.IsInvReversed);
                 IsInvReversed = entityFromDisk.IsInvReversed;
             }
 
 
-            exists = GetOriginalFieldValue("ChequeNumber", out t);
-            if(!exists)
-                t = ChequeNumber;
-            if(!object.Equals(t, entityFromDisk.ChequeNumber))
+            hasOriginal = GetOriginalFieldValue("ChequeNumber", out original);
+            if(!hasOriginal)
+                original = ChequeNumber;
+            if(!object.Equals(original, entityFromDisk.ChequeNumber))
             {
-                if(exists && !object.Equals(ChequeNumber, entityFromDisk.ChequeNumber))
+                if(hasOriginal && !object.Equals(ChequeNumber, entityFromDisk.ChequeNumber))
                     throw new MergePropertyException("PayrollHeader", "ChequeNumber", ChequeNumber, entityFromDisk.ChequeNumber);
                 ChequeNumber = entityFromDisk.ChequeNumber;
             }
 
 
-            exists = GetOriginalFieldValue("IsDSlipProcessed", out t);
-            if(!exists)
-                t = IsDSlipProcessed;
-            if(!object.Equals(t, entityFromDisk.IsDSlipProcessed))
+            hasOriginal = GetOriginalFieldValue("IsDSlipProcessed", out original);
+            if(!hasOriginal)
+                original = IsDSlipProcessed;
+            if(!object.Equals(original, entityFromDisk.IsDSlipProcessed))
             {
-                if(exists && !object.Equals(IsDSlipProcessed, entityFromDisk.IsDSlipProcessed))
+                if(hasOriginal && !object.Equals(IsDSlipProcessed, entityFromDisk.IsDSlipProcessed))
                     throw new MergePropertyException("PayrollHeader", "IsDSlipProcessed", IsDSlipProcessed, entityFromDisk.IsDSlipProcessed);
                 IsDSlipProcessed = entityFromDisk.IsDSlipProcessed;
             }
 
 
-            exists = GetOriginalFieldValue("DSlipID", out t);
-            if(!exists)
-                t = DSlipID;
-            if(!object.Equals(t, entityFromDisk.DSlipID))
+            hasOriginal = GetOriginalFieldValue("DSlipID", out original);
+            if(!hasOriginal)
+                original = DSlipID;
+            if(!object.Equals(original, entityFromDisk.DSlipID))
             {
-                if(exists && !object.Equals(DSlipID, entityFromDisk.DSlipID))
+                if(hasOriginal && !object.Equals(DSlipID, entityFromDisk.DSlipID))
                     throw new MergePropertyException("PayrollHeader", "DSlipID", DSlipID, entityFromDisk.DSlipID);
                 DSlipID = entityFromDisk.DSlipID;
             }
 
 
-            exists = GetOriginalFieldValue("IsSalOrder", out t);
-            if(!exists)
-                t = IsSalOrder;
-            if(!object.Equals(t, entityFromDisk.IsSalOrder))
+            hasOriginal = GetOriginalFieldValue("IsSalOrder", out original);
+            if(!hasOriginal)
+                original = IsSalOrder;
+            if(!object.Equals(original, entityFromDisk.IsSalOrder))
             {
-                if(exists && !object.Equals(IsSalOrder, entityFromDisk.IsSalOrder))
+                if(hasOriginal && !object.Equals(IsSalOrder, entityFromDisk.IsSalOrder))
                     throw new MergePropertyException("PayrollHeader", "IsSalOrder", IsSalOrder, entityFromDisk.IsSalOrder);
                 IsSalOrder = entityFromDisk.IsSalOrder;
             }
 
 
-            exists = GetOriginalFieldValue("UseClicRev", out t);
-            if(!exists)
-                t = UseClicRev;
-            if(!object.Equals(t, entityFromDisk.UseClicRev))
+            hasOriginal = GetOriginalFieldValue("UseClicRev", out original);
+            if(!hasOriginal)
+                original = UseClicRev;
+            if(!object.Equals(original, entityFromDisk.UseClicRev))
             {
-                if(exists && !object.Equals(UseClicRev, entityFromDisk.UseClicRev))
+                if(hasOriginal && !object.Equals(UseClicRev, entityFromDisk.UseClicRev))
                     throw new MergePropertyException("PayrollHeader", "UseClicRev", UseClicRev, entityFromDisk.UseClicRev);
                 UseClicRev = entityFromDisk.UseClicRev;
             }
 
 
-            exists = GetOriginalFieldValue("RemovedFromBatchPrinting", out t);
-            if(!exists)
-                t = RemovedFromBatchPrinting;
-            if(!object.Equals(t, entityFromDisk.RemovedFromBatchPrinting))
+            hasOriginal = GetOriginalFieldValue("RemovedFromBatchPrinting", out original);
+            if(!hasOriginal)
+                original = RemovedFromBatchPrinting;
+            if(!object.Equals(original, entityFromDisk.RemovedFromBatchPrinting))
             {
-                if(exists && !object.Equals(RemovedFromBatchPrinting, entityFromDisk.RemovedFromBatchPrinting))
+                if(hasOriginal && !object.Equals(RemovedFromBatchPrinting, entityFromDisk.RemovedFromBatchPrinting))
                     throw new MergePropertyException("PayrollHeader", "RemovedFromBatchPrinting", RemovedFromBatchPrinting, entityFromDisk.RemovedFromBatchPrinting);
                 RemovedFromBatchPrinting = entityFromDisk.RemovedFromBatchPrinting;
             }
