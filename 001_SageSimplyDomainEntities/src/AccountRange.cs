@@ -86,8 +86,8 @@ namespace Sage.Simply.Domain.Entities
         /// </summary>
         public bool CheckAccountRange(bool bStart, bool bEnd, bool bAll, IBasicList currCntLines)
         {
-            long m = 0L;
-            string s = "";
+            long minGap = 0L;
+            string format = "";
 
             if (bStart && !AcctNum.IsAllowableNumber(StartAcct))
             {
@@ -120,12 +120,12 @@ namespace Sage.Simply.Domain.Entities
             // account-number length. A gap that passes in raw IDs can therefore fail here.
             if (bAll)
             {
-                m = 3;
+                minGap = 3;
                 if (AcctNum.AcctNDigits(EndAcct, GetDigits())
-                    - AcctNum.AcctNDigits(StartAcct, GetDigits()) < m)
+                    - AcctNum.AcctNDigits(StartAcct, GetDigits()) < minGap)
                 {
-                    s = SimplyLanguage.Instance.GetString("Alert", "ALRT_RANGETOSMALL");
-                    string message = string.Format(s, m);
+                    format = SimplyLanguage.Instance.GetString("Alert", "ALRT_RANGETOSMALL");
+                    string message = string.Format(format, minGap);
                     SimplyMessage greatAlert = new SimplyMessage(SimplyMessageId.MsgIdAlert, message);
                     SimplySystem.Instance.AlertInstance.StopAlert(greatAlert);
                     return false;
