@@ -530,13 +530,13 @@ namespace Sage.Simply.Domain.Entities
           // A null or non-Customer argument cannot be merged and always throws, with no field
           // named.
           if (system == null) throw new MergePropertyException(MergeTableName, sMergePropertyNameNone, this, null);
-          object valTemp;
+          object original;
           bool bOriginal;
           // Without a tracked original, the current value stands in, so only the disk value is
           // taken in and no conflict can be raised for this field.
-          bOriginal = GetOriginalFieldValue(Fields.ID, out valTemp);
-          if (!bOriginal) valTemp = ID;
-          if (!Object.Equals(valTemp, system.ID))
+          bOriginal = GetOriginalFieldValue(Fields.ID, out original);
+          if (!bOriginal) original = ID;
+          if (!Object.Equals(original, system.ID))
           {
             // The conflict test is skipped when the current value already equals the disk value,
             // because both sides made the same edit.
@@ -546,9 +546,9 @@ namespace Sage.Simply.Domain.Entities
             // instance's ID when it was not edited locally.
             ID = system.ID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Name, out valTemp);
-          if (!bOriginal) valTemp = Name;
-          if (!Object.Equals(valTemp, system.Name))
+          bOriginal = GetOriginalFieldValue(Fields.Name, out original);
+          if (!bOriginal) original = Name;
+          if (!Object.Equals(original, system.Name))
           {
             if (bOriginal && !Object.Equals(Name, system.Name))
                 throw new MergePropertyException(MergeTableName, Fields.Name, Name, system.Name);
@@ -556,91 +556,91 @@ namespace Sage.Simply.Domain.Entities
             // merged value as a change.
             Name = system.Name;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Contact, out valTemp);
-          if (!bOriginal) valTemp = Contact;
-          if (!Object.Equals(valTemp, system.Contact))
+          bOriginal = GetOriginalFieldValue(Fields.Contact, out original);
+          if (!bOriginal) original = Contact;
+          if (!Object.Equals(original, system.Contact))
           {
             if (bOriginal && !Object.Equals(Contact, system.Contact))
                 throw new MergePropertyException(MergeTableName, Fields.Contact, Contact, system.Contact);
             Contact = system.Contact;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Street1, out valTemp);
-          if (!bOriginal) valTemp = Street1;
-          if (!Object.Equals(valTemp, system.Street1))
+          bOriginal = GetOriginalFieldValue(Fields.Street1, out original);
+          if (!bOriginal) original = Street1;
+          if (!Object.Equals(original, system.Street1))
           {
             if (bOriginal && !Object.Equals(Street1, system.Street1))
                 throw new MergePropertyException(MergeTableName, Fields.Street1, Street1, system.Street1);
             Street1 = system.Street1;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Street2, out valTemp);
-          if (!bOriginal) valTemp = Street2;
-          if (!Object.Equals(valTemp, system.Street2))
+          bOriginal = GetOriginalFieldValue(Fields.Street2, out original);
+          if (!bOriginal) original = Street2;
+          if (!Object.Equals(original, system.Street2))
           {
             if (bOriginal && !Object.Equals(Street2, system.Street2))
                 throw new MergePropertyException(MergeTableName, Fields.Street2, Street2, system.Street2);
             Street2 = system.Street2;
           }
-          bOriginal = GetOriginalFieldValue(Fields.City, out valTemp);
-          if (!bOriginal) valTemp = City;
-          if (!Object.Equals(valTemp, system.City))
+          bOriginal = GetOriginalFieldValue(Fields.City, out original);
+          if (!bOriginal) original = City;
+          if (!Object.Equals(original, system.City))
           {
             if (bOriginal && !Object.Equals(City, system.City))
                 throw new MergePropertyException(MergeTableName, Fields.City, City, system.City);
             City = system.City;
           }
-          bOriginal = GetOriginalFieldValue(Fields.ProvState, out valTemp);
-          if (!bOriginal) valTemp = ProvState;
-          if (!Object.Equals(valTemp, system.ProvState))
+          bOriginal = GetOriginalFieldValue(Fields.ProvState, out original);
+          if (!bOriginal) original = ProvState;
+          if (!Object.Equals(original, system.ProvState))
           {
             if (bOriginal && !Object.Equals(ProvState, system.ProvState))
                 throw new MergePropertyException(MergeTableName, Fields.ProvState, ProvState, system.ProvState);
             ProvState = system.ProvState;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Country, out valTemp);
-          if (!bOriginal) valTemp = Country;
-          if (!Object.Equals(valTemp, system.Country))
+          bOriginal = GetOriginalFieldValue(Fields.Country, out original);
+          if (!bOriginal) original = Country;
+          if (!Object.Equals(original, system.Country))
           {
             if (bOriginal && !Object.Equals(Country, system.Country))
                 throw new MergePropertyException(MergeTableName, Fields.Country, Country, system.Country);
             Country = system.Country;
           }
-          bOriginal = GetOriginalFieldValue(Fields.PostalZip, out valTemp);
-          if (!bOriginal) valTemp = PostalZip;
-          if (!Object.Equals(valTemp, system.PostalZip))
+          bOriginal = GetOriginalFieldValue(Fields.PostalZip, out original);
+          if (!bOriginal) original = PostalZip;
+          if (!Object.Equals(original, system.PostalZip))
           {
             if (bOriginal && !Object.Equals(PostalZip, system.PostalZip))
                 throw new MergePropertyException(MergeTableName, Fields.PostalZip, PostalZip, system.PostalZip);
             PostalZip = system.PostalZip;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Phone1, out valTemp);
-          if (!bOriginal) valTemp = Phone1;
-          if (!Object.Equals(valTemp, system.Phone1))
+          bOriginal = GetOriginalFieldValue(Fields.Phone1, out original);
+          if (!bOriginal) original = Phone1;
+          if (!Object.Equals(original, system.Phone1))
           {
             if (bOriginal && !Object.Equals(Phone1, system.Phone1))
                 throw new MergePropertyException(MergeTableName, Fields.Phone1, Phone1, system.Phone1);
             Phone1 = system.Phone1;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Phone2, out valTemp);
-          if (!bOriginal) valTemp = Phone2;
-          if (!Object.Equals(valTemp, system.Phone2))
+          bOriginal = GetOriginalFieldValue(Fields.Phone2, out original);
+          if (!bOriginal) original = Phone2;
+          if (!Object.Equals(original, system.Phone2))
           {
             if (bOriginal && !Object.Equals(Phone2, system.Phone2))
                 throw new MergePropertyException(MergeTableName, Fields.Phone2, Phone2, system.Phone2);
             Phone2 = system.Phone2;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Fax, out valTemp);
-          if (!bOriginal) valTemp = Fax;
-          if (!Object.Equals(valTemp, system.Fax))
+          bOriginal = GetOriginalFieldValue(Fields.Fax, out original);
+          if (!bOriginal) original = Fax;
+          if (!Object.Equals(original, system.Fax))
           {
             if (bOriginal && !Object.Equals(Fax, system.Fax))
                 throw new MergePropertyException(MergeTableName, Fields.Fax, Fax, system.Fax);
             Fax = system.Fax;
           }
-          bOriginal = GetOriginalFieldValue(Fields.CrLimit, out valTemp);
-          if (!bOriginal) valTemp = CrLimit;
+          bOriginal = GetOriginalFieldValue(Fields.CrLimit, out original);
+          if (!bOriginal) original = CrLimit;
           // Doubles are compared with Object.Equals on boxed values, so the match is exact; a
           // value that differs only by rounding counts as changed.
-          if (!Object.Equals(valTemp, system.CrLimit))
+          if (!Object.Equals(original, system.CrLimit))
           {
             if (bOriginal && !Object.Equals(CrLimit, system.CrLimit))
                 throw new MergePropertyException(MergeTableName, Fields.CrLimit, CrLimit, system.CrLimit);
@@ -648,297 +648,297 @@ namespace Sage.Simply.Domain.Entities
           }
           // Fields inherited from the base ledger take part in the merge as well, not only the
           // ones declared in this class.
-          bOriginal = GetOriginalFieldValue(Fields.AmountYtd, out valTemp);
-          if (!bOriginal) valTemp = AmountYtd;
-          if (!Object.Equals(valTemp, system.AmountYtd))
+          bOriginal = GetOriginalFieldValue(Fields.AmountYtd, out original);
+          if (!bOriginal) original = AmountYtd;
+          if (!Object.Equals(original, system.AmountYtd))
           {
             if (bOriginal && !Object.Equals(AmountYtd, system.AmountYtd))
                 throw new MergePropertyException(MergeTableName, Fields.AmountYtd, AmountYtd, system.AmountYtd);
             AmountYtd = system.AmountYtd;
           }
-          bOriginal = GetOriginalFieldValue(Fields.LastYrAmt, out valTemp);
-          if (!bOriginal) valTemp = LastYrAmt;
-          if (!Object.Equals(valTemp, system.LastYrAmt))
+          bOriginal = GetOriginalFieldValue(Fields.LastYrAmt, out original);
+          if (!bOriginal) original = LastYrAmt;
+          if (!Object.Equals(original, system.LastYrAmt))
           {
             if (bOriginal && !Object.Equals(LastYrAmt, system.LastYrAmt))
                 throw new MergePropertyException(MergeTableName, Fields.LastYrAmt, LastYrAmt, system.LastYrAmt);
             LastYrAmt = system.LastYrAmt;
           }
-          bOriginal = GetOriginalFieldValue(Fields.DiscPercent, out valTemp);
-          if (!bOriginal) valTemp = DiscPercent;
-          if (!Object.Equals(valTemp, system.DiscPercent))
+          bOriginal = GetOriginalFieldValue(Fields.DiscPercent, out original);
+          if (!bOriginal) original = DiscPercent;
+          if (!Object.Equals(original, system.DiscPercent))
           {
             if (bOriginal && !Object.Equals(DiscPercent, system.DiscPercent))
                 throw new MergePropertyException(MergeTableName, Fields.DiscPercent, DiscPercent, system.DiscPercent);
             DiscPercent = system.DiscPercent;
           }
-          bOriginal = GetOriginalFieldValue(Fields.DiscountDay, out valTemp);
-          if (!bOriginal) valTemp = DiscountDay;
-          if (!Object.Equals(valTemp, system.DiscountDay))
+          bOriginal = GetOriginalFieldValue(Fields.DiscountDay, out original);
+          if (!bOriginal) original = DiscountDay;
+          if (!Object.Equals(original, system.DiscountDay))
           {
             if (bOriginal && !Object.Equals(DiscountDay, system.DiscountDay))
                 throw new MergePropertyException(MergeTableName, Fields.DiscountDay, DiscountDay, system.DiscountDay);
             DiscountDay = system.DiscountDay;
           }
-          bOriginal = GetOriginalFieldValue(Fields.NetDay, out valTemp);
-          if (!bOriginal) valTemp = NetDay;
-          if (!Object.Equals(valTemp, system.NetDay))
+          bOriginal = GetOriginalFieldValue(Fields.NetDay, out original);
+          if (!bOriginal) original = NetDay;
+          if (!Object.Equals(original, system.NetDay))
           {
             if (bOriginal && !Object.Equals(NetDay, system.NetDay))
                 throw new MergePropertyException(MergeTableName, Fields.NetDay, NetDay, system.NetDay);
             NetDay = system.NetDay;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Statement, out valTemp);
-          if (!bOriginal) valTemp = Statement;
-          if (!Object.Equals(valTemp, system.Statement))
+          bOriginal = GetOriginalFieldValue(Fields.Statement, out original);
+          if (!bOriginal) original = Statement;
+          if (!Object.Equals(original, system.Statement))
           {
             if (bOriginal && !Object.Equals(Statement, system.Statement))
                 throw new MergePropertyException(MergeTableName, Fields.Statement, Statement, system.Statement);
             Statement = system.Statement;
           }
-          bOriginal = GetOriginalFieldValue(Fields.ContactOnCheck, out valTemp);
-          if (!bOriginal) valTemp = ContactOnCheck;
-          if (!Object.Equals(valTemp, system.ContactOnCheck))
+          bOriginal = GetOriginalFieldValue(Fields.ContactOnCheck, out original);
+          if (!bOriginal) original = ContactOnCheck;
+          if (!Object.Equals(original, system.ContactOnCheck))
           {
             if (bOriginal && !Object.Equals(ContactOnCheck, system.ContactOnCheck))
                 throw new MergePropertyException(MergeTableName, Fields.ContactOnCheck, ContactOnCheck, system.ContactOnCheck);
             ContactOnCheck = system.ContactOnCheck;
           }
-          bOriginal = GetOriginalFieldValue(Fields.EmailForms, out valTemp);
-          if (!bOriginal) valTemp = EmailForms;
-          if (!Object.Equals(valTemp, system.EmailForms))
+          bOriginal = GetOriginalFieldValue(Fields.EmailForms, out original);
+          if (!bOriginal) original = EmailForms;
+          if (!Object.Equals(original, system.EmailForms))
           {
             if (bOriginal && !Object.Equals(EmailForms, system.EmailForms))
                 throw new MergePropertyException(MergeTableName, Fields.EmailForms, EmailForms, system.EmailForms);
             EmailForms = system.EmailForms;
           }
-          bOriginal = GetOriginalFieldValue(Fields.EmailConfirm, out valTemp);
-          if (!bOriginal) valTemp = EmailConfirm;
-          if (!Object.Equals(valTemp, system.EmailConfirm))
+          bOriginal = GetOriginalFieldValue(Fields.EmailConfirm, out original);
+          if (!bOriginal) original = EmailConfirm;
+          if (!Object.Equals(original, system.EmailConfirm))
           {
             if (bOriginal && !Object.Equals(EmailConfirm, system.EmailConfirm))
                 throw new MergePropertyException(MergeTableName, Fields.EmailConfirm, EmailConfirm, system.EmailConfirm);
             EmailConfirm = system.EmailConfirm;
           }
-          bOriginal = GetOriginalFieldValue(Fields.UseSimply, out valTemp);
-          if (!bOriginal) valTemp = UseSimply;
-          if (!Object.Equals(valTemp, system.UseSimply))
+          bOriginal = GetOriginalFieldValue(Fields.UseSimply, out original);
+          if (!bOriginal) original = UseSimply;
+          if (!Object.Equals(original, system.UseSimply))
           {
             if (bOriginal && !Object.Equals(UseSimply, system.UseSimply))
                 throw new MergePropertyException(MergeTableName, Fields.UseSimply, UseSimply, system.UseSimply);
             UseSimply = system.UseSimply;
           }
-          bOriginal = GetOriginalFieldValue(Fields.UseMyItemNumber, out valTemp);
-          if (!bOriginal) valTemp = UseMyItemNumber;
-          if (!Object.Equals(valTemp, system.UseMyItemNumber))
+          bOriginal = GetOriginalFieldValue(Fields.UseMyItemNumber, out original);
+          if (!bOriginal) original = UseMyItemNumber;
+          if (!Object.Equals(original, system.UseMyItemNumber))
           {
             if (bOriginal && !Object.Equals(UseMyItemNumber, system.UseMyItemNumber))
                 throw new MergePropertyException(MergeTableName, Fields.UseMyItemNumber, UseMyItemNumber, system.UseMyItemNumber);
             UseMyItemNumber = system.UseMyItemNumber;
           }
-          bOriginal = GetOriginalFieldValue(Fields.AmountYtdHome, out valTemp);
-          if (!bOriginal) valTemp = AmountYtdHome;
-          if (!Object.Equals(valTemp, system.AmountYtdHome))
+          bOriginal = GetOriginalFieldValue(Fields.AmountYtdHome, out original);
+          if (!bOriginal) original = AmountYtdHome;
+          if (!Object.Equals(original, system.AmountYtdHome))
           {
             if (bOriginal && !Object.Equals(AmountYtdHome, system.AmountYtdHome))
                 throw new MergePropertyException(MergeTableName, Fields.AmountYtdHome, AmountYtdHome, system.AmountYtdHome);
             AmountYtdHome = system.AmountYtdHome;
           }
-          bOriginal = GetOriginalFieldValue(Fields.AmountLYHome, out valTemp);
-          if (!bOriginal) valTemp = AmountLYHome;
-          if (!Object.Equals(valTemp, system.AmountLYHome))
+          bOriginal = GetOriginalFieldValue(Fields.AmountLYHome, out original);
+          if (!bOriginal) original = AmountLYHome;
+          if (!Object.Equals(original, system.AmountLYHome))
           {
             if (bOriginal && !Object.Equals(AmountLYHome, system.AmountLYHome))
                 throw new MergePropertyException(MergeTableName, Fields.AmountLYHome, AmountLYHome, system.AmountLYHome);
             AmountLYHome = system.AmountLYHome;
           }
-          bOriginal = GetOriginalFieldValue(Fields.CrLimitHm, out valTemp);
-          if (!bOriginal) valTemp = CrLimitHm;
-          if (!Object.Equals(valTemp, system.CrLimitHm))
+          bOriginal = GetOriginalFieldValue(Fields.CrLimitHm, out original);
+          if (!bOriginal) original = CrLimitHm;
+          if (!Object.Equals(original, system.CrLimitHm))
           {
             if (bOriginal && !Object.Equals(CrLimitHm, system.CrLimitHm))
                 throw new MergePropertyException(MergeTableName, Fields.CrLimitHm, CrLimitHm, system.CrLimitHm);
             CrLimitHm = system.CrLimitHm;
           }
-          bOriginal = GetOriginalFieldValue(Fields.MemoInToDo, out valTemp);
-          if (!bOriginal) valTemp = MemoInToDo;
-          if (!Object.Equals(valTemp, system.MemoInToDo))
+          bOriginal = GetOriginalFieldValue(Fields.MemoInToDo, out original);
+          if (!bOriginal) original = MemoInToDo;
+          if (!Object.Equals(original, system.MemoInToDo))
           {
             if (bOriginal && !Object.Equals(MemoInToDo, system.MemoInToDo))
                 throw new MergePropertyException(MergeTableName, Fields.MemoInToDo, MemoInToDo, system.MemoInToDo);
             MemoInToDo = system.MemoInToDo;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Used, out valTemp);
-          if (!bOriginal) valTemp = Used;
-          if (!Object.Equals(valTemp, system.Used))
+          bOriginal = GetOriginalFieldValue(Fields.Used, out original);
+          if (!bOriginal) original = Used;
+          if (!Object.Equals(original, system.Used))
           {
             if (bOriginal && !Object.Equals(Used, system.Used))
                 throw new MergePropertyException(MergeTableName, Fields.Used, Used, system.Used);
             Used = system.Used;
           }
-          bOriginal = GetOriginalFieldValue(Fields.CurrencyID, out valTemp);
-          if (!bOriginal) valTemp = CurrencyID;
-          if (!Object.Equals(valTemp, system.CurrencyID))
+          bOriginal = GetOriginalFieldValue(Fields.CurrencyID, out original);
+          if (!bOriginal) original = CurrencyID;
+          if (!Object.Equals(original, system.CurrencyID))
           {
             if (bOriginal && !Object.Equals(CurrencyID, system.CurrencyID))
                 throw new MergePropertyException(MergeTableName, Fields.CurrencyID, CurrencyID, system.CurrencyID);
             CurrencyID = system.CurrencyID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Email, out valTemp);
-          if (!bOriginal) valTemp = Email;
-          if (!Object.Equals(valTemp, system.Email))
+          bOriginal = GetOriginalFieldValue(Fields.Email, out original);
+          if (!bOriginal) original = Email;
+          if (!Object.Equals(original, system.Email))
           {
             if (bOriginal && !Object.Equals(Email, system.Email))
                 throw new MergePropertyException(MergeTableName, Fields.Email, Email, system.Email);
             Email = system.Email;
           }
-          bOriginal = GetOriginalFieldValue(Fields.WebSite, out valTemp);
-          if (!bOriginal) valTemp = WebSite;
-          if (!Object.Equals(valTemp, system.WebSite))
+          bOriginal = GetOriginalFieldValue(Fields.WebSite, out original);
+          if (!bOriginal) original = WebSite;
+          if (!Object.Equals(original, system.WebSite))
           {
             if (bOriginal && !Object.Equals(WebSite, system.WebSite))
                 throw new MergePropertyException(MergeTableName, Fields.WebSite, WebSite, system.WebSite);
             WebSite = system.WebSite;
           }
-          bOriginal = GetOriginalFieldValue(Fields.UseMailAd, out valTemp);
-          if (!bOriginal) valTemp = UseMailAd;
-          if (!Object.Equals(valTemp, system.UseMailAd))
+          bOriginal = GetOriginalFieldValue(Fields.UseMailAd, out original);
+          if (!bOriginal) original = UseMailAd;
+          if (!Object.Equals(original, system.UseMailAd))
           {
             if (bOriginal && !Object.Equals(UseMailAd, system.UseMailAd))
                 throw new MergePropertyException(MergeTableName, Fields.UseMailAd, UseMailAd, system.UseMailAd);
             UseMailAd = system.UseMailAd;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Inactive, out valTemp);
-          if (!bOriginal) valTemp = Inactive;
-          if (!Object.Equals(valTemp, system.Inactive))
+          bOriginal = GetOriginalFieldValue(Fields.Inactive, out original);
+          if (!bOriginal) original = Inactive;
+          if (!Object.Equals(original, system.Inactive))
           {
             if (bOriginal && !Object.Equals(Inactive, system.Inactive))
                 throw new MergePropertyException(MergeTableName, Fields.Inactive, Inactive, system.Inactive);
             Inactive = system.Inactive;
           }
-          bOriginal = GetOriginalFieldValue(Fields.TaxCodeID, out valTemp);
-          if (!bOriginal) valTemp = TaxCodeID;
-          if (!Object.Equals(valTemp, system.TaxCodeID))
+          bOriginal = GetOriginalFieldValue(Fields.TaxCodeID, out original);
+          if (!bOriginal) original = TaxCodeID;
+          if (!Object.Equals(original, system.TaxCodeID))
           {
             if (bOriginal && !Object.Equals(TaxCodeID, system.TaxCodeID))
                 throw new MergePropertyException(MergeTableName, Fields.TaxCodeID, TaxCodeID, system.TaxCodeID);
             TaxCodeID = system.TaxCodeID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.IntCust, out valTemp);
-          if (!bOriginal) valTemp = IntCust;
-          if (!Object.Equals(valTemp, system.IntCust))
+          bOriginal = GetOriginalFieldValue(Fields.IntCust, out original);
+          if (!bOriginal) original = IntCust;
+          if (!Object.Equals(original, system.IntCust))
           {
             if (bOriginal && !Object.Equals(IntCust, system.IntCust))
                 throw new MergePropertyException(MergeTableName, Fields.IntCust, IntCust, system.IntCust);
             IntCust = system.IntCust;
           }
-          bOriginal = GetOriginalFieldValue(Fields.DefaultDeptID, out valTemp);
-          if (!bOriginal) valTemp = DefaultDeptID;
-          if (!Object.Equals(valTemp, system.DefaultDeptID))
+          bOriginal = GetOriginalFieldValue(Fields.DefaultDeptID, out original);
+          if (!bOriginal) original = DefaultDeptID;
+          if (!Object.Equals(original, system.DefaultDeptID))
           {
             if (bOriginal && !Object.Equals(DefaultDeptID, system.DefaultDeptID))
                 throw new MergePropertyException(MergeTableName, Fields.DefaultDeptID, DefaultDeptID, system.DefaultDeptID);
             DefaultDeptID = system.DefaultDeptID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.DefaultAcctNum, out valTemp);
-          if (!bOriginal) valTemp = DefaultAcctNum;
-          if (!Object.Equals(valTemp, system.DefaultAcctNum))
+          bOriginal = GetOriginalFieldValue(Fields.DefaultAcctNum, out original);
+          if (!bOriginal) original = DefaultAcctNum;
+          if (!Object.Equals(original, system.DefaultAcctNum))
           {
             if (bOriginal && !Object.Equals(DefaultAcctNum, system.DefaultAcctNum))
                 throw new MergePropertyException(MergeTableName, Fields.DefaultAcctNum, DefaultAcctNum, system.DefaultAcctNum);
             DefaultAcctNum = system.DefaultAcctNum;
           }
-          bOriginal = GetOriginalFieldValue(Fields.DefaultAcctDeptID, out valTemp);
-          if (!bOriginal) valTemp = DefaultAcctDeptID;
-          if (!Object.Equals(valTemp, system.DefaultAcctDeptID))
+          bOriginal = GetOriginalFieldValue(Fields.DefaultAcctDeptID, out original);
+          if (!bOriginal) original = DefaultAcctDeptID;
+          if (!Object.Equals(original, system.DefaultAcctDeptID))
           {
             if (bOriginal && !Object.Equals(DefaultAcctDeptID, system.DefaultAcctDeptID))
                 throw new MergePropertyException(MergeTableName, Fields.DefaultAcctDeptID, DefaultAcctDeptID, system.DefaultAcctDeptID);
             DefaultAcctDeptID = system.DefaultAcctDeptID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.CompID, out valTemp);
-          if (!bOriginal) valTemp = CompID;
-          if (!Object.Equals(valTemp, system.CompID))
+          bOriginal = GetOriginalFieldValue(Fields.CompID, out original);
+          if (!bOriginal) original = CompID;
+          if (!Object.Equals(original, system.CompID))
           {
             if (bOriginal && !Object.Equals(CompID, system.CompID))
                 throw new MergePropertyException(MergeTableName, Fields.CompID, CompID, system.CompID);
             CompID = system.CompID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.LanguagePref, out valTemp);
-          if (!bOriginal) valTemp = LanguagePref;
-          if (!Object.Equals(valTemp, system.LanguagePref))
+          bOriginal = GetOriginalFieldValue(Fields.LanguagePref, out original);
+          if (!bOriginal) original = LanguagePref;
+          if (!Object.Equals(original, system.LanguagePref))
           {
             if (bOriginal && !Object.Equals(LanguagePref, system.LanguagePref))
                 throw new MergePropertyException(MergeTableName, Fields.LanguagePref, LanguagePref, system.LanguagePref);
             LanguagePref = system.LanguagePref;
           }
-          bOriginal = GetOriginalFieldValue(Fields.PrcListId, out valTemp);
-          if (!bOriginal) valTemp = PrcListId;
-          if (!Object.Equals(valTemp, system.PrcListId))
+          bOriginal = GetOriginalFieldValue(Fields.PrcListId, out original);
+          if (!bOriginal) original = PrcListId;
+          if (!Object.Equals(original, system.PrcListId))
           {
             if (bOriginal && !Object.Equals(PrcListId, system.PrcListId))
                 throw new MergePropertyException(MergeTableName, Fields.PrcListId, PrcListId, system.PrcListId);
             PrcListId = system.PrcListId;
           }
-          bOriginal = GetOriginalFieldValue(Fields.PDAModVer, out valTemp);
-          if (!bOriginal) valTemp = PDAModVer;
-          if (!Object.Equals(valTemp, system.PDAModVer))
+          bOriginal = GetOriginalFieldValue(Fields.PDAModVer, out original);
+          if (!bOriginal) original = PDAModVer;
+          if (!Object.Equals(original, system.PDAModVer))
           {
             if (bOriginal && !Object.Equals(PDAModVer, system.PDAModVer))
                 throw new MergePropertyException(MergeTableName, Fields.PDAModVer, PDAModVer, system.PDAModVer);
             PDAModVer = system.PDAModVer;
           }
-          bOriginal = GetOriginalFieldValue(Fields.Since, out valTemp);
-          if (!bOriginal) valTemp = Since;
-          if (!Object.Equals(valTemp, system.Since))
+          bOriginal = GetOriginalFieldValue(Fields.Since, out original);
+          if (!bOriginal) original = Since;
+          if (!Object.Equals(original, system.Since))
           {
             if (bOriginal && !Object.Equals(Since, system.Since))
                 throw new MergePropertyException(MergeTableName, Fields.Since, Since, system.Since);
             Since = system.Since;
           }
-          bOriginal = GetOriginalFieldValue(Fields.LastInvoice, out valTemp);
-          if (!bOriginal) valTemp = LastInvoice;
-          if (!Object.Equals(valTemp, system.LastInvoice))
+          bOriginal = GetOriginalFieldValue(Fields.LastInvoice, out original);
+          if (!bOriginal) original = LastInvoice;
+          if (!Object.Equals(original, system.LastInvoice))
           {
             if (bOriginal && !Object.Equals(LastInvoice, system.LastInvoice))
                 throw new MergePropertyException(MergeTableName, Fields.LastInvoice, LastInvoice, system.LastInvoice);
             LastInvoice = system.LastInvoice;
           }
-          bOriginal = GetOriginalFieldValue(Fields.SyncOutLook, out valTemp);
-          if (!bOriginal) valTemp = SyncOutLook;
-          if (!Object.Equals(valTemp, system.SyncOutLook))
+          bOriginal = GetOriginalFieldValue(Fields.SyncOutLook, out original);
+          if (!bOriginal) original = SyncOutLook;
+          if (!Object.Equals(original, system.SyncOutLook))
           {
             if (bOriginal && !Object.Equals(SyncOutLook, system.SyncOutLook))
                 throw new MergePropertyException(MergeTableName, Fields.SyncOutLook, SyncOutLook, system.SyncOutLook);
             SyncOutLook = system.SyncOutLook;
           }
-          bOriginal = GetOriginalFieldValue(Fields.InvtLocationID, out valTemp);
-          if (!bOriginal) valTemp = InvtLocationID;
-          if (!Object.Equals(valTemp, system.InvtLocationID))
+          bOriginal = GetOriginalFieldValue(Fields.InvtLocationID, out original);
+          if (!bOriginal) original = InvtLocationID;
+          if (!Object.Equals(original, system.InvtLocationID))
           {
             if (bOriginal && !Object.Equals(InvtLocationID, system.InvtLocationID))
                 throw new MergePropertyException(MergeTableName, Fields.InvtLocationID, InvtLocationID, system.InvtLocationID);
             InvtLocationID = system.InvtLocationID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.StdDisc, out valTemp);
-          if (!bOriginal) valTemp = StdDisc;
-          if (!Object.Equals(valTemp, system.StdDisc))
+          bOriginal = GetOriginalFieldValue(Fields.StdDisc, out original);
+          if (!bOriginal) original = StdDisc;
+          if (!Object.Equals(original, system.StdDisc))
           {
             if (bOriginal && !Object.Equals(StdDisc, system.StdDisc))
                 throw new MergePropertyException(MergeTableName, Fields.StdDisc, StdDisc, system.StdDisc);
             StdDisc = system.StdDisc;
           }
-          bOriginal = GetOriginalFieldValue(Fields.SalManID, out valTemp);
-          if (!bOriginal) valTemp = SalManID;
-          if (!Object.Equals(valTemp, system.SalManID))
+          bOriginal = GetOriginalFieldValue(Fields.SalManID, out original);
+          if (!bOriginal) original = SalManID;
+          if (!Object.Equals(original, system.SalManID))
           {
             if (bOriginal && !Object.Equals(SalManID, system.SalManID))
                 throw new MergePropertyException(MergeTableName, Fields.SalManID, SalManID, system.SalManID);
             SalManID = system.SalManID;
           }
-          bOriginal = GetOriginalFieldValue(Fields.BillingBossDataId, out valTemp);
-          if (!bOriginal) valTemp = BillingBossDataId;
-          if (!Object.Equals(valTemp, system.BillingBossDataId))
+          bOriginal = GetOriginalFieldValue(Fields.BillingBossDataId, out original);
+          if (!bOriginal) original = BillingBossDataId;
+          if (!Object.Equals(original, system.BillingBossDataId))
           {
             if (bOriginal && !Object.Equals(BillingBossDataId, system.BillingBossDataId))
                 throw new MergePropertyException(MergeTableName, Fields.BillingBossDataId, BillingBossDataId, system.BillingBossDataId);

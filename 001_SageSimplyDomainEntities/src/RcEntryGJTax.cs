@@ -322,25 +322,25 @@ namespace Sage.Simply.Domain.Entities
 				throw new MergePropertyException("RcEntryGJTax", "none", this, null);
 
 			//Now process this generation's entity properties
-			object value = null;
-			bool savedValue = false;
+			object original = null;
+			bool hasOriginal = false;
 
 			//Make sure the Entity has the same identity (primary key) first
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.RCGenId), out value);
-			if (!savedValue) value = RCGenId;
-			if( !Object.Equals(value, fromDiskEntity.RCGenId) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.RCGenId), out original);
+			if (!hasOriginal) original = RCGenId;
+			if( !Object.Equals(original, fromDiskEntity.RCGenId) )
 			{
-				if (savedValue && !Object.Equals(RCGenId, fromDiskEntity.RCGenId))
+				if (hasOriginal && !Object.Equals(RCGenId, fromDiskEntity.RCGenId))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "RCGenId", RCGenId, fromDiskEntity.RCGenId);
 				}
 				else RCGenId = fromDiskEntity.RCGenId;
 			}
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.LineNum), out value);
-			if (!savedValue) value = LineNum;
-			if( !Object.Equals(value, fromDiskEntity.LineNum) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.LineNum), out original);
+			if (!hasOriginal) original = LineNum;
+			if( !Object.Equals(original, fromDiskEntity.LineNum) )
 			{
-				if (savedValue && !Object.Equals(LineNum, fromDiskEntity.LineNum))
+				if (hasOriginal && !Object.Equals(LineNum, fromDiskEntity.LineNum))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "LineNum", LineNum, fromDiskEntity.LineNum);
 				}
@@ -348,61 +348,61 @@ namespace Sage.Simply.Domain.Entities
 			}
 
 			//Merge each attribute if necessary
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.TaxAuth), out value);
-			if (!savedValue) value = TaxAuth;
-			if( !Object.Equals(value, fromDiskEntity.TaxAuth) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.TaxAuth), out original);
+			if (!hasOriginal) original = TaxAuth;
+			if( !Object.Equals(original, fromDiskEntity.TaxAuth) )
 			{
-				if (savedValue && !Object.Equals(TaxAuth, fromDiskEntity.TaxAuth))
+				if (hasOriginal && !Object.Equals(TaxAuth, fromDiskEntity.TaxAuth))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "TaxAuth", TaxAuth, fromDiskEntity.TaxAuth);
 				}
 				else TaxAuth = fromDiskEntity.TaxAuth;
 			}
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.TaxCode), out value);
-			if (!savedValue) value = TaxCode;
-			if( !Object.Equals(value, fromDiskEntity.TaxCode) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.TaxCode), out original);
+			if (!hasOriginal) original = TaxCode;
+			if( !Object.Equals(original, fromDiskEntity.TaxCode) )
 			{
-				if (savedValue && !Object.Equals(TaxCode, fromDiskEntity.TaxCode))
+				if (hasOriginal && !Object.Equals(TaxCode, fromDiskEntity.TaxCode))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "TaxCode", TaxCode, fromDiskEntity.TaxCode);
 				}
 				else TaxCode = fromDiskEntity.TaxCode;
 			}
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.Type), out value);
-			if (!savedValue) value = Type;
-			if( !Object.Equals(value, fromDiskEntity.Type) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.Type), out original);
+			if (!hasOriginal) original = Type;
+			if( !Object.Equals(original, fromDiskEntity.Type) )
 			{
-				if (savedValue && !Object.Equals(Type, fromDiskEntity.Type))
+				if (hasOriginal && !Object.Equals(Type, fromDiskEntity.Type))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "Type", Type, fromDiskEntity.Type);
 				}
 				else Type = fromDiskEntity.Type;
 			}
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.Tax), out value);
-			if (!savedValue) value = Tax;
-			if( !Object.Equals(value, fromDiskEntity.Tax) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.Tax), out original);
+			if (!hasOriginal) original = Tax;
+			if( !Object.Equals(original, fromDiskEntity.Tax) )
 			{
-				if (savedValue && !Object.Equals(Tax, fromDiskEntity.Tax))
+				if (hasOriginal && !Object.Equals(Tax, fromDiskEntity.Tax))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "Tax", Tax, fromDiskEntity.Tax);
 				}
 				else Tax = fromDiskEntity.Tax;
 			}
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.OthTax), out value);
-			if (!savedValue) value = OthTax;
-			if( !Object.Equals(value, fromDiskEntity.OthTax) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.OthTax), out original);
+			if (!hasOriginal) original = OthTax;
+			if( !Object.Equals(original, fromDiskEntity.OthTax) )
 			{
-				if (savedValue && !Object.Equals(OthTax, fromDiskEntity.OthTax))
+				if (hasOriginal && !Object.Equals(OthTax, fromDiskEntity.OthTax))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "OthTax", OthTax, fromDiskEntity.OthTax);
 				}
 				else OthTax = fromDiskEntity.OthTax;
 			}
-			savedValue = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.Taxable), out value);
-			if (!savedValue) value = Taxable;
-			if( !Object.Equals(value, fromDiskEntity.Taxable) )
+			hasOriginal = GetOriginalFieldValue(this.GetCalledProperty<RcEntryGJTax>(o=>o.Taxable), out original);
+			if (!hasOriginal) original = Taxable;
+			if( !Object.Equals(original, fromDiskEntity.Taxable) )
 			{
-				if (savedValue && !Object.Equals(Taxable, fromDiskEntity.Taxable))
+				if (hasOriginal && !Object.Equals(Taxable, fromDiskEntity.Taxable))
 				{
 					 throw new MergePropertyException("RcEntryGJTax", "Taxable", Taxable, fromDiskEntity.Taxable);
 				}
