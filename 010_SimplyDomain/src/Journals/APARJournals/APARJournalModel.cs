@@ -1118,22 +1118,22 @@ namespace Simply.Domain.Journals.APARJournals
 
             newJour.JEntAcctEdits.Insert(1, jeAcctEdit2);
 
-            string str = "";
+            string commentText = "";
             // Chooses the comment text by whether this posting and the original fall in the same
             // fiscal year. The journal number fills the placeholder.
             if (this.PostLastYear && !this.OriginalLY)
             {
-                str = SimplyLanguage.Instance.GetString("Adjust", "ADJ_MULTI_COMMENT_CORRTY");
+                commentText = SimplyLanguage.Instance.GetString("Adjust", "ADJ_MULTI_COMMENT_CORRTY");
             }
             else if (!this.PostLastYear && this.OriginalLY)
             {
-                str = SimplyLanguage.Instance.GetString("Adjust", "ADJ_MULTI_COMMENT_CORRLY");
+                commentText = SimplyLanguage.Instance.GetString("Adjust", "ADJ_MULTI_COMMENT_CORRLY");
             }
             else
             {
-                str = SimplyLanguage.Instance.GetString("Adjust", "ADJ_MULTI_COMMENT");
+                commentText = SimplyLanguage.Instance.GetString("Adjust", "ADJ_MULTI_COMMENT");
             }
-            str = string.Format(str, journalNumber);
+            commentText = string.Format(commentText, journalNumber);
 
             short decs = Sage.Simply.Domain.Entities.Currencies.Instance.GetHomeCurrencyDec();
 
@@ -1154,7 +1154,7 @@ namespace Simply.Domain.Journals.APARJournals
                 }
 
                 if (!ConvertJourEditToEntry(newJour, this.ModuleID, journalDate,
-                        JOURNALTYPES.GeneralJournal, source, str, -1, PMNT_CLASS.PmntClassNone, false, useLastYear))
+                        JOURNALTYPES.GeneralJournal, source, commentText, -1, PMNT_CLASS.PmntClassNone, false, useLastYear))
                 {
                     return false;
                 }
@@ -1260,20 +1260,20 @@ namespace Simply.Domain.Journals.APARJournals
                 useLastYear = true;
             }
 
-            string str = "";
+            string commentText = "";
             if (useLastYear && !this.OriginalLY)
             {
-                str = SimplyLanguage.Instance.GetString("Adjust", "ADJ_DISC_COMMENT_CORRTY");
+                commentText = SimplyLanguage.Instance.GetString("Adjust", "ADJ_DISC_COMMENT_CORRTY");
             }
             else if (!useLastYear && this.OriginalLY)
             {
-                str = SimplyLanguage.Instance.GetString("Adjust", "ADJ_DISC_COMMENT_CORRLY");
+                commentText = SimplyLanguage.Instance.GetString("Adjust", "ADJ_DISC_COMMENT_CORRLY");
             }
             else
             {
-                str = SimplyLanguage.Instance.GetString("Adjust", "ADJ_DISC_COMMENT");
+                commentText = SimplyLanguage.Instance.GetString("Adjust", "ADJ_DISC_COMMENT");
             }
-            str = string.Format(str, journalNumber);
+            commentText = string.Format(commentText, journalNumber);
 
             short decs = Sage.Simply.Domain.Entities.Currencies.Instance.GetHomeCurrencyDec();
 
@@ -1293,7 +1293,7 @@ namespace Simply.Domain.Journals.APARJournals
                 newJour.Currency = Currencies.Instance.GetCurrency(currency);
 
                 if (this.ConvertJourEditToEntry(newJour, this.ModuleID, invoiceDate,
-                            JOURNALTYPES.CustomerCreditMemo, source, str, -1, PMNT_CLASS.PmntClassNone, false, useLastYear))
+                            JOURNALTYPES.CustomerCreditMemo, source, commentText, -1, PMNT_CLASS.PmntClassNone, false, useLastYear))
                 {
                     this.PostJournalEntries();
                     //This jourEdit is not needed to void because it is created in this function and will be clear after function return.

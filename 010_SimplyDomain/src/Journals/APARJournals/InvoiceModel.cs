@@ -3104,7 +3104,7 @@ namespace Simply.Domain.Journals.APARJournals
             JE.BankAcctNum = PaidByAccount;
             JE.Paid = IsCashTrans ? 1 : 0;
             // Paid cash lines are marked with the full per-paid value; unpaid ones with zero.
-            int val = IsCashTrans ? 1000000000 : 0;
+            int perPaid = IsCashTrans ? 1000000000 : 0;
 
             Account acc = new Account();
             JEntAcctLineCash unusedDiscountLine = null;
@@ -3123,7 +3123,7 @@ namespace Simply.Domain.Journals.APARJournals
                     return false;
                 }
 
-                jeAcctLineCash.PerPaid = val;
+                jeAcctLineCash.PerPaid = perPaid;
                 if (jeAcctLineCash.AccountNumber.EqualsNumAsID(PaidByAccount))
                 {
                     jeAcctLineCash.HomeAmount += new Money(discountAmt);
@@ -3131,7 +3131,7 @@ namespace Simply.Domain.Journals.APARJournals
 
                 foreach (JEntProjLineCash proj in jeAcctLineCash.ProjectLinesCash)
                 {
-                    proj.PerPaid = val;
+                    proj.PerPaid = perPaid;
                 }
             }
 
@@ -4347,9 +4347,9 @@ namespace Simply.Domain.Journals.APARJournals
 
             if (!result)
             {
-               string num= SimplyLanguage.Instance.GetString("Alert", stringID);
+               string alertText= SimplyLanguage.Instance.GetString("Alert", stringID);
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.NO_REVERSE_SERIAL_TRANSAC,
-                   num, this.NoReverseSerailNumberInvoiceHelpId));
+                   alertText, this.NoReverseSerailNumberInvoiceHelpId));
             }
 
             return result;
@@ -4856,21 +4856,21 @@ namespace Simply.Domain.Journals.APARJournals
             // Transaction line numbers match row positions. Rows without serial numbers still take
             // a number, so the indexes used in UpdateInvValueAndRecurrEntry stay aligned.
             SerialNumTransLines.Clear();
-            short num = 0;
+            short transacLineNum = 0;
 
             // add new jobs first then removed jobs and then correct
             foreach (APARInvoiceRow row in JournalLines)
             {
                 if (!row.ItemRecord.SerialNum)
                 {
-                    ++num;
+                    ++transacLineNum;
                     // no corresponding snum transaction exists
                     continue;
                 }
 
                 SerialNumTransLines.Add(row.SerialNumTransac);
-                row.SerialNumTransac.CurrentTransacLineNum = num;
-                ++num;
+                row.SerialNumTransac.CurrentTransacLineNum = transacLineNum;
+                ++transacLineNum;
             }
 
             foreach (APARInvoiceRow row in RemovedJourLines)
@@ -5171,10 +5171,10 @@ namespace Simply.Domain.Journals.APARJournals
             }
 
             int nonReversibleNum = 0;
-            int num = RemovedJourLines.Count;
-            if (num > 0)
+            int removedLineCount = RemovedJourLines.Count;
+            if (removedLineCount > 0)
             {
-                for (int index = 0; index < num; ++index)
+                for (int index = 0; index < removedLineCount; ++index)
                 {
                     APARInvoiceRow invRow = RemovedJourLines[index] as APARInvoiceRow;
                     if (invRow != null && !invRow.SerialNumTransac.CanReverseOrigTransac(out nonReversibleNum))

@@ -1683,9 +1683,9 @@ namespace Simply.Domain.Journals.APARJournals
 
             if (projErr)
             {
-                string str = SimplyLanguage.Instance.GetString("Invtrack", "ITPROJDELETED");
-                str = string.Format(str, itLookupLine.LineNum);
-                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.WarnMissing_Proj, str));
+                string alertText = SimplyLanguage.Instance.GetString("Invtrack", "ITPROJDELETED");
+                alertText = string.Format(alertText, itLookupLine.LineNum);
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.WarnMissing_Proj, alertText));
             }
 
             return res;
@@ -2169,20 +2169,20 @@ namespace Simply.Domain.Journals.APARJournals
             if (listRec != null && itRec.CashTrans && !itRec.PdbyCC && !IsValidPaidByAccount(itRec.PdByCash, listRec))
             {
                 string message = SimplyLanguage.Instance.GetString("Alert", InvalidAccountMessage);
-                string num = "";
+                string accountText = "";
 
                 // The account number is shown padded to the set length when numbers are used in
                 // transactions; otherwise the account name is shown.
                 if (CompOther.Instance.AcctInTrn)
                 {
-                    num += AcctNum.AcctNDigits(APARJournal.PaidByAccount.AcctNumAsID, CompOther.Instance.AcctNumLen);
+                    accountText += AcctNum.AcctNDigits(APARJournal.PaidByAccount.AcctNumAsID, CompOther.Instance.AcctNumLen);
                 }
                 else
                 {
-                    num = listRec.NameInCurrentLanguage;
+                    accountText = listRec.NameInCurrentLanguage;
                 }
 
-                message = String.Format(message, num);
+                message = String.Format(message, accountText);
 
                 SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.Invalid_PaidByAccount, message));
             }
@@ -2391,7 +2391,7 @@ namespace Simply.Domain.Journals.APARJournals
         private void WarnJournalEntryGone()
         {
             bool isHistory = false;
-            string str;
+            string alertText;
 
             if (VersionFactoryDomain.Instance.CanDisplayHistoricalInMemoryJourEntry)
             {
@@ -2405,17 +2405,17 @@ namespace Simply.Domain.Journals.APARJournals
             // A zero journal number means an unpaid cash entry, which gets its own message.
             if (CurrentLookupJourNum != 0)
             {
-                string num = string.Format(Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", "ITJNUMSTR"), CurrentLookupJourNum);
+                string journalNumText = string.Format(Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", "ITJNUMSTR"), CurrentLookupJourNum);
 
                 if (isHistory)
                 {
                     // Actually we also need to keep the AP/AR transation records, but this small bug isn't quite worth checking many tables here.
-                    str = string.Format(Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", TerminologyBridge.Create().HistoricalJEntryGoneStringId), num);
+                    alertText = string.Format(Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", TerminologyBridge.Create().HistoricalJEntryGoneStringId), journalNumText);
                 }
                 else
                 {
                     // Actually we also need to keep the AP/AR transation records, but this small bug isn't quite worth checking many tables here.
-                    str = string.Format(Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", TerminologyBridge.Create().JournalEntryGoneStringId), num);
+                    alertText = string.Format(Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", TerminologyBridge.Create().JournalEntryGoneStringId), journalNumText);
                 }
             }
             else
@@ -2423,12 +2423,12 @@ namespace Simply.Domain.Journals.APARJournals
                 // if journal is missing we need the audit trail to know
                 // this info is not in IT record, but if payment exist with zero amt then JUMA journal was deleted.
                 if (isHistory)
-                    str = Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", TerminologyBridge.Create().HistoricalCashJEntryGoneStringId);
+                    alertText = Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", TerminologyBridge.Create().HistoricalCashJEntryGoneStringId);
                 else
-                    str = Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", "ITUNPAIDENTRYGONE");
+                    alertText = Simply.Domain.Utility.SimplyLanguage.Instance.GetString("Invtrack", "ITUNPAIDENTRYGONE");
             }
 
-            SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.JEAcct_EntryNotAvailable, str));
+            SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.JEAcct_EntryNotAvailable, alertText));
         }
 
         private void CheckCashAndCreditCard(ITRec itRec)
