@@ -791,9 +791,9 @@ namespace	Simply.Domain.Journals {
 			if (!SimplySystem.Instance.InventoryNotIntegrated) {
 				qualifier |= 4;
 			}
-			int flag = AEFactoryDomain.Instance.CreateGeneralJournalAEDiff().AccountFilterFlag();
-			if (flag != 0) {
-				qualifier |= flag;
+			int accountFilterFlag = AEFactoryDomain.Instance.CreateGeneralJournalAEDiff().AccountFilterFlag();
+			if (accountFilterFlag != 0) {
+				qualifier |= accountFilterFlag;
 			}
 
 			return qualifier;

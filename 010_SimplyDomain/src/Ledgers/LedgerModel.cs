@@ -245,10 +245,10 @@ namespace Simply.Domain.Ledgers
 		public static void LedgerErrorMessage(SimplyMessageId messageId, string message, string part1, 
 			string part2, string titleID)
 		{
-			string str = string.Format(message, part1, part2);
+			string alertText = string.Format(message, part1, part2);
 
 			SimplySystem.Instance.AlertInstance.StopAlert(
-				new SimplyMessage(messageId, str, new SimplyTitleString(titleID)));
+				new SimplyMessage(messageId, alertText, new SimplyTitleString(titleID)));
 		}
 		/// <summary>
 		/// Puts up a modal error message with part 1 and 2 filled in.
@@ -262,10 +262,10 @@ namespace Simply.Domain.Ledgers
 		public static void LedgerErrorMessage(SimplyMessageId messageId, string message, string part1, 
 			string part2, string part3, string titleID)
 		{
-			string str = string.Format(message, part1, part2, part3);
+			string alertText = string.Format(message, part1, part2, part3);
 
 			SimplySystem.Instance.AlertInstance.StopAlert(
-				new SimplyMessage(messageId, str, new SimplyTitleString(titleID)));
+				new SimplyMessage(messageId, alertText, new SimplyTitleString(titleID)));
 		}
 		/// <summary>
 		/// Puts up a modal error message read from the resources, with parts 1 and 2 (also read
@@ -274,11 +274,11 @@ namespace Simply.Domain.Ledgers
 		public static void LedgerErrorMessage(SimplyMessageId messageId, string messageFile, string messageID,
 			string part1File, string part1ID, string part2File, string part2ID, string titleFile, string titleID)
 		{
-			string str = string.Format(SimplyLanguage.Instance.GetString(messageFile, messageID),
+			string alertText = string.Format(SimplyLanguage.Instance.GetString(messageFile, messageID),
 				SimplyLanguage.Instance.GetString(part1File, part1ID), SimplyLanguage.Instance.GetString(part2File, part2ID));
 
 			SimplySystem.Instance.AlertInstance.StopAlert(
-				new SimplyMessage(messageId, str, new SimplyString(titleFile, titleID)));
+				new SimplyMessage(messageId, alertText, new SimplyString(titleFile, titleID)));
 		}
 		#endregion
 
@@ -320,10 +320,10 @@ namespace Simply.Domain.Ledgers
 				if (inactive && !Ledger.Inactive && SimplySystem.Instance.SharedMode)
 				{
 					// Message must be in correct language before calling AlertInstance.StopAlert()
-					string str = SimplyLanguage.Instance.GetString("Ledger", "SHARED_NOINACTIVE");
-					str = string.Format(str, GetLedgerNameString());
+					string alertText = SimplyLanguage.Instance.GetString("Ledger", "SHARED_NOINACTIVE");
+					alertText = string.Format(alertText, GetLedgerNameString());
 					SimplySystem.Instance.AlertInstance.StopAlert(
-						new SimplyMessage(SimplyMessageId.SHNOINACTZ, str));
+						new SimplyMessage(SimplyMessageId.SHNOINACTZ, alertText));
 
 					return false;
 				}
@@ -623,14 +623,14 @@ namespace Simply.Domain.Ledgers
 		/// <returns> true if the current ledger may be removed </returns>
 		public bool CanRemoveLedger()
 		{
-			string str;
+			string alertText;
 			// Removal is never allowed in shared mode.
 			if (SimplySystem.Instance.SharedMode)
 			{
-				str = SimplyLanguage.Instance.GetString("LedgWind", "LEDGMUNOREMOVE");
-				str = string.Format(str, GetLedgerNameString());
+				alertText = SimplyLanguage.Instance.GetString("LedgWind", "LEDGMUNOREMOVE");
+				alertText = string.Format(alertText, GetLedgerNameString());
 				SimplySystem.Instance.AlertInstance.StopAlert(
-					new SimplyMessage(SimplyMessageId.SHNOREMOVEZ, str));
+					new SimplyMessage(SimplyMessageId.SHNOREMOVEZ, alertText));
 				return false;
 			}
 
@@ -778,9 +778,9 @@ namespace Simply.Domain.Ledgers
 		/// <returns> string for use in warning message </returns>
 		public string GetToolTipString(string tipID)
 		{
-			string str = SimplyLanguage.Instance.GetString("Ledger", tipID);
+			string tipFormat = SimplyLanguage.Instance.GetString("Ledger", tipID);
 
-			return string.Format(str, GetLedgerNameString().ToLower());
+			return string.Format(tipFormat, GetLedgerNameString().ToLower());
 		} 
         /// <summary>
         /// Get localized string for Toll Tip when Display LedgerList
@@ -788,9 +788,9 @@ namespace Simply.Domain.Ledgers
         /// <returns></returns>
 		public string GetToolTipForDisplyLedgerList()
 		{
-			string str = SimplyLanguage.Instance.GetString("Ledger", "LED_TT_REP");
+			string tipFormat = SimplyLanguage.Instance.GetString("Ledger", "LED_TT_REP");
 
-			return string.Format(str, GetLedgerListReportName());
+			return string.Format(tipFormat, GetLedgerListReportName());
 		} 
 		/// <summary>
 		/// Determines whether status of mutex flag for this ledger has changed
@@ -854,13 +854,13 @@ namespace Simply.Domain.Ledgers
 		/// <returns>true if the user wishes to delete the ledger</returns>
 		protected virtual bool ConfirmDeleteOK()
 		{
-			string str = SimplyLanguage.Instance.GetString("Ledger", "DELPAGE");
+			string alertText = SimplyLanguage.Instance.GetString("Ledger", "DELPAGE");
             // Doubling & keeps the name from being read as a mnemonic marker in the alert text.
             string replacePart = Ledger.Name.Replace("&", "&&");
-			str = string.Format(str, GetLedgerNameString(), replacePart);
+			alertText = string.Format(alertText, GetLedgerNameString(), replacePart);
 
 			if (SimplySystem.Instance.AlertInstance.AskAlert(
-				new SimplyMessage(SimplyMessageId.ASDELLED, str)) == AlertResult.ALRTNO)
+				new SimplyMessage(SimplyMessageId.ASDELLED, alertText)) == AlertResult.ALRTNO)
 			{
 				return false;
 			}

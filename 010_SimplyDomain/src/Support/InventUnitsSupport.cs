@@ -187,7 +187,7 @@ namespace Simply.Domain.Support
             }
             // These are inverse relations used to express a price per buying unit.
             double toStock = 1.0 / CreateToUnitHelper(item, 2).StockRelation();
-            double num = 1.0 / CreateToUnitHelper(item, 3).StockRelation(toStock: true);
+            double inverseSellRelation = 1.0 / CreateToUnitHelper(item, 3).StockRelation(toStock: true);
             double buyingUnitPrice = 0.0;
             switch (unitType)
             {
@@ -195,7 +195,7 @@ namespace Simply.Domain.Support
                     buyingUnitPrice = price;
                     break;
                 case 3:
-                    buyingUnitPrice = toStock * num * price;
+                    buyingUnitPrice = toStock * inverseSellRelation * price;
                     break;
                 case 1:
                     buyingUnitPrice = toStock * price;

@@ -773,11 +773,11 @@ namespace Simply.Domain.Ledgers.InventLedger
 				((groupFlag == (int)AcctGroupFlags.ACG_REV) &&(!AccountRanges.Instance.IsRevenueAcct(AcctNum))) ||
 				((groupFlag == (int)AcctGroupFlags.ACG_EXP) && (!AccountRanges.Instance.IsExpenseAcct(AcctNum)))))
 			{
-				string text = null;
+				string rangeText = null;
 
-				AccountRanges.Instance.GetRangeString(groupFlag, ref text);
+				AccountRanges.Instance.GetRangeString(groupFlag, ref rangeText);
 				string alertMsg = SimplyLanguage.Instance.GetString("Alert", "ALRTLINKEDOUTOFRANGE");
-				alertMsg += text;				
+				alertMsg += rangeText;				
 
 				SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.OJInventoryTypeMismatch, alertMsg));	
 				return false;
