@@ -885,10 +885,10 @@ namespace Simply.Domain.Journals.APARJournals
 			{
 				if (!languagePrefChanged || !CompOther.Instance.ShowBiBtn)
 				{
-					string str = string.Format(SimplyLanguage.Instance.GetString("Rcentry", "RCALRT_UNITCHANGED")
+					string alertText = string.Format(SimplyLanguage.Instance.GetString("Rcentry", "RCALRT_UNITCHANGED")
 												, InventNumber);
 					SimplySystem.Instance.AlertInstance.StopAlert(
-						new SimplyMessage(SimplyMessageId.WARN_CHANGE_SALES_UNIT_TO_INVENTORY, str));
+						new SimplyMessage(SimplyMessageId.WARN_CHANGE_SALES_UNIT_TO_INVENTORY, alertText));
 				}
 			}
 

@@ -543,10 +543,10 @@ namespace Simply.Domain.Journals.ProjectAlloc
 
 		private string FormatPercentage(double percent)
 		{
-			string str = SimplyLanguage.Instance.GetString("Misc", "MISC_PERCENT_SIGN");
-			str = string.Format(str, SimplyFormat.FormatNegFloat(percent, 2, 4));
+			string percentText = SimplyLanguage.Instance.GetString("Misc", "MISC_PERCENT_SIGN");
+			percentText = string.Format(percentText, SimplyFormat.FormatNegFloat(percent, 2, 4));
 
-			return str;
+			return percentText;
 		}
 
 		private Money GetTotalAmount()

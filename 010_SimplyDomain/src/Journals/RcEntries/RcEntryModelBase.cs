@@ -360,9 +360,9 @@ namespace Simply.Domain.Journals.RcEntries
         public void SetRecurrJourWindowTitle()
         {
             //title string is "Cash Receipts (Recurring Entry: WaterService) - JOUR0"
-            string str = SimplyLanguage.Instance.GetString("Rcentry", "RCENTRYMODE");
-            str = string.Format(str, m_currentLoaded.RcEntryName);
-            m_journal.JournalWindowTitle = m_journal.DefaultJournalName + " - " + str;
+            string recurringModeText = SimplyLanguage.Instance.GetString("Rcentry", "RCENTRYMODE");
+            recurringModeText = string.Format(recurringModeText, m_currentLoaded.RcEntryName);
+            m_journal.JournalWindowTitle = m_journal.DefaultJournalName + " - " + recurringModeText;
         }
 
         /// <summary>

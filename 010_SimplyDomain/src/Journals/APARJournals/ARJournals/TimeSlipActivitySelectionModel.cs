@@ -128,8 +128,8 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
             get
             {
                 string sortString = ((SortByList.FindById(m_selectedSortByField) as ListItemBase).DisplayString);
-                string str = SimplyLanguage.Instance.GetString("TimeSlip", "TS_CONSOLIDATEBY");
-                return String.Format(str, sortString);
+                string consolidateFormat = SimplyLanguage.Instance.GetString("TimeSlip", "TS_CONSOLIDATEBY");
+                return String.Format(consolidateFormat, sortString);
             }
         }
 
