@@ -363,38 +363,38 @@ namespace Simply.Domain.Support {
 			string tag = "";
 			string remainder = "";
 
-			int pos1 = line.IndexOf("<");
-			int pos2 = line.IndexOf(">");
-			int pos3 = line.IndexOf("/");
-			int pos4 = line.IndexOf("!");
+			int openPos = line.IndexOf("<");
+			int closePos = line.IndexOf(">");
+			int slashPos = line.IndexOf("/");
+			int bangPos = line.IndexOf("!");
 
 			// A '!' right after '<' marks a declaration or comment, which carries no data.
-			if ( pos4 == 1 )
+			if ( bangPos == 1 )
 				return;
 
 			// A tag is a closing tag only when the slash comes right after '<'. For "</STMTTRN>",
-			// pos1 = 0, pos3 = 1 and pos2 = 9, so the tag is Substring(2, 7) = "STMTTRN".
-			if ( pos3 - pos1 != 1 ) {
-				tag = line.Substring(pos1 + 1, (pos2 - pos1 - 1));
+			// openPos = 0, slashPos = 1 and closePos = 9, so the tag is Substring(2, 7) = "STMTTRN".
+			if ( slashPos - openPos != 1 ) {
+				tag = line.Substring(openPos + 1, (closePos - openPos - 1));
 			} else {
-				tag = line.Substring(pos1 + 2, (pos2 - pos3 - 1));
+				tag = line.Substring(openPos + 2, (closePos - slashPos - 1));
 				isClosingTag = true;
 			}
 
 			// The value is whatever follows '>'. For "<TRNAMT>-12.50", the remainder is "-12.50".
-			if ( line.Length > pos2 + 1 ) {
-				remainder = line.Substring(pos2 + 1);
+			if ( line.Length > closePos + 1 ) {
+				remainder = line.Substring(closePos + 1);
 				remainder = MiscDll.StripBlanks(remainder);
 			}
 			tag = tag.ToUpper();
-			pos1 = remainder.IndexOf("<");
-			pos2 = remainder.IndexOf(">");
+			openPos = remainder.IndexOf("<");
+			closePos = remainder.IndexOf(">");
 			// When another tag follows on the same line, the value is only the text before the
 			// next '<', and the rest is parsed again below. For "<NAME>Shop</NAME>", the value is
 			// "Shop" and "</NAME>" is handled next.
-			if ( pos1 != -1 || pos2 != -1 ) {
-				line = remainder.Substring(pos1);
-				remainder = remainder.Substring(0, pos1);
+			if ( openPos != -1 || closePos != -1 ) {
+				line = remainder.Substring(openPos);
+				remainder = remainder.Substring(0, openPos);
 				hasMoreOnLine = true;
 			}
 

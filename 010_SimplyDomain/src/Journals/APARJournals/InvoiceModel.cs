@@ -3897,17 +3897,17 @@ namespace Simply.Domain.Journals.APARJournals
                 return true;
             }
 
-            string strNum1 = SimplyFormat.FormatFloat(snQty, 0, 4);
-            string strNum2 = SimplyFormat.FormatFloat(serializedQty, 0, 4);
+            string snQtyText = SimplyFormat.FormatFloat(snQty, 0, 4);
+            string serializedQtyText = SimplyFormat.FormatFloat(serializedQty, 0, 4);
             unitConversionHelper = InventUnitsSupport.CreateToUnitHelper(row.ItemRecord, row.UnitType);
             double remainQty = unitConversionHelper.SerializedQtyToQtyType(row.InventID, serializedQty);
-            string strNum3 = SimplyFormat.FormatFloat(remainQty, 4, 4);
-            string stringID = SimplyLanguage.Instance.GetString("Alert", row.IsInventoryDecreasing() ?
+            string remainQtyText = SimplyFormat.FormatFloat(remainQty, 4, 4);
+            string alertText = SimplyLanguage.Instance.GetString("Alert", row.IsInventoryDecreasing() ?
                 "ALRT_QTYSNUM_DONTMATCH_SELECT" : "ALRT_QTYSNUM_DONTMATCH_ASSIGN");
-            stringID = string.Format(stringID, new object[] { row.ItemRecord.PartCode, strNum1, strNum2, strNum3 });
+            alertText = string.Format(alertText, new object[] { row.ItemRecord.PartCode, snQtyText, serializedQtyText, remainQtyText });
 
             SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.SERIAL_NUMBER_CHECK,
-                        stringID, 9062));
+                        alertText, 9062));
             this.SetGridToBeFocused(row, this.APARInvoiceUtil.QuantityGridColumnID);
             return false;
         }

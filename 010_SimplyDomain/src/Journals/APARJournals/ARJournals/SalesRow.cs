@@ -556,9 +556,9 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 		public override bool CheckDefaultPrice(bool lookup, bool invoiceMode) {
 			double oldPrice = 0;
 			double oldBasePrice = 0;
-			string message1 = "";
-			string message2 = "";
-			string message3 = "";
+			string priceChangedFormat = "";
+			string oldPriceText = "";
+			string newPriceText = "";
 			string warningMessage = "";
 
 			if (!PriceLists.Instance.IsPriceListValid(PriceListID)) {
@@ -579,15 +579,15 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 			// question is not asked again.
 			if ((IsDefaultUnitPrice && Price != oldPrice) || (IsDefaultBasePrice && BasePrice != oldBasePrice)) {
 				if (IsDefaultUnitPrice) {
-					message1 = SimplyLanguage.Instance.GetString("Salorder", "OEPRICECHANGED");
-					message2 = SimplyFormat.FormatFloat(oldPrice, 4, 12);
-					message3 = SimplyFormat.FormatFloat(Price, 4, 12);
+					priceChangedFormat = SimplyLanguage.Instance.GetString("Salorder", "OEPRICECHANGED");
+					oldPriceText = SimplyFormat.FormatFloat(oldPrice, 4, 12);
+					newPriceText = SimplyFormat.FormatFloat(Price, 4, 12);
 				} else {
-					message1 = SimplyLanguage.Instance.GetString("Salorder", "OEBASEPRICECHANGED");
-					message2 = SimplyFormat.FormatFloat(oldBasePrice, 4, 12);
-					message3 = SimplyFormat.FormatFloat(BasePrice, 4, 12);
+					priceChangedFormat = SimplyLanguage.Instance.GetString("Salorder", "OEBASEPRICECHANGED");
+					oldPriceText = SimplyFormat.FormatFloat(oldBasePrice, 4, 12);
+					newPriceText = SimplyFormat.FormatFloat(BasePrice, 4, 12);
 				}
-				warningMessage = String.Format(message1, priceList.DescInCurrLang, message2, message3);
+				warningMessage = String.Format(priceChangedFormat, priceList.DescInCurrLang, oldPriceText, newPriceText);
 
 				if (SimplySystem.Instance.AlertInstance.AskAlert(new SimplyMessage(SimplyMessageId.NONE, warningMessage)) == AlertResult.Yes) {
 					if (invoiceMode) {
