@@ -261,62 +261,62 @@ namespace Simply.Domain.SalesTax
 		public void AddLineTax(LineTaxes lineTaxes)
 		{
 			int emptyDtl;
-			int pos1;
-			int pos2;
-			int pos3;
-			int newPos3;
+			int thisPos;
+			int otherPos;
+			int thisCount;
+			int mergedPos;
 			LineTaxCalcResult s;
 			LineTaxCalcResult a;
 			if (lineTaxes.LineTaxCalcResult.Count == 0)
 			{
 				return;
 			}
-			pos1 = 0;
-			pos2 = 0;
+			thisPos = 0;
+			otherPos = 0;
 			emptyDtl = 0;
-			pos3 = (short)this.LineTaxCalcResult.Count;
-			LineTaxCalcResult item = lineTaxes.LineTaxCalcResult[pos2] as LineTaxCalcResult;
+			thisCount = (short)this.LineTaxCalcResult.Count;
+			LineTaxCalcResult item = lineTaxes.LineTaxCalcResult[otherPos] as LineTaxCalcResult;
 			// First pass counts authorities in the other list that are missing here, so the list
 			// can grow by exactly that many slots.
-			for (; pos1 < pos3; pos1++)
+			for (; thisPos < thisCount; thisPos++)
 			{
-				LineTaxCalcResult lineTaxCalcResult = this.LineTaxCalcResult[pos1] as LineTaxCalcResult;
-				while (pos2 < lineTaxes.LineTaxCalcResult.Count && item.TaxAuthId <= lineTaxCalcResult.TaxAuthId)
+				LineTaxCalcResult lineTaxCalcResult = this.LineTaxCalcResult[thisPos] as LineTaxCalcResult;
+				while (otherPos < lineTaxes.LineTaxCalcResult.Count && item.TaxAuthId <= lineTaxCalcResult.TaxAuthId)
 				{
 					if (item.TaxAuthId != lineTaxCalcResult.TaxAuthId)
 					{
 						emptyDtl++;
 					}
-					pos2++;
-					if (pos2 < lineTaxes.LineTaxCalcResult.Count)
+					otherPos++;
+					if (otherPos < lineTaxes.LineTaxCalcResult.Count)
 					{
-						item = lineTaxes.LineTaxCalcResult[pos2] as LineTaxCalcResult;
+						item = lineTaxes.LineTaxCalcResult[otherPos] as LineTaxCalcResult;
 					}
 				}
 			}
 			// Entries of the other list past this list's largest TaxAuthId are all new slots.
-			emptyDtl += lineTaxes.LineTaxCalcResult.Count - pos2;
-			pos1 = this.LineTaxCalcResult.Count;
-			pos2 = lineTaxes.LineTaxCalcResult.Count;
-			newPos3 = pos3 + emptyDtl;
+			emptyDtl += lineTaxes.LineTaxCalcResult.Count - otherPos;
+			thisPos = this.LineTaxCalcResult.Count;
+			otherPos = lineTaxes.LineTaxCalcResult.Count;
+			mergedPos = thisCount + emptyDtl;
 			if (emptyDtl > 0)
 			{
 				AddEmptyTaxDtls(emptyDtl);
 			}
 			// Merges from the end so that results are written into the new tail slots before their
 			// source entries are overwritten.
-			while (newPos3 > 0)
+			while (mergedPos > 0)
 			{
-				if (pos1 == 0 || pos2 == 0)
+				if (thisPos == 0 || otherPos == 0)
 				{
 					break;
 				}
-				newPos3--;
-				pos1--;
-				pos2--;
-				item = lineTaxes.LineTaxCalcResult[pos2] as LineTaxCalcResult;
-				s = this.LineTaxCalcResult[pos1] as LineTaxCalcResult;
-				a = this.LineTaxCalcResult[newPos3] as LineTaxCalcResult;
+				mergedPos--;
+				thisPos--;
+				otherPos--;
+				item = lineTaxes.LineTaxCalcResult[otherPos] as LineTaxCalcResult;
+				s = this.LineTaxCalcResult[thisPos] as LineTaxCalcResult;
+				a = this.LineTaxCalcResult[mergedPos] as LineTaxCalcResult;
 				if (item.TaxAuthId == s.TaxAuthId)
 				{
 					a.TaxAuthId = s.TaxAuthId;
@@ -331,22 +331,22 @@ namespace Simply.Domain.SalesTax
 					a.CopyOverData(item);
 					// The other list's entry is used here, so this list's position moves back and
 					// the same entry is compared again on the next step.
-					pos1++;
+					thisPos++;
 				}
 				else
 				{
 					a.CopyOverData(s);
-					pos2++;
+					otherPos++;
 				}
 			}
 			// Any of the other list's entries left when this list runs out belong at the front and
 			// are copied there in order.
-			if (pos2 > 0)
+			if (otherPos > 0)
 			{
-				for (pos1 = 0; pos1 < pos2; pos1++)
+				for (thisPos = 0; thisPos < otherPos; thisPos++)
 				{
-					LineTaxCalcResult lineTaxCalcResult1 = this.LineTaxCalcResult[pos1] as LineTaxCalcResult;
-					lineTaxCalcResult1.CopyOverData(lineTaxes.LineTaxCalcResult[pos1] as LineTaxCalcResult);
+					LineTaxCalcResult lineTaxCalcResult1 = this.LineTaxCalcResult[thisPos] as LineTaxCalcResult;
+					lineTaxCalcResult1.CopyOverData(lineTaxes.LineTaxCalcResult[thisPos] as LineTaxCalcResult);
 				}
 			}
 		}
