@@ -1188,7 +1188,7 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 		private void fillShortcutOptions(ref int counter, short id, short groupId)
 		{
 			short groupId2, id2;
-			string temp;
+			string shortcutText;
 			id2 = id;
 			groupId2 = groupId;
 			//store these values in arrays
@@ -1200,20 +1200,20 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				int tempGroupId;
                 tempGroupId = (int)ShortcutGroup.MyReports;
 				tempId = id2;
-				temp = getShortCutFromDB(tempId);
-				m_shortCuts.AddOneItem(new ListItemNodes(temp, tempId, tempGroupId));
+				shortcutText = getShortCutFromDB(tempId);
+				m_shortCuts.AddOneItem(new ListItemNodes(shortcutText, tempId, tempGroupId));
 				counter++;
 			}
 			else if(id2 != 0 && groupId2 !=0 )//The group ID was blank also and cause an Out of memeory bug
 			{
-				temp = GetStringOption(id2);
+				shortcutText = GetStringOption(id2);
 				// An entry whose text comes back empty is dropped here. The arrays and the list
 				// then stay the same length, because neither one is written.
-				if(temp != "")
+				if(shortcutText != "")
 				{
 					m_saveShortcutID[counter] = id2;
 					m_saveGroupShortcutID[counter] = groupId2;
-					m_shortCuts.AddOneItem(new ListItemNodes(temp, id2, groupId2));
+					m_shortCuts.AddOneItem(new ListItemNodes(shortcutText, id2, groupId2));
 					counter++;
 				}
 			}

@@ -182,16 +182,16 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
         public bool IsCategoryToReportSelected( string categoryName )
             {
             Sage.Simply.Common.ListItemCollection   list;
-            int                                     id1;
-            int                                     id2;
+            int                                     nameID;
+            int                                     selectedID;
             
             list = TBBillingActReportOptions.CreateCategoryListItemCollection();
-            id1  = TBHelper.GetIDFor( categoryName, list );
-            id2  = TBBillingActReportOptions.CategorySelection;
+            nameID  = TBHelper.GetIDFor( categoryName, list );
+            selectedID  = TBBillingActReportOptions.CategorySelection;
             
             // An unknown name compares as ID 0, so it reads as selected whenever the stored
             // selection is also 0.
-            return id1 == id2;
+            return nameID == selectedID;
             }
 
         public bool SelectGroupByDate()
@@ -504,7 +504,7 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
         {
         TimeBillingEmployeeCategory     cat;
         Sage.Simply.Common.ListItemCollection list;
-        int                             id1;
+        int                             nameID;
 
         cat = TBHelper.GetCategoryFor( "Employees", TBBillingActReportOptions )
                     as TimeBillingEmployeeCategory;
@@ -512,11 +512,11 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
         // The job category list is read before the gate, so a null cat throws even when the report
         // category excludes employees.
         list                      = cat.GetJobCategoryList();
-        id1                       = TBHelper.GetIDFor( jobCategoryName, list );
+        nameID                       = TBHelper.GetIDFor( jobCategoryName, list );
         if( IsCategoryToReportSelected( "Employees" ) ||
             IsCategoryToReportSelected( "Customers and Employees" ) )
             {
-            cat.JobCategoryID         = id1;
+            cat.JobCategoryID         = nameID;
             // Changing the job category clears the employee IDs picked so far, so select employees
             // after choosing the job category.
             cat.SelectedItemIdList.Clear();
@@ -531,17 +531,17 @@ namespace SimplySDK.Reports.TimeBilling.TBReports.Billing
             {
             TimeBillingEmployeeCategory     cat;
             Sage.Simply.Common.ListItemCollection list;
-            int                             id1;
-            int                             id2;
+            int                             nameID;
+            int                             selectedID;
 
             cat = TBHelper.GetCategoryFor( "Employees", TBBillingActReportOptions )
                         as TimeBillingEmployeeCategory;
 
             list  = cat.GetJobCategoryList();
-            id1   = TBHelper.GetIDFor( jobCategoryName, list );
-            id2   = cat.JobCategoryID;
+            nameID   = TBHelper.GetIDFor( jobCategoryName, list );
+            selectedID   = cat.JobCategoryID;
 
-            return id2 == id1;
+            return selectedID == nameID;
         }
         }
     }
