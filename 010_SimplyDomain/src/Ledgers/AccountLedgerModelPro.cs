@@ -849,9 +849,9 @@ namespace Simply.Domain.Ledgers
 
         public override bool LoadLedgerRecByID(int id)
         {
-            bool b = base.LoadLedgerRecByID(id);
+            bool loaded = base.LoadLedgerRecByID(id);
 
-            if (b)
+            if (loaded)
             {
                 m_histStamp = AccountDataService.GetHistAccountAStamp(id);
                 m_deptBgtStamp = AccountDataService.GetAcctBgtDeptAStamp(CurrentAcctLedRec.AcctNum);
@@ -861,7 +861,7 @@ namespace Simply.Domain.Ledgers
                 CreateDeptBudgetLines();
             }
 
-            return b;
+            return loaded;
         }
 
         public virtual bool ShowHistRelationsTab()
@@ -1035,55 +1035,55 @@ namespace Simply.Domain.Ledgers
 
         protected override bool DoOtherRecordRelatedInsert()
         {
-            bool b = base.DoOtherRecordRelatedInsert();
+            bool succeeded = base.DoOtherRecordRelatedInsert();
 
             // Department links are written only when departments are enabled and the account is
             // postable or current earnings. HasAcctDeptRecordsDBChange applies the same rule to
             // update and remove.
-            if (b && HasAcctDeptRecordsDBChange())
+            if (succeeded && HasAcctDeptRecordsDBChange())
             {
                 AddAcctDeptRelToDB();
             }
 
-            return b;
+            return succeeded;
         }
 
         protected override bool DoOtherRecordRelatedUpdate()
         {
-            bool b = base.DoOtherRecordRelatedUpdate();
+            bool succeeded = base.DoOtherRecordRelatedUpdate();
 
-            if (b && HasAcctDeptRecordsDBChange())
+            if (succeeded && HasAcctDeptRecordsDBChange())
             {
                 UpdateAcctDeptRelToDB();
             }
 
             // The history links are saved only after the base update succeeds. A stamp mismatch
             // there fails the whole update.
-            if (b)
+            if (succeeded)
             {
-                b = UpdateAccountHistInfo();
+                succeeded = UpdateAccountHistInfo();
             }
 
-            return b;
+            return succeeded;
         }
 
         protected override bool DoOtherRecordRelatedRemove()
         {
-            bool b = base.DoOtherRecordRelatedRemove();
+            bool succeeded = base.DoOtherRecordRelatedRemove();
 
-            if (b)
+            if (succeeded)
             {
                 // Historical links are removed whenever the base remove succeeds. This does not
                 // depend on the department setting.
                 AccountDataService.RemoveAllHistAcctRelByIntId(OriginalAcctLedRec.ID);
             }
 
-            if (b && HasAcctDeptRecordsDBChange())
+            if (succeeded && HasAcctDeptRecordsDBChange())
             {
                 RemoveAcctDeptRelFromDB();
             }
 
-            return b;
+            return succeeded;
         }
 
         protected override bool MergeAndSaveBudgetInfoThisYear()
@@ -1268,7 +1268,7 @@ namespace Simply.Domain.Ledgers
 
         private void UpdateAcctDeptRelToDB()
         {
-            int tmp = 0;
+            int deletedCount = 0;
 
             //remove the old department
             AccountDeptList depts = new AccountDeptList();
@@ -1288,14 +1288,14 @@ namespace Simply.Domain.Ledgers
                         AccountDataService.DeleteDeptFBalInfoFromARAPByIds(this.CurrentLedRecPro.AcctNum, rec.ID);
                     }
 
-                    tmp++;
+                    deletedCount++;
                 }
             }
 
-            // tmp counts database rows that were just deleted. The insert pass runs only when
+            // deletedCount counts database rows that were just deleted. The insert pass runs only when
             // memory now holds more departments than the rows left in the database, which means
             // something was added.
-            if (CurrentLedRecPro.DeptUsed.Count > depts.Count - tmp)
+            if (CurrentLedRecPro.DeptUsed.Count > depts.Count - deletedCount)
             {
                 bool found;
                 foreach (AccountDept dept in CurrentLedRecPro.DeptUsed)

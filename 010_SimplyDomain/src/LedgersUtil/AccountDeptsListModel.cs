@@ -52,12 +52,12 @@ namespace Simply.Domain.LedgersUtil
         {
             // With no department the text is just the account number; otherwise the department
             // code is appended after " - ", as in "5-1200 - K101".
-            String str = acctNum.ToString();
+            String displayText = acctNum.ToString();
             if (deptID != 0)
             {
-                str = str + " - " + Sage.Simply.Domain.Entities.Departments.Instance.GetDeptInfoByDeptId(deptID).DeptCode;
+                displayText = displayText + " - " + Sage.Simply.Domain.Entities.Departments.Instance.GetDeptInfoByDeptId(deptID).DeptCode;
             }
-            return str;
+            return displayText;
         }
 
         // interface for view

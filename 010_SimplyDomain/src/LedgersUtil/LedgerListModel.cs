@@ -311,8 +311,8 @@ public const int ADD_ONE_TIME_ITEM_FROM_CONTINUE = -6;
 	// Only when ledger type is multi instance
 	public override IListItem FindItemByDisplayString(String input)
 	{
-        bool temp = false;
-		return FindListItemByString(input, ref temp, false);
+        bool exists = false;
+		return FindListItemByString(input, ref exists, false);
 	}
 
 	/// <summary>

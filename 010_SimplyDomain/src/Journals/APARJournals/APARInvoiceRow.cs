@@ -1147,17 +1147,17 @@ namespace Simply.Domain.Journals.APARJournals
 		/// </summary>
 		public bool MatchOrderQuoteLine(OrderQuoteLine orderLine)
 		{
-			bool b = false;
+			bool matches = false;
 			// Case 013701 Identify an item based on the Internal ID not the Part Code
 			if ((orderLine.InventId > 0) && (orderLine.InventId == InventID))
 			{
-				b = true;
+				matches = true;
 			}
 			else if (string.Compare(orderLine.PartCode, InventNumber) == 0)
 			{
-				b = true;
+				matches = true;
 			}
-			return b;
+			return matches;
 		}
 
 		/// <summary>
