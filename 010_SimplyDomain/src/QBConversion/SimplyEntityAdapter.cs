@@ -1993,11 +1993,11 @@ namespace Simply.Domain.QBConversion
             // than the real start.
             toFind = " " + toFind + " ";
 
-            foreach (string s in m_provinces)
+            foreach (string province in m_provinces)
             {
-                string temp = " " + s + " ";
+                string paddedProvince = " " + province + " ";
 
-                int indexProv = toFind.ToUpper().LastIndexOf(temp.ToUpper());
+                int indexProv = toFind.ToUpper().LastIndexOf(paddedProvince.ToUpper());
 
                 // The furthest-right match wins across every entry in the list. When two entries
                 // match at the same place, the first one in the list is kept, so "NT" wins over
@@ -2006,7 +2006,7 @@ namespace Simply.Domain.QBConversion
                 {
                     lastIndexProv = indexProv;
                     //  also found out that the name sometimes could be capitalize on first letter
-                    provState = toFind.Substring(indexProv, temp.Length).Trim();
+                    provState = toFind.Substring(indexProv, paddedProvince.Length).Trim();
                 }
             }
             return lastIndexProv;

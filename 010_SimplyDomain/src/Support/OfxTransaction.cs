@@ -114,8 +114,8 @@ namespace Simply.Domain.Support
                 if ((TrnTypeString != "") && (m_trnType == -1))
                 {
                     // convert TrnTypeString to TrnType
-                    string s = "OFXTRNTYPE_" + TrnTypeString;
-                    return (Int16)GetTrnTypeFromString(s); 
+                    string enumName = "OFXTRNTYPE_" + TrnTypeString;
+                    return (Int16)GetTrnTypeFromString(enumName); 
                 }
                 return m_trnType;
             }

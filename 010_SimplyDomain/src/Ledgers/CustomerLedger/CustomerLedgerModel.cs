@@ -320,10 +320,10 @@ namespace Simply.Domain.Ledgers.CustomerLedger
                 if (o == null) return false;
                 if (GetType() != o.GetType()) return false;
                 if (!base.Equals(o)) return false;
-                CustomerLedRec b = (CustomerLedRec) o;
-                if (!m_userDefinedFlds.Equals(b.m_userDefinedFlds))  return false;
-                if (!m_custShpList.Equals(b.m_custShpList))  return false;
-                if (!m_custTaxDetailList.Equals(b.m_custTaxDetailList))  return false;
+                CustomerLedRec other = (CustomerLedRec) o;
+                if (!m_userDefinedFlds.Equals(other.m_userDefinedFlds))  return false;
+                if (!m_custShpList.Equals(other.m_custShpList))  return false;
+                if (!m_custTaxDetailList.Equals(other.m_custTaxDetailList))  return false;
                 
                 return true;
             }

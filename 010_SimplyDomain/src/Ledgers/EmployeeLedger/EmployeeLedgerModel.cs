@@ -226,10 +226,10 @@ namespace Simply.Domain.Ledgers.EmployeeLedger
             // blocks the delete.
             if (empLastJNum > 0)
             {
-                string tmp = SimplyLanguage.Instance.GetString("Alert", "ALRT_EMPHASTRAN");
-                tmp = string.Format(tmp, empToDel.Name);
+                string alertText = SimplyLanguage.Instance.GetString("Alert", "ALRT_EMPHASTRAN");
+                alertText = string.Format(alertText, empToDel.Name);
                 
-                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.Failed, tmp));
+                SimplySystem.Instance.AlertInstance.StopAlert(new SimplyMessage(SimplyMessageId.Failed, alertText));
                 
                 return false;
             }
@@ -823,19 +823,19 @@ namespace Simply.Domain.Ledgers.EmployeeLedger
             public void InitIncomesAndDeductions(double wcbrate)
             {
                 EmpIncomeSum tmpInc;
-                string tmp;
+                string incomeName;
 
                 foreach (IncomePrlSetting ipsRec in IncomePrlSettings.Instance.Settings)
                 {
                     tmpInc = new EmpIncomeSum(1, ID, ipsRec.ID);
-                    tmp = ipsRec.Name;
+                    incomeName = ipsRec.Name;
                     if (SimplyLanguage.Instance.UseFrench())
                     {
-                        tmp = ipsRec.NameF;
+                        incomeName = ipsRec.NameF;
                     }
                     // The WCB rate is applied only when the localized name is not blank and the
                     // income is assessable for the current province.
-                    if (tmp != "" && ipsRec.IsWCBAssessible(this.ProvNum))   // not deleted
+                    if (incomeName != "" && ipsRec.IsWCBAssessible(this.ProvNum))   // not deleted
                     {
                         tmpInc.WcbRate = wcbrate;
                     }
