@@ -291,16 +291,16 @@ namespace Simply.Domain.SalesTax
 		{
 			Vertex vertex;
 			int k;
-			int d;
+			int authIndex;
 			double rate;
 			Sage.Simply.Domain.Entities.TaxCodeDetail taxCodeDetail = null;
 			
-			d = ConvertTaxAuthIdToIndex( calcInfo.TaxAuthIds, taxAuthId );
-			vertex = calcInfo.Graph.Vertexes[d];
+			authIndex = ConvertTaxAuthIdToIndex( calcInfo.TaxAuthIds, taxAuthId );
+			vertex = calcInfo.Graph.Vertexes[authIndex];
 			// IsDone keeps each vertex from being computed twice. It is set only after recursing,
 			// so a cycle of taxable-tax links would recurse without end.
 			if(vertex.IsDone == true)
-				return tempTaxCalcResult[d].EffetiveTaxRate;
+				return tempTaxCalcResult[authIndex].EffetiveTaxRate;
 
 			taxCodeDetail = Sage.Simply.Domain.Entities.TaxInfoCache.Instance.GetTaxCodeDetail( taxCodeId, taxAuthId, revision );
 
@@ -309,7 +309,7 @@ namespace Simply.Domain.SalesTax
 			if(taxCodeDetail == null)
 				return 0;
 			// An exempt or zero-percent authority adds nothing to the authorities that tax it.
-			if( taxCodeDetail.Percent == 0 || tempTaxCalcResult[d].IsExempt )
+			if( taxCodeDetail.Percent == 0 || tempTaxCalcResult[authIndex].IsExempt )
 				rate = 0;
 			else
 			{
@@ -324,9 +324,9 @@ namespace Simply.Domain.SalesTax
 			}
 			vertex.IsDone = true;
 
-			tempTaxCalcResult[d].EffetiveTaxRate = rate;
-			tempTaxCalcResult[d].IsIncluded = taxCodeDetail.InPrice;
-			tempTaxCalcResult[d].IsRefundable = taxCodeDetail.Refundable;
+			tempTaxCalcResult[authIndex].EffetiveTaxRate = rate;
+			tempTaxCalcResult[authIndex].IsIncluded = taxCodeDetail.InPrice;
+			tempTaxCalcResult[authIndex].IsRefundable = taxCodeDetail.Refundable;
 
 			return rate;
 		}

@@ -357,7 +357,7 @@ namespace Simply.Domain.Support {
 			}
 		}
 		private void OfxParseTag(string line) {
-			DateTime? dt = new DateTime?();
+			DateTime? postedDate = new DateTime?();
 			bool isClosingTag = false;
 			bool hasMoreOnLine = false;
 			string tag = "";
@@ -549,8 +549,8 @@ namespace Simply.Domain.Support {
 					break;
 
 				case OFXTAG_DTPOSTED:
-					if ( OFXParseDate(remainder, ref dt) ) {
-						Transaction.Posted = dt;
+					if ( OFXParseDate(remainder, ref postedDate) ) {
+						Transaction.Posted = postedDate;
 					}
 					break;
 

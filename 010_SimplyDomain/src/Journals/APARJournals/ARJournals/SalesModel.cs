@@ -3364,11 +3364,11 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals
 				return;
 			}
 
-			DateTime? d = SimplyBaseDate.MaxOf(CompShared.Instance.DateLatestTrans, CompShared.Instance.SessionDate);
+			DateTime? latestDate = SimplyBaseDate.MaxOf(CompShared.Instance.DateLatestTrans, CompShared.Instance.SessionDate);
 			// The customer is checked for late payment up to the third aging period before the
 			// later of the last transaction and session date.
 			bool isPaysLater = CustomerDataService.CustomerPaysLater(APARLedgerID,
-				SimplyBaseDate.ChangeDays(false, d, CompVC.Instance.ARAgePrd3));
+				SimplyBaseDate.ChangeDays(false, latestDate, CompVC.Instance.ARAgePrd3));
 
 			// If settings is turned on and customer pays later
 			if (isPaysLater)

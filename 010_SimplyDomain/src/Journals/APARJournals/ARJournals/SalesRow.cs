@@ -519,16 +519,16 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 							  MiscDll.DiscardDecs(MiscDll.Fabs(salesJourAmount), decimals);
 				}
 				// Converts the difference to a count of cents: 0.03 becomes 3. Each pass of the
-				// loops below moves i one step toward zero, so the loop ends once that many cents
+				// loops below moves centsLeft one step toward zero, so the loop ends once that many cents
 				// have been spread across the entries.
-				int i = Convert.ToInt32(MiscDll.DiscardDecs((percent * 100), 0));
+				int centsLeft = Convert.ToInt32(MiscDll.DiscardDecs((percent * 100), 0));
 
 				// go through the line entries and add or subtract a cent
-				while(i != 0 && TimeslipEntries.Count > 0) {
+				while(centsLeft != 0 && TimeslipEntries.Count > 0) {
 					// Cents go round-robin from the first entry. If the difference has more cents
 					// than there are entries, the outer while starts a new round. An empty entry
 					// list leaves the difference unspread.
-					for(int j = 0; j < TimeslipEntries.Count && i != 0; ++j) {
+					for(int j = 0; j < TimeslipEntries.Count && centsLeft != 0; ++j) {
 						TimeslipSalesEntry entry = TimeslipEntries[j];
 
 						// subtract a cent
@@ -537,12 +537,12 @@ namespace Simply.Domain.Journals.APARJournals.ARJournals {
 							// (negative) totals shrink or grow in magnitude the same way as
 							// positive ones.
 							entry.AmountInv += (allJobInvAmt > 0 ? -.01 : .01);
-							--i;
+							--centsLeft;
 						}
 						// add a cent
 						else {
 							entry.AmountInv += (allJobInvAmt > 0 ? .01 : -.01);
-							++i;
+							++centsLeft;
 						}
 					}
 				}
