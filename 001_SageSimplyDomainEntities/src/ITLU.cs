@@ -668,11 +668,10 @@ namespace Sage.Simply.Domain.Entities
 	 set
 	 {
 		DateTime? oldValue = ShipDate;
-DateTime? newValue = value;
 
 		// Treats two nulls as equal and a null against a date as a change, so clearing or setting
-		// the date always fires the change notifications; 1036 and 1067 apply the same rule.
-		if (!((oldValue.HasValue == newValue.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == newValue.GetValueOrDefault()))))
+		// the date always fires the change notifications; TSEnd and TSStart apply the same rule.
+		if (!((oldValue.HasValue == value.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == value.GetValueOrDefault()))))
 		{
 			PrePropertySet("ShipDate", ShipDate, value);
 			try
@@ -1041,9 +1040,8 @@ DateTime? newValue = value;
 	 set
 	 {
 		DateTime? oldValue = TSEnd;
-DateTime? newValue = value;
 
-		if (!((oldValue.HasValue == newValue.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == newValue.GetValueOrDefault()))))
+		if (!((oldValue.HasValue == value.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == value.GetValueOrDefault()))))
 		{
 			PrePropertySet("TSEnd", TSEnd, value);
 			try
@@ -1072,9 +1070,8 @@ DateTime? newValue = value;
 	 set
 	 {
 		DateTime? oldValue = TSStart;
-DateTime? newValue = value;
 
-		if (!((oldValue.HasValue == newValue.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == newValue.GetValueOrDefault()))))
+		if (!((oldValue.HasValue == value.HasValue && (!oldValue.HasValue || oldValue.GetValueOrDefault() == value.GetValueOrDefault()))))
 		{
 			PrePropertySet("TSStart", TSStart, value);
 			try
