@@ -289,16 +289,26 @@ namespace Simply.ConnectionManagerService
             return err;
         }
 
-        public ConnectionManagerError GrantGroupNPermission(string filename, bool grantRead, bool grantWrite, bool grantExecute, bool grantRecursively)
+        public ConnectionManagerError GrantGroupNPermission(ref Hashtable identity, string filename, bool grantRead, bool grantWrite, bool grantExecute, bool grantRecursively)
         {
+            if (!AuthenticateTcpChannelClients(ref identity))
+            {
+                return ConnectionManagerError.Error_ConnectionMgr_Auth;
+            }
+
             FilePath.Instance.GrantGroupNPermission(filename, grantRead, grantWrite, grantExecute, grantRecursively);
             return ConnectionManagerError.No_Error;
         }
 
-        public ConnectionManagerError GrantGroupNPermission(string sharename, string filename, bool grantRead, bool grantWrite, bool grantExecute, bool grantRecursively)
+        public ConnectionManagerError GrantGroupNPermission(ref Hashtable identity, string sharename, string filename, bool grantRead, bool grantWrite, bool grantExecute, bool grantRecursively)
         {
             string shareDir = null;
             ConnectionManagerError err = ConnectionManagerError.No_Error;
+            if (!AuthenticateTcpChannelClients(ref identity))
+            {
+                return ConnectionManagerError.Error_ConnectionMgr_Auth;
+            }
+
             err = FilePath.Instance.GetShareDirectory(sharename, ref shareDir);
             FilePath.Instance.ProcessFilePath(ref filename);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using System.IO;
@@ -162,6 +163,19 @@ namespace Accounting.Tests.Service
                 string host = null;
                 Assert.Equal(ConnectionManagerError.NoError, ConnectionManagerServiceFixture.Call(null, c => c.GrantGroupNPermission(company.SaiPath, true, false, false, false, ref host)));
                 Assert.Equal("440 simplyconnmgr", Stat(company.SaiPath));
+            }
+        }
+
+        [Fact]
+        public void PermissionsAreNotChangedForACallerWithoutTheClientsIdentity()
+        {
+            Func<CmService> service = () => (CmService)Activator.GetObject(typeof(CmService), ConnectionManagerServiceFixture.ServiceUri);
+            Hashtable identity = new Hashtable();
+            using (CompanyFolder company = CompanyFolder.Create())
+            {
+                string sai = Stat(company.SaiPath);
+                Assert.Equal(ConnectionManagerError.Error_ConnectionMgr_Auth, ConnectionManagerServiceFixture.Call(null, c => service().GrantGroupNPermission(ref identity, company.SaiPath, true, true, true, false)));
+                Assert.Equal(sai, Stat(company.SaiPath));
             }
         }
 

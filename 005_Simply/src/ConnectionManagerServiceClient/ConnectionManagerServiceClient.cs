@@ -801,6 +801,7 @@ namespace Simply.ConnectionManagerServiceClient
                                                             ref string hostname)
         {
             ConnectionManagerError result = ConnectionManagerError.NoError;
+            Hashtable identity = CreateIdentity();
 
             RegisterChannels();
             try
@@ -822,7 +823,8 @@ namespace Simply.ConnectionManagerServiceClient
 
                 if (m_bNetworkConnection)
                 {
-                    result = ConnMgrServ.GrantGroupNPermission(m_shareName,
+                    result = ConnMgrServ.GrantGroupNPermission(ref identity,
+                                                               m_shareName,
                                                                m_dbName,
                                                                grantRead,
                                                                grantWrite,
@@ -831,7 +833,8 @@ namespace Simply.ConnectionManagerServiceClient
                 }
                 else
                 {
-                    result = ConnMgrServ.GrantGroupNPermission(m_dbName,
+                    result = ConnMgrServ.GrantGroupNPermission(ref identity,
+                                                               m_dbName,
                                                                grantRead,
                                                                grantWrite,
                                                                grantExecute,
