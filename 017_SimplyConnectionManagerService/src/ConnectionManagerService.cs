@@ -270,15 +270,25 @@ namespace Simply.ConnectionManagerService
             return new IniFileReader(FilePath.Instance.ConnectionManagerIniFile);
         }
 
-        public ConnectionManagerError SetMySQLDBPermissions(string dbFilePath, string dbFileEx)
+        public ConnectionManagerError SetMySQLDBPermissions(ref Hashtable identity, string dbFilePath, string dbFileEx)
         {
+            if (!AuthenticateTcpChannelClients(ref identity))
+            {
+                return ConnectionManagerError.Error_ConnectionMgr_Auth;
+            }
+
             FilePath.Instance.SetMySQLDBPermissions(dbFilePath, dbFileEx);
             return ConnectionManagerError.No_Error;
         }
-        public ConnectionManagerError SetMySQLDBPermissions(string dbShare, string dbFilePath, string dbFileExt)
+        public ConnectionManagerError SetMySQLDBPermissions(ref Hashtable identity, string dbShare, string dbFilePath, string dbFileExt)
         {
             string shareDir = null;
             ConnectionManagerError err = ConnectionManagerError.No_Error;
+            if (!AuthenticateTcpChannelClients(ref identity))
+            {
+                return ConnectionManagerError.Error_ConnectionMgr_Auth;
+            }
+
             err = FilePath.Instance.GetShareDirectory(dbShare, ref shareDir);
             FilePath.Instance.ProcessFilePath(ref dbFilePath);
 

@@ -173,8 +173,10 @@ namespace Accounting.Tests.Service
             Hashtable identity = new Hashtable();
             using (CompanyFolder company = CompanyFolder.Create())
             {
-                string sai = Stat(company.SaiPath);
+                string saj = Stat(company.SajPath), sai = Stat(company.SaiPath);
                 Assert.Equal(ConnectionManagerError.Error_ConnectionMgr_Auth, ConnectionManagerServiceFixture.Call(null, c => service().GrantGroupNPermission(ref identity, company.SaiPath, true, true, true, false)));
+                Assert.Equal(ConnectionManagerError.Error_ConnectionMgr_Auth, ConnectionManagerServiceFixture.Call(null, c => service().SetMySQLDBPermissions(ref identity, company.SajPath, ".SAI")));
+                Assert.Equal(saj, Stat(company.SajPath));
                 Assert.Equal(sai, Stat(company.SaiPath));
             }
         }

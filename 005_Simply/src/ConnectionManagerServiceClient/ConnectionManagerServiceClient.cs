@@ -749,6 +749,7 @@ namespace Simply.ConnectionManagerServiceClient
         public ConnectionManagerError SetMySQLDBPermissions(string dbFileExt)
         {
             ConnectionManagerError result = ConnectionManagerError.NoError;
+            Hashtable identity = CreateIdentity();
 
             ConnectionManagerService ConnMgrServ;
             result = GetConnectionManagerService(out ConnMgrServ);
@@ -762,13 +763,15 @@ namespace Simply.ConnectionManagerServiceClient
             {
                 if (m_bNetworkConnection)
                 {
-                    result = ConnMgrServ.SetMySQLDBPermissions(m_shareName,
+                    result = ConnMgrServ.SetMySQLDBPermissions(ref identity,
+                                                                m_shareName,
                                                                 m_dbName,
                                                                 dbFileExt);
                 }
                 else
                 {
-                    result = ConnMgrServ.SetMySQLDBPermissions(m_dbName,
+                    result = ConnMgrServ.SetMySQLDBPermissions(ref identity,
+                                                                m_dbName,
                                                                 dbFileExt);
                 }
             }
