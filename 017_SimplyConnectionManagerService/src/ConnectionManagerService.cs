@@ -259,8 +259,13 @@ namespace Simply.ConnectionManagerService
             iniFileReader.ReadConnectionManagerParameters(ref connectionAttempts, ref bufferPoolSize);
         }
 
-        public void SetConnectionManagerParameters(int bufferPoolSize, int connectionAttempts)
+        public void SetConnectionManagerParameters(ref Hashtable identity, int bufferPoolSize, int connectionAttempts)
         {
+            if (!AuthenticateTcpChannelClients(ref identity))
+            {
+                return;
+            }
+
             IniFileReader iniFileReader = GetIniFileReader();
             iniFileReader.WriteConnectionManagerParameters(connectionAttempts, bufferPoolSize);
         }

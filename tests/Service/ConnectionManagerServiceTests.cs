@@ -3,9 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Accounting.Tests.Support;
 using Simply.ConnectionManagerService;
+using Simply.ConnectionManagerServiceClient;
 using Xunit;
 using CmService = Simply.ConnectionManagerService.ConnectionManagerService;
 
@@ -130,13 +132,14 @@ namespace Accounting.Tests.Service
         public void ParametersAndFolderPermissionsAreSetThroughTheService()
         {
             int bufferPool = 0, attempts = 0, newPool = 0, newAttempts = 0;
+            Hashtable identity = ClientIdentity();
             Func<CmService> service = () => (CmService)Activator.GetObject(typeof(CmService), ConnectionManagerServiceFixture.ServiceUri);
             ConnectionManagerServiceFixture.Call(null, c => { service().PollConnectionManagerParameters(ref bufferPool, ref attempts); return 0; });
             using (CompanyFolder company = CompanyFolder.Create())
             {
                 try
                 {
-                    ConnectionManagerServiceFixture.Call(null, c => { service().SetConnectionManagerParameters(bufferPool + 8, attempts + 1); return 0; });
+                    ConnectionManagerServiceFixture.Call(null, c => { service().SetConnectionManagerParameters(ref identity, bufferPool + 8, attempts + 1); return 0; });
                     ConnectionManagerServiceFixture.Call(null, c => { service().PollConnectionManagerParameters(ref newPool, ref newAttempts); return 0; });
                     Assert.Equal(bufferPool + 8, newPool);
                     Assert.Equal(attempts + 1, newAttempts);
@@ -148,7 +151,7 @@ namespace Accounting.Tests.Service
                 }
                 finally
                 {
-                    ConnectionManagerServiceFixture.Call(null, c => { service().SetConnectionManagerParameters(bufferPool, attempts); return 0; });
+                    ConnectionManagerServiceFixture.Call(null, c => { service().SetConnectionManagerParameters(ref identity, bufferPool, attempts); return 0; });
                 }
                 ConnectionManagerServiceFixture.Call(null, c => c.CloseDbServerByPath(company.SajPath, false));
 
@@ -167,10 +170,16 @@ namespace Accounting.Tests.Service
         }
 
         [Fact]
-        public void PermissionsAreNotChangedForACallerWithoutTheClientsIdentity()
+        public void PermissionsAndParametersAreNotChangedForACallerWithoutTheClientsIdentity()
         {
+            int bufferPool = 0, attempts = 0, newPool = 0, newAttempts = 0;
             Func<CmService> service = () => (CmService)Activator.GetObject(typeof(CmService), ConnectionManagerServiceFixture.ServiceUri);
             Hashtable identity = new Hashtable();
+            ConnectionManagerServiceFixture.Call(null, c => { service().PollConnectionManagerParameters(ref bufferPool, ref attempts); return 0; });
+            ConnectionManagerServiceFixture.Call(null, c => { service().SetConnectionManagerParameters(ref identity, bufferPool + 8, attempts + 1); return 0; });
+            ConnectionManagerServiceFixture.Call(null, c => { service().PollConnectionManagerParameters(ref newPool, ref newAttempts); return 0; });
+            Assert.Equal(bufferPool, newPool);
+            Assert.Equal(attempts, newAttempts);
             using (CompanyFolder company = CompanyFolder.Create())
             {
                 string saj = Stat(company.SajPath), sai = Stat(company.SaiPath);
@@ -179,6 +188,12 @@ namespace Accounting.Tests.Service
                 Assert.Equal(saj, Stat(company.SajPath));
                 Assert.Equal(sai, Stat(company.SaiPath));
             }
+        }
+
+        /// <summary>The identity the 005 client sends with its calls.</summary>
+        private static Hashtable ClientIdentity()
+        {
+            return (Hashtable)typeof(ConnectionManagerServiceClient).GetMethod("CreateIdentity", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new ConnectionManagerServiceClient(), null);
         }
 
         private static string Stat(string path)
