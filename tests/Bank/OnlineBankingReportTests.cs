@@ -50,6 +50,13 @@ namespace Accounting.Tests.Bank
             });
         }
 
+        [Fact]
+        public void ATransferInIsACreditAndATransferOutADebit()
+        {
+            Assert.False(ReportOnlineBankingUtil.IsDebit(OFXTRNTYPE_CLASS.OFXTRNTYPE_XFER, 300));
+            Assert.True(ReportOnlineBankingUtil.IsDebit(OFXTRNTYPE_CLASS.OFXTRNTYPE_XFER, -300));
+        }
+
         private static void Line(int headingId, string fitId, DateTime posted, double amount, OFXTRNTYPE_CLASS type, string chequeNum)
         {
             StatementDownloadDetailLine line = new StatementDownloadDetailLine();

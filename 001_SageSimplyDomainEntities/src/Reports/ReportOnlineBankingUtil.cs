@@ -77,6 +77,7 @@ namespace Sage.Simply.Domain.Entities.Reports
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_ATM:
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_POS:
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_OTHER:
+                case OFXTRNTYPE_CLASS.OFXTRNTYPE_XFER:
                     // For these types the sign decides, so -25.00 counts as a debit and 25.00 or 0
                     // does not.
                     if (transAmount < 0)
@@ -94,7 +95,6 @@ namespace Sage.Simply.Domain.Entities.Reports
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_DEBIT:
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_FEE:
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_SRVCHG:
-                case OFXTRNTYPE_CLASS.OFXTRNTYPE_XFER:
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_CHECK:
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_PAYMENT:
                 case OFXTRNTYPE_CLASS.OFXTRNTYPE_CASH:
