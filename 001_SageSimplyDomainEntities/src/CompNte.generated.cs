@@ -194,6 +194,15 @@ namespace Sage.Simply.Domain.Entities
        base.RejectChanges();
     }
 
+    /// <summary>
+    /// Once the save is accepted the row is stored under the current date.
+    /// </summary>
+    public override void AcceptChanges()
+    {
+       base.AcceptChanges();
+       MyDHO.StoredDate = MyDHO.Date;
+    }
+
     protected override void ResetAsAddedInternal()
     {
       base.ResetAsAddedInternal();

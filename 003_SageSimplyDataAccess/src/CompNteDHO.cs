@@ -50,6 +50,22 @@ namespace Sage.Simply.DataAccess
         }
         
         /// <summary>
+        /// The date the row is stored under: set when the row is read and when a save is accepted,
+        /// so an update still finds the row after Date was changed in memory.
+        /// </summary>
+        private Nullable<DateTime> m_storedDate;
+
+        public Nullable<DateTime> StoredDate
+        {
+            [DebuggerStepThrough]
+            get { return m_storedDate; }
+            [DebuggerStepThrough]
+            set {
+                m_storedDate = value;
+            }
+        }
+        
+        /// <summary>
         /// Starts empty rather than null because the parameter code reads Memo.Length when it sets
         /// the size.
         /// </summary>

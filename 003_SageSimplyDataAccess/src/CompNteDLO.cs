@@ -242,6 +242,7 @@ namespace Sage.Simply.DataAccess
                     // Reads in the same order as the group 0 select list: date, memo, then the
                     // four stamp columns. The column index moves on after each read.
                     dho.Date = EntityDLO.GetNullableDateTime(record, currentColumn++);
+                    dho.StoredDate = dho.Date;
                     dho.Memo = EntityDLO.GetString(record, currentColumn++, string.Empty);
                     dho.AuditStamp.Date = EntityDLO.GetNullableDateTime(record, currentColumn++);
                     dho.AuditStamp.Time = EntityDLO.GetNullableDateTime(record, currentColumn++);
@@ -398,8 +399,8 @@ namespace Sage.Simply.DataAccess
 
             // Add our fields
             CompNteDHO dho = (CompNteDHO) baseDHO;
-            // Uses the current Date, so a date changed in memory will not match the stored row.
-            AddParameter(command, isReusingCmd, "?WhdtDate", DbType.DateTime, dho.Date);
+            // Uses the date the row is stored under, so a date changed in memory still finds it.
+            AddParameter(command, isReusingCmd, "?WhdtDate", DbType.DateTime, dho.StoredDate);
             // PrevAuditStamp holds the values from before the advance, which are still the ones
             // stored in the row.
             AddParameter(command, isReusingCmd, "?WhdtASDate", DbType.DateTime, dho.AuditStamp.PrevAuditStamp.Date);
