@@ -68,6 +68,23 @@ namespace Accounting.Tests.Bank
         }
 
         [Fact]
+        public void ChequeLogLeavesOutTheKindOfChequeTheCallerExcludes()
+        {
+            BankCompany.With(books =>
+            {
+                Payment(books, "tPmtHdr", 1, new DateTime(2026, 1, 8), PMNT_CLASS.PMNT_CHEQUE, "101", 250, BankCompany.Chequing);
+                Payment(books, "tPrlHdr", 2, new DateTime(2026, 1, 16), PMNT_CLASS.PMNT_CHEQUE, "102", 1200, BankCompany.Chequing);
+
+                ChequeLogRptDataList payments = new ChequeLogRptDataList();
+                payments.Load(true, false, BankCompany.Chequing, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31), null, null);
+                Assert.Equal(1, Assert.Single(payments).ChqId);
+                ChequeLogRptDataList payroll = new ChequeLogRptDataList();
+                payroll.Load(false, true, BankCompany.Chequing, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31), null, null);
+                Assert.Equal(2, Assert.Single(payroll).ChqId);
+            });
+        }
+
+        [Fact]
         public void DirectDepositLogListsTheDirectDepositsOfThePeriod()
         {
             BankCompany.With(books =>

@@ -72,10 +72,11 @@ namespace Sage.Simply.DataAccess.Reports
 
                // The cheque-log template repeats the date, account and filter arguments ({0}-{3}
                // and {4}-{7}), which implies two query parts filtered the same way. The sort text
-               // is {8}. The incPayments and incPayroll flags are not used in building it.
+               // is {8}. A part whose flag (incPayments, incPayroll) is off gets a filter no row
+               // meets.
                sql = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_CHQLOGALL");
-                sql = string.Format(sql, startDateStr, endDateStr, bankAcct, filter,
-                    startDateStr, endDateStr, bankAcct, filter, extraFilter);
+                sql = string.Format(sql, startDateStr, endDateStr, bankAcct, incPayments ? filter : " AND 1 = 0",
+                    startDateStr, endDateStr, bankAcct, incPayroll ? filter : " AND 1 = 0", extraFilter);
 
             return LoadRange(sql, operation);
         }
