@@ -85,6 +85,23 @@ namespace Accounting.Tests.Bank
         }
 
         [Fact]
+        public void DirectDepositLogIsSortedAsAsked()
+        {
+            BankCompany.With(books =>
+            {
+                Payment(books, "tPmtHdr", 1, new DateTime(2026, 1, 8), PMNT_CLASS.PMNT_DIRECT, "DD9", 310, BankCompany.Chequing);
+                Payment(books, "tPrlHdr", 2, new DateTime(2026, 1, 16), PMNT_CLASS.PMNT_DIRECT, "DD1", 1500, BankCompany.Chequing);
+
+                DirectDepositLogOptionsModel options = new DirectDepositLogOptionsModel();
+                options.InitAsDefaultTemplate();
+                // the default sort: by direct deposit number
+                DirectDepositLogRptDataList rows = new DirectDepositLogRptDataList();
+                rows.Load(new DateTime(2026, 1, 1), new DateTime(2026, 1, 31), options.ReportSortFilter.GetSortCriteria(), null);
+                Assert.Equal(new[] { 2, 1 }, rows.Select(r => r.ChqId).ToArray());
+            });
+        }
+
+        [Fact]
         public void DirectDepositLogListsTheDirectDepositsOfThePeriod()
         {
             BankCompany.With(books =>

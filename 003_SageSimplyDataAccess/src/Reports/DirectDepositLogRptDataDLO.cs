@@ -41,9 +41,10 @@ namespace Sage.Simply.DataAccess.Reports
             string sStartDate = SimplyDLOUtilities.ConvertDateToSQLStr(startDate);
             string sEndDate = SimplyDLOUtilities.ConvertDateToSQLStr(endDate);
 
+            string strSort = "";
             if (sortCriteria != null && sortCriteria.Count > 0)
             {
-                SortFilterSQLBuilder.BuildSortString(sortCriteria);
+                strSort = SortFilterSQLBuilder.BuildSortString(sortCriteria);
             }
 
             // Stays empty when no filter criteria are given, so the query's filter slot receives
@@ -57,13 +58,14 @@ namespace Sage.Simply.DataAccess.Reports
 
             string strQuery = "";
             // The stored query takes placeholders in this order: {0} start date, {1} end date, {2}
-            // filter. Changing the order here or in the stored text puts values in the wrong
-            // places.
+            // filter, {3} sort. Changing the order here or in the stored text puts values in the
+            // wrong places.
             strQuery = DALResourceManager.GetSQLString("sbl_sql", "SBL_SQLSELECT_RPT_EFTLOG");
             strQuery = string.Format(strQuery,
                                         sStartDate,
                                         sEndDate,
-                                        strFilter);
+                                        strFilter,
+                                        strSort);
 
             // Each row is turned into a data holder through CreateDHO and FillDHOFromReader.
             return LoadRange(strQuery, operation);
