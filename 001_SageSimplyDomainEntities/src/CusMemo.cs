@@ -299,7 +299,7 @@ namespace Sage.Simply.Domain.Entities
       {
         // Example: original "A", local "B", disk "C" throws an exception; original "A", local "A",
         // disk "C" takes "C"; original "A", local "C", disk "C" copies the same value again.
-        if(originalValid && !Object.Equals(this.CusId, diskObject.CusId))
+        if(originalValid && !Object.Equals(originalValue, this.CusId) && !Object.Equals(this.CusId, diskObject.CusId))
         {
           throw new MergePropertyException("CusMemo", "CusId", this.CusId, diskObject.CusId);
         }
