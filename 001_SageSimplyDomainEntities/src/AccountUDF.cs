@@ -341,13 +341,13 @@ namespace Sage.Simply.Domain.Entities
             // both sides edited the field and it is a conflict. For example, original "A", current
             // "B", disk "C" throws. Original "A", current "C", disk "C" does not throw and returns
             // true.
-            if (hasOriginal && !object.Equals(currentValue, diskValue))
+            if (hasOriginal && !object.Equals(originalValue, currentValue) && !object.Equals(currentValue, diskValue))
             {
                 throw new MergePropertyException("AccountUDF", propertyName, currentValue, diskValue);
             }
 
-            // Reached when disk changed and this side either has no original or already equals
-            // disk. For example, original "A", current "A", disk "C" takes "C".
+            // Reached when disk changed and this side has no original, still holds it or already
+            // equals disk. For example, original "A", current "A", disk "C" takes "C".
             return true;
         }
 
