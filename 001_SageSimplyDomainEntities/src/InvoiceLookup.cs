@@ -26,6 +26,12 @@ public class InvoiceLookup: ITLU
 	private BasicList<InvoiceLookupLine> m_invoiceLookupLines = null;
 	private BasicList<ITLUToT> m_taxTotals = null;
 	#endregion
+	#region CreateInstance
+	public override SimplyEntity CreateInstance()
+	{
+		return new InvoiceLookup();
+	}
+	#endregion
 	#region Constructors
 	public InvoiceLookup() : base()
 	{

@@ -168,6 +168,16 @@ namespace Accounting.Tests.Sdk
         }
 
         [Fact]
+        public void InvoiceLookupRecordIsClonedWithItsTaxTotals()
+        {
+            var record = new InvoiceLookup();
+            record.TaxTotals.Add(new ITLUToT(7, 1));
+            InvoiceLookup copy = Assert.IsType<InvoiceLookup>(record.Clone());
+            Assert.NotSame(record.TaxTotals, copy.TaxTotals);
+            Assert.Equal(7, Assert.Single(copy.TaxTotals).ITRecId);
+        }
+
+        [Fact]
         public void DatabaseUtilityRunsQueriesOnTheOpenCompany()
         {
             using (var books = new SdkBooks())
