@@ -628,7 +628,7 @@ namespace Sage.Simply.Domain.Entities
         {
             AcctFrgnBalance balance;
 
-            balance = new AcctFrgnBalance(acctNum, JourEditRec.Currency);
+            balance = new AcctFrgnBalance(acctNum, JourEditRec.Currency, DeptID);
 
             if (!balance.Lock())
             {

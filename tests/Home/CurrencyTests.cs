@@ -97,6 +97,34 @@ namespace Accounting.Tests.Home
             }
         }
 
+        [Fact]
+        public void AForeignReceivableOnADepartmentAddsToEachForeignBalanceOnce()
+        {
+            using (HomeCompany company = HomeCompany.Open())
+            {
+                company.AddBooks();
+                company.AddAccount(12000000, "Accounts Receivable", 0);
+                CurrencyInfo usd = AddCurrency();
+                // the dollar balances of the receivable account and of its department 1, as the account ledger makes them
+                new AcctFrgnBalance(new AcctNum(12000000), usd, 0).Save();
+                new AcctFrgnBalance(new AcctNum(12000000), usd, 1).Save();
+                JourEdit entry = new JourEdit();
+                entry.Currency = usd;
+                entry.ExchRate = 1.25;
+                JEntAcctEdit line = entry.UpdateJEntAcct(new AcctNumDeptID(12000000, 1), new Money(125), new Money(100, usd), false, false, true);
+                Assert.True(line.UpdateARAPForeignBalance(false, false));
+
+                // the account's own foreign balance and its department's, 100 dollars each
+                AcctFrgnBalance account = new AcctFrgnBalance();
+                Assert.True(account.Load(new AcctNum(12000000), usd, 0));
+                Assert.Equal(100, account.CurrentBalSrc.Amount);
+                AcctFrgnBalance department = new AcctFrgnBalance();
+                Assert.True(department.Load(new AcctNum(12000000), usd, 1));
+                Assert.Equal(100, department.CurrentBalSrc.Amount);
+                Assert.Equal(125, department.CurrentBalHome.Amount);
+            }
+        }
+
         /// <summary>Multi-currency on: a foreign currency (returned) beside the home currency the new company holds.</summary>
         private static CurrencyInfo AddCurrency()
         {

@@ -1326,7 +1326,7 @@ namespace Simply.Domain.Ledgers
                                 // non-home currency. The home currency is skipped.
                                 if (info.IsHome == false)
                                 {
-                                    AcctFrgnBalance afb = new AcctFrgnBalance(this.CurrentLedRecPro.AcctNum, info);
+                                    AcctFrgnBalance afb = new AcctFrgnBalance(this.CurrentLedRecPro.AcctNum, info, dept.ID);
                                     afb.Save();
                                 }
                             }
