@@ -60,13 +60,13 @@ namespace Sage.Simply.Domain.Entities
 
     public double GetCost(int inventID, int locationID, double quantity, InventLotList lotList)
     {
-      // Empty lots are loaded only when negative inventory is allowed, because a sale can then
-      // draw from an empty lot.
+      // Empty lots are loaded too, so a later refund can match a used-up lot; a sale draws from
+      // an empty lot only when negative inventory is allowed.
       bool allowNegInvt = CompOther.Instance.AllowNegativeInventory;
 
       if (!FindALotList(inventID, locationID))
       {
-        ReadLots(inventID, locationID, allowNegInvt);
+        ReadLots(inventID, locationID, true);
       }
 
       return TakeOutCost(allowNegInvt, inventID, locationID, quantity, lotList);
@@ -156,7 +156,7 @@ namespace Sage.Simply.Domain.Entities
 
       if (!FindALotList(inventID, locationID))
       {
-        ReadLots(inventID, locationID, CompOther.Instance.AllowNegativeInventory);
+        ReadLots(inventID, locationID, true);
       }
 
       foreach (InvLot onelot in listToVerify.DataList)

@@ -40,5 +40,28 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal("MAIN", layers.First().Location);
             });
         }
+
+        [Fact]
+        public void ARefundAfterASaleFindsItsUsedUpLot()
+        {
+            VendCustCompany.With(books =>
+            {
+                books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, bService, dSellRel, dBuyRel) VALUES (100, 'A-1', 'Anvil', 'Each', 0, 1, 1)");
+                books.Run("INSERT INTO tInvLot (lId, lInventId, lInvLocId, dOrigQty, dQty, dValue, dUnitCost, dtEntDate, nITJour, lOrigITId, lJourNum, szSource, bTrfLoc) VALUES (1, 100, 1, 3, 0, 0, 10, '2026-01-05', 7, 1, 1, 'P1', 0)");
+                books.Run("INSERT INTO tInvLot (lId, lInventId, lInvLocId, dOrigQty, dQty, dValue, dUnitCost, dtEntDate, nITJour, lOrigITId, lJourNum, szSource, bTrfLoc) VALUES (2, 100, 1, 4, 4, 48, 12, '2026-01-20', 7, 2, 2, 'P2', 0)");
+                Assert.False(CompOther.Instance.AllowNegativeInventory);
+
+                // a sale of 1 from lot 2, then the refund of 2 sold earlier from the used-up lot 1
+                var lots = new InventLotListCollection();
+                Assert.Equal(12, lots.GetCost(100, 1, 1, new InventLotList()), 6);
+                var refund = new InvLot();
+                refund.OrigLotId = 1;
+                refund.Qty = 2;
+                lots.RefundLotsFromSales(100, 1, refund);
+                InvLot usedUp = lots.GetALotList(100, 1).GetALotByID(1);
+                Assert.NotNull(usedUp);
+                Assert.Equal(2, usedUp.Qty, 6);
+            });
+        }
     }
 }
