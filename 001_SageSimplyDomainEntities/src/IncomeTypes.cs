@@ -53,13 +53,12 @@ namespace Sage.Simply.Domain.Entities
         }
 
         /// <summary>
-        /// Calc fields are read-only exactly when selecting the type does not clear them, so only
-        /// types that override ClearAllCalcFieldsOnSelect, such as reimbursement, leave them
-        /// editable.
+        /// Calc fields are read-only exactly when selecting the type clears them, so only types
+        /// that override ClearAllCalcFieldsOnSelect, such as reimbursement, lock them.
         /// </summary>
         public bool CalcFieldsReadOnly()
         {
-            return ! ClearAllCalcFieldsOnSelect();
+            return ClearAllCalcFieldsOnSelect();
         }
 
         public virtual bool InsuranceHrReadOnly()

@@ -85,5 +85,14 @@ namespace Accounting.Tests.Entities
                 }
             }
         }
+
+        [Fact]
+        public void OnlyAnIncomeTypeThatClearsItsCalcFieldsLocksThem()
+        {
+            // 2: reimbursement (its calc fields cleared on select), 3: hourly, 0: income
+            Assert.True(IncomeTypes.Instance.GetIncomeTypeById(2).CalcFieldsReadOnly());
+            Assert.False(IncomeTypes.Instance.GetIncomeTypeById(3).CalcFieldsReadOnly());
+            Assert.False(IncomeTypes.Instance.GetIncomeTypeById(0).CalcFieldsReadOnly());
+        }
     }
 }
