@@ -89,42 +89,22 @@ namespace Accounting.Tests.Entities
         [Fact]
         public void ACompanyNoteMovedToAnotherDateIsSavedUnderIt()
         {
-            using (CompanyFolder company = CompanyFolder.Create())
+            using (Accounting.Tests.Home.HomeCompany.Open())
             {
-                Assert.True(new CreateDB().CreateDBTables(Path.Combine(SchemaDir, "simply.xsd"), Path.Combine(SchemaDir, "data dictionary definition.xml"),
-                    company.SajPath, (int)CreateDB.SBL_FLG_EXCLUSIVE, "", CompanyFolder.DbUser, CompanyFolder.DbPassword, "", IntPtr.Zero));
-                string port = null;
-                string host = null;
-                Assert.Equal(ConnectionManagerError.NoError, ConnectionManager.GetConnection(company.SajPath, ref port, ref host));
-                Assert.True(ConnectionManager.Instance.Connect(host, CompanyFolder.Database, CompanyFolder.DbUser, CompanyFolder.DbPassword, port));
-                try
-                {
-                    SimplySystem.Instance.SetDALSingletons();
-                    CompNte added = new CompNte();
-                    added.Date = new DateTime(2026, 3, 2);
-                    added.Memo = "Call the bank";
-                    added.Save();
+                CompNte added = new CompNte();
+                added.Date = new DateTime(2026, 3, 2);
+                added.Memo = "Call the bank";
+                added.Save();
 
-                    CompNte moved = new CompNte();
-                    Assert.True(moved.Load(new DateTime(2026, 3, 2)));
-                    moved.Date = new DateTime(2026, 3, 9);
-                    moved.Save();
+                CompNte moved = new CompNte();
+                Assert.True(moved.Load(new DateTime(2026, 3, 2)));
+                moved.Date = new DateTime(2026, 3, 9);
+                moved.Save();
 
-                    Assert.False(CompNte.DoesExist(new DateTime(2026, 3, 2)));
-                    CompNte stored = new CompNte();
-                    Assert.True(stored.Load(new DateTime(2026, 3, 9)));
-                    Assert.Equal("Call the bank", stored.Memo);
-                }
-                finally
-                {
-                    // the company's lists and settings go with it, as when the program closes it
-                    SimplySystem.Instance.FireCompanyClosedEvent();
-                    // a refused save leaves the thread's transaction manager on this company's
-                    // connection (the program shuts down after it); the next company needs it free
-                    Sage.DALRONO.RALNONO.Framework.BusinessLogic.TransactionManagerFactory.TransactionManager.Close();
-                    ConnectionManager.Instance.Disconnect();
-                    ConnectionManager.ClearSingleton();
-                }
+                Assert.False(CompNte.DoesExist(new DateTime(2026, 3, 2)));
+                CompNte stored = new CompNte();
+                Assert.True(stored.Load(new DateTime(2026, 3, 9)));
+                Assert.Equal("Call the bank", stored.Memo);
             }
         }
     }
