@@ -239,12 +239,12 @@ namespace Sage.Simply.DataViewerFramework.Data
 				// deadlock.
 				lock (m_actualDataLock)
 				{
-					// The read cache is cleared before the rows move, because an index can point
-					// to another row after the sort.
-					m_lastReadLine = -1;
-					m_lastReadData = null;
 					// Cached rows are loaded back first because sorting needs the in-memory list.
 					UnCache();
+					// The read cache is cleared after UnCache, which reads through it, and before the
+					// rows move, because an index can point to another row after the sort.
+					m_lastReadLine = -1;
+					m_lastReadData = null;
 					if (Sort.Count > 0)
 					{
 						m_actualData.Sort(new PropertyComparer(this.Sort));

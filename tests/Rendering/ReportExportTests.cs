@@ -171,6 +171,21 @@ namespace Accounting.Tests.Rendering
             }, ExportCsv(viewer).Skip(3).Take(11));
         }
 
+        private class ByText : ISortable
+        {
+            public IComparable GetCompareValue(object obj) { return (string)obj; }
+        }
+
+        [Fact]
+        public void SortingCachedRowsReadsTheSortedLastRow()
+        {
+            ListData data = new ListData(new List<object> { "b", "a" });
+            data.Cache();
+            data.Sort.Add(new DataSort(new ByText(), DataSort.SORT_DIRECTION.ASCENDING));
+            data.ApplySortFilter();
+            Assert.Equal("b", data.GetData(1));
+        }
+
         [Fact]
         public void CollapsedGroupShowsOnlyItsTotalUntilExpanded()
         {
