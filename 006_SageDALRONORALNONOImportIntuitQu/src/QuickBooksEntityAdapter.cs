@@ -37,8 +37,8 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
     private volatile bool m_isRecordLoadInProgress;
     private bool m_isTypedDataSet;
     /// <summary>
-    /// Decremented under a lock on the target table, not under one shared lock; the monitor reads
-    /// it without locking, so percentages are approximate.
+    /// Decremented atomically by the workers of every table; the monitor reads it without locking,
+    /// so percentages are approximate.
     /// </summary>
     private volatile int m_pendingRecords;
     private volatile int m_totalRecords;
@@ -754,8 +754,8 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
       {
         table.Rows.Add(loadRow);
         // This decrement drives the monitor's percentage; rows that fail in SetColumns are still
-        // added and still counted here.
-        m_pendingRecords--;
+        // added and still counted here. The lock is per table, so the decrement is atomic on its own.
+        Interlocked.Decrement(ref m_pendingRecords);
       }
     }
 
