@@ -2,6 +2,7 @@ using Accounting.Tests.Support;
 using Sage.Simply.DataAccess;
 using Sage.Simply.Domain.Entities;
 using Sage.Simply.InteropToLegacy;
+using Simply.Domain.Reports;
 using Simply.Domain.Security;
 using Xunit;
 
@@ -63,6 +64,12 @@ namespace Accounting.Tests.Home
                     SADatabaseAccess.CloseDatabase();
                 }
             }
+        }
+
+        [Fact]
+        public void TheGroupedProjectListIsCheckedUnderItsOwnReportType()
+        {
+            Assert.Equal(ReportTypeIDs.GroupedListProj, ReportTypeIDs.GetReportTypeIdFromReportId(359));
         }
     }
 }

@@ -419,7 +419,7 @@ namespace Simply.Domain.Reports
 			    case ProjectListReport :
 				    return	reportId;
 				
-			    // 355 - 358 are equal to the GroupedList constants, so these cases return their
+			    // 355 - 359 are equal to the GroupedList constants, so these cases return their
 			    // own value.
 			    case 355:
 				    return GroupedListVend;
@@ -429,10 +429,8 @@ namespace Simply.Domain.Reports
 				    return GroupedListEmp;
 			    case 358:
 				    return GroupedListInvt;
-			    // 359 returns ProjectListReport (226), not GroupedListProj, even though
-			    // GroupedListProj is also 359.
 			    case 359:
-				    return ProjectListReport;
+				    return GroupedListProj;
 				
 			    // Each pending order by item type has a pair of ids: 366 and 367 give 366, and 368
 			    // and 369 give 368.
