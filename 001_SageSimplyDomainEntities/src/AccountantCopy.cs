@@ -249,6 +249,15 @@ public virtual System.Int32 StJNumLY
 		{
 			base.RejectChanges();
 		}
+
+		/// <summary>
+		/// Once the save is accepted the row is stored under the current id.
+		/// </summary>
+		public override void AcceptChanges()
+		{
+			base.AcceptChanges();
+			this.MyDHO.StoredId = this.MyDHO.id;
+		}
 		
 		/// <summary>
 		/// Clears the id after the base reset, so a record reset as added carries no key of its

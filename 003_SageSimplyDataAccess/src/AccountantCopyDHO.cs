@@ -25,6 +25,11 @@ namespace Sage.Simply.DataAccess
         /// instance.
         /// </summary>
         private string m_id = string.Empty;
+        /// <summary>
+        /// The id the row is stored under: set when the row is read and when a save is accepted,
+        /// so an update still finds the row after id was changed in memory.
+        /// </summary>
+        private string m_storedId = string.Empty;
 
         /// <summary>
         /// Creates an empty accountant copy record.
@@ -75,6 +80,17 @@ namespace Sage.Simply.DataAccess
             get { return m_id; }
             [DebuggerStepThrough]
             set { m_id = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the id the row is stored under.
+        /// </summary>
+        public string StoredId
+        {
+            [DebuggerStepThrough]
+            get { return m_storedId; }
+            [DebuggerStepThrough]
+            set { m_storedId = value; }
         }
 
         /// <summary>

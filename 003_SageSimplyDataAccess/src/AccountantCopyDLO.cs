@@ -186,6 +186,7 @@ namespace Sage.Simply.DataAccess
                     // A null time or journal number reads as 0.
                     copyDHO.ItemCreated = GetInt32(record, currentColumn++, 0);
                     copyDHO.id = GetString(record, currentColumn++, string.Empty);
+                    copyDHO.StoredId = copyDHO.id;
                     copyDHO.StJNum = GetInt32(record, currentColumn++, 0);
                     copyDHO.StJNumLY = GetInt32(record, currentColumn++, 0);
                     // Marks the freshly loaded record as matching the database.
@@ -291,9 +292,9 @@ namespace Sage.Simply.DataAccess
         {
             base.AddUpdateWhereParametersForDHO(groupNumber, baseDHO, command, dbOperation, isReusingCmd);
             AccountantCopyDHO copyDHO = (AccountantCopyDHO)baseDHO;
-            // ?Whid holds the key used in the update's WHERE clause, kept apart from the ?id that
-            // SET writes.
-            AddParameter(command, isReusingCmd, "?Whid", DbType.String, copyDHO.id);
+            // ?Whid holds the id the row is stored under, kept apart from the ?id that SET
+            // writes, so an id changed in memory still finds the row.
+            AddParameter(command, isReusingCmd, "?Whid", DbType.String, copyDHO.StoredId);
         }
 
         /// <summary>

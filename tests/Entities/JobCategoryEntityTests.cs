@@ -13,7 +13,8 @@ namespace Accounting.Tests.Entities
     /// <summary>
     /// An entity's life through 001 and the framework: add, load, change, save and delete a job
     /// category in a company CreateDBUtil made, and a save from a copy read before another
-    /// user's change is refused; a company note moved to another date is saved under it.
+    /// user's change is refused; a company note moved to another date and an accountant copy
+    /// record given a new id are saved under them.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class JobCategoryEntityTests
@@ -105,6 +106,28 @@ namespace Accounting.Tests.Entities
                 CompNte stored = new CompNte();
                 Assert.True(stored.Load(new DateTime(2026, 3, 9)));
                 Assert.Equal("Call the bank", stored.Memo);
+            }
+        }
+
+        [Fact]
+        public void AnAccountantCopyRecordGivenANewIdIsSavedUnderIt()
+        {
+            using (Accounting.Tests.Home.HomeCompany.Open())
+            {
+                AccountantCopy added = new AccountantCopy();
+                added.id = "COPY-A";
+                added.StJNum = 500;
+                added.Save();
+
+                AccountantCopy moved = new AccountantCopy();
+                Assert.True(moved.Load("COPY-A"));
+                moved.id = "COPY-B";
+                moved.Save();
+
+                Assert.False(AccountantCopy.DoesExist("COPY-A"));
+                AccountantCopy stored = new AccountantCopy();
+                Assert.True(stored.Load("COPY-B"));
+                Assert.Equal(500, stored.StJNum);
             }
         }
     }
