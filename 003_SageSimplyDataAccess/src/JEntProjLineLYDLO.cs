@@ -188,21 +188,21 @@ namespace Sage.Simply.DataAccess
 		protected override void FillDHOFromReader( int groupNumber, IDataRecord record, EntityDHO baseDHO, ref int currentColumn )
 		{
 			// The base class fills its columns first and moves currentColumn past them. Each read
-			// below pre-increments, so the read order must match the column order in
-			// SelectFieldsForGroup exactly.
+			// below takes the current column and then moves on, so the read order must match the
+			// column order in SelectFieldsForGroup exactly.
 			base.FillDHOFromReader( groupNumber, record, baseDHO, ref currentColumn );
 			JEntProjLineLYDHO dho = ( JEntProjLineLYDHO ) baseDHO;
 			switch ( groupNumber )
 			{
 				case 0:
-					dho.JEntId = GetInt32( record, ++currentColumn, 0 );
-					dho.LineNumAc = GetInt16( record, ++currentColumn, 0 );
-					dho.LineNumPj = GetInt16( record, ++currentColumn, 0 );
-					dho.ProjectID = GetInt32( record, ++currentColumn, 0 );
-					dho.HomeAmount = GetDouble( record, ++currentColumn, 0 );
-					dho.ForeignAmount = GetDouble( record, ++currentColumn, 0 );
-					dho.CompId = GetInt32( record, ++currentColumn, 0 );
-					dho.PrjHrsId = GetInt32( record, ++currentColumn, 0 );
+					dho.JEntId = GetInt32( record, currentColumn++, 0 );
+					dho.LineNumAc = GetInt16( record, currentColumn++, 0 );
+					dho.LineNumPj = GetInt16( record, currentColumn++, 0 );
+					dho.ProjectID = GetInt32( record, currentColumn++, 0 );
+					dho.HomeAmount = GetDouble( record, currentColumn++, 0 );
+					dho.ForeignAmount = GetDouble( record, currentColumn++, 0 );
+					dho.CompId = GetInt32( record, currentColumn++, 0 );
+					dho.PrjHrsId = GetInt32( record, currentColumn++, 0 );
 					// Marked unchanged after filling, so a freshly loaded row does not count as
 					// edited.
 					dho.IsUnchanged = true;

@@ -14,7 +14,8 @@ namespace Accounting.Tests.Entities
     /// An entity's life through 001 and the framework: add, load, change, save and delete a job
     /// category in a company CreateDBUtil made, and a save from a copy read before another
     /// user's change is refused; a company note moved to another date and an accountant copy
-    /// record given a new id are saved under them.
+    /// record given a new id are saved under them; a last-year entry is read back with its
+    /// project line.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class JobCategoryEntityTests
@@ -129,6 +130,46 @@ namespace Accounting.Tests.Entities
                 Assert.True(stored.Load("COPY-B"));
                 Assert.Equal(500, stored.StJNum);
             }
+        }
+
+        [Fact]
+        public void ALastYearEntryIsReadBackWithItsProjectLine()
+        {
+            using (Accounting.Tests.Home.HomeCompany company = Accounting.Tests.Home.HomeCompany.Open())
+            {
+                int projectId = PostLastYearEntryToAProject(company);
+
+                JournalEntryLY stored = new JournalEntryLY();
+                Assert.True(stored.ReadWholeRecord(1));
+                JEntProjLineLY allocated = ((JEntAcctLineLY)stored.JournalAccounts[0]).ProjectLinesLY[0];
+                Assert.Equal(projectId, allocated.ProjectID);
+                Assert.Equal(100, allocated.HomeAmount.Amount, 6);
+            }
+        }
+
+        /// <summary>
+        /// Last year's entry 1: 100 to account 51000000, all of it allocated to a new project whose
+        /// balance forward for the account is 0; returns the project's id.
+        /// </summary>
+        private static int PostLastYearEntryToAProject(Accounting.Tests.Home.HomeCompany company)
+        {
+            company.AddBooks();
+            Project project = new Project();
+            project.ID = project.LockNextPID();
+            project.Name = "Alpha";
+            project.Save();
+            new ProjBalanceFwd(51000000, 0, project.ID).Save();
+
+            JournalEntryLY entry = new JournalEntryLY();
+            entry.ID = 1;
+            JEntAcctLine line = entry.AddNewAccountLine();
+            line.AccountNumber = new AcctNum(51000000);
+            line.HomeAmount = new Money(100);
+            JEntProjLine allocated = line.AddNewProjectLine();
+            allocated.ProjectID = project.ID;
+            allocated.HomeAmount = new Money(100);
+            entry.CreateNewJournalEntry();
+            return project.ID;
         }
     }
 }
