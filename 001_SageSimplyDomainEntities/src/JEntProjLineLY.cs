@@ -197,6 +197,15 @@ namespace Sage.Simply.Domain.Entities
 			// No extra state to reset beyond the base class.
 			base.RejectChanges();
 		}
+
+		/// <summary>
+		/// Once the save is accepted the row is stored with the current home amount.
+		/// </summary>
+		public override void AcceptChanges()
+		{
+			base.AcceptChanges();
+			MyDHO.StoredHomeAmount = MyDHO.HomeAmount;
+		}
 		
 		/// <summary>
 		/// This method is called when this instance is being used as template for creating
@@ -686,8 +695,8 @@ namespace Sage.Simply.Domain.Entities
 			// throw.
 			base.SaveInternal(dbOperation);
 
-			// Every save adds HomeAmount again with no subtraction of an earlier amount, so the
-			// balances grow on each call.
+			// A new line adds its HomeAmount to the balances; a stored line adds only the change
+			// from the amount it is stored with.
 			UpdateProjBalanceFwd();
 		}
 
@@ -706,22 +715,26 @@ namespace Sage.Simply.Domain.Entities
             // compare old and new.
             Project clone = (Project)project.Clone();
 
+            // A stored line is already in the balances with its stored amount, so saving it again
+            // adds only the difference.
+            Money amount = IsAdded ? HomeAmount : HomeAmount - new Money(MyDHO.StoredHomeAmount);
+
             // Debit-type accounts feed the opening expense balance and others the opening revenue
-            // balance; for example, a HomeAmount of 250 on a debit account raises StartExpBal by
+            // balance; for example, an amount of 250 on a debit account raises StartExpBal by
             // 250.
             bool isDebitType = AccountRanges.Instance.IsDebitType(AccountLine.AccountNumber);
             if (isDebitType)
-                project.StartExpBal += HomeAmount;
+                project.StartExpBal += amount;
             else
-                project.StartRevBal += HomeAmount;
+                project.StartRevBal += amount;
 
             // The balance-forward row for the account number is always updated.
-            UpdateBalanceForward(new AcctNum(AccountLine.AccountNumber), ProjectID, HomeAmount);
+            UpdateBalanceForward(new AcctNum(AccountLine.AccountNumber), ProjectID, amount);
 
             // With a department part in the account number, the row for that account with its
             // department is updated as well, so one line can change two rows.
             if (AcctNum.GetDepartmentID(AccountLine.AccountNumber) != 0)
-                UpdateBalanceForward(AccountLine.AccountNumber, ProjectID, HomeAmount);
+                UpdateBalanceForward(AccountLine.AccountNumber, ProjectID, amount);
 
             // Writes the changed opening balance using the clone as the earlier state.
             project.UpdateLedgerAndStatus(clone);

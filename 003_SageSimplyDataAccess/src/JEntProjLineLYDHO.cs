@@ -33,6 +33,18 @@ namespace Sage.Simply.DataAccess
 		}
 
 		/// <summary>
+		/// The home amount the row is stored with: set when the row is read and when a save is
+		/// accepted, so saving the line again adds only its change to the project balances.
+		/// </summary>
+		private double m_storedHomeAmount;
+
+		public double StoredHomeAmount
+		{
+			get { return m_storedHomeAmount; }
+			set { m_storedHomeAmount = value; }
+		}
+
+		/// <summary>
 		/// Returns the primary key of a <see cref="JEntProjLineLYDHO"/> object.
 		/// </summary>
 		public override DALRONO.RALNONO.Framework.DataAccess.KeyInfoBase Key

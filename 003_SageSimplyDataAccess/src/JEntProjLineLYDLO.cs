@@ -200,6 +200,7 @@ namespace Sage.Simply.DataAccess
 					dho.LineNumPj = GetInt16( record, currentColumn++, 0 );
 					dho.ProjectID = GetInt32( record, currentColumn++, 0 );
 					dho.HomeAmount = GetDouble( record, currentColumn++, 0 );
+					dho.StoredHomeAmount = dho.HomeAmount;
 					dho.ForeignAmount = GetDouble( record, currentColumn++, 0 );
 					dho.CompId = GetInt32( record, currentColumn++, 0 );
 					dho.PrjHrsId = GetInt32( record, currentColumn++, 0 );

@@ -15,7 +15,7 @@ namespace Accounting.Tests.Entities
     /// category in a company CreateDBUtil made, and a save from a copy read before another
     /// user's change is refused; a company note moved to another date and an accountant copy
     /// record given a new id are saved under them; a last-year entry is read back with its
-    /// project line.
+    /// project line, which saved again adds only its change to the balance forward.
     /// </summary>
     [Collection(ConnectionManagerServiceCollection.Name)]
     public class JobCategoryEntityTests
@@ -144,6 +144,24 @@ namespace Accounting.Tests.Entities
                 JEntProjLineLY allocated = ((JEntAcctLineLY)stored.JournalAccounts[0]).ProjectLinesLY[0];
                 Assert.Equal(projectId, allocated.ProjectID);
                 Assert.Equal(100, allocated.HomeAmount.Amount, 6);
+            }
+        }
+
+        [Fact]
+        public void ALastYearProjectLineSavedAgainAddsOnlyItsChangeToTheBalanceForward()
+        {
+            using (Accounting.Tests.Home.HomeCompany company = Accounting.Tests.Home.HomeCompany.Open())
+            {
+                int projectId = PostLastYearEntryToAProject(company);
+
+                JournalEntryLY edited = new JournalEntryLY();
+                Assert.True(edited.ReadWholeRecord(1));
+                ((JEntAcctLineLY)edited.JournalAccounts[0]).ProjectLinesLY[0].HomeAmount = new Money(150);
+                edited.Save();
+
+                ProjBalanceFwd balance = new ProjBalanceFwd(51000000, 0, projectId);
+                Assert.True(balance.Load());
+                Assert.Equal(150, balance.Balance.Amount, 6);
             }
         }
 
