@@ -113,5 +113,29 @@ namespace Accounting.Tests.Sdk
                 Assert.Equal(0L, books.Count("SELECT COUNT(*) FROM tCusTr"));
             }
         }
+
+        [Fact]
+        public void IndiaAdditionalInfoNeedsTheVoucherDateAndNumber()
+        {
+            using (var books = new SdkBooks())
+            {
+                // An India company for this session: the country is not saved (PurgeSetting drops it).
+                Sage.Simply.Domain.Entities.Company.Instance.ActualCountry = 6;
+                try
+                {
+                    GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                    AdditionalInfo info = gj.DoAdditionalInfo();
+                    Assert.StartsWith(Lead("Error", "ERR_VCHRMUSTENTER"), Assert.Throws<SimplyErrorMessageException>(() => info.Save()).Message);
+                    info.SetAdditionalComment("V-7");
+                    info.SetAdditionalDate("03/15/2026");
+                    Assert.True(info.Save());
+                    books.Sdk.CloseGeneralJournal(ref gj);
+                }
+                finally
+                {
+                    Sage.Simply.Domain.Entities.Company.Instance.PurgeSetting();
+                }
+            }
+        }
     }
 }

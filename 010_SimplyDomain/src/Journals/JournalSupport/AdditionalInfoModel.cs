@@ -104,12 +104,11 @@ namespace Simply.Domain.Journals.JournalSupport
             }
         
 
-			// Country rules are applied after the date parse. A null message means valid; the
-			// India variant returns an empty string when valid, which is not null and so is shown
-			// as an error.
-			AdditionalInfoCtryDiff addInfo = new AdditionalInfoCtryDiff();
+			// Country rules are applied after the date parse: an India company takes the India
+			// rules. A null message means valid, and so does the empty string the India rules give.
+			AdditionalInfoCtryDiff addInfo = Sage.Simply.Domain.Entities.Company.Instance.IsIndia() ? new AdditionalInfoIndia() : new AdditionalInfoCtryDiff();
 			String strErrMessage = addInfo.ValidInput( this.m_date.DateString, this.m_field );			
-			if( strErrMessage != null )
+			if( !String.IsNullOrEmpty( strErrMessage ) )
 			{
 				// We had an error, so put the message one the screen.
 				SimplySystem.Instance.AlertInstance.StopAlert( new SimplyMessage( SimplyMessageId.ALRT_ERR_GEN, strErrMessage ) );
