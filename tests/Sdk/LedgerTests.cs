@@ -236,6 +236,38 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>A saved stock item switched to a service item keeps one extended-info row, for location 1.</summary>
+        [Fact]
+        public void StockItemSwitchedToServiceKeepsOneExtendedInfoRow()
+        {
+            using (var books = new SdkBooks())
+            {
+                AccountLedger accounts = books.Sdk.OpenAccountLedger();
+                foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
+                {
+                    Assert.True(accounts.InitializeNew());
+                    accounts.Number = account.Item1;
+                    accounts.Name = account.Item2;
+                    accounts.Class = account.Item2;
+                    Assert.True(accounts.Save());
+                }
+                books.Sdk.CloseAccountLedger(ref accounts);
+                InventoryLedger items = books.Sdk.OpenInventoryLedger();
+                Assert.True(items.InitializeNew());
+                items.Number = "W100";
+                items.Name = "Widget";
+                items.AssetAccount = "1520";
+                items.RevenueAccount = "4020";
+                items.ExpenseAccount = "5100";
+                Assert.True(items.Save());
+                Assert.True(items.LoadByPartCode("W100"));
+                items.IsServiceType = true;
+                Assert.True(items.Save());
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tInvExt e JOIN tInvent i ON i.lId = e.lInventId WHERE i.sPartCode = ? AND i.bService = 1", "W100"));
+                books.Sdk.CloseInventoryLedger(ref items);
+            }
+        }
+
         [Fact]
         public void ProjectIsSavedAndFoundAndOneWithoutANameOrWithItsNameIsRefused()
         {

@@ -1518,9 +1518,7 @@ namespace Simply.Domain.Ledgers.InventLedger
 
 				foreach (InvExt rec in OriginalInventoryLedRec.ExtendedInfoList)
 				{
-					// Extended info rows are deleted through InventByLocation.Delete, keyed by the
-					// same inventory id and location id pair.
-					InventByLocation.Delete(rec.InventId, rec.InvLocId);
+					InvExt.Delete(rec.InventId, rec.InvLocId);
 				}
 			}
 
