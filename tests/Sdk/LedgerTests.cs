@@ -236,9 +236,9 @@ namespace Accounting.Tests.Sdk
             }
         }
 
-        /// <summary>A saved stock item switched to a service item keeps one extended-info row, for location 1.</summary>
+        /// <summary>A saved stock item switched to a service item and back keeps one extended-info row, for location 1.</summary>
         [Fact]
-        public void StockItemSwitchedToServiceKeepsOneExtendedInfoRow()
+        public void StockItemSwitchedToServiceAndBackKeepsOneExtendedInfoRow()
         {
             using (var books = new SdkBooks())
             {
@@ -264,6 +264,11 @@ namespace Accounting.Tests.Sdk
                 items.IsServiceType = true;
                 Assert.True(items.Save());
                 Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tInvExt e JOIN tInvent i ON i.lId = e.lInventId WHERE i.sPartCode = ? AND i.bService = 1", "W100"));
+                Assert.True(items.LoadByPartCode("W100"));
+                items.IsServiceType = false;
+                items.AssetAccount = "1520";
+                Assert.True(items.Save());
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tInvExt e JOIN tInvent i ON i.lId = e.lInventId WHERE i.sPartCode = ? AND i.bService = 0", "W100"));
                 books.Sdk.CloseInventoryLedger(ref items);
             }
         }

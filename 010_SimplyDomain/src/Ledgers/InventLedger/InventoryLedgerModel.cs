@@ -1509,7 +1509,7 @@ namespace Simply.Domain.Ledgers.InventLedger
 			MergeAndUpdateRecord(((InventoryLedRec)CommitLedgerRec).AdditionalInfo);
 
 			// actually we should remove the multiple locations information
-			if (!OriginalInventoryLedRec.Service && ((InventoryLedRec)CommitLedgerRec).Service)
+			if (OriginalInventoryLedRec.Service != ((InventoryLedRec)CommitLedgerRec).Service)
 			{
 				foreach (InventByLocation rec in OriginalInventoryLedRec.LocationInfoList)
 				{
