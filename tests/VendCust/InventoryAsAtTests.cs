@@ -88,5 +88,38 @@ namespace Accounting.Tests.VendCust
                 Assert.Equal(36, byLocation.Single(r => r.InvLocId == 2).ValAtClr, 6);
             });
         }
+
+        /// <summary>Quantities in selling units (boxes of 12): an item with no movement up to the date is converted like one with a purchase.</summary>
+        [Fact]
+        public void SynopsisAsAtInSellingUnitsConvertsAnItemWithoutMovements()
+        {
+            VendCustCompany.With(books =>
+            {
+                Company.Instance.ITLstClr = new DateTime(2025, 12, 31);
+                Company.Instance.Save();
+                books.Customer(5, "Acme");
+                foreach (int id in new[] { 100, 200 })
+                {
+                    books.Run("INSERT INTO tInvent (lId, sPartCode, sName, sStockUnit, sSellUnit, sBuyUnit, bService, dSellRel, dBuyRel) VALUES (?, ?, 'Anvil', 'Each', 'Box', 'Each', 0, 12, 1)", id, "A-" + id);
+                    books.Run("INSERT INTO tInvByLn (lInventId, lInvLocId, dInStock, dCostStk) VALUES (?, 1, 24, 240)", id);
+                    books.Run("INSERT INTO tInvExt (lInventId, lInvLocId, dQtyAtClr, dValAtClr) VALUES (?, 1, 24, 240)", id);
+                }
+                books.Run("INSERT INTO tITRec (lId, nJournal, lVenCusId, lJourId, dtJournal, sSource1, lCurIdUsed, bUseMCurr, dExchRate, lInvLocId) VALUES (1, ?, 5, 1, ?, 'S', 1, 0, 1, 1)",
+                    (short)IT_JOURTYPES.PURCHASE, new DateTime(2026, 1, 5));
+                books.Run("INSERT INTO tITRLine (lITRecId, nLineNum, lInventId, dQty, dAmt, dRev, dCost, lInvLocId) VALUES (1, 1, 100, 12, 120, 120, 120, 1)");
+
+                var synopsis = new InvtSynopRptOptions();
+                synopsis.InitializeToDoReport();
+                var rows = VendCustCompany.Report<InvtSynopAsAtRptData>(synopsis, () =>
+                {
+                    synopsis.InventorySelect.InventoryType = InvtSelectFrom.INVENTTYPE_INVENTORY;
+                    synopsis.InventorySelect.InventSelect.CopyOverSelectedIDs(new BasicList<int> { 100, 200 });
+                    synopsis.RptOnAsAt.ReportAsAtDate.AsAtDate = new DateTime(2026, 1, 31);
+                    synopsis.InvtSelectWithLocUnit.ReportQuantitiesInUnit = (short)InvUnit.iuSales;
+                });
+                Assert.Equal(3, rows.Single(r => r.InventId == 100).QtyAtClr, 6);
+                Assert.Equal(2, rows.Single(r => r.InventId == 200).QtyAtClr, 6);
+            });
+        }
     }
 }

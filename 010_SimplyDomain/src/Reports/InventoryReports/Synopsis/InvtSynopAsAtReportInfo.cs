@@ -98,10 +98,9 @@ namespace Simply.Domain.Reports.InventoryReports.Synopsis
                         invtSynopData.QtyAtClr += itData.QuantityOnHand;
                     }
                 }
-
-                // Items with no entry in the lookup skip this conversion.
-                invtSynopData.QtyAtClr = helper.ConvertFromStockQuantity(invtSynopData.InventId, invtSynopData.QtyAtClr);
             }
+
+            invtSynopData.QtyAtClr = helper.ConvertFromStockQuantity(invtSynopData.InventId, invtSynopData.QtyAtClr);
         }
 
         /// <summary>
