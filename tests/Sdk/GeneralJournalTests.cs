@@ -97,6 +97,32 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>A journal closed with a line allocated to a project, unposted, no longer holds the project.</summary>
+        [Fact]
+        public void ClosedJournalNoLongerHoldsTheProjectItAllocated()
+        {
+            using (var books = new SdkBooks())
+            {
+                var projects = books.Sdk.OpenProjectLedger();
+                Assert.True(projects.InitializeNew());
+                projects.Name = "Alpha";
+                projects.StartDate = new System.DateTime(2026, 1, 1);
+                Assert.True(projects.Save());
+                books.Sdk.CloseProjectLedger(ref projects);
+                int project = System.Convert.ToInt32(books.Scalar("SELECT lId FROM tProject WHERE sName = ?", "Alpha"));
+
+                GeneralJournal gj = books.Sdk.OpenGeneralJournal();
+                Fill(gj, "T-4", 100, 100);
+                ProjectAllocation allocation = gj.AllocateLines(1);
+                allocation.SetProject("Alpha", 1);
+                allocation.SetAmount(100, 1);
+                Assert.True(allocation.Save());
+                Assert.True(Sage.Simply.Domain.Entities.ProjectLedgerObserver.Instance.IsLedgerMutexed(project));
+                books.Sdk.CloseGeneralJournal(ref gj);
+                Assert.False(Sage.Simply.Domain.Entities.ProjectLedgerObserver.Instance.IsLedgerMutexed(project));
+            }
+        }
+
         [Fact]
         public void UnbalancedEntryIsRefused()
         {

@@ -76,6 +76,7 @@ namespace Simply.Domain.Journals
             // method compare equal.
             ProjectLedgerObserver.Instance.LedgerMutexed -=
                   new LedgerMutexEventHanlder(ProjectLedgerMutexed);
+            ProjectLedgerObserver.Instance.LedgerMutexed -= m_allocModel.ProjectLedgerMutexed;
         }
 
         public override void ResetJournal()
