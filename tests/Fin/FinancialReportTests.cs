@@ -13,6 +13,8 @@ using Simply.Domain.Reports.JourEntriesReports;
 using Simply.Domain.Reports.FinancialReports.CashFlowProjectionReport;
 using Simply.Domain.Reports.FinancialReports.Budget;
 using Simply.Domain.Reports.FinancialReports.StatementCashFlowReport;
+using Simply.Domain.Reports.FinancialReports.GeneralLedgerReport;
+using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 using Sage.Simply.Common;
 using SimplySDK.Reports.Financial.BalanceSheet;
 using SimplySDK.Reports.Financial.GeneralLedger;
@@ -271,6 +273,30 @@ namespace Accounting.Tests.Fin
                 Dictionary<int, double> budgets = Balances(Build(options));
                 Assert.Equal(250, budgets[FinCompany.Rent], 6);
                 Assert.Equal(0, budgets[FinCompany.Sales], 6);
+            }
+        }
+
+        /// <summary>The ledger of the Lite edition drills from a general journal line's source to that entry in the journal entries report.</summary>
+        [Fact]
+        public void LiteGeneralLedgerDrillsFromAnEntrysSourceToTheJournalEntriesReport()
+        {
+            using (FinCompany company = FinCompany.Create())
+            {
+                company.Open();
+                var options = new GeneralLedgerOptionsModel();
+                options.InitAsDefaultTemplate();
+                var builder = new LiteLedger();
+                Assert.True(builder.BuildReport(new Report(options), null));
+                Assert.IsType<DrillDownToJourEntriesReports>(builder.FirstEntrysSourceDrillDown());
+            }
+        }
+
+        private sealed class LiteLedger : GeneralLedgerReportBuilderLite
+        {
+            public DrillDownInfo FirstEntrysSourceDrillDown()
+            {
+                int row = Enumerable.Range(0, Viewer.RawData.Count()).First(i => (Viewer.RawData.GetData(i) as GeneralLedgerRptData)?.IsGroupHeaderOnly == false);
+                return GetDrillDownInfoForArgs(new ReportItemEventArgs { Row = row, Column = (int)GeneralLedgerReportColumns.ColumnID.SourceNum, Data = Viewer.RawData.GetData(row) });
             }
         }
     }

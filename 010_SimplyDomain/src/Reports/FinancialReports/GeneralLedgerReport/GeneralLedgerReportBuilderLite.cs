@@ -21,9 +21,9 @@ namespace Simply.Domain.Reports.FinancialReports.GeneralLedgerReport
       if (e.Group == -1 && e.Row != -1 && e.Data != null)
       {
         GeneralLedgerRptData data = e.Data as GeneralLedgerRptData;
-        // Entries with a module use the normal drill-down. Only module NONE entries get the aged
+        // Entries with no module use the normal drill-down. Entries with a module get the aged
         // or journal drill-downs below.
-        if (data.Module != MODULES.MYBUS)
+        if (data.Module == MODULES.MYBUS)
           return base.GetDrillDownInfoForArgs(e);
 
         if (e.Column == (int)GeneralLedgerReportColumns.ColumnID.SourceNum)
