@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Accounting.Tests.Support;
+using Sage.Simply.Domain.Entities;
+using Simply.Domain.Reports.FinancialReports.FinancialStatements;
 using Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport;
 using Simply.Framework.Domain.Reports;
 using SimplySDK.Reports.Support;
@@ -85,6 +88,54 @@ namespace Accounting.Tests.Fin
                 Assert.Equal(new DateTime(2025, 3, 1), options.ForecastStartDate);
                 Assert.Equal(new DateTime(2025, 3, 31), options.ForecastEndDate);
             }
+        }
+
+        /// <summary>Shown by department, an account the departments leave out (rent) keeps its average beside the departmental sales.</summary>
+        [Fact]
+        public void ForecastByDepartmentShowsAnAccountWithoutDepartments()
+        {
+            using (FinCompany company = DepartmentalSales())
+            {
+                Assert.Equal(150, ForecastByDepartment().First(l => l.AccountNum == FinCompany.Rent).Balances[0], 6);
+            }
+        }
+
+        /// <summary>
+        /// The company (Pro edition) using departments: January's sales of 1000 on department 1, February's of 200 on
+        /// department 2; rent (300 in January) has no departments.
+        /// </summary>
+        private static FinCompany DepartmentalSales()
+        {
+            FinCompany company = FinCompany.Create();
+            company.Post(3, new DateTime(2026, 2, 5), FinCompany.Chequing, FinCompany.Sales, 200);
+            company.Sql("UPDATE tFileVer SET nDBType = 1");
+            company.Sql("INSERT INTO tActDpt (lId, sDeptCode, sDeptDesc, bActive) VALUES (1, 'D1', 'East', 1), (2, 'D2', 'West', 1)");
+            company.Sql("INSERT INTO tActDRel (lAcctIntId, lDeptIntId) VALUES (12, 1), (12, 2)");
+            company.Sql("UPDATE tJEntAct SET lAcctDptId = ? WHERE lAcctId = ? AND lJEntId = ?", 1, FinCompany.Sales, 1);
+            company.Sql("UPDATE tJEntAct SET lAcctDptId = ? WHERE lAcctId = ? AND lJEntId = ?", 2, FinCompany.Sales, 3);
+            company.Open();
+            CompOther.Instance.UseDepartments = true;
+            CompOther.Instance.Save();
+            return company;
+        }
+
+        /// <summary>The account lines of the forecast by department on the two months before March 2026, with the trends entered.</summary>
+        private static List<FinancialStateRptLine> ForecastByDepartment(params ForecastTrendData[] trends)
+        {
+            var options = new ForecastReportOptionsModel();
+            options.InitAsDefaultTemplate();
+            options.IsSummary = false;
+            options.BaseForecastOn = ForecastReportOptionsModel.ReportBaseForecastEnum.Prev2Month;
+            options.AsOfTrendDate.AsAtDate = new DateTime(2026, 3, 31);
+            options.ShowDepartments = true;
+            foreach (ForecastTrendData trend in trends)
+            {
+                options.ProjectedTrendModel.TrendList.Add(trend);
+            }
+            ReportBuilder builder = options.CreateReportBuilder();
+            Assert.True(builder.BuildReport(new Report(options), null));
+            return Enumerable.Range(0, builder.Viewer.RawData.Count()).Select(i => builder.Viewer.RawData.GetData(i) as FinancialStateRptLine)
+                .Where(l => l != null && l.AccountID != 0).ToList();
         }
     }
 }

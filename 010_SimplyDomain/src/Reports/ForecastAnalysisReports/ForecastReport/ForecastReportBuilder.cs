@@ -509,7 +509,7 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
 
                         if (this.ForecastReportOptions.ShowDepartments)
                         {
-                            if (found.Departments != null)
+                            if (found.Departments != null && line.Departments != null)
                             {
                                 int index = 0;
                                 // Department totals are matched by position, which assumes each
