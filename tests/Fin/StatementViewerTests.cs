@@ -101,6 +101,21 @@ namespace Accounting.Tests.Fin
         }
 
         /// <summary>
+        /// A trend entered for department 2 only (no change) keeps department 2's sales at their average (100), though
+        /// department 1 before it has no trend.
+        /// </summary>
+        [Fact]
+        public void ForecastByDepartmentAppliesEachDepartmentsOwnTrend()
+        {
+            using (FinCompany company = DepartmentalSales())
+            {
+                FinancialStateRptLine sales = ForecastByDepartment(new ForecastTrendData { AccountId = FinCompany.Sales, DepartmentId = 2, ProjectedTrend = 0 })
+                    .First(l => l.AccountNum == FinCompany.Sales);
+                Assert.Equal(100, Math.Abs(sales.Departments.Single(d => d.DeptID == 2).Balances[0]), 6);
+            }
+        }
+
+        /// <summary>
         /// The company (Pro edition) using departments: January's sales of 1000 on department 1, February's of 200 on
         /// department 2; rent (300 in January) has no departments.
         /// </summary>

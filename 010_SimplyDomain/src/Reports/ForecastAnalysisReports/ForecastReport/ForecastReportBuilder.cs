@@ -627,8 +627,8 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                                         }
 
                                         monthlyBalancesDepts[forIndex2] = 0d; // We only use this data for monthly poprunate calculation.
-                                        forIndex2++;
                                     }
+                                    forIndex2++;
                                 }
                             }
                         }
@@ -746,8 +746,8 @@ namespace Simply.Domain.Reports.ForecastAnalysisReports.ForecastReport
                                         }
 
                                         monthlyBalancesDepts[forIndex2] = deptLine.Balances[0];
-                                        forIndex2++;
                                     }
+                                    forIndex2++;
                                 }
                             }
                         }
