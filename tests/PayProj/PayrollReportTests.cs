@@ -239,5 +239,34 @@ namespace Accounting.Tests.PayProj
                 Assert.Equal(80, viewer.GetDoubleFromCell(ei, 5), 2);
             });
         }
+
+        /// <summary>The remittance summary lists each selected authority once, its items under its name.</summary>
+        [Fact]
+        public void RemittanceSummaryGroupsTheItemsUnderTheirAuthority()
+        {
+            PayProjCompanyLists.WithLists(post =>
+            {
+                PayProjCompany.PayrollSettings(post, "D1=EI", "D2=Union", "D4=CPP", "D5=Dues");
+                // EI and CPP go to the Receiver General, the union's items to the union local
+                post("UPDATE tCompPy6 SET lPayAuthId = 5, dtBalFwd = ?, dBalFwd = 10, bBalFwd = 1, lLnkAcAcc = 23000000 WHERE lId IN (1, 4)", new object[] { new DateTime(2025, 1, 1) });
+                post("UPDATE tCompPy6 SET lPayAuthId = 6, dtBalFwd = ?, dBalFwd = 10, bBalFwd = 1, lLnkAcAcc = 23000000 WHERE lId IN (2, 5)", new object[] { new DateTime(2025, 1, 1) });
+                post("INSERT INTO tVendor (lId, sName, bInactive) VALUES (5, ?, 0), (6, ?, 0)", new object[] { "Receiver General", "Local 7" });
+
+                var report = new RemittanceReportSDK();
+                var options = (RemittanceReportOptionsSDK)report.DoReport();
+                Assert.True(options.SelectSummary());
+                var model = (RemittanceReportOptionsModel)options.ReportOptions;
+                model.DateRange.StartDate = new DateTime(2025, 1, 1);
+                model.DateRange.EndDate = new DateTime(2025, 1, 31);
+                model.PayrollAuthorityCategory.SelectedItemIdList.Clear();
+                model.PayrollAuthorityCategory.SelectedItemIdList.Add(5);
+                model.PayrollAuthorityCategory.SelectedItemIdList.Add(6);
+                ReportViewerSDK viewer = report.ClickOKWithOptions();
+                Assert.NotNull(viewer);
+                var names = new[] { "Local 7", "Dues", "Union", "Receiver General", "CPP", "EI" };
+                var shown = Enumerable.Range(1, viewer.GetBodyCount).Select(row => { try { return viewer.GetTextFromCell(row, 1); } catch (NullReferenceException) { return null; } });
+                Assert.Equal(names, shown.Where(names.Contains).ToArray());
+            });
+        }
     }
 }

@@ -399,6 +399,13 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
             return viewer;
         }
 
+        protected override DataViewerDescriptor CreateDescriptor()
+        {
+            TabularDescriptor descriptor = (TabularDescriptor)base.CreateDescriptor();
+            descriptor.Groupings = CreateGroups();
+            return descriptor;
+        }
+
         protected override RawData CreateRawData()
         {
             IBasicList rptDataList = GetReportData();
@@ -450,8 +457,8 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
                 }
             }
             ListData rawData = new ListData(objList);
-            // Group order comes from RemittanceComparable, since the grouping below turns off its
-            // own sorting.
+            // The grouping below sorts the authorities; within each, rows keep the order of
+            // RemittanceComparable.
             rawData.Sort.Add(new DataSort(new PropertySort("RemittanceComparable"), DataSort.SORT_DIRECTION.ASCENDING));
 
             return rawData;
@@ -531,7 +538,7 @@ namespace Simply.Domain.Reports.PayrollReports.RemittanceReports
             // The heading repeats across horizontal pages so each printed page shows its
             // authority.
             group.RepeatHorizontal = true;
-            group.Direction = DataSort.SORT_DIRECTION.NONE;
+            group.Direction = DataSort.SORT_DIRECTION.ASCENDING;
             groupList.Add(group);
 
             return groupList;
