@@ -118,6 +118,33 @@ namespace Accounting.Tests.PayProj
             });
         }
 
+        /// <summary>Project actual against budget: each project shows its revenue line before its expense line.</summary>
+        [Fact]
+        public void ProjectActualBudgetShowsRevenueBeforeExpense()
+        {
+            BankCompany.With(books =>
+            {
+                Seed(books);
+                CompOther.Instance.BudgetPrj = true;
+                CompOther.Instance.ProjectBudgetPeriod = 12;
+                CompOther.Instance.Save();
+
+                var options = new ProjectActualBudgetReportOptions();
+                options.InitAsDefaultTemplate();
+                options.IsSummary = true;
+                options.ProjectCategory.SelectedItemIdList.Clear();
+                options.ProjectCategory.SelectedItemIdList.Add(1);
+                options.ProjectCategory.SelectedItemIdList.Add(2);
+
+                var builder = options.CreateReportBuilder();
+                Assert.True(builder.BuildReport(new Simply.Framework.Domain.Reports.Report(options), null));
+                builder.Viewer.CreateStructure(); // sorts the rows as the report shows them
+                var data = builder.Viewer.RawData;
+                Assert.Equal(new[] { "Alpha True", "Alpha False", "Beta True", "Beta False" },
+                    Enumerable.Range(0, data.Count()).Select(i => (ProjectActualBudgetRptLine)data.GetData(i)).Select(l => l.ProjectName + " " + l.IsRevenue).ToArray());
+            });
+        }
+
         /// <summary>
         /// Project hours by employee summary: the employee's pay allocated to the chosen project,
         /// its expense and hours; the share of the other project and the entries of no employee

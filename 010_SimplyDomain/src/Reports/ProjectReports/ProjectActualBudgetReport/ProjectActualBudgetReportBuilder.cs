@@ -329,9 +329,9 @@ namespace Simply.Domain.Reports.ProjectReports.ProjectActualBudgetReport
     /// </remarks>
     protected virtual void AddDataSort(ListData listData)
     {
-      // Only IsRevenue is sorted here, ascending, so false sorts before true; project order comes
+      // Only IsRevenue is sorted here, descending, so true sorts before false; project order comes
       // from the sorted id list and the ProjectName grouping.
-      listData.Sort.Add(new DataSort(new PropertySort("IsRevenue"), DataSort.SORT_DIRECTION.ASCENDING));
+      listData.Sort.Add(new DataSort(new PropertySort("IsRevenue"), DataSort.SORT_DIRECTION.DESCENDING));
     }
 
     protected override RawData CreateRawData()
