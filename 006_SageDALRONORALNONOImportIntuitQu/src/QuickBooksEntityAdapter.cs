@@ -741,17 +741,12 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
     protected virtual void LoadRecordsConcurrently(DataTable table, string record, bool isTyped)
     {
       DataRow loadRow = null;
-      // NewRow and Rows.Add touch the table's shared state, so they are locked per table;
-      // SetColumns fills the row outside the lock.
+      // NewRow, the row's values (kept in the table's column storage) and Rows.Add all touch the
+      // table's shared state, so the whole row is built under the per-table lock.
       lock (table)
       {
         loadRow = table.NewRow();
-      }
-      
-      SetColumns(table, loadRow, isTyped, record);
-
-      lock (table)
-      {
+        SetColumns(table, loadRow, isTyped, record);
         table.Rows.Add(loadRow);
         // This decrement drives the monitor's percentage; rows that fail in SetColumns are still
         // added and still counted here. The lock is per table, so the decrement is atomic on its own.
