@@ -460,12 +460,12 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
       
       if (m_isCaching)
       {
-        // A complete event is raised for data that is already cached, but loading then carries on
-        // below and queues the rows again.
+        // Data that is already cached is reported complete at once and not loaded again.
         m_cachingProgressArgs.Status = CachingStatus.Complete;
         m_cachingProgressArgs.StatusText = GetStatusText(m_cachingProgressArgs.Status);
         m_cachingProgressArgs.DataSet = m_containerDataSet;
         OnCachingProgress(this, m_cachingProgressArgs);
+        return;
       }
 
       DoCommonRetrievalTasks(loadDefaults);

@@ -201,6 +201,27 @@ namespace Accounting.Tests.QuickBooks
             }
         }
 
+        [Fact]
+        public void AsyncLoadAgainReportsTheCachedRowsWithoutLoadingThemTwice()
+        {
+            var qb = new QuickBooksAdapter(Write("company.iif", string.Format(Header, "2007") + Company));
+            try
+            {
+                var accounts = qb.GetEntityAdapter(QuickBooksEntities.ChartOfAccount);
+                LoadAsync(accounts);
+                // the load is done once the adapter marks its rows cached, just after its complete event
+                Assert.True(SpinWait.SpinUntil(() => accounts.IsCaching, 10000));
+                var complete = LoadAsync(accounts);
+                Assert.False(accounts.IsRecordLoadInProgress);
+                Assert.Same(complete.DataSet, accounts.DataSet);
+                Assert.Equal(8, ((ChartOfAccountDataSet)complete.DataSet).ChartOfAccountTable.Rows.Count);
+            }
+            finally
+            {
+                qb.CloseConnection();
+            }
+        }
+
         [Theory]
         [InlineData("2003R2", "2003", typeof(OfficeQReader))]
         [InlineData("Version 17.0D", "2007", typeof(OfficeQ6Reader))]
