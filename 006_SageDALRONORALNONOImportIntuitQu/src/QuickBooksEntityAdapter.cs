@@ -344,6 +344,8 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         return null;
       }
 
+      // A read repeated while the reader was still caching starts again from empty tables.
+      m_containerDataSet.Clear();
       // Record level manipulation
       int size = m_arrayQBEntityIdentifier.Length;
       int rows;

@@ -222,6 +222,43 @@ namespace Accounting.Tests.QuickBooks
             }
         }
 
+        // the export's reader, reporting that it is still loading tables in the background
+        class StillCachingConnection : QuickBooksConnection
+        {
+            public StillCachingConnection(string file) : base(file) { }
+
+            protected override IReader GetReader(string filename) { return new StillCachingReader(base.GetReader(filename)); }
+
+            class StillCachingReader : IReader
+            {
+                readonly IReader m_reader;
+                public StillCachingReader(IReader reader) { m_reader = reader; }
+                public bool IsStillCaching { get { return true; } }
+                public bool IsDataAvaliable(RepresentativeQBTables table) { return m_reader.IsDataAvaliable(table); }
+                public int GetRecordCount(RepresentativeQBTables table) { return m_reader.GetRecordCount(table); }
+                public bool FindRecordByPosition(RepresentativeQBTables table, int position, ref string record) { return m_reader.FindRecordByPosition(table, position, ref record); }
+                public string GetColumnValue(string record, string column) { return m_reader.GetColumnValue(record, column); }
+                public void Dispose() { m_reader.Dispose(); }
+            }
+        }
+
+        [Fact]
+        public void ReadingAgainWhileTheReaderIsStillCachingGivesEachRowOnce()
+        {
+            var connection = new StillCachingConnection(Write("company.iif", string.Format(Header, "2007") + Company));
+            try
+            {
+                var accounts = new ChartOfAccountAdapter { QuickBooksConnection = connection };
+                accounts.RetrieveRecords(true);
+                var again = (ChartOfAccountDataSet)accounts.RetrieveRecords(true);
+                Assert.Equal(8, again.ChartOfAccountTable.Rows.Count);
+            }
+            finally
+            {
+                connection.Reader.Dispose();
+            }
+        }
+
         [Theory]
         [InlineData("2003R2", "2003", typeof(OfficeQReader))]
         [InlineData("Version 17.0D", "2007", typeof(OfficeQ6Reader))]
