@@ -393,7 +393,7 @@ namespace Sage.DALRONO.RALNONO.Import.Intuit.QuickBooks
         throw new ArgumentException("QB Entity identifier must be supplied by the subclass... Override GetEntityIdentifiers()");
       }
 
-      if (MustCacheRecords && !IsCaching)
+      if (!MustCacheRecords || !IsCaching)
       {
         m_containerDataSet = GetContainerDataSet();
 

@@ -259,6 +259,22 @@ namespace Accounting.Tests.QuickBooks
             }
         }
 
+        [Fact]
+        public void RecordsLoadWhenTheyAreNotToBeCached()
+        {
+            var qb = new QuickBooksAdapter(Write("company.iif", string.Format(Header, "2007") + Company));
+            try
+            {
+                var accounts = qb.GetEntityAdapter(QuickBooksEntities.ChartOfAccount);
+                accounts.MustCacheRecords = false;
+                Assert.Equal(8, ((ChartOfAccountDataSet)accounts.RetrieveRecords(true)).ChartOfAccountTable.Rows.Count);
+            }
+            finally
+            {
+                qb.CloseConnection();
+            }
+        }
+
         [Theory]
         [InlineData("2003R2", "2003", typeof(OfficeQReader))]
         [InlineData("Version 17.0D", "2007", typeof(OfficeQ6Reader))]
