@@ -171,6 +171,20 @@ namespace Accounting.Tests.Rendering
             }, ExportCsv(viewer).Skip(3).Take(11));
         }
 
+        [Fact]
+        public void MaxSummaryShowsTheLargestAmount()
+        {
+            ListData data = new ListData(new List<object> { new SaleLine("East", "Acme", 20), new SaleLine("East", "Bolt", 79.75), new SaleLine("East", "Core", 50.25) });
+            DoubleColumn amount = new DoubleColumn(AmountID, "Amount", "Amount", 80);
+            TabularDescriptor descriptor = new TabularDescriptor(new List<TableColumn> { new TextColumn(CustomerID, "Customer", "Customer", 100), amount });
+            descriptor.AddReportSummary(new ReportSummary("Largest", new List<ColSummary> { new MaxSummary(AmountID, amount) }));
+            TabularReportViewer viewer = new TabularReportViewer(data, descriptor);
+            viewer.DefaultStyle = viewer.HeaderStyle = new TextualStyle(Color.Black, "Arial", 10, HAlign.Left);
+            viewer.PageSetupInfo = new ScreenPageSetupInfo(612, 792);
+            viewer.CreateStructure();
+            Assert.Contains("\"Largest\",\"79.75\"", ExportCsv(viewer));
+        }
+
         private class ByText : ISortable
         {
             public IComparable GetCompareValue(object obj) { return (string)obj; }

@@ -6,8 +6,8 @@ using Sage.Simply.DataViewerFramework.Domain.DataViewers;
 namespace Sage.Simply.DataViewerFramework.Domain.DataSummary
 {
     /// <summary>
-    /// Adds GetValue over every accumulated row; subclasses change only the export function and the
-    /// final value.
+    /// Adds GetValue over every accumulated row; subclasses change the export function and the
+    /// final value, and MaxSummary keeps the largest value instead.
     /// </summary>
     public abstract class SimpleSummary : ColSummary
     {

@@ -10,6 +10,7 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataSummary
     public class MaxSummary : SimpleSummary
     {
         bool m_useFormula = true;
+        bool m_first;
 
         public MaxSummary(int colID, ISummaryValue summaryValue)
             : base(colID, summaryValue)
@@ -29,13 +30,26 @@ namespace Sage.Simply.DataViewerFramework.Domain.DataSummary
 
 
 
-        /// <summary>
-        /// Note that this class still adds values like SumSummary, so its on-screen value is the
-        /// sum while the export uses MAX.
-        /// </summary>
         protected override SubTotalFormula.SubTotals SubTotalType
         {
             get { return SubTotalFormula.SubTotals.MAX; }
+        }
+
+        public override void PreAccumulate()
+        {
+            base.PreAccumulate();
+            m_first = true;
+        }
+
+        /// <summary>
+        /// Keeps the largest value, as the export's MAX does; the first row sets it.
+        /// </summary>
+        public override void Accumulate(object obj)
+        {
+            double value = SummaryValue.GetValue(obj);
+            if (m_first || value > Total)
+                Total = value;
+            m_first = false;
         }
 
         public override Formula CreateFormula(int startRowID, int endRowID, int summaryRowID,
