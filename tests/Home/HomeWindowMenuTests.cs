@@ -120,6 +120,33 @@ namespace Accounting.Tests.Home
             }
         }
 
+        [Fact]
+        public void AReloadedOrderShortcutKeepsItsText()
+        {
+            using (HomeCompany company = HomeCompany.Open())
+            {
+                int clerk = company.AddUser("clerk", "Secret-1");
+                new UserPreference(clerk).Save();
+                ReportListTests.SetRights(clerk, AccessRights.AACCESS, AccessRights.AACCESS);
+                SetEdition(company, clerk, 4);
+
+                ShortcutsModel shortcuts = new ShortcutsModel();
+                List<ListItemNodes> chosen = Nodes(shortcuts.AvailLinks).Where(link => link.GroupID == (int)ShortcutGroup.Receivables
+                    && (link.ID == (int)SCItems.FindSO || link.ID == (int)SCItems.AdjustSO)).ToList();
+                Assert.Equal(2, chosen.Count);
+                foreach (ListItemNodes link in chosen)
+                {
+                    shortcuts.SelectToAdd = link;
+                    shortcuts.OnAddClicked();
+                }
+                shortcuts.OnOKClicked(null, new CancelEventArgs());
+
+                company.ReloadSettings();
+                Assert.True(User.Instance.Load(clerk));
+                Assert.Equal(chosen.Select(link => link.DisplayString), Nodes(new ShortcutsModel().ShortCuts).Select(link => link.DisplayString));
+            }
+        }
+
         private static IEnumerable<ListItemNodes> Nodes(ListItemCollection items)
         {
             foreach (ListItemNodes node in items.ListCollection)

@@ -1321,9 +1321,9 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				case (int)SCItems.CreateSO: 
 					return SimplyLanguage.Instance.GetString("net_Shortcuts","SO_CRT");
 				case (int)SCItems.AdjustSO: 
-					return SimplyLanguage.Instance.GetString("net_Shortcuts","SO_FND");
-				case (int)SCItems.FindSO: 
 					return SimplyLanguage.Instance.GetString("net_Shortcuts","SO_ADJ");
+				case (int)SCItems.FindSO: 
+					return SimplyLanguage.Instance.GetString("net_Shortcuts","SO_FND");
 				case (int)SCItems.CreateSI: 
 					return SimplyLanguage.Instance.GetString("net_Shortcuts","SI_CRT");
 				case (int)SCItems.FindSI: 
