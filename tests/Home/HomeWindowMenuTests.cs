@@ -131,9 +131,10 @@ namespace Accounting.Tests.Home
                 SetEdition(company, clerk, 4);
 
                 ShortcutsModel shortcuts = new ShortcutsModel();
-                List<ListItemNodes> chosen = Nodes(shortcuts.AvailLinks).Where(link => link.GroupID == (int)ShortcutGroup.Receivables
-                    && (link.ID == (int)SCItems.FindSO || link.ID == (int)SCItems.AdjustSO)).ToList();
-                Assert.Equal(2, chosen.Count);
+                List<ListItemNodes> chosen = Nodes(shortcuts.AvailLinks).Where(link => (link.GroupID == (int)ShortcutGroup.Receivables
+                    && (link.ID == (int)SCItems.FindSO || link.ID == (int)SCItems.AdjustSO)) || (link.GroupID == (int)ShortcutGroup.Payables
+                    && (link.ID == (int)SCItems.FindPO || link.ID == (int)SCItems.AdjustPO))).ToList();
+                Assert.Equal(4, chosen.Count);
                 foreach (ListItemNodes link in chosen)
                 {
                     shortcuts.SelectToAdd = link;

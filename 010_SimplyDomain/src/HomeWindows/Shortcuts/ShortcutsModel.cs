@@ -1281,9 +1281,9 @@ namespace Simply.Domain.HomeWindows.Shortcuts
 				case (int)SCItems.CreatePO: 
 					return SimplyLanguage.Instance.GetString("net_Shortcuts","PO_CRT");
 				case (int)SCItems.AdjustPO: 
-					return SimplyLanguage.Instance.GetString("net_Shortcuts","PO_FND");
-				case (int)SCItems.FindPO: 
 					return SimplyLanguage.Instance.GetString("net_Shortcuts","PO_ADJ");
+				case (int)SCItems.FindPO: 
+					return SimplyLanguage.Instance.GetString("net_Shortcuts","PO_FND");
 				case (int)SCItems.CreatePI: 
 					return SimplyLanguage.Instance.GetString("net_Shortcuts","PI_CRT");
 				case (int)SCItems.FindPI: 
