@@ -81,6 +81,29 @@ namespace Accounting.Tests.Ofx
             });
         }
 
+        [Fact]
+        public void StatementAmountsReadTheSameUnderACommaDecimalCulture()
+        {
+            BankCompany.With(books =>
+            {
+                OfxFileReader reader = new OfxFileReader();
+                reader.FileName = Statement(books.Folder, BankCompany.BankAcct);
+                System.Globalization.CultureInfo before = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    reader.OfxParseFile();
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = before;
+                }
+                OfxTransaction[] trans = reader.Transactions.Cast<OfxTransaction>().ToArray();
+                Assert.Equal(-125.5, trans[0].Amount);
+                Assert.Equal(900.0, trans[1].AmountCredit);
+            });
+        }
+
         /// <summary>
         /// A new bank account number on an account holding a stored statement: the account ledger saves it and removes the
         /// statement (heading and lines) of the old number.

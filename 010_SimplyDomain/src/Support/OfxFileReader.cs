@@ -559,9 +559,10 @@ namespace Simply.Domain.Support {
 					break;
 
 				case OFXTAG_TRNAMT:
-					// The amount is parsed with the current culture. Text that cannot be parsed
-					// throws, and nothing in this method catches it.
-					Transaction.Amount = Convert.ToDouble(remainder);
+					// OFX marks the decimals with a period or a comma, whatever the machine's culture,
+					// so the amount is read as invariant text with a period. Text that cannot be
+					// parsed throws, and nothing in this method catches it.
+					Transaction.Amount = Convert.ToDouble(remainder.Replace(',', '.'), System.Globalization.NumberFormatInfo.InvariantInfo);
 					// The amount is split into debit or credit only if TRNTYPE came before TRNAMT.
 					// Otherwise only the signed Amount is set.
 					if ( !Transaction.TrnTypeString.Equals("") ) {
