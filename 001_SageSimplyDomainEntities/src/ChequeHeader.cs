@@ -1693,9 +1693,9 @@ namespace Sage.Simply.Domain.Entities
 
         #region Public Methods
         /// <summary>
-        /// Posts this cheque against its stored copy. Returns false only when a stored copy exists
-        /// by ChequeID but cannot be loaded; every other path returns true, even when UpdateRecord
-        /// inside it fails to get its lock.
+        /// Posts this cheque against its stored copy. Returns false when a stored copy exists by
+        /// ChequeID but cannot be loaded or marked as reversed; every other path returns true, even
+        /// when UpdateRecord inside it fails to get its lock.
         /// </summary>
         public bool UpdateForPosting(bool postCheque, bool postForDSlip, bool isAdjust)
         {
@@ -1733,10 +1733,11 @@ namespace Sage.Simply.Domain.Entities
                     if (IsEntered)
                     {
                         // The stored row is first flagged as reversed and written with a
-                        // concurrency check. Only after that is the same object turned into the
-                        // reversing row.
+                        // concurrency check. Only after that succeeds is the same object turned
+                        // into the reversing row.
                         chequeFromDisk.IsReversed = true;
-                        chequeFromDisk.UpdateRecord(true);
+                        if (!chequeFromDisk.UpdateRecord(true))
+                            return false;
                         // A reversing row is written only when the original was tied to a journal
                         // entry. With JourEntID 0 the original is just flagged as reversed.
                         if (chequeFromDisk.JourEntID > 0)
