@@ -346,6 +346,49 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>An invoice that filled 2 of 5 and 1 of 3 on a two-line order, adjusted: each line takes its own order line's back-order.</summary>
+        [Fact]
+        public void InvoiceFromATwoLineOrderTakesEachLinesBackOrderWhenAdjusted()
+        {
+            using (var books = new SdkBooks())
+            {
+                books.AddPartners();
+                SalesJournal sales = books.Sdk.OpenSalesJournal();
+                sales.SelectTransType("Sales Orders");
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.SetJournalDate("03/20/2026");
+                sales.OrderQuoteNum = "O-9";
+                for (int line = 1; line <= 2; line++)
+                {
+                    sales.SetLineAccount("4020", line);
+                    sales.SetOrdered(line == 1 ? 5 : 3, line);
+                    sales.SetPrice(10, line);
+                }
+                Assert.True(sales.Post());
+                sales.SelectTransType("Sales Invoices");
+                Assert.True(sales.SelectAPARLedger("Harbour Cafe") > 0);
+                sales.SetJournalDate("03/21/2026");
+                sales.InvoiceNumber = "1005";
+                for (int line = 1; line <= 2; line++)
+                {
+                    sales.SetLineAccount("4020", line);
+                    sales.SetQuantity(line == 1 ? 2 : 1, line);
+                    sales.SetPrice(10, line);
+                }
+                Assert.True(sales.Post());
+                // the invoice as filling the order left it: from order O-9, with 3 and 2 still to ship
+                books.Scalar("UPDATE tITRec SET bFromPO = 1 WHERE sSource1 = '1005'");
+                books.Scalar("UPDATE tITLU SET bFromPO = 1, sPONum = 'O-9'");
+                books.Scalar("UPDATE tSOLine SET dQuantity = 2, dRemaining = 3 WHERE dOrdered = 5");
+                books.Scalar("UPDATE tSOLine SET dQuantity = 1, dRemaining = 2 WHERE dOrdered = 3");
+
+                Assert.True(sales.LoadInvoiceForAdjust("Harbour Cafe", "1005"));
+                Assert.Equal(3.0, sales.GetBackOrdered(1));
+                Assert.Equal(2.0, sales.GetBackOrdered(2));
+                books.Sdk.CloseSalesJournal(ref sales);
+            }
+        }
+
         /// <summary>The partners, inventory and cost of goods sold accounts 1520 and 5100, and stock item W300 on them.</summary>
         private static void AddWidget(SdkBooks books)
         {

@@ -2056,8 +2056,8 @@ namespace Simply.Domain.Journals.APARJournals
 
 
         /// <summary>
-        /// Lines are paired with order detail lines by position, so the order must have at least as
-        /// many detail lines as the invoice. updateBO takes back-orders from the order; otherwise
+        /// Lines are paired with order detail lines by position. updateBO takes back-orders from
+        /// the order; otherwise, and for lines past the order's last line (such as the blank row),
         /// the invoice's own back-orders are converted to stock units.
         /// </summary>
         private void UpdateInvoiceBackOrder(OrderQuotes orderQuote, bool updateBO)
@@ -2065,9 +2065,9 @@ namespace Simply.Domain.Journals.APARJournals
             int cntr = 0;
             foreach (APARInvoiceRow aparRow in JournalLines)
             {
-                OrderQuoteLine completeLine = ((Sage.DALRONO.RALNONO.Framework.Common.Collections.IBasicList)orderQuote.DetailLines)[cntr] as OrderQuoteLine;
+                OrderQuoteLine completeLine = cntr < orderQuote.DetailLines.Count ? ((Sage.DALRONO.RALNONO.Framework.Common.Collections.IBasicList)orderQuote.DetailLines)[cntr++] as OrderQuoteLine : null;
                 UnitConversionHelperBase unitTransHelper = InventUnitsSupport.CreateToUnitHelper(aparRow.ItemRecord, aparRow.UnitType);
-                if (updateBO)
+                if (updateBO && completeLine != null)
                 {
                     aparRow.OriginalBO = MiscDll.DiscardDecs(completeLine.Remaining, QTY_DECIMALS);
                     aparRow.BackOrdered = unitTransHelper.ConvertFromStockQuantity(aparRow.InventID, aparRow.OriginalBO);
