@@ -389,6 +389,34 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>With serial numbers on, a purchase whose serialized item comes after an account line posts.</summary>
+        [Fact]
+        public void SerializedItemAfterAnAccountLineIsBought()
+        {
+            using (var books = new SdkBooks())
+            {
+                AddWidget(books);
+                Sage.Simply.Domain.Entities.CompOther.Instance.InvSNum = true;
+                Sage.Simply.Domain.Entities.CompOther.Instance.Save();
+                books.Scalar("UPDATE tInvent SET bSerialNum = 1 WHERE sPartCode = 'W300'");
+                PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+                Assert.True(purchases.SelectAPARLedger("Northwind Paper") > 0);
+                purchases.SetJournalDate("03/21/2026");
+                purchases.InvoiceNumber = "P-5";
+                purchases.SetLineAccount("5300", 1);
+                purchases.SetLineAmount(20, 1);
+                purchases.SetItemNumber("W300", 2);
+                purchases.SetQuantity(1, 2);
+                purchases.SetPrice(40, 2);
+                SerialNumberInfo serials = purchases.GetSerialNumbers(2);
+                serials.SetSerialNumber("S-1", 1);
+                Assert.True(serials.Save());
+                Assert.True(purchases.Post());
+                books.Sdk.ClosePurchasesJournal(ref purchases);
+                Assert.Equal(1.0, Convert.ToDouble(books.Scalar("SELECT SUM(dInStock) FROM tInvByLn")));
+            }
+        }
+
         /// <summary>The partners, inventory and cost of goods sold accounts 1520 and 5100, and stock item W300 on them.</summary>
         private static void AddWidget(SdkBooks books)
         {

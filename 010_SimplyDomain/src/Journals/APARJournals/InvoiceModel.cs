@@ -4853,8 +4853,8 @@ namespace Simply.Domain.Journals.APARJournals
 
         private void SaveSNumTransLinesForInvJourDB()
         {
-            // Transaction line numbers match row positions. Rows without serial numbers still take
-            // a number, so the indexes used in UpdateInvValueAndRecurrEntry stay aligned.
+            // Transaction line numbers are positions in SerialNumTransLines. Rows without serial
+            // numbers take none, so the indexes used in UpdateInvValueAndRecurrEntry stay aligned.
             SerialNumTransLines.Clear();
             short transacLineNum = 0;
 
@@ -4863,7 +4863,6 @@ namespace Simply.Domain.Journals.APARJournals
             {
                 if (!row.ItemRecord.SerialNum)
                 {
-                    ++transacLineNum;
                     // no corresponding snum transaction exists
                     continue;
                 }
