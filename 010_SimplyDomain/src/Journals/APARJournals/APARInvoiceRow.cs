@@ -620,9 +620,9 @@ namespace Simply.Domain.Journals.APARJournals
 		}
 
 		/// <summary>
-		/// Accepts a remaining quantity from 0 to Ordered, with Ordered truncated to 4 decimals.
-		/// BackOrdered is only assigned when the input matches Ordered or Quantity at 4 decimals,
-		/// in which case the full-precision value is used.
+		/// Accepts a remaining quantity from 0 to Ordered, with Ordered truncated to 4 decimals, as
+		/// BackOrdered. When the input matches Ordered or Quantity at 4 decimals, the full-precision
+		/// value is used.
 		/// </summary>
 		public bool SetupNewRemaining(double newQty)
 		{
@@ -645,6 +645,10 @@ namespace Simply.Domain.Journals.APARJournals
 			else if (newQty == MiscDll.DiscardDecs(Quantity, 4))
 			{
 				BackOrdered = Quantity;
+			}
+			else
+			{
+				BackOrdered = newQty;
 			}
 			return true;
 		}
