@@ -417,6 +417,34 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>With FIFO costing and serial numbers on, a serialized item is bought and its serial number kept.</summary>
+        [Fact]
+        public void SerializedItemIsBoughtUnderFifo()
+        {
+            using (var books = new SdkBooks())
+            {
+                BuySerializedUnderFifo(books);
+                Assert.Equal("S-1", Convert.ToString(books.Scalar("SELECT sSerialNum FROM tInvSNum")));
+            }
+        }
+
+        /// <summary>With FIFO costing and serial numbers on, serialized W300 is bought: 1 at 40, serial number S-1.</summary>
+        private static void BuySerializedUnderFifo(SdkBooks books)
+        {
+            AddWidget(books);
+            Sage.Simply.Domain.Entities.CompOther.Instance.InvSNum = true;
+            Sage.Simply.Domain.Entities.CompOther.Instance.InvFIFO = true;
+            Sage.Simply.Domain.Entities.CompOther.Instance.Save();
+            books.Scalar("UPDATE tInvent SET bSerialNum = 1 WHERE sPartCode = 'W300'");
+            PurchasesJournal purchases = books.Sdk.OpenPurchasesJournal();
+            ItemLines(purchases, "Northwind Paper", "P-6", new[] { "W300" }, 1, 40);
+            SerialNumberInfo serials = purchases.GetSerialNumbers(1);
+            serials.SetSerialNumber("S-1", 1);
+            Assert.True(serials.Save());
+            Assert.True(purchases.Post());
+            books.Sdk.ClosePurchasesJournal(ref purchases);
+        }
+
         /// <summary>The partners, inventory and cost of goods sold accounts 1520 and 5100, and stock item W300 on them.</summary>
         private static void AddWidget(SdkBooks books)
         {
