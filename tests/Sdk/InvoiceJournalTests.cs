@@ -428,6 +428,17 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>The FIFO lot of a serialized item bought is the item's, at the journal's location.</summary>
+        [Fact]
+        public void SerializedItemBoughtUnderFifoHasItsLot()
+        {
+            using (var books = new SdkBooks())
+            {
+                BuySerializedUnderFifo(books);
+                Assert.Equal("W300|1", Convert.ToString(books.Scalar("SELECT CONCAT_WS('|', i.sPartCode, l.lInvLocId) FROM tInvLot l JOIN tInvent i ON i.lId = l.lInventId")));
+            }
+        }
+
         /// <summary>With FIFO costing and serial numbers on, serialized W300 is bought: 1 at 40, serial number S-1.</summary>
         private static void BuySerializedUnderFifo(SdkBooks books)
         {

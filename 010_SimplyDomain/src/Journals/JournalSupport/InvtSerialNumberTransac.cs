@@ -1746,7 +1746,7 @@ namespace Simply.Domain.Journals.JournalSupport
             // 3) in query3, we need to go thru the new cost layer and update it serial numbers status accordingly
             if (oldSerNumId.Count > 0)
             {
-                currInvLot.Init();
+                currInvLot = new InvLot();
 
                 SerialNumberRefreshAssignWindowDataList data1 = new SerialNumberRefreshAssignWindowDataList();
                 data1.Load(oldSerNumId);
@@ -1784,7 +1784,7 @@ namespace Simply.Domain.Journals.JournalSupport
             }
 
             // move the new lot to be ready to work with the new cost layer
-            currInvLot.Init();
+            currInvLot = new InvLot();
             currInvLot = lotList.GetNewCostLayer();
 
             // go thru the new lot and move those serial number which are part fo the orignal item into
