@@ -439,6 +439,18 @@ namespace Accounting.Tests.Sdk
             }
         }
 
+        /// <summary>The FIFO lot of a serialized item bought holds the line's cost.</summary>
+        [Fact]
+        public void SerializedItemBoughtUnderFifoCostsItsLot()
+        {
+            using (var books = new SdkBooks())
+            {
+                BuySerializedUnderFifo(books);
+                Assert.Equal(40.0, Convert.ToDouble(books.Scalar("SELECT dValue FROM tInvLot")));
+                Assert.Equal(40.0, Convert.ToDouble(books.Scalar("SELECT dUnitCost FROM tInvLot")));
+            }
+        }
+
         /// <summary>With FIFO costing and serial numbers on, serialized W300 is bought: 1 at 40, serial number S-1.</summary>
         private static void BuySerializedUnderFifo(SdkBooks books)
         {

@@ -1011,6 +1011,12 @@ namespace Simply.Domain.Journals.APARJournals.APJournals
                     if (row.SerialNumTransac.CurrentTransacLineNum >= 0)
                     {
                         InvtSerialNumberTransac serialNumLine = SerialNumTransLines[row.SerialNumTransac.CurrentTransacLineNum];
+                        InvLot costLayer = serialNumLine.GetNewCostLayer();
+                        if (costLayer != null)
+                        {
+                            costLayer.Value = cost;
+                            costLayer.UnitCost = MiscDll.DiscardDecs(cost / qty, 4);
+                        }
                         double serialCost = 0;
                         bool success = false;
                         if (serialNumLine.Post(JournalDate, new InventLotList(), ref serialCost, ref success))
