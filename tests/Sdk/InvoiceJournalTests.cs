@@ -417,35 +417,16 @@ namespace Accounting.Tests.Sdk
             }
         }
 
-        /// <summary>With FIFO costing and serial numbers on, a serialized item is bought and its serial number kept.</summary>
+        /// <summary>With FIFO costing and serial numbers on, a serialized item is bought: its serial number is kept and its
+        /// lot is the item's, at the journal's location, holding the line's cost.</summary>
         [Fact]
-        public void SerializedItemIsBoughtUnderFifo()
+        public void SerializedItemIsBoughtUnderFifoIntoItsOwnCostedLot()
         {
             using (var books = new SdkBooks())
             {
                 BuySerializedUnderFifo(books);
                 Assert.Equal("S-1", Convert.ToString(books.Scalar("SELECT sSerialNum FROM tInvSNum")));
-            }
-        }
-
-        /// <summary>The FIFO lot of a serialized item bought is the item's, at the journal's location.</summary>
-        [Fact]
-        public void SerializedItemBoughtUnderFifoHasItsLot()
-        {
-            using (var books = new SdkBooks())
-            {
-                BuySerializedUnderFifo(books);
                 Assert.Equal("W300|1", Convert.ToString(books.Scalar("SELECT CONCAT_WS('|', i.sPartCode, l.lInvLocId) FROM tInvLot l JOIN tInvent i ON i.lId = l.lInventId")));
-            }
-        }
-
-        /// <summary>The FIFO lot of a serialized item bought holds the line's cost.</summary>
-        [Fact]
-        public void SerializedItemBoughtUnderFifoCostsItsLot()
-        {
-            using (var books = new SdkBooks())
-            {
-                BuySerializedUnderFifo(books);
                 Assert.Equal(40.0, Convert.ToDouble(books.Scalar("SELECT dValue FROM tInvLot")));
                 Assert.Equal(40.0, Convert.ToDouble(books.Scalar("SELECT dUnitCost FROM tInvLot")));
             }
