@@ -110,31 +110,11 @@ namespace Accounting.Tests.Home
                 Assert.All(links, link => Assert.False(string.IsNullOrEmpty(link.DisplayString), link.GroupID + "/" + link.ID));
                 ListItemNodes receivables = links.Single(link => link.ID == 0 && link.GroupID == (int)ShortcutGroup.Receivables);
                 Assert.Equal("Customers & Sales", receivables.DisplayString);
-                shortcuts.SelectToAdd = links.Single(link => link.ID == (int)SCItems.CreateSI && link.GroupID == (int)ShortcutGroup.Receivables);
-                shortcuts.OnAddClicked();
-                shortcuts.OnOKClicked(null, new CancelEventArgs());
-
-                company.ReloadSettings();
-                Assert.True(User.Instance.Load(clerk));
-                Assert.Equal(new[] { "Create Sales Invoice" }, Nodes(new ShortcutsModel().ShortCuts).Select(link => link.DisplayString));
-            }
-        }
-
-        [Fact]
-        public void AReloadedOrderShortcutKeepsItsText()
-        {
-            using (HomeCompany company = HomeCompany.Open())
-            {
-                int clerk = company.AddUser("clerk", "Secret-1");
-                new UserPreference(clerk).Save();
-                ReportListTests.SetRights(clerk, AccessRights.AACCESS, AccessRights.AACCESS);
-                SetEdition(company, clerk, 4);
-
-                ShortcutsModel shortcuts = new ShortcutsModel();
-                List<ListItemNodes> chosen = Nodes(shortcuts.AvailLinks).Where(link => (link.GroupID == (int)ShortcutGroup.Receivables
-                    && (link.ID == (int)SCItems.FindSO || link.ID == (int)SCItems.AdjustSO)) || (link.GroupID == (int)ShortcutGroup.Payables
+                // each reloaded shortcut keeps its own text, the order shortcuts' find and adjust too
+                List<ListItemNodes> chosen = links.Where(link => (link.GroupID == (int)ShortcutGroup.Receivables && (link.ID == (int)SCItems.CreateSI
+                    || link.ID == (int)SCItems.FindSO || link.ID == (int)SCItems.AdjustSO)) || (link.GroupID == (int)ShortcutGroup.Payables
                     && (link.ID == (int)SCItems.FindPO || link.ID == (int)SCItems.AdjustPO))).ToList();
-                Assert.Equal(4, chosen.Count);
+                Assert.Equal(5, chosen.Count);
                 foreach (ListItemNodes link in chosen)
                 {
                     shortcuts.SelectToAdd = link;
@@ -144,7 +124,9 @@ namespace Accounting.Tests.Home
 
                 company.ReloadSettings();
                 Assert.True(User.Instance.Load(clerk));
-                Assert.Equal(chosen.Select(link => link.DisplayString), Nodes(new ShortcutsModel().ShortCuts).Select(link => link.DisplayString));
+                List<string> reloaded = Nodes(new ShortcutsModel().ShortCuts).Select(link => link.DisplayString).ToList();
+                Assert.Contains("Create Sales Invoice", reloaded);
+                Assert.Equal(chosen.Select(link => link.DisplayString), reloaded);
             }
         }
 

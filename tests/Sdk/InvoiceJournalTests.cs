@@ -450,7 +450,7 @@ namespace Accounting.Tests.Sdk
         }
 
         /// <summary>The partners, inventory and cost of goods sold accounts 1520 and 5100, and stock item W300 on them.</summary>
-        private static void AddWidget(SdkBooks books)
+        internal static void AddWidget(SdkBooks books)
         {
             books.AddPartners();
             AccountLedger accounts = books.Sdk.OpenAccountLedger();

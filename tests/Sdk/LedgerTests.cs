@@ -242,33 +242,17 @@ namespace Accounting.Tests.Sdk
         {
             using (var books = new SdkBooks())
             {
-                AccountLedger accounts = books.Sdk.OpenAccountLedger();
-                foreach (var account in new[] { Tuple.Create(1520, "Inventory"), Tuple.Create(5100, "Cost of Goods Sold") })
-                {
-                    Assert.True(accounts.InitializeNew());
-                    accounts.Number = account.Item1;
-                    accounts.Name = account.Item2;
-                    accounts.Class = account.Item2;
-                    Assert.True(accounts.Save());
-                }
-                books.Sdk.CloseAccountLedger(ref accounts);
+                InvoiceJournalTests.AddWidget(books);
                 InventoryLedger items = books.Sdk.OpenInventoryLedger();
-                Assert.True(items.InitializeNew());
-                items.Number = "W100";
-                items.Name = "Widget";
-                items.AssetAccount = "1520";
-                items.RevenueAccount = "4020";
-                items.ExpenseAccount = "5100";
-                Assert.True(items.Save());
-                Assert.True(items.LoadByPartCode("W100"));
+                Assert.True(items.LoadByPartCode("W300"));
                 items.IsServiceType = true;
                 Assert.True(items.Save());
-                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tInvExt e JOIN tInvent i ON i.lId = e.lInventId WHERE i.sPartCode = ? AND i.bService = 1", "W100"));
-                Assert.True(items.LoadByPartCode("W100"));
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tInvExt e JOIN tInvent i ON i.lId = e.lInventId WHERE i.sPartCode = ? AND i.bService = 1", "W300"));
+                Assert.True(items.LoadByPartCode("W300"));
                 items.IsServiceType = false;
                 items.AssetAccount = "1520";
                 Assert.True(items.Save());
-                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tInvExt e JOIN tInvent i ON i.lId = e.lInventId WHERE i.sPartCode = ? AND i.bService = 0", "W100"));
+                Assert.Equal(1L, books.Count("SELECT COUNT(*) FROM tInvExt e JOIN tInvent i ON i.lId = e.lInventId WHERE i.sPartCode = ? AND i.bService = 0", "W300"));
                 books.Sdk.CloseInventoryLedger(ref items);
             }
         }
